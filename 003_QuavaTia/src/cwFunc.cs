@@ -1,0 +1,713 @@
+using Microsoft.VisualBasic;
+using Microsoft.Win32;
+using System;
+using System.Data;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+
+namespace QuavaTia
+{
+	public partial class cwFunc
+	{
+		private bool blnCopied;
+		private bool blnFailed;
+		public static char[] charArray;
+		private int intUpgrade;
+		private bool blnCategoryLicenseValid;
+		private int intEvaluationDaysLeft;
+		private int intSubscriptionDaysLeft;
+		private int intDaysLeft_MSSCN;
+		private int intDaysLeft_Key;
+		private int intBrowseControl_LicenseCount;
+		private int intCategoryFilter_LicenseCount;
+		private bool OldKeyIsUsed;
+		
+		[DllImport("Advapi32.dll", EntryPoint = "RegOpenKeyEx")]
+		private static extern uint RegOpenKeyEx(UIntPtr hKey, string lpSubKey, uint ulOptions, int samDesired, out int phkResult);
+		
+		[DllImport("Advapi32.dll", EntryPoint = "RegCloseKey")]
+		private static extern uint RegCloseKey(int hKey);
+		
+		[DllImport("advapi32.dll", EntryPoint = "RegQueryValueEx")]
+		public static extern int RegQueryValueEx(int hKey, string lpValueName, int lpReserved, ref uint lpType, StringBuilder lpData, ref uint lpcbData);
+		
+		/// <summary>
+		/// Marks every computer disconnected in the database; failures are logged and rethrown.
+		/// </summary>
+		public void initialDisconnectAllClients()
+		{
+			cwDB dbHandle;
+			obviTor cwsp;
+			try
+			{
+				dbHandle = new cwDB();
+				cwsp = new obviTor();
+				dbHandle.ExecuteStoredProcedure("COMPUTER_SET_DISCONNECT_ALL", cwsp);
+			}
+			catch (Exception exception_0)
+			{
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+				throw exception_0;
+			}
+		}
+		
+		/// <summary>
+		/// Returns null when the query fails, since the error is logged and not rethrown.
+		/// </summary>
+		public DataTable getUNIusers(int intComp)
+		{
+			DataTable dataTables = null;
+			cwDB dbHandle;
+			obviTor cwsp;
+			try
+			{
+				dbHandle = new cwDB();
+				cwsp = new obviTor();
+				cwsp.InsertParam("@GROUP_TYPE", Convert.ToString(intComp));
+				dataTables = dbHandle.SearchStoredProcedureDataTable("COMPUTER_SET_UNI_USERS", cwsp);
+			}
+			catch (Exception exception_0)
+			{
+				dataTables = null;
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+			}
+			return dataTables;
+		}
+		
+		/// <summary>
+		/// Returns an empty string when the remote endpoint cannot be read, for example on a closed
+		/// socket.
+		/// </summary>
+		private string getIPfromSocket(Socket skt)
+		{
+			string str="";
+			try
+			{
+				str = ((IPEndPoint)skt.RemoteEndPoint).Address.ToString();
+			}
+			catch (Exception exception_0)
+			{
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+			}
+			return str;
+		}
+		
+		public void processUNI(ref stateObject state, ref Socket skt)
+		{
+			DataTable computerID = null;
+			DataTable userTable = null;
+			int? nullable;
+			nullable = new int?();
+			object value = null;
+			object str = null;
+			object obj = null;
+			string str1="";
+			Clt item = null;
+			try
+			{
+				if (!string.IsNullOrEmpty(state.m_strComputerName))
+				{
+					value = state.m_strComputerName;
+					computerID = Config.g_objCompUser.GetComputerIDs(state.m_strComputerName);
+					if (computerID.Rows.Count > 0)
+					{
+						for (int i = 0; i < computerID.Rows.Count; i++)
+						{
+							// Only the last row's COMPUTER_ID is kept, so when several rows match
+							// the name, the uninstall and notice use the ID from the final row.
+							nullable = new int?(Convert.ToInt32(computerID.Rows[i]["COMPUTER_ID"]));
+						}
+						if (nullable.HasValue)
+						{
+							userTable = getUNIusers(nullable.Value);
+							for (int j = 0; j < userTable.Rows.Count; j++)
+							{
+								// Builds a comma-separated USER_ID list, for example rows 4, 9 and
+								// 12 give "4,9,12"; no users leave it as an empty string.
+								if (!(str1 != ""))
+								{
+									str1 = Convert.ToString(userTable.Rows[j]["USER_ID"]);
+								}
+								else
+								{
+									str1 = string.Concat(str1, ",", Convert.ToString(userTable.Rows[j]["USER_ID"]));
+								}
+							}
+							// The client entry is read before it is removed from the collection
+							// further down, because its APEnabled, BCEnabled, BREnabled and
+							// PMEnabled flags go into the notice.
+							item = (Clt)Config.g_clientCollection[Convert.ToString(state.m_strComputerName)];
+							// The notice is a run of fields, each preceded and followed by the
+							// character with code 11; slots 11 to 22 are filled below from the
+							// client's flags and user list before concatenation.
+							object[] chr = new object[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), "CON", Strings.Chr(11).ToString(), Config.Mode.Computer, Strings.Chr(11).ToString(), nullable, Strings.Chr(11).ToString(), "-1", Strings.Chr(11).ToString(), null, null, null, null, null, null, null, null, null, null, null, null };
+							short aPEnabled = item.APEnabled;
+							chr[11] = aPEnabled.ToString();
+							chr[12] = Strings.Chr(11).ToString();
+							short bCEnabled = item.BCEnabled;
+							chr[13] = bCEnabled.ToString();
+							chr[14] = Strings.Chr(11).ToString();
+							short num = item.BREnabled;
+							chr[15] = num.ToString();
+							chr[16] = Strings.Chr(11).ToString();
+							short pMEnabled = item.PMEnabled;
+							chr[17] = pMEnabled.ToString();
+							chr[18] = Strings.Chr(11).ToString();
+							chr[19] = str1;
+							chr[20] = Strings.Chr(11).ToString();
+							chr[21] = "0";
+							chr[22] = Strings.Chr(11).ToString();
+							obj = string.Concat(chr);
+							// Order matters here: the computer is marked disconnected and the
+							// consoles are told before the database rows are removed and the
+							// computer/user table is refilled.
+							galteRen.clsProcessUpload.DisconnectComputer(Convert.ToString(value));
+							Config.g_dTS.refreshAllConsole(Convert.ToString(obj));
+							uninstallClient(nullable.Value);
+							Config.g_objData.FillComputerUserTable();
+						}
+					}
+					// Removal runs whether or not any computer ID was found, so a name with no
+					// database rows is still dropped from the live collection.
+					if (Config.g_objData.clientInCollection(value.ToString()))
+					{
+						Config.g_clientCollection.Remove(value.ToString());
+					}
+					// The address is read while the socket is still open; after Close the remote
+					// endpoint can no longer be queried.
+					str = getIPfromSocket(skt);
+					string[] strArrays = new string[] { "UNI: Client disconnected:", Convert.ToString(str), " Count=", null };
+					strArrays[3] = Convert.ToString(Config.g_clientCollection.Count);
+					clsLogToFile.WriteFile(string.Concat(strArrays), clsLogToFile.LOGTYPE.bcLogInfo, true);
+					skt.Shutdown(SocketShutdown.Both);
+					skt.Close();
+				}
+			}
+			catch (Exception exception_0)
+			{
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+				throw exception_0;
+			}
+		}
+		
+		private void uninstallClient(int intComputerID)
+		{
+			cwDB dbHandle;
+			obviTor cwsp;
+			try
+			{
+				dbHandle = new cwDB();
+				cwsp = new obviTor();
+				cwsp.InsertParam("@GROUP_TYPE", Convert.ToString(intComputerID));
+				dbHandle.ExecuteStoredProcedure("COMPUTER_REMOVE_UNI", cwsp);
+			}
+			catch (Exception exception_0)
+			{
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+				throw exception_0;
+			}
+		}
+		
+		/// <summary>
+		/// Trims the group ID before the query; failures are logged and rethrown instead of
+		/// returning null.
+		/// </summary>
+		public static DataTable getClientSettings(string strGroupIdVal)
+		{
+			DataTable dataTables = null;
+			cwDB dbHandle;
+			obviTor cwsp;
+			try
+			{
+				dbHandle = new cwDB();
+				cwsp = new obviTor();
+				cwsp.InsertParam("@GROUP_ID", Convert.ToString(Strings.Trim(strGroupIdVal)));
+				dataTables = dbHandle.SearchStoredProcedureDataTable("CLIENTSETTINGS_GET_GROUP", cwsp);
+			}
+			catch (Exception exception_0)
+			{
+				dataTables = null;
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+				throw exception_0;
+			}
+			return dataTables;
+		}
+		
+		/// <summary>
+		/// Failures are logged and not rethrown, so the caller gets whatever was built so far, at
+		/// least the header once it was made.
+		/// </summary>
+		public static string getClientSettingsDetails(string GroupId, string strPassword)
+		{
+			string strReturn="";
+			DataTable clientSettings = null;
+			int i;
+			try
+			{
+				string[] chr = new string[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), "CST" };
+				strReturn = string.Concat(chr);
+				clientSettings = getClientSettings(Convert.ToString(GroupId));
+				for (i = 0; i < clientSettings.Rows.Count; i++)
+				{
+					// Each settings row appends eleven fields in a fixed order that the client
+					// reads by position, so adding or moving a field changes every later index.
+					strReturn = string.Concat(strReturn, Strings.Chr(11), Convert.ToString(clientSettings.Rows[i]["RUN_STARTUP"]));
+					strReturn = string.Concat(strReturn, Strings.Chr(11), Convert.ToString(clientSettings.Rows[i]["SHOW_SYSTEM_TRAY"]));
+					strReturn = string.Concat(strReturn, Strings.Chr(11), Convert.ToString(clientSettings.Rows[i]["PROTECT_CLIENT"]));
+					// An empty password still adds its separator, keeping the field count the
+					// same.
+					if (!(strPassword != ""))
+					{
+						strReturn = string.Concat(strReturn, Strings.Chr(11));
+					}
+					else
+					{
+						strReturn = string.Concat(strReturn, Strings.Chr(11), strPassword);
+					}
+					strReturn = string.Concat(strReturn, Strings.Chr(11), Convert.ToString(clientSettings.Rows[i]["FIRST_FAILURE"]));
+					strReturn = string.Concat(strReturn, Strings.Chr(11), Convert.ToString(clientSettings.Rows[i]["SECOND_FAILURE"]));
+					strReturn = string.Concat(strReturn, Strings.Chr(11), Convert.ToString(clientSettings.Rows[i]["SUBSEQUENT_FAILURE"]));
+					strReturn = string.Concat(strReturn, Strings.Chr(11), Convert.ToString(clientSettings.Rows[i]["DISABLE_UDP_TRAFFIC"]));
+					strReturn = string.Concat(strReturn, Strings.Chr(11), Convert.ToString(clientSettings.Rows[i]["ENABLE_LSP"]));
+					strReturn = string.Concat(strReturn, Strings.Chr(11), Convert.ToString(clientSettings.Rows[i]["DISABLE_CORTANA_SEARCH"]));
+					strReturn = string.Concat(strReturn, Strings.Chr(11), Config.g_cINTDEFAULTDBPORT.ToString().Trim());
+				}
+				// A trailing separator closes the last field; with no settings rows the result is
+				// just the header plus this separator.
+				strReturn = strReturn + Strings.Chr(11);
+				// The password is replaced with asterisks before the settings string is logged;
+				// with an empty password the string is logged unchanged.
+				clsLogToFile.WriteFile("CLT: DEBUG: Client Settings Data: " + (string.IsNullOrEmpty(strPassword) ? strReturn : strReturn.Replace(strPassword, "********")), clsLogToFile.LOGTYPE.bcLogInfo, true);
+			}
+			catch (Exception exception_0)
+			{
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+			}
+			return strReturn;
+		}
+		
+		public void ProcessRedirectClients(string strData)
+		{
+			string str="";
+			string str1="";
+			string str2="";
+			string str3="";
+			string[] strArrays = null;
+			string obj1;
+			byte[] numArray;
+			Socket socket=null;
+			IPEndPoint iPEndPoint=null;
+			DTServer dTServer=null;
+			try
+			{
+				str3 = Strings.Trim(Config.g_objData.getDataAt(strData, 3));
+				str = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
+				str1 = Strings.Trim(Config.g_objData.getDataAt(strData, 5));
+				str2 = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
+				string[] chr = new string[] { Strings.Chr(11).ToString(), "CWRE", Strings.Chr(11).ToString(), "RST", Strings.Chr(11).ToString(), Config.g_objGeneral.getMyversion(), Strings.Chr(11).ToString(), str3, Strings.Chr(11).ToString(), Convert.ToString(Config.g_intListenerClientPort), Strings.Chr(11).ToString(), str1, Strings.Chr(11).ToString(), str2, Strings.Chr(11).ToString() };
+				obj1 = string.Concat(chr);
+				// The timestamp uses a 12-hour clock with AM/PM, for example "03/07/2024 02:05:09
+				// PM".
+				obj1 = string.Concat(obj1, Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm:ss tt"), Strings.Chr(11));
+				// The message is encrypted and then formatted before being turned into UTF-16
+				// bytes, so the receiver must undo these steps in reverse order.
+				obj1 = Config.g_objCrypto.EncryptString(Convert.ToString(obj1));
+				dTServer = new DTServer();
+				dTServer.getFormattedData(ref obj1);
+				numArray = Encoding.Unicode.GetBytes(Convert.ToString(obj1));
+				socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+				// An empty target list broadcasts to the whole subnet on the listener port;
+				// otherwise the list is space-separated and each non-empty entry gets its own
+				// packet.
+				if (str == "")
+				{
+					iPEndPoint = new IPEndPoint(IPAddress.Broadcast, Config.g_intListenerClientPort);
+					socket.EnableBroadcast = true;
+					socket.SendTo(numArray, iPEndPoint);
+				}
+				else
+				{
+					strArrays = str.Split(new char[] { ' ' });
+					string[] strArrays1 = strArrays;
+					for (int i = 0; i < strArrays1.Length; i++)
+					{
+						string str4 = strArrays1[i];
+						if ((str4 == "" ? false : str4 != null))
+						{
+							Config.g_objGeneral.SendUDPPacket(str4.Trim(), numArray, ref socket);
+							// Keeps the window message loop running while packets go out one by
+							// one.
+							Application.DoEvents();
+						}
+					}
+				}
+			}
+			catch (Exception exception_0)
+			{
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+			}
+			// The socket is shut down and closed after the try block so it is released even when a
+			// send fails.
+			dTServer = null;
+			if (socket != null)
+			{
+				socket.Shutdown(SocketShutdown.Both);
+				socket.Close();
+			}
+		}
+		
+		public void processCommandUNI(string strData)
+		{
+			string str="";
+			string str1="";
+			string str2="";
+			string str3="";
+			int num = 0;
+			int num1 = 0;
+			DataTable computerNamesofUser = null;
+			string str5="";
+			int num2 = -1;
+			Clt item=null;
+			int num3 = 0;
+			try
+			{
+				str5 = "UNI";
+				num3 = Convert.ToInt32(Strings.Trim(Config.g_objData.getDataAt(strData, 3)));
+				str = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
+				str1 = Strings.Trim(Config.g_objData.getDataAt(strData, 5));
+				str3 = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
+				// Field 7 selects which feature flag a client must have: -1 sends regardless of
+				// flags, 0 APEnabled, 1 BCEnabled, 2 BREnabled, 3 PMEnabled; any other value sends
+				// nothing.
+				num2 = Convert.ToInt32(Config.g_objData.getDataAt(strData, 7));
+				num = Convert.ToInt32(str);
+				num1 = Convert.ToInt32(str1);
+				string[] chr = new string[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), str5, Strings.Chr(11).ToString(), str3, Strings.Chr(11).ToString() };
+				str5 = string.Concat(chr);
+				// A zero computer/user ID targets the whole group given in field 4; field 3 equal
+				// to 1 picks the user-based group lookup.
+				if (num1 == 0)
+				{
+					if (num3 == 1)
+					{
+						computerNamesofUser = Config.g_objCompUser.GetGroupComputerNamesofUser(Convert.ToString(num));
+					}
+					else
+					{
+						computerNamesofUser = Config.g_objCompUser.GetAllGroupComputerNames(Convert.ToString(num));
+					}
+					int count = computerNamesofUser.Rows.Count - 1;
+					for (int i = 0; i <= count; i++)
+					{
+						str2 = computerNamesofUser.Rows[i]["COMPUTERNAME"].ToString();
+						// With -1 the message is sent even if the computer is not in the client
+						// collection; every other filter needs the collection entry to read its
+						// flags.
+						if (num2 == -1)
+						{
+							Config.g_objData.sendToClient(str2, str5, "CWRE");
+						}
+						else if (Config.g_objData.clientInCollection(str2))
+						{
+							item = (Clt)Config.g_clientCollection[Convert.ToString(str2)];
+							if (num2 == 0)
+							{
+								if (item.APEnabled == 1)
+								{
+									Config.g_objData.sendToClient(str2, str5, "CWRE");
+								}
+							}
+							else if (num2 == 1)
+							{
+								if (item.BCEnabled == 1)
+								{
+									Config.g_objData.sendToClient(str2, str5, "CWRE");
+								}
+							}
+							else if (num2 == 2)
+							{
+								if (item.BREnabled == 1)
+								{
+									Config.g_objData.sendToClient(str2, str5, "CWRE");
+								}
+							}
+							else if (num2 == 3 && item.PMEnabled == 1)
+							{
+								Config.g_objData.sendToClient(str2, str5, "CWRE");
+							}
+						}
+					}
+					computerNamesofUser = null;
+				}
+				else
+				{
+					// With a nonzero ID, field 3 equal to 1 treats it as a user and reaches every
+					// connected computer of that user, skipping blank names; the user branch
+					// applies no feature filter.
+					if (num3 == 1)
+					{
+						computerNamesofUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(Convert.ToInt32(num1));
+						int num4 = computerNamesofUser.Rows.Count - 1;
+						for (int j = 0; j <= num4; j++)
+						{
+							str2 = Convert.ToString(computerNamesofUser.Rows[j]["COMPUTER_NAME"]);
+							if (!string.IsNullOrEmpty(str2))
+							{
+								Config.g_objData.sendToClient(str2, str5, "CWRE");
+							}
+						}
+						computerNamesofUser = null;
+					}
+					else
+					{
+						str2 = Strings.Trim(Config.g_objCompUser.GetConnectedComputerName(Convert.ToString(num1)));
+						if (!string.IsNullOrEmpty(str2))
+						{
+							if (num2 == -1)
+							{
+								Config.g_objData.sendToClient(str2, str5, "CWRE");
+							}
+							else if (Config.g_objData.clientInCollection(str2))
+							{
+								item = (Clt)Config.g_clientCollection[Convert.ToString(str2)];
+								if (num2 == 0)
+								{
+									if (item.APEnabled == 1)
+									{
+										Config.g_objData.sendToClient(str2, str5, "CWRE");
+									}
+								}
+								else if (num2 == 1)
+								{
+									if (item.BCEnabled == 1)
+									{
+										Config.g_objData.sendToClient(str2, str5, "CWRE");
+									}
+								}
+								else if (num2 == 2)
+								{
+									if (item.BREnabled == 1)
+									{
+										Config.g_objData.sendToClient(str2, str5, "CWRE");
+									}
+								}
+								else if (num2 == 3 && item.PMEnabled == 1)
+								{
+									Config.g_objData.sendToClient(str2, str5, "CWRE");
+								}
+							}
+						}
+					}
+				}
+			}
+			catch (Exception exception_0)
+			{
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+				throw exception_0;
+			}
+		}
+		
+		public void processCommandLMT(string strData)
+		{
+			string str="";
+			string str1="";
+			string str2="";
+			int num = 0;
+			string str4="";
+			try
+			{
+				str4 = "UNI";
+				str = Strings.Trim(Config.g_objData.getDataAt(strData, 2));
+				str2 = Strings.Trim(Config.g_objData.getDataAt(strData, 3));
+				num = Convert.ToInt32(str);
+				string[] chr = new string[] { Strings.Chr(11).ToString(), str4, Strings.Chr(11).ToString(), str2, Strings.Chr(11).ToString() };
+				str4 = string.Concat(chr);
+				// A zero ID sends nothing.
+				if (num != 0)
+				{
+					str1 = Strings.Trim(Config.g_objCompUser.GetConnectedComputerName(Convert.ToString(num)));
+					if (!string.IsNullOrEmpty(str1))
+					{
+						Config.g_objData.sendToClient(str1, str4, "CWRE");
+					}
+				}
+			}
+			catch (Exception exception_0)
+			{
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+				throw exception_0;
+			}
+		}
+		
+		public void processClientGsi(Socket sktCt, string strData)
+		{
+			string str=null;
+			try
+			{
+				str = Config.g_objData.getDataAt(strData, 3);
+				// Field 3 names the console the data is forwarded to; an empty field forwards
+				// nothing.
+				if (!string.IsNullOrEmpty(str))
+				{
+					Config.g_objData.sendToConsole(str, strData);
+				}
+			}
+			catch (Exception exception_0)
+			{
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, Environment.NewLine, exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+				throw exception_0;
+			}
+		}
+		
+		public void RefreshCW(string strComputer)
+		{
+			DataTable computerIDs = null;
+			try
+			{
+				computerIDs = Config.g_objCompUser.GetComputerIDs(strComputer);
+				int count = computerIDs.Rows.Count - 1;
+				// The rows are read and converted but the values are not kept; a non-numeric ID
+				// still throws here before anything is sent.
+				for (int i = 0; i <= count; i++)
+				{
+					Convert.ToInt32(computerIDs.Rows[i]["COMPUTER_ID"]);
+					Convert.ToInt32(computerIDs.Rows[i]["GROUP_ID"]);
+				}
+				computerIDs = null;
+				// The client receives settings, database details, restart options, registration
+				// and licence details in this order.
+				SendCST(strComputer);
+				SendSDB(strComputer);
+				ProcessRefershRestartOptions(strComputer);
+				SendRegistrationDetailsToClient(strComputer);
+				SendLicDetailsToClient(strComputer);
+			}
+			catch (Exception exception_0)
+			{
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+				throw exception_0;
+			}
+		}
+		
+		private void SendSDB(string strComputer)
+		{
+			string str="";
+			// Any nonzero value sends the "1" form with connection details; zero sends only the
+			// "0" flag.
+			if (!(Config.g_isdbFBorSQL == 0))
+			{
+				string[] chr = new string[] { Strings.Chr(11).ToString(), "CWRE", Strings.Chr(11).ToString(), "SDB", Strings.Chr(11).ToString(), "1", Strings.Chr(11).ToString(), null, null, null, null, null, null };
+				// The connection string is split on '|' and parts 1 to 3 are sent; a string with
+				// fewer than four parts throws here, and this method has no handler, so the
+				// exception reaches the caller.
+				chr[7] = Config.g_sqlConnectionString.Split(new char[] { '|' })[1];
+				chr[8] = Strings.Chr(11).ToString();
+				chr[9] = Config.g_sqlConnectionString.Split(new char[] { '|' })[2];
+				chr[10] = Strings.Chr(11).ToString();
+				chr[11] = Config.g_sqlConnectionString.Split(new char[] { '|' })[3];
+				chr[12] = Strings.Chr(11).ToString();
+				str = string.Concat(chr);
+			}
+			else
+			{
+				string[] chr1 = new string[] { Strings.Chr(11).ToString(), "CWRE", Strings.Chr(11).ToString(), "SDB", Strings.Chr(11).ToString(), "0", Strings.Chr(11).ToString() };
+				str = string.Concat(chr1);
+			}
+			if (!string.IsNullOrEmpty(str))
+			{
+				Config.g_objData.sendToClient(strComputer, str, "SDB");
+			}
+		}
+		
+		public void processClientSettings(string strData)
+		{
+			string str="";
+			string str1="";
+			string str2="";
+			string str3="";
+			string str4="";
+			int num = 0;
+			int num1 = 0;
+			int num2 = 0;
+			DataTable computerNamesofUser = null;
+			try
+			{
+				num2 = Convert.ToInt32(Config.g_objData.getDataAt(strData, 3));
+				str = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
+				num = Convert.ToInt32(str);
+				str1 = Strings.Trim(Config.g_objData.getDataAt(strData, 5));
+				num1 = Convert.ToInt32(str1);
+				str4 = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
+				// A zero group ID sends nothing; the settings string is built once and the same
+				// text goes to every target.
+				if (num != 0)
+				{
+					str3 = getClientSettingsDetails(Convert.ToString(num), str4);
+					if (num1 == 0)
+					{
+						if (num2 == 1)
+						{
+							computerNamesofUser = Config.g_objCompUser.GetGroupComputerNamesofUser(Convert.ToString(num));
+						}
+						else
+						{
+							computerNamesofUser = Config.g_objCompUser.GetAllGroupComputerNames(Convert.ToString(num));
+						}
+						int count = computerNamesofUser.Rows.Count - 1;
+						for (int i = 0; i <= count; i++)
+						{
+							// Group lookups return the column COMPUTERNAME, while the user and
+							// single-computer lookups return COMPUTER_NAME.
+							str2 = computerNamesofUser.Rows[i]["COMPUTERNAME"].ToString();
+							Config.g_objData.sendToClient(str2, str3, "CWRE");
+						}
+						computerNamesofUser = null;
+					}
+					else if (num2 == 1)
+					{
+						computerNamesofUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(Convert.ToInt32(num1));
+						int num3 = computerNamesofUser.Rows.Count - 1;
+						for (int j = 0; j <= num3; j++)
+						{
+							str2 = Convert.ToString(computerNamesofUser.Rows[j]["COMPUTER_NAME"]);
+							if (!string.IsNullOrEmpty(str2))
+							{
+								Config.g_objData.sendToClient(str2, str3, "CWRE");
+							}
+						}
+						computerNamesofUser = null;
+					}
+					else
+					{
+						str2 = Strings.Trim(Config.g_objCompUser.GetConnectedComputerName(Convert.ToString(num1)));
+						if (!string.IsNullOrEmpty(str2))
+						{
+							Config.g_objData.sendToClient(str2, str3, "CWRE");
+						}
+					}
+				}
+			}
+			catch (Exception exception_0)
+			{
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
+				throw exception_0;
+			}
+		}
+	}
+}

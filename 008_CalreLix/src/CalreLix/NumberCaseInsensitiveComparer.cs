@@ -1,0 +1,52 @@
+using Microsoft.VisualBasic;
+using System;
+using System.Windows.Forms;
+namespace CalreLix
+{
+    public class NumberCaseInsensitiveComparer : System.Collections.CaseInsensitiveComparer
+    {
+
+        /// <summary>Compares two objects numerically when both are whole-number strings, otherwise in a case-insensitive manner.</summary>
+        public int Compare(object x, object y)
+        {
+            int returnValue = 0;
+            try
+            {
+                // IsWholeNumber accepts only digits 0-9, so signed, decimal or space-padded
+                // numbers are compared as text. It also accepts the empty string, which is why ""
+                // is mapped to "0" before conversion.
+                if (x is string && IsWholeNumber((string)x) & y is string && IsWholeNumber((string)y))
+                    returnValue = base.Compare(Convert.ToInt32(x.ToString() == "" ? "0" : x), Convert.ToInt32(y.ToString() == "" ? "0" : y));
+                else
+                    returnValue = base.Compare(x, y);
+            }
+            catch (Exception exp)
+            {
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(exp) + ": " + exp.Message + "" + Constants.vbCrLf + exp.StackTrace + "", 0, true);
+
+                MessageBox.Show(exp.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            // After an exception, including an Int32 overflow from a very long digit string, 0 is
+            // returned and the pair counts as equal.
+            return returnValue;
+        }
+
+        private bool IsWholeNumber(string strNumber)
+        {
+            bool blnReturn = false;
+            System.Text.RegularExpressions.Regex objNotWholePattern = new System.Text.RegularExpressions.Regex("[^0-9]");
+            try
+            {
+                // Returns true when no character outside 0-9 is present, including for "".
+                blnReturn = !objNotWholePattern.IsMatch(strNumber);
+            }
+            catch (Exception exp)
+            {
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(exp) + ": " + exp.Message + "" + Constants.vbCrLf + exp.StackTrace + "", 0, true);
+
+                MessageBox.Show(exp.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            return blnReturn;
+        }
+    }
+}

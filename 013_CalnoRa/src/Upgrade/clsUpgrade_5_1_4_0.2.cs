@@ -1,0 +1,231 @@
+using System;
+using System.Windows.Forms;
+using System.ServiceProcess;
+using Microsoft.Win32;
+using FirebirdSql.Data.FirebirdClient;
+using CalnoRa.Infrastructure;
+using System.Windows.Forms.VisualStyles;
+using System.Drawing.Design;
+using System.Windows.Forms.Design;
+
+namespace CalnoRa.Upgrade
+{
+    /// <summary>
+    /// One schema upgrade step. It only builds script text; running it against the database happens
+    /// elsewhere.
+    /// </summary>
+    public class clsUpgrade_5_1_4_0
+    {
+        #region "Create Store Procedure"
+
+        /// <summary>
+        /// Returns the DDL for TOPN_CATEGORY_SUMMARY_PCMODE as one string and executes nothing
+        /// itself. The Environment.NewLine breaks only lay out the stored procedure source; the SQL
+        /// parser ignores them.
+        /// </summary>
+        public string CREATE_SP_TOPN_CATEGORY_SUMMARY_PCMODE()
+        {
+            string strSQLCommand;
+            // A CATEGORY_IDS value containing a comma gets a trailing comma appended. The first
+            // WHILE loop then counts its entries into CNTR. For "3,7,12" the string becomes
+            // "3,7,12," and CNTR ends at 3. The second loop walks the same positions again and
+            // inserts one TEMPTOPNCATEGORY row per entry. A value with no comma is inserted as a
+            // single row with its category string and times unchanged.
+            strSQLCommand=" CREATE OR ALTER PROCEDURE TOPN_CATEGORY_SUMMARY_PCMODE( STRCONDITION VARCHAR(31000), STRSUBCONDITION VARCHAR(23200), "+Environment.NewLine+
+                "   STRRANGE VARCHAR(2000), STRSUNDAY VARCHAR(1300), STRMONDAY VARCHAR(1300), STRTUESDAY VARCHAR(1300), "+Environment.NewLine+ 
+                "   STRWEDNESDAY VARCHAR(1300), STRTHURSDAY VARCHAR(1300), STRFRIDAY VARCHAR(1300), STRSATURDAY VARCHAR(1300), "+Environment.NewLine+
+                "   IDLE_TIME_STATUS SMALLINT, DISPLAY_IDLETIME_URLS SMALLINT, IDLE_TIME INTEGER, OMIT_DATA SMALLINT, BLOCKED_STATUS SMALLINT) "+Environment.NewLine+
+                " RETURNS( COMPUTERGROUPNAME VARCHAR(100), COMPUTERNAME VARCHAR(300), COMPUTERALIAS VARCHAR(300), CUSTOMGRADE SMALLINT, ACTIVETIME INTEGER) "+Environment.NewLine+
+                " AS " + Environment.NewLine+
+                " DECLARE VARIABLE URL_COUNT INTEGER; "+Environment.NewLine+
+                " DECLARE VARIABLE USERNAMEA VARCHAR(300); "+Environment.NewLine+
+                " DECLARE VARIABLE USERID INTEGER; "+Environment.NewLine+
+                " DECLARE VARIABLE STR VARCHAR(15000); "+Environment.NewLine+
+                " DECLARE VARIABLE STRPRODUCTIVITY VARCHAR(32000); "+Environment.NewLine+
+                " DECLARE VARIABLE STRPRODUCTIVITYA VARCHAR(20000); "+Environment.NewLine+
+                " DECLARE VARIABLE STRTIME VARCHAR(10000); "+Environment.NewLine+
+                " DECLARE VARIABLE STRURLTIMEOUT VARCHAR(1000); "+Environment.NewLine+
+                " DECLARE VARIABLE ENABLE_EXCLUDE_LST SMALLINT; "+Environment.NewLine+
+                " DECLARE VARIABLE STR_EXCLUDE VARCHAR(1000); "+Environment.NewLine+
+                " DECLARE VARIABLE PRODUCTIVITY VARCHAR(100); "+Environment.NewLine+
+                " DECLARE VARIABLE LASTPOS INTEGER; "+Environment.NewLine+
+                " DECLARE VARIABLE FETCHPOS INTEGER; "+Environment.NewLine+
+                " DECLARE VARIABLE LASTCAT VARCHAR(5); "+Environment.NewLine+
+                " DECLARE VARIABLE CNTR INTEGER; "+Environment.NewLine+
+                " DECLARE VARIABLE INTCNTR INTEGER; "+Environment.NewLine+
+                " DECLARE VARIABLE ACTPERIOD INTEGER; "+Environment.NewLine+
+                " DECLARE VARIABLE GROUPNAMEA VARCHAR(100); "+Environment.NewLine+
+                " DECLARE VARIABLE COMPUTERNAMEA VARCHAR(300); "+Environment.NewLine+
+                " DECLARE VARIABLE COMPUTERALIASA VARCHAR(300); "+Environment.NewLine+
+                " DECLARE VARIABLE COMPUTERIDA INTEGER; "+Environment.NewLine+
+                " DECLARE VARIABLE CATEGORYIDSA VARCHAR(100); "+Environment.NewLine+
+                " DECLARE VARIABLE ACTIVETIMEA INTEGER; "+Environment.NewLine+
+                " DECLARE VARIABLE CURRPOS INTEGER; "+Environment.NewLine+
+                " DECLARE VARIABLE REFCNT SMALLINT; "+Environment.NewLine+
+                " DECLARE VARIABLE DIFFCNT INTEGER; "+Environment.NewLine+
+                " DECLARE VARIABLE DIFFCNTA INTEGER; "+Environment.NewLine+
+                " DECLARE VARIABLE VISITEDTIMEA TIMESTAMP; "+Environment.NewLine+
+                " DECLARE VARIABLE SESSIONPERIODA BIGINT; "+Environment.NewLine+
+                " DECLARE VARIABLE SESSIONPERIOD BIGINT; "+ Environment.NewLine+
+                " DECLARE VARIABLE BLOCKEDSTATUS VARCHAR(50); "+Environment.NewLine+
+                " BEGIN     "+Environment.NewLine+
+                "                                                                URL_COUNT = 0;     "+Environment.NewLine+
+                "                                                                ENABLE_EXCLUDE_LST = 0;     "+Environment.NewLine+
+                "                                                                STRTIME = '';     "+Environment.NewLine+
+                "                                                                STRURLTIMEOUT='';     "+Environment.NewLine+
+                "                                                                USERNAMEA='';     "+Environment.NewLine+
+                "                                                                CURRPOS=0;     "+Environment.NewLine+
+                "                                                                REFCNT=0;     "+Environment.NewLine+
+                "                                                                BLOCKEDSTATUS=''; "+Environment.NewLine+
+                "                                                                /*STR_PROD='';*/          "+Environment.NewLine+
+                "                                                                DELETE FROM TEMPTOPNCATEGORY;     "+Environment.NewLine+
+                "                                                                /* EXCLUDE LIST */     "+Environment.NewLine+
+                "                                                                SELECT COUNT(*) FROM EXCLUDE_TABLE INTO :URL_COUNT;     "+Environment.NewLine+
+                "                                                                SELECT ENABLE_EXCLUDE_LST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST;     "+Environment.NewLine+
+                "                                                                IF (ENABLE_EXCLUDE_LST = 0) THEN     "+Environment.NewLine+
+                "                                                                BEGIN     "+Environment.NewLine+
+                "                                                                     URL_COUNT = 0;     "+Environment.NewLine+
+                "                                                                END     "+Environment.NewLine+
+                "                                                                "+Environment.NewLine+
+                "                                                                STRTIME = IIF(STRMONDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRMONDAY || ')', STRTIME);     "+Environment.NewLine+
+                "                                                                STRTIME = IIF(STRTUESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTUESDAY || ')', STRTIME);     "+Environment.NewLine+
+                "                                                                STRTIME = IIF(STRWEDNESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRWEDNESDAY || ')', STRTIME);     "+Environment.NewLine+
+                "                                                                STRTIME = IIF(STRTHURSDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTHURSDAY || ')', STRTIME);     "+Environment.NewLine+
+                "                                                                STRTIME = IIF(STRFRIDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRFRIDAY || ')', STRTIME);     "+Environment.NewLine+
+                "                                                                STRTIME = IIF(STRSATURDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSATURDAY || ')', STRTIME);     "+Environment.NewLine+
+                "                                                                STRTIME = IIF(STRSUNDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSUNDAY || ')', STRTIME);     "+Environment.NewLine+
+                "                                                                     "+Environment.NewLine+
+                "                                                                IF(STRRANGE IS NULL OR CHARACTER_LENGTH(STRRANGE)<1) THEN     "+Environment.NewLine+
+                "                                                                BEGIN     "+Environment.NewLine+
+                "                                                                STRRANGE='';     "+Environment.NewLine+
+                "                                                                END     "+Environment.NewLine+
+                "                                                                     "+Environment.NewLine+
+                "                                                                 IF (STRTIME IS NULL OR CHARACTER_LENGTH(STRTIME)<1) THEN     "+Environment.NewLine+
+                "                                                                BEGIN     "+Environment.NewLine+
+                "                                                                     STRTIME='';     "+Environment.NewLine+
+                "                                                                END     "+Environment.NewLine+
+                "                                                                ELSE     "+Environment.NewLine+
+                "                                                                BEGIN     "+Environment.NewLine+
+                "                                                                     STRTIME=' AND(' || STRTIME || ')';          "+Environment.NewLine+
+                "                                                                END     "+Environment.NewLine+
+                "                                                                    "+Environment.NewLine+
+                "                                                                IF (URL_COUNT > 0) THEN     "+Environment.NewLine+
+                "                                                                BEGIN     "+Environment.NewLine+
+                "                                                                  STR_EXCLUDE = ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(ULT.URL) LIKE ''%'' || UPPER(EXCLUDE_URL) || ''%'') = 0';     "+Environment.NewLine+
+                "                                                                END     "+Environment.NewLine+
+                "                                                                ELSE     "+Environment.NewLine+
+                "                                                                BEGIN     "+Environment.NewLine+
+                "                                                                STR_EXCLUDE='';     "+Environment.NewLine+
+                "                                                                END     "+Environment.NewLine+
+                "                                                                     "+Environment.NewLine+
+                "                                                               IF (IDLE_TIME_STATUS = 1) THEN     "+Environment.NewLine+
+                "                                                                BEGIN     "+Environment.NewLine+
+                "                                                                 IF(DISPLAY_IDLETIME_URLS = 0) THEN     "+Environment.NewLine+
+                "                                                                 BEGIN     "+Environment.NewLine+
+                "                                                                   STRURLTIMEOUT =  ' AND SESSION_PERIOD < ' || :IDLE_TIME;     "+Environment.NewLine+
+                "                                                                 END          "+Environment.NewLine+
+                "                                                                END    "+Environment.NewLine+
+                "                                                                 "+Environment.NewLine+
+                "                                                                IF(BLOCKED_STATUS=1) THEN "+Environment.NewLine+
+                "                                                                BEGIN "+Environment.NewLine+
+                "                                                                BLOCKEDSTATUS= 'AND ULT.BLOCK_STATUS=1'; "+Environment.NewLine+
+                "                                                                END                                                             "+Environment.NewLine+
+                "                                                                "+Environment.NewLine+
+                "                                                                 STRPRODUCTIVITY = ' SELECT GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME, GV.COMPUTER_ID, GV.COMPUTER_ALIAS,ULT.CATEGORY_IDS,'     "+Environment.NewLine+
+                "                                                                        || ' ULT.ACTIVE_PERIOD, ULT.SESSION_PERIOD FROM GROUP_PC_VIEW_BR GV JOIN URL_LOG_TABLE ULT ON GV.COMPUTER_USER_ID= ULT.COMPUTER_USER_ID '     "+Environment.NewLine+
+                "                                                                        || ' AND CHARACTER_LENGTH(ULT.CATEGORY_IDS)>0 AND ULT.ACTIVE_PERIOD>0 ' ||:BLOCKEDSTATUS     "+Environment.NewLine+
+                "                                                                        || ' AND GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION||') ' || :STRRANGE      "+Environment.NewLine+
+                "                                                                        || STRTIME|| STRURLTIMEOUT || STR_EXCLUDE || :STRCONDITION ;                   "+Environment.NewLine+
+                "                                                                                          "+Environment.NewLine+
+                "                                                                FOR EXECUTE STATEMENT (STRPRODUCTIVITY) INTO :GROUPNAMEA,:COMPUTERNAMEA,:USERNAMEA,:COMPUTERIDA,:COMPUTERALIASA,:CATEGORYIDSA,:ACTIVETIMEA,:SESSIONPERIODA    "+Environment.NewLine+
+                "                                                                DO     "+Environment.NewLine+
+                "                                                                BEGIN      "+Environment.NewLine+
+                "                                                                 CNTR=0;           "+Environment.NewLine+
+                "                                                                 IF (POSITION(',',CATEGORYIDSA,1)>0) THEN           "+Environment.NewLine+
+                "                                                                 BEGIN     "+Environment.NewLine+
+                "                                                                  CATEGORYIDSA=CATEGORYIDSA || ',';            "+Environment.NewLine+
+                "                                                                  REFCNT=1;      "+Environment.NewLine+
+                "                                                                  LASTPOS=1;          "+Environment.NewLine+
+                "                                                                  WHILE (REFCNT>0) DO     "+Environment.NewLine+
+                "                                                                  BEGIN     "+Environment.NewLine+
+                "                                                                   IF (CNTR=0) THEN     "+Environment.NewLine+
+                "                                                                   BEGIN     "+Environment.NewLine+
+                "                                                                    FETCHPOS=LASTPOS;     "+Environment.NewLine+
+                "                                                                    CURRPOS=LASTPOS;     "+Environment.NewLine+
+                "                                                                   END     "+Environment.NewLine+
+                "                                                                   ELSE     "+Environment.NewLine+
+                "                                                                   BEGIN     "+Environment.NewLine+
+                "                                                                    FETCHPOS=LASTPOS+1;     "+Environment.NewLine+
+                "                                                                    CURRPOS=FETCHPOS;     "+Environment.NewLine+
+                "                                                                   END           "+Environment.NewLine+
+                "                                                                   LASTCAT=SUBSTRING(CATEGORYIDSA FROM FETCHPOS FOR POSITION(',',CATEGORYIDSA,CURRPOS)-FETCHPOS);     "+Environment.NewLine+
+                "                                                                  IF (POSITION(',',CATEGORYIDSA,FETCHPOS)<CHARACTER_LENGTH(CATEGORYIDSA)) THEN     "+Environment.NewLine+
+                "                                                                   BEGIN       "+Environment.NewLine+
+                "                                                                     REFCNT=1;     "+Environment.NewLine+
+                "                                                                   END             "+Environment.NewLine+
+                "                                                                   ELSE     "+Environment.NewLine+
+                "                                                                   BEGIN              "+Environment.NewLine+
+                "                                                                    REFCNT=0;     "+Environment.NewLine+
+                "                                                                   END         "+Environment.NewLine+
+                "                                                                   LASTPOS=POSITION(',',CATEGORYIDSA,FETCHPOS);     "+Environment.NewLine+
+                "                                                                   CNTR=CNTR+1;     "+Environment.NewLine+
+                "                                                                  END     "+Environment.NewLine+
+                "                                                                       "+Environment.NewLine+
+                "                                                                  INTCNTR=0;     "+Environment.NewLine+
+                "                                                                  LASTPOS=1;      "+Environment.NewLine+
+                "                                                                  FETCHPOS=0;     "+Environment.NewLine+
+                "                                                                  CURRPOS=0;     "+Environment.NewLine+
+                "                                                                  DIFFCNT=ACTIVETIMEA-((ACTIVETIMEA/CNTR)*CNTR);     "+Environment.NewLine+
+                "                                                                  DIFFCNTA=SESSIONPERIODA-((SESSIONPERIODA/CNTR)*CNTR); "+Environment.NewLine+
+                "                                                                       "+Environment.NewLine+
+                "                                                                  WHILE (CNTR > INTCNTR) DO     "+Environment.NewLine+
+                "                                                                  BEGIN     "+Environment.NewLine+
+                "                                                                   IF((DIFFCNT-INTCNTR)>0) THEN     "+Environment.NewLine+
+                "                                                                   BEGIN              "+Environment.NewLine+
+                "                                                                    ACTPERIOD=(ACTIVETIMEA/CNTR)+1;            "+Environment.NewLine+
+                "                                                                   END "+Environment.NewLine+
+                "                                                                   ELSE     "+Environment.NewLine+
+                "                                                                   BEGIN     "+Environment.NewLine+
+                "                                                                   ACTPERIOD=(ACTIVETIMEA/CNTR);     "+Environment.NewLine+
+                "                                                                   END    "+Environment.NewLine+
+                "                                                                    "+Environment.NewLine+
+                "                                                                   IF((DIFFCNTA-INTCNTR)>0) THEN "+Environment.NewLine+
+                "                                                                   BEGIN "+Environment.NewLine+
+                "                                                                   SESSIONPERIOD=((SESSIONPERIODA+DIFFCNTA)/CNTR); "+Environment.NewLine+
+                "                                                                   END "+Environment.NewLine+
+                "                                                                   ELSE "+Environment.NewLine+
+                "                                                                   BEGIN "+Environment.NewLine+
+                "                                                                   SESSIONPERIOD=(SESSIONPERIODA/CNTR);   "+Environment.NewLine+
+                "                                                                   END   "+Environment.NewLine+
+                "                                                                    "+Environment.NewLine+
+                "                                                                     "+Environment.NewLine+
+                "                                                                           "+Environment.NewLine+
+                "                                                                   IF (INTCNTR=0) THEN     "+Environment.NewLine+
+                "                                                                    BEGIN     "+Environment.NewLine+
+                "                                                                    FETCHPOS=LASTPOS;     "+Environment.NewLine+
+                "                                                                    CURRPOS=LASTPOS;     "+Environment.NewLine+
+                "                                                                    END     "+Environment.NewLine+
+                "                                                                    ELSE     "+Environment.NewLine+
+                "                                                                    BEGIN     "+Environment.NewLine+
+                "                                                                    FETCHPOS=LASTPOS+1;     "+Environment.NewLine+
+                "                                                                    CURRPOS=FETCHPOS;     "+Environment.NewLine+
+                "                                                                    END                    "+Environment.NewLine+
+                "                                                                    LASTCAT=SUBSTRING(CATEGORYIDSA FROM FETCHPOS FOR POSITION(',',CATEGORYIDSA,CURRPOS)-FETCHPOS);           "+Environment.NewLine+
+                "                                                                    LASTPOS=POSITION(',',CATEGORYIDSA,FETCHPOS);     "+Environment.NewLine+
+                "                                                                    INSERT INTO TEMPTOPNCATEGORY (GROUPNAME,COMPUTERNAME,USERNAME,COMPUTERALIAS,COMPUTERID,CATEGORYIDS,ACTIVETIME,TOTALTIME) VALUES(:GROUPNAMEA,:COMPUTERNAMEA,:USERNAMEA,:COMPUTERALIASA,:COMPUTERIDA,:LASTCAT,:ACTPERIOD,:SESSIONPERIOD);     "+Environment.NewLine+
+                "                                                                    INTCNTR=INTCNTR+1;               "+Environment.NewLine+
+                "                                                                  END      "+Environment.NewLine+
+                "                                                                 END     "+Environment.NewLine+
+                "                                                                 ELSE     "+Environment.NewLine+
+                "                                                                 BEGIN     "+Environment.NewLine+
+                "                                                                 INSERT INTO TEMPTOPNCATEGORY (GROUPNAME,COMPUTERNAME,USERNAME,COMPUTERALIAS,COMPUTERID,CATEGORYIDS,ACTIVETIME,TOTALTIME) VALUES(:GROUPNAMEA,:COMPUTERNAMEA,:USERNAMEA,:COMPUTERALIASA,:COMPUTERIDA,:CATEGORYIDSA,:ACTIVETIMEA,:SESSIONPERIODA);          "+Environment.NewLine+
+                "                                                                 END        "+Environment.NewLine+
+                "                                                                   /*SUSPEND;*/     "+Environment.NewLine+
+                "                                                                END       "+Environment.NewLine+
+                "                                                             END; ";
+            return strSQLCommand;
+          
+        }
+        #endregion
+    }
+}

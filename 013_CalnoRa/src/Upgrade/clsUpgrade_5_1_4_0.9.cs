@@ -1,0 +1,290 @@
+using System;
+
+namespace CalnoRa.Upgrade
+{
+    public partial class clsUpgrade_5_1_4_0
+    {
+        #region BOTPART : REMOVE STP PREFIX
+
+        # region SPECIFIC URL BOID
+        public string ALTER_SP_SPECIFIC_URLS_GET_USER_BR()
+        {
+            string Query;
+            Query = " CREATE OR ALTER PROCEDURE SPECIFIC_URLS_GET_USER_BR( " + Environment.NewLine +
+                    "   STRCONDITION VARCHAR(32000), " + Environment.NewLine +
+                    "   INTSORT INTEGER, " + Environment.NewLine +
+                    "   STRSORT VARCHAR(5), " + Environment.NewLine +
+                    "   STRSUNDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   STRMONDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   STRTUESDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   STRWEDNESDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   STRTHURSDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   STRFRIDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   STRSATURDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   IDLE_TIME_STATUS SMALLINT, " + Environment.NewLine +
+                    "   DISPLAY_IDLETIME_URLS SMALLINT, " + Environment.NewLine +
+                    "   IDLE_TIME INTEGER, " + Environment.NewLine +
+                    "   PROFILE_ID INTEGER) " + Environment.NewLine +
+                    " RETURNS( " + Environment.NewLine +
+                    "   GROUPPARENT VARCHAR(100), " + Environment.NewLine +
+                    "   USERGROUPNAME VARCHAR(100), " + Environment.NewLine +
+                    "   USERNAME VARCHAR(200), " + Environment.NewLine +
+                    "   COMPUTERNAME VARCHAR(200), " + Environment.NewLine +
+                    "   URL VARCHAR(257), " + Environment.NewLine +
+                    "   VISITEDTIME TIMESTAMP, " + Environment.NewLine +
+                    "   SESSIONPERIOD INTEGER, " + Environment.NewLine +
+                    "   DISPLAY_IDLE_TIME SMALLINT, " + Environment.NewLine +
+                    "   COMPUTER_ALIAS VARCHAR(200), " + Environment.NewLine +
+                    "   ACTIVEPERIOD INTEGER) " + Environment.NewLine +
+                    " AS " + Environment.NewLine +
+                    " DECLARE VARIABLE URL_COUNT INTEGER; " + Environment.NewLine +
+                    " DECLARE VARIABLE STR VARCHAR(32000); " + Environment.NewLine +
+                    " DECLARE VARIABLE STRTIME VARCHAR(10000); " + Environment.NewLine +
+                    " DECLARE VARIABLE ENABLE_EXCLUDE_LST SMALLINT; " + Environment.NewLine +
+                    " DECLARE VARIABLE STEMP_URL VARCHAR(255); " + Environment.NewLine +
+                    " DECLARE VARIABLE STEMP VARCHAR(20000); " + Environment.NewLine +
+                    " DECLARE VARIABLE STRQUERY VARCHAR(32000); " + Environment.NewLine +
+                    " DECLARE VARIABLE STRLIKEQUERY VARCHAR(32000); " + Environment.NewLine +
+                    " BEGIN " + Environment.NewLine +
+                    "      URL_COUNT = 0; " + Environment.NewLine +
+                    "      ENABLE_EXCLUDE_LST = 0; " + Environment.NewLine +
+                    "      STRTIME = ''; " + Environment.NewLine +
+                    "             STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                    "            || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS,ACTIVE_PERIOD  ' " + Environment.NewLine +
+                    "            || 'FROM GROUP_USER_VIEW_BR GV, URL_LOG_TABLE ULT ' " + Environment.NewLine +
+                    "            || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION; " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "       /* EXCLUDE LIST */ " + Environment.NewLine +
+                    "      SELECT COUNT(*) FROM EXCLUDE_TABLE INTO :URL_COUNT; " + Environment.NewLine +
+                    "      SELECT ENABLE_EXCLUDE_LST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST; " + Environment.NewLine +
+                    "      IF (ENABLE_EXCLUDE_LST = 0) THEN " + Environment.NewLine +
+                    "      BEGIN " + Environment.NewLine +
+                    "           URL_COUNT = 0; " + Environment.NewLine +
+                    "      END " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "      STRTIME = IIF(STRMONDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRMONDAY || ')', STRTIME); " + Environment.NewLine +
+                    "      STRTIME = IIF(STRTUESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTUESDAY || ')', STRTIME); " + Environment.NewLine +
+                    "      STRTIME = IIF(STRWEDNESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRWEDNESDAY || ')', STRTIME); " + Environment.NewLine +
+                    "      STRTIME = IIF(STRTHURSDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTHURSDAY || ')', STRTIME); " + Environment.NewLine +
+                    "      STRTIME = IIF(STRFRIDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRFRIDAY || ')', STRTIME); " + Environment.NewLine +
+                    "      STRTIME = IIF(STRSATURDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSATURDAY || ')', STRTIME); " + Environment.NewLine +
+                    "      STRTIME = IIF(STRSUNDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSUNDAY || ')', STRTIME); " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "      IF (STRTIME <> '') THEN " + Environment.NewLine +
+                    "      BEGIN " + Environment.NewLine +
+                    "           STR = STR || ' AND(' || STRTIME || ')'; " + Environment.NewLine +
+                    "      END " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "      IF (URL_COUNT > 0) THEN " + Environment.NewLine +
+                    "      BEGIN " + Environment.NewLine +
+                    "          STR = STR || ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(URL) LIKE ''%'' || UPPER(EXCLUDE_URL) || ''%'') = 0'; " + Environment.NewLine +
+                    "      END " + Environment.NewLine +
+                    "       /* URL TIMEOUT */ " + Environment.NewLine +
+                    "      IF (IDLE_TIME_STATUS = 1) THEN " + Environment.NewLine +
+                    "      BEGIN " + Environment.NewLine +
+                    "       IF(DISPLAY_IDLETIME_URLS = 0) THEN " + Environment.NewLine +
+                    "       BEGIN " + Environment.NewLine +
+                    "         STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME; " + Environment.NewLine +
+                    "       END " + Environment.NewLine +
+                    "      END " + Environment.NewLine +
+                    "       " + Environment.NewLine +
+                    "     STRLIKEQUERY=''; " + Environment.NewLine +
+                    "     FOR SELECT URL FROM PROFILE_URL_TABLE WHERE PROFILE_ID=:PROFILE_ID INTO :STEMP_URL " + Environment.NewLine +
+                    "     DO  " + Environment.NewLine +
+                    "     BEGIN " + Environment.NewLine +
+                    "      IF (STRLIKEQUERY = '') THEN " + Environment.NewLine +
+                    "      BEGIN " + Environment.NewLine +
+                    "       STRLIKEQUERY=STRLIKEQUERY || ' DOMAIN_URL LIKE '||'''' ||'%'|| :STEMP_URL|| '%'||'''' ; " + Environment.NewLine +
+                    "      END " + Environment.NewLine +
+                    "      ELSE IF (STRLIKEQUERY <> '') THEN " + Environment.NewLine +
+                    "      BEGIN " + Environment.NewLine +
+                    "       STRLIKEQUERY=STRLIKEQUERY || ' OR DOMAIN_URL LIKE '||'''' ||'%'|| :STEMP_URL|| '%'||'''' ; " + Environment.NewLine +
+                    "      END " + Environment.NewLine +
+                    "     END " + Environment.NewLine +
+                    "      " + Environment.NewLine +
+                    "     STRLIKEQUERY=' AND ' ||'(' ||  STRLIKEQUERY  ||')'; " + Environment.NewLine +
+                    "     STR=STR || STRLIKEQUERY  || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;  " + Environment.NewLine +
+                    "      " + Environment.NewLine +
+                    "     FOR EXECUTE STATEMENT (STR) INTO :GROUPPARENT, " + Environment.NewLine +
+                    "     :USERGROUPNAME, " + Environment.NewLine +
+                    "     :USERNAME, " + Environment.NewLine +
+                    "     :COMPUTERNAME, " + Environment.NewLine +
+                    "     :URL, " + Environment.NewLine +
+                    "     :VISITEDTIME, " + Environment.NewLine +
+                    "     :SESSIONPERIOD, " + Environment.NewLine +
+                    "     :COMPUTER_ALIAS, " + Environment.NewLine +
+                    "     :ACTIVEPERIOD " + Environment.NewLine +
+                    "     DO " + Environment.NewLine +
+                    "     BEGIN " + Environment.NewLine +
+                    "       DISPLAY_IDLE_TIME=0; " + Environment.NewLine +
+                    "     IF (IDLE_TIME_STATUS = 1) THEN " + Environment.NewLine +
+                    "        BEGIN " + Environment.NewLine +
+                    "           IF (DISPLAY_IDLETIME_URLS = 1) THEN " + Environment.NewLine +
+                    "           BEGIN " + Environment.NewLine +
+                    "            IF( :SESSIONPERIOD>:IDLE_TIME) THEN " + Environment.NewLine +
+                    "              BEGIN " + Environment.NewLine +
+                    "                DISPLAY_IDLE_TIME=1; " + Environment.NewLine +
+                    "              END " + Environment.NewLine +
+                    "           END " + Environment.NewLine +
+                    "        END " + Environment.NewLine +
+                    "       SUSPEND; " + Environment.NewLine +
+                    "     END " + Environment.NewLine +
+                    "  /*FOR SELECT URL FROM PROFILE_URL_TABLE WHERE PROFILE_ID=:PROFILE_ID INTO :STEMP_URL " + Environment.NewLine +
+                    "     DO BEGIN " + Environment.NewLine +
+                    "     STEMP=''; " + Environment.NewLine +
+                    "     STRQUERY=''; " + Environment.NewLine +
+                    "     STEMP= STEMP || ' AND DOMAIN_URL LIKE '||'''' ||'%'|| :STEMP_URL|| '%'||''''; " + Environment.NewLine +
+                    "     STEMP = STEMP || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT; " + Environment.NewLine +
+                    "     STRQUERY=STR || STEMP; " + Environment.NewLine +
+                    "     FOR EXECUTE STATEMENT (STRQUERY) INTO :GROUPPARENT, " + Environment.NewLine +
+                    "     :USERGROUPNAME, " + Environment.NewLine +
+                    "     :USERNAME, " + Environment.NewLine +
+                    "     :COMPUTERNAME, " + Environment.NewLine +
+                    "     :URL, " + Environment.NewLine +
+                    "     :VISITEDTIME, " + Environment.NewLine +
+                    "     :SESSIONPERIOD, " + Environment.NewLine +
+                    "     :COMPUTER_ALIAS, " + Environment.NewLine +
+                    "     :ACTIVEPERIOD " + Environment.NewLine +
+                    "     DO " + Environment.NewLine +
+                    "     BEGIN " + Environment.NewLine +
+                    "       DISPLAY_IDLE_TIME=0; " + Environment.NewLine +
+                    "     IF (IDLE_TIME_STATUS = 1) THEN " + Environment.NewLine +
+                    "        BEGIN " + Environment.NewLine +
+                    "           IF (DISPLAY_IDLETIME_URLS = 1) THEN " + Environment.NewLine +
+                    "           BEGIN " + Environment.NewLine +
+                    "            IF( :SESSIONPERIOD>:IDLE_TIME) THEN " + Environment.NewLine +
+                    "              BEGIN " + Environment.NewLine +
+                    "                DISPLAY_IDLE_TIME=1; " + Environment.NewLine +
+                    "              END " + Environment.NewLine +
+                    "           END " + Environment.NewLine +
+                    "        END " + Environment.NewLine +
+                    "       SUSPEND; " + Environment.NewLine +
+                    "     END " + Environment.NewLine +
+                    "     END*/ " + Environment.NewLine +
+                    " END; ";
+
+            return Query;
+        }
+        #endregion
+        
+        # region HIT COUNT BOID
+        public string ALTER_SP_DOMAIN_BYHITS_GET_PCMODE_BR()
+        {
+
+            string Query;
+            Query = " CREATE OR ALTER PROCEDURE DOMAIN_BYHITS_GET_PCMODE_BR( " + Environment.NewLine +
+                    "   STRCONDITION1 VARCHAR(26000), " + Environment.NewLine +
+                    "   STRCONDITION2 VARCHAR(30000), " + Environment.NewLine +
+                    "   STRDATECONDITION VARCHAR(200), " + Environment.NewLine +
+                    "   TOPCOUNT INTEGER, " + Environment.NewLine +
+                    "   STRSORT VARCHAR(5), " + Environment.NewLine +
+                    "   STRSUNDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   STRMONDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   STRTUESDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   STRWEDNESDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   STRTHURSDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   STRFRIDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   STRSATURDAY VARCHAR(1300), " + Environment.NewLine +
+                    "   IDLE_TIME_STATUS SMALLINT, " + Environment.NewLine +
+                    "   DISPLAY_IDLETIME_URLS SMALLINT, " + Environment.NewLine +
+                    "   IDLE_TIME INTEGER) " + Environment.NewLine +
+                    " RETURNS( " + Environment.NewLine +
+                    "   COMPUTERGROUPNAME VARCHAR(100), " + Environment.NewLine +
+                    "   COMPUTERNAME VARCHAR(200), " + Environment.NewLine +
+                    "   DOMAINURL VARCHAR(257), " + Environment.NewLine +
+                    "   URLCOUNT INTEGER, " + Environment.NewLine +
+                    "   COMPUTER_ALIAS VARCHAR(200)) " + Environment.NewLine +
+                    " AS " + Environment.NewLine +
+                    " DECLARE VARIABLE COMPUTERID INTEGER; " + Environment.NewLine +
+                    " DECLARE VARIABLE STR VARCHAR(32000); " + Environment.NewLine +
+                    " DECLARE VARIABLE STRHITS VARCHAR(32000); " + Environment.NewLine +
+                    " DECLARE VARIABLE STRTIME VARCHAR(10000); " + Environment.NewLine +
+                    " DECLARE VARIABLE ENABLE_EXCLUDE_LST SMALLINT; " + Environment.NewLine +
+                    " DECLARE VARIABLE URL_COUNT INTEGER; " + Environment.NewLine +
+                    " BEGIN " + Environment.NewLine +
+                    "      URL_COUNT = 0; " + Environment.NewLine +
+                    "      ENABLE_EXCLUDE_LST = 0; " + Environment.NewLine +
+                    "      STRTIME = ''; " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "      /* EXCLUDE LIST */ " + Environment.NewLine +
+                    "      SELECT COUNT(*) FROM EXCLUDE_TABLE INTO :URL_COUNT; " + Environment.NewLine +
+                    "      SELECT ENABLE_EXCLUDE_LST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST; " + Environment.NewLine +
+                    "      IF (ENABLE_EXCLUDE_LST = 0) THEN " + Environment.NewLine +
+                    "      BEGIN " + Environment.NewLine +
+                    "           URL_COUNT = 0; " + Environment.NewLine +
+                    "      END " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "      STRTIME = IIF(STRMONDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRMONDAY || ')', STRTIME); " + Environment.NewLine +
+                    "      STRTIME = IIF(STRTUESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTUESDAY || ')', STRTIME); " + Environment.NewLine +
+                    "      STRTIME = IIF(STRWEDNESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRWEDNESDAY || ')', STRTIME); " + Environment.NewLine +
+                    "      STRTIME = IIF(STRTHURSDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTHURSDAY || ')', STRTIME); " + Environment.NewLine +
+                    "      STRTIME = IIF(STRFRIDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRFRIDAY || ')', STRTIME); " + Environment.NewLine +
+                    "      STRTIME = IIF(STRSATURDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSATURDAY || ')', STRTIME); " + Environment.NewLine +
+                    "      STRTIME = IIF(STRSUNDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSUNDAY || ')', STRTIME); " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "      /* USER CONDITION */ " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    " /*  STR = 'SELECT GROUP_NAME, COMPUTER_NAME, COMPUTER_TABLE.COMPUTER_ID ' " + Environment.NewLine +
+                    "            || 'FROM GROUP_TABLE GT, COMPUTER_TABLE, USER_TABLE, COMPUTER_USER_TABLE ULT ,COMPUTER_FEATURES CF  WHERE ' " + Environment.NewLine +
+                    "            || 'GT.GROUP_TYPE=0 AND GT.GROUP_ID = COMPUTER_TABLE.GROUP_ID AND USER_TABLE.USER_ID=ULT.USER_ID AND CF.COMPUTER_ID= ULT.COMPUTER_ID  AND CF.EBR=1 ' " + Environment.NewLine +
+                    "            || 'AND ULT.COMPUTER_ID=COMPUTER_TABLE.COMPUTER_ID ' || :STRCONDITION1 " + Environment.NewLine +
+                    "            || ' GROUP BY COMPUTER_NAME, GROUP_NAME, COMPUTER_ID ORDER BY 1';*/ " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "     STR =   'SELECT GROUP_NAME, COMPUTER_NAME, COMPUTER_ID, COMPUTER_ALIAS ' " + Environment.NewLine +
+                    " \t\t || ' FROM GROUP_PC_VIEW_BR GV WHERE GV.COMPUTER_USER_ID >0  ' || :STRCONDITION1 " + Environment.NewLine +
+                    "          || ' GROUP BY COMPUTER_NAME, GROUP_NAME, COMPUTER_ID, COMPUTER_ALIAS ORDER BY 1'; " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "     FOR EXECUTE STATEMENT (STR) INTO " + Environment.NewLine +
+                    "     :COMPUTERGROUPNAME, " + Environment.NewLine +
+                    "     :COMPUTERNAME, " + Environment.NewLine +
+                    "     :COMPUTERID, " + Environment.NewLine +
+                    "     :COMPUTER_ALIAS " + Environment.NewLine +
+                    "     DO " + Environment.NewLine +
+                    "     BEGIN " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "       STRHITS = 'SELECT FIRST ' || TOPCOUNT || ' DOMAIN_URL, COUNT(*) AS URLCOUNT ' " + Environment.NewLine +
+                    "       || ' FROM GROUP_PC_VIEW_BR GV , URL_LOG_TABLE ULT ' " + Environment.NewLine +
+                    "       || ' WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' || :STRCONDITION2 " + Environment.NewLine +
+                    "       || ' AND GV.COMPUTER_ID = ' || :COMPUTERID || :STRDATECONDITION; " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "      IF (STRTIME <> '') THEN " + Environment.NewLine +
+                    "      BEGIN " + Environment.NewLine +
+                    "           STRHITS = STRHITS || ' AND(' || STRTIME || ')'; " + Environment.NewLine +
+                    "      END " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "      IF (URL_COUNT > 0) THEN " + Environment.NewLine +
+                    "      BEGIN " + Environment.NewLine +
+                    "          STRHITS = STRHITS || ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(URL) LIKE ''%'' || UPPER(EXCLUDE_URL) || ''%'') = 0'; " + Environment.NewLine +
+                    "      END " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "       /* URL TIMEOUT */ " + Environment.NewLine +
+                    "      IF (IDLE_TIME_STATUS = 1) THEN " + Environment.NewLine +
+                    "      BEGIN " + Environment.NewLine +
+                    "       IF(DISPLAY_IDLETIME_URLS = 0) THEN " + Environment.NewLine +
+                    "       BEGIN " + Environment.NewLine +
+                    "         STRHITS = STRHITS || ' AND SESSION_PERIOD < ' || :IDLE_TIME; " + Environment.NewLine +
+                    "       END " + Environment.NewLine +
+                    "      END " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "      STRHITS = STRHITS || ' GROUP BY 1 ORDER BY 2 ' || :STRSORT; " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "      FOR EXECUTE STATEMENT (STRHITS) INTO " + Environment.NewLine +
+                    "      :DOMAINURL, " + Environment.NewLine +
+                    "      :URLCOUNT " + Environment.NewLine +
+                    "      DO " + Environment.NewLine +
+                    "      BEGIN " + Environment.NewLine +
+                    "          SUSPEND; " + Environment.NewLine +
+                    "      END " + Environment.NewLine +
+                    "  " + Environment.NewLine +
+                    "     END " + Environment.NewLine +
+                    " END; ";
+
+
+            return Query;
+        }
+
+        #endregion
+
+        #endregion
+    }
+}

@@ -1,0 +1,281 @@
+using System;
+using FirebirdSql.Data.FirebirdClient;
+using Microsoft.SqlServer.Management.Smo;
+using System.ServiceProcess;
+using System.Windows.Forms;
+
+
+namespace CalnoRa.Upgrade
+{
+    internal partial class clsUpgrade_5_3_4_0
+    {
+        /// <summary>
+        /// Returns Firebird DDL text only; nothing is executed here. The caller runs it, so
+        /// COPY_SET_SETTING_BC must already exist, since ALTER PROCEDURE fails on a missing
+        /// procedure. The parameter list and RETURNS clause are part of the procedure's signature,
+        /// and any caller that passes SETTING, SOURCE, DESTINATION and GROUP_TYPE and reads RET_VAL
+        /// depends on them staying the same.
+        /// </summary>
+        public string ALTER_SP_COPY_SET_SETTING_BC()
+        {
+            string strsp = " ALTER PROCEDURE COPY_SET_SETTING_BC( " + Environment.NewLine +
+                          "   SETTING INTEGER, " + Environment.NewLine +
+                          "   SOURCE INTEGER, " + Environment.NewLine +
+                          "   DESTINATION INTEGER, " + Environment.NewLine +
+                          "   GROUP_TYPE INTEGER) " + Environment.NewLine +
+                          " RETURNS( " + Environment.NewLine +
+                          "   RET_VAL INTEGER) " + Environment.NewLine +
+                          " AS " + Environment.NewLine +
+                          " DECLARE VARIABLE EXE_ID INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE URL_ID INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE DAILY_WEEKLY_MONTHLY SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE DAILY_WEEKLY SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE WEEKDAYS SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE MONTHS SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE SCH_TYPE SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE SCHEDULER_TYPE SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE INTERNET_STATE SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE START_TIME TIME; " + Environment.NewLine +
+                          " DECLARE VARIABLE STOP_TIME TIME; " + Environment.NewLine +
+                          " DECLARE VARIABLE SCH_TIME TIME; " + Environment.NewLine +
+                          " DECLARE VARIABLE PORT_NUMBER INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE FILTER_TYPE INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE PORT_TYPE VARCHAR(30); " + Environment.NewLine +
+                          " DECLARE VARIABLE APPBLOCKER_MESSAGE VARCHAR(255); " + Environment.NewLine +
+                          " DECLARE VARIABLE BLOCKED_URL_MESSAGE VARCHAR(255); " + Environment.NewLine +
+                          " DECLARE VARIABLE AVOID_IMAGE_FILTER SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE DISABLE_STYLE_FILTER SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE BLOCK_DOWNLOADS SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE BLOCK_AUDIO_DOWNLOADS SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE BLOCK_VIDEO_DOWNLOADS SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE ALWAYS_BLOCK_PORT SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE DISABLE_APP_MESSAGE SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE DISABLE_URL_MESSAGE SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE EXE_NAME VARCHAR(100); " + Environment.NewLine +
+                          " DECLARE VARIABLE EXE_DESC VARCHAR(150); " + Environment.NewLine +
+                          " DECLARE VARIABLE TIMER_STARTTIME TIMESTAMP; " + Environment.NewLine +
+                          " DECLARE VARIABLE TIMER_PERIOD TIMESTAMP; " + Environment.NewLine +
+                          " DECLARE VARIABLE ENABLE_GROUP_SETTINGS SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE PREV_SCHEDULE_TYPE INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE SCHEDULE_TYPE INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE TIMER_TYPE INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE ON_INTERNET SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE RUN_STARTUP SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE SHOW_SYSTEM_TRAY SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE SET_INTERNET_ON SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE PROTECT_CLIENT SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE CLIENT_PASSWORD VARCHAR(20); " + Environment.NewLine +
+                          " DECLARE VARIABLE ENABLE_APP_BLOCKER SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE DEVICE_LOCK INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE ENABLE SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE TEMP_GROUP_ID INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE GROUP_SHT_MESSAGE VARCHAR(255); " + Environment.NewLine +
+                          " DECLARE VARIABLE GROUP_SHT_TIME INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE GROUP_DISPLAY_URL VARCHAR(200); " + Environment.NewLine +
+                          " DECLARE VARIABLE CUSTOM_SCHEDULE SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE GROUP_SCHEDULER_ID INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE GROUP_SCHEDULER_ID2 INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE URL_FILTER_MESSAGE VARCHAR(255); " + Environment.NewLine +
+                          " DECLARE VARIABLE ENABLE_URL_MESSAGE SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE REDIRECT_URL VARCHAR(255); " + Environment.NewLine +
+                          " DECLARE VARIABLE EXECOUNT INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE BROWSER_EXE_NAME VARCHAR(100); " + Environment.NewLine +
+                          " DECLARE VARIABLE BROWSER_EXE_DESC VARCHAR(150); " + Environment.NewLine +
+                          " DECLARE VARIABLE CATEGORY_COUNT INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE CATEGORY_ID INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE FILTER_STATUS SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE QUOTA INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE QUOTA_MESSAGE VARCHAR(100); " + Environment.NewLine +
+                          " DECLARE VARIABLE QUOTA_SESSION INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE QUOTA_ON SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE TEMP_QUOTA INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE USER_NOTIFICATION SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE TEMP_QUOTA_DATE DATE; " + Environment.NewLine +
+                          " DECLARE VARIABLE NOTIFY_TIME INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE GROUP_CATEGORY_ID INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE ENABLE_CATEGORY_FILTER SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE CATEGORY_FILTER_MESSAGE VARCHAR(255); " + Environment.NewLine +
+                          " DECLARE VARIABLE CF_MESSAGE_TYPE SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE CF_REDIRECT_URL VARCHAR(255); " + Environment.NewLine +
+                          " DECLARE VARIABLE BLOCKED_CATEGORY_ID SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE HTTPS_MODE SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE SAFE_SEARCH SMALLINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE PORT_END_RANGE INTEGER; " + Environment.NewLine +
+                          " DECLARE VARIABLE BID BIGINT; " + Environment.NewLine +
+                          " DECLARE VARIABLE SHOW SMALLINT; " + Environment.NewLine +
+                          " BEGIN     " + Environment.NewLine +
+                          "       RET_VAL = 0;     " + Environment.NewLine +
+                          "       SELECT GROUP_ID FROM GROUP_TABLE WHERE GROUP_ID =:SOURCE AND GROUP_TYPE=:GROUP_TYPE INTO :TEMP_GROUP_ID;     " + Environment.NewLine +
+                          "       IF (TEMP_GROUP_ID IS NOT NULL) THEN     " + Environment.NewLine +
+                          "       BEGIN     " + Environment.NewLine +
+                          "       /*  COPYING SETTINGS OF A GROUP TO DESTINATION GROUP*/     " + Environment.NewLine +
+                          "       /* FIRST DELETE THE EXISTING SETTINGS OF DESTINATION GROUP*/     " + Environment.NewLine +
+                          "       IF (SETTING = 1) THEN     " + Environment.NewLine +
+                          "       BEGIN     " + Environment.NewLine +
+                          "            /* COPY INTERNET SETTINGS */     " + Environment.NewLine +
+                          "            /* FIRST SCHEDULER  */     " + Environment.NewLine +
+                          "            DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = :DESTINATION AND SCH_TYPE=1;     " + Environment.NewLine +
+                          "            FOR SELECT GROUP_SCHEDULER_ID, DAILY_WEEKLY_MONTHLY, WEEKDAYS, MONTHS, SCH_TYPE, INTERNET_STATE, START_TIME, STOP_TIME, CUSTOM_SCHEDULE  FROM GROUP_SCHEDULER_TABLE     " + Environment.NewLine +
+                          "            WHERE GROUP_ID = :SOURCE AND SCH_TYPE=1 INTO :GROUP_SCHEDULER_ID, :DAILY_WEEKLY_MONTHLY, :WEEKDAYS, :MONTHS, :SCH_TYPE, :INTERNET_STATE, :START_TIME, :STOP_TIME, :CUSTOM_SCHEDULE     " + Environment.NewLine +
+                          "            DO     " + Environment.NewLine +
+                          "            BEGIN     " + Environment.NewLine +
+                          "               INSERT INTO GROUP_SCHEDULER_TABLE(DAILY_WEEKLY_MONTHLY, GROUP_ID, WEEKDAYS,  MONTHS, SCH_TYPE, INTERNET_STATE, START_TIME, STOP_TIME, CUSTOM_SCHEDULE,GROUP_TYPE)     " + Environment.NewLine +
+                          "               VALUES(:DAILY_WEEKLY_MONTHLY, :DESTINATION, :WEEKDAYS, :MONTHS, :SCH_TYPE, :INTERNET_STATE, :START_TIME, :STOP_TIME, :CUSTOM_SCHEDULE,:GROUP_TYPE);     " + Environment.NewLine +
+                          "               IF (CUSTOM_SCHEDULE = 1 OR CUSTOM_SCHEDULE = 2 ) THEN     " + Environment.NewLine +
+                          "               BEGIN     " + Environment.NewLine +
+                          "                    /* COPY CUSTOM ALLOWED LIST SETTINGS*/     " + Environment.NewLine +
+                          "                    SELECT MAX(GROUP_SCHEDULER_ID) FROM GROUP_SCHEDULER_TABLE INTO :GROUP_SCHEDULER_ID2;     " + Environment.NewLine +
+                          "                    FOR SELECT URL_ID FROM CUSTOM_ALLOWEDLIST_TABLE WHERE GROUP_SCHEDULER_ID = :GROUP_SCHEDULER_ID INTO :URL_ID     " + Environment.NewLine +
+                          "                    DO BEGIN     " + Environment.NewLine +
+                          "                       INSERT INTO CUSTOM_ALLOWEDLIST_TABLE(GROUP_SCHEDULER_ID, URL_ID) VALUES(:GROUP_SCHEDULER_ID2, :URL_ID);     " + Environment.NewLine +
+                          "                    END     " + Environment.NewLine +
+                          "                    URL_ID = NULL;     " + Environment.NewLine +
+                          "               END     " + Environment.NewLine +
+                          "               ELSE IF(CUSTOM_SCHEDULE = 3) THEN     " + Environment.NewLine +
+                          "               BEGIN     " + Environment.NewLine +
+                          "                    SELECT MAX(GROUP_SCHEDULER_ID) FROM GROUP_SCHEDULER_TABLE INTO :GROUP_SCHEDULER_ID2;     " + Environment.NewLine +
+                          "                    FOR SELECT CATEGORY_ID FROM CUSTOM_CATEGORY_BLKLIST_TABLE WHERE GROUP_SCHEDULER_ID = :GROUP_SCHEDULER_ID INTO :BLOCKED_CATEGORY_ID     " + Environment.NewLine +
+                          "                    DO BEGIN     " + Environment.NewLine +
+                          "                       INSERT INTO CUSTOM_CATEGORY_BLKLIST_TABLE(GROUP_SCHEDULER_ID, CATEGORY_ID) VALUES(:GROUP_SCHEDULER_ID2, :BLOCKED_CATEGORY_ID);     " + Environment.NewLine +
+                          "                    END     " + Environment.NewLine +
+                          "                    BLOCKED_CATEGORY_ID = NULL;     " + Environment.NewLine +
+                          "               END     " + Environment.NewLine +
+                          "            END     " + Environment.NewLine +
+                          "            /* SECOND INTERNET SETTINGS */     " + Environment.NewLine +
+                          "            SELECT TIMER_STARTTIME, TIMER_PERIOD, PREV_SCHEDULE_TYPE, SCHEDULE_TYPE, TIMER_TYPE, INTERNET_ON,QUOTA,QUOTA_MESSAGE,QUOTA_SESSION,QUOTA_ON,TEMP_QUOTA,USER_NOTIFICATION,     " + Environment.NewLine +
+                          "            TEMP_QUOTA_DATE,NOTIFY_TIME FROM INTERNET_TABLE WHERE OBJECT_ID = :SOURCE AND OBJECT_TYPE=0     " + Environment.NewLine +
+                          "            INTO :TIMER_STARTTIME, :TIMER_PERIOD, :PREV_SCHEDULE_TYPE, :SCHEDULE_TYPE, :TIMER_TYPE, :ON_INTERNET,:QUOTA,:QUOTA_MESSAGE,:QUOTA_SESSION,:QUOTA_ON,:TEMP_QUOTA,:USER_NOTIFICATION,     " + Environment.NewLine +
+                          "            :TEMP_QUOTA_DATE,:NOTIFY_TIME;     " + Environment.NewLine +
+                          "            UPDATE INTERNET_TABLE SET TIMER_STARTTIME = :TIMER_STARTTIME, TIMER_PERIOD = :TIMER_PERIOD,     " + Environment.NewLine +
+                          "            PREV_SCHEDULE_TYPE = :PREV_SCHEDULE_TYPE, SCHEDULE_TYPE = :SCHEDULE_TYPE, TIMER_TYPE = :TIMER_TYPE, INTERNET_ON = :ON_INTERNET,QUOTA=:QUOTA,QUOTA_MESSAGE=:QUOTA_MESSAGE,QUOTA_SESSION=:QUOTA_SESSION,QUOTA_ON=:QUOTA_ON,TEMP_QUOTA=:TEMP_QUOTA,USER_NOTIFICATION=:USER_NOTIFICATION,     " + Environment.NewLine +
+                          "            TEMP_QUOTA_DATE=:TEMP_QUOTA_DATE,NOTIFY_TIME=:NOTIFY_TIME  WHERE OBJECT_ID = :DESTINATION;     " + Environment.NewLine +
+                          "            SELECT ENABLE_GROUP_SETTINGS FROM GROUP_TABLE WHERE GROUP_ID=:SOURCE AND GROUP_TYPE=:GROUP_TYPE INTO :ENABLE_GROUP_SETTINGS;     " + Environment.NewLine +
+                          "            UPDATE GROUP_TABLE SET ENABLE_GROUP_SETTINGS=:ENABLE_GROUP_SETTINGS WHERE GROUP_ID=:DESTINATION AND GROUP_TYPE=:GROUP_TYPE;     " + Environment.NewLine +
+                          "             /*SET WARNING MESSAGES*/     " + Environment.NewLine +
+                          "              SELECT URL_FILTER_MESSAGE,ENABLE_URL_MESSAGE,REDIRECT_URL FROM     " + Environment.NewLine +
+                          "              GROUP_SETTINGS_TABLE WHERE GROUP_ID=:SOURCE INTO :URL_FILTER_MESSAGE, :ENABLE_URL_MESSAGE, :REDIRECT_URL;     " + Environment.NewLine +
+                          "              UPDATE GROUP_SETTINGS_TABLE SET URL_FILTER_MESSAGE = :URL_FILTER_MESSAGE, ENABLE_URL_MESSAGE = :ENABLE_URL_MESSAGE,     " + Environment.NewLine +
+                          "              REDIRECT_URL = :REDIRECT_URL WHERE GROUP_ID = :DESTINATION;     " + Environment.NewLine +
+                          "            END     " + Environment.NewLine +
+                          "       IF (SETTING = 2) THEN     " + Environment.NewLine +
+                          "       BEGIN     " + Environment.NewLine +
+                          "            /* COPY URL FILTER */     " + Environment.NewLine +
+                          "            DELETE  FROM GROUP_WHITELIST_TABLE WHERE GROUP_ID = :DESTINATION;     " + Environment.NewLine +
+                          "            DELETE  FROM GROUP_BLACKLIST_TABLE WHERE GROUP_ID = :DESTINATION;     " + Environment.NewLine +
+                          "            FOR SELECT URL_ID FROM GROUP_WHITELIST_TABLE WHERE GROUP_ID = :SOURCE INTO :URL_ID     " + Environment.NewLine +
+                          "            DO     " + Environment.NewLine +
+                          "            BEGIN     " + Environment.NewLine +
+                          "               INSERT INTO GROUP_WHITELIST_TABLE(GROUP_ID, URL_ID)VALUES(:DESTINATION, :URL_ID);     " + Environment.NewLine +
+                          "            END     " + Environment.NewLine +
+                          "            FOR SELECT URL_ID FROM GROUP_BLACKLIST_TABLE WHERE GROUP_ID = :SOURCE INTO :URL_ID     " + Environment.NewLine +
+                          "            DO     " + Environment.NewLine +
+                          "            BEGIN     " + Environment.NewLine +
+                          "               INSERT INTO GROUP_BLACKLIST_TABLE(GROUP_ID, URL_ID)VALUES(:DESTINATION, :URL_ID);     " + Environment.NewLine +
+                          "            END     " + Environment.NewLine +
+                          "            /* ENABLE BIT  URL*/     " + Environment.NewLine +
+                          "            SELECT ENABLE_URL_FILTER FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = :SOURCE INTO :ENABLE;     " + Environment.NewLine +
+                          "            UPDATE GROUP_SETTINGS_TABLE SET ENABLE_URL_FILTER = :ENABLE WHERE GROUP_ID = :DESTINATION;     " + Environment.NewLine +
+                          "       END     " + Environment.NewLine +
+                          "       IF (SETTING = 3) THEN     " + Environment.NewLine +
+                          "       BEGIN     " + Environment.NewLine +
+                          "            /* COPY APP BLOCKER */     " + Environment.NewLine +
+                          "            DELETE  FROM GROUP_EXE_TABLE WHERE GROUP_ID = :DESTINATION;     " + Environment.NewLine +
+                          "            FOR SELECT EXE_ID FROM GROUP_EXE_TABLE WHERE GROUP_ID = :SOURCE INTO :EXE_ID     " + Environment.NewLine +
+                          "            DO     " + Environment.NewLine +
+                          "            BEGIN     " + Environment.NewLine +
+                          "               INSERT INTO GROUP_EXE_TABLE(GROUP_ID, EXE_ID)VALUES(:DESTINATION, :EXE_ID);     " + Environment.NewLine +
+                          "            END     " + Environment.NewLine +
+                          "             /* ENABLE BIT APP  */     " + Environment.NewLine +
+                          "            SELECT ENABLE_APP_BLOCKER FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = :SOURCE INTO :ENABLE;     " + Environment.NewLine +
+                          "            UPDATE GROUP_SETTINGS_TABLE SET ENABLE_APP_BLOCKER = :ENABLE WHERE GROUP_ID = :DESTINATION;     " + Environment.NewLine +
+                          "            /* APP BLOCKER SCHEDULER */     " + Environment.NewLine +
+                          "             DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = :DESTINATION AND SCH_TYPE=2;     " + Environment.NewLine +
+                          "            FOR SELECT DAILY_WEEKLY_MONTHLY, WEEKDAYS, MONTHS, SCH_TYPE, INTERNET_STATE, START_TIME, STOP_TIME  FROM GROUP_SCHEDULER_TABLE     " + Environment.NewLine +
+                          "            WHERE GROUP_ID = :SOURCE AND SCH_TYPE=2 INTO :DAILY_WEEKLY_MONTHLY, :WEEKDAYS, :MONTHS, :SCH_TYPE, :INTERNET_STATE, :START_TIME, :STOP_TIME     " + Environment.NewLine +
+                          "            DO     " + Environment.NewLine +
+                          "            BEGIN     " + Environment.NewLine +
+                          "               INSERT INTO GROUP_SCHEDULER_TABLE(DAILY_WEEKLY_MONTHLY, GROUP_ID, WEEKDAYS,  MONTHS, SCH_TYPE, INTERNET_STATE, START_TIME, STOP_TIME,GROUP_TYPE)     " + Environment.NewLine +
+                          "               VALUES(:DAILY_WEEKLY_MONTHLY, :DESTINATION, :WEEKDAYS, :MONTHS, :SCH_TYPE, :INTERNET_STATE, :START_TIME, :STOP_TIME,:GROUP_TYPE);     " + Environment.NewLine +
+                          "            END     " + Environment.NewLine +
+                          "              /* ENABLE BIT APP SCH */     " + Environment.NewLine +
+                          "           SELECT ENABLE_APP_SCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = :SOURCE INTO :ENABLE;     " + Environment.NewLine +
+                          "            UPDATE GROUP_SETTINGS_TABLE SET ENABLE_APP_SCH = :ENABLE WHERE GROUP_ID = :DESTINATION;     " + Environment.NewLine +
+                          "       END     " + Environment.NewLine +
+                          "       IF (SETTING=4) THEN     " + Environment.NewLine +
+                          "       BEGIN     " + Environment.NewLine +
+                          "       /* PORTS SETTINGS */     " + Environment.NewLine +
+                          "            DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID = :DESTINATION;     " + Environment.NewLine +
+                          "            FOR SELECT PORT_NUMBER, FILTER_TYPE, PORT_TYPE, PORT_END_RANGE  FROM GROUP_PORT_TABLE WHERE GROUP_ID = :SOURCE INTO :PORT_NUMBER, :FILTER_TYPE, :PORT_TYPE, :PORT_END_RANGE     " + Environment.NewLine +
+                          "            DO     " + Environment.NewLine +
+                          "            BEGIN     " + Environment.NewLine +
+                          "               INSERT INTO GROUP_PORT_TABLE(GROUP_ID, PORT_NUMBER, FILTER_TYPE, PORT_TYPE,PORT_END_RANGE)VALUES(:DESTINATION, :PORT_NUMBER, :FILTER_TYPE, :PORT_TYPE, :PORT_END_RANGE);     " + Environment.NewLine +
+                          "            END     " + Environment.NewLine +
+                          "       END     " + Environment.NewLine +
+                          "       IF (SETTING=6) THEN     " + Environment.NewLine +
+                          "       BEGIN     " + Environment.NewLine +
+                          "       /*DOWNLOAD FILTER SETTINGS */     " + Environment.NewLine +
+                          "        FOR SELECT CATEGORY_ID,FILTER_STATUS FROM GROUP_CATEGORY_TABLE WHERE GROUP_ID=:SOURCE INTO :CATEGORY_ID,:FILTER_STATUS     " + Environment.NewLine +
+                          "       DO     " + Environment.NewLine +
+                          "       BEGIN     " + Environment.NewLine +
+                          "             SELECT COUNT(CATEGORY_ID) FROM GROUP_CATEGORY_TABLE WHERE CATEGORY_ID=:CATEGORY_ID AND GROUP_ID=:DESTINATION INTO :CATEGORY_COUNT;     " + Environment.NewLine +
+                          "              IF (CATEGORY_COUNT=0) THEN     " + Environment.NewLine +
+                          "              /*INSERT THE DETAILS*/     " + Environment.NewLine +
+                          "              BEGIN     " + Environment.NewLine +
+                          "               INSERT INTO GROUP_CATEGORY_TABLE (CATEGORY_ID,GROUP_ID,FILTER_STATUS) VALUES (:CATEGORY_ID,:DESTINATION,:FILTER_STATUS);     " + Environment.NewLine +
+                          "              END     " + Environment.NewLine +
+                          "              ELSE     " + Environment.NewLine +
+                          "              /*UPDATE THE DETAILS*/     " + Environment.NewLine +
+                          "              BEGIN     " + Environment.NewLine +
+                          "               UPDATE GROUP_CATEGORY_TABLE  SET FILTER_STATUS=:FILTER_STATUS WHERE CATEGORY_ID=:CATEGORY_ID AND GROUP_ID=:DESTINATION;     " + Environment.NewLine +
+                          "              END     " + Environment.NewLine +
+                          "              END     " + Environment.NewLine +
+                          "       END     " + Environment.NewLine +
+                          "       IF (SETTING=7) THEN         " + Environment.NewLine +
+                          "       BEGIN         " + Environment.NewLine +
+                          "           /*SET BROWESERLIST APPLICATION SETTINGS*/         " + Environment.NewLine +
+                          "          DELETE FROM BROWSERLIST_DET_TABLE_BC BLDT WHERE (BLDT.GROUP_ID = :DESTINATION);  " + Environment.NewLine +
+                          "           \t\t\t\t\t\t\t\t      " + Environment.NewLine +
+                          "           FOR SELECT BLT.BID, BLDT.SHOW FROM BROWSERLIST_TABLE_BC BLT      " + Environment.NewLine +
+                          "             INNER JOIN BROWSERLIST_DET_TABLE_BC BLDT ON BLDT.BID=BLT.BID  WHERE BLDT.GROUP_ID=:SOURCE INTO :BID, :SHOW      " + Environment.NewLine +
+                          "           DO        " + Environment.NewLine +
+                          "             BEGIN      " + Environment.NewLine +
+                          "                 INSERT INTO BROWSERLIST_DET_TABLE_BC (BID, GROUP_ID, SHOW ) VALUES (:BID,:DESTINATION,:SHOW);      " + Environment.NewLine +
+                          "             END     " + Environment.NewLine +
+                          "       END         " + Environment.NewLine +
+                          "       IF (SETTING=8) THEN     " + Environment.NewLine +
+                          "       BEGIN     " + Environment.NewLine +
+                          "         /*SET CATEGORY FILTER SETTINGS*/     " + Environment.NewLine +
+                          "              DELETE FROM GROUP_URL_CATEGORY_TABLE_BC WHERE (GROUP_ID = :DESTINATION);     " + Environment.NewLine +
+                          "              SELECT  CATEGORY_ENABLE,CATEGORY_FILTER_MESSAGE,CF_MESSAGE_TYPE,CF_REDIRECT_URL FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = :SOURCE     " + Environment.NewLine +
+                          "              INTO :ENABLE_CATEGORY_FILTER,:CATEGORY_FILTER_MESSAGE,:CF_MESSAGE_TYPE,:CF_REDIRECT_URL;     " + Environment.NewLine +
+                          "              UPDATE GROUP_SETTINGS_TABLE SET  CATEGORY_ENABLE=:ENABLE_CATEGORY_FILTER, CATEGORY_FILTER_MESSAGE = :CATEGORY_FILTER_MESSAGE,     " + Environment.NewLine +
+                          "              \tCF_MESSAGE_TYPE = :CF_MESSAGE_TYPE, CF_REDIRECT_URL = :CF_REDIRECT_URL WHERE GROUP_ID=:DESTINATION;     " + Environment.NewLine +
+                          "              FOR SELECT CATEGORY_ID FROM GROUP_URL_CATEGORY_TABLE_BC WHERE GROUP_ID=:SOURCE INTO :GROUP_CATEGORY_ID     " + Environment.NewLine +
+                          "                 DO     " + Environment.NewLine +
+                          "                 BEGIN     " + Environment.NewLine +
+                          "                   INSERT INTO GROUP_URL_CATEGORY_TABLE_BC (CATEGORY_ID,GROUP_ID) VALUES (:GROUP_CATEGORY_ID,:DESTINATION);     " + Environment.NewLine +
+                          "                 END     " + Environment.NewLine +
+                          "       END     " + Environment.NewLine +
+                          "       IF (SETTING=9) THEN     " + Environment.NewLine +
+                          "       BEGIN     " + Environment.NewLine +
+                          "         \t/*SET HTTPS FILTER SETTINGS*/     " + Environment.NewLine +
+                          "              SELECT  HTTPS_FILTER_MODE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = :SOURCE INTO :HTTPS_MODE;     " + Environment.NewLine +
+                          "              UPDATE GROUP_SETTINGS_TABLE SET  HTTPS_FILTER_MODE=:HTTPS_MODE WHERE GROUP_ID=:DESTINATION;     " + Environment.NewLine +
+                          "       END    " + Environment.NewLine +
+                          "       IF (SETTING=10) THEN     " + Environment.NewLine +
+                          "       BEGIN     " + Environment.NewLine +
+                          "         \t/*SET SAFE SEARCH SETTINGS*/     " + Environment.NewLine +
+                          "              SELECT  SAFE_SEARCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = :SOURCE INTO :SAFE_SEARCH;     " + Environment.NewLine +
+                          "              UPDATE GROUP_SETTINGS_TABLE SET  SAFE_SEARCH=:SAFE_SEARCH WHERE GROUP_ID=:DESTINATION;     " + Environment.NewLine +
+                          "       END     " + Environment.NewLine +
+                          "       RET_VAL = 1;     " + Environment.NewLine +
+                          "       SUSPEND;     " + Environment.NewLine +
+                          "     END     " + Environment.NewLine +
+                          "  END; ";
+            // The returned text is meant to be executed as one statement by the upgrade step.
+            // Splitting it on semicolons would break the PSQL body, because the body's own
+            // statements end in semicolons too.
+            return strsp;
+        }
+    }
+}

@@ -1,0 +1,1654 @@
+namespace CalnoRa
+{//!Class to hold procedure create for DB version 420005
+    /// <summary>
+    /// The class has no fields and only hands out script text. An instance can be created wherever
+    /// the script is needed, and there is nothing to dispose.
+    /// </summary>
+    public class clsUpgrade_4_2_0_5
+    {
+        /// <summary>
+        /// Returns the complete ALTER PROCEDURE text for USERS_GET_ALL as a single string. It takes
+        /// no arguments and reads no state, so every call returns the same text. In the procedure,
+        /// GROUP_ID picks the group, SORTED picks name order (1) or id order (anything else), and
+        /// SOLUTION picks the module block. Each returned row is one user, with up to ten logged-in
+        /// computer names and their addresses joined into lists.
+        /// </summary>
+        public string USERS_GET_ALL()
+        {
+            // A user whose LOGIN_COUNT is zero, negative or NULL gets '' in both COMPUTER_NAMES
+            // and IPADDRESSES, because IF (LOGIN_COUNT > 0) is false for NULL as well. A user with
+            // LOGIN_COUNT above zero but no computer row that passes the inner filter keeps the
+            // NULL set at the top of the loop. Callers therefore see '' when no logins are counted
+            // and NULL when logins are counted but no logged-in computer matches, and must handle
+            // both.
+            return @" ALTER PROCEDURE USERS_GET_ALL(  
+	  GROUP_ID INTEGER,  
+	  SORTED SMALLINT,  
+	  SOLUTION SMALLINT)  
+	RETURNS(  
+	  USER_ID INTEGER,  
+	  USER_NAME VARCHAR(63) CHARACTER SET NONE,  
+	  USER_KEY VARCHAR(50) CHARACTER SET NONE,  
+	  COMPUTER_NAMES VARCHAR(500) CHARACTER SET NONE,  
+	  GROUPNAME VARCHAR(100) CHARACTER SET NONE,  
+	  IPADDRESSES VARCHAR(500) CHARACTER SET NONE,  
+	  LOGIN_COUNT INTEGER,  
+	  LOGIN_DESCRIPTION VARCHAR(100) CHARACTER SET NONE)  
+	AS  
+	DECLARE VARIABLE COMPUTER_NAME VARCHAR(63);  
+	DECLARE VARIABLE IP_ADDRESS VARCHAR(20);  
+	DECLARE VARIABLE LICENCE_MODE INTEGER;  
+	DECLARE VARIABLE USER_COUNT INTEGER;  
+	DECLARE VARIABLE STR VARCHAR(32000);  
+	DECLARE VARIABLE TEMP_USER_COUNT INTEGER;  
+	BEGIN  
+	 /* GETS USERS OF A GROUP */  
+	 IF (SORTED=1) THEN  
+	 BEGIN  
+	 /* SORTED ALPHABETICALLY */  
+	 IF(SOLUTION=0) THEN  
+	 BEGIN  
+	 /*AP*/  
+	 SELECT MODE_OF_LICENCE FROM REGISTRATION_TABLE WHERE SOLUTION =:SOLUTION INTO :LICENCE_MODE;  
+	 IF (LICENCE_MODE=0) THEN  
+	 BEGIN  
+	 /*COMPUTER*/  
+	 STR='SELECT DISTINCT UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	       (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '|| :GROUP_ID || ' AND GROUP_TYPE=1) ,  
+	        UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF  
+	        WHERE  UT.GROUP_ID = '|| :GROUP_ID || '  
+	        AND UT.USER_ID=CUT.USER_ID AND CUT.COMPUTER_ID=CF.COMPUTER_ID AND CF.EAP=1 ORDER BY UPPER(USER_NAME)';  
+	  FOR EXECUTE STATEMENT(STR) INTO  
+	         :USER_ID,:USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT,:LOGIN_DESCRIPTION  
+	 DO  
+	 BEGIN  
+	   COMPUTER_NAMES = NULL;  
+	   IPADDRESSES = NULL;  
+	      IF (LOGIN_COUNT > 0) THEN  
+	      BEGIN  
+	      FOR  
+	         SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF  
+	         WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND CU.USER_ID = U.USER_ID AND U.USER_ID = :USER_ID AND CU.LOGIN_STATUS = 1 AND CF.COMPUTER_ID=C.COMPUTER_ID  
+	               AND CF.COMPUTER_ID=CU.COMPUTER_ID  AND CF.EAP=1  
+	         INTO :COMPUTER_NAME,  
+	              :IP_ADDRESS  
+	              DO  
+	      BEGIN  
+	           IF (COMPUTER_NAMES IS NULL) THEN  
+	           COMPUTER_NAMES = COMPUTER_NAME;  
+	           ELSE  
+	           COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	           IF (IPADDRESSES IS NULL) THEN  
+	           IPADDRESSES = IP_ADDRESS;  
+	           ELSE  
+	           IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	      END  
+	      END  
+	      ELSE  
+	      BEGIN  
+	             COMPUTER_NAMES = '';  
+	             IPADDRESSES = '';  
+	      END  
+	 SUSPEND;  
+	 END  
+	 END  
+	 ELSE  
+	 BEGIN  
+	 /*TERMINAL SERVER*/  
+	 STR='SELECT DISTINCT UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '|| :GROUP_ID || ' AND GROUP_TYPE=1) ,  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF,USER_FEATURES UF  
+	         WHERE UT.GROUP_ID = '|| :GROUP_ID || '  
+	         AND UT.USER_ID=CUT.USER_ID  AND CUT.COMPUTER_ID=CF.COMPUTER_ID  AND CF.EAP=1  AND UF.EAP=1  AND UF.USER_ID=UT.USER_ID  
+	         AND UF.USER_ID=CUT.USER_ID ORDER BY UPPER(USER_NAME)';  
+	    FOR EXECUTE STATEMENT(STR) INTO  
+	          :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	    COMPUTER_NAMES = NULL;  
+	    IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	       FOR  
+	          SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  FROM COMPUTER_TABLE C,  COMPUTER_USER_TABLE CU,  
+	               USER_TABLE U,COMPUTER_FEATURES CF  WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  CU.USER_ID = U.USER_ID AND  U.USER_ID = :USER_ID AND  CU.LOGIN_STATUS = 1   AND CF.COMPUTER_ID=C.COMPUTER_ID  AND CF.COMPUTER_ID=CU.COMPUTER_ID AND CF.EAP=1  
+	          INTO :COMPUTER_NAME,  
+	               :IP_ADDRESS  
+	               DO  
+	       BEGIN  
+	            IF (COMPUTER_NAMES IS NULL) THEN  
+	            COMPUTER_NAMES = COMPUTER_NAME;  
+	            ELSE  
+	            COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	            IF (IPADDRESSES IS NULL) THEN  
+	            IPADDRESSES = IP_ADDRESS;  
+	            ELSE  
+	            IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	       END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	  END  
+	  END  
+	  IF(SOLUTION=1) THEN  
+	  BEGIN  
+	  /*BC*/  
+	 SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT,VUSER_COUNT_BC  VC WHERE UT.USER_ID=VC.USER_ID INTO :USER_COUNT;  
+	 TEMP_USER_COUNT=0;  
+	 SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT  
+	 LEFT OUTER JOIN  
+	 COMPUTER_USER_TABLE CUT  
+	 ON (UT.USER_ID = CUT.USER_ID)  
+	 WHERE CUT.USER_ID IS NULL AND UT.GROUP_ID=:GROUP_ID INTO :TEMP_USER_COUNT;  
+	  SELECT MODE_OF_LICENCE FROM REGISTRATION_TABLE WHERE SOLUTION =:SOLUTION INTO :LICENCE_MODE;  
+	  IF (LICENCE_MODE=0) THEN  
+	  BEGIN  
+	  /*COMPUTER*/  
+	  IF(USER_COUNT>0) THEN  
+	  BEGIN  
+	  IF (TEMP_USER_COUNT>0) THEN  
+	   BEGIN  
+	   STR='SELECT USER_ID,USER_NAME, USER_KEY, GROUP_NAME ,LOGIN_COUNT,LOGIN_DESCRIPTION FROM (SELECT  DISTINCT  UT.USER_ID, UT.USER_NAME,  
+	        UT.USER_KEY,(SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '|| :GROUP_ID || ' AND GROUP_TYPE=1),  
+	        UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION FROM USER_TABLE UT,COMPUTER_USER_TABLE CUT, COMPUTER_FEATURES CF,  
+	        USER_FEATURES UF WHERE UT.GROUP_ID = '|| :GROUP_ID || '  
+	        AND UT.USER_ID=CUT.USER_ID AND UT.USER_ID=UF.USER_ID AND CUT.COMPUTER_ID=CF.COMPUTER_ID  
+	        AND CF.EBC=1 AND UF.EBC=1 UNION ALL SELECT DISTINCT UT.USER_ID,USER_NAME,USER_KEY,  
+	         GROUPNAME, LOGIN_COUNT,LOGIN_DESCRIPTION FROM USERS_GET_IMPORTED_BC ('|| :GROUP_ID || ') UT,USER_FEATURES UF  
+	         WHERE UT.USER_ID=UF.USER_ID AND UF.EBC=1 ) ORDER BY UPPER(USER_NAME)';  
+	          FOR EXECUTE STATEMENT(STR) INTO  
+	          :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	    COMPUTER_NAMES = NULL;  
+	    IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	       FOR  
+	          SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF  
+	          WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND CU.USER_ID = U.USER_ID AND  U.USER_ID = :USER_ID AND CU.LOGIN_STATUS = 1  AND CF.COMPUTER_ID=C.COMPUTER_ID AND CF.COMPUTER_ID=CU.COMPUTER_ID AND CF.EBC=1  
+	          INTO :COMPUTER_NAME,  :IP_ADDRESS  
+	               DO  
+	       BEGIN  
+	            IF (COMPUTER_NAMES IS NULL) THEN  
+	            BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAME;  
+	            END  
+	            ELSE  
+	             BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	            END  
+	            IF (IPADDRESSES IS NULL) THEN  
+	            BEGIN  
+	            IPADDRESSES = IP_ADDRESS;  
+	            END  
+	            ELSE  
+	             BEGIN  
+	            IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	            END  
+	       END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	   END  
+	   ELSE  
+	   BEGIN  
+	   STR='SELECT  DISTINCT  UT.USER_ID, UT.USER_NAME, UT.USER_KEY, (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '|| :GROUP_ID || ' AND GROUP_TYPE=1),  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION   FROM  USER_TABLE UT, COMPUTER_USER_TABLE CUT,  
+	         COMPUTER_FEATURES CF,USER_FEATURES UF  WHERE  UT.GROUP_ID = '|| :GROUP_ID || '  
+	          AND UT.USER_ID=CUT.USER_ID  AND UT.USER_ID=UF.USER_ID  AND CUT.COMPUTER_ID=CF.COMPUTER_ID  
+	         AND CF.EBC=1 AND  UF.EBC=1  ORDER BY UPPER(USER_NAME)';  
+	          FOR EXECUTE STATEMENT(STR) INTO  
+	          :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME,:LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	    COMPUTER_NAMES = NULL;  
+	    IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	       FOR  
+	          SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	          FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF  
+	          WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND   CU.USER_ID = U.USER_ID AND  
+	                U.USER_ID = :USER_ID AND CU.LOGIN_STATUS = 1  
+	                AND  CF.COMPUTER_ID=C.COMPUTER_ID  AND  CF.COMPUTER_ID=CU.COMPUTER_ID  AND  CF.EBC=1  
+	          INTO :COMPUTER_NAME, :IP_ADDRESS  
+	               DO  
+	       BEGIN  
+	            IF (COMPUTER_NAMES IS NULL) THEN  
+	            BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAME;  
+	            END  
+	            ELSE  
+	            BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	            END  
+	            IF (IPADDRESSES IS NULL) THEN  
+	            BEGIN  
+	            IPADDRESSES = IP_ADDRESS;  
+	            END  
+	            ELSE  
+	            BEGIN  
+	            IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	            END  
+	       END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	   END  
+	 END  
+	  ELSE  
+	  /*USER_COUNT=0*/  
+	  BEGIN  
+	  FOR  SELECT DISTINCT UT.USER_ID,USER_NAME,USER_KEY,  
+	       GROUPNAME,LOGIN_COUNT,LOGIN_DESCRIPTION FROM USERS_GET_IMPORTED_BC (:GROUP_ID) UT,USER_FEATURES UF  
+	       WHERE UT.USER_ID=UF.USER_ID AND UF.EBC=1 ORDER BY USER_ID INTO  
+	          :USER_ID,:USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	    COMPUTER_NAMES = NULL;  
+	    IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	       FOR  
+	          SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF  
+	          WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  CU.USER_ID = U.USER_ID AND  U.USER_ID = :USER_ID AND  CU.LOGIN_STATUS = 1  AND  CF.COMPUTER_ID=C.COMPUTER_ID   AND  
+	                CF.COMPUTER_ID=CU.COMPUTER_ID AND CF.EBC=1  
+	          INTO :COMPUTER_NAME,:IP_ADDRESS  
+	               DO  
+	       BEGIN  
+	            IF (COMPUTER_NAMES IS NULL) THEN  
+	             BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAME;  
+	            END  
+	            ELSE  
+	             BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	            END  
+	            IF (IPADDRESSES IS NULL) THEN  
+	             BEGIN  
+	            IPADDRESSES = IP_ADDRESS;  
+	            END  
+	            ELSE  
+	             BEGIN  
+	            IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	            END  
+	       END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	  END  
+	  END  
+	  ELSE  
+	  BEGIN  
+	  /*TERMINAL SERVER*/  
+	  IF(USER_COUNT>0) THEN  
+	  BEGIN  
+	  STR='SELECT DISTINCT UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '|| :GROUP_ID || ' AND GROUP_TYPE=1) ,  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF,USER_FEATURES UF  
+	         WHERE  
+	         UT.GROUP_ID = '|| :GROUP_ID || '  
+	         AND  
+	          ((UT.USER_ID=CUT.USER_ID AND UT.USER_ID=UF.USER_ID AND UF.EBC=1)  
+	          OR  
+	         (UT.USER_ID=UF.USER_ID AND UF.EBC=1))  
+	         AND CUT.COMPUTER_ID=CF.COMPUTER_ID  
+	         AND CF.EBC=1 AND UF.EBC=1  
+	         ORDER BY UPPER(USER_NAME)';  
+	         FOR EXECUTE STATEMENT(STR) INTO  
+	          :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	    COMPUTER_NAMES = NULL;  
+	    IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	       FOR  
+	          SELECT FIRST 10 C.COMPUTER_NAME,   C.IP_ADDRESS  
+	          FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF  
+	          WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	                CU.USER_ID = U.USER_ID AND  
+	                U.USER_ID = :USER_ID AND  CU.LOGIN_STATUS = 1   AND  CF.COMPUTER_ID=C.COMPUTER_ID  
+	                AND  CF.COMPUTER_ID=CU.COMPUTER_ID  AND   CF.EBC=1  
+	          INTO :COMPUTER_NAME, :IP_ADDRESS  
+	               DO  
+	       BEGIN  
+	            IF (COMPUTER_NAMES IS NULL) THEN  
+	             BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAME;  
+	            END  
+	            ELSE  
+	            BEGIN  
+	             COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	             END  
+	            IF (IPADDRESSES IS NULL) THEN  
+	             BEGIN  
+	            IPADDRESSES = IP_ADDRESS;  
+	            END  
+	            ELSE  
+	            BEGIN  
+	            IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	            END  
+	       END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	  END  
+	  ELSE  
+	  BEGIN  
+	  /*USERCOUNT=0*/  
+	  STR='SELECT DISTINCT  UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '||:GROUP_ID || 'AND GROUP_TYPE=1) ,  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM USER_TABLE UT,USER_FEATURES UF  
+	         WHERE UT.GROUP_ID ='|| :GROUP_ID || '  
+	         AND (UT.USER_ID=UF.USER_ID AND UF.EBC=1)  
+	         AND UF.EBC=1 ORDER BY UPPER(USER_NAME)';  
+	    FOR EXECUTE STATEMENT(STR) INTO  
+	          :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	    COMPUTER_NAMES = NULL;  
+	    IPADDRESSES = NULL;  
+	   
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	       FOR  
+	          SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	          FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU,  
+	               USER_TABLE U,COMPUTER_FEATURES CF  
+	          WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	                CU.USER_ID = U.USER_ID AND  
+	                U.USER_ID = :USER_ID AND  
+	                CU.LOGIN_STATUS = 1  
+	                AND  
+	                CF.COMPUTER_ID=C.COMPUTER_ID  
+	                AND  
+	                CF.COMPUTER_ID=CU.COMPUTER_ID  
+	                AND  
+	                CF.EBC=1  
+	          INTO :COMPUTER_NAME, :IP_ADDRESS  
+	               DO  
+	       BEGIN  
+	            IF (COMPUTER_NAMES IS NULL) THEN  
+	             BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAME;  
+	            END  
+	            ELSE  
+	             BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	            END  
+	            IF (IPADDRESSES IS NULL) THEN  
+	             BEGIN  
+	            IPADDRESSES = IP_ADDRESS;  
+	            END  
+	            ELSE  
+	             BEGIN  
+	            IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	            END  
+	       END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	  END  
+	  END  
+	  END  
+	 IF(SOLUTION=2) THEN  
+	 BEGIN  
+	  /*BR*/  
+	 SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT,VUSER_COUNT_BR  VC  
+	 WHERE  
+	 UT.USER_ID=VC.USER_ID INTO :USER_COUNT;  
+	 TEMP_USER_COUNT=0;  
+	 SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT  
+	 LEFT OUTER JOIN  
+	 COMPUTER_USER_TABLE CUT  
+	 ON (UT.USER_ID = CUT.USER_ID)  
+	 WHERE CUT.USER_ID IS NULL AND UT.GROUP_ID=:GROUP_ID INTO :TEMP_USER_COUNT;  
+	  SELECT MODE_OF_LICENCE FROM REGISTRATION_TABLE WHERE SOLUTION =:SOLUTION INTO :LICENCE_MODE;  
+	  IF (LICENCE_MODE=0) THEN  
+	  BEGIN  
+	  /*COMPUTER*/  
+	     IF(USER_COUNT>0) THEN  
+	     BEGIN  
+	       IF (TEMP_USER_COUNT>0) THEN  
+	       BEGIN  
+	       STR=' SELECT USER_ID,USER_NAME,  USER_KEY,  GROUP_NAME , LOGIN_COUNT,LOGIN_DESCRIPTION FROM  
+	         (  
+	         SELECT  DISTINCT  UT.USER_ID, UT.USER_NAME,  
+	         UT.USER_KEY,  
+	         (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '|| :GROUP_ID || ' AND GROUP_TYPE=1),  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM  
+	         USER_TABLE UT,  COMPUTER_USER_TABLE CUT,  COMPUTER_FEATURES CF,  
+	         USER_FEATURES UF  
+	         WHERE  
+	         UT.GROUP_ID = '|| :GROUP_ID || '  
+	          AND   UT.USER_ID=CUT.USER_ID   AND  UT.USER_ID=UF.USER_ID   AND  
+	         CUT.COMPUTER_ID=CF.COMPUTER_ID  
+	         AND   CF.EBR=1 AND  UF.EBR=1  UNION ALL  
+	         SELECT DISTINCT UT.USER_ID,USER_NAME,USER_KEY,  
+	         GROUPNAME,   LOGIN_COUNT,LOGIN_DESCRIPTION FROM USERS_GET_IMPORTED_BR ('|| :GROUP_ID || ') UT,USER_FEATURES UF  
+	         WHERE UT.USER_ID=UF.USER_ID AND UF.EBR=1  
+	         )  
+	         ORDER BY UPPER(USER_NAME)';  
+	          FOR EXECUTE STATEMENT(STR) INTO  
+	          :USER_ID, :USER_NAME,  :USER_KEY,  :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	          DO  
+	             BEGIN  
+	               COMPUTER_NAMES = NULL;  
+	               IPADDRESSES = NULL;  
+	               IF (LOGIN_COUNT > 0) THEN  
+	               BEGIN  
+	                 FOR  
+	                 SELECT FIRST 10 C.COMPUTER_NAME,  
+	                 C.IP_ADDRESS  
+	                 FROM COMPUTER_TABLE C,  COMPUTER_USER_TABLE CU,  USER_TABLE U,COMPUTER_FEATURES CF  
+	                 WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	                 CU.USER_ID = U.USER_ID AND  U.USER_ID = :USER_ID AND   CU.LOGIN_STATUS = 1   AND   CF.COMPUTER_ID=C.COMPUTER_ID   AND  CF.COMPUTER_ID=CU.COMPUTER_ID  
+	                 AND   CF.EBR=1  
+	               INTO :COMPUTER_NAME,   :IP_ADDRESS  
+	               DO  
+	                 BEGIN  
+	                  IF (COMPUTER_NAMES IS NULL) THEN  
+	                  BEGIN  
+	                   COMPUTER_NAMES = COMPUTER_NAME;  
+	                  END  
+	                  ELSE  
+	                  BEGIN  
+	                   COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                   END  
+	                  IF (IPADDRESSES IS NULL) THEN  
+	                  BEGIN  
+	                    IPADDRESSES = IP_ADDRESS;  
+	                    END  
+	                  ELSE  
+	                  BEGIN  
+	                    IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                  END  
+	                 END  
+	              END  
+	         ELSE  
+	         BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	         END  
+	           SUSPEND;  
+	         END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	         STR='SELECT  DISTINCT  UT.USER_ID, UT.USER_NAME,  
+	         UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID ='||:GROUP_ID || ' AND GROUP_TYPE=1),  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM  
+	         USER_TABLE UT, COMPUTER_USER_TABLE CUT, COMPUTER_FEATURES CF,  USER_FEATURES UF  
+	         WHERE  
+	         UT.GROUP_ID = '|| :GROUP_ID || '  
+	          AND UT.USER_ID=CUT.USER_ID AND  UT.USER_ID=UF.USER_ID  AND CUT.COMPUTER_ID=CF.COMPUTER_ID  
+	         AND  CF.EBR=1 AND  UF.EBR=1  ORDER BY UPPER(USER_NAME)';  
+	          FOR EXECUTE STATEMENT(STR) INTO  
+	          :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	     DO  
+	       BEGIN  
+	          COMPUTER_NAMES = NULL;  
+	          IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	       FOR  
+	          SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	          FROM COMPUTER_TABLE C,  COMPUTER_USER_TABLE CU,  USER_TABLE U,COMPUTER_FEATURES CF  
+	          WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	                CU.USER_ID = U.USER_ID AND  U.USER_ID = :USER_ID AND  CU.LOGIN_STATUS = 1  
+	                AND  CF.COMPUTER_ID=C.COMPUTER_ID  AND  CF.COMPUTER_ID=CU.COMPUTER_ID  AND CF.EBR=1  
+	          INTO :COMPUTER_NAME, :IP_ADDRESS  
+	               DO  
+	       BEGIN  
+	            IF (COMPUTER_NAMES IS NULL) THEN  
+	            BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAME;  
+	            END  
+	            ELSE  
+	            BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	            END  
+	            IF (IPADDRESSES IS NULL) THEN  
+	            BEGIN  
+	            IPADDRESSES = IP_ADDRESS;  
+	            END  
+	            ELSE  
+	            BEGIN  
+	            IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	            END  
+	       END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	         END  
+	           SUSPEND;  
+	         END  
+	       END  
+	     END  
+	     ELSE  
+	      /*USER_COUNT=0*/  
+	     BEGIN  
+	         STR='SELECT DISTINCT UT.USER_ID,USER_NAME,USER_KEY,  
+	         GROUPNAME,  
+	         LOGIN_COUNT,LOGIN_DESCRIPTION FROM USERS_GET_IMPORTED_BR ('||:GROUP_ID ||') UT,USER_FEATURES UF  
+	         WHERE UT.USER_ID=UF.USER_ID AND UF.EBR=1 ORDER BY USER_ID';  
+	          FOR EXECUTE STATEMENT(STR) INTO  
+	          :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME,:LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	        DO  
+	          BEGIN  
+	            COMPUTER_NAMES = NULL;  
+	          IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	       FOR  
+	          SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	          FROM COMPUTER_TABLE C,   COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF  
+	          WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	                CU.USER_ID = U.USER_ID AND   U.USER_ID = :USER_ID AND   CU.LOGIN_STATUS = 1  
+	                AND CF.COMPUTER_ID=C.COMPUTER_ID AND  CF.COMPUTER_ID=CU.COMPUTER_ID  AND  CF.EBR=1  
+	          INTO :COMPUTER_NAME, :IP_ADDRESS  
+	               DO  
+	         BEGIN  
+	            IF (COMPUTER_NAMES IS NULL) THEN  
+	             BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAME;  
+	            END  
+	            ELSE  
+	             BEGIN  
+	            COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	            END  
+	            IF (IPADDRESSES IS NULL) THEN  
+	             BEGIN  
+	            IPADDRESSES = IP_ADDRESS;  
+	            END  
+	            ELSE  
+	             BEGIN  
+	            IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	            END  
+	         END  
+	         END  
+	         ELSE  
+	         BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	         END  
+	           SUSPEND;  
+	         END  
+	    END  
+	 END  
+	 ELSE  
+	 BEGIN  
+	 /*TERMINAL SERVER*/  
+	 IF(USER_COUNT>0) THEN  
+	 BEGIN  
+	 /*USERCOUNT>0*/  
+	 STR='SELECT DISTINCT UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	       (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '|| :GROUP_ID || ' AND GROUP_TYPE=1) ,  
+	        UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	        FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF,USER_FEATURES UF  
+	        WHERE  
+	        UT.GROUP_ID = '|| :GROUP_ID || '  
+	        AND  
+	        ((UT.USER_ID=CUT.USER_ID AND UT.USER_ID=UF.USER_ID AND UF.EBR=1)  
+	        OR  
+	        (UT.USER_ID=UF.USER_ID AND UF.EBR=1))  
+	        AND  
+	        CUT.COMPUTER_ID=CF.COMPUTER_ID  
+	        AND  CF.EBR=1 AND UF.EBR=1 ORDER BY UPPER(USER_NAME)';  
+	 FOR EXECUTE STATEMENT(STR) INTO  
+	         :USER_ID,:USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	 DO  
+	 BEGIN  
+	   COMPUTER_NAMES = NULL;  
+	   IPADDRESSES = NULL;  
+	      IF (LOGIN_COUNT > 0) THEN  
+	      BEGIN  
+	      STR='SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS FROM COMPUTER_TABLE C,  COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF  
+	         WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND CU.USER_ID = U.USER_ID AND U.USER_ID = '|| :USER_ID || ' AND  
+	               CU.LOGIN_STATUS = 1  AND CF.COMPUTER_ID=C.COMPUTER_ID  AND CF.COMPUTER_ID=CU.COMPUTER_ID  AND CF.EBR=1';  
+	          FOR EXECUTE STATEMENT(STR) INTO  
+	               :COMPUTER_NAME, :IP_ADDRESS  
+	              DO  
+	      BEGIN  
+	           IF (COMPUTER_NAMES IS NULL) THEN  
+	            BEGIN  
+	           COMPUTER_NAMES = COMPUTER_NAME;  
+	           END  
+	           ELSE  
+	            BEGIN  
+	           COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	           END  
+	           IF (IPADDRESSES IS NULL) THEN  
+	           BEGIN  
+	           IPADDRESSES = IP_ADDRESS;  
+	           END  
+	           ELSE  
+	           BEGIN  
+	           IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	           END  
+	      END  
+	      END  
+	      ELSE  
+	      BEGIN  
+	             COMPUTER_NAMES = '';  
+	             IPADDRESSES = '';  
+	      END  
+	 SUSPEND;  
+	 END  
+	 END  
+	 ELSE  
+	 BEGIN  
+	 /*USERCOUNT=0*/  
+	  STR='SELECT DISTINCT  UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	       (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '||:GROUP_ID || 'AND GROUP_TYPE=1) ,  
+	        UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  FROM USER_TABLE UT,USER_FEATURES UF  
+	        WHERE  
+	        UT.GROUP_ID ='|| :GROUP_ID || '  
+	        AND (UT.USER_ID=UF.USER_ID AND UF.EBR=1) AND UF.EBR=1  ORDER BY UPPER(USER_NAME)';  
+	   FOR EXECUTE STATEMENT(STR) INTO  
+	         :USER_ID,:USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	 DO  
+	 BEGIN  
+	   COMPUTER_NAMES = NULL;  
+	   IPADDRESSES = NULL;  
+	      IF (LOGIN_COUNT > 0) THEN  
+	      BEGIN  
+	      FOR  
+	         SELECT FIRST 10 C.COMPUTER_NAME,  C.IP_ADDRESS  
+	         FROM COMPUTER_TABLE C,  COMPUTER_USER_TABLE CU,  USER_TABLE U,COMPUTER_FEATURES CF  
+	         WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	               CU.USER_ID = U.USER_ID AND  
+	               U.USER_ID = :USER_ID AND  
+	               CU.LOGIN_STATUS = 1   AND  CF.COMPUTER_ID=C.COMPUTER_ID  AND CF.COMPUTER_ID=CU.COMPUTER_ID  AND  CF.EBR=1  
+	         INTO :COMPUTER_NAME, :IP_ADDRESS  
+	              DO  
+	      BEGIN  
+	           IF (COMPUTER_NAMES IS NULL) THEN  
+	            BEGIN  
+	           COMPUTER_NAMES = COMPUTER_NAME;  
+	           END  
+	           ELSE  
+	            BEGIN  
+	           COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	           END  
+	           IF (IPADDRESSES IS NULL) THEN  
+	            BEGIN  
+	           IPADDRESSES = IP_ADDRESS;  
+	           END  
+	           ELSE  
+	           BEGIN  
+	           IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	           END  
+	      END  
+	      END  
+	      ELSE  
+	      BEGIN  
+	             COMPUTER_NAMES = '';  
+	             IPADDRESSES = '';  
+	      END  
+	 SUSPEND;  
+	 END  
+	END  
+	END  
+	END  
+	 IF(SOLUTION=3) THEN  
+	 BEGIN  
+	 /*PM*/  
+	 SELECT MODE_OF_LICENCE FROM REGISTRATION_TABLE WHERE SOLUTION =:SOLUTION INTO :LICENCE_MODE;  
+	 IF (LICENCE_MODE=0) THEN  
+	 BEGIN  
+	 /*COMPUTER*/  
+	 STR='SELECT DISTINCT UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	       (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '|| :GROUP_ID || ' AND GROUP_TYPE=1) ,  
+	        UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF  
+	        WHERE  UT.GROUP_ID = '|| :GROUP_ID || '  
+	        AND UT.USER_ID=CUT.USER_ID AND CUT.COMPUTER_ID=CF.COMPUTER_ID AND  EPM=1 ORDER BY UPPER(USER_NAME)';  
+	        FOR EXECUTE STATEMENT(STR) INTO  
+	        :USER_ID,:USER_NAME,:USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	 DO  
+	 BEGIN  
+	   COMPUTER_NAMES = NULL;  
+	   IPADDRESSES = NULL;  
+	      IF (LOGIN_COUNT > 0) THEN  
+	      BEGIN  
+	      FOR  
+	         SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU,  USER_TABLE U,COMPUTER_FEATURES CF  
+	         WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND CU.USER_ID = U.USER_ID AND  
+	               U.USER_ID = :USER_ID AND CU.LOGIN_STATUS = 1  AND CF.COMPUTER_ID=C.COMPUTER_ID AND CF.COMPUTER_ID=CU.COMPUTER_ID  
+	               AND CF.EPM=1  
+	         INTO :COMPUTER_NAME,:IP_ADDRESS  
+	              DO  
+	      BEGIN  
+	           IF (COMPUTER_NAMES IS NULL) THEN  
+	           COMPUTER_NAMES = COMPUTER_NAME;  
+	           ELSE  
+	           COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	           IF (IPADDRESSES IS NULL) THEN  
+	           IPADDRESSES = IP_ADDRESS;  
+	           ELSE  
+	           IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	      END  
+	      END  
+	      ELSE  
+	      BEGIN  
+	             COMPUTER_NAMES = '';  
+	             IPADDRESSES = '';  
+	      END  
+	 SUSPEND;  
+	 END  
+	 END  
+	 ELSE  
+	 BEGIN  
+	 /*TERMINAL SERVER*/  
+	 STR='SELECT DISTINCT UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	       (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '|| :GROUP_ID || ' AND GROUP_TYPE=1) ,  
+	        UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	        FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF,USER_FEATURES UF  
+	        WHERE  UT.GROUP_ID = '|| :GROUP_ID || '  
+	        AND UT.USER_ID=CUT.USER_ID AND CUT.COMPUTER_ID=CF.COMPUTER_ID AND CF.EPM=1 AND UF.EPM=1 AND UF.USER_ID=UT.USER_ID  AND UF.USER_ID=CUT.USER_ID  
+	        ORDER BY UPPER(USER_NAME)';  
+	        FOR EXECUTE STATEMENT(STR) INTO  
+	         :USER_ID,:USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	 DO  
+	 BEGIN  
+	   COMPUTER_NAMES = NULL;  
+	   IPADDRESSES = NULL;  
+	      IF (LOGIN_COUNT > 0) THEN  
+	      BEGIN  
+	      FOR  
+	         SELECT FIRST 10 C.COMPUTER_NAME,C.IP_ADDRESS  
+	         FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF  
+	         WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND CU.USER_ID = U.USER_ID AND   U.USER_ID = :USER_ID AND  
+	               CU.LOGIN_STATUS = 1  AND CF.COMPUTER_ID=C.COMPUTER_ID  AND  CF.COMPUTER_ID=CU.COMPUTER_ID  
+	               AND CF.EPM=1  
+	         INTO :COMPUTER_NAME,:IP_ADDRESS  
+	              DO  
+	      BEGIN  
+	           IF (COMPUTER_NAMES IS NULL) THEN  
+	           COMPUTER_NAMES = COMPUTER_NAME;  
+	           ELSE  
+	           COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	           IF (IPADDRESSES IS NULL) THEN  
+	           IPADDRESSES = IP_ADDRESS;  
+	           ELSE  
+	           IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	      END  
+	      END  
+	      ELSE  
+	      BEGIN  
+	             COMPUTER_NAMES = '';  
+	             IPADDRESSES = '';  
+	      END  
+	 SUSPEND;  
+	 END  
+	 END  
+	 END  
+	  IF(SOLUTION=-1) THEN  
+	  BEGIN  
+	  /*CW*/  
+	  FOR  
+	     SELECT DISTINCT USER_ID,  USER_NAME,  USER_KEY, (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = :GROUP_ID AND GROUP_TYPE=1) ,  
+	            LOGIN_COUNT,  LOGIN_DESCRIPTION  
+	     FROM USER_TABLE  
+	     WHERE GROUP_ID = :GROUP_ID  
+	     ORDER BY UPPER(USER_NAME)  
+	     INTO :USER_ID,:USER_NAME, :USER_KEY,:GROUPNAME,  
+	          :LOGIN_COUNT,:LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	       COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	               FOR  
+	               SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	               FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU,USER_TABLE U  
+	               WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	                CU.USER_ID = U.USER_ID AND U.USER_ID = :USER_ID AND CU.LOGIN_STATUS = 1  
+	                INTO :COMPUTER_NAME,  
+	               :IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     COMPUTER_NAMES = COMPUTER_NAME;  
+	                     ELSE  
+	                     COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	   
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     IPADDRESSES = IP_ADDRESS;  
+	                     ELSE  
+	                     IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	  END  
+	  END  
+	  ELSE  
+	  /* NO SORTING */  
+	  BEGIN  
+	  IF(SOLUTION=0) THEN  
+	  BEGIN  
+	  /*AP*/  
+	  SELECT MODE_OF_LICENCE FROM REGISTRATION_TABLE WHERE SOLUTION =:SOLUTION INTO :LICENCE_MODE;  
+	   IF (LICENCE_MODE=0) THEN  
+	   BEGIN  
+	   /*COMPUTER*/  
+	  FOR SELECT DISTINCT  UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = :GROUP_ID AND GROUP_TYPE=1) ,  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF  
+	         WHERE  
+	         UT.GROUP_ID = :GROUP_ID  
+	         AND  UT.USER_ID=CUT.USER_ID  AND  CUT.COMPUTER_ID=CF.COMPUTER_ID  AND  EAP=1  
+	          ORDER BY USER_ID  
+	         INTO :USER_ID,:USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	       COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	               FOR  
+	               SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	               FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF  
+	               WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND CU.USER_ID = U.USER_ID AND  
+	                U.USER_ID = :USER_ID AND  CU.LOGIN_STATUS = 1 AND CF.COMPUTER_ID=C.COMPUTER_ID   AND  CF.COMPUTER_ID=CU.COMPUTER_ID  
+	                AND CF.EAP=1  
+	                INTO :COMPUTER_NAME, :IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     COMPUTER_NAMES = COMPUTER_NAME;  
+	                     ELSE  
+	                     COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     IPADDRESSES = IP_ADDRESS;  
+	                     ELSE  
+	                     IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	   END  
+	   ELSE  
+	   BEGIN  
+	   /*TERMINAL SERVER*/  
+	  FOR SELECT DISTINCT  UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = :GROUP_ID AND GROUP_TYPE=1) ,  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF,USER_FEATURES UF  
+	         WHERE  
+	         UT.GROUP_ID = :GROUP_ID AND UT.USER_ID=CUT.USER_ID AND CUT.COMPUTER_ID=CF.COMPUTER_ID  
+	         AND CF.EAP=1  AND  UF.EAP=1  AND UF.USER_ID=UT.USER_ID AND  UF.USER_ID=CUT.USER_ID  
+	         ORDER BY USER_ID  
+	         INTO :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	       COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	               FOR  
+	               SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS FROM COMPUTER_TABLE C,COMPUTER_USER_TABLE CU,  
+	               USER_TABLE U,COMPUTER_FEATURES CF WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND CU.USER_ID = U.USER_ID AND U.USER_ID = :USER_ID AND CU.LOGIN_STATUS = 1  AND CF.COMPUTER_ID=C.COMPUTER_ID AND CF.COMPUTER_ID=CU.COMPUTER_ID  AND CF.EAP=1  
+	                INTO :COMPUTER_NAME, :IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     COMPUTER_NAMES = COMPUTER_NAME;  
+	                     ELSE  
+	                     COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     IPADDRESSES = IP_ADDRESS;  
+	                     ELSE  
+	                     IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	  END  
+	  END  
+	  IF(SOLUTION=1) THEN  
+	  BEGIN  
+	  /*BC*/  
+	  SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT,VUSER_COUNT_BC  VC  
+	 WHERE  
+	 UT.USER_ID=VC.USER_ID INTO :USER_COUNT;  
+	 TEMP_USER_COUNT=0;  
+	 SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT  
+	 LEFT OUTER JOIN  
+	 COMPUTER_USER_TABLE CUT  
+	 ON (UT.USER_ID = CUT.USER_ID)  
+	 WHERE CUT.USER_ID IS NULL AND UT.GROUP_ID=:GROUP_ID INTO :TEMP_USER_COUNT;  
+	  SELECT MODE_OF_LICENCE FROM REGISTRATION_TABLE WHERE SOLUTION =:SOLUTION INTO :LICENCE_MODE;  
+	   IF (LICENCE_MODE=0) THEN  
+	   BEGIN  
+	   /*COMPUTER*/  
+	   IF(USER_COUNT>0) THEN  
+	   BEGIN  
+	   IF(TEMP_USER_COUNT>0) THEN  
+	   BEGIN  
+	    FOR SELECT USER_ID,USER_NAME, USER_KEY, GROUP_NAME , LOGIN_COUNT,LOGIN_DESCRIPTION FROM  
+	        (  
+	        SELECT  DISTINCT  UT.USER_ID, UT.USER_NAME,  
+	        UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = :GROUP_ID AND GROUP_TYPE=1),  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM  USER_TABLE UT,  COMPUTER_USER_TABLE CUT,  COMPUTER_FEATURES CF,  
+	         USER_FEATURES UF  WHERE  UT.GROUP_ID = :GROUP_ID AND  UT.USER_ID=CUT.USER_ID  
+	         AND  UT.USER_ID=UF.USER_ID  AND  CUT.COMPUTER_ID=CF.COMPUTER_ID  AND  CF.EBC=1 AND  UF.EBC=1  
+	         UNION ALL  
+	        SELECT DISTINCT UT.USER_ID,USER_NAME,USER_KEY, GROUPNAME,  
+	         LOGIN_COUNT,LOGIN_DESCRIPTION FROM USERS_GET_IMPORTED_BC (:GROUP_ID) UT,USER_FEATURES UF  
+	         WHERE UT.USER_ID=UF.USER_ID AND UF.EBC=1  
+	          )  
+	         ORDER BY USER_ID  
+	         INTO :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	       COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	               FOR  
+	               SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	               FROM COMPUTER_TABLE C,  
+	               COMPUTER_USER_TABLE CU,  
+	               USER_TABLE U,COMPUTER_FEATURES CF  
+	               WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	                CU.USER_ID = U.USER_ID AND   U.USER_ID = :USER_ID AND   CU.LOGIN_STATUS = 1   AND CF.COMPUTER_ID=C.COMPUTER_ID  AND  CF.COMPUTER_ID=CU.COMPUTER_ID  
+	                AND  CF.EBC=1  
+	                INTO :COMPUTER_NAME,   :IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     COMPUTER_NAMES = COMPUTER_NAME;  
+	                     ELSE  
+	                     COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     IPADDRESSES = IP_ADDRESS;  
+	                     ELSE  
+	                     IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	   END  
+	   ELSE  
+	   BEGIN  
+	     FOR SELECT  DISTINCT  UT.USER_ID, UT.USER_NAME,  UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = :GROUP_ID AND GROUP_TYPE=1),  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM  
+	         USER_TABLE UT,  COMPUTER_USER_TABLE CUT, COMPUTER_FEATURES CF, USER_FEATURES UF  
+	         WHERE  
+	         UT.GROUP_ID = :GROUP_ID  AND UT.USER_ID=CUT.USER_ID  AND UT.USER_ID=UF.USER_ID  AND  CUT.COMPUTER_ID=CF.COMPUTER_ID  
+	         AND  CF.EBC=1 AND   UF.EBC=1  ORDER BY USER_ID  
+	         INTO :USER_ID, :USER_NAME, :USER_KEY,  :GROUPNAME,  :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	       COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	               FOR  
+	               SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	               FROM COMPUTER_TABLE C,  COMPUTER_USER_TABLE CU,  USER_TABLE U,COMPUTER_FEATURES CF  
+	               WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	                CU.USER_ID = U.USER_ID AND U.USER_ID = :USER_ID AND  
+	                CU.LOGIN_STATUS = 1    AND  CF.COMPUTER_ID=C.COMPUTER_ID  
+	                AND  CF.COMPUTER_ID=CU.COMPUTER_ID  AND  CF.EBC=1  
+	                INTO :COMPUTER_NAME, :IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     COMPUTER_NAMES = COMPUTER_NAME;  
+	                     ELSE  
+	                     COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     IPADDRESSES = IP_ADDRESS;  
+	                     ELSE  
+	                     IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	  END  
+	  END  
+	  ELSE  
+	  /*USER_COUNT=0*/  
+	  BEGIN  
+	      FOR  SELECT DISTINCT UT.USER_ID,USER_NAME,USER_KEY,  
+	       GROUPNAME, LOGIN_COUNT,LOGIN_DESCRIPTION FROM USERS_GET_IMPORTED_BC (:GROUP_ID) UT,USER_FEATURES UF  
+	       WHERE UT.USER_ID=UF.USER_ID AND UF.EBC=1 ORDER BY USER_ID INTO  
+	          :USER_ID,:USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	       COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	               FOR  
+	               SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU,  USER_TABLE U,COMPUTER_FEATURES CF  
+	               WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  CU.USER_ID = U.USER_ID AND  U.USER_ID = :USER_ID AND  
+	                CU.LOGIN_STATUS = 1  AND CF.COMPUTER_ID=C.COMPUTER_ID  
+	                AND CF.COMPUTER_ID=CU.COMPUTER_ID  AND  CF.EBC=1  
+	                INTO :COMPUTER_NAME, :IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     COMPUTER_NAMES = COMPUTER_NAME;  
+	                     ELSE  
+	                     COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     IPADDRESSES = IP_ADDRESS;  
+	                     ELSE  
+	                     IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	  END  
+	   END  
+	   ELSE  
+	   BEGIN  
+	   /*TERMINAL SERVER*/  
+	    IF(USER_COUNT>0) THEN  
+	     BEGIN  
+	     FOR SELECT DISTINCT  UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE  
+	        WHERE GROUP_ID = :GROUP_ID AND GROUP_TYPE=1) ,  UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF,USER_FEATURES UF  
+	         WHERE   UT.GROUP_ID = :GROUP_ID  
+	         AND ((UT.USER_ID=CUT.USER_ID AND UT.USER_ID=UF.USER_ID AND UF.EBC=1)  
+	          OR   (UT.USER_ID=UF.USER_ID AND UF.EBC=1))   AND CUT.COMPUTER_ID=CF.COMPUTER_ID  AND CF.EBC=1  AND  UF.EBC=1  
+	         ORDER BY USER_ID  
+	         INTO :USER_ID, :USER_NAME,:USER_KEY, :GROUPNAME,:LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	       COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	               FOR  
+	               SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	               FROM COMPUTER_TABLE C,  COMPUTER_USER_TABLE CU,USER_TABLE U,COMPUTER_FEATURES CF  
+	               WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	                CU.USER_ID = U.USER_ID AND  U.USER_ID = :USER_ID AND  
+	                CU.LOGIN_STATUS = 1   AND CF.COMPUTER_ID=C.COMPUTER_ID  
+	                AND CF.COMPUTER_ID=CU.COMPUTER_ID  AND CF.EBC=1  
+	                INTO :COMPUTER_NAME, :IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     COMPUTER_NAMES = COMPUTER_NAME;  
+	                     ELSE  
+	                     COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     IPADDRESSES = IP_ADDRESS;  
+	                     ELSE  
+	                     IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	     END  
+	     ELSE  
+	     BEGIN  
+	     /*USERCOUNT=0*/  
+	     STR='SELECT DISTINCT  UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '||:GROUP_ID || 'AND GROUP_TYPE=1) ,  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION FROM USER_TABLE UT,USER_FEATURES UF  
+	         WHERE UT.GROUP_ID ='|| :GROUP_ID || '  
+	         AND (UT.USER_ID=UF.USER_ID AND UF.EBC=1) AND UF.EBC=1 ORDER BY USER_ID';  
+	    FOR EXECUTE STATEMENT(STR) INTO  
+	          :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	       COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	               FOR  
+	               SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	               FROM COMPUTER_TABLE C,  COMPUTER_USER_TABLE CU,  
+	               USER_TABLE U,COMPUTER_FEATURES CF  
+	               WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  CU.USER_ID = U.USER_ID AND U.USER_ID = :USER_ID AND CU.LOGIN_STATUS = 1  
+	                AND  CF.COMPUTER_ID=C.COMPUTER_ID  AND  CF.COMPUTER_ID=CU.COMPUTER_ID  AND  CF.EBC=1  
+	                INTO :COMPUTER_NAME,  
+	               :IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     COMPUTER_NAMES = COMPUTER_NAME;  
+	                     ELSE  
+	                     COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     IPADDRESSES = IP_ADDRESS;  
+	                     ELSE  
+	                     IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	     END  
+	   END  
+	   END  
+	  IF(SOLUTION=2) THEN  
+	  BEGIN  
+	  /*BR*/  
+	  SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT,VUSER_COUNT_BR  VC  
+	 WHERE  
+	 UT.USER_ID=VC.USER_ID INTO :USER_COUNT;  
+	 TEMP_USER_COUNT=0;  
+	 SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT  
+	 LEFT OUTER JOIN  
+	 COMPUTER_USER_TABLE CUT  
+	 ON (UT.USER_ID = CUT.USER_ID)  
+	 WHERE CUT.USER_ID IS NULL AND UT.GROUP_ID=:GROUP_ID INTO :TEMP_USER_COUNT;  
+	  SELECT MODE_OF_LICENCE FROM REGISTRATION_TABLE WHERE SOLUTION =:SOLUTION INTO :LICENCE_MODE;  
+	     IF (LICENCE_MODE=0) THEN  
+	     BEGIN  
+	       /*COMPUTER*/  
+	       IF(USER_COUNT>0) THEN  
+	       BEGIN  
+	         IF(TEMP_USER_COUNT>0) THEN  
+	         BEGIN  
+	   
+	         STR='SELECT USER_ID,USER_NAME, USER_KEY, GROUP_NAME ,  
+	        LOGIN_COUNT,LOGIN_DESCRIPTION FROM  
+	        (  
+	        SELECT  DISTINCT  UT.USER_ID, UT.USER_NAME,  
+	        UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '|| :GROUP_ID || ' AND GROUP_TYPE=1),  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM  
+	         USER_TABLE UT, COMPUTER_USER_TABLE CUT, COMPUTER_FEATURES CF, USER_FEATURES UF  
+	         WHERE  
+	         UT.GROUP_ID = '|| :GROUP_ID || '  
+	         AND UT.USER_ID=CUT.USER_ID  
+	         AND  UT.USER_ID=UF.USER_ID  
+	         AND CUT.COMPUTER_ID=CF.COMPUTER_ID  
+	         AND  CF.EBR=1 AND UF.EBR=1 UNION ALL  
+	         SELECT DISTINCT UT.USER_ID,USER_NAME,USER_KEY,  
+	         GROUPNAME,LOGIN_COUNT,LOGIN_DESCRIPTION FROM USERS_GET_IMPORTED_BR ('|| :GROUP_ID || ') UT,USER_FEATURES UF  
+	         WHERE UT.USER_ID=UF.USER_ID AND UF.EBR=1 )  
+	         ORDER BY USER_ID';  
+	   FOR EXECUTE STATEMENT(STR) INTO  
+	          :USER_ID,:USER_NAME, :USER_KEY, :GROUPNAME,:LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	          DO  
+	          BEGIN  
+	          COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	               STR='SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	               FROM COMPUTER_TABLE C,COMPUTER_USER_TABLE CU,  USER_TABLE U,COMPUTER_FEATURES CF WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND CU.USER_ID = U.USER_ID AND  
+	               U.USER_ID = '||:USER_ID || ' AND  
+	               CU.LOGIN_STATUS = 1 AND CF.COMPUTER_ID=C.COMPUTER_ID AND CF.COMPUTER_ID=CU.COMPUTER_ID  
+	               AND CF.EBR=1';  
+	               FOR EXECUTE STATEMENT(STR) INTO  
+	               :COMPUTER_NAME, :IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     BEGIN  
+	                       COMPUTER_NAMES = COMPUTER_NAME;  
+	                     END  
+	                     ELSE  
+	                     BEGIN  
+	                       COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     END  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     BEGIN  
+	                       IPADDRESSES = IP_ADDRESS;  
+	                     END  
+	                     ELSE  
+	                     BEGIN  
+	                       IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                     END  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	          SUSPEND;  
+	          END  
+	        END  
+	         ELSE  
+	         BEGIN  
+	         FOR SELECT  DISTINCT  UT.USER_ID, UT.USER_NAME, UT.USER_KEY, (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID =  :GROUP_ID   AND GROUP_TYPE=1),  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM  
+	         USER_TABLE UT, COMPUTER_USER_TABLE CUT, COMPUTER_FEATURES CF, USER_FEATURES UF  
+	         WHERE  
+	         UT.GROUP_ID = :GROUP_ID  AND UT.USER_ID=CUT.USER_ID AND    UT.USER_ID=UF.USER_ID AND  CUT.COMPUTER_ID=CF.COMPUTER_ID  AND CF.EBR=1 AND  UF.EBR=1  
+	         ORDER BY USER_ID  
+	         INTO  
+	          :USER_ID, :USER_NAME, :USER_KEY,:GROUPNAME,:LOGIN_COUNT,  
+	          :LOGIN_DESCRIPTION  
+	          DO  
+	          BEGIN  
+	               COMPUTER_NAMES = NULL;  
+	               IPADDRESSES = NULL;  
+	               IF (LOGIN_COUNT > 0) THEN  
+	                BEGIN  
+	                STR=' SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	                FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF  
+	                WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  CU.USER_ID = U.USER_ID AND  
+	                U.USER_ID = '||:USER_ID || ' AND  
+	                CU.LOGIN_STATUS = 1  AND CF.COMPUTER_ID=C.COMPUTER_ID  AND CF.COMPUTER_ID=CU.COMPUTER_ID  AND CF.EBR=1';  
+	                FOR EXECUTE STATEMENT(STR) INTO  
+	                :COMPUTER_NAME, :IP_ADDRESS  
+	                DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     BEGIN  
+	                      COMPUTER_NAMES = COMPUTER_NAME;  
+	                     END  
+	                     ELSE  
+	                     BEGIN  
+	                      COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     END  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     BEGIN  
+	                      IPADDRESSES = IP_ADDRESS;  
+	                     END  
+	                     ELSE  
+	                     BEGIN  
+	                      IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                     END  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	          SUSPEND;  
+	          END  
+	         END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	       /*USER_COUNT=0*/  
+	       STR='SELECT DISTINCT UT.USER_ID,USER_NAME,USER_KEY,  
+	       GROUPNAME, LOGIN_COUNT,LOGIN_DESCRIPTION FROM USERS_GET_IMPORTED_BR ('|| :GROUP_ID || ') UT,USER_FEATURES UF  
+	       WHERE UT.USER_ID=UF.USER_ID AND UF.EBR=1 ORDER BY USER_ID';  
+	          FOR EXECUTE STATEMENT(STR) INTO  
+	           :USER_ID, :USER_NAME,:USER_KEY,:GROUPNAME,:LOGIN_COUNT,:LOGIN_DESCRIPTION  
+	          DO  
+	          BEGIN  
+	          COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	                STR='SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU,  
+	                USER_TABLE U,COMPUTER_FEATURES CF WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	                CU.USER_ID = U.USER_ID AND U.USER_ID = ' ||:USER_ID|| ' AND CU.LOGIN_STATUS = 1 AND CF.COMPUTER_ID=C.COMPUTER_ID  AND CF.COMPUTER_ID=CU.COMPUTER_ID AND CF.EBR=1';  
+	                FOR EXECUTE STATEMENT(STR) INTO  
+	               :COMPUTER_NAME,:IP_ADDRESS  
+	                DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     BEGIN  
+	                       COMPUTER_NAMES = COMPUTER_NAME;  
+	                     END  
+	                     ELSE  
+	                     BEGIN  
+	                       COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     END  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     BEGIN  
+	                      IPADDRESSES = IP_ADDRESS;  
+	                     END  
+	                     ELSE  
+	                     BEGIN  
+	                      IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                     END  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	          SUSPEND;  
+	          END  
+	       END  
+	     END  
+	     ELSE  
+	     BEGIN  
+	       /*TERMINAL SERVER*/  
+	       IF(USER_COUNT>0) THEN  
+	       BEGIN  
+	         STR='SELECT DISTINCT  UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '|| :GROUP_ID || ' AND GROUP_TYPE=1) ,  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF,USER_FEATURES UF  
+	         WHERE UT.GROUP_ID = '|| :GROUP_ID || '  
+	         AND ((UT.USER_ID=CUT.USER_ID AND UT.USER_ID=UF.USER_ID AND UF.EBR=1)  
+	         OR (UT.USER_ID=UF.USER_ID AND UF.EBR=1)) AND CUT.COMPUTER_ID=CF.COMPUTER_ID  AND CF.EBR=1  AND UF.EBR=1  ORDER BY USER_ID';  
+	     FOR EXECUTE STATEMENT(STR) INTO  
+	          :USER_ID,:USER_NAME,:USER_KEY, :GROUPNAME, :LOGIN_COUNT,  
+	          :LOGIN_DESCRIPTION  
+	          DO  
+	          BEGIN  
+	           COMPUTER_NAMES = NULL;  
+	           IPADDRESSES = NULL;  
+	          IF (LOGIN_COUNT > 0) THEN  
+	          BEGIN  
+	               FOR  
+	                SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  CU.USER_ID = U.USER_ID AND U.USER_ID = :USER_ID AND CU.LOGIN_STATUS = 1 AND CF.COMPUTER_ID=C.COMPUTER_ID AND CF.COMPUTER_ID=CU.COMPUTER_ID  AND CF.EBR=1 INTO :COMPUTER_NAME, :IP_ADDRESS  
+	                DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     BEGIN  
+	                       COMPUTER_NAMES = COMPUTER_NAME;  
+	                     END  
+	                     ELSE  
+	                     BEGIN  
+	                       COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     END  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     BEGIN  
+	                       IPADDRESSES = IP_ADDRESS;  
+	                     END  
+	                     ELSE  
+	                     BEGIN  
+	                       IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                     END  
+	                END  
+	          END  
+	          ELSE  
+	          BEGIN  
+	               COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	          END  
+	           SUSPEND;  
+	          END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	        /*USERCOUNT=0*/  
+	         STR='SELECT DISTINCT  UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = '||:GROUP_ID || 'AND GROUP_TYPE=1) ,  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM USER_TABLE UT,USER_FEATURES UF  
+	         WHERE UT.GROUP_ID ='|| :GROUP_ID || '  
+	         AND (UT.USER_ID=UF.USER_ID AND UF.EBR=1)  
+	         AND  UF.EBR=1  
+	         ORDER BY USER_ID';  
+	         FOR EXECUTE STATEMENT(STR) INTO  
+	          :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	          DO  
+	          BEGIN  
+	  COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	       FOR SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  FROM COMPUTER_TABLE C,  
+	               COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF  WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	                CU.USER_ID = U.USER_ID AND  U.USER_ID = :USER_ID  AND  
+	                CU.LOGIN_STATUS = 1   AND  CF.COMPUTER_ID=C.COMPUTER_ID  
+	                AND CF.COMPUTER_ID=CU.COMPUTER_ID  AND  CF.EBR=1 INTO  
+	                :COMPUTER_NAME,  
+	                :IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     BEGIN  
+	                     COMPUTER_NAMES = COMPUTER_NAME;  
+	                     END  
+	                     ELSE  
+	                     BEGIN  
+	                     COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     END  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     BEGIN  
+	                     IPADDRESSES = IP_ADDRESS;  
+	                     END  
+	                     ELSE  
+	                     BEGIN  
+	                     IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                     END  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	          SUSPEND;  
+	          END  
+	       END  
+	     END  
+	  END  
+	  IF(SOLUTION=3) THEN  
+	  BEGIN  
+	  /*PM*/  
+	  SELECT MODE_OF_LICENCE FROM REGISTRATION_TABLE WHERE SOLUTION =:SOLUTION INTO :LICENCE_MODE;  
+	  IF (LICENCE_MODE=0) THEN  
+	  BEGIN  
+	  /*COMPUTER*/  
+	  FOR SELECT  DISTINCT  UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = :GROUP_ID AND GROUP_TYPE=1) ,  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF  
+	         WHERE  
+	         UT.GROUP_ID = :GROUP_ID AND UT.USER_ID=CUT.USER_ID  
+	         AND CUT.COMPUTER_ID=CF.COMPUTER_ID AND EPM=1  
+	         ORDER BY USER_ID  
+	         INTO :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	       COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	               FOR  
+	               SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	               FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU,  USER_TABLE U,COMPUTER_FEATURES CF  
+	               WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND CU.USER_ID = U.USER_ID AND  U.USER_ID = :USER_ID AND  
+	                CU.LOGIN_STATUS = 1  AND CF.COMPUTER_ID=C.COMPUTER_ID  AND CF.COMPUTER_ID=CU.COMPUTER_ID  AND   CF.EPM=1  
+	                INTO :COMPUTER_NAME,:IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     COMPUTER_NAMES = COMPUTER_NAME;  
+	                     ELSE  
+	                     COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     IPADDRESSES = IP_ADDRESS;  
+	                     ELSE  
+	                     IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	  END  
+	  ELSE  
+	  BEGIN  
+	  /*TERMINAL SERVER*/  
+	  FOR SELECT DISTINCT  UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  
+	        (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = :GROUP_ID AND GROUP_TYPE=1) ,  
+	         UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  
+	         FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF,USER_FEATURES UF  
+	         WHERE  
+	         UT.GROUP_ID = :GROUP_ID AND UT.USER_ID=CUT.USER_ID  AND  CUT.COMPUTER_ID=CF.COMPUTER_ID  
+	         AND  CF.EPM=1  AND UF.EPM=1  AND UF.USER_ID=UT.USER_ID AND  UF.USER_ID=CUT.USER_ID  
+	         ORDER BY USER_ID  
+	         INTO :USER_ID, :USER_NAME, :USER_KEY, :GROUPNAME,:LOGIN_COUNT, :LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	       COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	               FOR  
+	               SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	               FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU, USER_TABLE U,COMPUTER_FEATURES CF  
+	               WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND CU.USER_ID = U.USER_ID AND U.USER_ID = :USER_ID AND  
+	                CU.LOGIN_STATUS = 1 AND CF.COMPUTER_ID=C.COMPUTER_ID  
+	                AND CF.COMPUTER_ID=CU.COMPUTER_ID AND CF.EPM=1  
+	                INTO :COMPUTER_NAME,  
+	               :IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     COMPUTER_NAMES = COMPUTER_NAME;  
+	                     ELSE  
+	                     COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	   
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     IPADDRESSES = IP_ADDRESS;  
+	                     ELSE  
+	                     IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	  END  
+	  END  
+	  IF(SOLUTION=-1) THEN  
+	  BEGIN  
+	  /*CW*/  
+	  FOR  
+	     SELECT  DISTINCT  USER_ID, USER_NAME,USER_KEY,  
+	            (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID = :GROUP_ID AND GROUP_TYPE=1),  
+	            LOGIN_COUNT, LOGIN_DESCRIPTION  
+	     FROM USER_TABLE  
+	     WHERE GROUP_ID = :GROUP_ID  
+	     ORDER BY USER_ID  
+	     INTO :USER_ID, :USER_NAME, :USER_KEY,:GROUPNAME,  
+	          :LOGIN_COUNT,:LOGIN_DESCRIPTION  
+	  DO  
+	  BEGIN  
+	       COMPUTER_NAMES = NULL;  
+	       IPADDRESSES = NULL;  
+	       IF (LOGIN_COUNT > 0) THEN  
+	       BEGIN  
+	               FOR  
+	               SELECT FIRST 10 C.COMPUTER_NAME, C.IP_ADDRESS  
+	               FROM COMPUTER_TABLE C, COMPUTER_USER_TABLE CU,USER_TABLE U  
+	               WHERE C.COMPUTER_ID = CU.COMPUTER_ID AND  
+	                CU.USER_ID = U.USER_ID AND U.USER_ID = :USER_ID AND CU.LOGIN_STATUS = 1  
+	                INTO :COMPUTER_NAME,  
+	               :IP_ADDRESS  
+	               DO  
+	                BEGIN  
+	                     IF (COMPUTER_NAMES IS NULL) THEN  
+	                     COMPUTER_NAMES = COMPUTER_NAME;  
+	                     ELSE  
+	                     COMPUTER_NAMES = COMPUTER_NAMES || ', ' || COMPUTER_NAME;  
+	   
+	                     IF (IPADDRESSES IS NULL) THEN  
+	                     IPADDRESSES = IP_ADDRESS;  
+	                     ELSE  
+	                     IPADDRESSES = IPADDRESSES || ', ' || IP_ADDRESS;  
+	                END  
+	       END  
+	       ELSE  
+	       BEGIN  
+	              COMPUTER_NAMES = '';  
+	              IPADDRESSES = '';  
+	       END  
+	  SUSPEND;  
+	  END  
+	  END  
+	  END  
+	 END";
+        }
+    }
+}

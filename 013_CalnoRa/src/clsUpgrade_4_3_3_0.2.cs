@@ -1,0 +1,199 @@
+using System;
+using System.Security.Cryptography;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.ServiceProcess;
+
+using FirebirdSql.Data.FirebirdClient;
+using System.Windows.Forms;
+
+namespace CalnoRa
+{
+    public partial class clsUpgrade_4_3_3_0
+    {       
+
+       
+        #region "Sites Visited Stored procedures"
+        public string SITES_VISITED_GET_USERMODE_BR()
+        {
+            return " ALTER PROCEDURE SITES_VISITED_GET_USERMODE_BR(  " + Environment.NewLine +
+                "   STRCONDITION VARCHAR(31000),  " + Environment.NewLine +
+                "   STRSUBCONDITION VARCHAR(23200),  " + Environment.NewLine +
+                "   STRRANGE VARCHAR(2000),  " + Environment.NewLine +
+                "   INTSORT INTEGER,  " + Environment.NewLine +
+                "   STRSORT VARCHAR(5),  " + Environment.NewLine +
+                "   STRSUNDAY VARCHAR(1300),  " + Environment.NewLine +
+                "   STRMONDAY VARCHAR(1300),  " + Environment.NewLine +
+                "   STRTUESDAY VARCHAR(1300),  " + Environment.NewLine +
+                "   STRWEDNESDAY VARCHAR(1300),  " + Environment.NewLine +
+                "   STRTHURSDAY VARCHAR(1300),  " + Environment.NewLine +
+                "   STRFRIDAY VARCHAR(1300),  " + Environment.NewLine +
+                "   STRSATURDAY VARCHAR(1300),  " + Environment.NewLine +
+                "   IDLE_TIME_STATUS SMALLINT,  " + Environment.NewLine +
+                "   DISPLAY_IDLETIME_URLS SMALLINT,  " + Environment.NewLine +
+                "   IDLE_TIME INTEGER)  " + Environment.NewLine +
+            " RETURNS(  " + Environment.NewLine +
+                "   GROUPPARENT VARCHAR(100),  " + Environment.NewLine +
+                "   USERGROUPNAME VARCHAR(100),  " + Environment.NewLine +
+                "   USERNAME VARCHAR(192),  " + Environment.NewLine +
+                "   COMPUTERNAME VARCHAR(63),  " + Environment.NewLine +
+                "   URL VARCHAR(257),  " + Environment.NewLine +
+                "   VISITEDTIME TIMESTAMP,  " + Environment.NewLine +
+                "   SESSIONPERIOD INTEGER,  " + Environment.NewLine +
+                "   DISPLAY_IDLE_TIME SMALLINT,  " + Environment.NewLine +
+                "   COMPUTER_ALIAS VARCHAR(63),  " + Environment.NewLine +
+                "   ACTIVEPERIOD INTEGER)  " + Environment.NewLine +
+            " AS  " + Environment.NewLine +
+            " DECLARE VARIABLE URL_COUNT INTEGER;  " + Environment.NewLine +
+            " DECLARE VARIABLE STR VARCHAR(32000);  " + Environment.NewLine +
+            " DECLARE VARIABLE STRTIME VARCHAR(10000);  " + Environment.NewLine +
+            " DECLARE VARIABLE STRURLTIMEOUT VARCHAR(1000);  " + Environment.NewLine +
+            " DECLARE VARIABLE ENABLE_EXCLUDE_LST SMALLINT;  " + Environment.NewLine +
+            " DECLARE VARIABLE STR_EXCLUDE VARCHAR(1000);  " + Environment.NewLine +
+            " BEGIN  " + Environment.NewLine +
+            "      URL_COUNT = 0;  " + Environment.NewLine +
+            "      ENABLE_EXCLUDE_LST = 0;  " + Environment.NewLine +
+            "      STRTIME = '';  " + Environment.NewLine +
+            "      STRURLTIMEOUT='';  " + Environment.NewLine +
+            "      STR_EXCLUDE='';  " + Environment.NewLine +
+            "           /*STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GT.PARENT_ID) AS '  " + Environment.NewLine +
+            "            || 'GROUPPARENT, GT.GROUP_NAME,USER_NAME, COMPUTER_NAME,  URL, VISITED_TIME, SESSION_PERIOD '  " + Environment.NewLine +
+            "            || 'FROM GROUP_TABLE GT, COMPUTER_TABLE, URL_LOG_TABLE ULT, USER_TABLE,COMPUTER_USER_TABLE CUT '  " + Environment.NewLine +
+            "            || 'WHERE GT.GROUP_ID = USER_TABLE.GROUP_ID AND GT.GROUP_TYPE=1 AND '  " + Environment.NewLine +
+            "            || 'ULT.COMPUTER_USER_ID=CUT.COMPUTER_USER_ID  AND  CUT.USER_ID=USER_TABLE.USER_ID '  " + Environment.NewLine +
+            "            || 'AND CUT.COMPUTER_ID=COMPUTER_TABLE.COMPUTER_ID ' || :STRCONDITION;*/  " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "           /*  STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "            || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS '  " + Environment.NewLine +
+            "            || 'FROM GROUP_USER_VIEW_BR GV, URL_LOG_TABLE ULT '  " + Environment.NewLine +
+            "            || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;*/  " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "       /* EXCLUDE LIST */  " + Environment.NewLine +
+            "      SELECT COUNT(*) FROM EXCLUDE_TABLE INTO :URL_COUNT;  " + Environment.NewLine +
+            "      SELECT ENABLE_EXCLUDE_LST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST;  " + Environment.NewLine +
+            "      IF (ENABLE_EXCLUDE_LST = 0) THEN  " + Environment.NewLine +
+            "      BEGIN  " + Environment.NewLine +
+            "           URL_COUNT = 0;  " + Environment.NewLine +
+            "      END  " + Environment.NewLine +
+            "     IF (URL_COUNT > 0) THEN  " + Environment.NewLine +
+            "      BEGIN  " + Environment.NewLine +
+            "          STR_EXCLUDE= ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(URL) LIKE ''%'' || UPPER(EXCLUDE_URL) || ''%'') = 0';  " + Environment.NewLine +
+            "      END  " + Environment.NewLine +
+            "        " + Environment.NewLine +
+            "      STRTIME = IIF(STRMONDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRMONDAY || ')', STRTIME);  " + Environment.NewLine +
+            "      STRTIME = IIF(STRTUESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTUESDAY || ')', STRTIME);  " + Environment.NewLine +
+            "      STRTIME = IIF(STRWEDNESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRWEDNESDAY || ')', STRTIME);  " + Environment.NewLine +
+            "      STRTIME = IIF(STRTHURSDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTHURSDAY || ')', STRTIME);  " + Environment.NewLine +
+            "      STRTIME = IIF(STRFRIDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRFRIDAY || ')', STRTIME);  " + Environment.NewLine +
+            "      STRTIME = IIF(STRSATURDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSATURDAY || ')', STRTIME);  " + Environment.NewLine +
+            "      STRTIME = IIF(STRSUNDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSUNDAY || ')', STRTIME);  " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "       IF (IDLE_TIME_STATUS = 1) THEN  " + Environment.NewLine +
+            "       BEGIN  " + Environment.NewLine +
+            "         IF(DISPLAY_IDLETIME_URLS = 0) THEN  " + Environment.NewLine +
+            "         BEGIN  " + Environment.NewLine +
+            "           STRURLTIMEOUT = ' AND SESSION_PERIOD < ' || :IDLE_TIME;  " + Environment.NewLine +
+            "         END  " + Environment.NewLine +
+            "       END  " + Environment.NewLine +
+            "          " + Environment.NewLine +
+            "      IF (STRTIME <> '') THEN  " + Environment.NewLine +
+            "      BEGIN  " + Environment.NewLine +
+            "         IF(STRURLTIMEOUT <>'') THEN  " + Environment.NewLine +
+            "         BEGIN  " + Environment.NewLine +
+            "         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "            || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS,ACTIVE_PERIOD '  " + Environment.NewLine +
+            "            || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '  " + Environment.NewLine +
+            "            || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+            "            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION  ||') '  " + Environment.NewLine +
+            "            || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE || ' ) '  " + Environment.NewLine +
+            "            || :STRCONDITION;  " + Environment.NewLine +
+            "              " + Environment.NewLine +
+            "           STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine +
+            "         END  " + Environment.NewLine +
+            "         ELSE  " + Environment.NewLine +
+            "         BEGIN  " + Environment.NewLine +
+            "         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "            || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS,ACTIVE_PERIOD '  " + Environment.NewLine +
+            "            || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '  " + Environment.NewLine +
+            "            || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+            "            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION  ||') '  " + Environment.NewLine +
+            "            || :STRRANGE ||' AND ( '|| :STRTIME ||  ')' || STR_EXCLUDE || ')'  " + Environment.NewLine +
+            "            || :STRCONDITION;  " + Environment.NewLine +
+            "              " + Environment.NewLine +
+            "           STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine +
+            "         END  " + Environment.NewLine +
+            "           /*STR = STR || ' AND(' || STRTIME || ')';*/  " + Environment.NewLine +
+            "      END  " + Environment.NewLine +
+            "      ELSE  " + Environment.NewLine +
+            "      BEGIN  " + Environment.NewLine +
+            "         IF(STRURLTIMEOUT <>'') THEN  " + Environment.NewLine +
+            "         BEGIN  " + Environment.NewLine +
+            "         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "            || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS,ACTIVE_PERIOD '  " + Environment.NewLine +
+            "            || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '  " + Environment.NewLine +
+            "            || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+            "            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION  ||') '  " + Environment.NewLine +
+            "            || :STRRANGE || :STRURLTIMEOUT ||') '  " + Environment.NewLine +
+            "            || STR_EXCLUDE || :STRCONDITION;  " + Environment.NewLine +
+            "         END  " + Environment.NewLine +
+            "         ELSE  " + Environment.NewLine +
+            "         BEGIN  " + Environment.NewLine +
+            "         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "            || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS,ACTIVE_PERIOD '  " + Environment.NewLine +
+            "            || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '  " + Environment.NewLine +
+            "            || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+            "            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION  ||') '  " + Environment.NewLine +
+            "            || :STRRANGE ||') '  " + Environment.NewLine +
+            "            || STR_EXCLUDE || :STRCONDITION;  " + Environment.NewLine +
+            "         END  " + Environment.NewLine +
+            "      END  " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "     /* IF (URL_COUNT > 0) THEN  " + Environment.NewLine +
+            "      BEGIN  " + Environment.NewLine +
+            "          STR = STR || ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(URL) LIKE ''%'' || UPPER(EXCLUDE_URL) || ''%'') = 0';  " + Environment.NewLine +
+            "      END*/  " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "       /* URL TIMEOUT */  " + Environment.NewLine +
+            "      IF (IDLE_TIME_STATUS = 1) THEN  " + Environment.NewLine +
+            "      BEGIN  " + Environment.NewLine +
+            "       IF(DISPLAY_IDLETIME_URLS = 0) THEN  " + Environment.NewLine +
+            "       BEGIN  " + Environment.NewLine +
+            "         /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/  " + Environment.NewLine +
+            "           STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;  " + Environment.NewLine +
+            "       END  " + Environment.NewLine +
+            "      END  " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "     STR = STR || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;  " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "     FOR EXECUTE STATEMENT (STR) INTO :GROUPPARENT,  " + Environment.NewLine +
+            "     :USERGROUPNAME,  " + Environment.NewLine +
+            "     :USERNAME,  " + Environment.NewLine +
+            "     :COMPUTERNAME,  " + Environment.NewLine +
+            "     :URL,  " + Environment.NewLine +
+            "     :VISITEDTIME,  " + Environment.NewLine +
+            "     :SESSIONPERIOD,  " + Environment.NewLine +
+            "     :COMPUTER_ALIAS,  " + Environment.NewLine +
+            "     :ACTIVEPERIOD  " + Environment.NewLine +
+            "     DO  " + Environment.NewLine +
+            "     BEGIN  " + Environment.NewLine +
+            "       DISPLAY_IDLE_TIME=0;  " + Environment.NewLine +
+            "     IF (IDLE_TIME_STATUS = 1) THEN  " + Environment.NewLine +
+            "        BEGIN  " + Environment.NewLine +
+            "           IF (DISPLAY_IDLETIME_URLS = 1) THEN  " + Environment.NewLine +
+            "           BEGIN  " + Environment.NewLine +
+            "            IF( :SESSIONPERIOD>:IDLE_TIME) THEN  " + Environment.NewLine +
+            "              BEGIN  " + Environment.NewLine +
+            "                DISPLAY_IDLE_TIME=1;  " + Environment.NewLine +
+            "              END  " + Environment.NewLine +
+            "           END  " + Environment.NewLine +
+            "        END  " + Environment.NewLine +
+            "       SUSPEND;  " + Environment.NewLine +
+            "     END  " + Environment.NewLine +
+            " END";
+        }
+
+     #endregion
+        
+    }
+}

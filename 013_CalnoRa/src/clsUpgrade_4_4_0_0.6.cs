@@ -1,0 +1,342 @@
+using System;
+
+namespace CalnoRa
+{
+    public partial class clsUpgrade_4_4_0_0
+    {
+        /// <summary>
+        /// Stored procedure to put computer group id and category id to the blocked category list.
+        /// </summary>
+        /// <returns>The string containing the stored procedure</returns>
+        public string CUSTOM_CAT_BLOCKEDLIST_PUT_BC()
+        {
+            return " CREATE PROCEDURE CUSTOM_CAT_BLOCKEDLIST_PUT_BC(" + Environment.NewLine +
+                            "   GROUP_SCHEDULER_ID INTEGER," + Environment.NewLine +
+                            "   CATEGORY_ID INTEGER)" + Environment.NewLine +
+                            " RETURNS(" + Environment.NewLine +
+                            "   RET_VAL INTEGER)" + Environment.NewLine +
+                            " AS" + Environment.NewLine +
+                            " DECLARE VARIABLE CATEGORY_COUNT INTEGER;" + Environment.NewLine +
+                            " BEGIN" + Environment.NewLine +
+                            "      IF (CATEGORY_ID IS NOT NULL) THEN" + Environment.NewLine +
+                            "      BEGIN" + Environment.NewLine +
+                            "           /* check category id is already added in blocked list */" + Environment.NewLine +
+                            "           SELECT COUNT(CATEGORY_ID) FROM CUSTOM_CATEGORY_BLKLIST_TABLE WHERE GROUP_SCHEDULER_ID=:GROUP_SCHEDULER_ID AND CATEGORY_ID=:CATEGORY_ID INTO :CATEGORY_COUNT;" + Environment.NewLine +
+                            "           IF (CATEGORY_COUNT=0) THEN" + Environment.NewLine +
+                            "           BEGIN" + Environment.NewLine +
+                            "                  INSERT INTO CUSTOM_CATEGORY_BLKLIST_TABLE (" + Environment.NewLine +
+                            "                                   GROUP_SCHEDULER_ID," + Environment.NewLine +
+                            "                                   CATEGORY_ID)" + Environment.NewLine +
+                            "                                   VALUES (" + Environment.NewLine +
+                            "                                   :GROUP_SCHEDULER_ID," + Environment.NewLine +
+                            "                                   :CATEGORY_ID);" + Environment.NewLine +
+                            "                                   RET_VAL=1;" + Environment.NewLine +
+                            " " + Environment.NewLine +
+                            "           END" + Environment.NewLine +
+                            "           ELSE" + Environment.NewLine +
+                            "           BEGIN" + Environment.NewLine +
+                            "               RET_VAL=-1;" + Environment.NewLine +
+                            "           END" + Environment.NewLine +
+                            "      END" + Environment.NewLine +
+                            "      ELSE" + Environment.NewLine +
+                            "      BEGIN" + Environment.NewLine +
+                            "          RET_VAL=0;" + Environment.NewLine +
+                            "      END" + Environment.NewLine +
+                            "    SUSPEND;" + Environment.NewLine +
+                            " END";
+        }
+
+        /// <summary>
+        /// Stored procedure to remove a category  from the blocked category list.
+        /// </summary>
+        /// <returns>The string containing the stored procedure</returns>
+        public string CUSTOM_CAT_BLKLIST_REMOVE_BC()
+        {
+            return " CREATE PROCEDURE CUSTOM_CAT_BLKLIST_REMOVE_BC(" + Environment.NewLine +
+                            "   GROUP_SCHEDULER_ID INTEGER," + Environment.NewLine +
+                            "   CATEGORY_ID INTEGER)" + Environment.NewLine +
+                            " RETURNS(" + Environment.NewLine +
+                            "   RET_VAL INTEGER)" + Environment.NewLine +
+                            " AS" + Environment.NewLine +
+                            " BEGIN" + Environment.NewLine +
+                            " RET_VAL=0;" + Environment.NewLine +
+                            "          IF (CATEGORY_ID IS NOT NULL) THEN" + Environment.NewLine +
+                            "          BEGIN" + Environment.NewLine +
+                            "               DELETE FROM CUSTOM_CATEGORY_BLKLIST_TABLE" + Environment.NewLine +
+                            "               WHERE GROUP_SCHEDULER_ID = :GROUP_SCHEDULER_ID AND" + Environment.NewLine +
+                            "               CATEGORY_ID = :CATEGORY_ID;" + Environment.NewLine +
+                            "               RET_VAL = 1;" + Environment.NewLine +
+                            "          END" + Environment.NewLine +
+                            "          ELSE" + Environment.NewLine +
+                            "          BEGIN" + Environment.NewLine +
+                            "               RET_VAL=0;" + Environment.NewLine +
+                            "         END" + Environment.NewLine +
+                            "   SUSPEND;" + Environment.NewLine +
+                            " END";
+        }
+
+        /// <summary>
+        /// Stored procedure to get a blocked category list by computer group id.
+        /// </summary>
+        /// <returns>The string containing the stored procedure</returns>
+        public string CUSTOM_GET_CAT_BLOCKLIST_BC()
+        {
+            return " CREATE PROCEDURE CUSTOM_GET_CAT_BLOCKLIST_BC(" + Environment.NewLine +
+                            "   GROUP_SCHEDULER_ID INTEGER)" + Environment.NewLine +
+                            " RETURNS(" + Environment.NewLine +
+                            "   CATEGORY_ID INTEGER," + Environment.NewLine +
+                            "   CATEGORY_NAME VARCHAR(250))" + Environment.NewLine +
+                            " AS" + Environment.NewLine +
+                            " BEGIN" + Environment.NewLine +
+                            " /* GET THE CATEGORY LIST OF A GROUP */" + Environment.NewLine +
+                            "         FOR SELECT CATEGORY_ID,CATEGORY_NAME FROM CATEGORY_TABLE WHERE CATEGORY_ID IN (SELECT CATEGORY_ID FROM CUSTOM_CATEGORY_BLKLIST_TABLE WHERE GROUP_SCHEDULER_ID=:GROUP_SCHEDULER_ID ) ORDER BY CATEGORY_NAME" + Environment.NewLine +
+                            "         INTO :CATEGORY_ID," + Environment.NewLine +
+                            "              :CATEGORY_NAME" + Environment.NewLine +
+                            "            DO" + Environment.NewLine +
+                            "       BEGIN" + Environment.NewLine +
+                            "         SUSPEND;" + Environment.NewLine +
+                            "       END" + Environment.NewLine +
+                            "END";
+        }
+
+        /// <summary>
+        /// Stored Procedure to get a list of categories for a computer group id.
+        /// </summary>
+        /// <returns>The string containing the stored procedure</returns>
+        public string CATEGORY_GET_CUSTOM_SCHID_BC()
+        {
+            return " CREATE PROCEDURE CATEGORY_GET_CUSTOM_SCHID_BC(" + Environment.NewLine +
+                            "   GROUP_SCH_ID INTEGER)" + Environment.NewLine +
+                            " RETURNS(" + Environment.NewLine +
+                            "   CATEGORY_ID INTEGER," + Environment.NewLine +
+                            "   CATEGORY_NAME VARCHAR(250))" + Environment.NewLine +
+                            " AS" + Environment.NewLine +
+                            " BEGIN" + Environment.NewLine +
+                            "  FOR SELECT CATEGORY_ID, CATEGORY_NAME FROM" + Environment.NewLine +
+                            "  CATEGORY_TABLE " + Environment.NewLine +
+                            "  WHERE" + Environment.NewLine +
+                            "  CATEGORY_ID NOT IN (" + Environment.NewLine +
+                            "  SELECT CATEGORY_ID FROM CUSTOM_CATEGORY_BLKLIST_TABLE " + Environment.NewLine +
+                            "  WHERE" + Environment.NewLine +
+                            "  GROUP_SCHEDULER_ID=:GROUP_SCH_ID) ORDER BY CATEGORY_NAME" + Environment.NewLine +
+                            "  INTO" + Environment.NewLine +
+                            "  :CATEGORY_ID," + Environment.NewLine +
+                            "  :CATEGORY_NAME" + Environment.NewLine +
+                            "  DO" + Environment.NewLine +
+                            "  BEGIN" + Environment.NewLine +
+                            "    SUSPEND;" + Environment.NewLine +
+                            "  END" + Environment.NewLine +
+                            "END";
+        }
+
+        /// <summary>
+        /// Stored procedure to get the category usage summary per computer.
+        /// </summary>
+        /// <returns>The string containing the stored procedure</returns>
+        public string CATEGORY_SUMMARY_GET_PC_BR()
+        {
+            return " CREATE PROCEDURE CATEGORY_SUMMARY_GET_PC_BR(" + Environment.NewLine +
+                            "   STRCONDITION VARCHAR(31000)," + Environment.NewLine +
+                            "   STRSUBCONDITION VARCHAR(23200)," + Environment.NewLine +
+                            "   STRRANGE VARCHAR(2000)," + Environment.NewLine +
+                            "   INTSORT INTEGER," + Environment.NewLine +
+                            "   STRSORT VARCHAR(5)," + Environment.NewLine +
+                            "   STRSUNDAY VARCHAR(1300)," + Environment.NewLine +
+                            "   STRMONDAY VARCHAR(1300)," + Environment.NewLine +
+                            "   STRTUESDAY VARCHAR(1300)," + Environment.NewLine +
+                            "   STRWEDNESDAY VARCHAR(1300)," + Environment.NewLine +
+                            "   STRTHURSDAY VARCHAR(1300)," + Environment.NewLine +
+                            "   STRFRIDAY VARCHAR(1300)," + Environment.NewLine +
+                            "   STRSATURDAY VARCHAR(1300)," + Environment.NewLine +
+                            "   IDLE_TIME_STATUS SMALLINT," + Environment.NewLine +
+                            "   DISPLAY_IDLETIME_URLS SMALLINT," + Environment.NewLine +
+                            "   IDLE_TIME INTEGER," + Environment.NewLine +
+                            "   OMIT_DATA SMALLINT)" + Environment.NewLine +
+                            " RETURNS(" + Environment.NewLine +
+                            "   COMPUTERGROUPID INTEGER," + Environment.NewLine +
+                            "   COMPUTERGROUPNAME VARCHAR(100)," + Environment.NewLine +
+                            "   COMPUTERNAME VARCHAR(63)," + Environment.NewLine +
+                            "   CATEGORY VARCHAR(257)," + Environment.NewLine +
+                            "   SESSIONPERIOD BIGINT," + Environment.NewLine +
+                            "   COMPUTER_ALIAS VARCHAR(63)," + Environment.NewLine +
+                            "   ACTIVE_PERIOD BIGINT)" + Environment.NewLine +
+                            " AS" + Environment.NewLine +
+                            " DECLARE VARIABLE URL_COUNT INTEGER;" + Environment.NewLine +
+                            " DECLARE VARIABLE STR VARCHAR(32000);" + Environment.NewLine +
+                            " DECLARE VARIABLE STRTIME VARCHAR(10000);" + Environment.NewLine +
+                            " DECLARE VARIABLE STRURLTIMEOUT VARCHAR(1000);" + Environment.NewLine +
+                            " DECLARE VARIABLE ENABLE_EXCLUDE_LST SMALLINT;" + Environment.NewLine +
+                            " DECLARE VARIABLE STR_EXCLUDE VARCHAR(1000);" + Environment.NewLine +
+                            " DECLARE VARIABLE CATEGORY_IDS VARCHAR(1000);" + Environment.NewLine +
+                            " DECLARE VARIABLE CAT_NAME VARCHAR(250);" + Environment.NewLine +
+                            " DECLARE VARIABLE CATEGORY_NAMES_STRING VARCHAR(10000);" + Environment.NewLine +
+                            " DECLARE VARIABLE CATNAMELENGTH INTEGER;" + Environment.NewLine +
+                            " DECLARE VARIABLE STRQUERY VARCHAR(12000);" + Environment.NewLine +
+                            " BEGIN" + Environment.NewLine +
+                            "      URL_COUNT = 0;" + Environment.NewLine +
+                            "      ENABLE_EXCLUDE_LST = 0;" + Environment.NewLine +
+                            "      STRTIME = '';" + Environment.NewLine +
+                            "      STRURLTIMEOUT='';" + Environment.NewLine +
+                            "      STR_EXCLUDE='';" + Environment.NewLine +
+                            "   " + Environment.NewLine +
+                            "      /* EXCLUDE LIST */" + Environment.NewLine +
+                            "      SELECT COUNT(*) FROM EXCLUDE_TABLE INTO :URL_COUNT;" + Environment.NewLine +
+                            "      SELECT ENABLE_EXCLUDE_LST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST;" + Environment.NewLine +
+                            "      IF (ENABLE_EXCLUDE_LST = 0) THEN" + Environment.NewLine +
+                            "      BEGIN" + Environment.NewLine +
+                            "           URL_COUNT = 0;" + Environment.NewLine +
+                            "      END" + Environment.NewLine +
+                            "          " + Environment.NewLine +
+                            "      STRTIME = IIF(STRMONDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRMONDAY || ')', STRTIME);" + Environment.NewLine +
+                            "      STRTIME = IIF(STRTUESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTUESDAY || ')', STRTIME);" + Environment.NewLine +
+                            "      STRTIME = IIF(STRWEDNESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRWEDNESDAY || ')', STRTIME);" + Environment.NewLine +
+                            "      STRTIME = IIF(STRTHURSDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTHURSDAY || ')', STRTIME);" + Environment.NewLine +
+                            "      STRTIME = IIF(STRFRIDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRFRIDAY || ')', STRTIME);" + Environment.NewLine +
+                            "      STRTIME = IIF(STRSATURDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSATURDAY || ')', STRTIME);" + Environment.NewLine +
+                            "      STRTIME = IIF(STRSUNDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSUNDAY || ')', STRTIME);" + Environment.NewLine +
+                            "   " + Environment.NewLine +
+                            "        IF(OMIT_DATA=0) THEN" + Environment.NewLine +
+                            "        BEGIN" + Environment.NewLine +
+                            "        /* DO NOT OMIT USERS WITH NO DATA*/" + Environment.NewLine +
+                            "          IF (URL_COUNT > 0) THEN" + Environment.NewLine +
+                            "          BEGIN" + Environment.NewLine +
+                            "              STR_EXCLUDE= ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(URL) LIKE ''%'' || UPPER(EXCLUDE_URL) || ''%'') = 0';" + Environment.NewLine +
+                            "          END" + Environment.NewLine +
+                            "      	 IF (IDLE_TIME_STATUS = 1) THEN" + Environment.NewLine +
+                            "          BEGIN" + Environment.NewLine +
+                            "             IF(DISPLAY_IDLETIME_URLS = 0) THEN" + Environment.NewLine +
+                            "             BEGIN" + Environment.NewLine +
+                            "               STRURLTIMEOUT = ' AND SESSION_PERIOD < ' || :IDLE_TIME;" + Environment.NewLine +
+                            "             END" + Environment.NewLine +
+                            "          END" + Environment.NewLine +
+                            "          IF (STRTIME <> '') THEN" + Environment.NewLine +
+                            "          BEGIN" + Environment.NewLine +
+                            "             IF(STRURLTIMEOUT <>'') THEN" + Environment.NewLine +
+                            "             BEGIN" + Environment.NewLine +
+                            "              STR = 'SELECT GV.GROUP_ID,GV.GROUP_NAME, COMPUTER_NAME, CATEGORY_IDS, SUM(SESSION_PERIOD) AS SESSIONPERIOD,COMPUTER_ALIAS, SUM(ACTIVE_PERIOD) AS ACTIVEPERIOD '" + Environment.NewLine +
+                            "                || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '" + Environment.NewLine +
+                            "                || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '" + Environment.NewLine +
+                            "                || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'" + Environment.NewLine +
+                            "                || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '" + Environment.NewLine +
+                            "                || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE || ' ) '" + Environment.NewLine +
+                            "                || :STRCONDITION;" + Environment.NewLine +
+                            "               " + Environment.NewLine +
+                            "               STR = STR || ' OR(' || STRTIME || ')';" + Environment.NewLine +
+                            "             END" + Environment.NewLine +
+                            "             ELSE" + Environment.NewLine +
+                            "             BEGIN" + Environment.NewLine +
+                            "              STR = 'SELECT GV.GROUP_ID,GV.GROUP_NAME, COMPUTER_NAME, CATEGORY_IDS, SUM(SESSION_PERIOD) AS SESSIONPERIOD,COMPUTER_ALIAS, SUM(ACTIVE_PERIOD) AS ACTIVEPERIOD '" + Environment.NewLine +
+                            "                || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '" + Environment.NewLine +
+                            "                || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '" + Environment.NewLine +
+                            "                || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'" + Environment.NewLine +
+                            "                || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '" + Environment.NewLine +
+                            "                || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') '" + Environment.NewLine +
+                            "                || :STRCONDITION;" + Environment.NewLine +
+                            "               " + Environment.NewLine +
+                            "               STR = STR || ' OR(' || STRTIME || ')';" + Environment.NewLine +
+                            "             END" + Environment.NewLine +
+                            "              /* STR = STR || ' AND(' || STRTIME || ')';*/" + Environment.NewLine +
+                            "          END" + Environment.NewLine +
+                            "          ELSE" + Environment.NewLine +
+                            "          BEGIN" + Environment.NewLine +
+                            "             IF(STRURLTIMEOUT <>'') THEN" + Environment.NewLine +
+                            "             BEGIN" + Environment.NewLine +
+                            "              STR = 'SELECT GV.GROUP_ID,GV.GROUP_NAME, COMPUTER_NAME, CATEGORY_IDS, SUM(SESSION_PERIOD) AS SESSIONPERIOD,COMPUTER_ALIAS, SUM(ACTIVE_PERIOD) AS ACTIVEPERIOD '" + Environment.NewLine +
+                            "                || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '" + Environment.NewLine +
+                            "                || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '" + Environment.NewLine +
+                            "                || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'" + Environment.NewLine +
+                            "                || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '" + Environment.NewLine +
+                            "                || :STRRANGE || :STRURLTIMEOUT ||') '" + Environment.NewLine +
+                            "                || STR_EXCLUDE || :STRCONDITION;" + Environment.NewLine +
+                            "             END" + Environment.NewLine +
+                            "             ELSE" + Environment.NewLine +
+                            "             BEGIN" + Environment.NewLine +
+                            "              STR = 'SELECT GV.GROUP_ID,GV.GROUP_NAME, COMPUTER_NAME, CATEGORY_IDS, SUM(SESSION_PERIOD) AS SESSIONPERIOD,COMPUTER_ALIAS, SUM(ACTIVE_PERIOD) AS ACTIVEPERIOD '" + Environment.NewLine +
+                            "                || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '" + Environment.NewLine +
+                            "                || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '" + Environment.NewLine +
+                            "                || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'" + Environment.NewLine +
+                            "                || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '" + Environment.NewLine +
+                            "                || :STRRANGE ||') '" + Environment.NewLine +
+                            "                || STR_EXCLUDE || :STRCONDITION ;" + Environment.NewLine +
+                            "             END" + Environment.NewLine +
+                            "          END" + Environment.NewLine +
+                            "      	  /* URL TIMEOUT */" + Environment.NewLine +
+                            "          IF (IDLE_TIME_STATUS = 1) THEN" + Environment.NewLine +
+                            "          BEGIN" + Environment.NewLine +
+                            "           IF(DISPLAY_IDLETIME_URLS = 0) THEN" + Environment.NewLine +
+                            "           BEGIN" + Environment.NewLine +
+                            "             /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/" + Environment.NewLine +
+                            "             STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;" + Environment.NewLine +
+                            "           END" + Environment.NewLine +
+                            "          END" + Environment.NewLine +
+                            "            " + Environment.NewLine +
+                            "        END" + Environment.NewLine +
+                            "        ELSE IF(OMIT_DATA=1) THEN" + Environment.NewLine +
+                            "        BEGIN" + Environment.NewLine +
+                            "        /*OMIT USERS WITH NO DATA*/" + Environment.NewLine +
+                            "             STR = 'SELECT GV.GROUP_ID,GV.GROUP_NAME, COMPUTER_NAME, CATEGORY_IDS, SUM(SESSION_PERIOD) AS SESSIONPERIOD,COMPUTER_ALIAS, SUM(ACTIVE_PERIOD) AS ACTIVEPERIOD '" + Environment.NewLine +
+                            "              || 'FROM GROUP_PC_VIEW_BR GV , URL_LOG_TABLE ULT '" + Environment.NewLine +
+                            "              || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '" + Environment.NewLine +
+                            "              || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'" + Environment.NewLine +
+                            "              || :STRCONDITION;" + Environment.NewLine +
+                            "                " + Environment.NewLine +
+                            "             IF (STRTIME <> '') THEN" + Environment.NewLine +
+                            "              BEGIN" + Environment.NewLine +
+                            "                   STR = STR || ' AND(' || STRTIME || ')';" + Environment.NewLine +
+                            "              END" + Environment.NewLine +
+                            "   " + Environment.NewLine +
+                            "              IF (URL_COUNT > 0) THEN" + Environment.NewLine +
+                            "              BEGIN" + Environment.NewLine +
+                            "                  STR = STR || ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(URL) LIKE ''%'' || UPPER(EXCLUDE_URL) || ''%'') = 0';" + Environment.NewLine +
+                            "              END" + Environment.NewLine +
+                            "   " + Environment.NewLine +
+                            "               /* URL TIMEOUT */" + Environment.NewLine +
+                            "              IF (IDLE_TIME_STATUS = 1) THEN" + Environment.NewLine +
+                            "              BEGIN" + Environment.NewLine +
+                            "               IF(DISPLAY_IDLETIME_URLS = 0) THEN" + Environment.NewLine +
+                            "               BEGIN" + Environment.NewLine +
+                            "                 STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;" + Environment.NewLine +
+                            "               END" + Environment.NewLine +
+                            "              END" + Environment.NewLine +
+                            "        END" + Environment.NewLine +
+                            "      " + Environment.NewLine +
+                            "     STR = STR || ' GROUP BY CATEGORY_IDS, COMPUTER_NAME, GROUP_NAME, GROUP_ID,COMPUTER_ALIAS ORDER BY 3, ' || :INTSORT || ' ' || :STRSORT;" + Environment.NewLine +
+                            "   " + Environment.NewLine +
+                            "     FOR EXECUTE STATEMENT (STR) INTO" + Environment.NewLine +
+                            "     :COMPUTERGROUPID," + Environment.NewLine +
+                            "     :COMPUTERGROUPNAME," + Environment.NewLine +
+                            "     :COMPUTERNAME," + Environment.NewLine +
+                            "     :CATEGORY_IDS," + Environment.NewLine +
+                            "     :SESSIONPERIOD," + Environment.NewLine +
+                            "     :COMPUTER_ALIAS," + Environment.NewLine +
+                            "     :ACTIVE_PERIOD" + Environment.NewLine +
+                            "     DO" + Environment.NewLine +
+                            "       " + Environment.NewLine +
+                            "     BEGIN" + Environment.NewLine +
+                            "     CATEGORY='';" + Environment.NewLine +
+                            "         IF(CATEGORY_IDS <>'' AND CATEGORY_IDS <>'0') THEN" + Environment.NewLine +
+                            "         BEGIN" + Environment.NewLine +
+                            "              CAT_NAME='';" + Environment.NewLine +
+                            "              CATEGORY_NAMES_STRING='';" + Environment.NewLine +
+                            "              STRQUERY='SELECT CATEGORY_NAME FROM CATEGORY_TABLE WHERE CATEGORY_ID IN('|| :CATEGORY_IDS ||')';" + Environment.NewLine +
+                            "              FOR EXECUTE STATEMENT (STRQUERY) INTO :CAT_NAME" + Environment.NewLine +
+                            "              DO" + Environment.NewLine +
+                            "              BEGIN" + Environment.NewLine +
+                            "               CATEGORY_NAMES_STRING = CATEGORY_NAMES_STRING || :CAT_NAME || ',';" + Environment.NewLine +
+                            "              END" + Environment.NewLine +
+                            "              IF(CATEGORY_NAMES_STRING <>'') THEN" + Environment.NewLine +
+                            "              BEGIN" + Environment.NewLine +
+                            "               CATNAMELENGTH=CHAR_LENGTH(CATEGORY_NAMES_STRING);" + Environment.NewLine +
+                            "               CATEGORY=SUBSTRING(CATEGORY_NAMES_STRING FROM 1 FOR CATNAMELENGTH-1);" + Environment.NewLine +
+                            "              END " + Environment.NewLine +
+                            "              ELSE IF(CATEGORY_NAMES_STRING ='') THEN" + Environment.NewLine +
+                            "              BEGIN" + Environment.NewLine +
+                            "               CATEGORY='Unknown';" + Environment.NewLine +
+                            "              END" + Environment.NewLine +
+                            "         END" + Environment.NewLine +
+                            "       SUSPEND;" + Environment.NewLine +
+                            "     END" + Environment.NewLine +
+                            " END";
+        }
+    }
+}

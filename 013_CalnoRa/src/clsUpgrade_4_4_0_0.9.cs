@@ -1,0 +1,406 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace CalnoRa
+{
+    public partial class clsUpgrade_4_4_0_0
+    {
+        //**********************************************************************************
+        //Procedure Name : CATEGORY_BLOCK_SUMMARY_USER_BR
+        //Description    : This procedure will fetch both session period and active period.
+        //**********************************************************************************
+        
+        public string CATEGORY_BLOCK_SUMMARY_USER_BR()
+        {
+            return " CREATE PROCEDURE CATEGORY_BLOCK_SUMMARY_USER_BR(  " + Environment.NewLine +
+                   "   STRCONDITION VARCHAR(31000),  " + Environment.NewLine +
+                   "   STRSUBCONDITION VARCHAR(23200),  " + Environment.NewLine +
+                   "   STRRANGE VARCHAR(2000),  " + Environment.NewLine +
+                   "   INTSORT INTEGER,  " + Environment.NewLine +
+                   "   STRSORT VARCHAR(5),  " + Environment.NewLine +
+                   "   STRSUNDAY VARCHAR(1300),  " + Environment.NewLine +
+                   "   STRMONDAY VARCHAR(1300),  " + Environment.NewLine +
+                   "   STRTUESDAY VARCHAR(1300),  " + Environment.NewLine +
+                   "   STRWEDNESDAY VARCHAR(1300),  " + Environment.NewLine +
+                   "   STRTHURSDAY VARCHAR(1300),  " + Environment.NewLine +
+                   "   STRFRIDAY VARCHAR(1300),  " + Environment.NewLine +
+                   "   STRSATURDAY VARCHAR(1300),  " + Environment.NewLine +
+                   "   IDLE_TIME_STATUS SMALLINT,  " + Environment.NewLine +
+                   "   DISPLAY_IDLETIME_URLS SMALLINT,  " + Environment.NewLine +
+                   "   IDLE_TIME INTEGER,  " + Environment.NewLine +
+                   "   OMIT_DATA SMALLINT)  " + Environment.NewLine +
+                   " RETURNS(  " + Environment.NewLine +
+                   "   USERGROUPID INTEGER,  " + Environment.NewLine +
+                   "   USERGROUPNAME VARCHAR(100),  " + Environment.NewLine +
+                   "   USERNAME VARCHAR(192),  " + Environment.NewLine +
+                   "   CATEGORY VARCHAR(257),  " + Environment.NewLine +
+                   "   SESSIONPERIOD BIGINT,  " + Environment.NewLine +
+                   "   ACTIVEPERIOD BIGINT)  " + Environment.NewLine +
+                   " AS  " + Environment.NewLine +
+                   " DECLARE VARIABLE URL_COUNT INTEGER;  " + Environment.NewLine +
+                   " DECLARE VARIABLE STR VARCHAR(32000);  " + Environment.NewLine +
+                   " DECLARE VARIABLE STRTIME VARCHAR(10000);  " + Environment.NewLine +
+                   " DECLARE VARIABLE STRURLTIMEOUT VARCHAR(1000);  " + Environment.NewLine +
+                   " DECLARE VARIABLE ENABLE_EXCLUDE_LST SMALLINT;  " + Environment.NewLine +
+                   " DECLARE VARIABLE STR_EXCLUDE VARCHAR(1000);  " + Environment.NewLine +
+                   " DECLARE VARIABLE CATEGORY_IDS VARCHAR(1000);  " + Environment.NewLine +
+                   " DECLARE VARIABLE CAT_NAME VARCHAR(250);  " + Environment.NewLine +
+                   " DECLARE VARIABLE CATEGORY_NAMES_STRING VARCHAR(10000);  " + Environment.NewLine +
+                   " DECLARE VARIABLE CATNAMELENGTH INTEGER;  " + Environment.NewLine +
+                   " DECLARE VARIABLE STRQUERY VARCHAR(12000);  " + Environment.NewLine +
+                   " BEGIN  " + Environment.NewLine +
+                   "      URL_COUNT = 0;  " + Environment.NewLine +
+                   "      ENABLE_EXCLUDE_LST = 0;  " + Environment.NewLine +
+                   "      STRTIME = '';  " + Environment.NewLine +
+                   "      STRURLTIMEOUT='';  " + Environment.NewLine +
+                   "      STR_EXCLUDE='';  " + Environment.NewLine +
+                   "     /* STR = 'SELECT GT.GROUP_ID, GT.GROUP_NAME, USER_NAME, DOMAIN_URL, SUM(SESSION_PERIOD) AS SESSIONPERIOD'  " + Environment.NewLine +
+                   "            || ' FROM GROUP_TABLE GT, USER_TABLE, URL_LOG_TABLE ULT, COMPUTER_TABLE ,COMPUTER_USER_TABLE CUT WHERE'  " + Environment.NewLine +
+                   "            || ' GT.GROUP_TYPE=1  AND ULT.COMPUTER_USER_ID=CUT.COMPUTER_USER_ID  AND GT.GROUP_ID = USER_TABLE.GROUP_ID AND COMPUTER_TABLE.COMPUTER_ID=CUT.COMPUTER_ID'  " + Environment.NewLine +
+                   "            || ' AND CUT.USER_ID=USER_TABLE.USER_ID ' || :STRCONDITION;  " + Environment.NewLine +
+                   " */  " + Environment.NewLine +
+                   "        /*STR = 'SELECT GROUP_ID, GROUP_NAME, USER_NAME, DOMAIN_URL, SUM(SESSION_PERIOD) AS SESSIONPERIOD '  " + Environment.NewLine +
+                   "           || 'FROM GROUP_USER_VIEW_BR GV, URL_LOG_TABLE ULT  '  " + Environment.NewLine +
+                   "           || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;*/  " + Environment.NewLine +
+                   "   " + Environment.NewLine +
+                   "      /* EXCLUDE LIST */  " + Environment.NewLine +
+                   "      SELECT COUNT(*) FROM EXCLUDE_TABLE INTO :URL_COUNT;  " + Environment.NewLine +
+                   "      SELECT ENABLE_EXCLUDE_LST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST;  " + Environment.NewLine +
+                   "      IF (ENABLE_EXCLUDE_LST = 0) THEN  " + Environment.NewLine +
+                   "      BEGIN  " + Environment.NewLine +
+                   "           URL_COUNT = 0;  " + Environment.NewLine +
+                   "      END  " + Environment.NewLine +
+                   "       " + Environment.NewLine +
+                   "      STRTIME = IIF(STRMONDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRMONDAY || ')', STRTIME);  " + Environment.NewLine +
+                   "      STRTIME = IIF(STRTUESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTUESDAY || ')', STRTIME);  " + Environment.NewLine +
+                   "      STRTIME = IIF(STRWEDNESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRWEDNESDAY || ')', STRTIME);  " + Environment.NewLine +
+                   "      STRTIME = IIF(STRTHURSDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTHURSDAY || ')', STRTIME);  " + Environment.NewLine +
+                   "      STRTIME = IIF(STRFRIDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRFRIDAY || ')', STRTIME);  " + Environment.NewLine +
+                   "      STRTIME = IIF(STRSATURDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSATURDAY || ')', STRTIME);  " + Environment.NewLine +
+                   "      STRTIME = IIF(STRSUNDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSUNDAY || ')', STRTIME);  " + Environment.NewLine +
+                   " \t  " + Environment.NewLine +
+                   "       IF(OMIT_DATA=0) THEN  " + Environment.NewLine +
+                   "        BEGIN  " + Environment.NewLine +
+                   "        /* DO NOT OMIT USERS WITH NO DATA*/  " + Environment.NewLine +
+                   "           IF (URL_COUNT > 0) THEN  " + Environment.NewLine +
+                   "            BEGIN  " + Environment.NewLine +
+                   "               STR_EXCLUDE = ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(URL) LIKE ''%'' || UPPER(EXCLUDE_URL) || ''%'') = 0';  " + Environment.NewLine +
+                   "            END  " + Environment.NewLine +
+                   "            IF (IDLE_TIME_STATUS = 1) THEN  " + Environment.NewLine +
+                   "            BEGIN  " + Environment.NewLine +
+                   "               IF(DISPLAY_IDLETIME_URLS = 0) THEN  " + Environment.NewLine +
+                   "               BEGIN  " + Environment.NewLine +
+                   "                 STRURLTIMEOUT = ' AND SESSION_PERIOD < ' || :IDLE_TIME;  " + Environment.NewLine +
+                   "               END  " + Environment.NewLine +
+                   "            END\t  " + Environment.NewLine +
+                   "            IF (STRTIME <> '') THEN  " + Environment.NewLine +
+                   "            BEGIN  " + Environment.NewLine +
+                   "               IF(STRURLTIMEOUT <>'') THEN  " + Environment.NewLine +
+                   "               BEGIN  " + Environment.NewLine +
+                   "               STR = 'SELECT GROUP_ID, GROUP_NAME, USER_NAME, CATEGORY_IDS, SUM(SESSION_PERIOD) AS SESSIONPERIOD, SUM(ACTIVE_PERIOD) AS ACTIVEPERIOD '  " + Environment.NewLine +
+                   "                 || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT  '  " + Environment.NewLine +
+                   "                 || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+                   "                 || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') AND BLOCK_STATUS=1'  " + Environment.NewLine +
+                   "                 || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
+                   "                 || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) '  " + Environment.NewLine +
+                   "                 || :STRCONDITION;  " + Environment.NewLine +
+                   "                " + Environment.NewLine +
+                   "               STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine +
+                   "               END  " + Environment.NewLine +
+                   "               ELSE  " + Environment.NewLine +
+                   "               BEGIN  " + Environment.NewLine +
+                   "               STR = 'SELECT GROUP_ID, GROUP_NAME, USER_NAME, CATEGORY_IDS, SUM(SESSION_PERIOD) AS SESSIONPERIOD, SUM(ACTIVE_PERIOD) AS ACTIVEPERIOD '  " + Environment.NewLine +
+                   "                 || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT  '  " + Environment.NewLine +
+                   "                 || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+                   "                 || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') AND BLOCK_STATUS=1'  " + Environment.NewLine +
+                   "                 || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
+                   "                 || :STRRANGE ||' AND ( '|| :STRTIME ||')' || STR_EXCLUDE || ') '  " + Environment.NewLine +
+                   "                 || :STRCONDITION;  " + Environment.NewLine +
+                   "                " + Environment.NewLine +
+                   "               STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine +
+                   "               END  " + Environment.NewLine +
+                   "               /*STR = STR || ' AND(' || STRTIME || ')';*/  " + Environment.NewLine +
+                   "            END  " + Environment.NewLine +
+                   "            ELSE  " + Environment.NewLine +
+                   "            BEGIN  " + Environment.NewLine +
+                   "               IF(STRURLTIMEOUT <>'') THEN  " + Environment.NewLine +
+                   "               BEGIN  " + Environment.NewLine +
+                   "               STR = 'SELECT GROUP_ID, GROUP_NAME, USER_NAME, CATEGORY_IDS, SUM(SESSION_PERIOD) AS SESSIONPERIOD, SUM(ACTIVE_PERIOD) AS ACTIVEPERIOD '  " + Environment.NewLine +
+                   "                 || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT  '  " + Environment.NewLine +
+                   "                 || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+                   "                 || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') AND BLOCK_STATUS=1'  " + Environment.NewLine +
+                   "                 || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
+                   "                 || :STRRANGE || :STRURLTIMEOUT ||') '  " + Environment.NewLine +
+                   "                 || STR_EXCLUDE || :STRCONDITION;  " + Environment.NewLine +
+                   "               END  " + Environment.NewLine +
+                   "               ELSE  " + Environment.NewLine +
+                   "               BEGIN  " + Environment.NewLine +
+                   "               STR = 'SELECT GROUP_ID, GROUP_NAME, USER_NAME, CATEGORY_IDS, SUM(SESSION_PERIOD) AS SESSIONPERIOD, SUM(ACTIVE_PERIOD) AS ACTIVEPERIOD '  " + Environment.NewLine +
+                   "                 || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT  '  " + Environment.NewLine +
+                   "                 || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+                   "                 || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') AND BLOCK_STATUS=1'  " + Environment.NewLine +
+                   "                 || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
+                   "                 || :STRRANGE ||') '  " + Environment.NewLine +
+                   "                 || STR_EXCLUDE || :STRCONDITION;  " + Environment.NewLine +
+                   "               END  " + Environment.NewLine +
+                   "            END  " + Environment.NewLine +
+                   " \t\t   /* URL TIMEOUT */  " + Environment.NewLine +
+                   "            IF (IDLE_TIME_STATUS = 1) THEN  " + Environment.NewLine +
+                   "            BEGIN  " + Environment.NewLine +
+                   "             IF(DISPLAY_IDLETIME_URLS = 0) THEN  " + Environment.NewLine +
+                   "             BEGIN  " + Environment.NewLine +
+                   "               /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/  " + Environment.NewLine +
+                   "                STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;  " + Environment.NewLine +
+                   "             END  " + Environment.NewLine +
+                   "            END  " + Environment.NewLine +
+                   "              " + Environment.NewLine +
+                   "              " + Environment.NewLine +
+                   "              " + Environment.NewLine +
+                   "        END  " + Environment.NewLine +
+                   "          ELSE IF(OMIT_DATA=1) THEN  " + Environment.NewLine +
+                   "        BEGIN  " + Environment.NewLine +
+                   "        /*OMIT USERS WITH NO DATA*/  " + Environment.NewLine +
+                   "        \t\t STR = 'SELECT GROUP_ID, GROUP_NAME, USER_NAME, CATEGORY_IDS, SUM(SESSION_PERIOD) AS SESSIONPERIOD, SUM(ACTIVE_PERIOD) AS ACTIVEPERIOD '  " + Environment.NewLine +
+                   "           || 'FROM GROUP_USER_VIEW_BR GV, URL_LOG_TABLE ULT  '  " + Environment.NewLine +
+                   "           || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+                   "           || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') AND BLOCK_STATUS=1'  " + Environment.NewLine +
+                   "           || :STRCONDITION;  " + Environment.NewLine +
+                   "             " + Environment.NewLine +
+                   "            IF (STRTIME <> '') THEN  " + Environment.NewLine +
+                   "            BEGIN  " + Environment.NewLine +
+                   "                 STR = STR || ' AND(' || STRTIME || ')';  " + Environment.NewLine +
+                   "            END  " + Environment.NewLine +
+                   "   " + Environment.NewLine +
+                   "            IF (URL_COUNT > 0) THEN  " + Environment.NewLine +
+                   "            BEGIN  " + Environment.NewLine +
+                   "                STR = STR || ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(URL) LIKE ''%'' || UPPER(EXCLUDE_URL) || ''%'') = 0';  " + Environment.NewLine +
+                   "            END  " + Environment.NewLine +
+                   "   " + Environment.NewLine +
+                   "              /* URL TIMEOUT */  " + Environment.NewLine +
+                   "            IF (IDLE_TIME_STATUS = 1) THEN  " + Environment.NewLine +
+                   "            BEGIN  " + Environment.NewLine +
+                   "             IF(DISPLAY_IDLETIME_URLS = 0) THEN  " + Environment.NewLine +
+                   "             BEGIN  " + Environment.NewLine +
+                   "               STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;  " + Environment.NewLine +
+                   "             END  " + Environment.NewLine +
+                   "            END  " + Environment.NewLine +
+                   "        END  " + Environment.NewLine +
+                   "      " + Environment.NewLine +
+                   "      STR = STR || ' GROUP BY CATEGORY_IDS, USER_NAME, GROUP_NAME, GROUP_ID ORDER BY 3, ' || :INTSORT || ' ' || :STRSORT;  " + Environment.NewLine +
+                   "   " + Environment.NewLine +
+                   "      FOR EXECUTE STATEMENT (STR) INTO  " + Environment.NewLine +
+                   "      :USERGROUPID,  " + Environment.NewLine +
+                   "      :USERGROUPNAME,  " + Environment.NewLine +
+                   "      :USERNAME,  " + Environment.NewLine +
+                   "      :CATEGORY_IDS,  " + Environment.NewLine +
+                   "      :SESSIONPERIOD,  " + Environment.NewLine +
+                   "      :ACTIVEPERIOD  " + Environment.NewLine +
+                   "      DO  " + Environment.NewLine +
+                   "      BEGIN  " + Environment.NewLine +
+                   "      CATEGORY='';  " + Environment.NewLine +
+                   "         IF(CATEGORY_IDS <>'' AND CATEGORY_IDS <>'0') THEN  " + Environment.NewLine +
+                   "         BEGIN  " + Environment.NewLine +
+                   "              CAT_NAME='';  " + Environment.NewLine +
+                   "              CATEGORY_NAMES_STRING='';  " + Environment.NewLine +
+                   "              STRQUERY='SELECT CATEGORY_NAME FROM CATEGORY_TABLE WHERE CATEGORY_ID IN('|| :CATEGORY_IDS ||')';  " + Environment.NewLine +
+                   "              FOR EXECUTE STATEMENT (STRQUERY) INTO :CAT_NAME  " + Environment.NewLine +
+                   "              DO  " + Environment.NewLine +
+                   "              BEGIN  " + Environment.NewLine +
+                   "               CATEGORY_NAMES_STRING = CATEGORY_NAMES_STRING || :CAT_NAME || ',';  " + Environment.NewLine +
+                   "              END  " + Environment.NewLine +
+                   "              IF(CATEGORY_NAMES_STRING <>'') THEN  " + Environment.NewLine +
+                   "              BEGIN  " + Environment.NewLine +
+                   "               CATNAMELENGTH=CHAR_LENGTH(CATEGORY_NAMES_STRING);  " + Environment.NewLine +
+                   "               CATEGORY=SUBSTRING(CATEGORY_NAMES_STRING FROM 1 FOR CATNAMELENGTH-1);  " + Environment.NewLine +
+                   "              END   " + Environment.NewLine +
+                   "              ELSE IF(CATEGORY_NAMES_STRING ='') THEN  " + Environment.NewLine +
+                   "              BEGIN  " + Environment.NewLine +
+                   "               CATEGORY='Unknown';  " + Environment.NewLine +
+                   "              END  " + Environment.NewLine +
+                   "         END  " + Environment.NewLine +
+                   "       SUSPEND;  " + Environment.NewLine +
+                   "      END  " + Environment.NewLine +
+                   " END";
+        }
+
+        //**********************************************************************************
+        //Procedure Name : SETTINGS_TABLE_ADD_SHOW_WELCOME_SCREEN
+        //Description    : Add welcome screen enable/disable option to settings table.
+        //**********************************************************************************
+        public string SETTINGS_TABLE_ADD_SHOW_WELCOME_SCREEN()
+        {
+            return "ALTER TABLE SETTINGS_TABLE ADD SHOW_WELCOME_SCREEN SMALLINT DEFAULT 0;";
+        }
+
+        //**********************************************************************************
+        //Procedure Name : SETTINGS_TABLE_DESC_SHOW_WELCOME_SCREEN
+        //Description    : Add description for new field show_welcome_screen.
+        //**********************************************************************************
+        public string SETTINGS_TABLE_DESC_SHOW_WELCOME_SCREEN()
+        {
+            return  " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
+                    " RDB$DESCRIPTION = '0-Turned OFF\r\n1-Turned ON'  " + Environment.NewLine +
+                    " WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'  " + Environment.NewLine +
+                    " AND RDB$FIELD_NAME = 'SHOW_WELCOME_SCREEN';";
+        }
+
+        //**********************************************************************************
+        //Procedure Name : SETTINGS_SET_SHOW_WELCOME
+        //**********************************************************************************
+        public string SETTINGS_SET_SHOW_WELCOME()
+        {
+            return  " CREATE PROCEDURE SETTINGS_SET_SHOW_WELCOME(  " + Environment.NewLine +
+                    "   SHOW_WELCOME_SCREEN SMALLINT)  " + Environment.NewLine +
+                    " AS  " + Environment.NewLine +
+                    " BEGIN  " + Environment.NewLine +
+                    " UPDATE SETTINGS_TABLE SET SHOW_WELCOME_SCREEN=:SHOW_WELCOME_SCREEN;  " + Environment.NewLine +
+                    " SUSPEND;  " + Environment.NewLine +
+                    " END";
+        }
+
+        //**********************************************************************************
+        //Procedure Name : SETTINGS_GET_SHOW_WELCOME
+        //**********************************************************************************
+        public string SETTINGS_GET_SHOW_WELCOME()
+        {
+            return  " CREATE PROCEDURE SETTINGS_GET_SHOW_WELCOME  " + Environment.NewLine +
+                    " RETURNS(  " + Environment.NewLine +
+                    "   DISPLAY_WELCOME_SCREEN SMALLINT)  " + Environment.NewLine +
+                    " AS  " + Environment.NewLine +
+                    " BEGIN  " + Environment.NewLine +
+                    " SELECT SHOW_WELCOME_SCREEN FROM SETTINGS_TABLE INTO :DISPLAY_WELCOME_SCREEN ;  " + Environment.NewLine +
+                    " SUSPEND;  " + Environment.NewLine +
+                    "END";
+        }
+
+        //**********************************************************************************
+        //Procedure Name : SETTINGS_TABLE_ADD_ENABLE_CATEGORY_FILTERING
+        //Description    :Adds a new field called ENABLE_CATEGORY_FILTERING to SETTINGS_TABLE
+        //**********************************************************************************
+        public string SETTINGS_TABLE_ADD_ENABLE_CATEGORY_FILTERING()
+        {
+            return "ALTER TABLE SETTINGS_TABLE ADD ENABLE_CATEGORY_FILTERING SMALLINT DEFAULT 1;";
+        }
+
+        //**********************************************************************************
+        //Procedure Name : SETTINGS_TABLE_DESC_ENABLE_CATEGORY_FILTERING
+        //Description    :Adds a description for the ENABLE_CATEGORY_FILTERING field of the SETTINGS_TABLE
+        //**********************************************************************************
+        public string SETTINGS_TABLE_DESC_ENABLE_CATEGORY_FILTERING()
+        {
+            return  " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
+                    " RDB$DESCRIPTION = 'Enable-1\r\nDisable-0'  " + Environment.NewLine +
+                    " WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'  " + Environment.NewLine +
+                    "AND RDB$FIELD_NAME = 'ENABLE_CATEGORY_FILTERING';";
+        }
+
+        //**********************************************************************************
+        //Procedure Name : SETTINGS_SET_ENABLE_CAT_FILTER
+        //Description    :Procedure used to set the value of ENABLE_CATEGORY_FILTERING in the SETTINGS_TABLE
+        //**********************************************************************************
+        public string SETTINGS_SET_ENABLE_CAT_FILTER()
+        {
+            return  " CREATE PROCEDURE SETTINGS_SET_ENABLE_CAT_FILTER(  " + Environment.NewLine +
+                    "  CATEGORY_FILTERING SMALLINT)  " + Environment.NewLine +
+                    " AS  " + Environment.NewLine +
+                    " BEGIN  " + Environment.NewLine +
+                    " UPDATE SETTINGS_TABLE SET ENABLE_CATEGORY_FILTERING =:CATEGORY_FILTERING;  " + Environment.NewLine +
+                    " SUSPEND;  " + Environment.NewLine +
+                    " END";
+        }
+
+        //**********************************************************************************
+        //Procedure Name : SETTINGS_GET_REPORT_OPTIONS
+        //Description    : Modified to return values of ENABLE_CATEGORY_FILTERING
+        //**********************************************************************************
+        public string SETTINGS_GET_REPORT_OPTIONS()
+        {
+            return  " ALTER PROCEDURE SETTINGS_GET_REPORT_OPTIONS  " + Environment.NewLine +
+                    " RETURNS(  " + Environment.NewLine +
+                    "   URL_TRACKING SMALLINT,  " + Environment.NewLine +
+                    "   BW_TRACKING SMALLINT,  " + Environment.NewLine +
+                    "   UPLOAD_FREQUENCY INTEGER,  " + Environment.NewLine +
+                    "   CATEGORY_FILTERING SMALLINT)  " + Environment.NewLine +
+                    " AS  " + Environment.NewLine +
+                    " BEGIN  " + Environment.NewLine +
+                    " URL_TRACKING=0;  " + Environment.NewLine +
+                    " BW_TRACKING=0;  " + Environment.NewLine +
+                    " UPLOAD_FREQUENCY=0;  " + Environment.NewLine +
+                    " CATEGORY_FILTERING=0;  " + Environment.NewLine +
+                    " SELECT ENABLE_URL_TRACKING,ENABLE_BW_TRACKING,UPLOAD_FREQUENCY,ENABLE_CATEGORY_FILTERING  FROM SETTINGS_TABLE INTO :URL_TRACKING,:BW_TRACKING, :UPLOAD_FREQUENCY,:CATEGORY_FILTERING;  " + Environment.NewLine +
+                    " SUSPEND;  " + Environment.NewLine +
+                    " END";
+        }
+
+        //**********************************************************************************
+        //Function Name  : SETTINGS_TABLE_ADD_ENABLE_PROXY_SETTINGS_BR()
+        //Description    : Add the new column for browsesafe ENABLE_PROXY_SETTINGS_BR
+        //**********************************************************************************
+        public string SETTINGS_TABLE_ADD_ENABLE_PROXY_SETTINGS_BR()
+        {
+            return "ALTER TABLE SETTINGS_TABLE ADD ENABLE_PROXY_SETTINGS_BR SMALLINT DEFAULT 0;";
+        }
+
+        //**********************************************************************************
+        //Function Name  : SETTINGS_TABLE_ADD_PROXY_IP_BR
+        //Description    : Add the new column for browsesafe PROXY_IP_BR
+        //**********************************************************************************
+        public string SETTINGS_TABLE_ADD_PROXY_IP_BR()
+        {
+            return "ALTER TABLE SETTINGS_TABLE ADD PROXY_IP_BR VARCHAR(20) COLLATE NONE;";
+        }
+
+        //**********************************************************************************
+        //Function Name  : SETTINGS_TABLE_ADD_PROXY_PORT_BR
+        //Description    : Add the new column for browsesafe PROXY_PORT_BR
+        //**********************************************************************************
+        public string SETTINGS_TABLE_ADD_PROXY_PORT_BR()
+        {
+            return "ALTER TABLE SETTINGS_TABLE ADD PROXY_PORT_BR INTEGER;";
+        }
+
+        //**********************************************************************************
+        //Function Name  : PROXY_GET_SETTINGS_BR()
+        //Description    : Function to get the details about Proxy Server from SETTINGS_TABLE
+        //**********************************************************************************
+        public string PROXY_GET_SETTINGS_BR()
+        {
+            return  " CREATE PROCEDURE PROXY_GET_SETTINGS_BR  " + Environment.NewLine +
+                    " RETURNS(  " + Environment.NewLine +
+                    "   ENABLE_PROXY SMALLINT,  " + Environment.NewLine +
+                    "   PROXY_IP VARCHAR(20),  " + Environment.NewLine +
+                    "   PROXY_PORT INTEGER)  " + Environment.NewLine +
+                    " AS  " + Environment.NewLine +
+                    " BEGIN  " + Environment.NewLine +
+                    " SELECT ENABLE_PROXY_SETTINGS_BR,PROXY_IP_BR,PROXY_PORT_BR FROM  SETTINGS_TABLE  " + Environment.NewLine +
+                    " INTO  " + Environment.NewLine +
+                    " :ENABLE_PROXY,  " + Environment.NewLine +
+                    " :PROXY_IP,  " + Environment.NewLine +
+                    " :PROXY_PORT;  " + Environment.NewLine +
+                    " SUSPEND;  " + Environment.NewLine +
+                    " END";
+        }
+
+        //**********************************************************************************
+        //Function Name  : PROXY_SET_SETTINGS_BR()
+        //Description    : Function to set the details about Proxy Server in SETTINGS_TABLE
+        //**********************************************************************************
+        public string PROXY_SET_SETTINGS_BR()
+        {
+            return  " CREATE PROCEDURE PROXY_SET_SETTINGS_BR(  " + Environment.NewLine +
+                    "   ENABLE_PROXY SMALLINT,  " + Environment.NewLine +
+                    "   PROXY_IP VARCHAR(20),  " + Environment.NewLine +
+                    "   PROXY_PORT INTEGER)  " + Environment.NewLine +
+                    " AS  " + Environment.NewLine +
+                    " BEGIN  " + Environment.NewLine +
+                    " UPDATE SETTINGS_TABLE  " + Environment.NewLine +
+                    " SET  " + Environment.NewLine +
+                    " ENABLE_PROXY_SETTINGS_BR = :ENABLE_PROXY,  " + Environment.NewLine +
+                    " PROXY_IP_BR = :PROXY_IP,  " + Environment.NewLine +
+                    " PROXY_PORT_BR = :PROXY_PORT;  " + Environment.NewLine +
+                    " SUSPEND;  " + Environment.NewLine +
+                    " END";
+        }
+    }
+}

@@ -1,0 +1,377 @@
+using System;
+
+
+namespace CalnoRa
+{
+    public partial class clsUpgrade_4_4_0_0
+    {      
+
+        /*Category release-Update db for Exclude category */
+
+        public string CUSTOM_CATEGORY_BLKLIST_TABLE()
+        {
+            return " CREATE TABLE CUSTOM_CATEGORY_BLKLIST_TABLE (  " + Environment.NewLine +
+            "   CUSTOM_CATEGORY_ID INTEGER NOT NULL,  " + Environment.NewLine +
+            "   GROUP_SCHEDULER_ID INTEGER,  " + Environment.NewLine +
+            "  CATEGORY_ID INTEGER);";
+        }
+
+        public string CUSTOM_CATEGORY_BLKLIST_TABLE_ADD_PRIMARY_KEY()
+        {
+            return "ALTER TABLE CUSTOM_CATEGORY_BLKLIST_TABLE ADD PRIMARY KEY (CUSTOM_CATEGORY_ID);";
+        }
+
+        public string CUST_TAB_CAT_BLOCKED_ID_GEN()
+        {
+            return "CREATE GENERATOR CUST_TAB_CAT_BLOCKED_ID_GEN;";
+        }
+
+
+        public string  BI_CUST_CAT_BLKLIST_TAB_CUST_ID()
+        {
+            return " CREATE TRIGGER BI_CUST_CAT_BLKLIST_TAB_CUST_ID FOR CUSTOM_CATEGORY_BLKLIST_TABLE  " + Environment.NewLine +
+            " ACTIVE BEFORE INSERT  " + Environment.NewLine +
+            " POSITION 0  " + Environment.NewLine +
+            " AS  " + Environment.NewLine +
+            " BEGIN  " + Environment.NewLine +
+            "   IF (NEW.CUSTOM_CATEGORY_ID IS NULL) THEN  " + Environment.NewLine +
+            "       NEW.CUSTOM_CATEGORY_ID = GEN_ID(CUST_TAB_CAT_BLOCKED_ID_GEN, 1);  " + Environment.NewLine +
+            "END;";
+        }
+
+
+        public string CUSTOM_CATEGORY_BLKLIST_TABLE_FOREIGN_KEY_GROUP_SCHEDULER_ID_()
+        {
+            return "ALTER TABLE CUSTOM_CATEGORY_BLKLIST_TABLE ADD CONSTRAINT FK_CUST_CAT_BLKLIST_SCHID FOREIGN KEY (GROUP_SCHEDULER_ID) REFERENCES GROUP_SCHEDULER_TABLE(GROUP_SCHEDULER_ID) ON DELETE CASCADE;";
+        }
+
+        public string CUSTOM_CATEGORY_BLKLIST_TABLE_FOREIGN_KEY_CATEGORY_ID()
+       {
+           return "ALTER TABLE CUSTOM_CATEGORY_BLKLIST_TABLE ADD CONSTRAINT FK_CUST_CAT_BLKLIST_CATID FOREIGN KEY (CATEGORY_ID) REFERENCES CATEGORY_TABLE(CATEGORY_ID) ON DELETE CASCADE;";
+       }
+
+
+        public string URL_LOG_TABLE_ADD_CATEGORY_IDS()
+        {
+            return "ALTER TABLE URL_LOG_TABLE ADD CATEGORY_IDS VARCHAR(1000) COLLATE NONE;";
+        }
+
+
+
+       public string URL_LOG_TABLE_ADD_BLOCK_STATUS()
+       {
+            return "ALTER TABLE URL_LOG_TABLE ADD BLOCK_STATUS SMALLINT;";
+        }
+
+        public string URL_LOG_TABLE_TABLE_DESC_BLOCK_STATUS()
+       {
+            return " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
+            " RDB$DESCRIPTION = '1-Blocked\r\n0-Allowed'  " + Environment.NewLine +
+            " WHERE RDB$RELATION_NAME = 'URL_LOG_TABLE'  " + Environment.NewLine +
+            " AND RDB$FIELD_NAME = 'BLOCK_STATUS';";
+        }
+
+        public string PROFILE_DETAILS_TABLE_ADD_CATEGORY_TYPE()
+       {
+            //0-Allow
+            //1-Block
+            return "ALTER TABLE PROFILE_DETAILS_TABLE ADD CATEGORY_TYPE SMALLINT DEFAULT 0;";
+        }
+
+       public string PROFILE_DETAILS_TABLE_DESC_CATEGORY_TYPE()
+       {
+           return " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
+           " RDB$DESCRIPTION = '1-Blocked\r\n0-Allowed'  " + Environment.NewLine +
+           " WHERE RDB$RELATION_NAME = 'PROFILE_DETAILS_TABLE'  " + Environment.NewLine +
+           " AND RDB$FIELD_NAME = 'CATEGORY_TYPE';";
+       }
+
+
+       public string URL_LOG_TABLE_PUT_DETAILS_BR()
+       {
+            return " ALTER PROCEDURE URL_LOG_TABLE_PUT_DETAILS_BR(  " + Environment.NewLine +
+            "   RURLID INTEGER,  " + Environment.NewLine +
+            "   URL VARCHAR(255),  " + Environment.NewLine +
+            "   DURL VARCHAR(255),  " + Environment.NewLine +
+            "   VT TIMESTAMP,  " + Environment.NewLine +
+            "   SP INTEGER,  " + Environment.NewLine +
+            "   BRID SMALLINT,  " + Environment.NewLine +
+            "   CUID INTEGER,  " + Environment.NewLine +
+            "   ACTIVE_PERIOD INTEGER,  " + Environment.NewLine +
+            "   CATEGORY_IDS VARCHAR(1000),  " + Environment.NewLine +
+            "   BLOCK_STATUS SMALLINT)  " + Environment.NewLine +
+            " RETURNS(  " + Environment.NewLine +
+            "   RET_VAL INTEGER)  " + Environment.NewLine +
+            " AS  " + Environment.NewLine +
+            " DECLARE VARIABLE URL_COUNT INTEGER;  " + Environment.NewLine +
+            " BEGIN  " + Environment.NewLine +
+            "   RET_VAL=0;  " + Environment.NewLine +
+            "   IF ((CUID IS NOT NULL) AND (CUID !=0)) THEN  " + Environment.NewLine +
+            "   BEGIN  " + Environment.NewLine +
+            "    SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE (SELECT ENABLE_UPLOAD_URLS FROM SETTINGS_TABLE) = 0 AND UPPER(:URL) LIKE '%' || UPPER(EXCLUDE_URL) || '%' INTO :URL_COUNT;  " + Environment.NewLine +
+            "    IF (URL_COUNT = 0) THEN  " + Environment.NewLine +
+            "    BEGIN  " + Environment.NewLine +
+            "     INSERT INTO URL_LOG_TABLE ( COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD,BROWSER_ID,ACTIVE_PERIOD,CATEGORY_IDS,BLOCK_STATUS)  " + Environment.NewLine +
+            "          VALUES( :CUID, :URL, :DURL, :VT, :SP, :BRID, :ACTIVE_PERIOD,:CATEGORY_IDS,:BLOCK_STATUS);  " + Environment.NewLine +
+            "     RET_VAL=1;  " + Environment.NewLine +
+            "    END  " + Environment.NewLine +
+            "   END  " + Environment.NewLine +
+            "   ELSE  " + Environment.NewLine +
+            "   BEGIN  " + Environment.NewLine +
+            "     RET_VAL=-1;  " + Environment.NewLine +
+            "   END  " + Environment.NewLine +
+            "    SUSPEND;  " + Environment.NewLine +
+            " END";
+
+        }
+
+
+       public string CATEGORY_URL_PCMODE_BR()
+       {
+            return " CREATE PROCEDURE CATEGORY_URL_PCMODE_BR(  " + Environment.NewLine +
+            "   STRCONDITION VARCHAR(31000),  " + Environment.NewLine +
+            "   STRSUBCONDITION VARCHAR(23200),  " + Environment.NewLine +
+            "   STRRANGE VARCHAR(2000),  " + Environment.NewLine +
+            "   INTSORT INTEGER,  " + Environment.NewLine +
+            "   STRSORT VARCHAR(5),  " + Environment.NewLine +
+            "   STRSUNDAY VARCHAR(1300),  " + Environment.NewLine +
+            "   STRMONDAY VARCHAR(1300),  " + Environment.NewLine +
+            "   STRTUESDAY VARCHAR(1300),  " + Environment.NewLine +
+            "   STRWEDNESDAY VARCHAR(1300),  " + Environment.NewLine +
+            "   STRTHURSDAY VARCHAR(1300),  " + Environment.NewLine +
+            "   STRFRIDAY VARCHAR(1300),  " + Environment.NewLine +
+            "   STRSATURDAY VARCHAR(1300),  " + Environment.NewLine +
+            "   IDLE_TIME_STATUS SMALLINT,  " + Environment.NewLine +
+            "   DISPLAY_IDLETIME_URLS SMALLINT,  " + Environment.NewLine +
+            "   IDLE_TIME INTEGER,  " + Environment.NewLine +
+            "   OMIT_DATA SMALLINT)  " + Environment.NewLine +
+            " RETURNS(  " + Environment.NewLine +
+            "   GROUPPARENT VARCHAR(100),  " + Environment.NewLine +
+            "   COMPUTERGROUPNAME VARCHAR(100),  " + Environment.NewLine +
+            "   COMPUTERNAME VARCHAR(63),  " + Environment.NewLine +
+            "   USERNAME VARCHAR(192),  " + Environment.NewLine +
+            "   URL VARCHAR(257),  " + Environment.NewLine +
+            "   VISITEDTIME TIMESTAMP,  " + Environment.NewLine +
+            "   SESSIONPERIOD INTEGER,  " + Environment.NewLine +
+            "   DISPLAY_IDLE_TIME SMALLINT,  " + Environment.NewLine +
+            "   COMPUTER_ALIAS VARCHAR(63),  " + Environment.NewLine +
+            "   ACTIVEPERIOD INTEGER,  " + Environment.NewLine +
+            "   CATEGORY_NAME VARCHAR(1000),  " + Environment.NewLine +
+            "   BLOCK_STATUS VARCHAR(40))  " + Environment.NewLine +
+            " AS  " + Environment.NewLine +
+            " DECLARE VARIABLE URL_COUNT INTEGER;  " + Environment.NewLine +
+            " DECLARE VARIABLE STR VARCHAR(32000);  " + Environment.NewLine +
+            " DECLARE VARIABLE STRTIME VARCHAR(10000);  " + Environment.NewLine +
+            " DECLARE VARIABLE STRURLTIMEOUT VARCHAR(1000);  " + Environment.NewLine +
+            " DECLARE VARIABLE ENABLE_EXCLUDE_LST SMALLINT;  " + Environment.NewLine +
+            " DECLARE VARIABLE STR_EXCLUDE VARCHAR(1000);  " + Environment.NewLine +
+            " DECLARE VARIABLE CATEGORY_IDS VARCHAR(1000);  " + Environment.NewLine +
+            " DECLARE VARIABLE BLOCKED_STATUS SMALLINT;  " + Environment.NewLine +
+            " DECLARE VARIABLE CAT_NAME VARCHAR(250);  " + Environment.NewLine +
+            " DECLARE VARIABLE CATEGORY_NAMES_STRING VARCHAR(10000);  " + Environment.NewLine +
+            " DECLARE VARIABLE CATNAMELENGTH INTEGER;  " + Environment.NewLine +
+            " DECLARE VARIABLE STRQUERY VARCHAR(12000);  " + Environment.NewLine +
+            " BEGIN  " + Environment.NewLine +
+            "      URL_COUNT = 0;  " + Environment.NewLine +
+            "      ENABLE_EXCLUDE_LST = 0;  " + Environment.NewLine +
+            "      STRTIME = '';  " + Environment.NewLine +
+            "      STRURLTIMEOUT='';  " + Environment.NewLine +
+            "      STR_EXCLUDE='';  " + Environment.NewLine +
+            "      CATEGORY_IDS='';  " + Environment.NewLine +
+            "      /* EXCLUDE LIST */  " + Environment.NewLine +
+            "      SELECT COUNT(*) FROM EXCLUDE_TABLE INTO :URL_COUNT;  " + Environment.NewLine +
+            "      SELECT ENABLE_EXCLUDE_LST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST;  " + Environment.NewLine +
+            "      IF (ENABLE_EXCLUDE_LST = 0) THEN  " + Environment.NewLine +
+            "      BEGIN  " + Environment.NewLine +
+            "           URL_COUNT = 0;  " + Environment.NewLine +
+            "      END  " + Environment.NewLine +
+            "       " + Environment.NewLine +
+            "      STRTIME = IIF(STRMONDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRMONDAY || ')', STRTIME);  " + Environment.NewLine +
+            "      STRTIME = IIF(STRTUESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTUESDAY || ')', STRTIME);  " + Environment.NewLine +
+            "      STRTIME = IIF(STRWEDNESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRWEDNESDAY || ')', STRTIME);  " + Environment.NewLine +
+            "      STRTIME = IIF(STRTHURSDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTHURSDAY || ')', STRTIME);  " + Environment.NewLine +
+            "      STRTIME = IIF(STRFRIDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRFRIDAY || ')', STRTIME);  " + Environment.NewLine +
+            "      STRTIME = IIF(STRSATURDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSATURDAY || ')', STRTIME);  " + Environment.NewLine +
+            "      STRTIME = IIF(STRSUNDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSUNDAY || ')', STRTIME);  " + Environment.NewLine +
+            "        " + Environment.NewLine +
+            "      IF(OMIT_DATA=0) THEN  " + Environment.NewLine +
+            "      BEGIN  " + Environment.NewLine +
+            "      /* DO NOT OMIT USERS WITH NO DATA*/  " + Environment.NewLine +
+            "        IF (URL_COUNT > 0) THEN  " + Environment.NewLine +
+            "        BEGIN  " + Environment.NewLine +
+            "            STR_EXCLUDE =  ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(URL) LIKE ''%'' || UPPER(EXCLUDE_URL) || ''%'') = 0';  " + Environment.NewLine +
+            "        END  " + Environment.NewLine +
+            "        IF (IDLE_TIME_STATUS = 1) THEN  " + Environment.NewLine +
+            "        BEGIN  " + Environment.NewLine +
+            "         IF(DISPLAY_IDLETIME_URLS = 0) THEN  " + Environment.NewLine +
+            "         BEGIN  " + Environment.NewLine +
+            "           STRURLTIMEOUT = ' AND SESSION_PERIOD < ' || :IDLE_TIME;  " + Environment.NewLine +
+            "         END  " + Environment.NewLine +
+            "        END  " + Environment.NewLine +
+            "          " + Environment.NewLine +
+            "        IF (STRTIME <> '') THEN  " + Environment.NewLine +
+            "        BEGIN  " + Environment.NewLine +
+            "         IF(STRURLTIMEOUT <>'') THEN  " + Environment.NewLine +
+            "         BEGIN  " + Environment.NewLine +
+            "          STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '  " + Environment.NewLine +
+            "            || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  '  " + Environment.NewLine +
+            "            || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+            "            || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'  " + Environment.NewLine +
+            "            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
+            "            || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) '  " + Environment.NewLine +
+            "            || :STRCONDITION;   " + Environment.NewLine +
+            "          STR = STR || ' OR (' || STRTIME || ')';      " + Environment.NewLine +
+            "                    " + Environment.NewLine +
+
+            "         END  " + Environment.NewLine +
+            "         ELSE  " + Environment.NewLine +
+            "         BEGIN  " + Environment.NewLine +
+            "          STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '  " + Environment.NewLine +
+            "            || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  '  " + Environment.NewLine +
+            "            || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+            "            || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'  " + Environment.NewLine +
+            "            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
+            "            || :STRRANGE ||' AND( '|| :STRTIME ||  ')'|| STR_EXCLUDE || ') '  " + Environment.NewLine +
+            "            || :STRCONDITION;   " + Environment.NewLine +
+            "          STR = STR || ' OR (' || STRTIME || ')';      " + Environment.NewLine +
+            "         END  " + Environment.NewLine +
+            "        /*STR = STR || ' AND(' || STRTIME || ')';*/  " + Environment.NewLine +
+            "        END  " + Environment.NewLine +
+            "        ELSE  " + Environment.NewLine +
+            "        BEGIN  " + Environment.NewLine +
+            "         IF(STRURLTIMEOUT <>'') THEN  " + Environment.NewLine +
+            "         BEGIN  " + Environment.NewLine +
+            "         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "              || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '  " + Environment.NewLine +
+            "              || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  '  " + Environment.NewLine +
+            "              || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+            "              || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'  " + Environment.NewLine +
+            "              || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
+            "              || :STRRANGE || :STRURLTIMEOUT ||') '  " + Environment.NewLine +
+            "              || STR_EXCLUDE || :STRCONDITION;   " + Environment.NewLine +
+            "         END  " + Environment.NewLine +
+            "         ELSE  " + Environment.NewLine +
+            "         BEGIN  " + Environment.NewLine +
+            "         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "              || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '  " + Environment.NewLine +
+            "              || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  '  " + Environment.NewLine +
+            "              || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+            "              || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'  " + Environment.NewLine +
+            "              || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
+            "              || :STRRANGE ||') '  " + Environment.NewLine +
+            "              || STR_EXCLUDE || :STRCONDITION;   " + Environment.NewLine +
+            "         END  " + Environment.NewLine +
+            "        END  " + Environment.NewLine +
+            "        " + Environment.NewLine +
+            "          /* URL TIMEOUT */  " + Environment.NewLine +
+            "         IF (IDLE_TIME_STATUS = 1) THEN  " + Environment.NewLine +
+            "         BEGIN  " + Environment.NewLine +
+            "         IF(DISPLAY_IDLETIME_URLS = 0) THEN  " + Environment.NewLine +
+            "         BEGIN  " + Environment.NewLine +
+            "           /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/  " + Environment.NewLine +
+            "            STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;  " + Environment.NewLine +
+            "         END  " + Environment.NewLine +
+            "      END  " + Environment.NewLine +
+            "       " + Environment.NewLine +
+            "      END  " + Environment.NewLine +
+            "       ELSE IF(OMIT_DATA=1) THEN  " + Environment.NewLine +
+            "      BEGIN  " + Environment.NewLine +
+            "      /*OMIT USERS WITH NO DATA*/  " + Environment.NewLine +
+            "           STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '  " + Environment.NewLine +
+            "            || 'FROM GROUP_PC_VIEW_BR GV , URL_LOG_TABLE ULT '  " + Environment.NewLine +
+            "            || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
+            "            || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'  " + Environment.NewLine +
+            "            || :STRCONDITION;  " + Environment.NewLine +
+            "              " + Environment.NewLine +
+            "             IF (STRTIME <> '') THEN  " + Environment.NewLine +
+            "            BEGIN  " + Environment.NewLine +
+            "                 STR = STR || ' AND(' || STRTIME || ')';  " + Environment.NewLine +
+            "            END  " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "            IF (URL_COUNT > 0) THEN  " + Environment.NewLine +
+            "            BEGIN  " + Environment.NewLine +
+            "                STR = STR || ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(URL) LIKE ''%'' || UPPER(EXCLUDE_URL) || ''%'') = 0';  " + Environment.NewLine +
+            "            END  " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "             /* URL TIMEOUT */  " + Environment.NewLine +
+            "            IF (IDLE_TIME_STATUS = 1) THEN  " + Environment.NewLine +
+            "            BEGIN  " + Environment.NewLine +
+            "             IF(DISPLAY_IDLETIME_URLS = 0) THEN  " + Environment.NewLine +
+            "             BEGIN  " + Environment.NewLine +
+            "               STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;  " + Environment.NewLine +
+            "             END  " + Environment.NewLine +
+            "            END  " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "      END  " + Environment.NewLine +
+            "     " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "      STR = STR || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;  " + Environment.NewLine +
+            "   " + Environment.NewLine +
+            "     FOR EXECUTE STATEMENT (STR) INTO :GROUPPARENT,  " + Environment.NewLine +
+            "     :COMPUTERGROUPNAME,  " + Environment.NewLine +
+            "     :COMPUTERNAME,  " + Environment.NewLine +
+            "     :USERNAME,  " + Environment.NewLine +
+            "     :URL,  " + Environment.NewLine +
+            "     :VISITEDTIME,  " + Environment.NewLine +
+            "     :SESSIONPERIOD,  " + Environment.NewLine +
+            "     :COMPUTER_ALIAS,  " + Environment.NewLine +
+            "     :ACTIVEPERIOD,  " + Environment.NewLine +
+            "     :CATEGORY_IDS,  " + Environment.NewLine +
+            "     :BLOCKED_STATUS  " + Environment.NewLine +
+
+            "     DO  " + Environment.NewLine +
+            "     BEGIN  " + Environment.NewLine +
+            "     DISPLAY_IDLE_TIME=0;  " + Environment.NewLine +
+            "     CATEGORY_NAME='';  " + Environment.NewLine +
+            "     BLOCK_STATUS='';  " + Environment.NewLine +
+            "     IF (IDLE_TIME_STATUS = 1) THEN  " + Environment.NewLine +
+            "     BEGIN  " + Environment.NewLine +
+            "           IF (DISPLAY_IDLETIME_URLS = 1) THEN  " + Environment.NewLine +
+            "           BEGIN  " + Environment.NewLine +
+            "            IF( :SESSIONPERIOD>:IDLE_TIME) THEN  " + Environment.NewLine +
+            "              BEGIN  " + Environment.NewLine +
+            "                DISPLAY_IDLE_TIME=1;  " + Environment.NewLine +
+            "              END  " + Environment.NewLine +
+            "           END  " + Environment.NewLine +
+            "     END  " + Environment.NewLine +
+            "       " + Environment.NewLine +
+            "     IF(CATEGORY_IDS <>'' AND CATEGORY_IDS <>'0') THEN  " + Environment.NewLine +
+            "     BEGIN  " + Environment.NewLine +
+            "          CAT_NAME='';  " + Environment.NewLine +
+            "          CATEGORY_NAMES_STRING='';  " + Environment.NewLine +
+            "          BLOCK_STATUS='';  " + Environment.NewLine +
+            "          FOR SELECT CATEGORY_NAME FROM CATEGORY_TABLE  " + Environment.NewLine +
+            "          WHERE ',' || REPLACE(:CATEGORY_IDS, ' ', '') || ',' LIKE '%,' || CATEGORY_ID || ',%'  " + Environment.NewLine +
+            "          INTO :CAT_NAME  " + Environment.NewLine +
+            "          DO  " + Environment.NewLine +
+            "          BEGIN  " + Environment.NewLine +
+            "           CATEGORY_NAMES_STRING = CATEGORY_NAMES_STRING || :CAT_NAME || ',';  " + Environment.NewLine +
+            "          END  " + Environment.NewLine +
+            "          IF(CATEGORY_NAMES_STRING <>'') THEN  " + Environment.NewLine +
+            "          BEGIN  " + Environment.NewLine +
+            "           CATNAMELENGTH=CHAR_LENGTH(CATEGORY_NAMES_STRING);  " + Environment.NewLine +
+            "           CATEGORY_NAME=SUBSTRING(CATEGORY_NAMES_STRING FROM 1 FOR CATNAMELENGTH-1);  " + Environment.NewLine +
+            "          END   " + Environment.NewLine +
+            "          ELSE IF(CATEGORY_NAMES_STRING ='') THEN  " + Environment.NewLine +
+            "          BEGIN  " + Environment.NewLine +
+            "           CATEGORY_NAME='Unknown';  " + Environment.NewLine +
+            "          END  " + Environment.NewLine +
+            "          IF(BLOCKED_STATUS=0) THEN  " + Environment.NewLine +
+            "           BEGIN  " + Environment.NewLine +
+            "             BLOCK_STATUS='Allowed';  " + Environment.NewLine +
+            "           END  " + Environment.NewLine +
+            "            ELSE IF (BLOCKED_STATUS=1) THEN  " + Environment.NewLine +
+            "           BEGIN  " + Environment.NewLine +
+            "             BLOCK_STATUS='Blocked';  " + Environment.NewLine +
+            "           END  " + Environment.NewLine +
+            "     END  " + Environment.NewLine +
+            "       SUSPEND;  " + Environment.NewLine +
+            "     END  " + Environment.NewLine +
+            " END";
+}
+
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace Tests
+{
+    /// <summary>
+    /// Starts the built programs from the build folder the way the README does.
+    /// </summary>
+    static class Programs
+    {
+        public static readonly string BuildDir =
+            Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "build"));
+
+        public static string Run(string exe, string args, int timeoutMs = 60000)
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(BuildDir, exe) + "\" " + args)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                WorkingDirectory = BuildDir
+            };
+            using (var p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+                if (!p.WaitForExit(timeoutMs))
+                {
+                    p.Kill();
+                }
+                return output;
+            }
+        }
+    }
+}

@@ -732,7 +732,7 @@ namespace BelreRix
             pnlStatus.Controls.Add(lblStatus);
             pnlStatus.Controls.Add(picImage);
             pnlStatus.Curvature = 7;
-            pnlStatus.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal;
+            pnlStatus.GradientMode = BelreRix.LinearGradientMode.ForwardDiagonal;
             pnlStatus.Location = new System.Drawing.Point(64, 6);
             pnlStatus.Name = "pnlStatus";
             pnlStatus.Size = new System.Drawing.Size(328, 76);

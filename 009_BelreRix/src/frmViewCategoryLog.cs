@@ -101,7 +101,7 @@ namespace BelreRix
             pnlLoading.Controls.Add(lblInfo);
             pnlLoading.Curvature = 7;
             pnlLoading.ForeColor = System.Drawing.Color.FromArgb(128, 128, 255);
-            pnlLoading.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal;
+            pnlLoading.GradientMode = BelreRix.LinearGradientMode.ForwardDiagonal;
             pnlLoading.Location = new System.Drawing.Point(274, 215);
             pnlLoading.Name = "pnlLoading";
             pnlLoading.Size = new System.Drawing.Size(354, 108);

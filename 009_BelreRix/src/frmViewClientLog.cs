@@ -497,7 +497,7 @@ namespace BelreRix
             this.pnlLoading.Controls.Add(this.lblInfo);
             this.pnlLoading.Curvature = 7;
             this.pnlLoading.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(128)))), ((int)(((byte)(255)))));
-            this.pnlLoading.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal;
+            this.pnlLoading.GradientMode = BelreRix.LinearGradientMode.ForwardDiagonal;
             this.pnlLoading.Location = new System.Drawing.Point(274, 216);
             this.pnlLoading.Name = "pnlLoading";
             this.pnlLoading.Size = new System.Drawing.Size(342, 108);

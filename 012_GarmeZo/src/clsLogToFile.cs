@@ -16,6 +16,29 @@ namespace GarmeZo
             bcLogError = 2,
             bcLogWarning = 3
         }
+
+        /// <summary>
+        /// The kind of an agent's upload (ProcessUpload) and of a URL list (GetData,
+        /// GetBlackWhite_Bulk: 1 black, 0 white).
+        /// </summary>
+        public enum uploadDataType
+        {
+            WHITE = 0,
+            BLACK = 1,
+            EXCLUSION_LIST = 2,
+            BW = 1,
+            URL = 2,
+            APPLICATION = 3
+        }
+
+        /// <summary>
+        /// The kind of data AddInfo receives from the KG server: 1 Guid, 2 License.
+        /// </summary>
+        public enum el_Type
+        {
+            GuidOp = 1,
+            CustomerOp = 2
+        }
         #endregion
 
         #region "Constants and Variables"

@@ -81,15 +81,13 @@ namespace GarmeZo
         }
 
         /// <summary>
-        /// Closes the Firebird connection only when the type is "2", while dbOpen opens Firebird
-        /// only for "0". With type "0", the else branch is taken and objCon is left open and
-        /// assigned.
+        /// Closes the connection dbOpen opened: Firebird for "0", SQL Server otherwise.
         /// </summary>
         public void dbClose()
         {
                 try
                 {
-                    if (SQLConnect.getDBType() == "2")
+                    if (SQLConnect.getDBType() == "0")
                     {
                         if (objCon != null)
                         {

@@ -151,14 +151,14 @@ namespace CWHelperService
         }
 
         //Function to create & delete log reports
-        public bool createReport(String strReport, String filePath, int msgType)
+        public bool createReport(String strReport, String filePath, int strSource)
         {
             bool retVal = false;
             StreamWriter file = null;
             String level = null;
 
-            // An unknown msgType leaves level as null, so the line starts with a space only.
-            switch (msgType)
+            // An unknown strSource leaves level as null, so the line starts with a space only.
+            switch (strSource)
             {
                 case (int)0:
                     {

@@ -17,6 +17,12 @@ namespace CWHelperService
 
         public bool RestartServer(string strServiceName)
         {
+            // Mono has no service control manager: there the service runs as its own program
+            // beside this one (README), so it is stopped and started as a process.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                return RestartProcess(strServiceName);
+            }
             bool retVal = true;
             ServiceController svcCtrl = new ServiceController(strServiceName);
             string svcdisplayname = "";
@@ -84,6 +90,29 @@ namespace CWHelperService
             catch (Exception)
             {
                 retVal = false;
+            }
+            return retVal;
+        }
+
+        private bool RestartProcess(string strServiceName)
+        {
+            bool retVal = true;
+            try
+            {
+                createReport("Initiating " + strServiceName + " restart.", Config.logFilePath, 0);
+                foreach (System.Diagnostics.Process proc in System.Diagnostics.Process.GetProcessesByName(strServiceName))
+                {
+                    proc.Kill();
+                    proc.WaitForExit();
+                }
+                string strDir = Path.GetDirectoryName(typeof(cwProcess).Assembly.Location);
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(strDir, strServiceName + ".exe") + "\"") { UseShellExecute = false, WorkingDirectory = strDir });
+                createReport("Restarted " + strServiceName + ".", Config.logFilePath, 0);
+            }
+            catch (Exception ex)
+            {
+                retVal = false;
+                createReport(ex.Message, Config.logFilePath, 2);
             }
             return retVal;
         }

@@ -74,7 +74,7 @@ namespace GarmeZo
                 XmlDocument doc = new XmlDocument();
                 doc.Load(@System.Windows.Forms.Application.StartupPath + @"\UploadStatus.xml");
                 XmlElement computerNode = doc.DocumentElement[strComputerName];
-                if (TagType == (int)clsLogToFile.uploadDataType.BW)
+                if (TagType == (int)clsLogToFile.uploadDataType.URL)
                 {
                     string res = computerNode["URL_Total"].InnerText;
                     int iResult = System.Convert.ToInt32(res);
@@ -83,7 +83,7 @@ namespace GarmeZo
                     computerNode["URL_Current"].InnerText = iCurrentCount.ToString();
                     computerNode["URL_Pending"].InnerText = iPendingCount.ToString();
                 }
-                if (TagType == (int)clsLogToFile.uploadDataType.URL)
+                if (TagType == (int)clsLogToFile.uploadDataType.BW)
                 {
                     string res = computerNode["BW_Total"].InnerText;
                     int iResult = System.Convert.ToInt32(res);

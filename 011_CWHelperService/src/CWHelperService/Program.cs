@@ -7,7 +7,7 @@ namespace CWHelperService
 {
     static class Program
     {
-        static void Main()
+        static void Main(string[] args)
         {
             Service1 testService = new Service1();
             // These placeholder arguments are passed on to StartFromDebugger.
@@ -18,7 +18,13 @@ namespace CWHelperService
             {
                 testService.StartFromDebugger(dummy);
             }
-
+            // Linux has no Service Control Manager: with /console the service runs in this
+            // process until the process is ended.
+            else if (args.Length > 0 && args[0].ToLower() == "/console")
+            {
+                testService.StartFromDebugger(args);
+                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+            }
             else
             {
                 ServiceBase[] ServicesToRun;

@@ -18,7 +18,8 @@ namespace CWHelperService
         public bool RestartServer(string strServiceName)
         {
             // Mono has no service control manager: there the service runs as its own program
-            // beside this one (README), so it is stopped and started as a process.
+            // beside this one, started with /console as the README starts the server, so it is
+            // stopped and started as a process.
             if (Environment.OSVersion.Platform == PlatformID.Unix)
             {
                 return RestartProcess(strServiceName);
@@ -105,8 +106,16 @@ namespace CWHelperService
                     proc.Kill();
                     proc.WaitForExit();
                 }
+                // Mono names a process after its runtime's file: the service runs through a copy
+                // of the runtime named after it, so that checkmiraLix finds it by name.
                 string strDir = Path.GetDirectoryName(typeof(cwProcess).Assembly.Location);
-                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(strDir, strServiceName + ".exe") + "\"") { UseShellExecute = false, WorkingDirectory = strDir });
+                string strRuntime = Path.Combine(strDir, "mono", strServiceName);
+                if (!File.Exists(strRuntime))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(strRuntime));
+                    File.Copy(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName, strRuntime);
+                }
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(strRuntime, "\"" + Path.Combine(strDir, strServiceName + ".exe") + "\" /console") { UseShellExecute = false, WorkingDirectory = strDir });
                 createReport("Restarted " + strServiceName + ".", Config.logFilePath, 0);
             }
             catch (Exception ex)

@@ -1,0 +1,58 @@
+// Stands in for the data side of the Crystal Reports engine
+// (CrystalDecisions.CrystalReports.Engine.Database, Tables, Table, DataDefinition,
+// PrintOptions): the tables the code sets as the report's data, by position.
+using System.Collections.Generic;
+using System.Data;
+using CrystalDecisions.Shared;
+
+namespace CrystalDecisions.CrystalReports.Engine
+{
+    public class Database
+    {
+        private readonly Tables tables = new Tables();
+
+        public Tables Tables { get { return tables; } }
+    }
+
+    public class Tables
+    {
+        private readonly List<Table> items = new List<Table>();
+
+        public Table this[int index]
+        {
+            get
+            {
+                while (items.Count <= index)
+                    items.Add(new Table());
+                return items[index];
+            }
+        }
+
+        internal IList<Table> Items { get { return items; } }
+    }
+
+    public class Table
+    {
+        internal DataTable Data { get; private set; }
+
+        // Takes a DataTable, or the first table of a DataSet.
+        public void SetDataSource(object val)
+        {
+            DataSet ds = val as DataSet;
+            Data = ds != null ? (ds.Tables.Count > 0 ? ds.Tables[0] : null) : (DataTable)val;
+        }
+    }
+
+    public class DataDefinition
+    {
+        private readonly ParameterFields parameterFields = new ParameterFields();
+
+        public ParameterFields ParameterFields { get { return parameterFields; } }
+    }
+
+    public class PrintOptions
+    {
+        public PaperSize PaperSize { get; set; }
+        public PaperOrientation PaperOrientation { get; set; }
+    }
+}

@@ -1,6 +1,6 @@
 // Stands in for the data side of the Crystal Reports engine
 // (CrystalDecisions.CrystalReports.Engine.Database, Tables, Table, DataDefinition,
-// PrintOptions): the tables the code sets as the report's data, by position.
+// PrintOptions, Rows): the tables the code sets as the report's data, by position.
 using System.Collections.Generic;
 using System.Data;
 using CrystalDecisions.Shared;
@@ -41,6 +41,19 @@ namespace CrystalDecisions.CrystalReports.Engine
             DataSet ds = val as DataSet;
             Data = ds != null ? (ds.Tables.Count > 0 ? ds.Tables[0] : null) : (DataTable)val;
         }
+    }
+
+    // The records the report prints: the rows of its first table.
+    public class Rows
+    {
+        private readonly DataTable data;
+
+        internal Rows(DataTable data)
+        {
+            this.data = data;
+        }
+
+        public int Count { get { return data == null ? 0 : data.Rows.Count; } }
     }
 
     public class DataDefinition

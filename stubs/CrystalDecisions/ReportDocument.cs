@@ -19,6 +19,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         public Database Database { get { return database; } }
         public PrintOptions PrintOptions { get { return printOptions; } }
         public ParameterFields ParameterFields { get { return dataDefinition.ParameterFields; } }
+        public Rows Rows { get { return new Rows(database.Tables[0].Data); } }
 
         // A DataSet fills the report's tables in order; a single table fills the first.
         public void SetDataSource(object dataSource)

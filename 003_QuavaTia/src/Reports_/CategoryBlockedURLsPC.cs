@@ -1,0 +1,40 @@
+using CrystalDecisions.CrystalReports.Engine;
+using System.ComponentModel;
+
+namespace QuavaTia.Reports_ {
+    public class CategoryBlockedURLsPC : ReportClass {
+        public CategoryBlockedURLsPC() {
+        }
+
+        public override string ResourceName {
+            get {
+                return "CategoryBlockedURLsPC.rpt";
+            }
+            set {
+            }
+        }
+
+        public override bool NewGenerator {
+            get {
+                return true;
+            }
+            set {
+            }
+        }
+
+        public override string FullResourceName {
+            get {
+                return "QuavaTia.Reports_.CategoryBlockedURLsPC.rpt";
+            }
+            set {
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section PageHeaderSection1 {
+            get {
+                return ReportDefinition.Sections[1];
+            }
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using CrystalDecisions.CrystalReports.Engine;
+using System.ComponentModel;
+
+namespace QuavaTia.Reports_ {
+    public class Keyworduser : ReportClass {
+        public Keyworduser() {
+        }
+
+        public override string ResourceName {
+            get {
+                return "Keyworduser.rpt";
+            }
+            set {
+            }
+        }
+
+        public override bool NewGenerator {
+            get {
+                return true;
+            }
+            set {
+            }
+        }
+
+        public override string FullResourceName {
+            get {
+                return "QuavaTia.Reports_.Keyworduser.rpt";
+            }
+            set {
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section2 {
+            get {
+                return ReportDefinition.Sections[1];
+            }
+        }
+    }
+}

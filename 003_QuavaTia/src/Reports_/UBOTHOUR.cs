@@ -1,0 +1,40 @@
+using CrystalDecisions.CrystalReports.Engine;
+using System.ComponentModel;
+
+namespace QuavaTia.Reports_ {
+    public class UBOTHOUR : ReportClass {
+        public UBOTHOUR() {
+        }
+
+        public override string ResourceName {
+            get {
+                return "UBOTHOUR.rpt";
+            }
+            set {
+            }
+        }
+
+        public override bool NewGenerator {
+            get {
+                return true;
+            }
+            set {
+            }
+        }
+
+        public override string FullResourceName {
+            get {
+                return "QuavaTia.Reports_.UBOTHOUR.rpt";
+            }
+            set {
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section ReportHeaderSection1 {
+            get {
+                return ReportDefinition.Sections[0];
+            }
+        }
+    }
+}

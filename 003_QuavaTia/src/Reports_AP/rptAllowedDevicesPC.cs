@@ -1,0 +1,40 @@
+using CrystalDecisions.CrystalReports.Engine;
+using System.ComponentModel;
+
+namespace QuavaTia.Reports_AP {
+    public class rptAllowedDevicesPC : ReportClass {
+        public rptAllowedDevicesPC() {
+        }
+
+        public override string ResourceName {
+            get {
+                return "rptAllowedDevicesPC.rpt";
+            }
+            set {
+            }
+        }
+
+        public override bool NewGenerator {
+            get {
+                return true;
+            }
+            set {
+            }
+        }
+
+        public override string FullResourceName {
+            get {
+                return "QuavaTia.Reports_AP.rptAllowedDevicesPC.rpt";
+            }
+            set {
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section2 {
+            get {
+                return ReportDefinition.Sections[1];
+            }
+        }
+    }
+}

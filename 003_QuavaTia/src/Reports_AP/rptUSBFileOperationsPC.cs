@@ -1,0 +1,40 @@
+using CrystalDecisions.CrystalReports.Engine;
+using System.ComponentModel;
+
+namespace QuavaTia.Reports_AP {
+    public class rptUSBFileOperationsPC : ReportClass {
+        public rptUSBFileOperationsPC() {
+        }
+
+        public override string ResourceName {
+            get {
+                return "rptUSBFileOperationsPC.rpt";
+            }
+            set {
+            }
+        }
+
+        public override bool NewGenerator {
+            get {
+                return true;
+            }
+            set {
+            }
+        }
+
+        public override string FullResourceName {
+            get {
+                return "QuavaTia.Reports_AP.rptUSBFileOperationsPC.rpt";
+            }
+            set {
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section2 {
+            get {
+                return ReportDefinition.Sections[1];
+            }
+        }
+    }
+}

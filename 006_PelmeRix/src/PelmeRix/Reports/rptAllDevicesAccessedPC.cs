@@ -1,0 +1,36 @@
+using System.ComponentModel;
+using CrystalDecisions.CrystalReports.Engine;
+
+namespace PelmeRix.Reports
+{
+    public class rptAllDevicesAccessedPC : ReportClass
+    {
+        public rptAllDevicesAccessedPC() : base()
+        {
+        }
+
+        public override string ResourceName
+        {
+            get { return "rptAllDevicesAccessedPC.rpt"; }
+            set { }
+        }
+
+        public override bool NewGenerator
+        {
+            get { return true; }
+            set { }
+        }
+
+        public override string FullResourceName
+        {
+            get { return "PelmeRix.Reports.rptAllDevicesAccessedPC.rpt"; }
+            set { }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section2 {
+            get { return ReportDefinition.Sections[1]; }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace CalreLix.Reports {
+	using CrystalDecisions.CrystalReports.Engine;
+	using System.ComponentModel;
+
+	public class BWHSUMUSER : ReportClass
+	{
+		public BWHSUMUSER() {}
+
+		public override string ResourceName {
+			get { return "BWHSUMUSER.rpt"; }
+			set { /* do nothing */ }
+		}
+
+		public override bool NewGenerator {
+			get { return true; }
+			set { /* do nothing */ }
+		}
+
+		public override string FullResourceName {
+			get { return "CalreLix.Reports.BWHSUMUSER.rpt"; }
+			set { /* do nothing */ }
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public Section PageHeaderSection1 {
+			get { return this.ReportDefinition.Sections[1]; }
+		}
+	}
+}

@@ -1,0 +1,30 @@
+namespace CalreLix.Reports {
+	using CrystalDecisions.CrystalReports.Engine;
+	using System.ComponentModel;
+
+	public class BWHTOTSUMUSER : ReportClass
+	{
+		public BWHTOTSUMUSER() {}
+
+		public override string ResourceName {
+			get { return "BWHTOTSUMUSER.rpt"; }
+			set { /* do nothing */ }
+		}
+
+		public override bool NewGenerator {
+			get { return true; }
+			set { /* do nothing */ }
+		}
+
+		public override string FullResourceName {
+			get { return "CalreLix.Reports.BWHTOTSUMUSER.rpt"; }
+			set { /* do nothing */ }
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public Section Section1 {
+			get { return this.ReportDefinition.Sections[0]; }
+		}
+	}
+}

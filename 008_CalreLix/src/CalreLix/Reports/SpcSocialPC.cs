@@ -1,0 +1,30 @@
+namespace CalreLix.Reports {
+	using CrystalDecisions.CrystalReports.Engine;
+	using System.ComponentModel;
+
+	public class SpcSocialPC : ReportClass
+	{
+		public SpcSocialPC() {}
+
+		public override string ResourceName {
+			get { return "SpcSocialPC.rpt"; }
+			set { /* do nothing */ }
+		}
+
+		public override bool NewGenerator {
+			get { return true; }
+			set { /* do nothing */ }
+		}
+
+		public override string FullResourceName {
+			get { return "CalreLix.Reports.SpcSocialPC.rpt"; }
+			set { /* do nothing */ }
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public Section Section2 {
+			get { return this.ReportDefinition.Sections[1]; }
+		}
+	}
+}

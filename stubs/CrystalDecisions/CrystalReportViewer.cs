@@ -19,6 +19,7 @@ namespace CrystalDecisions.Windows.Forms
             grid.AllowUserToAddRows = false;
             grid.RowHeadersVisible = false;
             grid.ColumnHeadersVisible = false;
+            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             Controls.Add(grid);
         }
 

@@ -39,6 +39,8 @@ namespace CrystalDecisions.CrystalReports.Engine
         public void SetDataSource(object val)
         {
             DataSet ds = val as DataSet;
+            if (ds == null && !(val is DataTable))
+                throw new DataSourceException("The data source object is invalid.");
             Data = ds != null ? (ds.Tables.Count > 0 ? ds.Tables[0] : null) : (DataTable)val;
         }
     }

@@ -47,7 +47,18 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public void ExportToDisk(ExportFormatType formatType, string fileName)
         {
-            System.IO.File.WriteAllText(fileName, ReportRenderer.Render(this, formatType));
+            try
+            {
+                System.IO.File.WriteAllText(fileName, ReportRenderer.Render(this, formatType));
+            }
+            catch (System.IO.IOException ex)
+            {
+                throw new EngineException("Cannot write the report to " + fileName + ": " + ex.Message);
+            }
+            catch (System.UnauthorizedAccessException ex)
+            {
+                throw new EngineException("Cannot write the report to " + fileName + ": " + ex.Message);
+            }
         }
 
         // The name the rendering is headed with.

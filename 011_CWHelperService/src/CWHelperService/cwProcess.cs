@@ -17,6 +17,12 @@ namespace CWHelperService
 
         public bool RestartServer(string strServiceName)
         {
+            // Mono has no service control manager: there the service runs as its own program
+            // beside this one (README), so it is stopped and started as a process.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                return RestartProcess(strServiceName);
+            }
             bool retVal = true;
             ServiceController svcCtrl = new ServiceController(strServiceName);
             string svcdisplayname = "";
@@ -88,6 +94,29 @@ namespace CWHelperService
             return retVal;
         }
 
+        private bool RestartProcess(string strServiceName)
+        {
+            bool retVal = true;
+            try
+            {
+                createReport("Initiating " + strServiceName + " restart.", Config.logFilePath, 0);
+                foreach (System.Diagnostics.Process proc in System.Diagnostics.Process.GetProcessesByName(strServiceName))
+                {
+                    proc.Kill();
+                    proc.WaitForExit();
+                }
+                string strDir = Path.GetDirectoryName(typeof(cwProcess).Assembly.Location);
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(strDir, strServiceName + ".exe") + "\"") { UseShellExecute = false, WorkingDirectory = strDir });
+                createReport("Restarted " + strServiceName + ".", Config.logFilePath, 0);
+            }
+            catch (Exception ex)
+            {
+                retVal = false;
+                createReport(ex.Message, Config.logFilePath, 2);
+            }
+            return retVal;
+        }
+
         /// <summary>
         /// cntr picks the action: 0 loads database settings into Config, 1 reads the server status,
         /// 2 sets that status to "1", and 3 reads InstallPath.
@@ -151,14 +180,14 @@ namespace CWHelperService
         }
 
         //Function to create & delete log reports
-        public bool createReport(String strReport, String filePath, int msgType)
+        public bool createReport(String strReport, String filePath, int strSource)
         {
             bool retVal = false;
             StreamWriter file = null;
             String level = null;
 
-            // An unknown msgType leaves level as null, so the line starts with a space only.
-            switch (msgType)
+            // An unknown strSource leaves level as null, so the line starts with a space only.
+            switch (strSource)
             {
                 case (int)0:
                     {

@@ -75,6 +75,30 @@ namespace CalnoRa
         public static int g_isFBorSQL = 0;
         public static int g_Help = 0;
 
+        // Progress shown by frmServerManager.UpdateUI while a database job runs.
+        public static string g_lblProgress_Text = "";
+        public static string g_lblProgress_Title = "";
+        public static int g_intProgressBarValue = 0;
+        // gbak/gfix path the database jobs run (frmServerManager.FirebirdPath() + bin\...).
+        public static string g_strFBPath = "";
+        // 0 Firebird, 1 SQL Server (registry DBType).
+        public static int g_dbType = 0;
+        public static string g_sqlDBName = "";
+        public static string g_strVersion = "";
+        public static int g_InstallerMsg = 0;
+        public static int g_AuthMode = 0;
+        public static int g_SQLauthentication = 0;
+        public static int g_createSQLStatus = 0;
+        public static int SQLDBVersion = 0;
+        public static string g_setConnectionString = "";
+        public static System.Collections.Generic.List<string> sqlInstance = new System.Collections.Generic.List<string>();
+        public static bool g_migrationCalled = false;
+        // frmServerManager's position and size, for the windows it opens.
+        public static int g_x = 0;
+        public static int g_y = 0;
+        public static int g_width = 0;
+        public static int g_height = 0;
+
         public static frmCWDBupdater g_frmCWDBupdater;
         public static frmServerManager g_frmServerManager;
     }

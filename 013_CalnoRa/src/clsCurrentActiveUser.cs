@@ -11,7 +11,6 @@ using System.Security.Principal;
 
 using System.Drawing.Printing;
 using System.Net.NetworkInformation;
-using NetFwTypeLib;
 
 using System.DirectoryServices.AccountManagement;
 

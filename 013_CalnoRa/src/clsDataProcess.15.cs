@@ -8,7 +8,6 @@ namespace CalnoRa
 	using System.ServiceProcess;
 	using System.Diagnostics;
 	using Microsoft.Win32;
-	using NetFwTypeLib;
 	using CalnoRa.Upgrade;
 	public partial class clsDataProcess
 	{

@@ -453,9 +453,10 @@ namespace CalnoRa
         /// together in one EXECUTE BLOCK, so only one statement is sent to the server. Errors are
         /// logged and not thrown.
         /// </summary>
-        public void Fill_Category_RPT_Table(string strCategoryID, string strCategoryName, string defaultGrade, string customGrade)
+        public bool Fill_Category_RPT_Table(string strCategoryID, string strCategoryName, string defaultGrade, string customGrade)
         {
             cwDB cwdb;
+            bool blnDone = false;
             string strSQLquery = "";
             try
             {
@@ -469,6 +470,7 @@ namespace CalnoRa
                               "       VALUES('" + EscapeSqlLiteral(strCategoryID) + "' ,'" + EscapeSqlLiteral(strCategoryName) + "', '"+ EscapeSqlLiteral(defaultGrade)+"','"+EscapeSqlLiteral(customGrade)+ "');" + Environment.NewLine +
                               "END ";
                 cwdb.ExecuteQuery(strSQLquery);
+                blnDone = true;
             }
             catch (Exception ex)
             {
@@ -478,6 +480,7 @@ namespace CalnoRa
             {
                 cwdb = null;
             }
+            return blnDone;
         }
 
         /// <summary>

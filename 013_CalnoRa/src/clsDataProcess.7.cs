@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using Microsoft.Win32;
-using NetFwTypeLib;
 using System.Security.Principal;
 using System.ServiceProcess;
 using System.Runtime.InteropServices;

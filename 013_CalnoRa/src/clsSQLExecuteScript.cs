@@ -16,7 +16,6 @@ using System.Linq.Expressions;
 using System.Data.Sql;
 using Microsoft.Win32;
 using System.Windows.Forms.VisualStyles;
-using CustomMessageBox;
 using System.Text.RegularExpressions;
 using System.Data.Common;
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ServiceProcess;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data.SqlClient;
-using FolderDemo;
 namespace CalnoRa
 {
     /// <summary>

@@ -6,7 +6,7 @@ namespace CalnoRa
     /// Holds the procedure script for this upgrade step. The class has no fields, so any instance
     /// returns the same text.
     /// </summary>
-    public class clsUpgrade_4_1_0_1
+    public partial class clsUpgrade_4_1_0_1
     {
         /// <summary>
         /// Returns the complete ALTER PROCEDURE USERS_GET_ALL text and executes nothing itself. The

@@ -2,7 +2,7 @@ namespace CalnoRa
 {
     using System;
 
-    public class clsUpgrade_4_1_0_1
+    public partial class clsUpgrade_4_1_0_1
     {
         /// <summary>
         /// The function which gives alter script for the procedure CLIENT_GET_COUNT

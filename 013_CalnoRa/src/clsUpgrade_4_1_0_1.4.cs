@@ -6,7 +6,7 @@ namespace CalnoRa
      /// Environment.NewLine; nothing here runs it. ALTER PROCEDURE scripts require the procedure to
      /// exist already, while CREATE PROCEDURE scripts fail if it does.
      /// </summary>
-     public class clsUpgrade_4_1_0_1
+     public partial class clsUpgrade_4_1_0_1
     {
          /// <summary>
          /// Inserts a registration row when none exists for SOLUTION and updates it when exactly

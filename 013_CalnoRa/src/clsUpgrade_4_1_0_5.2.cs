@@ -7,7 +7,7 @@ namespace CalnoRa
     /// separately, with the table created first. The generator and the trigger come next, and the
     /// foreign key comes last.
     /// </summary>
-    public class clsUpgrade_4_1_0_5
+    public partial class clsUpgrade_4_1_0_5
     {
         /// <summary>
         /// Returns the full ALTER PROCEDURE text, with lines joined by Environment.NewLine.

@@ -13,7 +13,7 @@ namespace CalnoRa
     /// how the group is joined and whether rows are limited to allowed devices, so any change to
     /// the shared parts has to be made in all four bodies.
     /// </summary>
-    public class clsUpgrade_4_1_0_5 {
+    public partial class clsUpgrade_4_1_0_5 {
         /// <summary>
         /// Builds the procedure that lists every logged device access per computer group
         /// (GROUP_TYPE=0). The group is reached through COMPUTER_TABLE.GROUP_ID, so a row's group

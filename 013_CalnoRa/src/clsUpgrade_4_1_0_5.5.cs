@@ -6,7 +6,7 @@ using Microsoft.Win32;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_1_0_5
+    public partial class clsUpgrade_4_1_0_5
     {
 
         public string TOPTEN_ACTIVE_COMPUTERS_AP()

@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_1_0_5
+    public partial class clsUpgrade_4_1_0_5
     {
         /*
          * PCUSER_GROUP_GET_ID_AP

@@ -6,11 +6,10 @@ using System.Management;
 using System.Net.NetworkInformation;
 using System.Data.SqlClient;
 using Microsoft.Win32;
-using NetFwTypeLib;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_1_0_5
+    public partial class clsUpgrade_4_1_0_5
     {
         /// <summary>
         /// Builds the script text only; executing it is the caller's job. Lines are joined with

@@ -9,7 +9,7 @@ namespace CalnoRa
     /// The class has no fields and keeps no state between calls, so any instance can be created and
     /// discarded freely.
     /// </summary>
-    public class clsUpgrade_4_1_0_5
+    public partial class clsUpgrade_4_1_0_5
     {
         /// <summary>
         /// Returns the ALTER PROCEDURE text and never touches the database. The caller runs the

@@ -6,7 +6,7 @@ using FirebirdSql.Data.FirebirdClient;
 
 namespace CalnoRa
 {
-    public  class clsUpgrade_4_1_0_7
+    public  partial class clsUpgrade_4_1_0_7
     {
 
          public string DEVICES_ALLOW_BLOCK_PCMODE_AP()

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_1_0_7
+    public partial class clsUpgrade_4_1_0_7
     {
         public string DOMAIN_SUMMARY_GET_PC_BR()
         {

@@ -7,7 +7,7 @@ using CalnoRa;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_1_0_7
+    public partial class clsUpgrade_4_1_0_7
     {
         public string BANDWIDTH_SUM_GET_PC_BR()
         {

@@ -7,7 +7,7 @@ namespace CalnoRa
     /// Each method returns the text of one DDL statement for this upgrade step. Nothing is run
     /// here; the caller must execute each string against the Firebird database.
     /// </summary>
-    public class clsUpgrade_4_1_0_7
+    public partial class clsUpgrade_4_1_0_7
     {
         /// <summary>
         /// Returns an ALTER PROCEDURE statement, so the procedure must already exist. The parameter

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_1_0_7
+    public partial class clsUpgrade_4_1_0_7
     {
 
        public string URLS_REMOVE_BR()

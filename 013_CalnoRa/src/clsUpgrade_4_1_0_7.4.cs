@@ -9,7 +9,7 @@ namespace CalnoRa
     /// Upgrade step holding the script that redefines USERS_GET_ALL. It has no fields, so any
     /// instance gives the same result.
     /// </summary>
-    public class clsUpgrade_4_1_0_7
+    public partial class clsUpgrade_4_1_0_7
     {
         /// <summary>
         /// This method only returns the DDL text and touches no database; each call builds the same

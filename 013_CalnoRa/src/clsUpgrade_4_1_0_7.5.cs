@@ -9,7 +9,7 @@ namespace CalnoRa
     /// the returned statement more than once leaves the same procedure in place, because ALTER
     /// simply replaces the whole body each time.
     /// </summary>
-    public class clsUpgrade_4_1_0_7
+    public partial class clsUpgrade_4_1_0_7
     {
         /// <summary>
         /// Returns only the DDL text and touches no database, so calling it has no side effects and

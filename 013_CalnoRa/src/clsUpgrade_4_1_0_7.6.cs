@@ -10,7 +10,7 @@ namespace CalnoRa
     /// the old view first. Every statement ends with a semicolon, which some Firebird command paths
     /// do not accept in a single statement.
     /// </summary>
-    public class clsUpgrade_4_1_0_7
+    public partial class clsUpgrade_4_1_0_7
     {
         //To upgrade Group_PC_View,GROUP_USER_VIEW
         public string GROUP_PC_VIEW()

@@ -7,7 +7,7 @@ namespace CalnoRa
    /// Holds the upgrade script text for this schema step. Nothing here opens a connection or runs
    /// SQL, so the caller decides when and against which database the text is executed.
    /// </summary>
-   public class clsUpgrade_4_1_0_7
+   public partial class clsUpgrade_4_1_0_7
     {
         /// <summary>
         /// Returns the procedure body as one verbatim string. Any double quote added to the SQL

@@ -6,7 +6,7 @@ namespace CalnoRa
     /// <summary>
     /// Class to perform alter operation over 4.1.0.7 version
     /// </summary>
-    public class clsUpgrade_4_1_0_7
+    public partial class clsUpgrade_4_1_0_7
     {
         /// <summary>
         /// To get Alter Query for "DEVICES_ACCESSED_ALL_USER_AP"

@@ -12,7 +12,7 @@ namespace CalnoRa
     /// Because the text is a plain CREATE and not CREATE OR ALTER, running it against a database
     /// that already has a trigger of that name fails.
     /// </summary>
-    public class clsUpgrade_4_2_0_0
+    public partial class clsUpgrade_4_2_0_0
     {
         /// <summary>
         /// Returns the AFTER INSERT trigger on USER_TABLE. It gives every new user one row in

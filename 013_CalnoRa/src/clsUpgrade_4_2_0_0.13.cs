@@ -11,7 +11,7 @@ namespace CalnoRa
   /// Holds SQL script text for one database upgrade step. It keeps no state, so an instance can be
   /// created just to fetch the script and then discarded.
   /// </summary>
-  public  class clsUpgrade_4_2_0_0
+  public  partial class clsUpgrade_4_2_0_0
   {
     
 

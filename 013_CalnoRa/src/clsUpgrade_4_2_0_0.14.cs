@@ -8,7 +8,7 @@ namespace CalnoRa
     /// ALTER needs the procedure to exist already. USER_SET_DETAILS calls USER_PUT_DETAILS, so that
     /// procedure's parameter order and its single USER_ID return must stay as they are.
     /// </summary>
-    public class clsUpgrade_4_2_0_0
+    public partial class clsUpgrade_4_2_0_0
     {
         // Alter the USER_PUT_DETAILS stored procedure
         public string USER_PUT_DETAILS()

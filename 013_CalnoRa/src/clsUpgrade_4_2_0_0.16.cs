@@ -3,7 +3,7 @@ using FirebirdSql.Data.FirebirdClient;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_2_0_0
+    public partial class clsUpgrade_4_2_0_0
     {
         public String UPLOAD_GET_SEL_COMPUTERS_BR()
         {

@@ -4,7 +4,7 @@ namespace CalnoRa
     /// Each method returns the SQL text of an ALTER PROCEDURE statement. An ALTER only succeeds
     /// when a procedure with that name already exists in the database.
     /// </summary>
-    public class clsUpgrade_4_2_0_0
+    public partial class clsUpgrade_4_2_0_0
     {
         /// <summary>
         /// GROUP_ID 0 returns every connected computer with USER_NAME left null. Any other group

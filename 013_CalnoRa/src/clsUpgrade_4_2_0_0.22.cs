@@ -8,7 +8,7 @@ namespace CalnoRa
     /// Environment.NewLine, so they are CR LF on Windows. Firebird treats them as ordinary
     /// whitespace, and they only affect how the stored procedure source is laid out.
     /// </summary>
-    public class clsUpgrade_4_2_0_0
+    public partial class clsUpgrade_4_2_0_0
     {
         /// <summary>
         /// Returns the full ALTER PROCEDURE text for COMPUTERS_GET_GROUP as a single statement. The

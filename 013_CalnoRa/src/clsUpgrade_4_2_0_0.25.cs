@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa
 {
-     public class clsUpgrade_4_2_0_0
+     public partial class clsUpgrade_4_2_0_0
     {
         public string DOMAIN_BYHITS_GET_USERMODE_BR()
         {

@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using CWShared;
-using CPUBooster;
-using C1.Win.C1TrueDBGrid;
 using System.ServiceProcess;
 namespace CalnoRa
 {
-  public class clsUpgrade_4_2_0_0
+  public partial class clsUpgrade_4_2_0_0
   {
     /// <summary>
     /// Builds the script that creates QUOTA_SET_ADVANCED_BC. It is a CREATE, not an ALTER, so

@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.Timers;
 using System.Security;
 using Microsoft.Win32.SafeHandles;
-using NetFwTypeLib;
 
 
 

@@ -9,7 +9,7 @@ namespace CalnoRa
     /// Supplies SQL text for one upgrade step. The only member shown returns the stored procedure
     /// definition, and nothing here depends on instance state.
     /// </summary>
-    public class clsUpgrade_4_2_0_0
+    public partial class clsUpgrade_4_2_0_0
     {
         /// <summary>
         /// Returns the full text of the ALTER PROCEDURE statement for CLIENT_GET_COUNT and does

@@ -4,7 +4,7 @@ using FirebirdSql.Data.FirebirdClient;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_2_0_0
+    public partial class clsUpgrade_4_2_0_0
     {
         public string DEVICES_BLOCKED_PCMODE_AP()
         {

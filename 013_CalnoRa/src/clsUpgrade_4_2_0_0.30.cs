@@ -1,6 +1,6 @@
 namespace CalnoRa
 {
-    public class clsUpgrade_4_2_0_0
+    public partial class clsUpgrade_4_2_0_0
     {
     }
 }

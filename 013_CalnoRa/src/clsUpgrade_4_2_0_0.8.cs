@@ -12,7 +12,7 @@ namespace CalnoRa
     /// before the procedures, because those updates and procedures name the new columns. Running
     /// any ADD or CREATE twice fails, since the column or procedure already exists.
     /// </summary>
-    public class clsUpgrade_4_2_0_0
+    public partial class clsUpgrade_4_2_0_0
     {
         //ALTER INTERNET_TABLE ADD QUOTA_ON
         public string ALTER_INTERNET_TABLE_QUOTA_ON()

@@ -4,7 +4,7 @@ namespace CalnoRa
     using System.Data.Common;
     using System.Windows.Forms;
 
-    public class clsUpgrade_4_2_0_0
+    public partial class clsUpgrade_4_2_0_0
     {
         public string QUOTA_SET_ENABLE_BC()
         {

@@ -1,15 +1,13 @@
 using System;
 using FirebirdSql.Data.FirebirdClient;
 using System.Windows.Forms;
-using BelreRixControllers;
 using System.ServiceProcess;
 using System.Net.NetworkInformation;
-using BelreRixManagerLicenses;
 using System.Security.Cryptography;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_2_0_0
+    public partial class clsUpgrade_4_2_0_0
     {
         public string GROUP_TOPN_DOMAIN_VIEW_BR()
         {

@@ -6,7 +6,7 @@ namespace CalnoRa
     /// Holds the DDL for the database upgrade step named in the class. It keeps no state, so an
     /// instance can be created just to fetch the statement text.
     /// </summary>
-    public class clsUpgrade_4_2_0_2
+    public partial class clsUpgrade_4_2_0_2
     {
         /// <summary>
         /// Returns the DDL text and does not touch the database. The string is rebuilt on every

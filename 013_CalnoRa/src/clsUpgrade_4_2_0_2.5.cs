@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_2_0_2
+    public partial class clsUpgrade_4_2_0_2
     {
         public string USER_FEATURES_SET_BC()
         {

@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_2_0_2
+    public partial class clsUpgrade_4_2_0_2
     {
         public string CREATE_TABLE_PROFILE_URL_TABLE()
         {

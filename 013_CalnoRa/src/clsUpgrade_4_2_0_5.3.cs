@@ -4,7 +4,7 @@ namespace CalnoRa
     /// The class has no fields and only hands out script text. An instance can be created wherever
     /// the script is needed, and there is nothing to dispose.
     /// </summary>
-    public class clsUpgrade_4_2_0_5
+    public partial class clsUpgrade_4_2_0_5
     {
         /// <summary>
         /// Returns the complete ALTER PROCEDURE text for USERS_GET_ALL as a single string. It takes

@@ -1,7 +1,7 @@
 using FirebirdSql.Data.FirebirdClient;
 namespace CalnoRa
 {
-	public class clsUpgrade_4_2_0_5
+	public partial class clsUpgrade_4_2_0_5
 	{
 		public clsUpgrade_4_2_0_5() {}
 	}

@@ -1,7 +1,7 @@
 using System;
 namespace CalnoRa
 {
-    public class clsUpgrade_4_2_0_6
+    public partial class clsUpgrade_4_2_0_6
     {
         #region BANDWIDTH_SUM_GET_PC_BR
         public string BANDWIDTH_SUM_GET_PC_BR()

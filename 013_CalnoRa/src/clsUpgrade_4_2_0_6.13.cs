@@ -4,7 +4,7 @@ using FirebirdSql.Data.FirebirdClient;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_2_0_6
+    public partial class clsUpgrade_4_2_0_6
     {
         public string DOWNLOAD_FILTER_ADD_CATEGORY_BC()
         {

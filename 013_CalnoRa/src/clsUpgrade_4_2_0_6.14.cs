@@ -2,7 +2,7 @@ using System;
 namespace CalnoRa
 {
     #region clsUpgrade_4_2_0_6
-    public class clsUpgrade_4_2_0_6
+    public partial class clsUpgrade_4_2_0_6
     {
         #region Stored Procedure
         public string DEVICES_ACCESSED_ALL_USER_AP()

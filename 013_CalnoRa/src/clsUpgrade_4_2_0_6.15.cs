@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_2_0_6
+    public partial class clsUpgrade_4_2_0_6
     {
         public string DEVICES_BLOCKED_PCMODE_AP()
         {

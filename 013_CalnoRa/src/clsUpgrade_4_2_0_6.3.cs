@@ -9,12 +9,11 @@ using System.Net.Mail;
 using System.Net.Sockets;
 using System.Drawing.Imaging;
 using System.Data.OleDb;
-using NetFwTypeLib;
 #endregion
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_2_0_6
+    public partial class clsUpgrade_4_2_0_6
     {
         public string HOURLY_BROWSING_GET_SUM_BR()
         {

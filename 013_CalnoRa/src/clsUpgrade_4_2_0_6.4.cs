@@ -8,7 +8,7 @@ using Microsoft.VisualBasic;
 
 namespace CalnoRa
 {
-     public class clsUpgrade_4_2_0_6
+     public partial class clsUpgrade_4_2_0_6
     {
       public string SITES_VISITED_GET_PCMODE_BR()
         {

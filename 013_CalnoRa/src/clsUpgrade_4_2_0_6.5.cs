@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 namespace CalnoRa
 {
-   public class clsUpgrade_4_2_0_6
+   public partial class clsUpgrade_4_2_0_6
     {
 
        public string SITES_VISITED_GET_USERMODE_BR()

@@ -6,7 +6,7 @@ using Microsoft.Win32;
 using System.Data.Common;
 namespace CalnoRa
 {
-    public class clsUpgrade_4_2_0_6
+    public partial class clsUpgrade_4_2_0_6
     {
 
           public string SPECIFIC_URLS_GET_USER_BR()

@@ -3,7 +3,6 @@ using FirebirdSql.Data.FirebirdClient;
 using System.Windows.Forms;
 using System.Net.Security;
 using System.ServiceProcess;
-using NetFwTypeLib;
 using Microsoft.VisualBasic;
 
 namespace CalnoRa

@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_3_3_0
+    public partial class clsUpgrade_4_3_3_0
     {
        public string DOMAIN_BYBROWSING_GET_UMODE_BR()
         {

@@ -2,8 +2,6 @@ using System;
 using FirebirdSql.Data.FirebirdClient;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using ConfigurationValidatorLibrary;
-using ConfigurationValidatorLibrary.Enums;
 
 namespace CalnoRa
 {

@@ -1,6 +1,6 @@
 namespace CalnoRa
 {
-    public class clsUpgrade_4_3_3_0
+    public partial class clsUpgrade_4_3_3_0
     {
         #region SERVER URL_LOG 
 

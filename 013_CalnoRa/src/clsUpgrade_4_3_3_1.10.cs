@@ -1,6 +1,6 @@
 namespace CalnoRa
 {
-    public class clsUpgrade_4_3_3_1
+    public partial class clsUpgrade_4_3_3_1
     {
         public string BANDWIDTH_SUM_GET_USER_BR()
         {

@@ -10,7 +10,7 @@ namespace CalnoRa
     /// This is the upgrade step for 4.3.3.1. One member supplies the new body of the group-copy
     /// procedure, and the other runs the URL clean-up procedure once.
     /// </summary>
-    public class clsUpgrade_4_3_3_1
+    public partial class clsUpgrade_4_3_3_1
     {
 
         /// <summary>

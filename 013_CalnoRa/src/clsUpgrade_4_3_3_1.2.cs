@@ -7,7 +7,7 @@ namespace CalnoRa
     /// the script uses ALTER PROCEDURE, the procedure must already exist in the database before
     /// this text is executed.
     /// </summary>
-    public class clsUpgrade_4_3_3_1
+    public partial class clsUpgrade_4_3_3_1
     {
         /// <summary>
         /// Returns the whole procedure as one string. Every line ends with spaces before

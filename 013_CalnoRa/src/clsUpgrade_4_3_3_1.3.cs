@@ -3,7 +3,7 @@ using FirebirdSql.Data.FirebirdClient;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_3_3_1
+    public partial class clsUpgrade_4_3_3_1
     {
         public string SITES_VISITED_GET_USERMODE_BR()
         {

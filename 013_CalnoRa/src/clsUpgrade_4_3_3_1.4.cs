@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_3_3_1
+    public partial class clsUpgrade_4_3_3_1
     {
        public string DOMAIN_VISITED_GET_PCMODE_BR()
         {

@@ -1,5 +1,3 @@
-using CalnoRa.BusinessObile;
-using CalnoRa.DAL;
 using System;
 using System.Windows.Forms;
 

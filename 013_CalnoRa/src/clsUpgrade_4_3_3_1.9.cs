@@ -3,7 +3,7 @@ using System;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_3_3_1
+    public partial class clsUpgrade_4_3_3_1
     {
 
         public string BANDWIDTH_SUM_GET_PC_BR()

@@ -5,7 +5,7 @@ using FirebirdSql.Data.FirebirdClient;
 
 namespace CalnoRa
 {
-  public class clsUpgrade_4_3_3_1
+  public partial class clsUpgrade_4_3_3_1
   {
     public string SETTINGS_TABLE_ADD_ENABLE_PROXY_SETTINGS(){
       return "ALTER TABLE SETTINGS_TABLE ADD ENABLE_PROXY_SETTINGS SMALLINT DEFAULT 0;";

@@ -1,6 +1,6 @@
 namespace CalnoRa
 {
- public class clsUpgrade_4_4_0_0
+ public partial class clsUpgrade_4_4_0_0
  {
 
   public string CATEGORY_URL_BLOCK_USER_BR()

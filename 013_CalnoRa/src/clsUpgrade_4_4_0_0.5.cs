@@ -6,7 +6,7 @@ namespace CalnoRa
     /// Holds the SQL text for this upgrade step. The method only builds the script; running it
     /// against the database is up to the caller.
     /// </summary>
-    public class clsUpgrade_4_4_0_0
+    public partial class clsUpgrade_4_4_0_0
     {
         #region "Add COPY_SET_SETTING_BC"
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa
 {
-    public class clsUpgrade_4_4_0_0
+    public partial class clsUpgrade_4_4_0_0
     {
         // CATEGORY_BLOCKED_SUMMARY_PC_BR
         public string CATEGORY_BLOCKED_SUMMARY_PC_BR()

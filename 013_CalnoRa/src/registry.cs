@@ -48,7 +48,7 @@ namespace CalnoRa
                 string strRegPath = "";
                 try
                 {
-                    if (CalnoRa.Classes.clsServer.Is64Bit())
+                    if (EvnoLor.clsRegistryPath.Is64Bit())
                     {
                         strRegPath = str64bitEmailRegPath;
                     }
@@ -566,6 +566,71 @@ namespace CalnoRa
 
             }
             return bSetRegistry;
+        }
+
+        /// <summary>
+        /// Reads or writes the server's database settings under the miraLix key. Codes: 1 SQL
+        /// Server selected (DBType 1, SQLAuthentication, and the connection string in cwSQLServer
+        /// for SQL login (sqlAuth 1) or cwSQLWindow otherwise), 2 reads DBType, 3 reads that
+        /// connection string, 4 reads and 5 writes SQLAuthentication, 7 writes SQLDBCreated, 8
+        /// reads and 9 writes SQLDBName, 11 writes and 12 reads the users' authentication list.
+        /// </summary>
+        public static object isdbFBorSQL(string strQuery, int cntr, int sqlAuth)
+        {
+            Microsoft.Win32.RegistryKey rkCUEye = null;
+            object retValue = null;
+            string sqlConnection = null;
+            try
+            {
+                rkCUEye = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(str64bitEmailRegPath, true);
+                if (rkCUEye == null)
+                {
+                    rkCUEye = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(strEmailRegPath, true);
+                }
+                switch (cntr)
+                {
+                    case 1:
+                        sqlConnection = (sqlAuth == 1) ? "cwSQLServer" : "cwSQLWindow";
+                        rkCUEye.SetValue("DBType", 1, Microsoft.Win32.RegistryValueKind.String);
+                        rkCUEye.SetValue("SQLAuthentication", sqlAuth, Microsoft.Win32.RegistryValueKind.String);
+                        if (!string.IsNullOrEmpty(strQuery))
+                            rkCUEye.SetValue(sqlConnection, strQuery, Microsoft.Win32.RegistryValueKind.String);
+                        break;
+                    case 2:
+                        retValue = rkCUEye.GetValue("DBType");
+                        break;
+                    case 3:
+                        sqlConnection = (sqlAuth == 1) ? "cwSQLServer" : "cwSQLWindow";
+                        retValue = rkCUEye.GetValue(sqlConnection);
+                        break;
+                    case 4:
+                        retValue = rkCUEye.GetValue("SQLAuthentication");
+                        break;
+                    case 5:
+                        rkCUEye.SetValue("SQLAuthentication", sqlAuth, Microsoft.Win32.RegistryValueKind.String);
+                        break;
+                    case 7:
+                        rkCUEye.SetValue("SQLDBCreated", sqlAuth, Microsoft.Win32.RegistryValueKind.String);
+                        break;
+                    case 8:
+                        retValue = rkCUEye.GetValue("SQLDBName");
+                        break;
+                    case 9:
+                        rkCUEye.SetValue("SQLDBName", strQuery, Microsoft.Win32.RegistryValueKind.String);
+                        break;
+                    case 11:
+                        rkCUEye.SetValue("UserAuthentication", strQuery, Microsoft.Win32.RegistryValueKind.String);
+                        break;
+                    case 12:
+                        retValue = rkCUEye.GetValue("UserAuthentication");
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                clsLogToFile.WriteFile("isdbFBorSQL: " + ex.Message + Environment.NewLine + ex.Data + Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.LogNoHeader, true);
+            }
+            return retValue;
         }
     }
 }

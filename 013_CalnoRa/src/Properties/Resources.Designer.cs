@@ -79,5 +79,22 @@ namespace CalnoRa.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        internal static System.Drawing.Bitmap if_help_1752 {
+            get {
+                object obj = ResourceManager.GetObject("if_help_1752", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        internal static System.Drawing.Icon cwSM {
+            get {
+                object obj = ResourceManager.GetObject("cwSM", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        internal static string SQLQuery {
+            get {
+                return ResourceManager.GetString("SQLQuery", resourceCulture);
+            }
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace CalnoRa.Upgrade
     /// can be reapplied. The SQL inside each string is the real logic, so any change to these
     /// strings changes the procedure on the server.
     /// </summary>
-    public class clsUpgrade_5_1_0_0
+    public partial class clsUpgrade_5_1_0_0
     {
         /// <summary>
         /// SP_APP_LOG_PUT, creates stored procedure.

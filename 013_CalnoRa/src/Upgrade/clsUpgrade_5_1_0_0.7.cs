@@ -3,7 +3,7 @@ using CalnoRa;
 
 namespace CalnoRa.Upgrade
 {
-    public class clsUpgrade_5_1_0_0
+    public partial class clsUpgrade_5_1_0_0
     {
 
         /// <summary>

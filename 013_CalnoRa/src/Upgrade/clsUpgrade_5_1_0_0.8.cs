@@ -1,7 +1,6 @@
 using System;
 using FirebirdSql.Data.FirebirdClient;
 using System.ServiceProcess;
-using NetFwTypeLib;
 
 namespace CalnoRa.Upgrade 
 {
@@ -10,7 +9,7 @@ namespace CalnoRa.Upgrade
     /// executes nothing. The caller runs them, and a column must be added before any procedure that
     /// names it is created or altered, or that procedure fails to compile.
     /// </summary>
-    public class clsUpgrade_5_1_0_0
+    public partial class clsUpgrade_5_1_0_0
     {
         public string ALTER_SP_SETTINGS_SET_BACKUP_SCH()
         {

@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace CalnoRa.Upgrade
 {
-    public class clsUpgrade_5_1_0_0
+    public partial class clsUpgrade_5_1_0_0
     {
         public string ALTER_SP_GET_REGISTRATION_DETAILS()
         {

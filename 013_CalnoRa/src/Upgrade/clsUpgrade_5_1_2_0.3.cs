@@ -4,7 +4,6 @@ using System.ServiceProcess;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using Microsoft.VisualBasic;
-using CalnoRa.DataAccess;
 
 namespace CalnoRa.Upgrade
 {
@@ -12,7 +11,7 @@ namespace CalnoRa.Upgrade
     /// Holds SQL script text for a database upgrade step. It keeps no state, so its methods return
     /// the same text on every call.
     /// </summary>
-    public class clsUpgrade_5_1_2_0
+    public partial class clsUpgrade_5_1_2_0
     {
         #region MethodCreation
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa.Upgrade
 {
-    public class clsUpgrade_5_1_2_0
+    public partial class clsUpgrade_5_1_2_0
     {
         /// <summary>
         /// updating sp for advanced report

@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa.Upgrade
 {
-    public class clsUpgrade_5_1_4_0
+    public partial class clsUpgrade_5_1_4_0
     {
         /// <summary>
         /// Procedure to altered for UMode BUG ID 65388

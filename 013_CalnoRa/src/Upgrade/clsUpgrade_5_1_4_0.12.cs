@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace CalnoRa.Upgrade
 {
-    public class clsUpgrade_5_1_4_0
+    public partial class clsUpgrade_5_1_4_0
     {
         /*This Query is used to alter the procedure Specific_Apps_Get_User_br*/
         public string ALTER_SP_SPECIFIC_APPS_GET_USER_BR() 

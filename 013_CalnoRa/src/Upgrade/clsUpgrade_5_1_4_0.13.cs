@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa.Upgrade
 {
-    public class clsUpgrade_5_1_4_0
+    public partial class clsUpgrade_5_1_4_0
     {
         /// <summary>
         /// Returns the ALTER script for ALLOWED_LIST_GET_AP, which yields one row per device in

@@ -3,7 +3,7 @@ using FirebirdSql.Data.FirebirdClient;
 
 namespace CalnoRa.Upgrade
 {
-    public class clsUpgrade_5_1_4_0
+    public partial class clsUpgrade_5_1_4_0
     {
         /// <summary>
         /// This generates the update query which is used to update data in Category Table 

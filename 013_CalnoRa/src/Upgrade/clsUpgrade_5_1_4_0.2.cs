@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ServiceProcess;
 using Microsoft.Win32;
 using FirebirdSql.Data.FirebirdClient;
-using CalnoRa.Infrastructure;
 using System.Windows.Forms.VisualStyles;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
@@ -14,7 +13,7 @@ namespace CalnoRa.Upgrade
     /// One schema upgrade step. It only builds script text; running it against the database happens
     /// elsewhere.
     /// </summary>
-    public class clsUpgrade_5_1_4_0
+    public partial class clsUpgrade_5_1_4_0
     {
         #region "Create Store Procedure"
 

@@ -2,7 +2,7 @@ using System;	// Environment
 
 namespace CalnoRa.Upgrade
 {
-  public class clsUpgrade_5_1_4_0
+  public partial class clsUpgrade_5_1_4_0
   {
     /// <summary>
     /// CREATE SP TOPN UTILIZED TIME USER SUMMARY

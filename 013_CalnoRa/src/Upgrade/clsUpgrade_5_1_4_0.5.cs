@@ -2,12 +2,11 @@ using System;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient; //Embeded Database
 using System.Security.AccessControl;
-using NetFwTypeLib;
 using System.Linq;
 
 namespace CalnoRa.Upgrade
 {
-    public class clsUpgrade_5_1_4_0
+    public partial class clsUpgrade_5_1_4_0
     {
        
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace CalnoRa.Upgrade
 {
-    public class clsUpgrade_5_1_4_0
+    public partial class clsUpgrade_5_1_4_0
     {
         public string ALTER_SP_DOMAIN_VISTED_GET_USERMODE_BR()
         {

@@ -4,7 +4,7 @@ using FirebirdSql.Data.FirebirdClient;
 
 namespace CalnoRa.Upgrade
 {
-   public class clsUpgrade_5_1_4_0
+   public partial class clsUpgrade_5_1_4_0
     {
 
        #region Alter Table

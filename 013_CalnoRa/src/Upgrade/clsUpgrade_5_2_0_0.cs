@@ -1,7 +1,6 @@
 using System;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data.Odbc;
-using NetFwTypeLib;
 
 namespace CalnoRa.Upgrade
 {

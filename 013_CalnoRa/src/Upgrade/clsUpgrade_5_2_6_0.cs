@@ -302,7 +302,7 @@ namespace CalnoRa.Upgrade
             // Rows with DEFAULT_ 1 or 2 are not included. Run it before UPDATE_DEFAULT_STATUS_BC
             // if the DEFAULT_ 2 rows should also get detail rows.
             bool blFlag = false;
-            cwDBUpgrade objUpg = new cwDBUpgrade();
+            cwDB objUpg = new cwDB();
             DataTable dtGrp = new DataTable();
             DataTable dtExe = new DataTable();
             string strGrpID = "";
@@ -351,7 +351,7 @@ namespace CalnoRa.Upgrade
                        "  INNER JOIN GROUP_TABLE GT ON GT.GROUP_ID = GBT.GROUP_ID";
 
             // Unlike the default insert, failures here are not caught and reach the caller.
-            cwDBUpgrade objUpg = new cwDBUpgrade();
+            cwDB objUpg = new cwDB();
             objUpg.ExecuteQuery(strQuery);
         }
 

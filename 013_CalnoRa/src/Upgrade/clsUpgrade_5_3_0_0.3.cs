@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ServiceProcess;
 using System.Management;
 using Microsoft.Win32;
-using CalnoRa.ClassFiles;
 using System.Windows;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
@@ -16,7 +15,7 @@ namespace CalnoRa.Upgrade
     /// text and returns it. Executing the text, and deciding whether it has already run, is left to
     /// the caller.
     /// </summary>
-    public class clsUpgrade_5_3_0_0
+    public partial class clsUpgrade_5_3_0_0
     {
         /// <summary>
         /// Returns the script that creates or replaces COPY_SET_SETTING_AP, the procedure that

@@ -1,4 +1,3 @@
-using CalnoRa.DBUpgradation;
 using System;
 
 namespace CalnoRa.Upgrade

@@ -1,4 +1,3 @@
-using CustomMessageBox;
 using System;
 using FirebirdSql.Data.FirebirdClient;
 

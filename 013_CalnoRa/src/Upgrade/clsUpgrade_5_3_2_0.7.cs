@@ -6,7 +6,7 @@ namespace CalnoRa.Upgrade
     /// Each method only builds and returns ALTER PROCEDURE text, and nothing in this class opens a
     /// connection. The procedures must already exist, since ALTER fails on a missing procedure.
     /// </summary>
-    class clsUpgrade_5_3_2_0
+    partial class clsUpgrade_5_3_2_0
     {
         /// <summary>
         /// Builds the statement that alters PCUSER_GET_OPERATOR_GROUP_ID

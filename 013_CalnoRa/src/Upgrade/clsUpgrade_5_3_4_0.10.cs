@@ -2,8 +2,6 @@ using FirebirdSql.Data.FirebirdClient;
 using System.Data.SqlClient;
 using Microsoft.SqlServer.Management.Smo;
 using System.Windows.Forms;
-using CalnoRa.Support;
-using BelreRixProduct;
 using System.Management;
 using Microsoft.Win32;
 using System.Security.Principal;

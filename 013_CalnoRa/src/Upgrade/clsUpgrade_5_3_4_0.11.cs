@@ -1,8 +1,6 @@
-using BelreRixSuite.Common;
 using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Win32;
 using Microsoft.SqlServer.Management.Smo;
-using CustomMessageBox;
 
 namespace CalnoRa.Upgrade {
     partial class clsUpgrade_5_3_4_0 {

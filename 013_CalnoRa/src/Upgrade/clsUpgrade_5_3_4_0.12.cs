@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace CalnoRa.Upgrade
 {
-        internal class clsUpgrade_5_3_4_0
+        internal partial class clsUpgrade_5_3_4_0
         {
             public String ALTER_DOMAIN_VISTED_GET_USERMODE_BR()
             {

@@ -1,6 +1,6 @@
 namespace CalnoRa.Upgrade
 {
-    class clsUpgrade_5_3_4_0
+    partial class clsUpgrade_5_3_4_0
     {
         public string ALTER_CATEGORY_URL_USER_BR()
         {

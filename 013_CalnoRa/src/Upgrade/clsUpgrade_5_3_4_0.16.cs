@@ -6,7 +6,7 @@ using System.Net.Sockets;
 
 namespace CalnoRa.Upgrade
 {
-    class clsUpgrade_5_3_4_0
+    partial class clsUpgrade_5_3_4_0
     {
 
         public string ALTER_CATEGORY_URL_BLOCK_PCMODE_BR()

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace CalnoRa.Upgrade
 {
-    class clsUpgrade_5_3_4_0
+    partial class clsUpgrade_5_3_4_0
     {
         public string ALTER_CATEGORY_URL_BLOCK_USER_BR()
         {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace CalnoRa.Upgrade
 {
-    class clsUpgrade_5_3_4_0
+    partial class clsUpgrade_5_3_4_0
     {
         public string ALTER_BANDWIDTH_GET_PC_BR()
         {

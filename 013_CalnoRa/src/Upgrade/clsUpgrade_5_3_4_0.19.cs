@@ -7,7 +7,7 @@ using FirebirdSql.Data.FirebirdClient;
 
 namespace CalnoRa.Upgrade
 {
-    class clsUpgrade_5_3_4_0
+    partial class clsUpgrade_5_3_4_0
     {
         public string ALTER_BANDWIDTH_GET_USER_BR()
         {

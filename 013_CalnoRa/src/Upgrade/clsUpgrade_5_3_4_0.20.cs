@@ -6,7 +6,7 @@ namespace CalnoRa.Upgrade
     /// Holds the statements for this upgrade step. Each method only builds the SQL text and returns
     /// it; nothing here runs it.
     /// </summary>
-    class clsUpgrade_5_3_4_0
+    partial class clsUpgrade_5_3_4_0
     {
         /// <summary>
         /// Builds the ALTER for DEVICE_IMPORT_LIST_AP. PRODUCT_ID is matched case-insensitively

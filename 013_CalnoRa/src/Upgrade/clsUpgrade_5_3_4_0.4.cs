@@ -4,11 +4,10 @@ using System.Data.SqlClient;
 using System.Management;
 
 using System.IO.Compression;
-using CalnoRa.Functions;
 
 namespace CalnoRa.Upgrade
 {
-    class clsUpgrade_5_3_4_0
+    partial class clsUpgrade_5_3_4_0
     {
         public string CREATE_TEL_GRAPH_APPL_GET_PCMODE_BR()
         {

@@ -6,7 +6,7 @@ namespace CalnoRa.Upgrade
 	/// <summary>
 	/// Upgrate the SQL for Version 5.3.4.0
 	/// </summary>
-	class clsUpgrade_5_3_4_0
+	partial class clsUpgrade_5_3_4_0
 	{
 		/// <summary>
 		/// Modified stored procedure

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace CalnoRa.Upgrade
 {
-    class clsUpgrade_5_3_4_0
+    partial class clsUpgrade_5_3_4_0
     {
         public string ALTER_USB_FILE_OPERATIONS_USERMODE_AP()
         {

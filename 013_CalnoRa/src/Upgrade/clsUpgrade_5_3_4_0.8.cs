@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa.Upgrade
 {
-    class clsUpgrade_5_3_4_0
+    partial class clsUpgrade_5_3_4_0
     {
 
         public string ALTER_DEVICES_ALLOWED_USERMODE_AP()

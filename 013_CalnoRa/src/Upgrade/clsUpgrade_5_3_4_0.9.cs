@@ -5,18 +5,14 @@ using System.Xml.XPath;
 using System.Net.Sockets;
 using System.ServiceProcess;
 
-using BRATENO.Settings;
-using System.Data.SqlServerCe;
 using FirebirdSql.Data.FirebirdClient;
-using BRATENO.ConfigMonitor;
-using BRATENO.Groups;
 using System.Net.NetworkInformation;
 using Microsoft.VisualBasic;
 
 
 namespace CalnoRa.Upgrade
 {
-    class clsUpgrade_5_3_4_0
+    partial class clsUpgrade_5_3_4_0
     {
 
         /// <summary>

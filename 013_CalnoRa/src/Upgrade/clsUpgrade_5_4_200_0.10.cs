@@ -2,9 +2,7 @@ using System;
 using FirebirdSql.Data.FirebirdClient;
 using System.Windows.Forms;
 using System.ServiceProcess;
-using BelreRixCommon;
 using System.Security.Cryptography;
-using CustomMessageBox;
 using System.Net.NetworkInformation;
 
 namespace CalnoRa.Upgrade
@@ -12,7 +10,7 @@ namespace CalnoRa.Upgrade
     /// <summary>
     /// Holds SQL text that the upgrade step runs against the Firebird database.
     /// </summary>
-    class clsUpgrade_5_4_200_0
+    partial class clsUpgrade_5_4_200_0
     {
         #region Stored Procedure
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa.Upgrade
 {
-    class clsUpgrade_5_4_200_0
+    partial class clsUpgrade_5_4_200_0
     {
         
 

@@ -1,11 +1,9 @@
-using CalnoRa.DataAccess;
 using System;
 using FirebirdSql.Data.FirebirdClient;
-using BelreRixHelpers.DataTypes;
 
 namespace CalnoRa.Upgrade
 {
-    class clsUpgrade_5_4_200_0
+    partial class clsUpgrade_5_4_200_0
     {
         public string SP_USER_GET_ALL_AP()
         {

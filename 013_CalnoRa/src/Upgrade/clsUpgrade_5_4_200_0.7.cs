@@ -3,7 +3,7 @@ using FirebirdSql.Data.FirebirdClient;
 
 namespace CalnoRa.Upgrade
 {
-    class clsUpgrade_5_4_200_0
+    partial class clsUpgrade_5_4_200_0
     {
 
 

@@ -7,7 +7,7 @@ namespace CalnoRa.Upgrade
     /// Each method only builds and returns SQL text. The caller runs the statements and decides
     /// their order.
     /// </summary>
-    class clsUpgrade_5_4_200_0
+    partial class clsUpgrade_5_4_200_0
     {
 
 

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using CustomMessageBox;
 using System.Diagnostics;
 
 namespace CalnoRa.UpgradeSQL

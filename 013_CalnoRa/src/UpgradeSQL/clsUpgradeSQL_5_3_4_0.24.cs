@@ -7,7 +7,7 @@ namespace CalnoRa.UpgradeSQL
     /// <summary>
     /// Holds the SQL Server upgrade scripts for release 5.3.4.0.
     /// </summary>
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
         /// <summary>
         /// Returns ALTER text, so the procedure must already exist in the database. It reports the

@@ -1,11 +1,10 @@
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using CustomMessageBox;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
         public string CREATE_TEL_SOCIAL_DOMAIN_USERMODE_BR()
         {

@@ -6,7 +6,7 @@ namespace CalnoRa.UpgradeSQL
     /// Holds the SQL text for one upgrade step. Each method only returns the script as a string;
     /// running it and handling errors is left to the caller.
     /// </summary>
-    class clsUpgradeSql_5_3_2_0
+    partial class clsUpgradeSql_5_3_2_0
     {
         public String ALTER_PCUSER_GET_OPERATOR_GROUP_ID_AP()
         {

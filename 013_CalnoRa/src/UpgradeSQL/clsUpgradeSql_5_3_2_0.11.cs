@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_2_0
+    partial class clsUpgradeSql_5_3_2_0
     {
         /// <summary>
         /// ALTER SP [USERS_GET_ALL] summary

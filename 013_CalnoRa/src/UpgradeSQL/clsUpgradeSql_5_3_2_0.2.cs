@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_2_0
+    partial class clsUpgradeSql_5_3_2_0
     {
         public string ALTER_CATEGORY_URL_PCMODE_BR()
         {

@@ -3,7 +3,7 @@ using System.Data.SqlTypes;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_2_0
+    partial class clsUpgradeSql_5_3_2_0
     {
         public string ALTER_TOPN_CATEGORY_PC_SUMMARY()
         {

@@ -1,5 +1,4 @@
 using System;
-using CalnoRa.SQLFunctions;
 
 namespace CalnoRa.UpgradeSQL
 {
@@ -8,7 +7,7 @@ namespace CalnoRa.UpgradeSQL
     /// PROCEDURE, so the procedure must already exist in the target database. Each script is meant
     /// to be run as its own batch.
     /// </summary>
-    class clsUpgradeSql_5_3_2_0
+    partial class clsUpgradeSql_5_3_2_0
     {
         /// <summary>
         /// Returns the script that redefines APP_LOG_PUT, which accumulates per-hour active time

@@ -5,7 +5,7 @@ namespace CalnoRa.UpgradeSQL
     /// Builds the SQL text for one version step of the database upgrade; every method only returns
     /// a script string.
     /// </summary>
-    class clsUpgradeSql_5_3_2_0
+    partial class clsUpgradeSql_5_3_2_0
     {
 
         /// <summary>

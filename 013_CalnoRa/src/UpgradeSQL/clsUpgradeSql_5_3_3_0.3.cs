@@ -10,7 +10,6 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using DirectoryServices = System.DirectoryServices.AccountManagement;
 using System.ServiceProcess;
-using NetFwTypeLib;
 using Microsoft.Win32;
 
 

@@ -8,7 +8,7 @@ namespace CalnoRa.UpgradeSQL
   /// one C# string so it can be sent to the server as a single batch. ALTER PROCEDURE only succeeds
   /// if the procedure already exists in the target database.
   /// </summary>
-  public  class clsUpgradeSql_5_3_3_0
+  public  partial class clsUpgradeSql_5_3_3_0
     {
         public string ALTER_SP_USERS_GET_ALL()
         {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Management;
 using Microsoft.Win32;
 using FirebirdSql.Data.FirebirdClient;
-using CustomMessageBoxForm;
 
 
 

@@ -1,5 +1,4 @@
 using System;
-using Interops;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using Microsoft.VisualBasic;

@@ -6,7 +6,7 @@ using CalnoRa;
 
 namespace CalnoRa.UpgradeSQL
 {
-     class clsUpgradeSql_5_3_4_0
+     partial class clsUpgradeSql_5_3_4_0
     {
 
          //Create procedures

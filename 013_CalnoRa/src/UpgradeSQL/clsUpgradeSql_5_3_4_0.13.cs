@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using BelreRixBusinessLayer;
 namespace CalnoRa.UpgradeSQL
 {
    //Managing Procedures and Functions Here

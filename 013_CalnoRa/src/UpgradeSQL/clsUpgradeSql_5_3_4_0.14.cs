@@ -2,7 +2,7 @@ namespace CalnoRa.UpgradeSQL
 {
     using System;
 
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
         public string ALTER_DOMAIN_VISITED_GET_PCMODE_BR()
         {

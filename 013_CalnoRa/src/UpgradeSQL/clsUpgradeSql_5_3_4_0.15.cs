@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
 
         public string ALTER_DOMAIN_VISTED_GET_USERMODE_BR()

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
 
         #region SQL Procedures

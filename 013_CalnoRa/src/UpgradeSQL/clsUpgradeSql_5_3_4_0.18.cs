@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
         /********************** CATEGORY_URL_USER_BR **********************************/
         public string ALTER_CATEGORY_URL_USER_BR()

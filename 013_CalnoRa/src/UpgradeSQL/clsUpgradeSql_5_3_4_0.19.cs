@@ -3,7 +3,7 @@ using System.ComponentModel.Design;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
         #region CATEGORY_URL_BLOCK_PCMODE_BR
            public String ALTER_CATEGORY_URL_BLOCK_PCMODE_BR()

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
         /// <summary>
         /// SP Name:     [COPY_SET_SETTING_BC]

@@ -3,7 +3,7 @@ using System;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
         public string ALTER_CATEGORY_URL_BLOCK_USER_BR()
         {

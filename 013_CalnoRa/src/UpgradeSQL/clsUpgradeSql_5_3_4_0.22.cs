@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
         #region ALTER_BANDWIDTH_GET_USER_BR
         public string ALTER_BANDWIDTH_GET_USER_BR()

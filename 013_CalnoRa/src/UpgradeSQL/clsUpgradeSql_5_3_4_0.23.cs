@@ -10,7 +10,7 @@ namespace CalnoRa.UpgradeSQL
     /// Builds the SQL text of the upgrade scripts for this schema step. Each method only returns a
     /// string; running it against the database is left to the caller.
     /// </summary>
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
         /// <summary>
         /// Returns an ALTER PROCEDURE script, so the procedure must already exist on the target

@@ -2,7 +2,7 @@ using System;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
         /// <summary>
         /// Creating stored procedure "TEL_APPL_ACTIME_GET_USERMODE_BR" to get active time of a usergroup user

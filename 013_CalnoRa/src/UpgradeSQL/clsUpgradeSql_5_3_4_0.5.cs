@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_3_4_0
+    partial class clsUpgradeSql_5_3_4_0
     {
 
         public string CREATE_TEL_GRAPH_APPL_GET_USERMODE_BR()

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace CalnoRa.UpgradeSQL
 {
-	internal class clsUpgradeSql_5_3_4_0
+	internal partial class clsUpgradeSql_5_3_4_0
 	{
 		public string ALTER_BLOCK_SET_STATUS_AP()
 		{

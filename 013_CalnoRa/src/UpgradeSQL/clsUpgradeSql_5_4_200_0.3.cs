@@ -1,5 +1,4 @@
 using System;
-using CalnoRa.Class;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data.SqlClient;
 using System.Windows.Forms;

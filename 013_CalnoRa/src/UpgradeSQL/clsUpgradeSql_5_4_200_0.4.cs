@@ -6,7 +6,7 @@ namespace CalnoRa.UpgradeSQL
     /// <summary>
     /// Upgrade Sql to 5.4.200
     /// </summary>
-    class clsUpgradeSql_5_4_200_0
+    partial class clsUpgradeSql_5_4_200_0
     {
         public string SP_USERS_GET_ALL_AP()
         {

@@ -1,9 +1,8 @@
 using System;
 namespace CalnoRa.UpgradeSQL
 {
-    class clsUpgradeSql_5_4_200_0
+    partial class clsUpgradeSql_5_4_200_0
     {
-        private string strCmd_AP_SP_Report_ALTER;
         public string ALTER_SP_DEVICES_BLOCKED_PCMODE_AP()
         {
             strCmd_AP_SP_Report_ALTER = " ALTER PROCEDURE [dbo].[DEVICES_BLOCKED_PCMODE_AP] " + Environment.NewLine +

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
-using CalnoRa.BLL;
 
 namespace CalnoRa.UpgradeSQL
 {

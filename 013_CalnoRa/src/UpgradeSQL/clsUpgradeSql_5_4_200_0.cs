@@ -7,7 +7,7 @@ namespace CalnoRa.UpgradeSQL
     /// Each method only returns SQL text for one schema upgrade step and runs nothing itself. The
     /// caller decides the order in which the statements are executed against the database.
     /// </summary>
-    class clsUpgradeSql_5_4_200_0
+    partial class clsUpgradeSql_5_4_200_0
     {
         // --SP MODIFIED WITH ADDING PORT RANGE AS PARAMETER--> GROUP_PORT_PUT_BC
         public string ALTER_GROUP_PORT_PUT_BC()

@@ -1,0 +1,1 @@
+-- The SQL Server schema script of the database is not among the files; no SQL Server runs here.

@@ -1,0 +1,233 @@
+namespace CalnoRa
+{
+    public partial class frmServerManager
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.tabJobs = new System.Windows.Forms.TabControl();
+            this.tabDatabase = new System.Windows.Forms.TabPage();
+            this.tabServer = new System.Windows.Forms.TabPage();
+            this.tabServices = new System.Windows.Forms.TabPage();
+            this.tabSQL = new System.Windows.Forms.TabPage();
+            this.grpDatabase = new System.Windows.Forms.GroupBox();
+            this.lblDBPathTitle = new System.Windows.Forms.Label();
+            this.lblDBPath = new System.Windows.Forms.Label();
+            this.lblVersion = new System.Windows.Forms.Label();
+            this.lblServer = new System.Windows.Forms.Label();
+            this.txtServer = new System.Windows.Forms.TextBox();
+            this.lblPort = new System.Windows.Forms.Label();
+            this.txtPort = new System.Windows.Forms.TextBox();
+            this.cmbSQLInstances = new System.Windows.Forms.ComboBox();
+            this.lblSQLDBName = new System.Windows.Forms.Label();
+            this.txtSQLDBName = new System.Windows.Forms.TextBox();
+            this.lblProgressTitle = new System.Windows.Forms.Label();
+            this.lblProgress = new System.Windows.Forms.Label();
+            this.pbrProgress = new System.Windows.Forms.ProgressBar();
+            this.btnUpgrade = new System.Windows.Forms.Button();
+            this.btnBackup = new System.Windows.Forms.Button();
+            this.btnCopyBackup = new System.Windows.Forms.Button();
+            this.btnRestore = new System.Windows.Forms.Button();
+            this.btnRepair = new System.Windows.Forms.Button();
+            this.btnCompress = new System.Windows.Forms.Button();
+            this.btnSaveSettings = new System.Windows.Forms.Button();
+            this.btnStopServer = new System.Windows.Forms.Button();
+            this.btnRestartServer = new System.Windows.Forms.Button();
+            this.btnStopHelper = new System.Windows.Forms.Button();
+            this.btnRestartFirebird = new System.Windows.Forms.Button();
+            this.btnSQLInstances = new System.Windows.Forms.Button();
+            this.btnCreateSQLDB = new System.Windows.Forms.Button();
+            this.btnAttachSQLDB = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            this.tabJobs.Location = new System.Drawing.Point(8, 8);
+            this.tabJobs.Size = new System.Drawing.Size(464, 250);
+            this.tabDatabase.Text = "Database";
+            this.tabJobs.Controls.Add(this.tabDatabase);
+            this.tabServer.Text = "Server";
+            this.tabJobs.Controls.Add(this.tabServer);
+            this.tabServices.Text = "Services";
+            this.tabJobs.Controls.Add(this.tabServices);
+            this.tabSQL.Text = "SQL Server";
+            this.tabJobs.Controls.Add(this.tabSQL);
+            this.lblDBPathTitle.Location = new System.Drawing.Point(8, 8);
+            this.lblDBPathTitle.Size = new System.Drawing.Size(100, 18);
+            this.lblDBPathTitle.Text = "Database file:";
+            this.tabDatabase.Controls.Add(this.lblDBPathTitle);
+            this.lblDBPath.Location = new System.Drawing.Point(108, 8);
+            this.lblDBPath.Size = new System.Drawing.Size(340, 18);
+            this.lblDBPath.Text = "";
+            this.tabDatabase.Controls.Add(this.lblDBPath);
+            this.lblVersion.Location = new System.Drawing.Point(8, 28);
+            this.lblVersion.Size = new System.Drawing.Size(440, 18);
+            this.lblVersion.Text = "";
+            this.tabDatabase.Controls.Add(this.lblVersion);
+            this.grpDatabase.Location = new System.Drawing.Point(8, 50);
+            this.grpDatabase.Size = new System.Drawing.Size(440, 165);
+            this.grpDatabase.Text = "Maintenance";
+            this.tabDatabase.Controls.Add(this.grpDatabase);
+            this.btnUpgrade.Location = new System.Drawing.Point(12, 20);
+            this.btnUpgrade.Size = new System.Drawing.Size(200, 32);
+            this.btnUpgrade.Text = "Upgrade database";
+            this.grpDatabase.Controls.Add(this.btnUpgrade);
+            this.btnUpgrade.Click += new System.EventHandler(this.btnUpgrade_Click);
+            this.btnBackup.Location = new System.Drawing.Point(222, 20);
+            this.btnBackup.Size = new System.Drawing.Size(200, 32);
+            this.btnBackup.Text = "Back up to folder...";
+            this.grpDatabase.Controls.Add(this.btnBackup);
+            this.btnBackup.Click += new System.EventHandler(this.btnBackup_Click);
+            this.btnCopyBackup.Location = new System.Drawing.Point(12, 64);
+            this.btnCopyBackup.Size = new System.Drawing.Size(200, 32);
+            this.btnCopyBackup.Text = "Copy backup into place...";
+            this.grpDatabase.Controls.Add(this.btnCopyBackup);
+            this.btnCopyBackup.Click += new System.EventHandler(this.btnCopyBackup_Click);
+            this.btnRestore.Location = new System.Drawing.Point(222, 64);
+            this.btnRestore.Size = new System.Drawing.Size(200, 32);
+            this.btnRestore.Text = "Restore backup...";
+            this.grpDatabase.Controls.Add(this.btnRestore);
+            this.btnRestore.Click += new System.EventHandler(this.btnRestore_Click);
+            this.btnRepair.Location = new System.Drawing.Point(12, 108);
+            this.btnRepair.Size = new System.Drawing.Size(200, 32);
+            this.btnRepair.Text = "Repair database";
+            this.grpDatabase.Controls.Add(this.btnRepair);
+            this.btnRepair.Click += new System.EventHandler(this.btnRepair_Click);
+            this.btnCompress.Location = new System.Drawing.Point(222, 108);
+            this.btnCompress.Size = new System.Drawing.Size(200, 32);
+            this.btnCompress.Text = "Compress database";
+            this.grpDatabase.Controls.Add(this.btnCompress);
+            this.btnCompress.Click += new System.EventHandler(this.btnCompress_Click);
+            this.lblServer.Location = new System.Drawing.Point(8, 16);
+            this.lblServer.Size = new System.Drawing.Size(100, 20);
+            this.lblServer.Text = "Server:";
+            this.tabServer.Controls.Add(this.lblServer);
+            this.txtServer.Location = new System.Drawing.Point(110, 14);
+            this.txtServer.Size = new System.Drawing.Size(200, 20);
+            this.tabServer.Controls.Add(this.txtServer);
+            this.lblPort.Location = new System.Drawing.Point(8, 46);
+            this.lblPort.Size = new System.Drawing.Size(100, 20);
+            this.lblPort.Text = "Port:";
+            this.tabServer.Controls.Add(this.lblPort);
+            this.txtPort.Location = new System.Drawing.Point(110, 44);
+            this.txtPort.Size = new System.Drawing.Size(80, 20);
+            this.tabServer.Controls.Add(this.txtPort);
+            this.btnSaveSettings.Location = new System.Drawing.Point(110, 80);
+            this.btnSaveSettings.Size = new System.Drawing.Size(140, 30);
+            this.btnSaveSettings.Text = "Save settings";
+            this.tabServer.Controls.Add(this.btnSaveSettings);
+            this.btnSaveSettings.Click += new System.EventHandler(this.btnSaveSettings_Click);
+            this.btnStopServer.Location = new System.Drawing.Point(12, 16);
+            this.btnStopServer.Size = new System.Drawing.Size(200, 32);
+            this.btnStopServer.Text = "Stop server";
+            this.tabServices.Controls.Add(this.btnStopServer);
+            this.btnStopServer.Click += new System.EventHandler(this.btnStopServer_Click);
+            this.btnRestartServer.Location = new System.Drawing.Point(222, 16);
+            this.btnRestartServer.Size = new System.Drawing.Size(200, 32);
+            this.btnRestartServer.Text = "Restart server";
+            this.tabServices.Controls.Add(this.btnRestartServer);
+            this.btnRestartServer.Click += new System.EventHandler(this.btnRestartServer_Click);
+            this.btnStopHelper.Location = new System.Drawing.Point(12, 60);
+            this.btnStopHelper.Size = new System.Drawing.Size(200, 32);
+            this.btnStopHelper.Text = "Stop helper service";
+            this.tabServices.Controls.Add(this.btnStopHelper);
+            this.btnStopHelper.Click += new System.EventHandler(this.btnStopHelper_Click);
+            this.btnRestartFirebird.Location = new System.Drawing.Point(222, 60);
+            this.btnRestartFirebird.Size = new System.Drawing.Size(200, 32);
+            this.btnRestartFirebird.Text = "Restart Firebird";
+            this.tabServices.Controls.Add(this.btnRestartFirebird);
+            this.btnRestartFirebird.Click += new System.EventHandler(this.btnRestartFirebird_Click);
+            this.btnSQLInstances.Location = new System.Drawing.Point(8, 12);
+            this.btnSQLInstances.Size = new System.Drawing.Size(200, 30);
+            this.btnSQLInstances.Text = "Find SQL Server instances";
+            this.tabSQL.Controls.Add(this.btnSQLInstances);
+            this.btnSQLInstances.Click += new System.EventHandler(this.btnSQLInstances_Click);
+            this.cmbSQLInstances.Location = new System.Drawing.Point(216, 16);
+            this.cmbSQLInstances.Size = new System.Drawing.Size(230, 21);
+            this.tabSQL.Controls.Add(this.cmbSQLInstances);
+            this.lblSQLDBName.Location = new System.Drawing.Point(8, 56);
+            this.lblSQLDBName.Size = new System.Drawing.Size(100, 20);
+            this.lblSQLDBName.Text = "Database name:";
+            this.tabSQL.Controls.Add(this.lblSQLDBName);
+            this.txtSQLDBName.Location = new System.Drawing.Point(110, 54);
+            this.txtSQLDBName.Size = new System.Drawing.Size(200, 20);
+            this.txtSQLDBName.Text = "CWNPSQL";
+            this.tabSQL.Controls.Add(this.txtSQLDBName);
+            this.btnCreateSQLDB.Location = new System.Drawing.Point(8, 90);
+            this.btnCreateSQLDB.Size = new System.Drawing.Size(200, 30);
+            this.btnCreateSQLDB.Text = "Create SQL Server database";
+            this.tabSQL.Controls.Add(this.btnCreateSQLDB);
+            this.btnCreateSQLDB.Click += new System.EventHandler(this.btnCreateSQLDB_Click);
+            this.btnAttachSQLDB.Location = new System.Drawing.Point(216, 90);
+            this.btnAttachSQLDB.Size = new System.Drawing.Size(200, 30);
+            this.btnAttachSQLDB.Text = "Attach database file...";
+            this.tabSQL.Controls.Add(this.btnAttachSQLDB);
+            this.btnAttachSQLDB.Click += new System.EventHandler(this.btnAttachSQLDB_Click);
+            this.lblProgressTitle.Location = new System.Drawing.Point(8, 264);
+            this.lblProgressTitle.Size = new System.Drawing.Size(464, 18);
+            this.Controls.Add(this.lblProgressTitle);
+            this.lblProgress.Location = new System.Drawing.Point(8, 284);
+            this.lblProgress.Size = new System.Drawing.Size(464, 18);
+            this.Controls.Add(this.lblProgress);
+            this.pbrProgress.Location = new System.Drawing.Point(8, 306);
+            this.pbrProgress.Size = new System.Drawing.Size(464, 16);
+            this.Controls.Add(this.pbrProgress);
+            this.Controls.Add(this.tabJobs);
+            this.ClientSize = new System.Drawing.Size(480, 330);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.Icon = global::CalnoRa.Properties.Resources.cwSM;
+            this.Name = "frmServerManager";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "BelreRix Server Manager";
+            this.Load += new System.EventHandler(this.frmServerManager_Load);
+            this.Shown += new System.EventHandler(this.frmServerManager_Shown);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        private System.Windows.Forms.TabControl tabJobs;
+        private System.Windows.Forms.TabPage tabDatabase;
+        private System.Windows.Forms.TabPage tabServer;
+        private System.Windows.Forms.TabPage tabServices;
+        private System.Windows.Forms.TabPage tabSQL;
+        private System.Windows.Forms.GroupBox grpDatabase;
+        private System.Windows.Forms.Label lblDBPathTitle;
+        private System.Windows.Forms.Label lblDBPath;
+        private System.Windows.Forms.Label lblVersion;
+        private System.Windows.Forms.Label lblServer;
+        private System.Windows.Forms.TextBox txtServer;
+        private System.Windows.Forms.Label lblPort;
+        private System.Windows.Forms.TextBox txtPort;
+        private System.Windows.Forms.ComboBox cmbSQLInstances;
+        private System.Windows.Forms.Label lblSQLDBName;
+        private System.Windows.Forms.TextBox txtSQLDBName;
+        private System.Windows.Forms.Label lblProgressTitle;
+        private System.Windows.Forms.Label lblProgress;
+        private System.Windows.Forms.ProgressBar pbrProgress;
+        private System.Windows.Forms.Button btnUpgrade;
+        private System.Windows.Forms.Button btnBackup;
+        private System.Windows.Forms.Button btnCopyBackup;
+        private System.Windows.Forms.Button btnRestore;
+        private System.Windows.Forms.Button btnRepair;
+        private System.Windows.Forms.Button btnCompress;
+        private System.Windows.Forms.Button btnSaveSettings;
+        private System.Windows.Forms.Button btnStopServer;
+        private System.Windows.Forms.Button btnRestartServer;
+        private System.Windows.Forms.Button btnStopHelper;
+        private System.Windows.Forms.Button btnRestartFirebird;
+        private System.Windows.Forms.Button btnSQLInstances;
+        private System.Windows.Forms.Button btnCreateSQLDB;
+        private System.Windows.Forms.Button btnAttachSQLDB;
+    }
+}

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using Microsoft.VisualBasic;
 using System.Runtime.InteropServices;
-using BelreRixDataAccess;
 using QuavaTia.cwRE;
 
 

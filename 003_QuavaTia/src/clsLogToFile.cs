@@ -22,7 +22,8 @@ public class clsLogToFile
 		bcLogInfo = 0x00000004,
 		bcLogWarning = 0x00000008,
 		bcLogError = 0x00000010,
-		bcLogDebug = 0x00000020
+		bcLogDebug = 0x00000020,
+		bcLogNoHeader = 0x00000040
 	}
 
 	public static void CheckDebugMode()
@@ -34,7 +35,7 @@ public class clsLogToFile
 		catch (Exception e) { }
 	}
 
-	public static void WriteFile(string strMessage, LOGTYPE logType, bool blnWrite)
+	public static void WriteFile(string strMessage, LOGTYPE logType, bool blnWrite = true)
 	{
 		string strFileName;
 		string strLogMonth;

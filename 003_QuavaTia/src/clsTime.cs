@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
 using System.Runtime.InteropServices;
-using cwRoutines;
 
 namespace QuavaTia
 {

@@ -16,6 +16,7 @@ using Microsoft.VisualBasic;
 using CrystalDecisions;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports;
+using QuavaTia.galteRen;
 namespace QuavaTia
 {
 	public class miraLix : System.ServiceProcess.ServiceBase
@@ -130,6 +131,9 @@ namespace QuavaTia
 					
 					p.ResetAlertTime(); // reset the alert time
 					p.setDBBackupPath(); //added for DB backup files (CWAL-51)
+					new QuavaTia.galteRen.brFunc().setNextEmailScheduleTime();
+					new apFunc().setNextAPEmailScheduleTime();
+					new QuavaTia.cwPM.pmFunc().SetNextScheduleTime();
 				}
 				else
 				{

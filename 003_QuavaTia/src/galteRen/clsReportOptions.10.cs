@@ -8,7 +8,6 @@ using QuavaTia.Reports_;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.ReportSource;
 using CrystalDecisions.Shared;
-using cwAlert;
 using System.Net.Mail;
 using System.Net.Mime;
 using System.Globalization;

@@ -77,7 +77,7 @@ namespace QuavaTia.galteRen
 				// condition.
 				if (strCondition.Length > 32000)
 				{
-					QuavaTia.galteRen.clsLogToFile.WriteFile("Query Condition Length is greater than " + 32000, clsLogToFile.LOGTYPE.bcLogError, true);
+					clsLogToFile.WriteFile("Query Condition Length is greater than " + 32000, clsLogToFile.LOGTYPE.bcLogError, true);
 					QuavaTia.galteRen.clsEmailLogToFile.WriteFile("Query Condition Length is greater than " + 32000, clsEmailLogToFile.LOGTYPE.galterenLogInfo, true);
 				}
                 DateTime enddate = default(DateTime);
@@ -241,32 +241,32 @@ namespace QuavaTia.galteRen
 			}
 			catch (InvalidArgumentException objCRException)
 			{
-				QuavaTia.galteRen.clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				QuavaTia.galteRen.clsEmailLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
 			}
 			catch (EnterpriseException objCRException)
 			{
-				QuavaTia.galteRen.clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				QuavaTia.galteRen.clsEmailLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
 			}
 			catch (DataSourceException objCRException)
 			{
-				QuavaTia.galteRen.clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				QuavaTia.galteRen.clsEmailLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
 			}
 			catch (InternalException objCRException)
 			{
-				QuavaTia.galteRen.clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				QuavaTia.galteRen.clsEmailLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
 			}
 			catch (EngineException objCRException)
 			{
-				QuavaTia.galteRen.clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				QuavaTia.galteRen.clsEmailLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
 			}
 			catch (Exception objException)
 			{
-				QuavaTia.galteRen.clsLogToFile.WriteFile(Marshal.GetHRForException(objException) + ": " + objException.Message + "\r\n" + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				clsLogToFile.WriteFile(Marshal.GetHRForException(objException) + ": " + objException.Message + "\r\n" + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				QuavaTia.galteRen.clsEmailLogToFile.WriteFile(Marshal.GetHRForException(objException) + ": " + objException.Message + "\r\n" + objException.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
 			}
 			finally
@@ -334,7 +334,7 @@ namespace QuavaTia.galteRen
 				blnWith = true;
 				if (strCondition.Length > 32000)
 				{
-					QuavaTia.galteRen.clsLogToFile.WriteFile("Query Condition Length is greater than " + 32000, clsLogToFile.LOGTYPE.bcLogError, true);
+					clsLogToFile.WriteFile("Query Condition Length is greater than " + 32000, clsLogToFile.LOGTYPE.bcLogError, true);
 					QuavaTia.galteRen.clsEmailLogToFile.WriteFile("Query Condition Length is greater than " + 32000, clsEmailLogToFile.LOGTYPE.galterenLogInfo, true);
 				}
 
@@ -448,32 +448,32 @@ namespace QuavaTia.galteRen
 			}
 			catch (InvalidArgumentException objCRException)
 			{
-				QuavaTia.galteRen.clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				QuavaTia.galteRen.clsEmailLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
 			}
 			catch (EnterpriseException objCRException)
 			{
-				QuavaTia.galteRen.clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				QuavaTia.galteRen.clsEmailLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
 			}
 			catch (DataSourceException objCRException)
 			{
-				QuavaTia.galteRen.clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				QuavaTia.galteRen.clsEmailLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
 			}
 			catch (InternalException objCRException)
 			{
-				QuavaTia.galteRen.clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				QuavaTia.galteRen.clsEmailLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
 			}
 			catch (EngineException objCRException)
 			{
-				QuavaTia.galteRen.clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				clsLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				QuavaTia.galteRen.clsEmailLogToFile.WriteFile(Marshal.GetHRForException(objCRException) + ": " + objCRException.Message + "\r\n" + objCRException.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
 			}
 			catch (Exception objException)
 			{
-				QuavaTia.galteRen.clsLogToFile.WriteFile(Marshal.GetHRForException(objException) + ": " + objException.Message + "\r\n" + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				clsLogToFile.WriteFile(Marshal.GetHRForException(objException) + ": " + objException.Message + "\r\n" + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				QuavaTia.galteRen.clsEmailLogToFile.WriteFile(Marshal.GetHRForException(objException) + ": " + objException.Message + "\r\n" + objException.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
 			}
 			finally

@@ -3,7 +3,6 @@
 using System;
 using System.Data;
 using System.Threading;
-using Common;
 using QuavaTia.Reports_;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;

@@ -17,10 +17,8 @@ namespace QuavaTia.galteRen
     /// This class builds scheduled reports, exports them to a file and emails them. strCSVFilePath
     /// is static, so one CSV export's path is shared by every instance and thread.
     /// </summary>
-    internal class clsReportOptions
+    internal partial class clsReportOptions
     {
-        String strFilepath;
-        public static string strCSVFilePath;
 
         /// <summary>
         /// Description: This method is used for generating the keywords searched by time report and emailing it

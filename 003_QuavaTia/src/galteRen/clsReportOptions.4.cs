@@ -18,7 +18,6 @@ using QuavaTia.Reports_;
 using System.ComponentModel;
 
 using QuavaTia;
-using QuavaTia.fenmeDor;
 
 using System.Security.Cryptography;
 

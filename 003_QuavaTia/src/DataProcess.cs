@@ -1,0 +1,326 @@
+using System;
+using System.Data;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Microsoft.VisualBasic;
+
+namespace QuavaTia
+{
+	/// <summary>
+	/// Reads the fields of a received message and hands each command to its handler: field 1 is
+	/// the module (CWRE, CWBC, GALTEREN, BRIDAVEL, CWPM), field 2 the command.
+	/// </summary>
+	public class DataProcess
+	{
+		#region Fields
+		/// <summary>
+		/// Returns field n of a message whose fields are separated by character 11 and which
+		/// begins with one: for "\vCWRE\vCON\vPC1\v" field 1 is "CWRE" and field 3 "PC1". Field 0
+		/// or a field past the end gives "".
+		/// </summary>
+		public string getDataAt(string strData, int intField)
+		{
+			string[] arrFields = null;
+			if (string.IsNullOrEmpty(strData) || intField <= 0)
+			{
+				return "";
+			}
+			arrFields = strData.Split(Strings.Chr(11));
+			return intField < arrFields.Length ? arrFields[intField] : "";
+		}
+		#endregion
+
+		#region Connections
+		public bool clientInCollection(string strComputerName)
+		{
+			return !string.IsNullOrEmpty(strComputerName) && Config.g_clientCollection.Contains(strComputerName);
+		}
+
+		public void sendToClient(string strComputerName, string strData, string strModule)
+		{
+			Clt objClt = null;
+			if (clientInCollection(strComputerName))
+			{
+				objClt = (Clt)Config.g_clientCollection[strComputerName];
+				Config.g_dTS.Send(objClt.Item, strData, strComputerName);
+			}
+			else
+			{
+				clsLogToFile.WriteFile(strModule + ": Computer not connected: " + strComputerName, clsLogToFile.LOGTYPE.bcLogInfo, true);
+			}
+		}
+
+		public void sendToConsole(string strConsoleName, string strData)
+		{
+			Clt objConsole = null;
+			if (Config.g_consoleCollection.Contains(strConsoleName))
+			{
+				objConsole = (Clt)Config.g_consoleCollection[strConsoleName];
+				Config.g_dTS.Send(objConsole.Item, strData, strConsoleName);
+			}
+		}
+
+		public void FillComputerUserTable()
+		{
+			cwFunc objFunc = new cwFunc();
+			Config.g_dtComputerUser = objFunc.getComputerUserDetails();
+		}
+
+		/// <summary>
+		/// The console line of one computer, in the layout cwFunc.processUNI sends: mode, computer
+		/// ID, connection status, AP, BC, BR and PM flags, users, "0".
+		/// </summary>
+		public string getComputerStatus(string strComputerID, string strStatus, Clt objClt)
+		{
+			string strChr = Strings.Chr(11).ToString();
+			return strChr + Config.g_strCWmsg + strChr + "CON" + strChr + Config.Mode.Computer + strChr + strComputerID + strChr + strStatus + strChr
+				+ objClt.APEnabled + strChr + objClt.BCEnabled + strChr + objClt.BREnabled + strChr + objClt.PMEnabled + strChr + "" + strChr + "0" + strChr;
+		}
+
+		/// <summary>
+		/// A connection ended: a console leaves the console list, a client is marked disconnected.
+		/// </summary>
+		public void ConnectionClosed(stateObject state, bool blnConsole, bool blnUpload)
+		{
+			Collection colConnections = blnConsole ? Config.g_consoleCollection : (blnUpload ? Config.g_clientUploadCollection : Config.g_clientCollection);
+			if (string.IsNullOrEmpty(state.m_strComputerName) || !colConnections.Contains(state.m_strComputerName))
+			{
+				return;
+			}
+			// A newer connection of the same computer keeps its entry.
+			if (((Clt)colConnections[state.m_strComputerName]).Item != state.m_sktWorkSocket)
+			{
+				return;
+			}
+			colConnections.Remove(state.m_strComputerName);
+			clsLogToFile.WriteFile((blnConsole ? "Console" : "Client") + " disconnected: " + state.m_strComputerName, clsLogToFile.LOGTYPE.bcLogInfo, true);
+			if (!blnConsole && !blnUpload)
+			{
+				galteRen.clsProcessUpload.DisconnectComputer(state.m_strComputerName);
+			}
+		}
+		#endregion
+
+		#region Console (8990)
+		public void ProcessConsoleData(ref stateObject state, string strData)
+		{
+			string strModule = getDataAt(strData, 1);
+			string strCommand = getDataAt(strData, 2);
+			Socket skt = state.m_sktWorkSocket;
+			string strEndpoint = state.m_strComputerName;
+			cwFunc objFunc = new cwFunc();
+			cwBC.bcFunc objBC = new cwBC.bcFunc();
+			cwPM.pmFunc objPM = new cwPM.pmFunc();
+
+			clsLogToFile.WriteFile("CON: " + strModule + " " + strCommand + " from " + strEndpoint, clsLogToFile.LOGTYPE.bcLogDebug, true);
+			switch (strModule)
+			{
+				case Config.g_strCWmsg:
+					switch (strCommand)
+					{
+						case "CON": ConsoleConnected(ref state, strData); break;
+						case "UNI": objFunc.processCommandUNI(strData); break;
+						case "LMT": objFunc.processCommandLMT(strData); break;
+						case "CST": objFunc.processClientSettings(strData); break;
+						case "RST": objFunc.ProcessRedirectClients(strData); break;
+						case "CRO": objFunc.ProcessRestartOptions(); break;
+						case "VCL": objFunc.processClientLog(strData, strEndpoint); break;
+						case "RCD": objFunc.processRCD(strData, strEndpoint); break;
+						case "REF": objFunc.RefreshCW(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim()); break;
+						case "INS": new clsInstallPlugins().InstallPlugin(strData, ref skt); break;
+						default: Unknown("CON", strData); break;
+					}
+					break;
+				case Config.g_strBCmsg:
+					switch (strCommand)
+					{
+						case "ISH": objBC.processInternetCommand(strData); break;
+						case "AQO": objBC.processAdvancedQuotaCommand(strData); break;
+						case "BEL": objBC.ProcessDownloadFilterSettings(strData); break;
+						case "OST": objBC.processOfflineSettings(strData); break;
+						case "DWM": objBC.ProcessMessageSettings(strData); break;
+						case "BYE": objBC.ProcessByPassSettings(strData); break;
+						case "ASH": objBC.processScheduleAppBlocker(strData); break;
+						case "ABL": objBC.processBlockedProgramList(strData); break;
+						case "BPL": objBC.ProcessPortSettings(strData); break;
+						case "URL": objBC.processURL(strData); break;
+						case "CAT": objBC.processCategory(strData); break;
+						case "SFS": objBC.processSafeSearchSettings(strData); break;
+						case "ADS": objBC.processProxySettings(strData); break;
+						case "VFL": objBC.processCategoryLog(strData, strEndpoint); break;
+						case "VBL": objBC.ProcessBlockedURLData(strData, strEndpoint); break;
+						case "HFS": objBC.processHTTPSFilterSettings(strData); break;
+						case "HAS": objBC.ProcessHTTPSAdvancedSettings(strData); break;
+						case "GSI": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim(), strData, Config.g_strBCmsg); break;
+						default: Unknown("CON", strData); break;
+					}
+					break;
+				case Config.g_strAPmsg:
+					switch (strCommand)
+					{
+						case "AES": new apFunc().setNextAPEmailScheduleTime(); break;
+						default: Unknown("CON", strData); break;
+					}
+					break;
+				case Config.g_strPMmsg:
+					switch (strCommand)
+					{
+						case "SHT": objPM.ProcessShutdown(strData); break;
+						case "SHO": objPM.ProcessShutdownOptions(strData); break;
+						case "WOL": objPM.ProcessCommandWOL(strData); break;
+						case "LCK": objPM.ProcessLock(strData, ref skt); break;
+						case "APP": objPM.ProcessAdvancedPowerPolicies(strData); break;
+						case "SSH": objPM.SetNextScheduleTime(); break;
+						default: Unknown("CON", strData); break;
+					}
+					break;
+				default:
+					Unknown("CON", strData);
+					break;
+			}
+		}
+
+		/// <summary>
+		/// A console logs in with CON and its computer name (field 3); it is answered with the
+		/// status line of every connected computer.
+		/// </summary>
+		private void ConsoleConnected(ref stateObject state, string strData)
+		{
+			Clt objConsole = null;
+			string strComputerID = "";
+			state.m_strComputerName = getDataAt(strData, 3).Trim();
+			objConsole = new Clt(state.m_strComputerName, state.m_sktWorkSocket);
+			lock (Config.g_consoleCollection)
+			{
+				if (Config.g_consoleCollection.Contains(state.m_strComputerName))
+				{
+					Config.g_consoleCollection.Remove(state.m_strComputerName);
+				}
+				Config.g_consoleCollection.Add(objConsole, state.m_strComputerName);
+			}
+			clsLogToFile.WriteFile("Console connected: " + state.m_strComputerName + " version " + getDataAt(strData, 4), clsLogToFile.LOGTYPE.bcLogInfo, true);
+			foreach (Clt objClt in Config.g_clientCollection)
+			{
+				strComputerID = Config.g_objCompUser.GetComputerID(objClt.Name);
+				Config.g_dTS.Send(state.m_sktWorkSocket, getComputerStatus(strComputerID, "1", objClt), state.m_strComputerName);
+			}
+		}
+		#endregion
+
+		#region Clients (8991)
+		public void ProcessClientData(ref stateObject state, string strData)
+		{
+			string strModule = getDataAt(strData, 1);
+			string strCommand = getDataAt(strData, 2);
+			Socket skt = state.m_sktWorkSocket;
+			cwFunc objFunc = new cwFunc();
+			cwBC.bcFunc objBC = new cwBC.bcFunc();
+
+			switch (strModule + " " + strCommand)
+			{
+				case Config.g_strCWmsg + " CON": ClientConnected(ref state, strData); break;
+				case Config.g_strCWmsg + " UNI": objFunc.processUNI(ref state, ref skt); break;
+				case Config.g_strCWmsg + " gsi": objFunc.processClientGsi(skt, strData); break;
+				case Config.g_strCWmsg + " vcl": objFunc.processClientLogFile(skt, strData); break;
+				case Config.g_strCWmsg + " TST": break;
+				case Config.g_strBCmsg + " sta": objBC.processClientSchMessage(ref state, strData); break;
+				case Config.g_strBCmsg + " CLD": objBC.processCategoryFilterMessage(ref state, strData); break;
+				case Config.g_strBCmsg + " vfl": objBC.processCategoryLogFile(skt, strData); break;
+				case Config.g_strBCmsg + " vbl": objBC.processBlockedURLLogFile(skt, strData); break;
+				default: Unknown("CLT", strData); break;
+			}
+		}
+
+		/// <summary>
+		/// A client registers with CON: computer name, MAC address, IP address, client version and
+		/// alias (fields 3 to 7). The computer is stored as connected, listed, announced to the
+		/// consoles and sent its settings.
+		/// </summary>
+		private void ClientConnected(ref stateObject state, string strData)
+		{
+			int intNewClient = 0;
+			string strComputerName = getDataAt(strData, 3).Trim();
+			string strIP = getDataAt(strData, 5).Trim();
+			string strComputerID = "";
+			Clt objClt = null;
+			DataTable objFeatures = null;
+			cwFunc objFunc = new cwFunc();
+
+			if (strIP == "")
+			{
+				strIP = ((IPEndPoint)state.m_sktWorkSocket.RemoteEndPoint).Address.ToString();
+			}
+			Config.g_objCompUser.updateClientDetails(strComputerName, getDataAt(strData, 4).Trim(), strIP, getDataAt(strData, 6).Trim(), 1, ref intNewClient, getDataAt(strData, 7).Trim());
+			state.m_strComputerName = strComputerName;
+			if (state.m_lngKey != 0)
+			{
+				Config.g_Htable.Remove(state.m_lngKey);
+			}
+			strComputerID = Config.g_objCompUser.GetComputerID(strComputerName);
+			objClt = new Clt(strComputerName, state.m_sktWorkSocket);
+			if (strComputerID != "")
+			{
+				objFeatures = objFunc.getComputerFeatures(strComputerID);
+				foreach (DataRow dr in objFeatures.Rows)
+				{
+					objClt.APEnabled = Convert.ToInt16(dr["AP"]);
+					objClt.BCEnabled = Convert.ToInt16(dr["BC"]);
+					objClt.BREnabled = Convert.ToInt16(dr["BR"]);
+					objClt.PMEnabled = Convert.ToInt16(dr["PM"]);
+				}
+			}
+			lock (Config.g_clientCollection)
+			{
+				if (clientInCollection(strComputerName))
+				{
+					Config.g_clientCollection.Remove(strComputerName);
+				}
+				Config.g_clientCollection.Add(objClt, strComputerName);
+			}
+			clsLogToFile.WriteFile("CLT: Client connected: " + strComputerName + " (" + strIP + ") new=" + intNewClient + " Count=" + Config.g_clientCollection.Count, clsLogToFile.LOGTYPE.bcLogInfo, true);
+			FillComputerUserTable();
+			Config.g_dTS.refreshAllConsole(getComputerStatus(strComputerID, "1", objClt));
+			objFunc.RefreshCW(strComputerName);
+		}
+		#endregion
+
+		#region Uploads (8992)
+		/// <summary>
+		/// An upload connection names its computer with CON (field 3), so that the minute timer's
+		/// TST reaches it.
+		/// </summary>
+		public void ProcessUploadData(ref stateObject state, string strData)
+		{
+			string strCommand = getDataAt(strData, 2);
+			if (strCommand == "CON")
+			{
+				state.m_strComputerName = getDataAt(strData, 3).Trim();
+				if (state.m_lngKey != 0)
+				{
+					Config.g_UPLHtable.Remove(state.m_lngKey);
+				}
+				lock (Config.g_clientUploadCollection)
+				{
+					if (Config.g_clientUploadCollection.Contains(state.m_strComputerName))
+					{
+						Config.g_clientUploadCollection.Remove(state.m_strComputerName);
+					}
+					Config.g_clientUploadCollection.Add(new Clt(state.m_strComputerName, state.m_sktWorkSocket), state.m_strComputerName);
+				}
+				clsLogToFile.WriteFile("UPL: Client connected: " + state.m_strComputerName, clsLogToFile.LOGTYPE.bcLogInfo, true);
+			}
+			else if (strCommand != "TST")
+			{
+				Unknown("UPL", strData);
+			}
+		}
+		#endregion
+
+		private void Unknown(string strListener, string strData)
+		{
+			clsLogToFile.WriteFile(strListener + ": Unknown command: " + getDataAt(strData, 1) + " " + getDataAt(strData, 2), clsLogToFile.LOGTYPE.bcLogWarning, true);
+		}
+	}
+}

@@ -108,14 +108,14 @@ namespace Tests
         /// <summary>
         /// The next message whose module and command (fields 1 and 2) are the given ones, or null.
         /// </summary>
-        public string[] Expect(string module, string command, int timeoutMs = 20000)
+        public string[] Expect(string module, string command, int timeoutMs = 20000, Func<string[], bool> match = null)
         {
             DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
             string message;
             while (messages.TryTake(out message, Math.Max(0, (int)(end - DateTime.Now).TotalMilliseconds)))
             {
                 string[] fields = message.Split('\v');
-                if (fields.Length > 2 && fields[1] == module && fields[2] == command)
+                if (fields.Length > 2 && fields[1] == module && fields[2] == command && (match == null || match(fields)))
                 {
                     return fields;
                 }
@@ -221,13 +221,48 @@ namespace Tests
             {
                 console.Send("CWRE", "CON", "CONSOLE2", "5.4.200", "");
                 Thread.Sleep(1000);
-                using (Client("PC-REGISTER-TEST"))
+                using (var client = Client("PC-REGISTER-TEST"))
                 {
-                    string[] line = console.Expect("CWRE", "CON");
+                    Assert.NotNull(client.Expect("CWRE", "CST"));
+                    string id = Convert.ToString(server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0 AND CONNECTION_STATUS = 1", "PC-REGISTER-TEST"));
+                    Assert.NotEqual("", id);
+                    string[] line = console.Expect("CWRE", "CON", 20000, f => f[4] == id);
                     Assert.NotNull(line);
-                    object id = server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0 AND CONNECTION_STATUS = 1", "PC-REGISTER-TEST");
-                    Assert.Equal(Convert.ToString(id), line[4]);
+                    Assert.Equal("1", line[5]);
                 }
+            }
+        }
+        [ServerFact]
+        public void ConsoleCommand_ReachesTheClient_AndTheClientsReplyReachesTheConsole()
+        {
+            using (var client = Client("PC-COMMAND-TEST"))
+            using (var console = new Peer(8990, server.Crypto))
+            {
+                console.Send("CWRE", "CON", "CONSOLE3", "5.4.200", "");
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+                string id = Convert.ToString(server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", "PC-COMMAND-TEST"));
+
+                // View client log: the server asks the computer for its log on behalf of CONSOLE3.
+                console.Send("CWRE", "VCL", id, "1", "0");
+                string[] request = client.Expect("CWRE", "VCL");
+                Assert.NotNull(request);
+                Assert.Equal("CONSOLE3", request[3]);
+
+                client.Send("CWRE", "vcl", "CONSOLE3", "client log line");
+                string[] reply = console.Expect("CWRE", "vcl");
+                Assert.NotNull(reply);
+                Assert.Equal("client log line", reply[4]);
+            }
+        }
+
+        [ServerFact]
+        public void UnregisteredInstall_SendsTheClientNoLicensedSolution()
+        {
+            using (var client = Client("PC-LICENCE-TEST"))
+            {
+                string[] lcm = client.Expect("CWRE", "LCM");
+                Assert.NotNull(lcm);
+                Assert.Equal(new[] { "0", "0", "0", "0", "0" }, new[] { lcm[3], lcm[4], lcm[5], lcm[6], lcm[7] });
             }
         }
     }

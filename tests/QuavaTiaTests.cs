@@ -22,6 +22,13 @@ namespace Tests
         public const string ConnectionString = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Dialect=3;Charset=NONE;Pooling=false";
         public readonly Encrypt.crypto Crypto = new Encrypt.crypto();
         public readonly string LogDir = Path.Combine(Programs.BuildDir, "Log");
+        public const string BackupDir = "/tmp/srv003-backup/";
+        // The minute the scheduled work is set for, one to two minutes after the start.
+        public readonly DateTime ScheduleTime;
+        public readonly SmtpCatcher Smtp = new SmtpCatcher();
+        public string ScheduleError;
+        // A computer connected through the scheduled minute, in the group its power schedule is for.
+        public Peer PowerClient;
         private readonly Process server;
 
         public QuavaTiaServer()
@@ -33,6 +40,17 @@ namespace Tests
             key.Sort();
             typeof(Encrypt.crypto).GetField("arrPr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Crypto, key);
 
+            DateTime t = DateTime.Now.AddMinutes(2);
+            ScheduleTime = new DateTime(t.Year, t.Month, t.Day, t.Hour, t.Minute, 0);
+            try
+            {
+                Schedule();
+            }
+            catch (Exception ex)
+            {
+                ScheduleError = ex.Message;
+            }
+
             var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Programs.BuildDir, "miraLix.exe") + "\" /console")
             {
                 UseShellExecute = false,
@@ -43,6 +61,96 @@ namespace Tests
             for (int i = 0; i < 120 && !server.HasExited && !PortOpen(8990); i++)
             {
                 Thread.Sleep(500);
+            }
+            if (ScheduleError == null && !server.HasExited)
+            {
+                try
+                {
+                    SchedulePower();
+                }
+                catch (Exception ex)
+                {
+                    ScheduleError = ex.Message;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the work the server's timers run at ScheduleTime, the way the console and its
+        /// plug-ins store it: a database backup, an e-mailed AccessPatrol report (to the SMTP
+        /// server of this test) and the deletion of logs older than 30 days.
+        /// </summary>
+        private void Schedule()
+        {
+            if (Directory.Exists(BackupDir))
+            {
+                Directory.Delete(BackupDir, true);
+            }
+            Directory.CreateDirectory(BackupDir);
+            Process.Start("chmod", "777 " + BackupDir).WaitForExit();
+            Execute("UPDATE SETTINGS_TABLE SET ENABLE_BACKUP_SCH = 1, BACKUP_DAILY_WEEKLY_MONTHLY = 1, BACKUP_START_TIME = @p0, BACKUP_LAST_SCH_TIME = NULL, BACKUP_PATH = @p1", ScheduleTime, BackupDir);
+
+            Execute("EXECUTE PROCEDURE EMAIL_SET_SETTINGS_AP(@p0, @p1, '', '127.0.0.1', @p2, 0, '', '', 0, 0, 0)", "BelreRix Server", "server@localhost", Smtp.Port);
+            object profile = Scalar("SELECT PROFILE_ID FROM PROFILE_PUT_AP(@p0, 1)", "srv003 devices");
+            Execute("EXECUTE PROCEDURE PROFILE_DETAILS_PUT_AP(@p0, 1, 10, 0, 0, 0, 0, 0, 20, 1, NULL, NULL, @p1)", profile, new string('1', 168));
+            Execute("EXECUTE PROCEDURE EMAIL_PUT_SCHEDULER_AP(0, 'admin@localhost', @p0, 0, 1, 0, @p1)", profile, ScheduleTime);
+
+            Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://old.example/', 'old.example', DATEADD(-100 DAY TO CURRENT_TIMESTAMP))");
+            Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://new.example/', 'new.example', CURRENT_TIMESTAMP)");
+            Execute("EXECUTE PROCEDURE SET_DB_SCH(0, '1000', 30, @p0, 1)", ScheduleTime.ToString("hh:mm tt", CultureInfo.GetCultureInfo("en-US")));
+        }
+
+        /// <summary>
+        /// A shutdown at ScheduleTime for the group of a connected computer; the console tells the
+        /// server its power schedules changed (CWPM SSH), as the power plug-in has it do.
+        /// </summary>
+        private void SchedulePower()
+        {
+            PowerClient = new Peer(8991, Crypto);
+            PowerClient.Send("CWRE", "CON", "PC-POWER-TEST", "00-11-22-33-44-66", "127.0.0.1", "5.4.200", "power alias");
+            PowerClient.Expect("CWRE", "CST");
+            object group = Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-POWER-TEST'");
+            Execute("INSERT INTO GROUP_SHT_SCHEDULER_TABLE (GROUP_ID, DAILY_WEEKLY, WEEKDAYS, SCH_TYPE, SCH_TIME) VALUES (@p0, 1, 0, 1, @p1)", group, ScheduleTime);
+            Execute("UPDATE OR INSERT INTO GROUP_SHUTDOWN_DETAILS (GROUP_ID, ENABLE_SHT_SCH, ENABLE_SHT_MSG, SHUTDOWN_INTERVAL, SHUTDOWN_MESSAGE) VALUES (@p0, 1, 1, 5, 'Shutting down') MATCHING (GROUP_ID)", group);
+            using (var console = new Peer(8990, Crypto))
+            {
+                console.Send("CWRE", "CON", "CONSOLE-POWER", "5.4.200", "");
+                console.Send("CWPM", "SSH", Convert.ToString(group), "0");
+                Thread.Sleep(1000);
+            }
+        }
+
+        /// <summary>
+        /// Waits until the scheduled minute has passed and the condition holds, at most 40
+        /// seconds beyond it.
+        /// </summary>
+        public bool WaitForSchedule(Func<bool> condition)
+        {
+            DateTime end = ScheduleTime.AddSeconds(40);
+            while (DateTime.Now < end)
+            {
+                if (DateTime.Now >= ScheduleTime && condition())
+                {
+                    return true;
+                }
+                Thread.Sleep(1000);
+            }
+            return condition();
+        }
+
+        public void Execute(string sql, params object[] args)
+        {
+            using (var con = new FbConnection(ConnectionString))
+            {
+                con.Open();
+                using (var cmd = new FbCommand(sql, con))
+                {
+                    for (int i = 0; i < args.Length; i++)
+                    {
+                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                    }
+                    cmd.ExecuteNonQuery();
+                }
             }
         }
 
@@ -73,10 +181,84 @@ namespace Tests
 
         public void Dispose()
         {
+            if (PowerClient != null)
+            {
+                PowerClient.Dispose();
+            }
             if (!server.HasExited)
             {
                 server.Kill();
             }
+            Smtp.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// A minimal SMTP server on 127.0.0.1 that keeps each message it is given.
+    /// </summary>
+    public sealed class SmtpCatcher : IDisposable
+    {
+        private readonly TcpListener listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
+        public readonly ConcurrentQueue<string> Messages = new ConcurrentQueue<string>();
+
+        public SmtpCatcher()
+        {
+            listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        public int Port
+        {
+            get { return ((System.Net.IPEndPoint)listener.LocalEndpoint).Port; }
+        }
+
+        private void Serve()
+        {
+            try
+            {
+                while (true)
+                {
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
+                    using (var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
+                    {
+                        writer.WriteLine("220 localhost");
+                        string line;
+                        var message = new StringBuilder();
+                        while ((line = reader.ReadLine()) != null)
+                        {
+                            string verb = line.Split(' ')[0].ToUpperInvariant();
+                            if (verb == "DATA")
+                            {
+                                writer.WriteLine("354 go on");
+                                while ((line = reader.ReadLine()) != null && line != ".")
+                                {
+                                    message.AppendLine(line);
+                                }
+                                Messages.Enqueue(message.ToString());
+                                writer.WriteLine("250 queued");
+                            }
+                            else if (verb == "QUIT")
+                            {
+                                writer.WriteLine("221 bye");
+                                break;
+                            }
+                            else
+                            {
+                                message.AppendLine(line);
+                                writer.WriteLine(verb == "EHLO" ? "250 localhost" : "250 ok");
+                            }
+                        }
+                    }
+                }
+            }
+            catch (SocketException) { }
+            catch (ObjectDisposedException) { }
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
         }
     }
 
@@ -264,6 +446,41 @@ namespace Tests
                 Assert.NotNull(lcm);
                 Assert.Equal(new[] { "0", "0", "0", "0", "0" }, new[] { lcm[3], lcm[4], lcm[5], lcm[6], lcm[7] });
             }
+        }
+        [ServerFact]
+        public void ScheduledReport_IsMailedToTheLocalSmtpServer()
+        {
+            Assert.Null(server.ScheduleError);
+            Assert.True(server.WaitForSchedule(() => !server.Smtp.Messages.IsEmpty), "no mail by " + server.ScheduleTime);
+            string mail;
+            server.Smtp.Messages.TryPeek(out mail);
+            Assert.Contains("RCPT TO:<admin@localhost>", mail);
+            Assert.Contains("srv003 devices - All Devices Accessed", mail);
+        }
+
+        [ServerFact]
+        public void ScheduledBackup_WritesTheDatabaseBackupFile()
+        {
+            Assert.Null(server.ScheduleError);
+            Assert.True(server.WaitForSchedule(() => Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD").Length > 0), "no backup by " + server.ScheduleTime);
+            Assert.True(new FileInfo(Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD")[0]).Length > 0);
+        }
+        [ServerFact]
+        public void ScheduledShutdown_IsSentToTheComputersOfTheGroup()
+        {
+            Assert.Null(server.ScheduleError);
+            string[] shutdown = server.PowerClient.Expect("CWPM", "SHT", (int)(server.ScheduleTime.AddSeconds(40) - DateTime.Now).TotalMilliseconds);
+            Assert.NotNull(shutdown);
+            Assert.Equal("1", shutdown[3]);
+            Assert.Equal("Shutting down", shutdown[5]);
+        }
+
+        [ServerFact]
+        public void ScheduledAutoDelete_RemovesTheLogsOlderThanItsDays()
+        {
+            Assert.Null(server.ScheduleError);
+            Assert.True(server.WaitForSchedule(() => Convert.ToInt32(server.Scalar("SELECT COUNT(*) FROM URL_LOG_TABLE WHERE URL = 'http://old.example/'")) == 0), "old log still there after " + server.ScheduleTime);
+            Assert.Equal(1, Convert.ToInt32(server.Scalar("SELECT COUNT(*) FROM URL_LOG_TABLE WHERE URL = 'http://new.example/'")));
         }
     }
 }

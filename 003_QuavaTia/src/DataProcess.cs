@@ -128,7 +128,10 @@ namespace QuavaTia
 						case "CRO": objFunc.ProcessRestartOptions(); break;
 						case "VCL": objFunc.processClientLog(strData, strEndpoint); break;
 						case "RCD": objFunc.processRCD(strData, strEndpoint); break;
-						case "REF": objFunc.RefreshCW(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim()); break;
+						case "REF": objFunc.RefreshCW(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 4)).Trim()); break;
+						case "DBS": objFunc.setNextBackupScheduleTime(); break;
+						case "LCM": SendToAllClients(objFunc.SendLicDetailsToClient); break;
+						case "GSI": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + "GSI" + Strings.Chr(11) + strEndpoint + Strings.Chr(11), Config.g_strCWmsg); break;
 						case "INS": new clsInstallPlugins().InstallPlugin(strData, ref skt); break;
 						default: Unknown("CON", strData); break;
 					}
@@ -153,7 +156,7 @@ namespace QuavaTia
 						case "VBL": objBC.ProcessBlockedURLData(strData, strEndpoint); break;
 						case "HFS": objBC.processHTTPSFilterSettings(strData); break;
 						case "HAS": objBC.ProcessHTTPSAdvancedSettings(strData); break;
-						case "GSI": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim(), strData, Config.g_strBCmsg); break;
+						case "GSI": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + "GSI" + Strings.Chr(11) + strEndpoint + Strings.Chr(11), Config.g_strCWmsg); break;
 						default: Unknown("CON", strData); break;
 					}
 					break;
@@ -179,6 +182,14 @@ namespace QuavaTia
 				default:
 					Unknown("CON", strData);
 					break;
+			}
+		}
+
+		private void SendToAllClients(Action<string> objSend)
+		{
+			foreach (Clt objClt in Config.g_clientCollection)
+			{
+				objSend(objClt.Name);
 			}
 		}
 

@@ -132,7 +132,7 @@ namespace QuavaTia
 						case "DBS": objFunc.setNextBackupScheduleTime(); break;
 						case "LCM": SendToAllClients(objFunc.SendLicDetailsToClient); break;
 						case "GSI": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + "GSI" + Strings.Chr(11) + strEndpoint + Strings.Chr(11), Config.g_strCWmsg); break;
-						case "INS": new clsInstallPlugins().InstallPlugin(strData, ref skt); break;
+						case "PAC": ConsoleVersion(state.m_sktWorkSocket, strEndpoint, getDataAt(strData, 3)); break;
 						default: Unknown("CON", strData); break;
 					}
 					break;
@@ -182,6 +182,18 @@ namespace QuavaTia
 				default:
 					Unknown("CON", strData);
 					break;
+			}
+		}
+
+		/// <summary>
+		/// A remote console older than the server (by major, minor and build) is told it needs
+		/// the patch (PAN).
+		/// </summary>
+		private void ConsoleVersion(Socket skt, string strConsoleName, string strVersion)
+		{
+			if (Config.g_objGeneral.CompareVersions(strVersion, Config.g_objGeneral.getMyversion(), 3) < 0)
+			{
+				Config.g_dTS.Send(skt, Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + "PAN" + Strings.Chr(11), strConsoleName);
 			}
 		}
 

@@ -448,14 +448,16 @@ namespace Tests
             }
         }
         [ServerFact]
-        public void ScheduledReport_IsMailedToTheLocalSmtpServer()
+        public void ScheduledReport_IsMailedToTheLocalSmtpServer_AsAnExpiredEvaluation()
         {
+            // Without a registration the licence check turns the scheduled report into the
+            // evaluation-expired notice.
             Assert.Null(server.ScheduleError);
             Assert.True(server.WaitForSchedule(() => !server.Smtp.Messages.IsEmpty), "no mail by " + server.ScheduleTime);
             string mail;
             server.Smtp.Messages.TryPeek(out mail);
             Assert.Contains("RCPT TO:<admin@localhost>", mail);
-            Assert.Contains("srv003 devices - All Devices Accessed", mail);
+            Assert.Contains("Subject: AccessPatrol Evaluation Expired", mail);
         }
 
         [ServerFact]

@@ -2,13 +2,9 @@ using System;
 using System.Threading;
 using Microsoft.Win32;
 using System.Windows.Forms;
-using CWRegistration;
-using BelreRix.BelreRixInterface;
 using System.Security.Cryptography.X509Certificates;
-using BelreRix.CWPluginInterface;
 using System.Collections;
 using System.Security.Principal;
-using cwTransferUtility;
 using System.Resources;
 using System.Globalization;
 
@@ -38,7 +34,7 @@ namespace BelreRix
 	/// Process-wide state shared by every console form. All members are static, so a write from one
 	/// form or thread is seen by all the others, and an instance holds no separate copy.
 	/// </summary>
-	public class Config
+	public partial class Config
 	{
 		
 

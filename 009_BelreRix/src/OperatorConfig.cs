@@ -1,8 +1,7 @@
-using BelreRix.Warnings;
 
 namespace BelreRix
 {   
-    public class OperatorConfig
+    public partial class OperatorConfig
     {
         #region "Constructors"
 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using cwDAL;
 using FirebirdSql.Data.FirebirdClient;
 using Microsoft.VisualBasic;
 using System.Runtime.InteropServices;

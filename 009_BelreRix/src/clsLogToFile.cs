@@ -62,6 +62,14 @@ namespace BelreRix
         //'RETURN VALUE:
         //'                     
         //===============================================================================
+        /// <summary>
+        /// The two-argument form the callers use: the entry carries its time.
+        /// </summary>
+        public static void WriteFile(string strData, LOGTYPE intLogType)
+        {
+            WriteFile(strData, intLogType, true);
+        }
+
         public static void WriteFile(string strData, LOGTYPE intLogType, bool blnLogTime)
         {
             System.IO.FileInfo objFile = null;

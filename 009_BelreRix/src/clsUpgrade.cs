@@ -4,7 +4,6 @@ using System.Data;
 using System.Diagnostics;
 using Microsoft.VisualBasic;
 using System.Runtime.InteropServices;
-using BelreRixInterface;
 
 namespace BelreRix
 {

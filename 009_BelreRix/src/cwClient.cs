@@ -1,8 +1,8 @@
 using System;
+using EvnoLor;
 using System.Data;
 using System.Windows.Forms;
 
-using BelreRix.EvnoLor;
 
 
 namespace BelreRix

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using BelreRixInterface;
 using System.Net.Sockets;
 using Microsoft.VisualBasic;
 

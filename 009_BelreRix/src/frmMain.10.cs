@@ -11,7 +11,6 @@ using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Win32;
 using static BelreRix.Config;
 using static BelreRix.OperatorConfig;
-using static BelreRix.SubFunctions;
 
 namespace BelreRix
 {

@@ -1,8 +1,7 @@
 namespace BelreRix
 {
 #region usings
-using BelreRix.Plugins;
-using OperatorConfig;
+using static BelreRix.OperatorConfig;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -20,9 +20,6 @@ using System.DirectoryServices;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
 using Microsoft.VisualBasic;
-using FireBirdTableHandling = BelreRix.clsFireBirdEMConn;
-using SQLiteTableHandling = BelreRix.clsSQLiteKeyLog;
-using recufunc = BelreRix.recu;
 
 
 namespace BelreRix

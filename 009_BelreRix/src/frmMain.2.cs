@@ -332,7 +332,7 @@ namespace BelreRix
 		/// Records in m_bLoadAllAddins whether the plugins loaded. If LoadPlugins throws, the field
 		/// keeps its previous value and that value is returned.
 		/// </summary>
-		private bool CheckAddinSettings()
+		internal bool CheckAddinSettings()
 		{
 			try
 			{

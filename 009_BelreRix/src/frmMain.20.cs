@@ -7,7 +7,6 @@ using System.Data.Odbc;
 using System.ServiceProcess;
 using EvnoLor;
 using System.Diagnostics;
-using CWCommands;
 
 namespace BelreRix
 {

@@ -7,7 +7,6 @@ using System.Security.Permissions;
 using System.Security.Principal;
 using System.Windows.Forms;
 using EvnoLor;
-using BelreRixInterface;
 
 
 namespace BelreRix

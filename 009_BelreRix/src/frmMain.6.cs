@@ -169,7 +169,7 @@ namespace BelreRix
 									}
 									else
 									{
-										this.setStatusBarClientCounts();
+										setStatusBarClientCounts();
 										lvwPC.Remove();
 										this.TreeSystemDelete(this.trePC.Nodes[0], tag1);
 									}
@@ -180,7 +180,7 @@ namespace BelreRix
 								}
 								else
 								{
-									this.setStatusBarClientCounts();
+									setStatusBarClientCounts();
 									lvwPC.Remove();
 									this.TreeSystemDelete(this.trePC.Nodes[0], tag1);
 								}
@@ -235,7 +235,7 @@ namespace BelreRix
 							if (frmMain.objNode.deleteSystem(this.trePC.SelectedNode.Tag.ToString()))
 							{
 								this.trePC.Nodes.Remove(this.trePC.SelectedNode);
-								this.setStatusBarClientCounts();
+								setStatusBarClientCounts();
 							}
 							else
 							{
@@ -245,7 +245,7 @@ namespace BelreRix
 						else if (frmMain.objNode.deleteUser(this.trePC.SelectedNode.Tag.ToString()))
 						{
 							this.trePC.Nodes.Remove(this.trePC.SelectedNode);
-							this.setStatusBarClientCounts();
+							setStatusBarClientCounts();
 						}
 						else
 						{
@@ -285,7 +285,7 @@ namespace BelreRix
 										}
 										else
 										{
-											this.setStatusBarClientCounts();
+											setStatusBarClientCounts();
 											lvwUser.Remove();
 											this.TreeSystemDelete(this.treUser.Nodes[0], tag3);
 										}
@@ -296,7 +296,7 @@ namespace BelreRix
 									}
 									else
 									{
-										this.setStatusBarClientCounts();
+										setStatusBarClientCounts();
 										lvwUser.Remove();
 										this.TreeSystemDelete(this.treUser.Nodes[0], tag3);
 									}
@@ -336,7 +336,7 @@ namespace BelreRix
 								if (frmMain.objNode.deleteSystem(this.treUser.SelectedNode.Tag.ToString()))
 								{
 									this.treUser.Nodes.Remove(this.treUser.SelectedNode);
-									this.setStatusBarClientCounts();
+									setStatusBarClientCounts();
 								}
 								else
 								{
@@ -346,7 +346,7 @@ namespace BelreRix
 							else if (frmMain.objNode.deleteUser(this.treUser.SelectedNode.Tag.ToString()))
 							{
 								this.treUser.Nodes.Remove(this.treUser.SelectedNode);
-								this.setStatusBarClientCounts();
+								setStatusBarClientCounts();
 							}
 							else
 							{
@@ -497,7 +497,7 @@ namespace BelreRix
 				if (Marshal.GetHRForException(exception) == -2147467262)
 				{
 					MessageBox.Show("The group/computer you are trying to access is removed. Press OK to refresh the console.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-					this.menuRefresh();
+					menuRefresh();
 				}
 				else
 				{
@@ -909,7 +909,7 @@ namespace BelreRix
 				if (Marshal.GetHRForException(exception) == -2147467262)
 				{
 					MessageBox.Show("The group/computer you are trying to access is removed. Press OK to refresh the console.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-					this.menuRefresh();
+					menuRefresh();
 				}
 				else
 				{

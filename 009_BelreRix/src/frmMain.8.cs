@@ -54,7 +54,7 @@ namespace BelreRix
 
                         this.DisableMenuitems(trePC.SelectedNode.ImageIndex);
 
-                        this.SetTickImage(Convert.ToInt32(trePC.SelectedNode.Tag), Convert.ToInt32(trePC.SelectedNode.Tag), trePC.SelectedNode.ImageIndex, 0, ref flpMainPanel);
+                        SetTickImage(Convert.ToInt32(trePC.SelectedNode.Tag), Convert.ToInt32(trePC.SelectedNode.Tag), trePC.SelectedNode.ImageIndex, 0, ref flpMainPanel);
                     }
                     else
                     {
@@ -62,7 +62,7 @@ namespace BelreRix
 
                         this.DisableMenuitems(trePC.SelectedNode.ImageIndex);
 
-                        this.SetTickImage(Convert.ToInt32(trePC.SelectedNode.Tag), Convert.ToInt32(trePC.SelectedNode.Tag), trePC.SelectedNode.ImageIndex, 0, ref flpMainPanel);
+                        SetTickImage(Convert.ToInt32(trePC.SelectedNode.Tag), Convert.ToInt32(trePC.SelectedNode.Tag), trePC.SelectedNode.ImageIndex, 0, ref flpMainPanel);
                     }
                 }
 

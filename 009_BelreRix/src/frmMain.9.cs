@@ -4,8 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using BelreRix.CSharpCustomTabControl;
-using BelreRix.ListViewSorter;
+using CSharpCustomTabControl;
+using ListViewSorter;
 
 namespace BelreRix
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using BelreRixInterface;
+using BelreRixInterface = BelreRix;
 using System.Net;
 using System.Diagnostics;
 using BelreRix;
@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 using System.ServiceProcess;
 using System.Management;
 using System.Drawing;
-using BelreRix.WebCategories;
  
 namespace BelreRix 
 { 

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Win32;
 using System.Security;
 using System.Management;
-using CWUtilities;
 using System.Runtime.InteropServices;
 
 namespace BelreRix

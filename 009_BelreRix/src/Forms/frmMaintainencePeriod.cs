@@ -1,0 +1,43 @@
+using System;
+using System.Windows.Forms;
+
+namespace BelreRix
+{
+    /// <summary>The notice that the maintenance period of the licence is ending.</summary>
+    public class frmMaintainencePeriod : Form
+    {
+        internal Label lblMessage;
+        internal CheckBox chkDontShow;
+
+        public frmMaintainencePeriod()
+        {
+            DialogLayout.Message(this, "Maintenance Period", "Your maintenance period ends soon. Renew it to keep receiving updates and support.");
+            lblMessage = (Label)Controls["lblMessage"];
+            chkDontShow = new CheckBox();
+            chkDontShow.Name = "chkDontShow";
+            chkDontShow.Text = "Do not show this again";
+            chkDontShow.SetBounds(12, 95, 250, 22);
+            Controls.Add(chkDontShow);
+            FormClosed += delegate
+            {
+                if (chkDontShow.Checked)
+                {
+                    Config.g_objOptions.setShowMaintenanceWindow(0);
+                }
+            };
+        }
+
+        /// <summary>Whether the notice is still wanted (the option kept in the database).</summary>
+        public bool ShowMaintenanceWnd()
+        {
+            try
+            {
+                return Config.g_objOptions.getShowMaintenanceWindow() == 1;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+    }
+}

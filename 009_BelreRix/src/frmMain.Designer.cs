@@ -6,8 +6,8 @@ namespace BelreRix
 
         public frmMain()
         {
-            InitializeComponent();
             m_PluginManager = new CWPluginManager();
+            InitializeComponent();
             m_PluginManager.ProjectFramework = this;
             m_PluginManager.m_FrameworkApp = this;
         }

@@ -94,6 +94,8 @@ namespace BelreRix
                     {
                         if (Config.g_frmCon != null)
                         {
+                            // The dialog may not be shown yet; it can only be closed once it is.
+                            while (!Config.g_frmCon.IsHandleCreated && Config.g_threadConnect.IsAlive) Thread.Sleep(10);
                             if (Config.g_frmCon.InvokeRequired)
                             {
                                 Config.g_frmCon.Invoke(closeDelegate);

@@ -691,7 +691,7 @@ namespace BelreRix
                 strAddinAssembly=strAddinAssembly+@"\"+strAddinFolderName;
 
 
-                arrAssemblies=Directory.GetFiles(strAddinAssembly,"*.DLL");
+                arrAssemblies=Directory.GetFiles(strAddinAssembly,"*.dll");
 				// Sorting fixes the initialization order by full path. Directory.GetFiles does not
 				// guarantee any order.
 				Array.Sort(arrAssemblies);
@@ -702,7 +702,7 @@ namespace BelreRix
 						//Full Path and File Name
 						strTemp=arrAssemblies[i];
 						//File Name (Short)
-						strShortTemp=arrAssemblies[i].Substring(arrAssemblies[i].LastIndexOf(@"\")+1,arrAssemblies[i].Length-arrAssemblies[i].LastIndexOf(@"\")-1);
+						strShortTemp=Path.GetFileName(arrAssemblies[i]);
 
 						strInterfaceName=GetMainInterfaceName(strShortTemp);
 
@@ -778,7 +778,7 @@ namespace BelreRix
 				strAddinPath=Application.StartupPath;
 				strAddinPath=strAddinPath+@"\"+strAddinAssembly;
 
-				arrAssemblies=Directory.GetFiles(strAddinPath,"*.DLL");
+				arrAssemblies=Directory.GetFiles(strAddinPath,"*.dll");
 				intArrayUpperBound=arrAssemblies.Length;
 
 				for (int i=0; i<intArrayUpperBound;i++)
@@ -786,7 +786,7 @@ namespace BelreRix
 					//Full Path and File Name
 					strTemp=arrAssemblies[i];
 					//File Name (Short)
-					strShortTemp=arrAssemblies[i].Substring(arrAssemblies[i].LastIndexOf(@"\")+1,arrAssemblies[i].Length-arrAssemblies[i].LastIndexOf(@"\")-1);
+					strShortTemp=Path.GetFileName(arrAssemblies[i]);
 
 					strInterfaceName=GetMainInterfaceName(strShortTemp);
 
@@ -842,7 +842,7 @@ namespace BelreRix
                 strAddinPath=Application.StartupPath;
                 strAddinPath=strAddinPath+@"\"+strAddinAssembly;
 
-                arrAssemblies=Directory.GetFiles(strAddinPath,"*.DLL");
+                arrAssemblies=Directory.GetFiles(strAddinPath,"*.dll");
                 intArrayUpperBound=arrAssemblies.Length;
 
                 for (int i=0; i<intArrayUpperBound;i++)
@@ -850,7 +850,7 @@ namespace BelreRix
                     //Full Path and File Name
                     strTemp=arrAssemblies[i];
                     //File Name (Short)
-                    strShortTemp=arrAssemblies[i].Substring(arrAssemblies[i].LastIndexOf(@"\")+1,arrAssemblies[i].Length-arrAssemblies[i].LastIndexOf(@"\")-1);
+                    strShortTemp=Path.GetFileName(arrAssemblies[i]);
 
                     strInterfaceName=GetMainInterfaceName(strShortTemp);
 
@@ -903,7 +903,7 @@ namespace BelreRix
                 strAddinPath=Application.StartupPath;
                 strAddinPath=strAddinPath+@"\"+strAddinAssembly;
 
-                arrAssemblies=Directory.GetFiles(strAddinPath,"*.DLL");
+                arrAssemblies=Directory.GetFiles(strAddinPath,"*.dll");
                 intArrayUpperBound=arrAssemblies.Length;
 
                 for (int i=0; i<intArrayUpperBound;i++)
@@ -911,7 +911,7 @@ namespace BelreRix
                     //Full Path and File Name
                     strTemp=arrAssemblies[i];
                     //File Name (Short)
-                    strShortTemp=arrAssemblies[i].Substring(arrAssemblies[i].LastIndexOf(@"\")+1,arrAssemblies[i].Length-arrAssemblies[i].LastIndexOf(@"\")-1);
+                    strShortTemp=Path.GetFileName(arrAssemblies[i]);
 
                     strInterfaceName=GetMainInterfaceName(strShortTemp);
 

@@ -25,6 +25,7 @@ namespace BelreRix
         {
             this.components = new System.ComponentModel.Container();
             this.ImgList = new System.Windows.Forms.ImageList(this.components);
+            this.ImageList1 = new System.Windows.Forms.ImageList(this.components);
             this.ImgListCW = new System.Windows.Forms.ImageList(this.components);
             this.ImportUsersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.OperatorsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -159,6 +160,9 @@ namespace BelreRix
             this.splitMain.Panel2.SuspendLayout();
             this.splitMain.SuspendLayout();
             this.SuspendLayout();
+            this.ImageList1.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.ImageList1.ImageSize = new System.Drawing.Size(16, 16);
+            for (int i = 0; i < 40; i++) this.ImageList1.Images.Add(global::BelreRix.Properties.Resources.th4);
             this.ImgList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             this.ImgList.ImageSize = new System.Drawing.Size(16, 16);
             for (int i = 0; i < 40; i++) this.ImgList.Images.Add(global::BelreRix.Properties.Resources.th4);
@@ -658,6 +662,8 @@ namespace BelreRix
         }
 
         internal System.Windows.Forms.ImageList ImgList;
+        /// <summary>The command images the plug-ins borrow for their panels.</summary>
+        public System.Windows.Forms.ImageList ImageList1;
         internal System.Windows.Forms.ImageList ImgListCW;
         internal System.Windows.Forms.ToolStripMenuItem ImportUsersMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem OperatorsMenuItem;

@@ -26,6 +26,7 @@ namespace BelreRix
             this.components = new System.ComponentModel.Container();
             this.ImgList = new System.Windows.Forms.ImageList(this.components);
             this.ImageList1 = new System.Windows.Forms.ImageList(this.components);
+            this.ilsTempPanel = new System.Windows.Forms.ImageList(this.components);
             this.ImgListCW = new System.Windows.Forms.ImageList(this.components);
             this.ImportUsersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.OperatorsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -160,6 +161,9 @@ namespace BelreRix
             this.splitMain.Panel2.SuspendLayout();
             this.splitMain.SuspendLayout();
             this.SuspendLayout();
+            this.ilsTempPanel.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.ilsTempPanel.ImageSize = new System.Drawing.Size(16, 16);
+            for (int i = 0; i < 60; i++) this.ilsTempPanel.Images.Add(global::BelreRix.Properties.Resources.th4);
             this.ImageList1.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             this.ImageList1.ImageSize = new System.Drawing.Size(16, 16);
             for (int i = 0; i < 40; i++) this.ImageList1.Images.Add(global::BelreRix.Properties.Resources.th4);

@@ -1,0 +1,261 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BelreRix;
+using FirebirdSql.Data.FirebirdClient;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The console (009) as its start sets it up, against the local CWNPFB: the installer's
+    /// registry values, the settings and database kind, frmMain with its plug-in manager, an
+    /// administrator (security off) and LoadDetails. An install without a licence is what runs.
+    /// </summary>
+    public class BelreRixConsole : IDisposable
+    {
+        public const string ConnectionString = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Dialect=3;Charset=NONE;Pooling=false";
+        public const string ConsoleKey = @"SOFTWARE\Wow6432Node\BelreRix\cwConsole";
+        public const string ServerKey = @"SOFTWARE\Wow6432Node\BelreRix\miraLix";
+
+        public BelreRixConsole()
+        {
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(ServerKey))
+            {
+                k.SetValue("DatabaseType", "0");
+            }
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(ConsoleKey))
+            {
+                k.SetValue("Server", "localhost");
+                k.SetValue("Port", "8990");
+                k.SetValue("Product_Version", "5.4.200.0");
+            }
+            Execute("UPDATE SETTINGS_TABLE SET ENABLE_SECURITY = 0");
+
+            // Program.Main's steps before the connection.
+            Config.g_cLOCALCULTURE = Thread.CurrentThread.CurrentCulture;
+            Config.strArguments = new string[0];
+            registry.setRegistryPath();
+            socketConsole.getCultureInfo();
+            socketConsole.setDateTimeFormat();
+            EvnoLor.ExecuteQueries.isdbFBorSQL();
+            Config.g_frmMain = new frmMain();
+            // Security is off: the administrator, as after the log-on.
+            frmLogin.SetAdministrator();
+            Config.g_frmMain.LoadAllAddins(Config.g_frmMain.CheckAddinSettings());
+            Config.g_frmMain.LoadDetails();
+        }
+
+        public static int Execute(string sql, params object[] values)
+        {
+            using (var con = new FbConnection(ConnectionString))
+            using (var cmd = new FbCommand(sql, con))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                con.Open();
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        public static object Scalar(string sql, params object[] values)
+        {
+            using (var con = new FbConnection(ConnectionString))
+            using (var cmd = new FbCommand(sql, con))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                con.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        public void Dispose()
+        {
+            Config.g_frmMain.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Skipped while CWNPFB lacks the console's tables and procedures (the 013 schema and upgrade,
+    /// and 013_CalnoRa/db/parts/009.sql).
+    /// </summary>
+    public sealed class ConsoleFactAttribute : FactAttribute
+    {
+        public ConsoleFactAttribute()
+        {
+            try
+            {
+                if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME IN ('GROUP_GET_ROOT', 'OPERATOR_GET_ID')")) < 2
+                    || Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'")) == 0)
+                {
+                    Skip = "database CWNPFB has no console procedures yet";
+                }
+            }
+            catch (FbException ex)
+            {
+                Skip = "database CWNPFB: " + ex.Message;
+            }
+        }
+    }
+
+    public class BelreRixTests : IClassFixture<BelreRixConsole>
+    {
+        private readonly frmMain main;
+
+        public BelreRixTests(BelreRixConsole console)
+        {
+            main = Config.g_frmMain;
+        }
+
+        private static TreeNode Child(TreeNode parent, string text)
+        {
+            return parent.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == text);
+        }
+
+        private void Reload()
+        {
+            frmMain.objNode.getTreeDetails(ref main.trePC, true, 0, -1);
+        }
+
+        [ConsoleFact]
+        public void ComputerGroupsAreAddedRenamedMovedAndDeleted()
+        {
+            TreeNode root = main.trePC.Nodes[0];
+            int before = root.Nodes.Count;
+            frmMain.objNode.insertNewGroup(root, true, 0);
+            frmMain.objNode.insertNewGroup(root, true, 0);
+            Assert.Equal(before + 2, root.Nodes.Count);
+            TreeNode first = root.Nodes.Cast<TreeNode>().First(n => n.Text.StartsWith("New Group"));
+            TreeNode second = root.Nodes.Cast<TreeNode>().Last(n => n.Text.StartsWith("New Group"));
+
+            Assert.True(frmMain.objNode.editGroupName("Sales 009", first.Tag.ToString(), 0));
+            // A second group may not take the name.
+            Assert.False(frmMain.objNode.editGroupName("Sales 009", second.Tag.ToString(), 0));
+            Assert.True(frmMain.objNode.DragNode(second.Tag.ToString(), first.Tag.ToString(), true, 0));
+            Reload();
+            TreeNode sales = Child(main.trePC.Nodes[0], "Sales 009");
+            Assert.NotNull(sales);
+            Assert.Single(sales.Nodes);
+
+            // A group that holds another stays; emptied, it goes.
+            Assert.False(frmMain.objNode.deleteGroup(sales.Tag.ToString(), sales.Text, 0));
+            Assert.True(frmMain.objNode.deleteGroup(sales.Nodes[0].Tag.ToString(), sales.Nodes[0].Text, 0));
+            Assert.True(frmMain.objNode.deleteGroup(sales.Tag.ToString(), sales.Text, 0));
+            Reload();
+            Assert.Null(Child(main.trePC.Nodes[0], "Sales 009"));
+        }
+
+        [ConsoleFact]
+        public void FindSelectsTheNextNodeWithTheText()
+        {
+            TreeNode root = main.trePC.Nodes[0];
+            frmMain.objNode.insertNewGroup(root, true, 0);
+            TreeNode group = root.Nodes.Cast<TreeNode>().Last(n => n.Text.StartsWith("New Group"));
+            Assert.True(frmMain.objNode.editGroupName("Find 009", group.Tag.ToString(), 0));
+            Reload();
+            main.tabCW.SelectedIndex = 0;
+
+            var find = new frmFind();
+            Assert.True(find.FindNext("find 0"));
+            Assert.Equal("Find 009", main.trePC.SelectedNode.Text);
+            Assert.False(find.FindNext("find 0"));
+            Assert.False(find.FindNext("no such name"));
+            frmMain.objNode.deleteGroup(main.trePC.SelectedNode?.Tag?.ToString() ?? group.Tag.ToString(), "Find 009", 0);
+        }
+
+        [ConsoleFact]
+        public void ComputerPropertiesAndRenameShowTheComputer()
+        {
+            // A computer as the server records a client that connected once (then left).
+            BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009'");
+            string id = BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_PUT_NEW('PC-009', '00-11-22-33-44-09', '127.0.0.9', '5.4.200', 0)").ToString();
+            object root = BelreRixConsole.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0", Convert.ToInt32(id));
+
+            Assert.True(frmMain.objNode.editSystemName("Front desk", id));
+            frmMain.objNode.FillList(main.lvwPC, root.ToString(), 0);
+            ListViewItem item = main.lvwPC.Items.Cast<ListViewItem>().Single(i => (string)i.Tag == id);
+            Assert.Equal("Front desk", item.Text);
+            Assert.Equal("127.0.0.9", item.SubItems[2].Text);
+
+            var properties = new frmProperties();
+            var row = frmMain.objNode.GetOneSystem(id).Rows[0];
+            properties.SystemAlias = row["ALIAS"].ToString();
+            properties.SystemName = row["COMPUTER_NAME"].ToString();
+            properties.IPaddress = row["IP_ADDRESS"].ToString();
+            properties.GroupToShow(false);
+            properties.FillProperties();
+            Assert.Equal("PC-009", properties.lvwProperties.Items[1].SubItems[1].Text);
+
+            // A computer that is not connected is deleted.
+            Assert.True(frmMain.objNode.deleteSystem(id));
+            Assert.Equal(0, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0", Convert.ToInt32(id))));
+        }
+
+        [ConsoleFact]
+        public void LogOnChecksTheOperatorsNameAndPassword()
+        {
+            BelreRixConsole.Execute("DELETE FROM OPERATOR_TABLE WHERE OPERATOR_NAME = 'op009'");
+            BelreRixConsole.Execute("INSERT INTO OPERATOR_TABLE (OPERATOR_ID, OPERATOR_NAME, OPERATOR_PASSWORD, OPERATOR_PERMISSIONS, OPERATOR_OPERATIONS_CW, OPERATOR_OPERATIONS_BC) VALUES (9009, 'op009', @p0, '1', '1,2', '3')", Config.g_objCrypto.EncryptString("secret"));
+            var login = new frmLogin();
+            try
+            {
+                Assert.False(login.Login("op009", "wrong"));
+                Assert.False(login.Login("nobody", "secret"));
+                Assert.True(login.Login("OP009", "secret"));
+                Assert.Equal(9009, OperatorConfig.MainOperations.g_intOperatorID);
+                Assert.Equal(1, OperatorConfig.MainOperations.g_intOperatorType);
+                Assert.Equal("1,2", OperatorConfig.MainOperations.g_strCWPermissions);
+                Assert.Equal("3", OperatorConfig.MainOperations.g_strBCPermissions);
+            }
+            finally
+            {
+                frmLogin.SetAdministrator();
+                BelreRixConsole.Execute("DELETE FROM OPERATOR_TABLE WHERE OPERATOR_NAME = 'op009'");
+            }
+        }
+
+        [ConsoleFact]
+        public void WithoutALicenceNoModuleIsRegisteredOrEnabled()
+        {
+            var registration = new frmRegistration();
+            registration.FillSolutions();
+            Assert.Equal(4, registration.lvwSolutions.Items.Count);
+            Assert.All(registration.lvwSolutions.Items.Cast<ListViewItem>(), i => Assert.Equal("Not licensed", i.SubItems[1].Text));
+            var plugins = new CWPluginManager();
+            Assert.Equal(0, plugins.CheckBCPluggin());
+            Assert.Equal(0, plugins.CheckAPPluggin());
+            Assert.Equal(0, Config.intBC);
+        }
+    }
+
+    public class BelreRixUpdateTests
+    {
+        [Fact]
+        public void UpdateCheckReportsAServerPatchNewerThanTheConsole()
+        {
+            using (RegistryKey c = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ConsoleKey))
+            {
+                c.SetValue("Product_Version", "5.4.200.0");
+            }
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ServerKey))
+            {
+                registry.setRegistryPath();
+                k.SetValue("PatchVersion", "5.4.200.0");
+                var same = new clsPatchUpdate();
+                Assert.False(same.CheckPatchUpgrade());
+                k.SetValue("PatchVersion", "5.4.201.0");
+                var newer = new clsPatchUpdate();
+                Assert.True(newer.CheckPatchUpgrade());
+                Assert.Equal("5.4.201.0", newer.newVersion);
+                k.DeleteValue("PatchVersion");
+            }
+        }
+    }
+}

@@ -1,39 +1,76 @@
 #!/usr/bin/env bash
-# Creates the Firebird database CWNPFB that every part opens, on this machine's Firebird 3 server.
-# The credentials and aliases are the ones the code's connection strings carry: SYSDBA and the
-# Server Manager's DB_USER_PLACEHOLDER user, aliases CWNPFB and DB_NAME_PLACEHOLDER for one file.
-# Then it loads the base schema (schema*.sql, in name order). Run as root; re-running drops and
-# re-creates the database.
+# Creates the Firebird database CWNPFB that every part opens, on this machine's Firebird 3 server,
+# and brings it to the program's version with the Server Manager's own upgrade.
+# - The database file is build/CWNPFB.CWD: the Server Manager keeps it beside its program
+#   (Application.StartupPath\CWNPFB.CWD) and its jobs back up, restore, repair and compress that
+#   file. Aliases CWNPFB and DB_NAME_PLACEHOLDER name it; users SYSDBA and DB_USER_PLACEHOLDER carry
+#   the password of the code's connection strings.
+# - The Firebird service runs as root (as the Windows service runs as LocalSystem), so that it
+#   reaches the file in the build folder and the files gbak writes there. Its "service" entry
+#   (registry HKLM\SYSTEM\CurrentControlSet\Services\FirebirdServerDefaultInstance: the install
+#   folder in DefaultInstance, the start command in ImagePath) is what the Server Manager reads
+#   for the gbak/gfix path and for restarting Firebird; bin\gbak.exe and bin\gfix.exe there are
+#   links to /usr/bin/gbak and /usr/bin/gfix.
+# - It loads schema*.sql (the base schema, version 4.0.0), then, when build/CWSM.exe exists, runs
+#   the Server Manager's upgrade as an install does (registry ServerUpgrade=1, then the Server
+#   Manager upgrades the database and exits), then loads parts/*.sql.
+# Run as root; re-running drops and re-creates the database.
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
+root=$(cd "$here/../.." && pwd)
 PASS=DB_PASSWORD_PLACEHOLDER
-DATA=/var/lib/firebird/3.0/data
 CONF=/etc/firebird/3.0/databases.conf
-FDB=$DATA/CWNPFB.fdb
+FB=/var/lib/firebird/3.0
+FDB=$root/build/CWNPFB.CWD
+LOCK=/tmp/FirebirdServerDefaultInstance.lock
+export MONO_IOMAP=all
+mkdir -p "$root/build"
 
-grep -q '^CWNPFB ' $CONF || echo "CWNPFB = $FDB" >> $CONF
-grep -q '^DB_NAME_PLACEHOLDER ' $CONF || echo "DB_NAME_PLACEHOLDER = $FDB" >> $CONF
+sed -i '/^CWNPFB /d;/^DB_NAME_PLACEHOLDER /d' $CONF
+echo "CWNPFB = $FDB" >> $CONF
+echo "DB_NAME_PLACEHOLDER = $FDB" >> $CONF
 
+# The install folder the Server Manager runs gbak and gfix from.
+mkdir -p $FB/bin
+ln -sf /usr/bin/gbak $FB/bin/gbak.exe
+ln -sf /usr/bin/gfix $FB/bin/gfix.exe
+ln -sf /usr/sbin/firebird $FB/bin/firebird.exe
+
+# A server started by someone else (as the firebird user) is stopped: the service runs as root.
+for pid in $(pgrep -x fbguard || true) $(pgrep -x firebird || true); do
+  [ "$(ps -o user= -p "$pid" 2>/dev/null)" = root ] || kill "$pid" 2>/dev/null || true
+done
+for i in $(seq 1 50); do
+  pgrep -u firebird -x firebird >/dev/null || break
+  sleep 0.2
+done
 if ! pgrep -x firebird >/dev/null; then
   # SYSDBA's password is set in the security database while no server holds it open.
   printf "CREATE OR ALTER USER SYSDBA PASSWORD '%s' USING PLUGIN Srp; COMMIT;\n" "$PASS" > /tmp/cwnpfb-user.sql
-  su -s /bin/sh firebird -c "isql-fb -user SYSDBA -q /var/lib/firebird/3.0/system/security3.fdb -i /tmp/cwnpfb-user.sql"
-  su -s /bin/sh firebird -c '/usr/sbin/fbguard -daemon -forever'
+  isql-fb -user SYSDBA -q $FB/system/security3.fdb -i /tmp/cwnpfb-user.sql
+  /usr/sbin/fbguard -daemon -forever -pidfile $LOCK
   for i in $(seq 1 30); do
     (echo > /dev/tcp/127.0.0.1/3050) 2>/dev/null && break
     sleep 1
   done
 fi
 
+# The service entry, in the registry the programs read (Mono keeps HKLM in files).
+csharp -e '
+var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\FirebirdServerDefaultInstance");
+k.SetValue("DefaultInstance", @"'"$(echo $FB | tr / '\\')"'\bin\firebird.exe");
+k.SetValue("ImagePath", "/usr/sbin/fbguard -daemon -forever -pidfile '"$LOCK"'");
+k.Close();' >/dev/null
+
 # Users are made through a connection to any database: a scratch one, dropped again.
 cat > /tmp/cwnpfb-user.sql <<SQL
-CREATE DATABASE 'localhost:$DATA/cwnpfb-users.fdb';
+CREATE DATABASE 'localhost:$FB/data/cwnpfb-users.fdb';
 CREATE OR ALTER USER DB_USER_PLACEHOLDER PASSWORD '$PASS' USING PLUGIN Srp;
 GRANT CREATE DATABASE TO USER DB_USER_PLACEHOLDER;
 COMMIT;
 DROP DATABASE;
 SQL
-rm -f "$DATA/cwnpfb-users.fdb"
+rm -f "$FB/data/cwnpfb-users.fdb" "$FB/data/CWNPFB.fdb"
 isql-fb -q -user SYSDBA -password "$PASS" -i /tmp/cwnpfb-user.sql
 
 rm -f "$FDB"
@@ -42,6 +79,21 @@ rm -f "$FDB"
 echo "CREATE DATABASE 'localhost:CWNPFB' USER 'DB_USER_PLACEHOLDER' PASSWORD '$PASS' PAGE_SIZE 16384 DEFAULT CHARACTER SET NONE;" > /tmp/cwnpfb-create.sql
 isql-fb -q -i /tmp/cwnpfb-create.sql
 for f in "$here"/schema*.sql; do
+  isql-fb -q -bail -user DB_USER_PLACEHOLDER -password "$PASS" localhost:CWNPFB -i "$f"
+done
+
+if [ -f "$root/build/CWSM.exe" ]; then
+  # What an install of a new server does: mark the database for upgrade, start the Server Manager.
+  csharp -e '
+var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\BelreRix\cwConsole");
+k.SetValue("ServerUpgrade", "1");
+k.Close();' >/dev/null
+  (cd "$root/build" && timeout 600 xvfb-run -a mono CWSM.exe) || echo "Server Manager upgrade ended with $?"
+  echo "database version: $(echo "SELECT PRESENTVERSION FROM SETTINGS_TABLE WHERE SETTINGS_ID=1;" | isql-fb -q -user SYSDBA -password "$PASS" localhost:CWNPFB | tr -s ' \n' ' ')"
+fi
+
+for f in "$here"/parts/*.sql; do
+  [ -e "$f" ] || continue
   isql-fb -q -user DB_USER_PLACEHOLDER -password "$PASS" localhost:CWNPFB -i "$f"
 done
 echo "database CWNPFB ready at $FDB"

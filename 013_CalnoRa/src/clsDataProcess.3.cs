@@ -274,19 +274,19 @@ namespace CalnoRa
                     // system flag is null or 0. Firebird keeps running triggers from their
                     // compiled BLR, so they still work, but their text can no longer be read back
                     // from the database.
-                    cQuery = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    cQuery = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                     MyCommand.CommandText = cQuery;
                     MyCommand.ExecuteNonQuery();
 
                     // Does the same for user stored procedures: the source text is removed and the
                     // compiled form stays in use.
-                    cQuery = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    cQuery = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     MyCommand.CommandText = cQuery;
                     MyCommand.ExecuteNonQuery();
 
                     // Clears the source text only for views, which are the relations that have
                     // view BLR. Ordinary tables are left untouched.
-                    cQuery = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    cQuery = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     MyCommand.CommandText = cQuery;
                     MyCommand.ExecuteNonQuery();
 
@@ -456,15 +456,15 @@ namespace CalnoRa
                     MyCommand.CommandText = cQuery;
                     MyCommand.ExecuteNonQuery();
 
-                    cQuery = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    cQuery = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                     MyCommand.CommandText = cQuery;
                     MyCommand.ExecuteNonQuery();
 
-                    cQuery = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    cQuery = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     MyCommand.CommandText = cQuery;
                     MyCommand.ExecuteNonQuery();
 
-                    cQuery = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    cQuery = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     MyCommand.CommandText = cQuery;
                     MyCommand.ExecuteNonQuery();
 

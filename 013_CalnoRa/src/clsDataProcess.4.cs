@@ -630,19 +630,19 @@ namespace CalnoRa
                     // a null or zero system flag are touched, so the engine's own triggers keep
                     // their source. This runs after all triggers are created, so the ones added by
                     // this upgrade are cleared as well.
-                    strSql = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    strSql = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                     fcom.CommandText = strSql;
                     fcom.ExecuteNonQuery();
 
                     // Does the same for stored procedures. It has to come after the last procedure
                     // is created above, or the later ones would keep their source text.
-                    strSql = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    strSql = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     fcom.CommandText = strSql;
                     fcom.ExecuteNonQuery();
 
                     // Does the same for views. The extra test on RDB$VIEW_BLR limits it to
                     // relations that are views, so ordinary tables are left alone.
-                    strSql = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    strSql = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     fcom.CommandText = strSql;
                     fcom.ExecuteNonQuery();
 

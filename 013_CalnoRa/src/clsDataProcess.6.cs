@@ -217,19 +217,19 @@ namespace CalnoRa
                     // counts as non-system as well as 0. Firebird runs the compiled form, so the
                     // triggers still work, but their text can no longer be read back from the
                     // database.
-                    sqlStatement = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    sqlStatement = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
                     // The same as above, for non-system stored procedures, including those just
                     // created in this transaction.
-                    sqlStatement = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    sqlStatement = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
                     // Blanks the source only of non-system relations that have view BLR, which
                     // means views. Ordinary tables have no view BLR and are skipped.
-                    sqlStatement = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    sqlStatement = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
@@ -314,15 +314,15 @@ namespace CalnoRa
 
                     // Clears non-system trigger, procedure and view source text again, because the
                     // procedures created in this step would otherwise keep their text.
-                    sqlStatement = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    sqlStatement = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
-                    sqlStatement = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    sqlStatement = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
-                    sqlStatement = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    sqlStatement = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
@@ -382,15 +382,15 @@ namespace CalnoRa
 
                     // Clears the stored source of non-system triggers, procedures and views, as
                     // every upgrade step does after it creates procedures.
-                    sqlStatement = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    sqlStatement = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
-                    sqlStatement = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    sqlStatement = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
-                    sqlStatement = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    sqlStatement = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
@@ -424,15 +424,15 @@ namespace CalnoRa
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
-                    sqlStatement = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    sqlStatement = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
-                    sqlStatement = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    sqlStatement = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
-                    sqlStatement = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    sqlStatement = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
@@ -544,15 +544,15 @@ namespace CalnoRa
                     // Clears the source text of non-system triggers, procedures and views,
                     // including the procedures replaced above. They still run from their compiled
                     // form.
-                    sqlStatement = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    sqlStatement = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
-                    sqlStatement = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    sqlStatement = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 
-                    sqlStatement = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    sqlStatement = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
 

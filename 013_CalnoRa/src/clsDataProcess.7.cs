@@ -232,19 +232,19 @@ namespace CalnoRa
                     // This clears the stored source text of user triggers, where the system flag
                     // is NULL or 0. The compiled form is untouched, so the triggers still run.
                     // System objects are excluded.
-                    sSQL = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    sSQL = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
                     // Procedure source is cleared the same way. These procedures keep working but
                     // can no longer be read back as text.
-                    sSQL = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    sSQL = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
                     // In RDB$RELATIONS, only rows with view BLR are views. Tables are skipped even
                     // though they share the system-flag filter.
-                    sSQL = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    sSQL = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 

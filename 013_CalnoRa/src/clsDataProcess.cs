@@ -490,12 +490,12 @@ namespace CalnoRa
                     // Clears the stored source text of user procedures (system flag null or 0).
                     // Firebird runs procedures from their compiled BLR, so they keep working. This
                     // runs after the new procedures are created, so their source is cleared too.
-                    strQry = @"UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    strQry = @"UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
                     // Does the same for user views. The condition on RDB$VIEW_BLR limits it to
                     // relations that are views and leaves tables alone.
-                    strQry = @"UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    strQry = @"UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
 
@@ -559,10 +559,10 @@ namespace CalnoRa
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
 
-                    strQry = @"UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    strQry = @"UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
-                    strQry = @"UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    strQry = @"UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
 
@@ -629,10 +629,10 @@ namespace CalnoRa
                     strQry = @"UPDATE SETTINGS_TABLE SET PRESENTVERSION='4.0.0.5' WHERE SETTINGS_ID=1";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
-                    strQry = @"UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    strQry = @"UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
-                    strQry = @"UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    strQry = @"UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
 
@@ -752,13 +752,13 @@ namespace CalnoRa
 
                     // Triggers also have their source cleared from this step on, because this step
                     // creates a trigger.
-                    strQry = @"UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    strQry = @"UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
-                    strQry = @"UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    strQry = @"UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
-                    strQry = @"UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    strQry = @"UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
 
@@ -827,13 +827,13 @@ namespace CalnoRa
                     objCmd.ExecuteNonQuery();
 
 
-                    strQry = @"UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    strQry = @"UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
-                    strQry = @"UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    strQry = @"UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
-                    strQry = @"UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    strQry = @"UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     objCmd.CommandText = strQry;
                     objCmd.ExecuteNonQuery();
 

@@ -349,19 +349,19 @@ namespace CalnoRa
                     // excluded by the RDB$SYSTEM_FLAG filter, where NULL or 0 marks a user object.
                     // Firebird runs triggers from their compiled BLR, so they keep working, but
                     // their source can no longer be read back from the database.
-                    strSQL = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    strSQL = "UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     // Same treatment for user stored procedures: the source is removed and the
                     // compiled BLR is left as it is.
-                    strSQL = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                    strSQL = "UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     // Views are matched by RDB$VIEW_BLR being non-null. That limits this to
                     // RDB$RELATIONS rows that are views and leaves ordinary tables untouched.
-                    strSQL = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                    strSQL = "UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
@@ -570,15 +570,15 @@ namespace CalnoRa
                 objFbCommand.CommandText = strSQL;
                 objFbCommand.ExecuteNonQuery();
                 
-                strSQL="UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                strSQL="UPDATE RDB$TRIGGERS SET RDB$TRIGGER_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$TRIGGER_SOURCE IS NOT NULL;";
                 objFbCommand.CommandText = strSQL;
                 objFbCommand.ExecuteNonQuery();
 
-                strSQL="UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0;";
+                strSQL="UPDATE RDB$PROCEDURES SET RDB$PROCEDURE_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$PROCEDURE_SOURCE IS NOT NULL;";
                 objFbCommand.CommandText = strSQL;
                 objFbCommand.ExecuteNonQuery();
 
-                strSQL="UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL;";
+                strSQL="UPDATE RDB$RELATIONS SET RDB$VIEW_SOURCE = NULL WHERE (RDB$SYSTEM_FLAG IS NULL OR RDB$SYSTEM_FLAG=0) AND RDB$VIEW_BLR IS NOT NULL AND RDB$VIEW_SOURCE IS NOT NULL;";
                 objFbCommand.CommandText = strSQL;
                 objFbCommand.ExecuteNonQuery();
                 

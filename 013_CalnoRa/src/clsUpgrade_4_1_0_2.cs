@@ -930,7 +930,6 @@ namespace CalnoRa
                "   " + Environment.NewLine +
                "  END  " + Environment.NewLine +
                "   " + Environment.NewLine +
-               "  END  " + Environment.NewLine +
                "  IF(SOLUTION=2) THEN  " + Environment.NewLine +
                "  BEGIN  " + Environment.NewLine +
                "  /*BR*/  " + Environment.NewLine +

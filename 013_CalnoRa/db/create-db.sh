@@ -36,19 +36,23 @@ ln -sf /usr/bin/gbak $FB/bin/gbak.exe
 ln -sf /usr/bin/gfix $FB/bin/gfix.exe
 ln -sf /usr/sbin/firebird $FB/bin/firebird.exe
 
-# A server started by someone else (as the firebird user) is stopped: the service runs as root.
+# The server runs in SuperClassic mode, so that gbak and gfix, which the Server Manager runs on the
+# database file, open it beside the running server. A server already running (the firebird
+# user's, or one of an earlier run) is stopped first, so that the service starts anew as root.
+sed -i '/^ServerMode/d' /etc/firebird/3.0/firebird.conf
+echo "ServerMode = SuperClassic" >> /etc/firebird/3.0/firebird.conf
 for pid in $(pgrep -x fbguard || true) $(pgrep -x firebird || true); do
-  [ "$(ps -o user= -p "$pid" 2>/dev/null)" = root ] || kill "$pid" 2>/dev/null || true
+  kill "$pid" 2>/dev/null || true
 done
 for i in $(seq 1 50); do
-  pgrep -u firebird -x firebird >/dev/null || break
+  pgrep -x firebird >/dev/null || break
   sleep 0.2
 done
 if ! pgrep -x firebird >/dev/null; then
   # SYSDBA's password is set in the security database while no server holds it open.
   printf "CREATE OR ALTER USER SYSDBA PASSWORD '%s' USING PLUGIN Srp; COMMIT;\n" "$PASS" > /tmp/cwnpfb-user.sql
   isql-fb -user SYSDBA -q $FB/system/security3.fdb -i /tmp/cwnpfb-user.sql
-  /usr/sbin/fbguard -daemon -forever -pidfile $LOCK
+  /usr/sbin/fbguard -daemon -onetime -pidfile $LOCK
   for i in $(seq 1 30); do
     (echo > /dev/tcp/127.0.0.1/3050) 2>/dev/null && break
     sleep 1
@@ -59,7 +63,7 @@ fi
 csharp -e '
 var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\FirebirdServerDefaultInstance");
 k.SetValue("DefaultInstance", @"'"$(echo $FB | tr / '\\')"'\bin\firebird.exe");
-k.SetValue("ImagePath", "/usr/sbin/fbguard -daemon -forever -pidfile '"$LOCK"'");
+k.SetValue("ImagePath", "/usr/sbin/fbguard -daemon -onetime -pidfile '"$LOCK"'");
 k.Close();' >/dev/null
 
 # Users are made through a connection to any database: a scratch one, dropped again.

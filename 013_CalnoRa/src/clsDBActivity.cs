@@ -300,7 +300,9 @@ namespace CalnoRa
             {
                 objProcess.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 objProcess.StartInfo.FileName = Config.g_strFBPath;
-                objProcess.StartInfo.Arguments = strArguments;
+                // The paths in the arguments are written with backslashes; gbak and gfix outside
+                // Windows take them with the platform's separator.
+                objProcess.StartInfo.Arguments = strArguments.Replace('\\', Path.DirectorySeparatorChar);
                 objProcess.Start();
                 // Polls every 10 ms and blocks the calling thread until the utility exits. The UI
                 // is refreshed only through the UpdateCWSMUI calls made before each step.

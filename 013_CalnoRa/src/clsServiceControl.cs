@@ -73,10 +73,15 @@ namespace CalnoRa
                 Process objProcess = StandInProcess(strServiceName);
                 if (objProcess != null)
                 {
-                    Process.Start("kill", "-TERM " + objProcess.Id).WaitForExit();
-                    if (!objProcess.WaitForExit((int)tsTimeout.TotalMilliseconds))
+                    ProcessStartInfo psi = new ProcessStartInfo("kill", "-TERM " + objProcess.Id);
+                    psi.UseShellExecute = false;
+                    Process.Start(psi).WaitForExit();
+                    DateTime dtEnd = DateTime.Now + tsTimeout;
+                    while (StandInProcess(strServiceName) != null)
                     {
-                        return false;
+                        if (DateTime.Now > dtEnd)
+                            return false;
+                        Thread.Sleep(200);
                     }
                 }
                 File.Delete(LockFile(strServiceName));

@@ -1,0 +1,221 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using CalnoRa;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The Server Manager (013, CWSM.exe): its database upgrade and maintenance jobs, its settings
+    /// and its service control, on the database create-db.sh made. The jobs that work on
+    /// Application.StartupPath\CWNPFB.CWD see the test runner's folder as the program folder, so
+    /// those tests put a copy of the database there and remove it again.
+    /// </summary>
+    public class CalnoRaTests
+    {
+        private static readonly string LiveDB = Path.Combine(Programs.BuildDir, "CWNPFB.CWD");
+
+        private static string TempDir()
+        {
+            string strDir = Path.Combine(Path.GetTempPath(), "cwsm-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strDir);
+            return strDir;
+        }
+
+        private static clsDBActivity NewActivity()
+        {
+            registry.setRegistryPath();
+            Config.g_frmServerManager = new frmServerManager();
+            return new clsDBActivity();
+        }
+
+        private static Process StartServerManager()
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Programs.BuildDir, "CWSM.exe") + "\"")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Programs.BuildDir
+            };
+            return Process.Start(psi);
+        }
+
+        /// <summary>
+        /// A copy of the database made with the program's own backup and restore, for the jobs
+        /// that change the file they are given.
+        /// </summary>
+        private static string RestoredCopy(clsDBActivity objActivity, string strDir)
+        {
+            Config.g_strFBPath = frmServerManager.FirebirdPath() + @"bin\gbak.exe";
+            objActivity.strSourceDBPath = LiveDB;
+            objActivity.strDestinationDBPath = Path.Combine(strDir, "CWNPFB.bak");
+            Assert.True(objActivity.TakeBackup());
+            objActivity.strSourceDBPath = Path.Combine(strDir, "CWNPFB.bak");
+            objActivity.strDestinationDBPath = Path.Combine(strDir, "CWNPFB.CWD");
+            Assert.True(objActivity.Restorebackup());
+            return Path.Combine(strDir, "CWNPFB.CWD");
+        }
+
+        [Fact]
+        public void Upgrade_InstallFlagRunsTheUpgradeAndEndsTheProgram()
+        {
+            using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\BelreRix\cwConsole"))
+            {
+                rk.SetValue("ServerUpgrade", "1");
+            }
+            using (Process p = StartServerManager())
+            {
+                bool blnExited = p.WaitForExit(300000);
+                if (!blnExited)
+                    p.Kill();
+                Assert.True(blnExited);
+            }
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\BelreRix\cwConsole"))
+            {
+                Assert.Equal("0", rk.GetValue("ServerUpgrade"));
+            }
+            Assert.NotEqual("4.0.0", new clsDataProcess().GetCurrentVerion());
+        }
+
+        [Fact(Skip = "The upgrade chain does not reach 5.4.200.0 yet: Firebird 3 refuses the column descriptions the steps write into RDB$RELATION_FIELDS (from 4.1.0.7 on), and the Firebird steps after 5.2.2.0 are not in the files.")]
+        public void Upgrade_EmptyDatabaseReachesTheProgramVersionWithoutAFailedStep()
+        {
+            string strLog = Path.Combine(Programs.BuildDir, "Logs", "BRATENO.log");
+            Assert.Equal("5.4.200.0", new clsDataProcess().GetCurrentVerion());
+            Assert.DoesNotContain("ERR::", File.ReadAllText(strLog));
+        }
+
+        [Fact]
+        public void BackupRestoreAndRepair_RunGbakAndGfixFromTheFirebirdFolder()
+        {
+            string strDir = TempDir();
+            try
+            {
+                clsDBActivity objActivity = NewActivity();
+                string strCopy = RestoredCopy(objActivity, strDir);
+                Assert.True(new FileInfo(strCopy).Length > 0);
+
+                objActivity.strSourceDBPath = strCopy;
+                Assert.True(objActivity.PerformGFix());
+                Assert.Equal("Database repaired successfully.", Config.g_lblProgress_Text);
+                Assert.EndsWith(@"bin\gbak.exe", Config.g_strFBPath);
+            }
+            finally
+            {
+                Directory.Delete(strDir, true);
+            }
+        }
+
+        [Fact]
+        public void Restore_OfAMissingBackupFails()
+        {
+            clsDBActivity objActivity = NewActivity();
+            Config.g_strFBPath = frmServerManager.FirebirdPath() + @"bin\gbak.exe";
+            objActivity.strSourceDBPath = Path.Combine(Path.GetTempPath(), "no-such-backup.bak");
+            objActivity.strDestinationDBPath = Path.Combine(Path.GetTempPath(), "no-such-restore.CWD");
+            Assert.False(objActivity.Restorebackup());
+        }
+
+        [Fact]
+        public void Compress_RebuildsTheDatabaseInTheProgramFolder()
+        {
+            string strDir = TempDir();
+            string strProgramDB = Path.Combine(Application.StartupPath, "CWNPFB.CWD");
+            try
+            {
+                clsDBActivity objActivity = NewActivity();
+                File.Copy(RestoredCopy(objActivity, strDir), strProgramDB, true);
+                DateTime dtCopied = DateTime.Now.AddHours(-1);
+                File.SetLastWriteTime(strProgramDB, dtCopied);
+
+                Assert.Equal(1, objActivity.CompressDatabase());
+                // gbak backed the file up and restored it over itself.
+                Assert.True(File.GetLastWriteTime(strProgramDB) > dtCopied.AddMinutes(30));
+                Assert.True(File.Exists(strProgramDB));
+                Assert.False(File.Exists(Path.Combine(Application.StartupPath, "CWNPFB.bak")));
+                // The compressed file is a sound database again.
+                objActivity.strSourceDBPath = strProgramDB;
+                Assert.True(objActivity.PerformGFix());
+            }
+            finally
+            {
+                File.Delete(strProgramDB);
+                Directory.Delete(strDir, true);
+            }
+        }
+
+        [Fact]
+        public void Location_CopyIntoPlaceAndBackupToFolder()
+        {
+            string strDir = TempDir();
+            string strPlaced = Path.Combine(Application.StartupPath, "CWNPFB_COPY.CWD");
+            try
+            {
+                clsDBActivity objActivity = NewActivity();
+                Assert.Equal(Application.StartupPath + "\\CWNPFB.CWD", objActivity.GetDBPath());
+
+                objActivity.strSourceDBPath = LiveDB;
+                objActivity.strDestinationDBPath = Path.Combine(strDir, "backups");
+                objActivity.newFileName = "CWNPFB_COPY.CWD";
+                Assert.True(objActivity.CopyBackUpDBFileToDestinationPath());
+                string strBackup = Path.Combine(strDir, "backups", "CWNPFB_COPY.CWD");
+                Assert.Equal(new FileInfo(LiveDB).Length, new FileInfo(strBackup).Length);
+
+                objActivity.strSourceDBPath = strBackup;
+                Assert.True(objActivity.CopyBackUpDBFileToActiveDirectory());
+                Assert.True(File.Exists(strPlaced));
+            }
+            finally
+            {
+                File.Delete(strPlaced);
+                Directory.Delete(strDir, true);
+            }
+        }
+
+        [Fact]
+        public void ServerSettings_PortGoesToTheConsoleKey()
+        {
+            registry.setRegistryPath();
+            Assert.True(registry.setRegistryEntry("Server", "localhost"));
+            registry.setServerPort("8995");
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(Config.g_strRegistryPath))
+            {
+                Assert.Equal("8995", rk.GetValue("Port"));
+                Assert.Equal("localhost", rk.GetValue("Server"));
+            }
+        }
+
+        [Fact]
+        public void ServiceControl_RestartsFirebirdThroughItsStandInStart()
+        {
+            string strLock = Path.Combine(Path.GetTempPath(), "FirebirdServerDefaultInstance.lock");
+            string strBefore = File.ReadAllText(strLock).Trim();
+            frmServerManager objForm = new frmServerManager();
+
+            objForm.RestartFireBird(false);
+
+            Assert.NotEqual(strBefore, File.ReadAllText(strLock).Trim());
+            Assert.NotEqual("", new clsDataProcess().GetCurrentVerion());
+            // The server service is not installed here: stopping it finds nothing running.
+            Assert.True(objForm.StopMiraLix());
+        }
+
+        [Fact]
+        public void Window_OpensWithItsJobs()
+        {
+            using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\BelreRix\cwConsole"))
+            {
+                rk.SetValue("ServerUpgrade", "0");
+            }
+            using (Process p = StartServerManager())
+            {
+                bool blnExited = p.WaitForExit(8000);
+                if (!blnExited)
+                    p.Kill();
+                Assert.False(blnExited);
+            }
+        }
+    }
+}

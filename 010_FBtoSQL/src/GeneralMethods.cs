@@ -1,4 +1,5 @@
 using System;
+using Encrypt;
 using System.Data;
 using System.IO;
 using System.Diagnostics;
@@ -270,7 +271,7 @@ namespace FBtoSQL
         private string Get_ConString()
         {
             string templatestr = "";
-            templatestr = System.Convert.ToString("User" + '='.ToString() + "SYSDBA" + ';'.ToString() + "Password" + '='.ToString() + "<DB_PASSWORD>" + ';'.ToString() + "Database" + '='.ToString() + "CWNPFB" + ';');
+            templatestr = System.Convert.ToString("User" + '='.ToString() + "SYSDBA" + ';'.ToString() + "Password" + '='.ToString() + "DB_PASSWORD_PLACEHOLDER" + ';'.ToString() + "Database" + '='.ToString() + "CWNPFB" + ';');
             return templatestr;
         }
 
@@ -1029,7 +1030,7 @@ namespace FBtoSQL
                 // set back afterwards.
                 if (Config.g_isdbFBorSQL == 1)
                     Config.g_isdbFBorSQL = 0;
-                cwDB objDB = new cwDB();
+                GeneralMethods objDB = new GeneralMethods();
                 strCmd = "SELECT PRESENTVERSION FROM SETTINGS_TABLE WHERE SETTINGS_ID=1";
                 curVersion = Convert.ToString(ExecuteScalarQuery(strCmd));
             }

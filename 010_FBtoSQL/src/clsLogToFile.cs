@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using DBConfiguration;
 
 namespace FBtoSQL
 {

@@ -1,3 +1,4 @@
+using obviTor = DBCompression.obviTor;
 namespace FBtoSQL.MigrateTables
 {
     using System;

@@ -1,3 +1,4 @@
+using obviTor = DBCompression.obviTor;
 using System;
 using System.Linq;
 using System.Data;

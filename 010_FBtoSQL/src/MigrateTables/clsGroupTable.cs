@@ -1,3 +1,4 @@
+using obviTor = DBCompression.obviTor;
 using System;
 using System.Data;
 using System.Windows.Forms;

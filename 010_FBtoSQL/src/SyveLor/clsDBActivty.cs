@@ -35,7 +35,7 @@ namespace SyveLor
             // it is reset to 0 on exit, so callers always see the Firebird selector afterwards
             // whatever it held before.
             Config.g_isdbFBorSQL = Config.g_intDataBaseType;
-            cwDB objDB = new cwDB();
+            GeneralMethods objDB = new GeneralMethods();
             GeneralMethods objGM = new GeneralMethods();
             bool blnSQLDBExists = false;
 

@@ -2,7 +2,7 @@ using System.Data;
 
 namespace DBCompression
 {	
-	class obviTor : System.Data.DataTable
+	public class obviTor : System.Data.DataTable
 	{
 		public obviTor()
 		{

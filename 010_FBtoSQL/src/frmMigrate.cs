@@ -87,13 +87,11 @@ namespace FBtoSQL
         private void MigrateTables()
         {
             GeneralMethods objGen = new GeneralMethods();
-            clsDBActivty objDBActivity = new clsDBActivty();
             clsBelrerix objBelrerix = new clsBelrerix();
             clsGroupTable objGroup = new clsGroupTable();
             clsComputersUsers objComputersUsers = new clsComputersUsers();
             Action[] arrSteps = new Action[]
             {
-                objBelrerix.Create_MigrationTable,
                 () => objGroup.InsertIntoGroupTable(),
                 () => objComputersUsers.InsertIntoComputerTable(),
                 () => objComputersUsers.updateGroupID(),
@@ -109,25 +107,18 @@ namespace FBtoSQL
                 new clsPowerManager().InsertDetails,
                 () => { if (Config.blnMigrateLogTables) new TrackingDataMigration().Migrate_BR_TrackingData(); }
             };
-            for (int i = 0; i < arrSteps.Length && Config.g_blnContinueMigrate && Config.g_blnResult; i++)
+            objBelrerix.Create_MigrationTable();
+            if (Config.g_blnContinueMigrate && !TargetReady())
             {
-                arrSteps[i]();
-                // The target must be reachable and empty before the first row is written to it.
-                if (i == 0 && !clsDBActivty.checkSQLDBExists())
+                return;
+            }
+            foreach (Action objStep in arrSteps)
+            {
+                if (!Config.g_blnContinueMigrate || !Config.g_blnResult)
                 {
-                    objGen.UpdateUI_Text("Unable to connect to the SQL Server database.");
-                    clsLogToFile.WriteFile(Config.g_cSTRTABLES, clsLogToFile.LOGTYPE.LogError, true);
-                    return;
+                    break;
                 }
-                if (i == 0 && objDBActivity.CheckDataPresentInSQLDB())
-                {
-                    if (MessageBox.Show("The SQL Server database already holds data. Do you want to recreate it?", "BelreRix", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes && objDBActivity.Drop_SQLDB())
-                    {
-                        objDBActivity.Recreate_SQLDB();
-                    }
-                    objGen.UpdateUI_Text("Migrate again once the SQL Server database is empty.");
-                    return;
-                }
+                objStep();
             }
             if (!Config.g_blnContinueMigrate)
             {
@@ -140,6 +131,32 @@ namespace FBtoSQL
             }
             clsLogToFile.WriteFile(Config.g_cSTRTABLES, clsLogToFile.LOGTYPE.LogInfo, true);
             clsLogToFile.logClose();
+        }
+
+        /// <summary>
+        /// The target must be reachable and empty before the first row is written to it; a
+        /// target with data is recreated by the Server Manager when the user agrees.
+        /// </summary>
+        private bool TargetReady()
+        {
+            GeneralMethods objGen = new GeneralMethods();
+            clsDBActivty objDBActivity = new clsDBActivty();
+            if (!clsDBActivty.checkSQLDBExists())
+            {
+                objGen.UpdateUI_Text("Unable to connect to the SQL Server database.");
+                clsLogToFile.WriteFile(Config.g_cSTRTABLES, clsLogToFile.LOGTYPE.LogError, true);
+                return false;
+            }
+            if (objDBActivity.CheckDataPresentInSQLDB())
+            {
+                if (MessageBox.Show("The SQL Server database already holds data. Do you want to recreate it?", "BelreRix", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes && objDBActivity.Drop_SQLDB())
+                {
+                    objDBActivity.Recreate_SQLDB();
+                }
+                objGen.UpdateUI_Text("Migrate again once the SQL Server database is empty.");
+                return false;
+            }
+            return true;
         }
     }
 }

@@ -14,7 +14,7 @@ namespace DBCompression
     /// </summary>
     class clsCompression
     {
-        private const string m_cSTRFIREBIRDREGPATH = "SOFTWARE\\Firebird Project\\Firebird Server\\Instances";
+        private const string m_cSTRFIREBIRDREGPATH = "SYSTEM\\CurrentControlSet\\Services\\FirebirdServerDefaultInstance";
 
         /// <returns>Success(=1), Failed(=-1, -2, -3)</returns>
         public int CompressDatabase()
@@ -49,8 +49,9 @@ namespace DBCompression
         }
 
         /// <summary>
-        /// Runs gbak from the bin folder of the Firebird installation that the registry names and
-        /// waits for it; a zero exit code is success.
+        /// Runs gbak from the bin folder of the Firebird installation whose server the registry
+        /// names (DefaultInstance, e.g. C:\Firebird\bin\fbserver.exe) and waits for it; a zero
+        /// exit code is success.
         /// </summary>
         private bool executeCommand(string strArguments)
         {
@@ -64,9 +65,10 @@ namespace DBCompression
             }
             try
             {
-                ProcessStartInfo objInfo = new ProcessStartInfo(Path.Combine(strFBPath, "bin", "gbak"), strArguments);
-                objInfo.UseShellExecute = false;
-                objInfo.CreateNoWindow = true;
+                strFBPath = strFBPath.Substring(0, strFBPath.LastIndexOf("\\"));
+                strFBPath = strFBPath.Substring(0, strFBPath.LastIndexOf("\\")) + "\\bin\\gbak.exe";
+                ProcessStartInfo objInfo = new ProcessStartInfo(strFBPath, strArguments);
+                objInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 using (Process objProcess = Process.Start(objInfo))
                 {
                     objProcess.WaitForExit();

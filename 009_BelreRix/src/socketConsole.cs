@@ -733,7 +733,7 @@ namespace BelreRix
                 {
                     //Start Updater
                     objPatch = new Process();
-                    objPatch.StartInfo.FileName = Application.StartupPath + "\\braleMex.exe";
+                    objPatch.StartInfo.FileName = System.IO.Path.Combine(Application.StartupPath, "braleMex.exe");
                     objPatch.Start();
                 }
                 else

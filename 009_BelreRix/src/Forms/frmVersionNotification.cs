@@ -53,7 +53,7 @@ namespace BelreRix
             try
             {
                 Process objPatch = new Process();
-                objPatch.StartInfo.FileName = Application.StartupPath + "\\braleMex.exe";
+                objPatch.StartInfo.FileName = System.IO.Path.Combine(Application.StartupPath, "braleMex.exe");
                 objPatch.Start();
                 return objPatch;
             }

@@ -259,3 +259,207 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    /// <summary>
+    /// The console as BelreRixConsole sets it up, connected to the miraLix server started the
+    /// README way (mono miraLix.exe /console). The wire text is keyed on the program's company
+    /// name, which the console's crypto reads from its own entry assembly.
+    /// </summary>
+    public class BelreRixServer : BelreRixConsole
+    {
+        public readonly Encrypt.crypto Crypto = new Encrypt.crypto();
+        private readonly System.Diagnostics.Process server;
+
+        public BelreRixServer()
+        {
+            string company = System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(Programs.BuildDir, "cwConsole.exe")).GetCustomAttributes(typeof(System.Reflection.AssemblyCompanyAttribute), false).Cast<System.Reflection.AssemblyCompanyAttribute>().First().Company;
+            var key = new System.Collections.ArrayList(company.Trim().ToCharArray());
+            key.Sort();
+            typeof(BelreRix.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Config.g_objCrypto, key);
+            typeof(Encrypt.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Crypto, key.Clone());
+
+            var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(Programs.BuildDir, "miraLix.exe") + "\" /console")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Programs.BuildDir
+            };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            server = System.Diagnostics.Process.Start(psi);
+            for (int i = 0; i < 120 && !server.HasExited && !PortOpen(8990); i++)
+            {
+                Thread.Sleep(500);
+            }
+            // The console's messages to its window are handled by the test's message pump; the
+            // start-up notices of the timer are not wanted here.
+            Config.g_frmMain.tmrCheckingTimer.Stop();
+            IntPtr handle = Config.g_frmMain.Handle;
+            Connected = socketConsole.consoleConnect();
+        }
+
+        public readonly bool Connected;
+
+        private static bool PortOpen(int port)
+        {
+            try
+            {
+                using (var c = new System.Net.Sockets.TcpClient("127.0.0.1", port))
+                {
+                    return true;
+                }
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>Pumps the window's messages until the condition holds or the time is up.</summary>
+        public static bool PumpUntil(Func<bool> condition, int timeoutMs = 20000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (condition())
+                {
+                    return true;
+                }
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Answers the next modal window of the given type (a message box, a dialog) from another
+        /// thread once check() holds on it: reads it with check, then closes it with the result.
+        /// </summary>
+        public static Thread Answer<T>(Func<T, bool> check, DialogResult result, int timeoutMs = 20000) where T : Form
+        {
+            var t = new Thread(() =>
+            {
+                DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+                while (DateTime.Now < end)
+                {
+                    T form = null;
+                    try
+                    {
+                        form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
+                    if (form != null && (bool)form.Invoke(new Func<bool>(() => check(form))))
+                    {
+                        form.BeginInvoke(new Action(() => form.DialogResult = result));
+                        return;
+                    }
+                    Thread.Sleep(100);
+                }
+            }) { IsBackground = true };
+            t.Start();
+            return t;
+        }
+
+        public new void Dispose()
+        {
+            try
+            {
+                if (!server.HasExited)
+                {
+                    server.Kill();
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            base.Dispose();
+        }
+    }
+
+    public class BelreRixServerTests : IClassFixture<BelreRixServer>, IDisposable
+    {
+        private readonly BelreRixServer console;
+        private readonly frmMain main;
+        private Peer client;
+
+        public BelreRixServerTests(BelreRixServer console)
+        {
+            this.console = console;
+            main = Config.g_frmMain;
+        }
+
+        public void Dispose()
+        {
+            if (client != null)
+            {
+                client.Dispose();
+            }
+        }
+
+        /// <summary>A client computer connects; the console's tree shows it online and selected.</summary>
+        private TreeNode ConnectClient(string name)
+        {
+            client = new Peer(8991, console.Crypto);
+            client.Send("CWRE", "CON", name, "00-11-22-33-44-09", "127.0.0.1", "5.4.200", name);
+            Assert.NotNull(client.Expect("CWRE", "CST"));
+            string id = Convert.ToString(BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", name));
+            TreeNode node = null;
+            Assert.True(BelreRixServer.PumpUntil(() => (node = main.trePC.Nodes.Find(id, true).FirstOrDefault()) != null && node.ImageIndex == (int)Config.TreeImages.imgComputerOnline));
+            main.tabCW.SelectedIndex = 0;
+            main.trePC.SelectedNode = node;
+            main.ActiveControl = main.trePC;
+            return node;
+        }
+
+        [ConsoleFact]
+        public void ConnectsAndShowsAComputerThatConnects()
+        {
+            Assert.True(console.Connected);
+            TreeNode node = ConnectClient("PC-009-CON");
+            Assert.Equal("PC-009-CON", node.Text);
+        }
+
+        [ConsoleFact]
+        public void SystemInformationIsAskedOfTheClientAndShown()
+        {
+            TreeNode node = ConnectClient("PC-009-GSI");
+            main.mnuGSI.PerformClick();
+            string[] request = client.Expect("CWRE", "GSI");
+            Assert.NotNull(request);
+            client.Send("CWRE", "gsi", request[3], "PC-009-GSI", "127.0.0.1", "Linux", "00-11-22-33-44-09", "1", "x86", "0", "2400", "vendor", "bios", "01/01/2026", "1024", "512", "2048", "1024", "512", "1024", "50", "user1", "C:\\Windows", "C:\\Windows\\System32");
+            Assert.True(BelreRixServer.PumpUntil(() => Config.g_frmGetSystemInfo != null && Config.g_frmGetSystemInfo.lvwGSI.Items.Count > 0));
+            Assert.Equal("PC-009-GSI", Config.g_frmGetSystemInfo.lvwGSI.Items[0].SubItems[1].Text);
+        }
+
+        [ConsoleFact]
+        public void StopServiceIsSentToTheClientAfterTheQuestion()
+        {
+            ConnectClient("PC-009-STP");
+            BelreRixServer.Answer<Form>(f => f.Text == "BelreRix", DialogResult.Yes);
+            main.mnuStopService.PerformClick();
+            Assert.NotNull(client.Expect("CWRE", "STP"));
+        }
+
+        [ConsoleFact]
+        public void ClientLogIsAskedForAndShown()
+        {
+            ConnectClient("PC-009-VCL");
+            string shown = null;
+            BelreRixServer.Answer<frmViewClientLog>(f => (shown = f.Controls.Find("rtxtClientLog", true)[0].Text).Contains("client log line 009"), DialogResult.OK);
+            var clientSide = new Thread(() =>
+            {
+                string[] request = client.Expect("CWRE", "VCL");
+                if (request != null)
+                {
+                    client.Send("CWRE", "vcl", request[3], "0", "client log line 009");
+                }
+            });
+            clientSide.Start();
+            main.mnuViewClientLogs.PerformClick();
+            clientSide.Join();
+            Assert.Contains("client log line 009", shown);
+        }
+    }
+}

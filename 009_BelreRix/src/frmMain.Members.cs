@@ -229,14 +229,21 @@ namespace BelreRix
 
         /// <summary>
         /// A computer connected or disconnected ("CON" message: field 4 the computer, field 5 -1
-        /// when it left): its node and row change image and the status bar counts again.
+        /// when it left): its node and row change image (a new computer is read into the tree)
+        /// and the status bar counts again.
         /// </summary>
         private void updateView(ref string strData)
         {
             string strComputerID = socketConsole.getDataAt(strData, 4);
             bool blnOnline = socketConsole.getDataAt(strData, 5) != "-1";
             int intImage = blnOnline ? (int)Config.TreeImages.imgComputerOnline : (int)Config.TreeImages.imgComputerOffline;
-            foreach (TreeNode node in trePC.Nodes.Find(strComputerID, true))
+            TreeNode[] arrNodes = trePC.Nodes.Find(strComputerID, true);
+            if (arrNodes.Length == 0 && blnOnline)
+            {
+                // A computer new to the console: the tree is read again and shows it.
+                objNode.getTreeDetails(ref trePC, blnTreeSort, 0, -1);
+            }
+            foreach (TreeNode node in arrNodes)
             {
                 node.ImageIndex = intImage;
                 node.SelectedImageIndex = intImage;

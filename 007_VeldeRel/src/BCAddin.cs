@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using BelreRix;
 
 namespace VeldeRel
 {
@@ -1711,10 +1712,18 @@ namespace VeldeRel
             return true;
         }
 
-        public static bool SendLogToConsole(String strLog, int intLogType, bool bLogTime)
+        public static bool SendLogToConsole(String strLog, int intLogType = 0, bool bLogTime = true)
         {
             objInterfaceApplication.SendLogToConsole(strLog, intLogType, bLogTime);
             return true;
+        }
+
+        /// <summary>
+        /// Logs an operator's button click on a screen to the console as a utility entry.
+        /// </summary>
+        public static bool LogUTY(String strScreen, String strButton)
+        {
+            return SendLogToConsole("UTY: " + strButton + " clicked in " + strScreen, 1, true);
         }
 
         /// <summary>

@@ -234,6 +234,16 @@ namespace VeldeRel{
         }
         
         /// <summary>
+        /// Builds the "BRL" browser (filtering) list command, in the field order of the "BYE"
+        /// bypass list command.
+        /// </summary>
+        public static string getBrowserListData(string GroupId, string systemId, int intGrouptype, string strObjectName)
+        {
+            Config.g_Chr = Convert.ToString(Microsoft.VisualBasic.Strings.Chr(11));
+            return Config.g_Chr + "CWBC" + Config.g_Chr + "BRL" + Config.g_Chr + GroupId + Config.g_Chr + systemId + Config.g_Chr + intGrouptype + Config.g_Chr + (intGrouptype == 1 ? strObjectName : "") + Config.g_Chr;
+        }
+
+        /// <summary>
         /// Builds the "BEL" download filter command. The category count comes after the object-name
         /// field, even when that field is empty for non-group types.
         /// </summary>

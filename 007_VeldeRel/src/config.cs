@@ -57,6 +57,8 @@ namespace VeldeRel
         public static int g_INTUSERROLE = 0;
 
         public static bool g_blnIPChangeChk = false;
+        public static bool g_DefaultApplicationsModified = false;
+        public static bool g_ApplicationNameModified = false;
 
         public static string strText = "";
         /// <summary>
@@ -112,6 +114,15 @@ namespace VeldeRel
             ChangePassword30 = 30,
             ShutdownScheduler31 = 31
 
+        }
+
+        /// <summary>
+        /// Operation codes checked through operations.allowOperation; adding to the URL lists
+        /// (trusted sites) is the URL add right.
+        /// </summary>
+        public enum eOPERATIONCODE
+        {
+            CMC_TRUSTED_SITES = Operation.URLAdd11
         }
     }
 }

@@ -688,7 +688,7 @@ namespace VeldeRel
         /// </summary>
         public int m_intAppGroup = BCAddin.intConsoleGroupId; 
         private appBlocker m_objApp = new appBlocker();
-        private ListViewColumnSorter m_lvwColumnSorter;
+        private ListViewColumnSorterNew m_lvwColumnSorter;
         private ListViewItem m_myitem = null;
         /// <summary>
         /// Description column widths: 180 normally, and 180 - 17 = 163 once a list holds more than
@@ -2411,7 +2411,7 @@ namespace VeldeRel
                 m_objApp.getEXEs(lvwApp, m_intAppGroup, ((ComboItem)cmbCategory.SelectedItem).Value);
                 m_objApp.getBlockedEXEList(lvwBlockedapp, m_intAppGroup, ((ComboItem)cmbCategory.SelectedItem).Value);
                 //object to sort items in the listview
-                m_lvwColumnSorter = new ListViewColumnSorter();
+                m_lvwColumnSorter = new ListViewColumnSorterNew();
                 //change width to display vertical scrool bar
                 if (lvwApp.Items.Count > 13)
                 {

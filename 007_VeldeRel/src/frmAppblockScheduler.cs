@@ -100,7 +100,7 @@ namespace VeldeRel
 
         private ListViewItem.ListViewSubItem lvwSubItm;
         public int m_intSelectedCustomId = 0;
-        private ListViewColumnSorter m_lvwColumnSorter;
+        private ListViewColumnSorterNew m_lvwColumnSorter;
         private Panel PanelAdd;
 
 		protected override void Dispose(bool disposing)
@@ -875,7 +875,7 @@ namespace VeldeRel
 			try
 			{
 				func.getCultureInfo();
-                m_lvwColumnSorter = new ListViewColumnSorter();
+                m_lvwColumnSorter = new ListViewColumnSorterNew();
 				txtGroupName.Text = BCAddin.strConsoleObjectName;
                 DTPStart.CustomFormat = Config.g_strCustomHourFormat;
                 DTPStop.CustomFormat = Config.g_strCustomHourFormat;

@@ -10,7 +10,7 @@ namespace VeldeRel
 	public class frmBlockPorts : System.Windows.Forms.Form
 	{
 		#region Variable Declaration
-		private ListViewColumnSorter m_lvwColumnSorter;
+		private ListViewColumnSorterNew m_lvwColumnSorter;
 		int intLimit = 7;
 		int intColumnWidthLimit = 182;
 		private System.ComponentModel.IContainer components;
@@ -90,7 +90,7 @@ namespace VeldeRel
 				// leaves the combo without a selection.
 				this.CmbFilterType.SelectedItem = "Blocked";
 				txtGroupName.Text = BCAddin.strConsoleObjectName;
-				this.m_lvwColumnSorter = new ListViewColumnSorter();          	
+				this.m_lvwColumnSorter = new ListViewColumnSorterNew();          	
 				this.lvwPorts.ListViewItemSorter = this.m_lvwColumnSorter;	
 				// Add and Remove start disabled. Setting the filter combo above can raise its
 				// change event, and these lines override that.

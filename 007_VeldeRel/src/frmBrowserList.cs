@@ -20,7 +20,7 @@ namespace VeldeRel
         private const long CHECKSUM_MAP_FAILURE = 2;
         private const long CHECKSUM_MAPVIEW_FAILURE = 3;
         private const long CHECKSUM_UNICODE_FAILURE = 4;        
-        private ListViewColumnSorter m_lvwColumnSorter;
+        private ListViewColumnSorterNew m_lvwColumnSorter;
         private ArrayList alBrowserList;
         private int intByPassExeID;
         public schSettings m_objSch = new schSettings();
@@ -93,7 +93,7 @@ namespace VeldeRel
         {
             try
             {
-                this.m_lvwColumnSorter = new ListViewColumnSorter();
+                this.m_lvwColumnSorter = new ListViewColumnSorterNew();
                 this.LoadBrowserList();
                 getAllDefaultApplications();
                 this.txtGroupName.Text = BCAddin.strConsoleObjectName;

@@ -22,7 +22,7 @@ namespace VeldeRel
         
 
 		#region ColumnSorter
-		ListViewColumnSorter m_lvwColumnSorter;
+		ListViewColumnSorterNew m_lvwColumnSorter;
 
 
         public schSettings m_objSch = new schSettings();
@@ -253,7 +253,7 @@ namespace VeldeRel
 		{
 			try
 			{
-                m_lvwColumnSorter		=	new ListViewColumnSorter();
+                m_lvwColumnSorter		=	new ListViewColumnSorterNew();
 
                 FillExtensions();
 

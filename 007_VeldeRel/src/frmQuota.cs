@@ -1,6 +1,5 @@
 namespace VeldeRel
 {
-    using CWDatabaseInterface.Quota;
     using System;
     using System.ComponentModel;
     using System.Data;
@@ -106,7 +105,7 @@ namespace VeldeRel
                     // Passing 0 for both flags is the disable counterpart of the 1, 1 passed by
                     // btnEnable_Click. The console then gets the same schedule message.
                     quota.SetEnableQuota(intParentID, intBuffer, intQuotaArgetType, 0, 0, BCAddin.intConsoleGroupType);
-                    BCAddin.SendMessageToConsole(CwBCCommonDataProcess.BCDataProcess.getScheduleData(intBuffer.ToString(), intQuotaParentId.ToString(), Convert.ToInt32(BCAddin.intConsoleGroupType), Convert.ToInt32(intQuotaArgetType), BCAddin.strConsoleObjectName.ToString(), 0));
+                    BCAddin.SendMessageToConsole(BCDataProcess.getScheduleData(intBuffer.ToString(), intQuotaParentId.ToString(), Convert.ToInt32(BCAddin.intConsoleGroupType), Convert.ToInt32(intQuotaArgetType), BCAddin.strConsoleObjectName.ToString(), 0));
                     BCAddin.SendLogToConsole("UTY: Intrernet qouta is disabled for " + BCAddin.strConsoleObjectName, (byte)1, true);
                     this.btnDisable.Enabled = false;
                     this.btnCancel.Focus();
@@ -223,7 +222,7 @@ namespace VeldeRel
                         // each call's argument order when editing. A first enable stores no extra
                         // time and passes 0 as the add flag.
                         quota.SetQuotaDetails(intBuffer, intParentID, intQuotaArgetType, BCAddin.intConsoleGroupType, intBufferQuota, intScheduleType, intTempQuota, dtSpecifiedDate, 0);
-                        BCAddin.SendMessageToConsole(CwBCCommonDataProcess.BCDataProcess.getScheduleData(intBuffer.ToString(), intQuotaParentId.ToString(), Convert.ToInt32(BCAddin.intConsoleGroupType), Convert.ToInt32(intQuotaArgetType), BCAddin.strConsoleObjectName.ToString(), 0));
+                        BCAddin.SendMessageToConsole(BCDataProcess.getScheduleData(intBuffer.ToString(), intQuotaParentId.ToString(), Convert.ToInt32(BCAddin.intConsoleGroupType), Convert.ToInt32(intQuotaArgetType), BCAddin.strConsoleObjectName.ToString(), 0));
                         BCAddin.SendLogToConsole("UTY: Intrernet qouta is enabled for " + BCAddin.strConsoleObjectName, (byte)1, true);
 
                         // The saved value is kept so that a later add from this form stacks on it.
@@ -295,7 +294,7 @@ namespace VeldeRel
                     {
                         quota.SetQuotaDetails(intBuffer, intParentID, intQuotaArgetType, BCAddin.intConsoleGroupType, intBufferQuota, intScheduleType, intTempQuota, dtSpecifiedDate, m_intAddAdditionalQuota);
                         // Only this message carries the override flag; the other calls pass 0.
-                        BCAddin.SendMessageToConsole(CwBCCommonDataProcess.BCDataProcess.getScheduleData(intBuffer.ToString(), intQuotaParentId.ToString(), Convert.ToInt32(BCAddin.intConsoleGroupType), intQuotaArgetType, BCAddin.strConsoleObjectName.ToString(), m_intOverrideQuota));
+                        BCAddin.SendMessageToConsole(BCDataProcess.getScheduleData(intBuffer.ToString(), intQuotaParentId.ToString(), Convert.ToInt32(BCAddin.intConsoleGroupType), intQuotaArgetType, BCAddin.strConsoleObjectName.ToString(), m_intOverrideQuota));
                         BCAddin.SendLogToConsole("UTY: Updated internet qouta for " + BCAddin.strConsoleObjectName, (byte)1, true);
 
                         m_intExistingQuota = intBufferQuota;
@@ -1037,7 +1036,7 @@ namespace VeldeRel
                 if (result == DialogResult.Yes) //--> YES
                 {
                     quota.RemoveTempQuotaDetails(intBuffer, intParentID, intQuotaArgetType, BCAddin.intConsoleGroupType);
-                    BCAddin.SendMessageToConsole(CwBCCommonDataProcess.BCDataProcess.getScheduleData(intBuffer.ToString(), intQuotaParentId.ToString(), Convert.ToInt32(BCAddin.intConsoleGroupType), Convert.ToInt32(intQuotaArgetType), BCAddin.strConsoleObjectName.ToString(), 0));
+                    BCAddin.SendMessageToConsole(BCDataProcess.getScheduleData(intBuffer.ToString(), intQuotaParentId.ToString(), Convert.ToInt32(BCAddin.intConsoleGroupType), Convert.ToInt32(intQuotaArgetType), BCAddin.strConsoleObjectName.ToString(), 0));
 
                     // Passing 0 collapses the form back to the layout without the extra-time row.
                     m_intTempDataExist = 0;

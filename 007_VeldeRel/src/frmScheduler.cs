@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using BelreRixInterface;
 using EvnoLor;
 
 namespace VeldeRel
@@ -35,7 +34,7 @@ namespace VeldeRel
 		private int intColumnWidthLimitSCH = 83;
 		private int intColumnWidthLimitSCHDef = 100;
 		private int intColumnWidthDiff = 17;
-        private ListViewColumnSorter m_lvwColumnSorter;
+        private ListViewColumnSorterNew m_lvwColumnSorter;
 
 		#region "Events"
 
@@ -55,7 +54,7 @@ namespace VeldeRel
 			{
                 func.getCultureInfo();
 
-				m_lvwColumnSorter = new ListViewColumnSorter();
+				m_lvwColumnSorter = new ListViewColumnSorterNew();
 
                 txtGroupName.Text = BCAddin.strConsoleObjectName;
 				Thread.CurrentThread.CurrentCulture = Config.g_cLOCALCULTURE;

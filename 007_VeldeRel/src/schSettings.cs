@@ -998,6 +998,162 @@ namespace VeldeRel
         }
   
         /// <summary>
+        /// Returns the applications of the group's browser (filtering) list: EXE_ID, EXE_NAME,
+        /// EXE_DESC and DEFAULT_ (1 for the operator's own entries).
+        /// </summary>
+        public DataTable getBrowserListEXEs(int intGroupTag)
+        {
+            obviTor objParams;
+            DataTable dtbEXEs = new DataTable();
+            try
+            {
+                objDB = new EvnoLor.ExecuteQueries();
+                objParams = new obviTor();
+                objParams.InsertParam("@GROUP_ID", Convert.ToString(intGroupTag));
+                dtbEXEs = objDB.SearchStoredProcedureDataTable("GROUP_BROWSERLIST_GET_EXES", objParams);
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace);
+                throw ex;
+            }
+            finally
+            {
+                objDB = null;
+                objParams = null;
+            }
+            return dtbEXEs;
+        }
+
+        /// <summary>
+        /// Saves the browser list: the removed ids in alList are unlinked from the group, rows
+        /// without a Tag are added and the stored rows take their edited name and description.
+        /// </summary>
+        public void applyBrowserListExes(ListView lvwApplication, int intGroupIDval, ArrayList alList)
+        {
+            obviTor objParams;
+            try
+            {
+                objDB = new EvnoLor.ExecuteQueries();
+                for (int i = 0; i < alList.Count; i++)
+                {
+                    objParams = new obviTor();
+                    objParams.InsertParam("@EXE_ID", alList[i].ToString());
+                    objParams.InsertParam("@GROUP_ID", Convert.ToString(intGroupIDval));
+                    objDB.ExecuteStoredProcedure("GROUP_BROWSERLIST_REMOVE_EXE", objParams);
+                }
+                foreach (ListViewItem lstvItm in lvwApplication.Items)
+                {
+                    objParams = new obviTor();
+                    if (lstvItm.Tag == null)
+                    {
+                        objParams.InsertParam("@EXE_NAME", lstvItm.Text.Trim());
+                        objParams.InsertParam("@EXE_DESC", lstvItm.SubItems[1].Text);
+                        objParams.InsertParam("@GROUP_ID", Convert.ToString(intGroupIDval));
+                        objDB.ExecuteStoredProcedure("GROUP_BROWSERLIST_PUT_EXE", objParams);
+                    }
+                    else
+                    {
+                        objParams.InsertParam("@EXE_ID", lstvItm.Tag.ToString());
+                        objParams.InsertParam("@EXE_NAME", lstvItm.Text.Trim());
+                        objParams.InsertParam("@EXE_DESC", lstvItm.SubItems[1].Text);
+                        objDB.ExecuteStoredProcedure("GROUP_BROWSERLIST_SET_EXE", objParams);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace);
+                throw ex;
+            }
+            finally
+            {
+                objDB = null;
+                objParams = null;
+            }
+        }
+
+        /// <summary>
+        /// Puts every default application back on the group's browser list.
+        /// </summary>
+        public object resetDefaultApplications(string strGroupId)
+        {
+            obviTor objParams;
+            try
+            {
+                objDB = new EvnoLor.ExecuteQueries();
+                objParams = new obviTor();
+                objParams.InsertParam("@GROUP_ID", strGroupId);
+                return objDB.ExecuteStoredProcedure("RESET_BROWSERLIST_ALL_BYGROUP", objParams);
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace);
+                throw ex;
+            }
+            finally
+            {
+                objDB = null;
+                objParams = null;
+            }
+        }
+
+        /// <summary>
+        /// Puts one default application back on the group's browser list; returns the new link's
+        /// id, or null when it could not be added.
+        /// </summary>
+        public object resetDefaultApplications(string strGroupId, string strExeId)
+        {
+            obviTor objParams;
+            try
+            {
+                objDB = new EvnoLor.ExecuteQueries();
+                objParams = new obviTor();
+                objParams.InsertParam("@EXE_ID", strExeId);
+                objParams.InsertParam("@GROUP_ID", strGroupId);
+                return objDB.ExecuteStoredProcedureScalar("ADD_DEFAULT_BROWSERLIST_BYEXE", objParams);
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace);
+                return null;
+            }
+            finally
+            {
+                objDB = null;
+                objParams = null;
+            }
+        }
+
+        /// <summary>
+        /// Takes the given default applications off the group's browser list.
+        /// </summary>
+        public void removeDefaultBrowserListExes(int intGroupId, ArrayList alBID)
+        {
+            obviTor objParams;
+            try
+            {
+                objDB = new EvnoLor.ExecuteQueries();
+                foreach (object objBID in alBID)
+                {
+                    objParams = new obviTor();
+                    objParams.InsertParam("@EXE_ID", objBID.ToString());
+                    objParams.InsertParam("@GROUP_ID", Convert.ToString(intGroupId));
+                    objDB.ExecuteStoredProcedure("GROUP_BROWSERLIST_REMOVE_EXE", objParams);
+                }
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace);
+            }
+            finally
+            {
+                objDB = null;
+                objParams = null;
+            }
+        }
+
+        /// <summary>
         /// On failure this only logs and does not rethrow.
         /// </summary>
         public void UpdateByPassApplication(int intByPassExeID, string strApplicationName, string strDescription)

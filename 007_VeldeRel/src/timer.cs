@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using BelreRixInterface;
 using EvnoLor;
 
 namespace VeldeRel

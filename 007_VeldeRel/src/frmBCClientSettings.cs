@@ -1,0 +1,188 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace VeldeRel
+{
+    /// <summary>
+    /// BrowseControl Client Settings of one group: internet access and the app blocker while the
+    /// client is offline, and whether blocked URLs are logged.
+    /// </summary>
+    public class frmBCClientSettings : Form
+    {
+        /// <summary>
+        /// Must be set before the form is shown, because Load reads it.
+        /// </summary>
+        public int intGroupId;
+        private GroupBox gbInternet;
+        private RadioButton rbON;
+        private RadioButton rbOFF;
+        private GroupBox gbAppBlocker;
+        private RadioButton rbEnableAppBlocker;
+        private RadioButton rbDisableAppBlocker;
+        private CheckBox chkBlockedURLLog;
+        private Button btnOk;
+        private Button btnCancel;
+        private Button btnApply;
+
+        public frmBCClientSettings()
+        {
+            InitializeComponent();
+        }
+
+        private void frmBCClientSettings_Load(object sender, EventArgs e)
+        {
+            clsOffline offline;
+            DataTable dtSettings;
+            try
+            {
+                offline = new clsOffline();
+                dtSettings = offline.GetBCClientSettings(intGroupId);
+                rbOFF.Checked = true;
+                rbDisableAppBlocker.Checked = true;
+                if (dtSettings != null)
+                {
+                    for (int i = 0; i < dtSettings.Rows.Count; i++)
+                    {
+                        rbON.Checked = dtSettings.Rows[i]["INTERNET_STATUS"].ToString() == "1";
+                        rbOFF.Checked = !rbON.Checked;
+                        rbEnableAppBlocker.Checked = dtSettings.Rows[i]["APP_BLOCKER_STATUS"].ToString() == "1";
+                        rbDisableAppBlocker.Checked = !rbEnableAppBlocker.Checked;
+                        chkBlockedURLLog.Checked = dtSettings.Rows[i]["ENABLE_BLOCKED_URL_LOG"].ToString() == "1";
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+            }
+            finally
+            {
+                btnApply.Enabled = false;
+            }
+        }
+
+        private void setting_Changed(object sender, EventArgs e)
+        {
+            btnApply.Enabled = true;
+        }
+
+        /// <summary>
+        /// Saves the choices for intGroupId, then tells the server so the clients pick them up.
+        /// </summary>
+        private void btnApply_Click(object sender, EventArgs e)
+        {
+            int intInternet = rbON.Checked ? 1 : 0;
+            int intAppBlocker = rbEnableAppBlocker.Checked ? 1 : 0;
+            int intBlockedURLLog = chkBlockedURLLog.Checked ? 1 : 0;
+            try
+            {
+                new clsOffline().UpdateBCClientSettings(intGroupId, intInternet, intAppBlocker, intBlockedURLLog);
+                BCAddin.SendMessageToConsole(BCDataProcess.getBCClienteSettingsData(Convert.ToString(intGroupId), Convert.ToString(BCAddin.intConsoleGroupType), Convert.ToString(intInternet), Convert.ToString(intAppBlocker)));
+                BCAddin.SendLogToConsole("UTY: BrowseControl client settings are applied to: " + BCAddin.strConsoleObjectName, 1, true);
+                btnApply.Enabled = false;
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+                MessageBox.Show(ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            if (btnApply.Enabled)
+                btnApply_Click(sender, e);
+            if (!btnApply.Enabled)
+                Close();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void InitializeComponent()
+        {
+            this.gbInternet = new GroupBox();
+            this.rbON = new RadioButton();
+            this.rbOFF = new RadioButton();
+            this.gbAppBlocker = new GroupBox();
+            this.rbEnableAppBlocker = new RadioButton();
+            this.rbDisableAppBlocker = new RadioButton();
+            this.chkBlockedURLLog = new CheckBox();
+            this.btnOk = new Button();
+            this.btnCancel = new Button();
+            this.btnApply = new Button();
+            this.SuspendLayout();
+            this.gbInternet.Location = new Point(12, 12);
+            this.gbInternet.Size = new Size(330, 50);
+            this.gbInternet.Text = "Internet when the client is offline";
+            this.rbON.Location = new Point(15, 20);
+            this.rbON.Name = "rbON";
+            this.rbON.Size = new Size(120, 20);
+            this.rbON.Text = "ON";
+            this.rbOFF.Location = new Point(150, 20);
+            this.rbOFF.Name = "rbOFF";
+            this.rbOFF.Size = new Size(120, 20);
+            this.rbOFF.Text = "OFF";
+            this.gbInternet.Controls.Add(this.rbON);
+            this.gbInternet.Controls.Add(this.rbOFF);
+            this.gbAppBlocker.Location = new Point(12, 70);
+            this.gbAppBlocker.Size = new Size(330, 50);
+            this.gbAppBlocker.Text = "App Blocker when the client is offline";
+            this.rbEnableAppBlocker.Location = new Point(15, 20);
+            this.rbEnableAppBlocker.Name = "rbEnableAppBlocker";
+            this.rbEnableAppBlocker.Size = new Size(120, 20);
+            this.rbEnableAppBlocker.Text = "Enable";
+            this.rbDisableAppBlocker.Location = new Point(150, 20);
+            this.rbDisableAppBlocker.Name = "rbDisableAppBlocker";
+            this.rbDisableAppBlocker.Size = new Size(120, 20);
+            this.rbDisableAppBlocker.Text = "Disable";
+            this.gbAppBlocker.Controls.Add(this.rbEnableAppBlocker);
+            this.gbAppBlocker.Controls.Add(this.rbDisableAppBlocker);
+            this.chkBlockedURLLog.Location = new Point(15, 130);
+            this.chkBlockedURLLog.Name = "chkBlockedURLLog";
+            this.chkBlockedURLLog.Size = new Size(320, 20);
+            this.chkBlockedURLLog.Text = "Log the blocked URLs";
+            this.btnOk.Location = new Point(105, 162);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Size = new Size(75, 23);
+            this.btnOk.Text = "&OK";
+            this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnCancel.Location = new Point(186, 162);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new Size(75, 23);
+            this.btnCancel.Text = "&Cancel";
+            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+            this.btnApply.Location = new Point(267, 162);
+            this.btnApply.Name = "btnApply";
+            this.btnApply.Size = new Size(75, 23);
+            this.btnApply.Text = "&Apply";
+            this.btnApply.Click += new EventHandler(this.btnApply_Click);
+            this.rbON.CheckedChanged += new EventHandler(this.setting_Changed);
+            this.rbEnableAppBlocker.CheckedChanged += new EventHandler(this.setting_Changed);
+            this.chkBlockedURLLog.CheckedChanged += new EventHandler(this.setting_Changed);
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new Size(354, 197);
+            this.Controls.Add(this.gbInternet);
+            this.Controls.Add(this.gbAppBlocker);
+            this.Controls.Add(this.chkBlockedURLLog);
+            this.Controls.Add(this.btnOk);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnApply);
+            this.Font = new Font("Tahoma", 8.25F);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmBCClientSettings";
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "BrowseControl Client Settings";
+            this.Load += new EventHandler(this.frmBCClientSettings_Load);
+            this.ResumeLayout(false);
+        }
+    }
+}

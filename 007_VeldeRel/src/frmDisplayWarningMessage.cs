@@ -1,0 +1,203 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace VeldeRel
+{
+    /// <summary>
+    /// What a client shows when the URL filter blocks a site, for the selected group: nothing (ENABLE_URL_MESSAGE 0), the message box (3) or a redirect to a URL (4).
+    /// </summary>
+    public class frmDisplayWarningMessage : Form
+    {
+        private schSettings m_objSch = new schSettings();
+        private GroupBox gbType;
+        private RadioButton rbNone;
+        private RadioButton rbMessage;
+        private RadioButton rbRedirect;
+        private Label lblMessage;
+        private TextBox txtMessage;
+        private Label lblURL;
+        private TextBox txtURL;
+        private Button btnOk;
+        private Button btnCancel;
+        private Button btnApply;
+
+        public frmDisplayWarningMessage()
+        {
+            InitializeComponent();
+        }
+
+        private void frmDisplayWarningMessage_Load(object sender, EventArgs e)
+        {
+            DataTable dt;
+            try
+            {
+                dt = m_objSch.getMessages(BCAddin.intConsoleGroupId);
+                if (dt != null)
+                {
+                    for (int i = 0; i < dt.Rows.Count; i++)
+                    {
+                        txtMessage.Text = dt.Rows[i]["URL_FILTER_MESSAGE"].ToString();
+                        txtURL.Text = dt.Rows[i]["REDIRECT_URL"].ToString();
+                        switch (dt.Rows[i]["ENABLE_URL_MESSAGE"].ToString())
+                        {
+                            case "4": rbRedirect.Checked = true; break;
+                            case "0": rbNone.Checked = true; break;
+                            default: rbMessage.Checked = true; break;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+            }
+            finally
+            {
+                setFields();
+                btnApply.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// The text box that the chosen type uses is the one enabled.
+        /// </summary>
+        private void setFields()
+        {
+            txtURL.Enabled = rbRedirect.Checked;
+            txtMessage.Enabled = rbMessage.Checked;
+        }
+
+        private void setting_Changed(object sender, EventArgs e)
+        {
+            setFields();
+            btnApply.Enabled = true;
+        }
+
+        private void btnApply_Click(object sender, EventArgs e)
+        {
+            short intType = (short)(rbRedirect.Checked ? 4 : (rbNone.Checked ? 0 : 3));
+            try
+            {
+                if (txtURL.Enabled && txtURL.Text.Trim() == "")
+                {
+                    MessageBox.Show("Please enter the URL to redirect to.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+                m_objSch.UpdateGroupMessages(txtMessage.Text.Trim(), txtURL.Text.Trim(), intType, BCAddin.intConsoleGroupId);
+                BCAddin.SendMessageToConsole(BCDataProcess.getMessageSettingsData(BCAddin.intConsoleGroupId.ToString(), "0", BCAddin.intConsoleGroupType, BCAddin.strConsoleObjectName));
+                BCAddin.SendLogToConsole("UTY: Warning message settings are applied to: " + BCAddin.strConsoleObjectName, 1, true);
+                btnApply.Enabled = false;
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+                MessageBox.Show(ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            if (btnApply.Enabled)
+                btnApply_Click(sender, e);
+            if (!btnApply.Enabled)
+                Close();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void InitializeComponent()
+        {
+            this.gbType = new GroupBox();
+            this.rbNone = new RadioButton();
+            this.rbMessage = new RadioButton();
+            this.rbRedirect = new RadioButton();
+            this.lblMessage = new Label();
+            this.txtMessage = new TextBox();
+            this.lblURL = new Label();
+            this.txtURL = new TextBox();
+            this.btnOk = new Button();
+            this.btnCancel = new Button();
+            this.btnApply = new Button();
+            this.SuspendLayout();
+            this.gbType.Location = new Point(12, 12);
+            this.gbType.Size = new Size(400, 50);
+            this.gbType.Text = "Display on the client";
+            this.rbNone.Location = new Point(15, 20);
+            this.rbNone.Name = "rbNone";
+            this.rbNone.Size = new Size(120, 20);
+            this.rbNone.Text = "None";
+            this.rbNone.CheckedChanged += new EventHandler(this.setting_Changed);
+            this.gbType.Controls.Add(this.rbNone);
+            this.rbMessage.Location = new Point(140, 20);
+            this.rbMessage.Name = "rbMessage";
+            this.rbMessage.Size = new Size(120, 20);
+            this.rbMessage.Text = "Message box";
+            this.rbMessage.CheckedChanged += new EventHandler(this.setting_Changed);
+            this.gbType.Controls.Add(this.rbMessage);
+            this.rbRedirect.Location = new Point(265, 20);
+            this.rbRedirect.Name = "rbRedirect";
+            this.rbRedirect.Size = new Size(120, 20);
+            this.rbRedirect.Text = "Redirect to URL";
+            this.rbRedirect.CheckedChanged += new EventHandler(this.setting_Changed);
+            this.gbType.Controls.Add(this.rbRedirect);
+            this.lblMessage.Location = new Point(12, 72);
+            this.lblMessage.Size = new Size(100, 20);
+            this.lblMessage.Text = "Message:";
+            this.txtMessage.Location = new Point(112, 70);
+            this.txtMessage.MaxLength = 200;
+            this.txtMessage.Multiline = true;
+            this.txtMessage.Name = "txtMessage";
+            this.txtMessage.Size = new Size(300, 60);
+            this.txtMessage.TextChanged += new EventHandler(this.setting_Changed);
+            this.lblURL.Location = new Point(12, 142);
+            this.lblURL.Size = new Size(100, 20);
+            this.lblURL.Text = "Redirect URL:";
+            this.txtURL.Location = new Point(112, 140);
+            this.txtURL.MaxLength = 255;
+            this.txtURL.Name = "txtURL";
+            this.txtURL.Size = new Size(300, 21);
+            this.txtURL.TextChanged += new EventHandler(this.setting_Changed);
+            this.btnOk.Location = new Point(175, 175);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Size = new Size(75, 23);
+            this.btnOk.Text = "&OK";
+            this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnCancel.Location = new Point(256, 175);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new Size(75, 23);
+            this.btnCancel.Text = "&Cancel";
+            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+            this.btnApply.Location = new Point(337, 175);
+            this.btnApply.Name = "btnApply";
+            this.btnApply.Size = new Size(75, 23);
+            this.btnApply.Text = "&Apply";
+            this.btnApply.Click += new EventHandler(this.btnApply_Click);
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new Size(424, 210);
+            this.Controls.Add(this.gbType);
+            this.Controls.Add(this.lblMessage);
+            this.Controls.Add(this.txtMessage);
+            this.Controls.Add(this.lblURL);
+            this.Controls.Add(this.txtURL);
+            this.Controls.Add(this.btnOk);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnApply);
+            this.Font = new Font("Tahoma", 8.25F);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmDisplayWarningMessage";
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Display Warning Message";
+            this.Load += new EventHandler(this.frmDisplayWarningMessage_Load);
+            this.ResumeLayout(false);
+        }
+    }
+}

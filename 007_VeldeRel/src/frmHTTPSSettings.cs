@@ -1,0 +1,126 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using EvnoLor;
+
+namespace VeldeRel
+{
+    /// <summary>
+    /// HTTPS filtering mode of the selected group: Simple (0) allows or blocks top-level domains
+    /// only, Advanced (1) full URLs with the warning message.
+    /// </summary>
+    public class frmHTTPSSettings : Form
+    {
+        private GroupBox gbMode;
+        private RadioButton rbSimple;
+        private RadioButton rbAdvanced;
+        private Button btnOk;
+        private Button btnCancel;
+
+        public frmHTTPSSettings()
+        {
+            InitializeComponent();
+        }
+
+        private void frmHTTPSSettings_Load(object sender, EventArgs e)
+        {
+            ExecuteQueries objDB;
+            obviTor objParam;
+            DataTable objDt;
+            try
+            {
+                objDB = new ExecuteQueries();
+                objParam = new obviTor();
+                objParam.InsertParam("@GROUP_ID", BCAddin.intConsoleGroupId.ToString());
+                objDt = objDB.SearchStoredProcedureDataTable("HTTPS_GET_MODE_BC", objParam);
+                rbSimple.Checked = true;
+                if (objDt != null && objDt.Rows.Count > 0 && objDt.Rows[0]["HTTPS_FILTER_MODE"].ToString() == "1")
+                    rbAdvanced.Checked = true;
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+            }
+        }
+
+        /// <summary>
+        /// Stores the mode for the group and sends the HTTPS filtering command to the server.
+        /// </summary>
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            ExecuteQueries objDB;
+            obviTor objParam;
+            try
+            {
+                objDB = new ExecuteQueries();
+                objParam = new obviTor();
+                objParam.InsertParam("@GROUP_ID", BCAddin.intConsoleGroupId.ToString());
+                objParam.InsertParam("@HTTPS_FILTER_MODE", rbAdvanced.Checked ? "1" : "0");
+                objDB.ExecuteStoredProcedure("HTTPS_SET_MODE_BC", objParam);
+                BCAddin.SendMessageToConsole(BCDataProcess.getHTTPSFilteringData(BCAddin.intConsoleGroupId.ToString(), "0", BCAddin.intConsoleGroupType, BCAddin.strConsoleObjectName));
+                BCAddin.SendLogToConsole("UTY: HTTPS settings are applied to: " + BCAddin.strConsoleObjectName, 1, true);
+                Close();
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+                MessageBox.Show(ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void InitializeComponent()
+        {
+            this.gbMode = new GroupBox();
+            this.rbSimple = new RadioButton();
+            this.rbAdvanced = new RadioButton();
+            this.btnOk = new Button();
+            this.btnCancel = new Button();
+            this.SuspendLayout();
+            this.gbMode.Location = new Point(12, 12);
+            this.gbMode.Size = new Size(360, 75);
+            this.gbMode.Text = "HTTPS filtering";
+            this.rbSimple.Location = new Point(15, 20);
+            this.rbSimple.Name = "rbSimple";
+            this.rbSimple.Size = new Size(330, 20);
+            this.rbSimple.Text = "Simple: allow or block top-level domains only";
+            this.rbAdvanced.Location = new Point(15, 45);
+            this.rbAdvanced.Name = "rbAdvanced";
+            this.rbAdvanced.Size = new Size(330, 20);
+            this.rbAdvanced.Text = "Advanced: allow or block full URLs";
+            this.gbMode.Controls.Add(this.rbSimple);
+            this.gbMode.Controls.Add(this.rbAdvanced);
+            this.btnOk.Location = new Point(216, 97);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Size = new Size(75, 23);
+            this.btnOk.Text = "&OK";
+            this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnCancel.Location = new Point(297, 97);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new Size(75, 23);
+            this.btnCancel.Text = "&Cancel";
+            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new Size(384, 132);
+            this.Controls.Add(this.gbMode);
+            this.Controls.Add(this.btnOk);
+            this.Controls.Add(this.btnCancel);
+            this.Font = new Font("Tahoma", 8.25F);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmHTTPSSettings";
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "HTTPS Settings";
+            this.Load += new EventHandler(this.frmHTTPSSettings_Load);
+            this.ResumeLayout(false);
+        }
+    }
+}

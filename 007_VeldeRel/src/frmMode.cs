@@ -1,0 +1,108 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace VeldeRel
+{
+    /// <summary>
+    /// The solution-wide filtering mode: settings follow the computer (0) or the user (1).
+    /// </summary>
+    public class frmMode : Form
+    {
+        private schSettings m_objSch = new schSettings();
+        private GroupBox gbMode;
+        private RadioButton rbComputer;
+        private RadioButton rbUser;
+        private Button btnOk;
+        private Button btnCancel;
+
+        public frmMode()
+        {
+            InitializeComponent();
+        }
+
+        private void frmMode_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_objSch.getAppMode() == 1)
+                    rbUser.Checked = true;
+                else
+                    rbComputer.Checked = true;
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+            }
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                m_objSch.UpdateAppMode((short)(rbUser.Checked ? 1 : 0));
+                BCAddin.SendLogToConsole("UTY: BrowseControl mode is set to " + (rbUser.Checked ? "user" : "computer") + " mode", 1, true);
+                Close();
+            }
+            catch (Exception ex)
+            {
+                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+                MessageBox.Show(ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void InitializeComponent()
+        {
+            this.gbMode = new GroupBox();
+            this.rbComputer = new RadioButton();
+            this.rbUser = new RadioButton();
+            this.btnOk = new Button();
+            this.btnCancel = new Button();
+            this.SuspendLayout();
+            this.gbMode.Location = new Point(12, 12);
+            this.gbMode.Size = new Size(260, 75);
+            this.gbMode.Text = "Apply the internet settings by";
+            this.rbComputer.Location = new Point(15, 20);
+            this.rbComputer.Name = "rbComputer";
+            this.rbComputer.Size = new Size(200, 20);
+            this.rbComputer.Text = "Computer mode";
+            this.rbUser.Location = new Point(15, 45);
+            this.rbUser.Name = "rbUser";
+            this.rbUser.Size = new Size(200, 20);
+            this.rbUser.Text = "User mode";
+            this.gbMode.Controls.Add(this.rbComputer);
+            this.gbMode.Controls.Add(this.rbUser);
+            this.btnOk.Location = new Point(116, 97);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Size = new Size(75, 23);
+            this.btnOk.Text = "&OK";
+            this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnCancel.Location = new Point(197, 97);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new Size(75, 23);
+            this.btnCancel.Text = "&Cancel";
+            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new Size(284, 132);
+            this.Controls.Add(this.gbMode);
+            this.Controls.Add(this.btnOk);
+            this.Controls.Add(this.btnCancel);
+            this.Font = new Font("Tahoma", 8.25F);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmMode";
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Mode";
+            this.Load += new EventHandler(this.frmMode_Load);
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -689,16 +689,18 @@ namespace VeldeRel
             this.dataGridViewTextBoxColumn1.Width = 314;
             // 
             // dataGridViewLinkColumn1
+            // The column is in no grid: its link settings go to the cell template, as Mono's column
+            // setters walk the grid's rows.
             // 
-            this.dataGridViewLinkColumn1.ActiveLinkColor = System.Drawing.Color.White;
+            ((System.Windows.Forms.DataGridViewLinkCell)this.dataGridViewLinkColumn1.CellTemplate).ActiveLinkColor = System.Drawing.Color.White;
             dataGridViewCellStyle7.SelectionForeColor = System.Drawing.Color.White;
             this.dataGridViewLinkColumn1.DefaultCellStyle = dataGridViewCellStyle7;
             this.dataGridViewLinkColumn1.HeaderText = "File Types";
-            this.dataGridViewLinkColumn1.LinkBehavior = System.Windows.Forms.LinkBehavior.AlwaysUnderline;
-            this.dataGridViewLinkColumn1.LinkColor = System.Drawing.Color.White;
+            ((System.Windows.Forms.DataGridViewLinkCell)this.dataGridViewLinkColumn1.CellTemplate).LinkBehavior = System.Windows.Forms.LinkBehavior.AlwaysUnderline;
+            ((System.Windows.Forms.DataGridViewLinkCell)this.dataGridViewLinkColumn1.CellTemplate).LinkColor = System.Drawing.Color.White;
             this.dataGridViewLinkColumn1.Name = "dataGridViewLinkColumn1";
-            this.dataGridViewLinkColumn1.TrackVisitedState = false;
-            this.dataGridViewLinkColumn1.VisitedLinkColor = System.Drawing.Color.White;
+            ((System.Windows.Forms.DataGridViewLinkCell)this.dataGridViewLinkColumn1.CellTemplate).TrackVisitedState = false;
+            ((System.Windows.Forms.DataGridViewLinkCell)this.dataGridViewLinkColumn1.CellTemplate).VisitedLinkColor = System.Drawing.Color.White;
             this.dataGridViewLinkColumn1.Width = 62;
             // 
             // dataGridViewComboBoxColumn1

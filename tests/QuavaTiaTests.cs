@@ -1,0 +1,488 @@
+using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The miraLix server (003) started the README way (mono miraLix.exe /console) against the
+    /// local Firebird, and reached through its console (8990) and client (8991) ports.
+    /// </summary>
+    public class QuavaTiaServer : IDisposable
+    {
+        public const string ConnectionString = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Dialect=3;Charset=NONE;Pooling=false";
+        public readonly Encrypt.crypto Crypto = new Encrypt.crypto();
+        public readonly string LogDir = Path.Combine(Programs.BuildDir, "Log");
+        public const string BackupDir = "/tmp/srv003-backup/";
+        // The minute the scheduled work is set for, one to two minutes after the start.
+        public readonly DateTime ScheduleTime;
+        public readonly SmtpCatcher Smtp = new SmtpCatcher();
+        public string ScheduleError;
+        // A computer connected through the scheduled minute, in the group its power schedule is for.
+        public Peer PowerClient;
+        private readonly Process server;
+
+        public QuavaTiaServer()
+        {
+            // The wire text is encrypted with the key of the server program's company name.
+            string company = Assembly.LoadFrom(Path.Combine(Programs.BuildDir, "miraLix.exe")).GetCustomAttribute<AssemblyCompanyAttribute>().Company;
+            var key = new ArrayList(company.Trim().ToCharArray());
+            key.Reverse();
+            key.Sort();
+            typeof(Encrypt.crypto).GetField("arrPr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Crypto, key);
+
+            DateTime t = DateTime.Now.AddMinutes(2);
+            ScheduleTime = new DateTime(t.Year, t.Month, t.Day, t.Hour, t.Minute, 0);
+            try
+            {
+                Schedule();
+            }
+            catch (Exception ex)
+            {
+                ScheduleError = ex.Message;
+            }
+
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Programs.BuildDir, "miraLix.exe") + "\" /console")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Programs.BuildDir
+            };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            server = Process.Start(psi);
+            for (int i = 0; i < 120 && !server.HasExited && !PortOpen(8990); i++)
+            {
+                Thread.Sleep(500);
+            }
+            if (ScheduleError == null && !server.HasExited)
+            {
+                try
+                {
+                    SchedulePower();
+                }
+                catch (Exception ex)
+                {
+                    ScheduleError = ex.Message;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the work the server's timers run at ScheduleTime, the way the console and its
+        /// plug-ins store it: a database backup, an e-mailed AccessPatrol report (to the SMTP
+        /// server of this test) and the deletion of logs older than 30 days.
+        /// </summary>
+        private void Schedule()
+        {
+            if (Directory.Exists(BackupDir))
+            {
+                Directory.Delete(BackupDir, true);
+            }
+            Directory.CreateDirectory(BackupDir);
+            Process.Start("chmod", "777 " + BackupDir).WaitForExit();
+            Execute("UPDATE SETTINGS_TABLE SET ENABLE_BACKUP_SCH = 1, BACKUP_DAILY_WEEKLY_MONTHLY = 1, BACKUP_START_TIME = @p0, BACKUP_LAST_SCH_TIME = NULL, BACKUP_PATH = @p1", ScheduleTime, BackupDir);
+
+            Execute("EXECUTE PROCEDURE EMAIL_SET_SETTINGS_AP(@p0, @p1, '', '127.0.0.1', @p2, 0, '', '', 0, 0, 0)", "BelreRix Server", "server@localhost", Smtp.Port);
+            object profile = Scalar("SELECT PROFILE_ID FROM PROFILE_PUT_AP(@p0, 1)", "srv003 devices");
+            Execute("EXECUTE PROCEDURE PROFILE_DETAILS_PUT_AP(@p0, 1, 10, 0, 0, 0, 0, 0, 20, 1, NULL, NULL, @p1)", profile, new string('1', 168));
+            Execute("EXECUTE PROCEDURE EMAIL_PUT_SCHEDULER_AP(0, 'admin@localhost', @p0, 0, 1, 0, @p1)", profile, ScheduleTime);
+
+            Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://old.example/', 'old.example', DATEADD(-100 DAY TO CURRENT_TIMESTAMP))");
+            Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://new.example/', 'new.example', CURRENT_TIMESTAMP)");
+            Execute("EXECUTE PROCEDURE SET_DB_SCH(0, '1000', 30, @p0, 1)", ScheduleTime.ToString("hh:mm tt", CultureInfo.GetCultureInfo("en-US")));
+        }
+
+        /// <summary>
+        /// A shutdown at ScheduleTime for the group of a connected computer; the console tells the
+        /// server its power schedules changed (CWPM SSH), as the power plug-in has it do.
+        /// </summary>
+        private void SchedulePower()
+        {
+            PowerClient = new Peer(8991, Crypto);
+            PowerClient.Send("CWRE", "CON", "PC-POWER-TEST", "00-11-22-33-44-66", "127.0.0.1", "5.4.200", "power alias");
+            PowerClient.Expect("CWRE", "CST");
+            object group = Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-POWER-TEST'");
+            Execute("INSERT INTO GROUP_SHT_SCHEDULER_TABLE (GROUP_ID, DAILY_WEEKLY, WEEKDAYS, SCH_TYPE, SCH_TIME) VALUES (@p0, 1, 0, 1, @p1)", group, ScheduleTime);
+            Execute("UPDATE OR INSERT INTO GROUP_SHUTDOWN_DETAILS (GROUP_ID, ENABLE_SHT_SCH, ENABLE_SHT_MSG, SHUTDOWN_INTERVAL, SHUTDOWN_MESSAGE) VALUES (@p0, 1, 1, 5, 'Shutting down') MATCHING (GROUP_ID)", group);
+            using (var console = new Peer(8990, Crypto))
+            {
+                console.Send("CWRE", "CON", "CONSOLE-POWER", "5.4.200", "");
+                console.Send("CWPM", "SSH", Convert.ToString(group), "0");
+                Thread.Sleep(1000);
+            }
+        }
+
+        /// <summary>
+        /// Waits until the scheduled minute has passed and the condition holds, at most 40
+        /// seconds beyond it.
+        /// </summary>
+        public bool WaitForSchedule(Func<bool> condition)
+        {
+            DateTime end = ScheduleTime.AddSeconds(40);
+            while (DateTime.Now < end)
+            {
+                if (DateTime.Now >= ScheduleTime && condition())
+                {
+                    return true;
+                }
+                Thread.Sleep(1000);
+            }
+            return condition();
+        }
+
+        public void Execute(string sql, params object[] args)
+        {
+            using (var con = new FbConnection(ConnectionString))
+            {
+                con.Open();
+                using (var cmd = new FbCommand(sql, con))
+                {
+                    for (int i = 0; i < args.Length; i++)
+                    {
+                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                    }
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        private static bool PortOpen(int port)
+        {
+            try
+            {
+                using (var c = new TcpClient("127.0.0.1", port)) { return true; }
+            }
+            catch (SocketException) { return false; }
+        }
+
+        public object Scalar(string sql, params object[] args)
+        {
+            using (var con = new FbConnection(ConnectionString))
+            {
+                con.Open();
+                using (var cmd = new FbCommand(sql, con))
+                {
+                    for (int i = 0; i < args.Length; i++)
+                    {
+                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                    }
+                    return cmd.ExecuteScalar();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            if (PowerClient != null)
+            {
+                PowerClient.Dispose();
+            }
+            if (!server.HasExited)
+            {
+                server.Kill();
+            }
+            Smtp.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// A minimal SMTP server on 127.0.0.1 that keeps each message it is given.
+    /// </summary>
+    public sealed class SmtpCatcher : IDisposable
+    {
+        private readonly TcpListener listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
+        public readonly ConcurrentQueue<string> Messages = new ConcurrentQueue<string>();
+
+        public SmtpCatcher()
+        {
+            listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        public int Port
+        {
+            get { return ((System.Net.IPEndPoint)listener.LocalEndpoint).Port; }
+        }
+
+        private void Serve()
+        {
+            try
+            {
+                while (true)
+                {
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
+                    using (var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
+                    {
+                        writer.WriteLine("220 localhost");
+                        string line;
+                        var message = new StringBuilder();
+                        while ((line = reader.ReadLine()) != null)
+                        {
+                            string verb = line.Split(' ')[0].ToUpperInvariant();
+                            if (verb == "DATA")
+                            {
+                                writer.WriteLine("354 go on");
+                                while ((line = reader.ReadLine()) != null && line != ".")
+                                {
+                                    message.AppendLine(line);
+                                }
+                                Messages.Enqueue(message.ToString());
+                                writer.WriteLine("250 queued");
+                            }
+                            else if (verb == "QUIT")
+                            {
+                                writer.WriteLine("221 bye");
+                                break;
+                            }
+                            else
+                            {
+                                message.AppendLine(line);
+                                writer.WriteLine(verb == "EHLO" ? "250 localhost" : "250 ok");
+                            }
+                        }
+                    }
+                }
+            }
+            catch (SocketException) { }
+            catch (ObjectDisposedException) { }
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+        }
+    }
+
+    /// <summary>
+    /// One connection to a server port speaking its protocol: an 8-hex-digit character count,
+    /// then the crypto-encrypted text, as UTF-16; fields separated by character 11.
+    /// </summary>
+    public sealed class Peer : IDisposable
+    {
+        private readonly TcpClient tcp;
+        private readonly Encrypt.crypto crypto;
+        private readonly BlockingCollection<string> messages = new BlockingCollection<string>();
+
+        public Peer(int port, Encrypt.crypto crypto)
+        {
+            this.crypto = crypto;
+            tcp = new TcpClient("127.0.0.1", port);
+            new Thread(Read) { IsBackground = true }.Start();
+        }
+
+        public void Send(params string[] fields)
+        {
+            string data = "\v" + string.Join("\v", fields) + "\v" + DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.GetCultureInfo("en-US")) + "\v";
+            data = crypto.EncryptString(data);
+            byte[] bytes = Encoding.Unicode.GetBytes(data.Length.ToString("X8") + data);
+            tcp.GetStream().Write(bytes, 0, bytes.Length);
+        }
+
+        /// <summary>
+        /// The next message whose module and command (fields 1 and 2) are the given ones, or null.
+        /// </summary>
+        public string[] Expect(string module, string command, int timeoutMs = 20000, Func<string[], bool> match = null)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            string message;
+            while (messages.TryTake(out message, Math.Max(0, (int)(end - DateTime.Now).TotalMilliseconds)))
+            {
+                string[] fields = message.Split('\v');
+                if (fields.Length > 2 && fields[1] == module && fields[2] == command && (match == null || match(fields)))
+                {
+                    return fields;
+                }
+            }
+            return null;
+        }
+
+        private void Read()
+        {
+            var text = new StringBuilder();
+            var buffer = new byte[8192];
+            try
+            {
+                int n;
+                NetworkStream stream = tcp.GetStream();
+                while ((n = stream.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    text.Append(Encoding.Unicode.GetString(buffer, 0, n));
+                    while (text.Length >= 8)
+                    {
+                        int length = int.Parse(text.ToString(0, 8), NumberStyles.HexNumber);
+                        if (text.Length < 8 + length)
+                        {
+                            break;
+                        }
+                        messages.Add(crypto.DecryptString(text.ToString(8, length)));
+                        text.Remove(0, 8 + length);
+                    }
+                }
+            }
+            catch (IOException) { }
+            catch (ObjectDisposedException) { }
+        }
+
+        public void Dispose()
+        {
+            tcp.Close();
+        }
+    }
+
+    /// <summary>
+    /// Skipped while the database lacks the settings table the server starts from (the 013
+    /// schema and upgrade).
+    /// </summary>
+    public sealed class ServerFactAttribute : FactAttribute
+    {
+        public ServerFactAttribute()
+        {
+            try
+            {
+                using (var con = new FbConnection(QuavaTiaServer.ConnectionString))
+                using (var cmd = new FbCommand("SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'", con))
+                {
+                    con.Open();
+                    if (Convert.ToInt32(cmd.ExecuteScalar()) == 0)
+                    {
+                        Skip = "database CWNPFB has no SETTINGS_TABLE yet";
+                    }
+                }
+            }
+            catch (FbException ex)
+            {
+                Skip = "database CWNPFB: " + ex.Message;
+            }
+        }
+    }
+
+    public class QuavaTiaTests : IClassFixture<QuavaTiaServer>
+    {
+        private readonly QuavaTiaServer server;
+
+        public QuavaTiaTests(QuavaTiaServer server)
+        {
+            this.server = server;
+        }
+
+        private Peer Client(string name)
+        {
+            var client = new Peer(8991, server.Crypto);
+            client.Send("CWRE", "CON", name, "00-11-22-33-44-55", "127.0.0.1", "5.4.200", name + " alias");
+            return client;
+        }
+
+        [ServerFact]
+        public void ConsoleConnects_AndIsAnsweredWithTheConnectedComputers()
+        {
+            using (Client("PC-CONSOLE-TEST"))
+            using (var console = new Peer(8990, server.Crypto))
+            {
+                Thread.Sleep(2000);
+                console.Send("CWRE", "CON", "CONSOLE1", "5.4.200", "");
+                string[] line = console.Expect("CWRE", "CON");
+                Assert.NotNull(line);
+                Assert.Equal("Computer", line[3]);
+                Assert.Equal("1", line[5]);
+            }
+        }
+
+        [ServerFact]
+        public void ClientRegisters_IsStoredConnected_AndListedOnTheConsole()
+        {
+            using (var console = new Peer(8990, server.Crypto))
+            {
+                console.Send("CWRE", "CON", "CONSOLE2", "5.4.200", "");
+                Thread.Sleep(1000);
+                using (var client = Client("PC-REGISTER-TEST"))
+                {
+                    Assert.NotNull(client.Expect("CWRE", "CST"));
+                    string id = Convert.ToString(server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0 AND CONNECTION_STATUS = 1", "PC-REGISTER-TEST"));
+                    Assert.NotEqual("", id);
+                    string[] line = console.Expect("CWRE", "CON", 20000, f => f[4] == id);
+                    Assert.NotNull(line);
+                    Assert.Equal("1", line[5]);
+                }
+            }
+        }
+        [ServerFact]
+        public void ConsoleCommand_ReachesTheClient_AndTheClientsReplyReachesTheConsole()
+        {
+            using (var client = Client("PC-COMMAND-TEST"))
+            using (var console = new Peer(8990, server.Crypto))
+            {
+                console.Send("CWRE", "CON", "CONSOLE3", "5.4.200", "");
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+                string id = Convert.ToString(server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", "PC-COMMAND-TEST"));
+
+                // View client log: the server asks the computer for its log on behalf of CONSOLE3.
+                console.Send("CWRE", "VCL", id, "1", "0");
+                string[] request = client.Expect("CWRE", "VCL");
+                Assert.NotNull(request);
+                Assert.Equal("CONSOLE3", request[3]);
+
+                client.Send("CWRE", "vcl", "CONSOLE3", "client log line");
+                string[] reply = console.Expect("CWRE", "vcl");
+                Assert.NotNull(reply);
+                Assert.Equal("client log line", reply[4]);
+            }
+        }
+
+        [ServerFact]
+        public void UnregisteredInstall_SendsTheClientNoLicensedSolution()
+        {
+            using (var client = Client("PC-LICENCE-TEST"))
+            {
+                string[] lcm = client.Expect("CWRE", "LCM");
+                Assert.NotNull(lcm);
+                Assert.Equal(new[] { "0", "0", "0", "0", "0" }, new[] { lcm[3], lcm[4], lcm[5], lcm[6], lcm[7] });
+            }
+        }
+        [ServerFact]
+        public void ScheduledReport_IsMailedToTheLocalSmtpServer_AsAnExpiredEvaluation()
+        {
+            // Without a registration the licence check turns the scheduled report into the
+            // evaluation-expired notice.
+            Assert.Null(server.ScheduleError);
+            Assert.True(server.WaitForSchedule(() => !server.Smtp.Messages.IsEmpty), "no mail by " + server.ScheduleTime);
+            string mail;
+            server.Smtp.Messages.TryPeek(out mail);
+            Assert.Contains("RCPT TO:<admin@localhost>", mail);
+            Assert.Contains("Subject: AccessPatrol Evaluation Expired", mail);
+        }
+
+        [ServerFact]
+        public void ScheduledBackup_WritesTheDatabaseBackupFile()
+        {
+            Assert.Null(server.ScheduleError);
+            Assert.True(server.WaitForSchedule(() => Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD").Length > 0), "no backup by " + server.ScheduleTime);
+            Assert.True(new FileInfo(Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD")[0]).Length > 0);
+        }
+        [ServerFact]
+        public void ScheduledShutdown_IsSentToTheComputersOfTheGroup()
+        {
+            Assert.Null(server.ScheduleError);
+            string[] shutdown = server.PowerClient.Expect("CWPM", "SHT", (int)(server.ScheduleTime.AddSeconds(40) - DateTime.Now).TotalMilliseconds);
+            Assert.NotNull(shutdown);
+            Assert.Equal("1", shutdown[3]);
+            Assert.Equal("Shutting down", shutdown[5]);
+        }
+
+        [ServerFact]
+        public void ScheduledAutoDelete_RemovesTheLogsOlderThanItsDays()
+        {
+            Assert.Null(server.ScheduleError);
+            Assert.True(server.WaitForSchedule(() => Convert.ToInt32(server.Scalar("SELECT COUNT(*) FROM URL_LOG_TABLE WHERE URL = 'http://old.example/'")) == 0), "old log still there after " + server.ScheduleTime);
+            Assert.Equal(1, Convert.ToInt32(server.Scalar("SELECT COUNT(*) FROM URL_LOG_TABLE WHERE URL = 'http://new.example/'")));
+        }
+    }
+}

@@ -167,6 +167,16 @@ namespace CalreLix
         public static bool g_blnIPChangeChk = false;
         public static string Email_status = "";
         public static bool isCSVFileFormat = false;
+        // E-mail configuration screen: notify by e-mail, send with credentials, e-mail disabled,
+        // where reports are saved, and whether its settings were applied.
+        public static int g_intNotifyByEmail = 0;
+        public static int g_enableCredentials = 0;
+        public static int g_disableEmail = 0;
+        public static string g_fileSaveLocation = "";
+        public static int g_madeChanges = 0;
+        public static int g_helpMessage = 0;
+        // The profile whose categories the category picker edits.
+        public static int g_specificCategoryProfID = 0;
 
         /// <summary>
         /// Created when Config is first touched, so their constructors run during type

@@ -719,5 +719,22 @@ namespace CalreLix {
             }
             return dtPCUserDetail;
         }
+    
+        /// <summary>
+        /// Adds (0) or removes (1) a category of the profile's specific category report.
+        /// </summary>
+        public static void updateProfileCategories(int intProfileID, int intCategoryID, int intValue) {
+            ExecuteQueries objExecute = new ExecuteQueries();
+            obviTor spCollection = new obviTor();
+            try {
+                spCollection.InsertParam("@PROFILE_ID", Convert.ToString(intProfileID));
+                spCollection.InsertParam("@CATEGORY_ID", Convert.ToString(intCategoryID));
+                spCollection.InsertParam("@INTVALUE", Convert.ToString(intValue));
+                objExecute.ExecuteStoredProcedure("SET_SPEC_CATEGORIES_BR", spCollection);
+            }
+            catch (System.Exception ex) {
+                BRAddin.SendLogToConsole(Marshal.GetHRForException(ex).ToString() + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+            }
+        }
     }        
 }

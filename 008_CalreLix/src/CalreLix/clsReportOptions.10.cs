@@ -8,8 +8,6 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.ReportSource;
 using CrystalDecisions.Shared;
 using EvnoLor;
-using EvnoLor.ImageData;
-using CWClasses;
 using CalreLix;
 using CalreLix.Reports;
 using Application = System.Windows.Forms.Application;

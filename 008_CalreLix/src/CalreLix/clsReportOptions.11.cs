@@ -101,7 +101,7 @@ namespace CalreLix
                 if ((strCondition.Length) + (strSubCondition.Length) > 30000)
                 {
                     MessageBox.Show("Please select a smaller size of computers/users.  The current selection is too large for the report generation.", "BrowseReporter", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    BrowseReporterAddinMain.BRAddin.SendLogToConsole("Query Condition Length is greater than " + 30000, ConsoleApp_Connection.LogManager.LogLevel.Error, true);
+                    BRAddin.SendLogToConsole("Query Condition Length is greater than " + 30000, (int)BRAddin.LogTypes.Error, true);
                     return;
                 }
                 objDB = new EvnoLor.ExecuteQueries();
@@ -296,32 +296,32 @@ namespace CalreLix
             }
             catch (InvalidArgumentException exp)
             {
-                BrowseReporterAddinMain.BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, ConsoleApp_Connection.LogManager.LogLevel.Error, true);
+                BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (CrystalDecisions.ReportSource.EnterpriseException exp)
             {
-                BrowseReporterAddinMain.BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, ConsoleApp_Connection.LogManager.LogLevel.Error, true);
+                BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (DataSourceException exp)
             {
-                BrowseReporterAddinMain.BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, ConsoleApp_Connection.LogManager.LogLevel.Error, true);
+                BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (InternalException exp)
             {
-                BrowseReporterAddinMain.BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, ConsoleApp_Connection.LogManager.LogLevel.Error, true);
+                BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (EngineException exp)
             {
-                BrowseReporterAddinMain.BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, ConsoleApp_Connection.LogManager.LogLevel.Error, true);
+                BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (Exception exp)
             {
-                BrowseReporterAddinMain.BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, ConsoleApp_Connection.LogManager.LogLevel.Error, true);
+                BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Interaction.MsgBox("Crystal Report initialization error while loading.", MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             finally
@@ -376,7 +376,7 @@ namespace CalreLix
             }
             catch (Exception exp)
             {
-                BrowseReporterAddinMain.BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, ConsoleApp_Connection.LogManager.LogLevel.Error, true);
+                BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, (int)BRAddin.LogTypes.Error, true);
             }
             
             return checkStatus;
@@ -417,7 +417,7 @@ namespace CalreLix
             }
             catch (Exception exp)
             {
-                BrowseReporterAddinMain.BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, ConsoleApp_Connection.LogManager.LogLevel.Error, true);
+                BRAddin.SendLogToConsole(Marshal.GetHRForException(exp) + ": " + exp.Message + "\r\n" + exp.Data + ", " + System.Environment.NewLine + "\r\n" + exp.StackTrace, (int)BRAddin.LogTypes.Error, true);
             }
             
             return checkStatus;

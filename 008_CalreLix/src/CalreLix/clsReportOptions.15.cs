@@ -9,7 +9,6 @@ namespace CalreLix
     partial class clsReportOptions
     {
         #region Declarations
-        EvnoLor.ExecuteQueries objDB;
         #endregion
 
         #region Reporting Methods
@@ -32,7 +31,7 @@ namespace CalreLix
             // The shared message box global is reset on every call, so a form left from an earlier
             // report is never reused.
             Config.g_frmMessageBox = null;
-            Params.obviTor params_table = null;
+            obviTor params_table = null;
             CalreLix.Reports.TOPSBOH objrpt = null;
             try
             {
@@ -70,13 +69,13 @@ namespace CalreLix
                 {
                     MessageBox.Show("Please select a smaller size of computers/users.  The current selection is too large for the report generation.", "BrowseReporter",
                                        MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    BRAddin.SendLogToConsole("Query Condition Length is greater than " + 200, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                    BRAddin.SendLogToConsole("Query Condition Length is greater than " + 200, (int)BRAddin.LogTypes.Error, true);
                     return;
                 }
                 #endregion
 
                 objDB = new EvnoLor.ExecuteQueries();
-                params_table = new Params.obviTor();
+                params_table = new obviTor();
                 params_table.InsertParam("@STRCONDITION", strQuery);
                 // Day indexes run from 0 for Sunday to 6 for Saturday, matching the parameter
                 // names. Each call passes intReportType, so every weekday window is built for the
@@ -200,34 +199,34 @@ namespace CalreLix
             {
                 // The HRESULT prefix in the log helps tell the Crystal failure kinds apart, since
                 // all of them show the user the same reinstall message.
-                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(iex) + ": " + iex.Message + "\r\n" + iex.Data + ", " + System.Environment.NewLine + "\r\n" + iex.StackTrace, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(iex) + ": " + iex.Message + "\r\n" + iex.Data + ", " + System.Environment.NewLine + "\r\n" + iex.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Microsoft.VisualBasic.Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", Microsoft.VisualBasic.MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (CrystalDecisions.ReportSource.EnterpriseException eex)
             {
-                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(eex) + ": " + eex.Message + "\r\n" + eex.Data + ", " + System.Environment.NewLine + "\r\n" + eex.StackTrace, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(eex) + ": " + eex.Message + "\r\n" + eex.Data + ", " + System.Environment.NewLine + "\r\n" + eex.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Microsoft.VisualBasic.Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", Microsoft.VisualBasic.MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (CrystalDecisions.CrystalReports.Engine.DataSourceException eopex)
             {
-                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(eopex) + ": " + eopex.Message + "\r\n" + eopex.Data + ", " + System.Environment.NewLine + "\r\n" + eopex.StackTrace, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(eopex) + ": " + eopex.Message + "\r\n" + eopex.Data + ", " + System.Environment.NewLine + "\r\n" + eopex.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Microsoft.VisualBasic.Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", Microsoft.VisualBasic.MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (CrystalDecisions.CrystalReports.Engine.InternalException intex)
             {
-                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(intex) + ": " + intex.Message + "\r\n" + intex.Data + ", " + System.Environment.NewLine + "\r\n" + intex.StackTrace, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(intex) + ": " + intex.Message + "\r\n" + intex.Data + ", " + System.Environment.NewLine + "\r\n" + intex.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Microsoft.VisualBasic.Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", Microsoft.VisualBasic.MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (CrystalDecisions.CrystalReports.Engine.EngineException enex)
             {
-                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(enex) + ": " + enex.Message + "\r\n" + enex.Data + ", " + System.Environment.NewLine + "\r\n" + enex.StackTrace, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(enex) + ": " + enex.Message + "\r\n" + enex.Data + ", " + System.Environment.NewLine + "\r\n" + enex.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Microsoft.VisualBasic.Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", Microsoft.VisualBasic.MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (Exception ex)
             {
                 // Anything outside the Crystal engine exceptions, such as a database failure in
                 // the procedure call, ends here with a shorter message.
-                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.Data + ", " + System.Environment.NewLine + "\r\n" + ex.StackTrace, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.Data + ", " + System.Environment.NewLine + "\r\n" + ex.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Microsoft.VisualBasic.Interaction.MsgBox("Crystal Report initialization error while loading.", Microsoft.VisualBasic.MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             finally
@@ -265,7 +264,7 @@ namespace CalreLix
             DataSet dsTempDataSet = new DataSet();
             clsReportOptions objReportOptions = null;
             Config.g_frmMessageBox = null;
-            Params.obviTor params_table = null;
+            obviTor params_table = null;
             CalreLix.Reports.TOPSBOT objrpt = null;
             try
             {
@@ -297,13 +296,13 @@ namespace CalreLix
                 {
                     MessageBox.Show("Please select a smaller size of computers/users.  The current selection is too large for the report generation.", "BrowseReporter",
                                        MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    BRAddin.SendLogToConsole("Query Condition Length is greater than " + 200, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                    BRAddin.SendLogToConsole("Query Condition Length is greater than " + 200, (int)BRAddin.LogTypes.Error, true);
                     return;
                 }
                 #endregion
 
                 objDB = new EvnoLor.ExecuteQueries();
-                params_table = new Params.obviTor();
+                params_table = new obviTor();
                 params_table.InsertParam("@STRCONDITION", strQuery);
                 // Index 0 is Sunday through 6 for Saturday, with every window built for the same
                 // intReportType.
@@ -415,32 +414,32 @@ namespace CalreLix
             }
             catch (CrystalDecisions.CrystalReports.Engine.InvalidArgumentException iex)
             {
-                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(iex) + ": " + iex.Message + "\r\n" + iex.Data + ", " + System.Environment.NewLine + "\r\n" + iex.StackTrace, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(iex) + ": " + iex.Message + "\r\n" + iex.Data + ", " + System.Environment.NewLine + "\r\n" + iex.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Microsoft.VisualBasic.Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", Microsoft.VisualBasic.MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (CrystalDecisions.ReportSource.EnterpriseException eex)
             {
-                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(eex) + ": " + eex.Message + "\r\n" + eex.Data + ", " + System.Environment.NewLine + "\r\n" + eex.StackTrace, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(eex) + ": " + eex.Message + "\r\n" + eex.Data + ", " + System.Environment.NewLine + "\r\n" + eex.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Microsoft.VisualBasic.Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", Microsoft.VisualBasic.MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (CrystalDecisions.CrystalReports.Engine.DataSourceException eopex)
             {
-                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(eopex) + ": " + eopex.Message + "\r\n" + eopex.Data + ", " + System.Environment.NewLine + "\r\n" + eopex.StackTrace, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(eopex) + ": " + eopex.Message + "\r\n" + eopex.Data + ", " + System.Environment.NewLine + "\r\n" + eopex.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Microsoft.VisualBasic.Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", Microsoft.VisualBasic.MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (CrystalDecisions.CrystalReports.Engine.InternalException intex)
             {
-                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(intex) + ": " + intex.Message + "\r\n" + intex.Data + ", " + System.Environment.NewLine + "\r\n" + intex.StackTrace, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(intex) + ": " + intex.Message + "\r\n" + intex.Data + ", " + System.Environment.NewLine + "\r\n" + intex.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Microsoft.VisualBasic.Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", Microsoft.VisualBasic.MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (CrystalDecisions.CrystalReports.Engine.EngineException enex)
             {
-                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(enex) + ": " + enex.Message + "\r\n" + enex.Data + ", " + System.Environment.NewLine + "\r\n" + enex.StackTrace, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(enex) + ": " + enex.Message + "\r\n" + enex.Data + ", " + System.Environment.NewLine + "\r\n" + enex.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Microsoft.VisualBasic.Interaction.MsgBox("Crystal Report initialization Error. Some of the components of CrystalReport may be missing. Reinstalling the application may fix the problem.", Microsoft.VisualBasic.MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             catch (Exception ex)
             {
-                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.Data + ", " + System.Environment.NewLine + "\r\n" + ex.StackTrace, (int)ConsoleLogger.LOGSEVERITY.CRITICAL, true);
+                BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.Data + ", " + System.Environment.NewLine + "\r\n" + ex.StackTrace, (int)BRAddin.LogTypes.Error, true);
                 Microsoft.VisualBasic.Interaction.MsgBox("Crystal Report initialization error while loading.", Microsoft.VisualBasic.MsgBoxStyle.Critical, Config.g_cSTRMSGTITLE);
             }
             finally

@@ -1,5 +1,4 @@
 using CalreLix.Reports;
-using CalreLix.Reports.SubReports;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System;

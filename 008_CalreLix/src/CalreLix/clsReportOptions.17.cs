@@ -28,7 +28,6 @@ namespace CalreLix
       TextObject txtObjTitle = null;
       TextObject txtObjDateRange = null;
       DataSet _MyDataSetGraph = new DataSet();
-      ExecuteQueries objDB = new ExecuteQueries();
       String strCondition1 = null;
       String strCondition2 = null;
       String strCondition3 = null;

@@ -1,5 +1,4 @@
 using System;
-using BelreRixInterface;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System.Threading;
@@ -10,7 +9,6 @@ using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
-using BrowseReports;
 using System.Data;
 
 
@@ -854,10 +852,10 @@ namespace CalreLix
 			obviTor objDT = null; 
 			DataSet objDS = null;
 
-			brCrypto objCry;
+			crypto objCry;
 			try
 			{
-				objCry = new brCrypto();
+				objCry = new crypto();
 				objDS = new DataSet();
 				
 				objDB = new ExecuteQueries();

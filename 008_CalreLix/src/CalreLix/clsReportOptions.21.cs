@@ -12,7 +12,7 @@ namespace CalreLix
     /// Holds report choices in public fields and writes settings through stored procedures,
     /// creating objDB anew for each call.
     /// </summary>
-    internal class clsReportOptions
+    internal partial class clsReportOptions
     {
 
         /// <summary>

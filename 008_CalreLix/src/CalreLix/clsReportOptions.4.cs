@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Runtime.InteropServices; //required by Addin
-using BelreRix.AddInServices; //Addin Services to access SQL DB
 using EvnoLor; //for general exception and other handling
 using System.Collections;//for sorting a string array
 using CrystalDecisions.CrystalReports.Engine;

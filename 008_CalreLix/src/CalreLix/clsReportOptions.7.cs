@@ -13,7 +13,6 @@ namespace CalreLix
 	internal partial class clsReportOptions
 	{
 		
-		private EvnoLor.ExecuteQueries objDB;
 
 		/// <summary>
 		/// Builds the URL-category report for PCs or users: assembles condition strings, runs the

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using VelleRia;
 using EvnoLor;
 using Microsoft.Win32;
 using System.IO;

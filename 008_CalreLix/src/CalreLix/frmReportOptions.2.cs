@@ -1,4 +1,3 @@
-using BelreRixInterface;
 using System;
 using System.Data.OleDb;
 using System.Drawing;

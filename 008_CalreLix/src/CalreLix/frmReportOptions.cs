@@ -712,7 +712,7 @@ namespace CalreLix
                     Config.g_objfrmAdvTime.objSelCustomTime = objclsCustomTime;
                     Config.g_objfrmAdvTime.ShowDialog();
                     //added for PDB 66398  
-                    objclsCustomTime.SetTitles((int)EvnoLor.Config.TimeRange.CUSTOM, Config.cboSelectedIndex);
+                    objclsCustomTime.SetTitles((int)clsReportOptions.g_Period.CUSTOM, Config.cboSelectedIndex);
                     // Takes the dialog's possibly changed time range after the dialog closes.
                     objclsCustomTime = Config.g_objfrmAdvTime.objSelCustomTime;
                 }

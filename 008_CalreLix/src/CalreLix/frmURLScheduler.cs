@@ -13,7 +13,6 @@ using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 
-using BelreRixBussinessRules;
 
 namespace CalreLix
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Data;
 using System.Diagnostics;
-using BelreRixInterface;
 using System.Collections.Generic;
 namespace CalreLix
 {

@@ -7,7 +7,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 
-using BelreRixInterface;
 using EvnoLor;
 
 namespace CalreLix

@@ -1,0 +1,326 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+
+namespace CalreLix
+{
+    /// <summary>
+    /// Asks the name of a new (or renamed) report profile; Yes when a name was given. The name goes
+    /// to the owning report options screen.
+    /// </summary>
+    public class frmProfile : Form
+    {
+        private TextBox txtProfileName;
+        private Button btnOK;
+        private Button btnCancel;
+
+        public frmProfile()
+        {
+            Label lblName = new Label();
+            lblName.Text = "Profile name:";
+            lblName.Location = new Point(12, 18);
+            lblName.AutoSize = true;
+            txtProfileName = new TextBox();
+            txtProfileName.Name = "txtProfileName";
+            txtProfileName.Location = new Point(100, 15);
+            txtProfileName.Width = 220;
+            txtProfileName.MaxLength = 50;
+            btnOK = new Button();
+            btnOK.Name = "btnOK";
+            btnOK.Text = "&OK";
+            btnOK.Location = new Point(164, 50);
+            btnOK.Click += new EventHandler(btnOK_Click);
+            btnCancel = new Button();
+            btnCancel.Text = "&Cancel";
+            btnCancel.Location = new Point(245, 50);
+            btnCancel.DialogResult = DialogResult.Cancel;
+            Controls.Add(lblName);
+            Controls.Add(txtProfileName);
+            Controls.Add(btnOK);
+            Controls.Add(btnCancel);
+            AcceptButton = btnOK;
+            CancelButton = btnCancel;
+            Name = "frmProfile";
+            Text = "Save Profile";
+            ClientSize = new Size(335, 85);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Load += delegate
+            {
+                frmReportOptions objOwner = Owner as frmReportOptions;
+                if (objOwner != null)
+                    txtProfileName.Text = objOwner.ProfileName;
+            };
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            string strName = txtProfileName.Text.Trim();
+            if (strName == "")
+            {
+                MessageBox.Show("Please enter a profile name.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if (new clsProfile().Profile_Name_Exist(strName) > 0)
+            {
+                MessageBox.Show("A profile with this name exists already. Please enter another name.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            ((frmReportOptions)Owner).ProfileName = strName;
+            DialogResult = DialogResult.Yes;
+        }
+    }
+
+    /// <summary>
+    /// The custom time range of a report: the first and last day, and for the other reports the
+    /// hours of each weekday (24 characters of 0/1 per day, in objSelCustomTime.objCustTime).
+    /// </summary>
+    public class frmAdvTime : Form
+    {
+        public int m_intReportType;
+        public clsCustomTime objSelCustomTime;
+        private DateTimePicker dtpStart;
+        private DateTimePicker dtpEnd;
+        private Button btnOK;
+
+        public frmAdvTime()
+        {
+            Label lblStart = new Label();
+            lblStart.Text = "From:";
+            lblStart.Location = new Point(12, 18);
+            lblStart.AutoSize = true;
+            Label lblEnd = new Label();
+            lblEnd.Text = "To:";
+            lblEnd.Location = new Point(12, 48);
+            lblEnd.AutoSize = true;
+            dtpStart = new DateTimePicker();
+            dtpStart.Name = "dtpStart";
+            dtpStart.Format = DateTimePickerFormat.Short;
+            dtpStart.Location = new Point(60, 15);
+            dtpEnd = new DateTimePicker();
+            dtpEnd.Name = "dtpEnd";
+            dtpEnd.Format = DateTimePickerFormat.Short;
+            dtpEnd.Location = new Point(60, 45);
+            btnOK = new Button();
+            btnOK.Text = "&OK";
+            btnOK.Location = new Point(100, 80);
+            btnOK.Click += new EventHandler(btnOK_Click);
+            Controls.Add(lblStart);
+            Controls.Add(lblEnd);
+            Controls.Add(dtpStart);
+            Controls.Add(dtpEnd);
+            Controls.Add(btnOK);
+            AcceptButton = btnOK;
+            Name = "frmAdvTime";
+            Text = "Custom Time Range";
+            ClientSize = new Size(280, 115);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Load += delegate
+            {
+                if (objSelCustomTime.dtStartDate != DateTime.MinValue)
+                    dtpStart.Value = objSelCustomTime.dtStartDate;
+                if (objSelCustomTime.dtEndDate != DateTime.MinValue)
+                    dtpEnd.Value = objSelCustomTime.dtEndDate;
+                // The hourly graph covers one day.
+                dtpEnd.Enabled = m_intReportType != (int)Config.reportType.Graph_HourlyBrowsing;
+            };
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            if (dtpEnd.Enabled && dtpEnd.Value.Date < dtpStart.Value.Date)
+            {
+                MessageBox.Show("The end date must not be before the start date.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            objSelCustomTime.dtStartDate = dtpStart.Value.Date;
+            objSelCustomTime.dtEndDate = dtpEnd.Enabled ? dtpEnd.Value.Date : DateTime.MinValue;
+            Close();
+        }
+    }
+
+    /// <summary>
+    /// The PCs (PC mode) or users (user mode) a report covers: the console's tree, the checked
+    /// nodes go into the report options' tables under the selected object's key.
+    /// </summary>
+    public class frmPCUser : Form
+    {
+        public Hashtable hshPCHashTable = new Hashtable();
+        public Hashtable hshUserHashTable = new Hashtable();
+        public int g_intOwner;
+        private ListView lvwPCUser;
+        private Button btnOK;
+
+        public frmPCUser()
+        {
+            lvwPCUser = new ListView();
+            lvwPCUser.Name = "lvwPCUser";
+            lvwPCUser.View = View.List;
+            lvwPCUser.CheckBoxes = true;
+            lvwPCUser.Location = new Point(12, 12);
+            lvwPCUser.Size = new Size(300, 260);
+            btnOK = new Button();
+            btnOK.Name = "btnOK";
+            btnOK.Text = "&OK";
+            btnOK.Location = new Point(237, 282);
+            btnOK.Click += new EventHandler(btnOK_Click);
+            Controls.Add(lvwPCUser);
+            Controls.Add(btnOK);
+            AcceptButton = btnOK;
+            Name = "frmPCUser";
+            Text = Config.g_blnModePC ? "Select PCs" : "Select Users";
+            ClientSize = new Size(325, 315);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Load += new EventHandler(frmPCUser_Load);
+        }
+
+        private Hashtable CurrentTable
+        {
+            get { return Config.g_blnModePC ? hshPCHashTable : hshUserHashTable; }
+        }
+
+        /// <summary>
+        /// Lists the PCs or users of the console's tree; those already chosen are checked.
+        /// </summary>
+        private void frmPCUser_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                ArrayList alChosen = new ArrayList();
+                foreach (Collection objCollection in CurrentTable.Values)
+                    for (int i = 1; i <= objCollection.Count; i++)
+                        alChosen.Add(objCollection[i].ToString());
+                DataTable dtPCUser = Config.g_ReportOptions.getAllComputersUsers(Config.g_blnModePC ? "COMPUTER_ID, COMPUTER_NAME" : "USER_ID, USER_NAME", Config.g_blnModePC ? "COMPUTER_TABLE" : "USER_TABLE");
+                if (dtPCUser == null)
+                    return;
+                foreach (DataRow dr in dtPCUser.Rows)
+                {
+                    ListViewItem lvItem = lvwPCUser.Items.Add(Convert.ToString(dr[1]));
+                    lvItem.Tag = Convert.ToString(dr[0]);
+                    lvItem.Checked = alChosen.Contains(lvItem.Tag);
+                }
+            }
+            catch (Exception ex)
+            {
+                BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+            }
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            Collection objCollection = new Collection();
+            foreach (ListViewItem lvItem in lvwPCUser.CheckedItems)
+                objCollection.Add(lvItem.Tag.ToString(), lvItem.Tag.ToString(), null, null);
+            CurrentTable.Clear();
+            CurrentTable.Add(new puIDKey(BRAddin.intConsoleObjectId, BRAddin.intConsoleImageIndex == 3 || BRAddin.intConsoleImageIndex == 4 ? 1 : 0), objCollection);
+            Close();
+        }
+    }
+
+    /// <summary>
+    /// The URLs (or applications) of a profile's specific URL/application report, one a line.
+    /// </summary>
+    public class frmSpecifiedUrls : Form
+    {
+        private int m_intProfileId;
+        private TextBox txtURLs;
+        private Button btnOK;
+
+        public frmSpecifiedUrls(int intProfileId)
+        {
+            m_intProfileId = intProfileId;
+            txtURLs = new TextBox();
+            txtURLs.Name = "txtURLs";
+            txtURLs.Multiline = true;
+            txtURLs.ScrollBars = ScrollBars.Vertical;
+            txtURLs.Location = new Point(12, 12);
+            txtURLs.Size = new Size(300, 220);
+            btnOK = new Button();
+            btnOK.Text = "&OK";
+            btnOK.Location = new Point(237, 242);
+            btnOK.Click += new EventHandler(btnOK_Click);
+            Controls.Add(txtURLs);
+            Controls.Add(btnOK);
+            Name = "frmSpecifiedUrls";
+            Text = "Select/Add URLs";
+            ClientSize = new Size(325, 275);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            StartPosition = FormStartPosition.CenterParent;
+            Load += delegate
+            {
+                DataTable dtURLs = new clsProfile().GetProfileURLs(m_intProfileId);
+                if (dtURLs != null)
+                    foreach (DataRow dr in dtURLs.Rows)
+                        txtURLs.AppendText(Convert.ToString(dr[0]) + Environment.NewLine);
+            };
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            clsProfile objProfile = new clsProfile();
+            objProfile.RemoveAllProfileURLs(m_intProfileId);
+            foreach (string strURL in txtURLs.Lines)
+                if (strURL.Trim() != "")
+                    objProfile.setProfileURLs(m_intProfileId, strURL.Trim());
+            Close();
+        }
+    }
+
+    /// <summary>
+    /// The names the URL categories are shown under in the reports.
+    /// </summary>
+    public class frmRenamingCategory : Form
+    {
+        public frmRenamingCategory()
+        {
+            Name = "frmRenamingCategory";
+            Text = "Customize URL / Category Grouping";
+            ClientSize = new Size(325, 275);
+            StartPosition = FormStartPosition.CenterParent;
+        }
+    }
+
+    /// <summary>
+    /// The tips popup of a screen.
+    /// </summary>
+    public class frmHelp : Form
+    {
+        public frmHelp()
+        {
+            Name = "frmHelp";
+            Text = "Tips";
+            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            ClientSize = new Size(343, 95);
+            ShowInTaskbar = false;
+        }
+    }
+
+    /// <summary>
+    /// Screens the configuration names but that no file opens.
+    /// </summary>
+    public class frmURLExclusionList : Form
+    {
+    }
+
+    public class frmEmailReport : Form
+    {
+    }
+
+    public class frmRemoteDesktop : Form
+    {
+    }
+}

@@ -19,6 +19,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         public Database Database { get { return database; } }
         public PrintOptions PrintOptions { get { return printOptions; } }
         public ParameterFields ParameterFields { get { return dataDefinition.ParameterFields; } }
+        public Rows Rows { get { return new Rows(database.Tables[0].Data); } }
 
         // A DataSet fills the report's tables in order; a single table fills the first.
         public void SetDataSource(object dataSource)
@@ -46,7 +47,18 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public void ExportToDisk(ExportFormatType formatType, string fileName)
         {
-            System.IO.File.WriteAllText(fileName, ReportRenderer.Render(this, formatType));
+            try
+            {
+                System.IO.File.WriteAllText(fileName, ReportRenderer.Render(this, formatType));
+            }
+            catch (System.IO.IOException ex)
+            {
+                throw new EngineException("Cannot write the report to " + fileName + ": " + ex.Message);
+            }
+            catch (System.UnauthorizedAccessException ex)
+            {
+                throw new EngineException("Cannot write the report to " + fileName + ": " + ex.Message);
+            }
         }
 
         // The name the rendering is headed with.

@@ -101,19 +101,12 @@ namespace CalreLix
                     return;
                 }
                 dsReport.Tables.Add(objDB.FetchImage("CLIENT_LOGO_GET"));
-                Section objSection;
                 if (Config.g_blnModePC)
-                {
-                    TopNCatSummaryPC objPC = new TopNCatSummaryPC();
-                    objSection = objPC.Section2;
-                    objReport = objPC;
-                }
+                    objReport = new TopNCatSummaryPC();
                 else
-                {
-                    TopNCategorySummaryUser objUser = new TopNCategorySummaryUser();
-                    objSection = objUser.Section2;
-                    objReport = objUser;
-                }
+                    objReport = new TopNCategorySummaryUser();
+                // The page header (the report's second section) holds the title and the range.
+                Section objSection = objReport.ReportDefinition.Sections[1];
                 objReport.Database.Tables[0].SetDataSource(dsReport.Tables[0]);
                 objReport.Database.Tables[1].SetDataSource(dsReport.Tables[1]);
                 ((TextObject)objSection.ReportObjects["txtTitle"]).Text = strTitle;

@@ -69,10 +69,11 @@ namespace Tests
         }
 
         /// <summary>
-        /// Clicks a menu entry and returns the form it opened; the form is disposed once it is
-        /// shown (the upload window refuses a plain Close while uploads are outstanding).
+        /// Clicks a menu entry and returns the form it opened. The action, if any, drives the
+        /// shown form first; then the form is disposed (the upload window refuses a plain Close
+        /// while uploads are outstanding).
         /// </summary>
-        static Form OpenFromMenu(ToolStripItem item)
+        static Form OpenFromMenu(ToolStripItem item, Action<Form> act = null)
         {
             Form opened = null;
             Timer timer = new Timer();
@@ -83,6 +84,11 @@ namespace Tests
                 {
                     if (f.Modal)
                     {
+                        if (opened == null && act != null)
+                        {
+                            opened = f;
+                            act(f);
+                        }
                         opened = opened ?? f;
                         f.Dispose();
                     }
@@ -98,6 +104,30 @@ namespace Tests
                 timer.Dispose();
             }
             return opened;
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        static ToolStripItem MenuItem(RecordingConsole console, string name)
+        {
+            return console.Panel.Controls.OfType<MenuStrip>().Single().Items[name];
+        }
+
+        /// <summary>
+        /// An internal class of the plug-in, created as its screens create it.
+        /// </summary>
+        static object Create(string typeName)
+        {
+            Assembly asm = Assembly.LoadFile(Path.Combine(Programs.BuildDir, "Addins", "VelleRia.dll"));
+            return Activator.CreateInstance(asm.GetType(typeName, true), true);
+        }
+
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method).Invoke(target, args);
         }
 
         [Fact]
@@ -126,6 +156,77 @@ namespace Tests
             }
             // The toolstrip offers the same screens.
             Assert.Equal(screens.Count, console.Strip.Items.Count);
+        }
+            [BrowseReporterFact("GROUP_GET_TRACK_SCHEDULER_BR", "GROUP_TRACK_SCH_PUT_BR", "GROUP_TRACK_SCH_REMOVE_BR")]
+        public void TrackingSchedulerSavesTheGroupsScheduleAndTellsTheClients()
+        {
+            BelreRixConsole.Execute("DELETE FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1");
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            Form form = OpenFromMenu(MenuItem(console, "mnuTrackingScheduler"), f =>
+            {
+                Find<ComboBox>(f, "cboSchedule").SelectedIndex = 0;
+                Find<RadioButton>(f, "rdbURL").Checked = true;
+                Find<DateTimePicker>(f, "dtpStart").Value = DateTime.Today.AddHours(9);
+                Find<DateTimePicker>(f, "dtpStop").Value = DateTime.Today.AddHours(17).AddMinutes(30);
+                Find<Button>(f, "btnAddSchedule").PerformClick();
+                Find<Button>(f, "btnApply").PerformClick();
+            });
+
+            Assert.Equal("frmURLScheduler", form.GetType().Name);
+            Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1 AND DAILY_WEEKLY_MONTHLY = 1 AND TRACKING_TYPE = 1")));
+            Assert.Equal("09:00:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_START AS VARCHAR(8)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")).Substring(0, 8));
+            Assert.Equal("17:30:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_STOP AS VARCHAR(8)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")).Substring(0, 8));
+            // The clients of the group are told to fetch their schedules.
+            Assert.Contains("\u000bGALTEREN\u000bTSH\u000b1\u000b0\u000b", console.Messages);
+        }
+
+        [BrowseReporterFact("PROXY_SET_SETTINGS_BR", "PROXY_GET_SETTINGS_BR", "SETTINGS_SET_UPLOAD_FREQ_BR", "SETTINGS_GET_UPLOAD_FREQ_BR", "SETTINGS_SET_ENABLE_URL_TRACK")]
+        public void TrackingUploadAndProxySettingsAreStoredAndReadBack()
+        {
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+            object options = Create("CalreLix.clsReportOptions");
+
+            Call(options, "UpdateProxySettings", 1, "127.0.0.1", "3128");
+            Call(options, "UpdateUploadFrequency", 45);
+            Call(options, "UpdateEnableURLTracking", 1);
+
+            System.Data.DataTable proxy = (System.Data.DataTable)Call(options, "getProxySettings");
+            Assert.Equal("127.0.0.1", Convert.ToString(proxy.Rows[0]["PROXY_IP"]).Trim());
+            Assert.Equal("3128", Convert.ToString(proxy.Rows[0]["PROXY_PORT"]).Trim());
+            Assert.Equal(45, (int)Call(options, "GetUploadFrequency"));
+            Assert.True((bool)Call(options, "GetURLTrackingStatus"));
+
+            Call(options, "UpdateEnableURLTracking", 0);
+            Assert.False((bool)Call(options, "GetURLTrackingStatus"));
+        }
+    }
+
+    /// <summary>
+    /// Skipped while CWNPFB lacks the procedures a BrowseReporter job calls (the 013 schema and
+    /// upgrade, and 013_CalnoRa/db/parts/008.sql).
+    /// </summary>
+    public sealed class BrowseReporterFactAttribute : FactAttribute
+    {
+        public BrowseReporterFactAttribute(params string[] procedures)
+        {
+            try
+            {
+                foreach (string procedure in procedures)
+                {
+                    if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME = @p0", procedure)) == 0)
+                    {
+                        Skip = "database CWNPFB has no " + procedure + " yet";
+                        return;
+                    }
+                }
+            }
+            catch (FirebirdSql.Data.FirebirdClient.FbException ex)
+            {
+                Skip = "database CWNPFB: " + ex.Message;
+            }
         }
     }
 }

@@ -736,11 +736,11 @@ namespace CalreLix
 
 				dtpStart.CustomFormat = Config.g_strCustomHourFormat;
 				dtpStart.Value = func.getCurDate();
-                dtpStart.Text = Convert.ToString(func.getCurDate());
+                dtpStart.Text = Strings.Format(func.getCurDate(), Config.g_strCustomHourFormat);
 
 				dtpStop.CustomFormat = Config.g_strCustomHourFormat;
 				dtpStop.Value = func.getCurDate();
-                dtpStop.Text = Convert.ToString(func.getCurDate());
+                dtpStop.Text = Strings.Format(func.getCurDate(), Config.g_strCustomHourFormat);
 
 				cboSchedule.SelectedIndex = 0;
 				btnApply.Enabled = false;
@@ -1537,8 +1537,8 @@ namespace CalreLix
 					dtpStop.CustomFormat = Config.g_strCustomHourFormat;
 					dtpStart.Value = func.getCurDate();
 					dtpStop.Value = func.getCurDate();
-                    dtpStart.Text = Convert.ToString(func.getCurDate());
-                    dtpStop.Text = Convert.ToString(func.getCurDate());
+                    dtpStart.Text = Strings.Format(func.getCurDate(), Config.g_strCustomHourFormat);
+                    dtpStop.Text = Strings.Format(func.getCurDate(), Config.g_strCustomHourFormat);
 
 					if (lvwSchedules.SelectedItems.Count > 0)
 					{

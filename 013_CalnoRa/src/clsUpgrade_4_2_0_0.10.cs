@@ -467,10 +467,7 @@ namespace CalnoRa
 		public string USB_FILE_TABLE_FILE_OPERATION_DESC()
 		{
 
-			return  " update rdb$relation_fields set  " + System.Environment.NewLine + 
-				" rdb$description = '0- create , 1- delete, 2- write, 3- rename'  " + System.Environment.NewLine + 
-				" where rdb$relation_name = 'USB_FILE_TABLE'  " + System.Environment.NewLine +  
-				" and rdb$field_name = 'FILE_OPERATION';";
+			return  " COMMENT ON COLUMN USB_FILE_TABLE.FILE_OPERATION IS '0- create , 1- delete, 2- write, 3- rename';";
 		}
 
 		/// <summary>
@@ -479,10 +476,7 @@ namespace CalnoRa
 		public string USB_FILE_TABLE_FILE_TYPE_DESC()
 		{
 
-			return  " update rdb$relation_fields set  " + System.Environment.NewLine + 
-				" rdb$description = '0 - File,  1 - Directory'  " + System.Environment.NewLine + 
-				" where rdb$relation_name = 'USB_FILE_TABLE'  " + System.Environment.NewLine + 
-				"and rdb$field_name = 'FILE_TYPE';";
+			return  " COMMENT ON COLUMN USB_FILE_TABLE.FILE_TYPE IS '0 - File,  1 - Directory';";
 		}
 
 		/// <summary>

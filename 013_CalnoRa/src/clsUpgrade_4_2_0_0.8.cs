@@ -35,10 +35,7 @@ namespace CalnoRa
             // Setting rdb$description on rdb$relation_fields attaches a comment to the column in
             // Firebird's system tables. The WHERE clause matches the names exactly as stored, in
             // uppercase, so the column must already exist or no row is updated.
-            return " update rdb$relation_fields set  " + System.Environment.NewLine +
-                    " rdb$description = 'Additional quota value'  " + System.Environment.NewLine +
-                    " where rdb$relation_name = 'INTERNET_TABLE'  " + System.Environment.NewLine +
-                    "and rdb$field_name = 'TEMP_QUOTA';";
+            return " COMMENT ON COLUMN INTERNET_TABLE.TEMP_QUOTA IS 'Additional quota value';";
         }
 
         //ALTER INTERNET_TABLE ADD USER_NOTIFICATION
@@ -51,10 +48,7 @@ namespace CalnoRa
         //INTERNET_TABLE USER_NOTIFICATION DESCRIPTION
         public string INTERNET_TABLE_USER_NOTIFICATION_DESC()
         {
-            return " update rdb$relation_fields set  " + System.Environment.NewLine +
-                    " rdb$description = 'User notification status'  " + System.Environment.NewLine +
-                    " where rdb$relation_name = 'INTERNET_TABLE'  " + System.Environment.NewLine +
-                    "and rdb$field_name = 'USER_NOTIFICATION';";
+            return " COMMENT ON COLUMN INTERNET_TABLE.USER_NOTIFICATION IS 'User notification status';";
         }
 
         //ALTER INTERNET_TABLE ADD TEMP_QUOTA_DATE
@@ -77,10 +71,7 @@ namespace CalnoRa
         {
             // Unlike the other description statements, the last line of this one starts with a
             // space. The whitespace makes no difference to the SQL.
-            return " update rdb$relation_fields set  " + System.Environment.NewLine +
-                    " rdb$description = 'Notification time'  " + System.Environment.NewLine +
-                    " where rdb$relation_name = 'INTERNET_TABLE'  " + System.Environment.NewLine +
-                    " and rdb$field_name = 'NOTIFY_TIME';";
+            return " COMMENT ON COLUMN INTERNET_TABLE.NOTIFY_TIME IS 'Notification time';";
         }
 
         //procedure QUOTA_GET_ALL_BC

@@ -423,7 +423,6 @@ namespace CalnoRa
                   "  END  " + Environment.NewLine +
                   "  END  " + Environment.NewLine +
                   "  END  " + Environment.NewLine +
-                  "  END  " + Environment.NewLine +
                   " IF(SOLUTION=2) THEN  " + Environment.NewLine +
                   " BEGIN  " + Environment.NewLine +
                   "  /*BR*/  " + Environment.NewLine +

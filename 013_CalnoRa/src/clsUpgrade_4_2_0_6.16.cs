@@ -44,7 +44,7 @@ namespace CalnoRa
 
 		public string SETTINGS_TABLE_CLIENT_PATCH_PATH_DESC()
 		{
-			return "" + " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine + "" + " RDB$DESCRIPTION = 'PATH OF CLIENT PATCH FILE'  " + Environment.NewLine + "" + " WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'  " + Environment.NewLine + "" + "AND RDB$FIELD_NAME = 'CLIENT_PATCH_PATH';";
+			return "" + " COMMENT ON COLUMN SETTINGS_TABLE.CLIENT_PATCH_PATH IS 'PATH OF CLIENT PATCH FILE';";
 		}
 
 		public string PATCH_HISTORY_TABLE()
@@ -64,7 +64,7 @@ namespace CalnoRa
 
 		public string PATCH_HISTORY_TABLE_UPGRADE_TYPE_DESC()
 		{
-			return "" + " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine + "" + " RDB$DESCRIPTION = '1- UPGRADE" + "\r" + "\n" + "2- PATCH'  " + Environment.NewLine + "" + " WHERE RDB$RELATION_NAME = 'PATCH_HISTORY_TABLE'  " + Environment.NewLine + "" + "AND RDB$FIELD_NAME = 'UPGRADE_TYPE';";
+			return "" + " COMMENT ON COLUMN PATCH_HISTORY_TABLE.UPGRADE_TYPE IS '1- UPGRADE\r\n2- PATCH';";
 		}
 
 		public string PATCH_HISTORY_PUT()

@@ -81,15 +81,7 @@ namespace CalnoRa
         {
             // Writes a column description straight into the system table. The literal spans a line
             // break, so the stored text holds a newline between the two values.
-            return (" UPDATE RDB$RELATION_FIELDS SET  "
-            + Environment.NewLine +
-            " RDB$DESCRIPTION = 'Enabled-1   "
-            + Environment.NewLine +
-            " Disabled-0'  "
-            + Environment.NewLine +
-            " WHERE RDB$RELATION_NAME = 'GROUP_SETTINGS_TABLE'  "
-            + Environment.NewLine +
-            "AND RDB$FIELD_NAME = 'CATEGORY_ENABLE';");
+            return (" COMMENT ON COLUMN GROUP_SETTINGS_TABLE.CATEGORY_ENABLE IS 'Enabled-1    Disabled-0';");
         }
         public string CATEGORY_LIC_TABLE()
         {
@@ -158,13 +150,7 @@ namespace CalnoRa
         }
         public string GROUP_SETTINGS_TABLE_CF_MESSAGE_TYPE_DESC()
         {
-            return (" UPDATE RDB$RELATION_FIELDS SET  "
-            + Environment.NewLine +
-            " RDB$DESCRIPTION = '0-Display in browser ,  1-Display Web Page'  "
-            + Environment.NewLine +
-            " WHERE RDB$RELATION_NAME = 'GROUP_SETTINGS_TABLE'  "
-            + Environment.NewLine +
-           "AND RDB$FIELD_NAME = 'CF_MESSAGE_TYPE';");
+            return (" COMMENT ON COLUMN GROUP_SETTINGS_TABLE.CF_MESSAGE_TYPE IS '0-Display in browser ,  1-Display Web Page';");
         }
         public string EMAIL_SETTINGS_TABLE_TRANSFER_ENCODING()
         {
@@ -174,13 +160,7 @@ namespace CalnoRa
         public string EMAIL_SETTINGS_TABLE_TRANSFER_ENCODING_DESC()
         {
             // The C# escapes \r\n put real CRLF line breaks into the stored description.
-            return (" UPDATE RDB$RELATION_FIELDS SET  "
-            + Environment.NewLine +
-            " RDB$DESCRIPTION =    '0-None\r\n1-Quoted Printable\r\n2-Base 64'  "
-            + Environment.NewLine +
-            " WHERE RDB$RELATION_NAME = 'EMAIL_SETTINGS_TABLE'  "
-            + Environment.NewLine +
-            "AND RDB$FIELD_NAME = 'TRANSFER_ENCODING';");
+            return (" COMMENT ON COLUMN EMAIL_SETTINGS_TABLE.TRANSFER_ENCODING IS '0-None\r\n1-Quoted Printable\r\n2-Base 64';");
         }
         public string EMAIL_SETTINGS_TABLE_AP_TRANSFER_ENCODING()
         {
@@ -188,13 +168,7 @@ namespace CalnoRa
         }
         public string EMAIL_SETTINGS_TABLE_AP_TRANSFER_ENCODING_DESC()
         {
-            return (" UPDATE RDB$RELATION_FIELDS SET  "
-            + Environment.NewLine +
-            " RDB$DESCRIPTION =   '0-None\r\n1-Quoted Printable\r\n2-Base 64'  "
-            + Environment.NewLine +
-            " WHERE RDB$RELATION_NAME = 'EMAIL_SETTINGS_TABLE_AP'  "
-            + Environment.NewLine +
-            "AND RDB$FIELD_NAME = 'TRANSFER_ENCODING';");
+            return (" COMMENT ON COLUMN EMAIL_SETTINGS_TABLE_AP.TRANSFER_ENCODING IS '0-None\r\n1-Quoted Printable\r\n2-Base 64';");
         }
         public string EMAIL_SETTINGS_TABLE_LOGON_SETTING()
         {
@@ -204,13 +178,7 @@ namespace CalnoRa
         }
         public string EMAIL_SETTINGS_TABLE_LOGON_SETTING_DESC()
         {
-            return (" UPDATE RDB$RELATION_FIELDS SET  "
-            + Environment.NewLine +
-            " RDB$DESCRIPTION = '0 - Use same settings of email info\r\n1 - Use logon settings '  "
-            + Environment.NewLine +
-            " WHERE RDB$RELATION_NAME = 'EMAIL_SETTINGS_TABLE'  "
-            + Environment.NewLine +
-            " AND RDB$FIELD_NAME = 'LOGON_SETTING';");
+            return (" COMMENT ON COLUMN EMAIL_SETTINGS_TABLE.LOGON_SETTING IS '0 - Use same settings of email info\r\n1 - Use logon settings ';");
         }
         public string EMAIL_SETTINGS_TABLE_AP_LOGON_SETTING()
         {
@@ -218,13 +186,7 @@ namespace CalnoRa
         }
         public string EMAIL_SETTINGS_TABLE_AP_LOGON_SETTING_DESC()
         {
-            return (" UPDATE RDB$RELATION_FIELDS SET  "
-            + Environment.NewLine +
-            " RDB$DESCRIPTION = '0 - Use same settings of email info\r\n1 - Use logon settings '  "
-            + Environment.NewLine +
-            " WHERE RDB$RELATION_NAME = 'EMAIL_SETTINGS_TABLE_AP'  "
-            + Environment.NewLine +
-            " AND RDB$FIELD_NAME = 'LOGON_SETTING';");
+            return (" COMMENT ON COLUMN EMAIL_SETTINGS_TABLE_AP.LOGON_SETTING IS '0 - Use same settings of email info\r\n1 - Use logon settings ';");
         }
         /// <summary>
         /// Sets CATEGORY_ENABLE for one group. A group without a settings row is silently left

@@ -32,10 +32,7 @@ namespace CalnoRa
             // so the text spans two lines. Environment.NewLine between the pieces is only
             // whitespace to SQL. If CLIENT_UPDATE has not been added yet, the UPDATE matches no
             // row and writes nothing, without raising an error.
-            return " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
-                " RDB$DESCRIPTION = 'CLIENT_UPDATE=0 -> DO NOT REQUIRED THE UPDATE\r\nCLIENT_UPDATE=1 -> UPDATE REQUIRED'  " + Environment.NewLine +
-                " WHERE RDB$RELATION_NAME = 'PATCH_HISTORY_TABLE'  " + Environment.NewLine +
-                "AND RDB$FIELD_NAME = 'CLIENT_UPDATE';";
+            return " COMMENT ON COLUMN PATCH_HISTORY_TABLE.CLIENT_UPDATE IS 'CLIENT_UPDATE=0 -> DO NOT REQUIRED THE UPDATE\r\nCLIENT_UPDATE=1 -> UPDATE REQUIRED';";
         }
         /* ADD THE FIELD CONSOLE_UPDATE TO PATCH_HISTORY_TABLE */
         public String PATCH_HISTORY_TABLE_ADD_CONSOLE_UPDATE()
@@ -48,10 +45,7 @@ namespace CalnoRa
         {
             // Same as the CLIENT_UPDATE description: this must run after CONSOLE_UPDATE exists, or
             // it silently updates nothing.
-            return " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
-                " RDB$DESCRIPTION = 'CONSOLE_UPDATE=0 => DO NOT REQUIRED THE UPDATE\r\nCONSOLE_UPDATE=1 => UPDATE REQUIRED'  " + Environment.NewLine +
-                " WHERE RDB$RELATION_NAME = 'PATCH_HISTORY_TABLE'  " + Environment.NewLine +
-                "AND RDB$FIELD_NAME = 'CONSOLE_UPDATE';";
+            return " COMMENT ON COLUMN PATCH_HISTORY_TABLE.CONSOLE_UPDATE IS 'CONSOLE_UPDATE=0 => DO NOT REQUIRED THE UPDATE\r\nCONSOLE_UPDATE=1 => UPDATE REQUIRED';";
         }
         public String PATCH_HISTORY_PUT()
         {
@@ -377,10 +371,7 @@ namespace CalnoRa
         {
             // This must run after the table exists. Otherwise the UPDATE matches no row and the
             // description is not stored.
-            return " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
-                " RDB$DESCRIPTION = 'Count of Patch sent to Client'  " + Environment.NewLine +
-                " WHERE RDB$RELATION_NAME = 'COMPUTER_PATCH_TABLE'  " + Environment.NewLine +
-                " AND RDB$FIELD_NAME = 'SENT_COUNT';";
+            return " COMMENT ON COLUMN COMPUTER_PATCH_TABLE.SENT_COUNT IS 'Count of Patch sent to Client';";
         }
         public String COMPUTER_PATCH_PUT_DETAILS()
         {

@@ -708,10 +708,7 @@ namespace CalnoRa
             // Stores the column description in the system table. Only the first literal is
             // verbatim. The second is a regular C# string, so the \r\n becomes a real line break
             // in the stored text.
-            return @" UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
-                       " RDB$DESCRIPTION = '1-Enabled\r\n2-Disabled'  " + Environment.NewLine +
-                       " WHERE RDB$RELATION_NAME = 'GROUP_SETTINGS_TABLE'  " + Environment.NewLine +
-                       " AND RDB$FIELD_NAME = 'ENABLE_BYPASS_COMMON_APPS';";
+            return " COMMENT ON COLUMN GROUP_SETTINGS_TABLE.ENABLE_BYPASS_COMMON_APPS IS '1-Enabled\r\n2-Disabled';";
         }
         /*
          * ADDING NEW BYPASS_COMMON TABLE -->BYPASS_COMMON_TABLE

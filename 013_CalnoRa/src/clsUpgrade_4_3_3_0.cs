@@ -11,10 +11,7 @@ namespace CalnoRa
 
         public string URL_LOG_TABLE_DESC_ACTIVE_PERIOD()
         {
-            return " UPDATE RDB$RELATION_FIELDS SET  " + System.Environment.NewLine
-                    + " RDB$DESCRIPTION = 'Active Browsing time in seconds'  " + System.Environment.NewLine
-                    + " WHERE RDB$RELATION_NAME = 'URL_LOG_TABLE'  " + System.Environment.NewLine
-                    + " AND RDB$FIELD_NAME = 'ACTIVE_PERIOD';";
+            return " COMMENT ON COLUMN URL_LOG_TABLE.ACTIVE_PERIOD IS 'Active Browsing time in seconds';";
         }
         #endregion
 
@@ -32,11 +29,7 @@ namespace CalnoRa
 
         public string SETTINGS_TABLE_DESC_ENABLE_RESTART_CLIENT()
         {
-            return " UPDATE RDB$RELATION_FIELDS SET  " + System.Environment.NewLine
-                    + " RDB$DESCRIPTION = 'Enable Client Restart - 1\r\n"
-                    + "Disable Client Restart - 0\r\n'  " + System.Environment.NewLine
-                    + " WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'  " + System.Environment.NewLine
-                    + "AND RDB$FIELD_NAME = 'ENABLE_RESTART_CLIENT';";
+            return " COMMENT ON COLUMN SETTINGS_TABLE.ENABLE_RESTART_CLIENT IS 'Enable Client Restart - 1\r\nDisable Client Restart - 0\r\n';";
         }
 
         public string SETTINGS_TABLE_ADD_DAILY_WEEKLY()
@@ -46,10 +39,7 @@ namespace CalnoRa
 
         public string SETTINGS_TABLE_DESC_DAILY_WEEKLY()
         {
-            return " UPDATE RDB$RELATION_FIELDS SET  " + System.Environment.NewLine
-                    + " RDB$DESCRIPTION = '0 = Daily \r\n1 >= Weekly'  " + System.Environment.NewLine
-                    + " WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'  " + System.Environment.NewLine
-                    + " AND RDB$FIELD_NAME = 'DAILY_WEEKLY';";
+            return " COMMENT ON COLUMN SETTINGS_TABLE.DAILY_WEEKLY IS '0 = Daily \r\n1 >= Weekly';";
         }
 
         public string SETTINGS_TABLE_ADD_START_TIME()

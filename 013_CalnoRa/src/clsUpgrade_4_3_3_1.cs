@@ -30,10 +30,7 @@ namespace CalnoRa
     
     public string PROFILE_DETAILS_TABLE_DESC_OMIT_DATA()
     {
-        return " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
-                " RDB$DESCRIPTION = 'Omit the users with no data from the reports'  " + Environment.NewLine +
-                " WHERE RDB$RELATION_NAME = 'PROFILE_DETAILS_TABLE'  " + Environment.NewLine +
-                " AND RDB$FIELD_NAME = 'OMIT_DATA';";
+        return " COMMENT ON COLUMN PROFILE_DETAILS_TABLE.OMIT_DATA IS 'Omit the users with no data from the reports';";
     }
 
     public string PROFILE_DETAILS_PUT_BR()

@@ -205,10 +205,7 @@ namespace CalnoRa
         /// </summary>
         public string SETTINGS_TABLE_TABLE_DESC_BACKUP_DAILY_WEEKLY_MONTHLY()
         {
-            return " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
-                " RDB$DESCRIPTION =  '1=Daily, 2=Weekly, 3=Monthly'  " + Environment.NewLine +
-                " WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'  " + Environment.NewLine +
-            "AND RDB$FIELD_NAME = 'BACKUP_DAILY_WEEKLY_MONTHLY';";
+            return " COMMENT ON COLUMN SETTINGS_TABLE.BACKUP_DAILY_WEEKLY_MONTHLY IS '1=Daily, 2=Weekly, 3=Monthly';";
         }
 
         /// <summary>

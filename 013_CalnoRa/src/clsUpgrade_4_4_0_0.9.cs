@@ -239,10 +239,7 @@ namespace CalnoRa
         //**********************************************************************************
         public string SETTINGS_TABLE_DESC_SHOW_WELCOME_SCREEN()
         {
-            return  " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
-                    " RDB$DESCRIPTION = '0-Turned OFF\r\n1-Turned ON'  " + Environment.NewLine +
-                    " WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'  " + Environment.NewLine +
-                    " AND RDB$FIELD_NAME = 'SHOW_WELCOME_SCREEN';";
+            return  " COMMENT ON COLUMN SETTINGS_TABLE.SHOW_WELCOME_SCREEN IS '0-Turned OFF\r\n1-Turned ON';";
         }
 
         //**********************************************************************************
@@ -289,10 +286,7 @@ namespace CalnoRa
         //**********************************************************************************
         public string SETTINGS_TABLE_DESC_ENABLE_CATEGORY_FILTERING()
         {
-            return  " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
-                    " RDB$DESCRIPTION = 'Enable-1\r\nDisable-0'  " + Environment.NewLine +
-                    " WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'  " + Environment.NewLine +
-                    "AND RDB$FIELD_NAME = 'ENABLE_CATEGORY_FILTERING';";
+            return  " COMMENT ON COLUMN SETTINGS_TABLE.ENABLE_CATEGORY_FILTERING IS 'Enable-1\r\nDisable-0';";
         }
 
         //**********************************************************************************

@@ -65,10 +65,7 @@ namespace CalnoRa
 
         public string URL_LOG_TABLE_TABLE_DESC_BLOCK_STATUS()
        {
-            return " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
-            " RDB$DESCRIPTION = '1-Blocked\r\n0-Allowed'  " + Environment.NewLine +
-            " WHERE RDB$RELATION_NAME = 'URL_LOG_TABLE'  " + Environment.NewLine +
-            " AND RDB$FIELD_NAME = 'BLOCK_STATUS';";
+            return " COMMENT ON COLUMN URL_LOG_TABLE.BLOCK_STATUS IS '1-Blocked\r\n0-Allowed';";
         }
 
         public string PROFILE_DETAILS_TABLE_ADD_CATEGORY_TYPE()
@@ -80,10 +77,7 @@ namespace CalnoRa
 
        public string PROFILE_DETAILS_TABLE_DESC_CATEGORY_TYPE()
        {
-           return " UPDATE RDB$RELATION_FIELDS SET  " + Environment.NewLine +
-           " RDB$DESCRIPTION = '1-Blocked\r\n0-Allowed'  " + Environment.NewLine +
-           " WHERE RDB$RELATION_NAME = 'PROFILE_DETAILS_TABLE'  " + Environment.NewLine +
-           " AND RDB$FIELD_NAME = 'CATEGORY_TYPE';";
+           return " COMMENT ON COLUMN PROFILE_DETAILS_TABLE.CATEGORY_TYPE IS '1-Blocked\r\n0-Allowed';";
        }
 
 

@@ -123,7 +123,7 @@ namespace CalnoRa
             		// set progress bar maximum value according to current version
             		if (tmpStrVersion.Contains("4.0."))
             		{
-            			pbrUpdate.Maximum = 60;
+            			pbrUpdate.Maximum = 61;
             		}
             		else if (tmpStrVersion.Contains("4.1."))
             		{

@@ -144,8 +144,9 @@ namespace CalnoRa.Upgrade
 
         private string InsertCategory(int intCategoryID, string strCategoryName)
         {
-            return " UPDATE OR INSERT INTO CATEGORY_TABLE (CATEGORY_ID, CATEGORY_NAME, CUSTOM_NAME) " +
-                   " VALUES (" + intCategoryID + ", '" + strCategoryName + "', '" + strCategoryName + "') MATCHING (CATEGORY_ID)";
+            return " INSERT INTO CATEGORY_TABLE (CATEGORY_ID, CATEGORY_NAME) " +
+                   " SELECT " + intCategoryID + ", '" + strCategoryName.Replace("'", "''") + "' FROM RDB$DATABASE " +
+                   " WHERE NOT EXISTS (SELECT 1 FROM CATEGORY_TABLE WHERE CATEGORY_ID = " + intCategoryID + ")";
         }
 
         public string INSERT_CATEGORIES_ADS() { return InsertCategory(2, "Ads"); }
@@ -154,7 +155,7 @@ namespace CalnoRa.Upgrade
         public string INSERT_CATEGORIES_ERROR_SITES() { return InsertCategory(20, "Error site can't be accessed"); }
         public string INSERT_CATEGORIES_DNSERROR() { return InsertCategory(21, "DNS error site can't be resolved"); }
         public string INSERT_CATEGORIES_LINKFARM() { return InsertCategory(39, "Link farm"); }
-        public string INSERT_CATEGORIES_GENERAL_NOTPORN() { return InsertCategory(48, "General - not porn"); }
+        public string INSERT_CATEGORIES_GENERAL_NOTPORN() { return InsertCategory(49, "General - not porn"); }
         public string INSERT_CATEGORIES_SAFE() { return InsertCategory(61, "Safe"); }
         public string INSERT_CATEGORIES_SITEUNDERCONSTRUCTION() { return InsertCategory(73, "Site under construction or not available"); }
         public string INSERT_CATEGORIES_URLSHORTNER() { return InsertCategory(75, "URL shortner"); }

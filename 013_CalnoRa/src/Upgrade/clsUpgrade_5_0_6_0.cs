@@ -43,36 +43,31 @@ namespace CalnoRa.Upgrade
 
         public string ADD_RELATIONSDESCRIPTION_APP_NAME()
         {
-            strCommand = "UPDATE RDB$RELATION_FIELDS SET RDB$DESCRIPTION = 'Name of Application' " +
-                Environment.NewLine + " WHERE RDB$RELATION_NAME = 'APP_LOG_TABLE' AND RDB$FIELD_NAME = 'APP_NAME';";
+            strCommand = " COMMENT ON COLUMN APP_LOG_TABLE.APP_NAME IS 'Name of Application';";
             return strCommand;
         }
 
         public string ADD_RELATIONSDESCRIPTION_APP_START_TIME()
         {
-            strCommand = " UPDATE RDB$RELATION_FIELDS SET RDB$DESCRIPTION = 'Starting time of application.' " +
-                Environment.NewLine + " WHERE RDB$RELATION_NAME = 'APP_LOG_TABLE' AND RDB$FIELD_NAME = 'START_TIME';";
+            strCommand = " COMMENT ON COLUMN APP_LOG_TABLE.START_TIME IS 'Starting time of application.';";
             return strCommand;
         }
 
         public string ADD_RELATIONDESCRIPTION_APP_END_TIME()
         {
-            strCommand = " UPDATE RDB$RELATION_FIELDS SET RDB$DESCRIPTION = 'Application closing time.' " +
-                Environment.NewLine + " WHERE RDB$RELATION_NAME = 'APP_LOG_TABLE' AND RDB$FIELD_NAME = 'END_TIME'; ";
+            strCommand = " COMMENT ON COLUMN APP_LOG_TABLE.END_TIME IS 'Application closing time.';";
             return strCommand;
         }
 
         public string ADD_RELATIONDESCRIPTION_APP_ACTIVE_PERIOD()
         {
-            strCommand = " UPDATE RDB$RELATION_FIELDS SET RDB$DESCRIPTION = 'Application active time period.' " +
-                Environment.NewLine + " WHERE RDB$RELATION_NAME = 'APP_LOG_TABLE' AND RDB$FIELD_NAME = 'ACTIVE_PERIOD'; ";
+            strCommand = " COMMENT ON COLUMN APP_LOG_TABLE.ACTIVE_PERIOD IS 'Application active time period.';";
             return strCommand;
         }
 
         public string ADD_RELATIONDESCRIPTION_APP_CUID()
         {
-            strCommand = " UPDATE RDB$RELATION_FIELDS SET RDB$DESCRIPTION = 'Computer user id.' " +
-                Environment.NewLine + " WHERE RDB$RELATION_NAME = 'APP_LOG_TABLE' AND RDB$FIELD_NAME = 'COMP_USER_ID'; ";
+            strCommand = " COMMENT ON COLUMN APP_LOG_TABLE.COMP_USER_ID IS 'Computer user id.';";
             return strCommand;
         }
 

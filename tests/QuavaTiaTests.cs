@@ -26,7 +26,8 @@ namespace Tests
         // The minute the scheduled work is set for, one to two minutes after the start.
         public readonly DateTime ScheduleTime;
         public readonly SmtpCatcher Smtp = new SmtpCatcher();
-        public string ScheduleError;
+        // What could not be scheduled, by job ("backup", "report", "delete", "power").
+        public readonly ConcurrentDictionary<string, string> ScheduleErrors = new ConcurrentDictionary<string, string>();
         // A computer connected through the scheduled minute, in the group its power schedule is for.
         public Peer PowerClient;
         private readonly Process server;
@@ -42,14 +43,7 @@ namespace Tests
 
             DateTime t = DateTime.Now.AddMinutes(2);
             ScheduleTime = new DateTime(t.Year, t.Month, t.Day, t.Hour, t.Minute, 0);
-            try
-            {
-                Schedule();
-            }
-            catch (Exception ex)
-            {
-                ScheduleError = ex.Message;
-            }
+            Schedule();
 
             var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Programs.BuildDir, "miraLix.exe") + "\" /console")
             {
@@ -62,16 +56,9 @@ namespace Tests
             {
                 Thread.Sleep(500);
             }
-            if (ScheduleError == null && !server.HasExited)
+            if (!server.HasExited)
             {
-                try
-                {
-                    SchedulePower();
-                }
-                catch (Exception ex)
-                {
-                    ScheduleError = ex.Message;
-                }
+                Try("power", SchedulePower);
             }
         }
 
@@ -82,22 +69,47 @@ namespace Tests
         /// </summary>
         private void Schedule()
         {
-            if (Directory.Exists(BackupDir))
+            Try("backup", () =>
             {
-                Directory.Delete(BackupDir, true);
+                if (Directory.Exists(BackupDir))
+                {
+                    Directory.Delete(BackupDir, true);
+                }
+                Directory.CreateDirectory(BackupDir);
+                Process.Start("chmod", "777 " + BackupDir).WaitForExit();
+                Execute("UPDATE SETTINGS_TABLE SET ENABLE_BACKUP_SCH = 1, BACKUP_DAILY_WEEKLY_MONTHLY = 1, BACKUP_START_TIME = @p0, BACKUP_LAST_SCH_TIME = NULL, BACKUP_PATH = @p1", ScheduleTime, BackupDir);
+            });
+            Try("report", () =>
+            {
+                Execute("EXECUTE PROCEDURE EMAIL_SET_SETTINGS_AP(@p0, @p1, '', '127.0.0.1', @p2, 0, '', '', 0, 0, 0)", "BelreRix Server", "server@localhost", Smtp.Port);
+                object profile = Scalar("SELECT PROFILE_ID FROM PROFILE_PUT_AP(@p0, 1)", "srv003 devices");
+                Execute("EXECUTE PROCEDURE PROFILE_DETAILS_PUT_AP(@p0, 1, 10, 0, 0, 0, 0, 0, 20, 1, NULL, NULL, @p1)", profile, new string('1', 168));
+                Execute("EXECUTE PROCEDURE EMAIL_PUT_SCHEDULER_AP(0, 'admin@localhost', @p0, 0, 1, 0, @p1)", profile, ScheduleTime);
+            });
+            Try("delete", () =>
+            {
+                    Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://old.example/', 'old.example', DATEADD(-100 DAY TO CURRENT_TIMESTAMP))");
+                Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://new.example/', 'new.example', CURRENT_TIMESTAMP)");
+                Execute("EXECUTE PROCEDURE SET_DB_SCH(0, '1000', 30, @p0, 1)", ScheduleTime.ToString("hh:mm tt", CultureInfo.GetCultureInfo("en-US")));
+            });
+        }
+
+        private void Try(string job, Action schedule)
+        {
+            try
+            {
+                schedule();
             }
-            Directory.CreateDirectory(BackupDir);
-            Process.Start("chmod", "777 " + BackupDir).WaitForExit();
-            Execute("UPDATE SETTINGS_TABLE SET ENABLE_BACKUP_SCH = 1, BACKUP_DAILY_WEEKLY_MONTHLY = 1, BACKUP_START_TIME = @p0, BACKUP_LAST_SCH_TIME = NULL, BACKUP_PATH = @p1", ScheduleTime, BackupDir);
+            catch (Exception ex)
+            {
+                ScheduleErrors[job] = ex.Message;
+            }
+        }
 
-            Execute("EXECUTE PROCEDURE EMAIL_SET_SETTINGS_AP(@p0, @p1, '', '127.0.0.1', @p2, 0, '', '', 0, 0, 0)", "BelreRix Server", "server@localhost", Smtp.Port);
-            object profile = Scalar("SELECT PROFILE_ID FROM PROFILE_PUT_AP(@p0, 1)", "srv003 devices");
-            Execute("EXECUTE PROCEDURE PROFILE_DETAILS_PUT_AP(@p0, 1, 10, 0, 0, 0, 0, 0, 20, 1, NULL, NULL, @p1)", profile, new string('1', 168));
-            Execute("EXECUTE PROCEDURE EMAIL_PUT_SCHEDULER_AP(0, 'admin@localhost', @p0, 0, 1, 0, @p1)", profile, ScheduleTime);
-
-            Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://old.example/', 'old.example', DATEADD(-100 DAY TO CURRENT_TIMESTAMP))");
-            Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://new.example/', 'new.example', CURRENT_TIMESTAMP)");
-            Execute("EXECUTE PROCEDURE SET_DB_SCH(0, '1000', 30, @p0, 1)", ScheduleTime.ToString("hh:mm tt", CultureInfo.GetCultureInfo("en-US")));
+        public string ScheduleError(string job)
+        {
+            string error;
+            return ScheduleErrors.TryGetValue(job, out error) ? error : null;
         }
 
         /// <summary>
@@ -339,22 +351,24 @@ namespace Tests
     }
 
     /// <summary>
-    /// Skipped while the database lacks the settings table the server starts from (the 013
-    /// schema and upgrade).
+    /// Skipped while the database is not at the server's version (the server refuses any other;
+    /// 013's schema and upgrade bring it there).
     /// </summary>
     public sealed class ServerFactAttribute : FactAttribute
     {
         public ServerFactAttribute()
         {
+            string version = FileVersionInfo.GetVersionInfo(Path.Combine(Programs.BuildDir, "miraLix.exe")).ProductVersion;
             try
             {
                 using (var con = new FbConnection(QuavaTiaServer.ConnectionString))
-                using (var cmd = new FbCommand("SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'", con))
+                using (var cmd = new FbCommand("SELECT PRESENTVERSION FROM SETTINGS_TABLE", con))
                 {
                     con.Open();
-                    if (Convert.ToInt32(cmd.ExecuteScalar()) == 0)
+                    string database = Convert.ToString(cmd.ExecuteScalar());
+                    if (database != version)
                     {
-                        Skip = "database CWNPFB has no SETTINGS_TABLE yet";
+                        Skip = "database CWNPFB is at version " + database + ", the server needs " + version;
                     }
                 }
             }
@@ -452,7 +466,7 @@ namespace Tests
         {
             // Without a registration the licence check turns the scheduled report into the
             // evaluation-expired notice.
-            Assert.Null(server.ScheduleError);
+            Assert.Null(server.ScheduleError("report"));
             Assert.True(server.WaitForSchedule(() => !server.Smtp.Messages.IsEmpty), "no mail by " + server.ScheduleTime);
             string mail;
             server.Smtp.Messages.TryPeek(out mail);
@@ -463,14 +477,14 @@ namespace Tests
         [ServerFact]
         public void ScheduledBackup_WritesTheDatabaseBackupFile()
         {
-            Assert.Null(server.ScheduleError);
+            Assert.Null(server.ScheduleError("backup"));
             Assert.True(server.WaitForSchedule(() => Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD").Length > 0), "no backup by " + server.ScheduleTime);
             Assert.True(new FileInfo(Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD")[0]).Length > 0);
         }
         [ServerFact]
         public void ScheduledShutdown_IsSentToTheComputersOfTheGroup()
         {
-            Assert.Null(server.ScheduleError);
+            Assert.Null(server.ScheduleError("power"));
             string[] shutdown = server.PowerClient.Expect("CWPM", "SHT", (int)(server.ScheduleTime.AddSeconds(40) - DateTime.Now).TotalMilliseconds);
             Assert.NotNull(shutdown);
             Assert.Equal("1", shutdown[3]);
@@ -480,7 +494,7 @@ namespace Tests
         [ServerFact]
         public void ScheduledAutoDelete_RemovesTheLogsOlderThanItsDays()
         {
-            Assert.Null(server.ScheduleError);
+            Assert.Null(server.ScheduleError("delete"));
             Assert.True(server.WaitForSchedule(() => Convert.ToInt32(server.Scalar("SELECT COUNT(*) FROM URL_LOG_TABLE WHERE URL = 'http://old.example/'")) == 0), "old log still there after " + server.ScheduleTime);
             Assert.Equal(1, Convert.ToInt32(server.Scalar("SELECT COUNT(*) FROM URL_LOG_TABLE WHERE URL = 'http://new.example/'")));
         }

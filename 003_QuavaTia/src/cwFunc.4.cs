@@ -46,7 +46,7 @@ namespace QuavaTia
 					dtStop = Convert.ToDateTime(dr["STOP_DATE"]);
 					intDaysLeft = Math.Max(0, (dtStop.Date - DateTime.Today).Days);
 					objReg.UpdateStopDate(intDaysLeft, dtStop);
-					clsLogToFile.WriteFile("Registration: solution " + Convert.ToString(dr["SOLUTION"]) + " has " + intDaysLeft + " days left.", clsLogToFile.LOGTYPE.bcLogInfo, true);
+					clsLogToFile.WriteFile("Registration: " + intDaysLeft + " days left until " + Strings.Format(dtStop, "MM/dd/yyyy") + ".", clsLogToFile.LOGTYPE.bcLogInfo, true);
 				}
 			}
 			catch (Exception ex)

@@ -1,5 +1,6 @@
-/* Procedures the server's (003, miraLix) jobs call that neither the base schema nor the Server
-   Manager's upgrade steps create; each written from its callers in 003_QuavaTia/src. */
+/* Procedures the server's (003, miraLix) jobs call that neither the base schema, the Server
+   Manager's upgrade steps nor another part's file create; each written from its callers in
+   003_QuavaTia/src. */
 SET TERM ^ ;
 
 /* General.openDB and closeDB (cwFunc.initialDisconnectAllClients): no client is connected to a
@@ -11,34 +12,6 @@ BEGIN
   WHERE CONNECTION_STATUS = 1;
 END^
 
-/* cwReg.registration.GetSolutionVersion: the registered version of a solution (0 AP, 1 BC,
-   2 BR, 3 PM). */
-CREATE OR ALTER PROCEDURE REGISTRATION_GET_VERSION (SOLUTION SMALLINT)
-RETURNS (VERSION VARCHAR(255))
-AS
-BEGIN
-  SELECT FIRST 1 VERSION FROM REGISTRATION_TABLE WHERE SOLUTION = :SOLUTION INTO :VERSION;
-  SUSPEND;
-END^
-
-/* cwReg.registration.RegistrationCheck: the number of registrations of a solution. */
-CREATE OR ALTER PROCEDURE REGISTRATION_GET_SOLUTION_EXIST (SOLUTION SMALLINT)
-RETURNS (RETVAL INTEGER)
-AS
-BEGIN
-  SELECT COUNT(*) FROM REGISTRATION_TABLE WHERE SOLUTION = :SOLUTION INTO :RETVAL;
-  SUSPEND;
-END^
-
-/* cwFunc.getLicenceCount: the encrypted licence count of a solution; none gives NULL. */
-CREATE OR ALTER PROCEDURE REGISTRATION_GET_LICENCE_COUNT (SOLUTION SMALLINT)
-RETURNS (NO_OF_LICENCES VARCHAR(255))
-AS
-BEGIN
-  SELECT FIRST 1 NO_OF_LICENCES FROM REGISTRATION_TABLE WHERE SOLUTION = :SOLUTION INTO :NO_OF_LICENCES;
-  SUSPEND;
-END^
-
 /* cwFunc.GetModeOfLicense: 1 licenses by user, else by computer. */
 CREATE OR ALTER PROCEDURE REGISTRATION_GET_MODE (SOLUTION SMALLINT)
 RETURNS (MODE_OF_LICENCE INTEGER)
@@ -46,19 +19,6 @@ AS
 BEGIN
   SELECT FIRST 1 CAST(MODE_OF_LICENCE AS INTEGER) FROM REGISTRATION_TABLE WHERE SOLUTION = :SOLUTION INTO :MODE_OF_LICENCE;
   SUSPEND;
-END^
-
-/* cwReg.registration.getReg (every solution) and compUser.getDaysLeft (one solution): the
-   registrations with their encrypted days left and stop date. */
-CREATE OR ALTER PROCEDURE REGISTRATION_GET (SOLUTION_NO SMALLINT DEFAULT NULL)
-RETURNS (SOLUTION SMALLINT, DAYS_MORE VARCHAR(255), STOP_DATE TIMESTAMP, NO_OF_LICENCES VARCHAR(255),
-  MODE_OF_LICENCE VARCHAR(255), VERSION VARCHAR(255))
-AS
-BEGIN
-  FOR SELECT SOLUTION, DAYS_MORE, STOP_DATE, NO_OF_LICENCES, MODE_OF_LICENCE, VERSION FROM REGISTRATION_TABLE
-    WHERE :SOLUTION_NO IS NULL OR SOLUTION = :SOLUTION_NO
-    INTO :SOLUTION, :DAYS_MORE, :STOP_DATE, :NO_OF_LICENCES, :MODE_OF_LICENCE, :VERSION
-  DO SUSPEND;
 END^
 
 /* cwFunc.getRegistrationDaysLeft: the REG record of a solution sent to clients. */

@@ -25,6 +25,7 @@ namespace Tests
         readonly string marker = Path.Combine(Path.GetTempPath(), "bralemex-installed.txt");
         readonly string patchDir = Path.Combine(Application.StartupPath, "Patch");
         readonly RegistryKey key;
+        readonly object[] saved;
         string updates = "";
         int delayMs = 0;
 
@@ -36,6 +37,7 @@ namespace Tests
             new Thread(Serve) { IsBackground = true }.Start();
             key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\BelreRix\miraLix", true)
                 ?? Registry.LocalMachine.CreateSubKey(@"SOFTWARE\BelreRix\miraLix");
+            saved = new[] { key.GetValue("Product_Version"), key.GetValue("UpdateServer") };
             key.SetValue("Product_Version", "5.4.200.0");
             key.SetValue("UpdateServer", url);
             File.Delete(marker);
@@ -54,8 +56,12 @@ namespace Tests
         public void Dispose()
         {
             server.Close();
-            key.DeleteValue("Product_Version", false);
-            key.DeleteValue("UpdateServer", false);
+            // The values the installed programs had before the test.
+            string[] names = { "Product_Version", "UpdateServer" };
+            for (int i = 0; i < names.Length; i++)
+            {
+                if (saved[i] == null) key.DeleteValue(names[i], false); else key.SetValue(names[i], saved[i]);
+            }
             File.Delete(Path.Combine(patchDir, PatchName));
         }
 
@@ -111,10 +117,10 @@ namespace Tests
         }
 
         /// <summary>
-        /// One window thread for every test here: Mono wakes only one waiting window thread per
-        /// message, so a second one can miss its calls.
+        /// One window thread for the window tests here and in FBtoSQLTests: Mono wakes only one
+        /// waiting window thread per message, so a second one can miss its calls.
         /// </summary>
-        static readonly System.Collections.Concurrent.BlockingCollection<Action> uiWork = StartUiThread();
+        internal static readonly System.Collections.Concurrent.BlockingCollection<Action> uiWork = StartUiThread();
 
         static System.Collections.Concurrent.BlockingCollection<Action> StartUiThread()
         {

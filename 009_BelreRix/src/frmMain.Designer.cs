@@ -489,6 +489,8 @@ namespace BelreRix
             this.pnlMain.Controls.Add(this.tabPolicies);
             this.splitMain.Name = "splitMain";
             this.splitMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitMain.Size = new System.Drawing.Size(1000, 560);
+            this.splitMain.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.splitMain.SplitterDistance = 250;
             this.splitMain.Panel1.Controls.Add(this.tabCW);
             this.splitMain.Panel2.Controls.Add(this.pnlMain);

@@ -235,6 +235,125 @@ namespace Tests
         }
     }
 
+    public class BelreRixPluginTests : IClassFixture<BelreRixConsole>
+    {
+        private readonly frmMain main;
+
+        public BelreRixPluginTests(BelreRixConsole console)
+        {
+            main = Config.g_frmMain;
+        }
+
+        /// <summary>
+        /// The add-ins of the build, installed as the installer records them (obneTix Items, the
+        /// modules' Plugin keys), are found in Addins\ beside the program, created and joined as
+        /// CWPluginManager does after its licence check (an unlicensed install does not pass it:
+        /// CheckBCPluggin is 0), hand their panels and toolbars to the console, and their menus
+        /// open their screens.
+        /// </summary>
+        [ConsoleFact]
+        public void EachPlugInIsFoundCreatedAndJoinedAndItsMenuOpensItsScreen()
+        {
+            string addins = System.IO.Path.Combine(Application.StartupPath, "Addins");
+            bool linked = !System.IO.Directory.Exists(addins);
+            if (linked)
+            {
+                System.Diagnostics.Process.Start("ln", "-s \"" + System.IO.Path.Combine(Programs.BuildDir, "Addins") + "\" \"" + addins + "\"").WaitForExit();
+            }
+            try
+            {
+                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\obneTix"))
+                {
+                    k.SetValue("Items", "PM|AP|BR|BC");
+                }
+                foreach (string module in new[] { "AccessPatrol", "BrowseControl", "BrowseReporter", "PowerManager" })
+                {
+                    using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
+                    {
+                        k.SetValue("Installed", "1");
+                        k.SetValue("Version", "5.4.200.0");
+                    }
+                }
+                CWPluginManager plugins = main.m_PluginManager;
+                Assert.Equal(0, plugins.CheckBCPluggin());
+
+                Assert.True(plugins.LoadPlugins());
+                Assert.True(plugins.LoadAddAddinAssemblyInfo("Addins"));
+                foreach (string dll in new[] { "SelneTo.dll", "VelleRia.dll" })
+                {
+                    int index = plugins.GetAddinIndex(dll);
+                    Assert.True(index >= 0, dll);
+                    Assert.True(plugins.AddinInfoArray[index].FrameworkAddin != null || plugins.AddinInfoArray[index].FrameworkAddinNew != null, dll);
+                }
+                // BrowseControl's panel carries tag 1, BrowseReporter's 2 (FillTempProductPanels).
+                FlowLayoutPanel bc = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().First(p => (string)p.Tag == "1");
+                FlowLayoutPanel br = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().First(p => (string)p.Tag == "2");
+                Assert.Contains(main.flpToolStripPanel.Controls.OfType<ToolStrip>(), t => (string)t.Tag == "1");
+
+                string opened = null;
+                BelreRixServer.Answer<Form>(f => (opened = f.GetType().Name) == "frmHTTPSSettings", DialogResult.Cancel);
+                Item(bc, "mnuHTTPS").PerformClick();
+                Assert.Equal("frmHTTPSSettings", opened);
+                BelreRixServer.Answer<Form>(f => (opened = f.GetType().Name) == "frmURLScheduler", DialogResult.Cancel);
+                Item(br, "mnuTrackingScheduler").PerformClick();
+                Assert.Equal("frmURLScheduler", opened);
+            }
+            finally
+            {
+                if (linked)
+                {
+                    System.IO.File.Delete(addins);
+                }
+            }
+        }
+
+        private static ToolStripItem Item(Control panel, string name)
+        {
+            foreach (ToolStrip strip in All(panel).OfType<ToolStrip>())
+            {
+                ToolStripItem found = Find(strip.Items, name);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            throw new Xunit.Sdk.XunitException("no menu item " + name);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                {
+                    yield return d;
+                }
+            }
+        }
+
+        private static ToolStripItem Find(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item.Name == name)
+                {
+                    return item;
+                }
+                var menu = item as ToolStripMenuItem;
+                if (menu != null)
+                {
+                    ToolStripItem found = Find(menu.DropDownItems, name);
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
+            }
+            return null;
+        }
+    }
+
     public class BelreRixUpdateTests
     {
         [Fact]

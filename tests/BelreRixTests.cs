@@ -83,24 +83,47 @@ namespace Tests
     }
 
     /// <summary>
-    /// Skipped while CWNPFB lacks the console's tables and procedures (the 013 schema and upgrade,
-    /// and 013_CalnoRa/db/parts/009.sql).
+    /// Skipped while CWNPFB lacks the console's tables and procedures (the 013 base schema and
+    /// 013_CalnoRa/db/parts/009.sql).
     /// </summary>
     public sealed class ConsoleFactAttribute : FactAttribute
     {
         public ConsoleFactAttribute()
+        {
+            Skip = UpgradedFactAttribute.Missing(false);
+        }
+    }
+
+    /// <summary>
+    /// Skipped while CWNPFB is not at the program's version: the trees, the computers and the
+    /// server read the procedures the Server Manager's upgrade writes (the base schema holds
+    /// empty ones).
+    /// </summary>
+    public sealed class UpgradedFactAttribute : FactAttribute
+    {
+        public UpgradedFactAttribute()
+        {
+            Skip = Missing(true);
+        }
+
+        public static string Missing(bool upgraded)
         {
             try
             {
                 if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME IN ('GROUP_GET_ROOT', 'OPERATOR_GET_ID')")) < 2
                     || Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'")) == 0)
                 {
-                    Skip = "database CWNPFB has no console procedures yet";
+                    return "database CWNPFB has no console procedures yet";
                 }
+                if (upgraded && Convert.ToString(BelreRixConsole.Scalar("SELECT FIRST 1 PRESENTVERSION FROM SETTINGS_TABLE")).Trim() != "5.4.200.0")
+                {
+                    return "database CWNPFB is not upgraded to 5.4.200.0 yet";
+                }
+                return null;
             }
             catch (FbException ex)
             {
-                Skip = "database CWNPFB: " + ex.Message;
+                return "database CWNPFB: " + ex.Message;
             }
         }
     }
@@ -124,7 +147,7 @@ namespace Tests
             frmMain.objNode.getTreeDetails(ref main.trePC, true, 0, -1);
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void ComputerGroupsAreAddedRenamedMovedAndDeleted()
         {
             TreeNode root = main.trePC.Nodes[0];
@@ -152,7 +175,7 @@ namespace Tests
             Assert.Null(Child(main.trePC.Nodes[0], "Sales 009"));
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void FindSelectsTheNextNodeWithTheText()
         {
             TreeNode root = main.trePC.Nodes[0];
@@ -170,7 +193,7 @@ namespace Tests
             frmMain.objNode.deleteGroup(main.trePC.SelectedNode?.Tag?.ToString() ?? group.Tag.ToString(), "Find 009", 0);
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void ComputerPropertiesAndRenameShowTheComputer()
         {
             // A computer as the server records a client that connected once (then left).
@@ -532,7 +555,7 @@ namespace Tests
             return node;
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void ConnectsAndShowsAComputerThatConnects()
         {
             Assert.True(console.Connected);
@@ -540,7 +563,7 @@ namespace Tests
             Assert.Equal("PC-009-CON", node.Text);
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void SystemInformationIsAskedOfTheClientAndShown()
         {
             TreeNode node = ConnectClient("PC-009-GSI");
@@ -552,7 +575,7 @@ namespace Tests
             Assert.Equal("PC-009-GSI", Config.g_frmGetSystemInfo.lvwGSI.Items[0].SubItems[1].Text);
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void StopServiceIsSentToTheClientAfterTheQuestion()
         {
             ConnectClient("PC-009-STP");
@@ -561,7 +584,7 @@ namespace Tests
             Assert.NotNull(client.Expect("CWRE", "STP"));
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void ClientLogIsAskedForAndShown()
         {
             ConnectClient("PC-009-VCL");

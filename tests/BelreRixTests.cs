@@ -198,14 +198,14 @@ namespace Tests
         {
             // A computer as the server records a client that connected once (then left).
             BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009'");
-            string id = BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_PUT_NEW('PC-009', '00-11-22-33-44-09', '127.0.0.9', '5.4.200', 0)").ToString();
+            string id = BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_PUT_NEW('PC-009', '00-11-22-33-44-09', '127.0.0.9', '5.4.200', 0, '')").ToString();
             object root = BelreRixConsole.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0", Convert.ToInt32(id));
 
             Assert.True(frmMain.objNode.editSystemName("Front desk", id));
             frmMain.objNode.FillList(main.lvwPC, root.ToString(), 0);
             ListViewItem item = main.lvwPC.Items.Cast<ListViewItem>().Single(i => (string)i.Tag == id);
             Assert.Equal("Front desk", item.Text);
-            Assert.Equal("127.0.0.9", item.SubItems[2].Text);
+            Assert.Equal("5.4.200", item.SubItems[1].Text);
 
             var properties = new frmProperties();
             var row = frmMain.objNode.GetOneSystem(id).Rows[0];

@@ -41,6 +41,17 @@ namespace BelreRix
             return dt;
         }
 
+        /// <summary>The output row of a procedure that returns one (EXECUTE PROCEDURE).</summary>
+        private static DataTable ExecuteProcedure(string strProcedure, params object[] values)
+        {
+            string[] arrParams = new string[values.Length];
+            for (int i = 0; i < values.Length; i++)
+            {
+                arrParams[i] = "@p" + i;
+            }
+            return Select("EXECUTE PROCEDURE " + strProcedure + "(" + string.Join(", ", arrParams) + ")", values);
+        }
+
         private static int Execute(string strSql, params object[] values)
         {
             using (FbConnection con = new FbConnection(EvnoLor.setConnection.connectionString))
@@ -78,7 +89,7 @@ namespace BelreRix
             {
                 tree.BeginUpdate();
                 tree.Nodes.Clear();
-                DataTable dtRoot = Select("SELECT GROUP_ID, GROUP_NAME FROM GROUP_GET_ROOT(@p0)", intGroupType);
+                DataTable dtRoot = ExecuteProcedure("GROUP_GET_ROOT", intGroupType);
                 if (dtRoot.Rows.Count > 0)
                 {
                     TreeNode root = NewNode(dtRoot.Rows[0]["GROUP_ID"].ToString(), dtRoot.Rows[0]["GROUP_NAME"].ToString(), IMG_ROOT);
@@ -153,7 +164,7 @@ namespace BelreRix
         {
             try
             {
-                DataTable dt = Select("SELECT GROUP_NAME, GROUP_ID FROM GROUP_PUT_NEW(@p0, @p1)", intGroupType, Convert.ToInt32(parent.Tag));
+                DataTable dt = ExecuteProcedure("GROUP_PUT_NEW", intGroupType, Convert.ToInt32(parent.Tag));
                 if (dt.Rows.Count > 0 && dt.Rows[0]["GROUP_ID"] != DBNull.Value)
                 {
                     TreeNode node = NewNode(dt.Rows[0]["GROUP_ID"].ToString(), dt.Rows[0]["GROUP_NAME"].ToString(), IMG_GROUP);
@@ -289,7 +300,7 @@ namespace BelreRix
         {
             try
             {
-                DataTable dt = Select("SELECT COMPUTER_NAME FROM COMPUTER_GET_NAME(@p0)", Convert.ToInt32(strComputerID));
+                DataTable dt = ExecuteProcedure("COMPUTER_GET_NAME", Convert.ToInt32(strComputerID));
                 return dt.Rows.Count > 0 ? dt.Rows[0][0].ToString() : "";
             }
             catch (Exception ex)
@@ -338,7 +349,7 @@ namespace BelreRix
         {
             try
             {
-                DataTable dt = Select("SELECT RES_TYPE FROM GROUP_SET_NAME(@p0, @p1, @p2)", Convert.ToInt32(strGroupID), strName, intGroupType);
+                DataTable dt = ExecuteProcedure("GROUP_SET_NAME", Convert.ToInt32(strGroupID), strName, intGroupType);
                 return dt.Rows.Count == 0 || Convert.ToInt32(dt.Rows[0][0]) != -1;
             }
             catch (Exception ex)
@@ -353,7 +364,7 @@ namespace BelreRix
         {
             try
             {
-                DataTable dt = Select("SELECT RET_VAL FROM COMPUTER_SET(@p0, @p1)", Convert.ToInt32(strComputerID), strName);
+                DataTable dt = ExecuteProcedure("COMPUTER_SET", Convert.ToInt32(strComputerID), strName);
                 return dt.Rows.Count > 0 && Convert.ToInt32(dt.Rows[0][0]) == 1;
             }
             catch (Exception ex)
@@ -390,7 +401,7 @@ namespace BelreRix
         {
             try
             {
-                DataTable dt = Select("SELECT RET_VAL FROM COMPUTER_REMOVE(@p0)", Convert.ToInt32(strComputerID));
+                DataTable dt = ExecuteProcedure("COMPUTER_REMOVE", Convert.ToInt32(strComputerID));
                 return dt.Rows.Count > 0 && Convert.ToInt32(dt.Rows[0][0]) == 1;
             }
             catch (Exception ex)

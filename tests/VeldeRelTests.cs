@@ -1,0 +1,391 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BelreRix;
+using FirebirdSql.Data.FirebirdClient;
+using VeldeRel;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The console's side of the plug-in contract for the tests: records what the plug-in hands
+    /// over (its panel and toolbar), sends to the server (SendToConsole) and logs.
+    /// </summary>
+    public class VeldeRelConsole : InterfaceApplication
+    {
+        public FlowLayoutPanel Panel;
+        public ToolStrip Strip;
+        public readonly List<string> Sent = new List<string>();
+        public readonly List<string> Logs = new List<string>();
+
+        public void AddCommandsInfo(FlowLayoutPanel flpCommands, ToolStrip tsCommands, string strTag)
+        {
+            Panel = flpCommands;
+            Strip = tsCommands;
+        }
+
+        public void SendToConsole(string strMessage)
+        {
+            Sent.Add(strMessage);
+        }
+
+        public void SendLogToConsole(string strLog, int intLogType, bool bLogTime)
+        {
+            Logs.Add(strLog);
+        }
+
+        public void SendMessage(string strMessage)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The plug-in as CWPluginManager creates it once the licence check let it through (an
+    /// unlicensed install never loads it): created by reflection as InterfaceAddinNew,
+    /// initialised with the console side, and told the selected node, the computer group
+    /// "Group 007" (id 7001) that the fixture puts into CWNPFB.
+    /// </summary>
+    public class VeldeRelAddin : IDisposable
+    {
+        public const int GroupId = 7001;
+        public const string GroupName = "Group 007";
+        public readonly VeldeRelConsole Console = new VeldeRelConsole();
+        public readonly InterfaceAddinNew Addin;
+
+        public VeldeRelAddin()
+        {
+            try
+            {
+                BelreRixConsole.Execute("DELETE FROM GROUP_TABLE WHERE GROUP_ID = " + GroupId);
+                BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", GroupId, GroupName);
+                BelreRixConsole.Execute("DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = " + GroupId);
+                BelreRixConsole.Execute("INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) VALUES (@p0)", GroupId);
+                BelreRixConsole.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = " + GroupId + " AND OBJECT_TYPE = 0");
+                BelreRixConsole.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE, INTERNET_ON) VALUES (@p0, 0, 1, 0)", GroupId);
+            }
+            catch (FbException)
+            {
+                // No base schema yet: the tests that need it are skipped (VeldeRelFact).
+            }
+            InterfaceApplication app = Console;
+            Addin = (InterfaceAddinNew)Activator.CreateInstance(typeof(BCAddin));
+            Addin.InitializeAddin(ref app, 0, true);
+            Addin.LocalCultureInfo(System.Globalization.CultureInfo.CurrentCulture);
+            Addin.FromConsole(0, GroupId, GroupId, 0, GroupName, GroupId, GroupName, new TreeView(), new TreeView(), 0, 0, "", "", "", "");
+        }
+
+        /// <summary>A menu item of the plug-in's panel, found by name.</summary>
+        public ToolStripMenuItem Menu(string name)
+        {
+            MenuStrip strip = (MenuStrip)Console.Panel.Controls.Find("mnuItemStripBC", true)[0];
+            return strip.Items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(i.DropDownItems.OfType<ToolStripMenuItem>())).First(i => i.Name == name);
+        }
+
+        /// <summary>The last command sent to the server, its Chr(11) separators as '|'.</summary>
+        public string LastSent
+        {
+            get { return Console.Sent.Count == 0 ? "" : Console.Sent.Last().Replace('\v', '|'); }
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                foreach (string sql in new[] { "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_EXE_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_BLACKLIST_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
+                    BelreRixConsole.Execute(sql, GroupId);
+            }
+            catch (FbException)
+            {
+            }
+        }
+    }
+
+    /// <summary>
+    /// Runs a job's dialog: open() shows it modally (as the menu does); a timer in the dialog's
+    /// message loop hands each new window to the next step and answers message boxes with Yes
+    /// (their captions are returned).
+    /// </summary>
+    public static class Dialogs
+    {
+        public static List<string> Run(Action open, params Func<Form, bool>[] steps)
+        {
+            var boxes = new List<string>();
+            int step = 0;
+            Exception failure = null;
+            bool busy = false;
+            DateTime deadline = DateTime.Now.AddSeconds(60);
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (o, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name.Contains("MessageBox"))
+                    {
+                        boxes.Add(f.Text);
+                        f.DialogResult = DialogResult.Yes;
+                        return;
+                    }
+                }
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                if (top == null)
+                    return;
+                if (failure == null && DateTime.Now > deadline)
+                    failure = new TimeoutException("the dialog " + top.Name + " did not finish step " + step);
+                // A failed step closes the dialogs so that the job returns.
+                if (failure != null)
+                {
+                    top.Close();
+                    return;
+                }
+                if (busy || step >= steps.Length)
+                    return;
+                // The step runs from the dialog's message loop, not inside this tick, so that the
+                // timer answers a message box that the step's clicks open.
+                busy = true;
+                top.BeginInvoke((Action)(() =>
+                {
+                    try
+                    {
+                        if (steps[step](top))
+                            step++;
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = failure ?? ex;
+                    }
+                    finally
+                    {
+                        busy = false;
+                    }
+                }));
+            };
+            timer.Start();
+            try
+            {
+                open();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            if (failure != null)
+                throw new Exception("dialog step " + step + " failed", failure);
+            Assert.Equal(steps.Length, step);
+            return boxes;
+        }
+
+        public static T Control<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        public static void Click(Form form, string name)
+        {
+            Control<Button>(form, name).PerformClick();
+        }
+    }
+
+    /// <summary>
+    /// Skipped while CWNPFB lacks the tables and procedures the job rests on (the 013 schema, the
+    /// Server Manager's upgrade to 5.4.200.0, and 013_CalnoRa/db/parts/007.sql).
+    /// </summary>
+    public sealed class VeldeRelFactAttribute : FactAttribute
+    {
+        public VeldeRelFactAttribute(params string[] procedures)
+        {
+            try
+            {
+                string names = string.Join(",", procedures.Concat(new[] { "INTERNET_GET_SCH_BC" }).Select(p => "'" + p + "'"));
+                if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(DISTINCT RDB$PROCEDURE_NAME) FROM RDB$PROCEDURES WHERE TRIM(RDB$PROCEDURE_NAME) IN (" + names + ")")) < procedures.Length + 1)
+                    Skip = "database CWNPFB has not the procedures " + names + " yet";
+                else if (Convert.ToString(BelreRixConsole.Scalar("SELECT FIRST 1 PRESENTVERSION FROM SETTINGS_TABLE")).Trim() != "5.4.200.0")
+                    Skip = "database CWNPFB is not upgraded to 5.4.200.0 yet";
+            }
+            catch (FbException ex)
+            {
+                Skip = "database CWNPFB: " + ex.Message;
+            }
+        }
+    }
+
+    public class VeldeRelTests : IClassFixture<VeldeRelAddin>
+    {
+        private readonly VeldeRelAddin bc;
+
+        public VeldeRelTests(VeldeRelAddin addin)
+        {
+            bc = addin;
+        }
+
+        private static object Value(string sql)
+        {
+            return BelreRixConsole.Scalar(sql, VeldeRelAddin.GroupId);
+        }
+
+        [VeldeRelFact("SET_INTERNET_ONOFF")]
+        public void InternetOnAndOffAreStoredAndSentToTheServer()
+        {
+            bc.Menu("mnuON").PerformClick();
+            Assert.Equal("1", Value("SELECT INTERNET_ON FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
+            bc.Menu("mnuOFF").PerformClick();
+            Assert.Equal("0", Value("SELECT INTERNET_ON FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            // The menu shows the stored state.
+            bc.Menu("mnuInternet").PerformClick();
+            Assert.True(bc.Menu("mnuOFF").Checked);
+            Assert.False(bc.Menu("mnuON").Checked);
+        }
+
+        [VeldeRelFact("INTERNETSETTINGS_SET_CLEAR_BC")]
+        public void ClearInternetSettingsAsksThenClearsAndSendsTheSchedule()
+        {
+            BelreRixConsole.Execute("UPDATE INTERNET_TABLE SET SCHEDULE_TYPE = 2 WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", VeldeRelAddin.GroupId);
+            List<string> asked = Dialogs.Run(() => bc.Menu("mnuClearInternetSettings").PerformClick());
+            Assert.Single(asked);
+            Assert.NotEqual("2", Value("SELECT SCHEDULE_TYPE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
+            Assert.Contains(bc.Console.Logs, l => l == "UTY: Internet settings are cleared for: " + VeldeRelAddin.GroupName);
+        }
+
+        [VeldeRelFact("GROUP_SET_CLIENT_SETTINGS_BC", "GROUP_GET_CLIENT_SETTINGS_BC")]
+        public void ClientSettingsAreStoredAndSentToTheServer()
+        {
+            Dialogs.Run(() => bc.Menu("mnuOfflineSettings").PerformClick(), f =>
+            {
+                Dialogs.Control<RadioButton>(f, "rbON").Checked = true;
+                Dialogs.Control<RadioButton>(f, "rbEnableAppBlocker").Checked = true;
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal("1", Value("SELECT OFFLINE_INTERNET FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
+            Assert.Equal("1", Value("SELECT OFFLINE_APP_BLOCKER FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
+            Assert.Equal("|CWBC|OST|7001|0|1|1|", bc.LastSent);
+        }
+
+        [VeldeRelFact("GROUP_PORTS_GET_BC", "GROUP_PORTS_REMOVE_BC", "GROUP_PORT_PUT_BC")]
+        public void PortFilterStoresTheListedPortsAndSendsThem()
+        {
+            Dialogs.Run(() => bc.Menu("mnuBlockPorts").PerformClick(), f =>
+            {
+                Dialogs.Control<TextBox>(f, "txtPortNo").Text = "8080";
+                Dialogs.Click(f, "btnAdd");
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal("8080", Value("SELECT PORT_NUMBER FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.Equal("|CWBC|BPL|7001|0|0||", bc.LastSent);
+        }
+
+        [VeldeRelFact("EXE_CATEGORY_GET_BC", "EXE_TABLE_PUT_BC", "EXE_REMOVE_ALL_BC", "GROUP_EXE_PUT_BC")]
+        public void AppBlockerBlocksAnAddedApplication()
+        {
+            if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM EXE_CATEGORY_TABLE")) == 0)
+                BelreRixConsole.Execute("INSERT INTO EXE_CATEGORY_TABLE (EXE_CATEGORY_ID, EXE_CATEGORY_NAME) VALUES (1, 'Games')");
+            BelreRixConsole.Execute("DELETE FROM EXE_TABLE WHERE EXE_NAME = 'game007.exe'");
+            Dialogs.Run(() => bc.Menu("mnuAppBlocker").PerformClick(), f =>
+            {
+                Dialogs.Control<TextBox>(f, "txtApp").Text = "game007.exe";
+                Dialogs.Click(f, "btnAdd");
+                ListView apps = Dialogs.Control<ListView>(f, "lvwApp");
+                apps.SelectedItems.Clear();
+                apps.Items.Cast<ListViewItem>().First(i => i.Text == "game007.exe").Selected = true;
+                Dialogs.Click(f, "btnMoveTo");
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_EXE_TABLE G JOIN EXE_TABLE E ON E.EXE_ID = G.EXE_ID WHERE G.GROUP_ID = @p0 AND E.EXE_NAME = 'game007.exe'")));
+            Assert.Equal("|CWBC|ABL|7001|0|0||", bc.LastSent);
+        }
+
+        [VeldeRelFact("URL_GET_CATEGORY_BC", "URL_TABLE_PUT_BC", "GROUP_PUT_BLACKLIST_BC", "GROUP_GET_BLACKLIST_BC")]
+        public void UrlFilterBlocksAnAddedUrlAndSendsTheList()
+        {
+            if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM URL_CATEGORY_TABLE")) == 0)
+                BelreRixConsole.Execute("INSERT INTO URL_CATEGORY_TABLE (URL_CATEGORY_ID, CATEGORY_NAME) VALUES (1, 'General')");
+            BelreRixConsole.Execute("DELETE FROM URL_TABLE WHERE URL = 'blocked007.example'");
+            Dialogs.Run(() => bc.Menu("mnuURLFilter").PerformClick(), f =>
+            {
+                if (Dialogs.Control<Panel>(f, "PnlLoading").Visible)
+                    return false;
+                Dialogs.Control<TextBox>(f, "txtURL").Text = "blocked007.example";
+                Dialogs.Click(f, "btnAdd");
+                ListView urls = Dialogs.Control<ListView>(f, "lvwURL");
+                urls.SelectedItems.Clear();
+                urls.Items.Cast<ListViewItem>().First(i => i.Text == "blocked007.example").Selected = true;
+                TabControl lists = Dialogs.Control<TabControl>(f, "TabBW");
+                lists.SelectedTab = (TabPage)Dialogs.Control<Control>(f, "tabBlack");
+                Dialogs.Click(f, "btnMoveTo");
+                return true;
+            }, f =>
+            {
+                if (!Dialogs.Control<ListView>(f, "lvwBlack").Items.Cast<ListViewItem>().Any(i => i.Text == "blocked007.example"))
+                    return false;
+                Dialogs.Click(f, "btnApply");
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_BLACKLIST_TABLE B JOIN URL_TABLE U ON U.URL_ID = B.URL_ID WHERE B.GROUP_ID = @p0 AND U.URL = 'blocked007.example'")));
+            Assert.StartsWith("|CWBC|", bc.LastSent);
+            Assert.Contains("|URL|", bc.LastSent);
+        }
+
+        [VeldeRelFact("FILE_CATEGORY_GET_BC", "FILE_CATEGORY_PUT_BC", "GROUP_CATEGORY_PUT_BC")]
+        public void DownloadFilterBlocksANewFileCategoryAndSendsTheCount()
+        {
+            BelreRixConsole.Execute("DELETE FROM FILE_CATEGORY_TABLE WHERE CATEGORY_NAME = 'Videos 007'");
+            Dialogs.Run(() => bc.Menu("mnuDownloadFilter").PerformClick(), f =>
+            {
+                Dialogs.Control<TextBox>(f, "txtCategoryName").Text = "Videos 007";
+                Dialogs.Click(f, "btnAdd");
+                DataGridView grid = Dialogs.Control<DataGridView>(f, "dgvDownloadFilter");
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == "Videos 007");
+                // Permission 3 is "Always Blocked".
+                row.Cells["Permission"].Value = 3;
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal("1", Value("SELECT G.FILTER_STATUS FROM GROUP_CATEGORY_TABLE G JOIN FILE_CATEGORY_TABLE F ON F.CATEGORY_ID = G.CATEGORY_ID WHERE G.GROUP_ID = @p0 AND F.CATEGORY_NAME = 'Videos 007'").ToString());
+            Assert.Matches(@"^\|CWBC\|BEL\|7001\|0\|0\|\|[1-9][0-9]*\|$", bc.LastSent);
+        }
+
+        [VeldeRelFact("GROUP_GET_SCHEDULER_BC", "GROUP_SCHEDULER_PUT_BC", "CUSTOMSCHEDULECOUNT_GET_BC")]
+        public void InternetSchedulerStoresAnAddedSchedule()
+        {
+            BelreRixConsole.Execute("DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            Dialogs.Run(() => bc.Menu("mnuInternetScheduler").PerformClick(), f =>
+            {
+                Dialogs.Click(f, "btnAdd");
+                Dialogs.Control<ComboBox>(f, "cmbSchedule").SelectedItem = "Daily";
+                Dialogs.Control<DateTimePicker>(f, "DTPStart").Value = DateTime.Today.AddHours(9);
+                Dialogs.Control<DateTimePicker>(f, "DTPStop").Value = DateTime.Today.AddHours(17);
+                Dialogs.Control<RadioButton>(f, "rbON").Checked = true;
+                Dialogs.Click(f, "btnAddSchedule");
+                Dialogs.Click(f, "btnCancel");
+                return true;
+            });
+            // One daily (1) internet (SCH_TYPE 1) schedule from 9:00 to 17:00.
+            Assert.Equal("1", Value("SELECT COUNT(*) FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND SCH_TYPE = 1 AND DAILY_WEEKLY_MONTHLY = '1'").ToString());
+            Assert.Equal(new TimeSpan(9, 0, 0), Convert.ToDateTime(Value("SELECT START_TIME FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).TimeOfDay);
+            Assert.Equal(new TimeSpan(17, 0, 0), Convert.ToDateTime(Value("SELECT STOP_TIME FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).TimeOfDay);
+        }
+
+        [Fact]
+        public void CategoryFilteringOfAnUnlicensedInstallOffersTheSubscription()
+        {
+            // No Category Filtering licence or subscription: the menu is grey and shows how to
+            // subscribe instead of the category filter.
+            Dialogs.Run(() => bc.Menu("mnuCategoryFilter").PerformClick(), f =>
+            {
+                Assert.IsType<frmCFContactInfo>(f);
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.False(VeldeRel.Config.g_blnCategoryFilterLicense);
+            Assert.Equal(System.Drawing.Color.DarkGray, bc.Menu("mnuCategoryFilter").ForeColor);
+        }
+    }
+}

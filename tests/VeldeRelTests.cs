@@ -388,4 +388,22 @@ namespace Tests
             Assert.Equal(System.Drawing.Color.DarkGray, bc.Menu("mnuCategoryFilter").ForeColor);
         }
     }
+
+    public class VeldeRelConsoleTests : IClassFixture<BelreRixConsole>
+    {
+        [ConsoleFact]
+        public void TheConsoleTakesThePluginsPanelAndToolbar()
+        {
+            // What CWPluginManager does for SelneTo.dll once its licence check passes: the
+            // add-in is created and initialised with the console's frmMain.
+            frmMain main = BelreRix.Config.g_frmMain;
+            InterfaceApplication app = main;
+            var addin = (InterfaceAddinNew)Activator.CreateInstance(typeof(BCAddin));
+            addin.InitializeAddin(ref app, 0, true);
+            Control panel = main.flpMainPanel.Controls.Cast<Control>().Single(c => c.Name == "flpBC");
+            Assert.Equal("1", panel.Tag);
+            Assert.Contains(main.flpToolStripPanel.Controls.Cast<Control>(), c => c.Name == "tlsBC" && (string)c.Tag == "1");
+            Assert.NotEmpty(panel.Controls.Find("mnuItemStripBC", true));
+        }
+    }
 }

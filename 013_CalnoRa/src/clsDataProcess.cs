@@ -389,6 +389,11 @@ namespace CalnoRa
                     if (this.UpgradeTo_5_2_2_0())
                     {
                         clsLogToFile.WriteFile("DB upgrade successful for '5.2.2.0'.", clsLogToFile.LOGTYPE.LogWarning, true);
+                        // The steps to the program's version, each after the one before succeeded.
+                        bool blnDone = this.UpgradeTo_5_2_3_0() && this.UpgradeTo_5_2_4_0() && this.UpgradeTo_5_2_5_0()
+                            && this.UpgradeTo_5_2_6_0() && this.UpgradeTo_5_3_0_0() && this.UpgradeTo_5_3_1_0()
+                            && this.UpgradeTo_5_3_2_0() && this.UpgradeTo_5_3_3_0() && this.UpgradeTo_5_3_4_0()
+                            && this.UpgradeTo_5_4_100_0() && this.UpgradeTo_5_4_200_0();
                     }
                     else
                     {

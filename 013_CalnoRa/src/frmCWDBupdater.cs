@@ -123,41 +123,41 @@ namespace CalnoRa
             		// set progress bar maximum value according to current version
             		if (tmpStrVersion.Contains("4.0."))
             		{
-            			pbrUpdate.Maximum = 61;
+            			pbrUpdate.Maximum = 72;
             		}
             		else if (tmpStrVersion.Contains("4.1."))
             		{
-            			pbrUpdate.Maximum = 49;
+            			pbrUpdate.Maximum = 60;
             			intStartStage = 1;
             		}
             		else if (tmpStrVersion.Contains("4.2."))
             		{
-            			pbrUpdate.Maximum = 42;
+            			pbrUpdate.Maximum = 53;
             			intStartStage = 2;
             		}
             		else if (tmpStrVersion.Contains("4.3."))
             		{
-            			pbrUpdate.Maximum = 36;
+            			pbrUpdate.Maximum = 47;
             			intStartStage = 3;
             		}
             		else if (tmpStrVersion.Contains("4.4."))
             		{
-            			pbrUpdate.Maximum = 26;
+            			pbrUpdate.Maximum = 37;
             			intStartStage = 4;
             		}
             		else if (tmpStrVersion.Contains("5.0."))
             		{
-            			pbrUpdate.Maximum = 19;
+            			pbrUpdate.Maximum = 30;
             			intStartStage = 5;
             		}
             		else if (tmpStrVersion.Contains("5.1."))
             		{
-            			pbrUpdate.Maximum = 17;
+            			pbrUpdate.Maximum = 28;
             			intStartStage = 5;
             		}
             		else if (tmpStrVersion.Contains("5.2."))
             		{
-            			pbrUpdate.Maximum = 16;
+            			pbrUpdate.Maximum = 27;
             			intStartStage = 6;
             		}
             		
@@ -304,6 +304,15 @@ namespace CalnoRa
 				    	pbrUpdate.Value += 1;
 				    objProcess.UpgradeTo_5_2_2_0();
 				    	pbrUpdate.Value += 1;
+				    // The steps to the program's version; each acts only on the version before it.
+				    foreach (Func<bool> fnStep in new Func<bool>[] { objProcess.UpgradeTo_5_2_3_0, objProcess.UpgradeTo_5_2_4_0,
+				        objProcess.UpgradeTo_5_2_5_0, objProcess.UpgradeTo_5_2_6_0, objProcess.UpgradeTo_5_3_0_0,
+				        objProcess.UpgradeTo_5_3_1_0, objProcess.UpgradeTo_5_3_2_0, objProcess.UpgradeTo_5_3_3_0,
+				        objProcess.UpgradeTo_5_3_4_0, objProcess.UpgradeTo_5_4_100_0, objProcess.UpgradeTo_5_4_200_0 })
+				    {
+				        fnStep();
+				        pbrUpdate.Value += 1;
+				    }
 				}//upgrading from 4.0.0.0 code ends here
 					clsLogToFile.WriteFile("Database upgraded successfully.", clsLogToFile.LOGTYPE.LogInfo, true);
                     // The client versions are passed as their initial "0" values.

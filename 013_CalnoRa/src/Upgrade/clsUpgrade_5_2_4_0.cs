@@ -848,7 +848,12 @@ namespace CalnoRa.Upgrade
 
         public string SP_DROP_CONSTRAINT_CATEGORY_RPT_TABLE()
         {
-            string strQuery = @"ALTER TABLE CATEGORY_RPT_TABLE DROP CONSTRAINT INTEG_227;";
+            // INTEG_227 was the name Firebird gave the table's primary key in one database; the
+            // name is looked up, since another database numbers its constraints otherwise.
+            string strQuery = @"EXECUTE BLOCK AS DECLARE VARIABLE C CHAR(31); BEGIN
+ SELECT RDB$CONSTRAINT_NAME FROM RDB$RELATION_CONSTRAINTS WHERE RDB$RELATION_NAME = 'CATEGORY_RPT_TABLE' AND RDB$CONSTRAINT_TYPE = 'PRIMARY KEY' INTO :C;
+ IF (C IS NOT NULL) THEN EXECUTE STATEMENT 'ALTER TABLE CATEGORY_RPT_TABLE DROP CONSTRAINT ' || TRIM(C);
+END";
             return strQuery;
         }
 

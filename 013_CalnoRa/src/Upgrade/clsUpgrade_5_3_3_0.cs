@@ -1628,7 +1628,12 @@ namespace CalnoRa.Upgrade
         #region "Changes for Schedule Report"
         public string ALTER_COLUMN_PROFILE_OBJECT_DETAIL_ID_DROP_CONSTRAINT()
         {
-            string str = "ALTER TABLE PROFILE_OBJECT_DETAIL_TABLE DROP CONSTRAINT INTEG_173; ";
+            // INTEG_173 was the name Firebird gave the table's primary key in one database; the
+            // name is looked up, since another database numbers its constraints otherwise.
+            string str = "EXECUTE BLOCK AS DECLARE VARIABLE C CHAR(31); BEGIN " +
+                         " SELECT RDB$CONSTRAINT_NAME FROM RDB$RELATION_CONSTRAINTS WHERE RDB$RELATION_NAME = 'PROFILE_OBJECT_DETAIL_TABLE' AND RDB$CONSTRAINT_TYPE = 'PRIMARY KEY' INTO :C; " +
+                         " IF (C IS NOT NULL) THEN EXECUTE STATEMENT 'ALTER TABLE PROFILE_OBJECT_DETAIL_TABLE DROP CONSTRAINT ' || TRIM(C); " +
+                         " END";
             return str;
         }
         public string ALTER_COLUMN_PROFILE_OBJECT_DETAIL_ID_ALTER_COLUMNTYPE()
@@ -1804,23 +1809,18 @@ namespace CalnoRa.Upgrade
             return str;
         }
 
+        // Firebird 3 refuses updates of RDB$FIELDS and RDB$RELATION_FIELDS; the column is given
+        // the character set NONE, and with it that set's own collation, through ALTER COLUMN.
         public string ALTER_COLUMN_WARNING_MESSAGE_CHARACTER_SET()
         {
-            string str = "UPDATE RDB$FIELDS SET  " + Environment.NewLine +
-                         " RDB$CHARACTER_SET_ID = NULL  " + Environment.NewLine +
-                         " WHERE RDB$FIELD_NAME = (SELECT rf.RDB$FIELD_SOURCE FROM RDB$RELATION_FIELDS rf   " + Environment.NewLine +
-                         " WHERE (rf.RDB$FIELD_NAME = 'WARNING_MESSAGE')   " + Environment.NewLine +
-                         " AND (rf.RDB$RELATION_NAME = 'GROUP_SETTINGS_TABLE'));";
+            string str = "ALTER TABLE GROUP_SETTINGS_TABLE ALTER COLUMN WARNING_MESSAGE TYPE VARCHAR(255) CHARACTER SET NONE;";
 
             return str;
         }
 
         public string ALTER_COLUMN_WARNING_MESSAGE_COLLATION()
         {
-            string str = "UPDATE RDB$RELATION_FIELDS SET " + Environment.NewLine +
-                         " RDB$COLLATION_ID = NULL " + Environment.NewLine +
-                         " WHERE (RDB$FIELD_NAME = 'WARNING_MESSAGE') " + Environment.NewLine +
-                         " AND (RDB$RELATION_NAME = 'GROUP_SETTINGS_TABLE');";
+            string str = "ALTER TABLE GROUP_SETTINGS_TABLE ALTER COLUMN WARNING_MESSAGE TYPE VARCHAR(255) CHARACTER SET NONE;";
             return str;
         }
         #endregion

@@ -372,7 +372,7 @@ namespace Tests
                     }
                 }
             }
-            catch (FbException ex)
+            catch (Exception ex)
             {
                 Skip = "database CWNPFB: " + ex.Message;
             }

@@ -64,7 +64,7 @@ namespace Tests
                 BelreRixConsole.Execute("DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = " + GroupId);
                 BelreRixConsole.Execute("INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) VALUES (@p0)", GroupId);
                 BelreRixConsole.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = " + GroupId + " AND OBJECT_TYPE = 0");
-                BelreRixConsole.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE, INTERNET_ON) VALUES (@p0, 0, 1, 0)", GroupId);
+                BelreRixConsole.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE) VALUES (@p0, 0, 1)", GroupId);
             }
             catch (FbException)
             {
@@ -251,6 +251,15 @@ namespace Tests
             Assert.Contains(bc.Console.Logs, l => l == "UTY: Internet settings are cleared for: " + VeldeRelAddin.GroupName);
         }
 
+        [VeldeRelFact("INTERNETSETTINGS_SET_CHILDS_BC")]
+        public void ApplyInternetSettingsAsksThenSendsTheSchedule()
+        {
+            List<string> asked = Dialogs.Run(() => bc.Menu("mnuApplyInternetSettingsToClients").PerformClick());
+            Assert.Single(asked);
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
+            Assert.Contains(bc.Console.Logs, l => l == "UTY: Internet settings are applied to: " + VeldeRelAddin.GroupName);
+        }
+
         [VeldeRelFact("GROUP_SET_CLIENT_SETTINGS_BC", "GROUP_GET_CLIENT_SETTINGS_BC")]
         public void ClientSettingsAreStoredAndSentToTheServer()
         {
@@ -371,6 +380,24 @@ namespace Tests
             Assert.Equal("1", Value("SELECT COUNT(*) FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND SCH_TYPE = 1 AND DAILY_WEEKLY_MONTHLY = '1'").ToString());
             Assert.Equal(new TimeSpan(9, 0, 0), Convert.ToDateTime(Value("SELECT START_TIME FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).TimeOfDay);
             Assert.Equal(new TimeSpan(17, 0, 0), Convert.ToDateTime(Value("SELECT STOP_TIME FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).TimeOfDay);
+        }
+
+        [VeldeRelFact("TIMER_GET_BC", "TIMER_SET_BC")]
+        public void TimerStoresAnOnTimerAndSendsTheSchedule()
+        {
+            Dialogs.Run(() => bc.Menu("mnuTimer").PerformClick(), f =>
+            {
+                Dialogs.Control<RadioButton>(f, "rboON").Checked = true;
+                Dialogs.Control<DateTimePicker>(f, "DTPTimer").Value = DateTime.Today.AddMinutes(90);
+                Dialogs.Click(f, "btnApply");
+                Dialogs.Click(f, "btnOK");
+                return true;
+            });
+            // Schedule type 3 is the timer; internet ON for 1:30.
+            Assert.Equal("3", Value("SELECT SCHEDULE_TYPE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            Assert.Equal("1", Value("SELECT TIMER_TYPE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            Assert.Equal(new TimeSpan(1, 30, 0), Convert.ToDateTime(Value("SELECT TIMER_PERIOD FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0")).TimeOfDay);
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
         }
 
         [Fact]

@@ -105,8 +105,8 @@ namespace Tests
 
     /// <summary>
     /// Runs a job's dialog: open() shows it modally (as the menu does); a timer in the dialog's
-    /// message loop hands each new window to the next step and answers message boxes with Yes
-    /// (their captions are returned).
+    /// message loop hands each new window to the next step and answers message boxes with Yes (or
+    /// OK); one entry is returned for each message box answered.
     /// </summary>
     public static class Dialogs
     {
@@ -124,8 +124,13 @@ namespace Tests
                 {
                     if (f.GetType().Name.Contains("MessageBox"))
                     {
-                        boxes.Add(f.Text);
-                        f.DialogResult = DialogResult.Yes;
+                        Button answer = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")
+                            ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "OK");
+                        if (answer != null && !boxes.Contains(f.GetHashCode().ToString()))
+                        {
+                            boxes.Add(f.GetHashCode().ToString());
+                            answer.PerformClick();
+                        }
                         return;
                     }
                 }
@@ -219,6 +224,7 @@ namespace Tests
         public VeldeRelTests(VeldeRelAddin addin)
         {
             bc = addin;
+            bc.Console.Sent.Clear();
         }
 
         private static object Value(string sql)
@@ -380,6 +386,32 @@ namespace Tests
             Assert.Equal("1", Value("SELECT COUNT(*) FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND SCH_TYPE = 1 AND DAILY_WEEKLY_MONTHLY = '1'").ToString());
             Assert.Equal(new TimeSpan(9, 0, 0), Convert.ToDateTime(Value("SELECT START_TIME FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).TimeOfDay);
             Assert.Equal(new TimeSpan(17, 0, 0), Convert.ToDateTime(Value("SELECT STOP_TIME FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).TimeOfDay);
+        }
+
+        [VeldeRelFact("GROUP_GET_SCHEDULER_BC", "GROUP_SCHEDULER_PUT_BC", "APP_SCH_SET_BC", "APP_SCH_GET_ENABLE_BC")]
+        public void AppBlockerSchedulerStoresAScheduleSwitchesOnAndSendsIt()
+        {
+            BelreRixConsole.Execute("DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            BelreRixConsole.Execute("UPDATE GROUP_SETTINGS_TABLE SET ENABLE_APP_SCH = 0 WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            Dialogs.Run(() => bc.Menu("mnuAppBlockerScheduler").PerformClick(), f =>
+            {
+                Dialogs.Click(f, "btnAdd");
+                Dialogs.Control<ComboBox>(f, "cmbSchedule").SelectedItem = "Daily";
+                Dialogs.Control<DateTimePicker>(f, "DTPStart").Value = DateTime.Today.AddHours(8);
+                Dialogs.Control<DateTimePicker>(f, "DTPStop").Value = DateTime.Today.AddHours(12);
+                Dialogs.Click(f, "btnAddSchedule");
+                Dialogs.Click(f, "btnSchedule");
+                return true;
+            }, f =>
+            {
+                Dialogs.Click(f, "btnApply");
+                Dialogs.Click(f, "btnOK");
+                return true;
+            });
+            // One daily app blocker schedule (SCH_TYPE 2), and the scheduler on.
+            Assert.Equal("1", Value("SELECT COUNT(*) FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND SCH_TYPE = 2").ToString());
+            Assert.Equal("1", Value("SELECT ENABLE_APP_SCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.StartsWith("|CWBC|ASH|7001|0|0|0|", bc.LastSent);
         }
 
         [VeldeRelFact("TIMER_GET_BC", "TIMER_SET_BC")]

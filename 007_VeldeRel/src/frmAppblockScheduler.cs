@@ -879,8 +879,8 @@ namespace VeldeRel
 				txtGroupName.Text = BCAddin.strConsoleObjectName;
                 DTPStart.CustomFormat = Config.g_strCustomHourFormat;
                 DTPStop.CustomFormat = Config.g_strCustomHourFormat;
-                DTPStart.Text = System.Convert.ToString(func.getCurDate());
-				DTPStop.Text = System.Convert.ToString(func.getCurDate());
+                DTPStart.Text = func.getCurDate().ToString(DTPStart.CustomFormat);
+				DTPStop.Text = func.getCurDate().ToString(DTPStop.CustomFormat);
 				Schedules();
 				scheduleButton();
 
@@ -1469,8 +1469,8 @@ namespace VeldeRel
 						}
 						this.DTPStart.Value = func.getCurDate();
 						this.DTPStop.Value = func.getCurDate();
-						this.DTPStart.Text = func.getCurDate().ToString();
-						this.DTPStop.Text = func.getCurDate().ToString();
+						this.DTPStart.Text = func.getCurDate().ToString(this.DTPStart.CustomFormat);
+						this.DTPStop.Text = func.getCurDate().ToString(this.DTPStop.CustomFormat);
 						this.clearAllDays();
 						this.clearAllMonths();
 						// Clearing always enables Apply, whatever state the scheduler button
@@ -1670,8 +1670,8 @@ namespace VeldeRel
 					}
 					this.DTPStart.Value = func.getCurDate();
 					this.DTPStop.Value = func.getCurDate();
-					this.DTPStart.Text = func.getCurDate().ToString();
-					this.DTPStop.Text = func.getCurDate().ToString();
+					this.DTPStart.Text = func.getCurDate().ToString(this.DTPStart.CustomFormat);
+					this.DTPStop.Text = func.getCurDate().ToString(this.DTPStop.CustomFormat);
 					this.clearAllDays();
 					this.clearAllMonths();
 					this.scheduleButton();
@@ -2387,8 +2387,8 @@ namespace VeldeRel
                 }
 				DTPStart.Value = func.getCurDate();
 				DTPStop.Value = func.getCurDate();
-				DTPStart.Text = System.Convert.ToString(func.getCurDate());
-				DTPStop.Text = System.Convert.ToString(func.getCurDate());
+				DTPStart.Text = func.getCurDate().ToString(DTPStart.CustomFormat);
+				DTPStop.Text = func.getCurDate().ToString(DTPStop.CustomFormat);
 
 				scheduleButton();
 				// Same rule as after a removal: a disabled scheduler takes focus instead of

@@ -721,8 +721,8 @@ namespace VeldeRel
 						}
 						this.DTPStart.Value = func.getCurDate();
 						this.DTPStop.Value = func.getCurDate();
-						DTPStart.Text = func.getCurDate().ToString();
-						DTPStop.Text = func.getCurDate().ToString();
+						DTPStart.Text = func.getCurDate().ToString(DTPStart.CustomFormat);
+						DTPStop.Text = func.getCurDate().ToString(DTPStop.CustomFormat);
 						clearAllDays();
 						clearAllMonths();
 						btnApply.Enabled = true;
@@ -923,8 +923,8 @@ namespace VeldeRel
 					}
 					this.DTPStart.Value = func.getCurDate();
 					this.DTPStop.Value = func.getCurDate();
-					DTPStart.Text = func.getCurDate().ToString();
-					DTPStop.Text = func.getCurDate().ToString();
+					DTPStart.Text = func.getCurDate().ToString(DTPStart.CustomFormat);
+					DTPStop.Text = func.getCurDate().ToString(DTPStop.CustomFormat);
 					clearAllDays();
 					clearAllMonths();
 					//set default width if no vertical scrollbar
@@ -1762,8 +1762,8 @@ namespace VeldeRel
 				}
 				this.DTPStart.Value = func.getCurDate();
 				this.DTPStop.Value = func.getCurDate();
-				this.DTPStart.Text = Convert.ToString(func.getCurDate());
-				this.DTPStop.Text = Convert.ToString(func.getCurDate());
+				this.DTPStart.Text = func.getCurDate().ToString(this.DTPStart.CustomFormat);
+				this.DTPStop.Text = func.getCurDate().ToString(this.DTPStop.CustomFormat);
 				scheduleButton();
 				// When the scheduler is off and can be turned on, focus goes to its button and
 				// Apply is left as it was. Otherwise Apply is enabled.

@@ -142,7 +142,12 @@ namespace Tests
                 // A failed step closes the dialogs so that the job returns.
                 if (failure != null)
                 {
-                    top.Close();
+                    if (!busy)
+                    {
+                        // Closed from the dialog's loop too: a closing question gets answered.
+                        busy = true;
+                        top.BeginInvoke((Action)(() => { top.Close(); busy = false; }));
+                    }
                     return;
                 }
                 if (busy || step >= steps.Length)
@@ -412,6 +417,56 @@ namespace Tests
             Assert.Equal("1", Value("SELECT COUNT(*) FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND SCH_TYPE = 2").ToString());
             Assert.Equal("1", Value("SELECT ENABLE_APP_SCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.StartsWith("|CWBC|ASH|7001|0|0|0|", bc.LastSent);
+        }
+
+        [VeldeRelFact("QUOTA_GET_ENABLE_BC", "QUOTA_SET_ENABLE_BC", "QUOTA_SET_ALL_BC", "QUOTA_GET_ALL_BC")]
+        public void QuotaIsEnabledWithItsLimitAndSentToTheServer()
+        {
+            int quota = 0;
+            Dialogs.Run(() => bc.Menu("mnuQuota").PerformClick(), f =>
+            {
+                ComboBox hours = Dialogs.Control<ComboBox>(f, "cmbHourQuota");
+                hours.SelectedIndex = 1;
+                quota = Convert.ToInt32(hours.SelectedValue) + Convert.ToInt32(Dialogs.Control<ComboBox>(f, "cmbMinQuota").SelectedValue);
+                Dialogs.Click(f, "btnEnable");
+                Dialogs.Click(f, "btnCancel");
+                return true;
+            });
+            Assert.True(quota > 0);
+            Assert.Equal("1", Value("SELECT QUOTA_ON FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            Assert.Equal(quota.ToString(), Value("SELECT QUOTA FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
+        }
+
+        [VeldeRelFact("GROUP_GET_ALL", "COPY_SET_SETTING_BC", "GROUP_PORTS_GET_BC")]
+        public void CopyGroupSettingsCopiesThePortsToAnotherGroup()
+        {
+            const int other = VeldeRelAddin.GroupId + 1;
+            BelreRixConsole.Execute("DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID IN (@p0, @p1)", VeldeRelAddin.GroupId, other);
+            BelreRixConsole.Execute("DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0", other);
+            BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, 'Group 007 B', 0, 1)", other);
+            BelreRixConsole.Execute("INSERT INTO GROUP_PORT_TABLE (GROUP_PORT_ID, GROUP_ID, PORT_NUMBER, PORT_TYPE, FILTER_TYPE) VALUES (@p0, @p0, 8081, 1, 4)", VeldeRelAddin.GroupId);
+            try
+            {
+                Dialogs.Run(() => bc.Menu("mnuCopyGroupSettings").PerformClick(), f =>
+                {
+                    ListView source = Dialogs.Control<ListView>(f, "lvwSource");
+                    source.Items.Cast<ListViewItem>().First(i => i.Text == VeldeRelAddin.GroupName).Selected = true;
+                    // Setting 4 is the port filter.
+                    Dialogs.Control<ListView>(f, "lvwSetting").Items.Cast<ListViewItem>().First(i => Convert.ToInt32(i.Tag) == 4).Checked = true;
+                    Dialogs.Control<ListView>(f, "lvwDest").Items.Cast<ListViewItem>().First(i => i.Text == "Group 007 B").Checked = true;
+                    Dialogs.Click(f, "btnCopy");
+                    Dialogs.Click(f, "btnCancel");
+                    return true;
+                });
+                Assert.Equal("8081", Value("SELECT PORT_NUMBER FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0 + 1").ToString());
+                Assert.Contains("|CWBC|BPL|" + other + "|0|0||", bc.Console.Sent.Select(m => m.Replace('\v', '|')));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID IN (@p0, @p1)", VeldeRelAddin.GroupId, other);
+                BelreRixConsole.Execute("DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0", other);
+            }
         }
 
         [VeldeRelFact("TIMER_GET_BC", "TIMER_SET_BC")]

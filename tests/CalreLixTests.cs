@@ -76,22 +76,23 @@ namespace Tests
         static Form OpenFromMenu(ToolStripItem item, Action<Form> act = null)
         {
             Form opened = null;
+            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
             Timer timer = new Timer();
             timer.Interval = 500;
             timer.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).ToList())
                 {
-                    if (f.Modal)
+                    // A message box the screen shows on the way is closed with it.
+                    if (opened == null && f.GetType().Name != "MessageBoxForm")
                     {
-                        if (opened == null && act != null)
+                        opened = f;
+                        if (act != null)
                         {
-                            opened = f;
                             act(f);
                         }
-                        opened = opened ?? f;
-                        f.Dispose();
                     }
+                    f.Dispose();
                 }
             };
             timer.Start();
@@ -102,6 +103,10 @@ namespace Tests
             finally
             {
                 timer.Dispose();
+                foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).ToList())
+                {
+                    f.Dispose();
+                }
             }
             return opened;
         }
@@ -201,6 +206,52 @@ namespace Tests
 
             Call(options, "UpdateEnableURLTracking", 0);
             Assert.False((bool)Call(options, "GetURLTrackingStatus"));
+        }
+
+        [BrowseReporterFact("GET_EMAIL_CONFIGURATION")]
+        public void EmailConfigurationStoresWhereTheReportsAreSaved()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "br-reports");
+            Directory.CreateDirectory(folder);
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            OpenFromMenu(MenuItem(console, "mnuEmailConfiguration"), f =>
+            {
+                Find<CheckBox>(f, "chkSaveEmail").Checked = true;
+                Find<TextBox>(f, "txtSavePath").Text = folder;
+                Find<Button>(f, "btnApply").PerformClick();
+            });
+
+            Assert.Equal(folder, Convert.ToString(BelreRixConsole.Scalar("SELECT SAVED_PATH FROM GET_EMAIL_CONFIGURATION(3, 0, 0, 0, '', 0, 0)")).Trim());
+            Assert.Contains(console.Logs, l => l.Contains("Email configuration: Apply"));
+        }
+
+        [BrowseReporterFact("UPLOAD_GET_COMPUTERS_BR")]
+        public void UploadStatusListsTheConnectedPCsBeingAskedForTheirData()
+        {
+            BelreRixConsole.Execute("DELETE FROM REPORTER_TABLE WHERE OBJECT_TYPE = 1 AND OBJECT_ID IN (9001, 9002)");
+            BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID IN (9001, 9002)");
+            BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9001, 'BR-ONLINE', 1)");
+            BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9002, 'BR-OFFLINE', 0)");
+            BelreRixConsole.Execute("INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE) VALUES (9001, 1)");
+            BelreRixConsole.Execute("INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE) VALUES (9002, 1)");
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            List<string> listed = new List<string>();
+            OpenFromMenu(MenuItem(console, "mnuUploadStatus"), f =>
+            {
+                foreach (ListViewItem item in Find<ListView>(f, "lvwComputers").Items)
+                {
+                    listed.Add(item.Text + "|" + item.SubItems[1].Text);
+                }
+            });
+
+            Assert.Contains("BR-ONLINE|Requesting URL upload. Please wait....", listed);
+            Assert.DoesNotContain(listed, l => l.StartsWith("BR-OFFLINE"));
+            // The other consoles are told that this one's upload window is open.
+            Assert.Contains("\u000bGALTEREN\u000bUOP\u000b", console.Messages);
         }
     }
 

@@ -253,6 +253,34 @@ namespace Tests
             // The other consoles are told that this one's upload window is open.
             Assert.Contains("\u000bGALTEREN\u000bUOP\u000b", console.Messages);
         }
+
+        [BrowseReporterFact("REGISTRATION_GET")]
+        public void TheBrowseReporterTitleTellsAnUnregisteredInstallThatItHasExpired()
+        {
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+            LinkLabel title = console.Panel.Controls.OfType<LinkLabel>().Single();
+
+            List<string> shown = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 500;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add(f.Text);
+                    f.Dispose();
+                }
+            };
+            timer.Start();
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(title, new object[] { new LinkLabelLinkClickedEventArgs(null) });
+            timer.Dispose();
+
+            // No registration row: no days left, so the notice is shown.
+            Assert.Equal(new[] { "BrowseReporter" }, shown);
+            Assert.Contains("2", console.Messages);
+        }
     }
 
     /// <summary>

@@ -111,6 +111,25 @@ namespace Tests
             return opened;
         }
 
+        /// <summary>
+        /// Drives the dialog of the given name once it is shown (a dialog a screen opens).
+        /// </summary>
+        static void WhenShown(string name, Action<Form> act)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 300;
+            timer.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Name == name);
+                if (f != null)
+                {
+                    timer.Dispose();
+                    act(f);
+                }
+            };
+            timer.Start();
+        }
+
         static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
@@ -280,6 +299,47 @@ namespace Tests
             // No registration row: no days left, so the notice is shown.
             Assert.Equal(new[] { "BrowseReporter" }, shown);
             Assert.Contains("2", console.Messages);
+        }
+
+        [BrowseReporterFact("PROFILE_PUT_BR", "PROFILE_OBJECT_PUT_BR", "PROFILE_OBJECT_DETAIL_PUT_BR", "PROFILE_GET_NAMES_BR")]
+        public void ReportOptionsSavesTheChosenPCsAsAProfile()
+        {
+            BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME = 'BR weekly'");
+            BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 9003");
+            BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9003, 'BR-PROFILE-PC', 1)");
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            List<string> profiles = new List<string>();
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 2;
+                WhenShown("frmPCUser", d =>
+                {
+                    foreach (ListViewItem item in Find<ListView>(d, "lvwPCUser").Items)
+                    {
+                        item.Checked = item.Text == "BR-PROFILE-PC";
+                    }
+                    Find<Button>(d, "btnOK").PerformClick();
+                });
+                Find<Button>(f, "btnPCUser").PerformClick();
+                WhenShown("frmProfile", d =>
+                {
+                    Find<TextBox>(d, "txtProfileName").Text = "BR weekly";
+                    Find<Button>(d, "btnOK").PerformClick();
+                });
+                Find<Button>(f, "btnSaveAs").PerformClick();
+                ComboBox cboProfiles = Find<ComboBox>(f, "cboProfiles");
+                foreach (object item in cboProfiles.Items)
+                {
+                    profiles.Add(cboProfiles.GetItemText(item));
+                }
+            });
+
+            Assert.Contains("BR weekly", profiles);
+            object profileId = BelreRixConsole.Scalar("SELECT PROFILE_ID FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME = 'BR weekly'");
+            Assert.Equal(9003, Convert.ToInt32(BelreRixConsole.Scalar(
+                "SELECT D.OBJECT_ID FROM PROFILE_OBJECT_TABLE O JOIN PROFILE_OBJECT_DETAIL_TABLE D ON D.PROFILE_OBJECT_ID = O.PROFILE_OBJECT_ID WHERE O.PROFILE_ID = @p0", profileId)));
         }
     }
 

@@ -81,10 +81,21 @@ namespace Tests
             timer.Interval = 500;
             timer.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).ToList())
+                List<Form> shown = Application.OpenForms.Cast<Form>().Except(before).ToList();
+                // A message box the screen shows on the way is closed first, so the screen
+                // finishes what it was doing before it is closed itself.
+                List<Form> boxes = shown.Where(f => f.GetType().Name == "MessageBoxForm").ToList();
+                foreach (Form f in boxes)
                 {
-                    // A message box the screen shows on the way is closed with it.
-                    if (opened == null && f.GetType().Name != "MessageBoxForm")
+                    f.Dispose();
+                }
+                if (boxes.Count > 0)
+                {
+                    return;
+                }
+                foreach (Form f in shown)
+                {
+                    if (opened == null)
                     {
                         opened = f;
                         if (act != null)

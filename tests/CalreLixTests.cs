@@ -141,6 +141,26 @@ namespace Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Answers Yes to the next question a screen asks (a message box with Yes/No).
+        /// </summary>
+        static void AnswerYes()
+        {
+            Timer timer = new Timer();
+            timer.Interval = 300;
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm");
+                Button yes = box == null ? null : box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                if (yes != null)
+                {
+                    timer.Dispose();
+                    yes.PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
         static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
@@ -192,27 +212,33 @@ namespace Tests
             // The toolstrip offers the same screens.
             Assert.Equal(screens.Count, console.Strip.Items.Count);
         }
-            [BrowseReporterFact("GROUP_GET_TRACK_SCHEDULER_BR", "GROUP_TRACK_SCH_PUT_BR", "GROUP_TRACK_SCH_REMOVE_BR")]
+            [BrowseReporterFact("GROUP_GET_TRACK_SCHEDULER_BR", "GROUP_TRACK_SCH_PUT_BR", "GROUP_TRACK_SCH_REMOVE_BR", "GROUP_TRACK_SCH_SET_ENABLE_BR")]
         public void TrackingSchedulerSavesTheGroupsScheduleAndTellsTheClients()
         {
             BelreRixConsole.Execute("DELETE FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1");
+            BelreRixConsole.Execute("DELETE FROM REPORTER_TABLE WHERE OBJECT_ID = 1 AND OBJECT_TYPE = 0");
+            BelreRixConsole.Execute("INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE, ENABLE_TRACK_SCH) VALUES (1, 0, 0)");
             RecordingConsole console = new RecordingConsole();
             LoadAddin(console);
 
             Form form = OpenFromMenu(MenuItem(console, "mnuTrackingScheduler"), f =>
             {
+                Find<Button>(f, "btnAdd").PerformClick();
                 Find<ComboBox>(f, "cboSchedule").SelectedIndex = 0;
                 Find<RadioButton>(f, "rdbURL").Checked = true;
                 Find<DateTimePicker>(f, "dtpStart").Value = DateTime.Today.AddHours(9);
                 Find<DateTimePicker>(f, "dtpStop").Value = DateTime.Today.AddHours(17).AddMinutes(30);
                 Find<Button>(f, "btnAddSchedule").PerformClick();
+                AnswerYes();
+                Find<Button>(f, "btnEnable").PerformClick();
                 Find<Button>(f, "btnApply").PerformClick();
             });
 
             Assert.Equal("frmURLScheduler", form.GetType().Name);
             Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1 AND DAILY_WEEKLY_MONTHLY = 1 AND TRACKING_TYPE = 1")));
-            Assert.Equal("09:00:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_START AS VARCHAR(8)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")).Substring(0, 8));
-            Assert.Equal("17:30:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_STOP AS VARCHAR(8)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")).Substring(0, 8));
+            Assert.StartsWith("09:00:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_START AS VARCHAR(20)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")));
+            Assert.StartsWith("17:30:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_STOP AS VARCHAR(20)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")));
+            Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT ENABLE_TRACK_SCH FROM REPORTER_TABLE WHERE OBJECT_ID = 1 AND OBJECT_TYPE = 0")));
             // The clients of the group are told to fetch their schedules.
             Assert.Contains("\u000bGALTEREN\u000bTSH\u000b1\u000b0\u000b", console.Messages);
         }

@@ -269,6 +269,11 @@ namespace Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "br-reports");
             Directory.CreateDirectory(folder);
+            // The e-mail settings row an install holds.
+            if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM EMAIL_SETTINGS_TABLE WHERE SETTINGS_ID = 1")) == 0)
+            {
+                BelreRixConsole.Execute("INSERT INTO EMAIL_SETTINGS_TABLE (SETTINGS_ID) VALUES (1)");
+            }
             RecordingConsole console = new RecordingConsole();
             LoadAddin(console);
 

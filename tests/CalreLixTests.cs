@@ -274,6 +274,7 @@ namespace Tests
             {
                 BelreRixConsole.Execute("INSERT INTO EMAIL_SETTINGS_TABLE (SETTINGS_ID) VALUES (1)");
             }
+            BelreRixConsole.Execute("UPDATE EMAIL_SETTINGS_TABLE SET ENABLE_SAVE = 0, SAVE_TO_PATH = NULL WHERE SETTINGS_ID = 1");
             RecordingConsole console = new RecordingConsole();
             LoadAddin(console);
 

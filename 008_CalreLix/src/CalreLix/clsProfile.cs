@@ -723,17 +723,22 @@ namespace CalreLix {
         /// <summary>
         /// Adds (0) or removes (1) a category of the profile's specific category report.
         /// </summary>
-        public static void updateProfileCategories(int intProfileID, int intCategoryID, int intValue) {
-            ExecuteQueries objExecute = new ExecuteQueries();
-            obviTor spCollection = new obviTor();
+        public void updateProfileCategories(int intProfileID, int intCategoryID, int intValue) {
+            obviTor spCollection;
             try {
+                objDB = new ExecuteQueries();
+                spCollection = new obviTor();
                 spCollection.InsertParam("@PROFILE_ID", Convert.ToString(intProfileID));
                 spCollection.InsertParam("@CATEGORY_ID", Convert.ToString(intCategoryID));
                 spCollection.InsertParam("@INTVALUE", Convert.ToString(intValue));
-                objExecute.ExecuteStoredProcedure("SET_SPEC_CATEGORIES_BR", spCollection);
+                objDB.ExecuteStoredProcedure("SET_SPEC_CATEGORIES_BR", spCollection);
             }
             catch (System.Exception ex) {
                 BRAddin.SendLogToConsole(Marshal.GetHRForException(ex).ToString() + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+            }
+            finally {
+                objDB = null;
+                spCollection = null;
             }
         }
     }        

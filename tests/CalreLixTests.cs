@@ -200,7 +200,6 @@ namespace Tests
                 { "mnuUploadStatus", "frmUploadStatus" },
                 { "mnuEmailConfiguration", "frmEmailConfiguration" },
                 { "mnuCopySettings", "frmCopySettings" },
-                { "mnuSelectCategory", "frmSelectCategory" },
                 { "mnuSetGrade", "frmsetGrade" },
             };
             foreach (var screen in screens)
@@ -212,7 +211,33 @@ namespace Tests
             // The toolstrip offers the same screens.
             Assert.Equal(screens.Count, console.Strip.Items.Count);
         }
-            [BrowseReporterFact("GROUP_GET_TRACK_SCHEDULER_BR", "GROUP_TRACK_SCH_PUT_BR", "GROUP_TRACK_SCH_REMOVE_BR", "GROUP_TRACK_SCH_SET_ENABLE_BR")]
+            static void ClickLink(LinkLabel link)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(null) });
+        }
+
+        [Fact]
+        public void ReportOptionsOpensTheCategoryPickerAndTheGradeSetup()
+        {
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            List<string> opened = new List<string>();
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                // Category Drill Down: its specific categories are picked for the profile.
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 16;
+                WhenShown("frmSelectCategory", d => { opened.Add(d.Name); d.Dispose(); });
+                ClickLink(Find<LinkLabel>(f, "linkLabel1"));
+                WhenShown("frmsetGrade", d => { opened.Add(d.Name); d.Dispose(); });
+                ClickLink(Find<LinkLabel>(f, "lnkCustomCat"));
+            });
+
+            Assert.Equal(new[] { "frmSelectCategory", "frmsetGrade" }, opened);
+        }
+
+        [BrowseReporterFact("GROUP_GET_TRACK_SCHEDULER_BR", "GROUP_TRACK_SCH_PUT_BR", "GROUP_TRACK_SCH_REMOVE_BR", "GROUP_TRACK_SCH_SET_ENABLE_BR")]
         public void TrackingSchedulerSavesTheGroupsScheduleAndTellsTheClients()
         {
             BelreRixConsole.Execute("DELETE FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1");

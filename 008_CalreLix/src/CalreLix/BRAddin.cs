@@ -214,7 +214,6 @@ namespace CalreLix
                 Config.g_frmC = new frmCopySettings();
                 Config.g_frmC.ShowDialog();
             });
-            AddItem(objStrip, blnText, "Select Categories", "mnuSelectCategory", delegate { new frmSelectCategory().ShowDialog(); });
             AddItem(objStrip, blnText, "Grade Setup", "mnuSetGrade", delegate { new frmsetGrade().ShowDialog(); });
         }
 

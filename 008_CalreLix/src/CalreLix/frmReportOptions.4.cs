@@ -567,11 +567,12 @@ namespace CalreLix
         }
 
         /// <summary>
-        /// Renames the URL categories shown in the reports.
+        /// Grades the URLs and categories (productive, unproductive, neutral) that the employee
+        /// productivity reports group by.
         /// </summary>
         private void lnkCustomCat_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            new frmRenamingCategory().ShowDialog(this);
+            new frmsetGrade().ShowDialog(this);
         }
 
         /// <summary>

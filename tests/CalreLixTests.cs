@@ -369,6 +369,66 @@ namespace Tests
             Assert.Contains("2", console.Messages);
         }
 
+        [BrowseReporterFact("GROUP_PC_VIEW_BR", "SITES_VISITED_GET_PCMODE_BR", "CLIENT_LOGO_GET", "PCUSER_GET_COMPUSERIDS_BR")]
+        public void ReportOptionsRunsSitesVisitedForTheChosenPCIntoTheViewer()
+        {
+            // A PC of the Everyone group with a user who browsed two sites.
+            foreach (string sql in new[]
+            {
+                "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9004",
+                "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 9004",
+                "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 9004",
+                "DELETE FROM USER_TABLE WHERE USER_ID = 9004",
+                "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 9004",
+            })
+            {
+                BelreRixConsole.Execute(sql);
+            }
+            if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM GROUP_TABLE WHERE GROUP_ID = 1")) == 0)
+            {
+                BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (1, 'Everyone', 0, 0)");
+            }
+            BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (9004, 'BR-REPORT-PC', 1, 1)");
+            BelreRixConsole.Execute("INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (9004, 'alice', 1)");
+            BelreRixConsole.Execute("INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (9004, 9004, 9004)");
+            BelreRixConsole.Execute("INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) VALUES (9004, 1)");
+            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD) VALUES (9004, 'www.example.org', @p0, 120, 100)", DateTime.Now.AddHours(-1));
+            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD) VALUES (9004, 'news.example.org', @p0, 60, 50)", DateTime.Now.AddHours(-2));
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            List<string> rows = new List<string>();
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 2;
+                Find<RadioButton>(f, "optAll").Checked = true;
+                WhenShown("frmPCUser", d =>
+                {
+                    foreach (ListViewItem item in Find<ListView>(d, "lvwPCUser").Items)
+                    {
+                        item.Checked = item.Text == "BR-REPORT-PC";
+                    }
+                    Find<Button>(d, "btnOK").PerformClick();
+                });
+                Find<Button>(f, "btnPCUser").PerformClick();
+                Find<Button>(f, "btnRunReport").PerformClick();
+
+                // The report viewer window shows what the report holds.
+                Form viewer = Application.OpenForms.Cast<Form>().Single(x => x.Name == "frmCrystalReport");
+                Control rptViewer = viewer.Controls.Find("rptViewer", true).Single();
+                CrystalDecisions.CrystalReports.Engine.ReportDocument report = (CrystalDecisions.CrystalReports.Engine.ReportDocument)rptViewer.GetType().GetProperty("ReportSource").GetValue(rptViewer, null);
+                string path = Path.Combine(Path.GetTempPath(), "br-sites-visited.xls");
+                File.Delete(path);
+                report.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, path);
+                rows.AddRange(File.ReadAllLines(path));
+                viewer.Dispose();
+            });
+
+            Assert.Equal("SitesComp.rpt", rows[0]);
+            Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("www.example.org"));
+            Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("news.example.org"));
+        }
+
         [BrowseReporterFact("PROFILE_PUT_BR", "PROFILE_OBJECT_PUT_BR", "PROFILE_OBJECT_DETAIL_PUT_BR", "PROFILE_GET_NAMES_BR")]
         public void ReportOptionsSavesTheChosenPCsAsAProfile()
         {
@@ -412,8 +472,8 @@ namespace Tests
     }
 
     /// <summary>
-    /// Skipped while CWNPFB lacks the procedures a BrowseReporter job calls (the 013 schema and
-    /// upgrade, and 013_CalnoRa/db/parts/008.sql).
+    /// Skipped while CWNPFB lacks the procedures (or views) a BrowseReporter job calls (the 013
+    /// schema and upgrade, and 013_CalnoRa/db/parts/008.sql).
     /// </summary>
     public sealed class BrowseReporterFactAttribute : FactAttribute
     {
@@ -423,7 +483,8 @@ namespace Tests
             {
                 foreach (string procedure in procedures)
                 {
-                    if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME = @p0", procedure)) == 0)
+                    if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME = @p0", procedure)) == 0
+                        && Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = @p0", procedure)) == 0)
                     {
                         Skip = "database CWNPFB has no " + procedure + " yet";
                         return;

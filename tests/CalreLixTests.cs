@@ -429,6 +429,29 @@ namespace Tests
             Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("news.example.org"));
         }
 
+        [BrowseReporterFact("URL_CAT_LIST")]
+        public void GradeSetupAddsADomainAsProductive()
+        {
+            BelreRixConsole.Execute("DELETE FROM URL_SET_GRADE WHERE SET_URL = 'www.example.net'");
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            List<string> listed = new List<string>();
+            OpenFromMenu(MenuItem(console, "mnuSetGrade"), f =>
+            {
+                Find<TextBox>(f, "txtURL").Text = "WWW.Example.net ";
+                Find<Button>(f, "btnAdd").PerformClick();
+                foreach (DataGridViewRow row in Find<DataGridView>(f, "dgvSetURL").Rows)
+                {
+                    listed.Add(Convert.ToString(row.Cells[0].Value));
+                }
+            });
+
+            Assert.Contains("www.example.net", listed);
+            // A new domain is graded productive (4).
+            Assert.Equal(4, Convert.ToInt32(BelreRixConsole.Scalar("SELECT SET_GRADE FROM URL_SET_GRADE WHERE SET_URL = 'www.example.net'")));
+        }
+
         [BrowseReporterFact("PROFILE_PUT_BR", "PROFILE_OBJECT_PUT_BR", "PROFILE_OBJECT_DETAIL_PUT_BR", "PROFILE_GET_NAMES_BR")]
         public void ReportOptionsSavesTheChosenPCsAsAProfile()
         {

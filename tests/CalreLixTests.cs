@@ -142,16 +142,16 @@ namespace Tests
         }
 
         /// <summary>
-        /// Answers Yes to the next question a screen asks (a message box with Yes/No).
+        /// Answers the next message box a screen shows with its button of that text.
         /// </summary>
-        static void AnswerYes()
+        static void Answer(string button)
         {
             Timer timer = new Timer();
             timer.Interval = 300;
             timer.Tick += delegate
             {
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm");
-                Button yes = box == null ? null : box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                Button yes = box == null ? null : box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
                 if (yes != null)
                 {
                     timer.Dispose();
@@ -254,7 +254,7 @@ namespace Tests
                 Find<DateTimePicker>(f, "dtpStart").Value = DateTime.Today.AddHours(9);
                 Find<DateTimePicker>(f, "dtpStop").Value = DateTime.Today.AddHours(17).AddMinutes(30);
                 Find<Button>(f, "btnAddSchedule").PerformClick();
-                AnswerYes();
+                Answer("Yes");
                 Find<Button>(f, "btnEnable").PerformClick();
                 Find<Button>(f, "btnApply").PerformClick();
             });
@@ -266,6 +266,42 @@ namespace Tests
             Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT ENABLE_TRACK_SCH FROM REPORTER_TABLE WHERE OBJECT_ID = 1 AND OBJECT_TYPE = 0")));
             // The clients of the group are told to fetch their schedules.
             Assert.Contains("\u000bGALTEREN\u000bTSH\u000b1\u000b0\u000b", console.Messages);
+        }
+
+        [BrowseReporterFact("COPY_SET_SETTING_BR", "GROUP_GET_ALL")]
+        public void CopySettingsCopiesTheTrackingScheduleToTheChosenGroup()
+        {
+            foreach (string sql in new[]
+            {
+                "DELETE FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID IN (9101, 9102)",
+                "DELETE FROM REPORTER_TABLE WHERE OBJECT_TYPE = 0 AND OBJECT_ID IN (9101, 9102)",
+                "DELETE FROM GROUP_TABLE WHERE GROUP_ID IN (9101, 9102)",
+                "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (9101, 'BR-SOURCE', 0, 1)",
+                "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (9102, 'BR-DEST', 0, 1)",
+                "INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE, ENABLE_TRACK_SCH) VALUES (9101, 0, 1)",
+                "INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE, ENABLE_TRACK_SCH) VALUES (9102, 0, 0)",
+            })
+            {
+                BelreRixConsole.Execute(sql);
+            }
+            BelreRixConsole.Execute("INSERT INTO GROUP_TRACK_SCHEDULER_TABLE (GROUP_ID, DAILY_WEEKLY_MONTHLY, WEEKDAYS, MONTHS, SCH_START, SCH_STOP, TRACKING_TYPE) VALUES (9101, 1, 0, 0, @p0, @p1, 3)",
+                new DateTime(1970, 1, 1, 8, 0, 0), new DateTime(1970, 1, 1, 12, 0, 0));
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            OpenFromMenu(MenuItem(console, "mnuCopySettings"), f =>
+            {
+                Find<ListView>(f, "lvwSource").Items.Cast<ListViewItem>().Single(i => Convert.ToInt32(i.Tag) == 9101).Selected = true;
+                Find<ListView>(f, "lvwSetting").Items[0].Checked = true;
+                Find<ListView>(f, "lvwDest").Items.Cast<ListViewItem>().Single(i => Convert.ToInt32(i.Tag) == 9102).Checked = true;
+                Answer("OK");
+                Find<Button>(f, "btnCopy").PerformClick();
+            });
+
+            Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 9102 AND TRACKING_TYPE = 3")));
+            Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT ENABLE_TRACK_SCH FROM REPORTER_TABLE WHERE OBJECT_ID = 9102 AND OBJECT_TYPE = 0")));
+            // The clients of the destination group are told to fetch their schedules.
+            Assert.Contains("\u000bGALTEREN\u000bTSH\u000b9102\u000b0\u000b", console.Messages);
         }
 
         [BrowseReporterFact("PROXY_SET_SETTINGS_BR", "PROXY_GET_SETTINGS_BR", "SETTINGS_SET_UPLOAD_FREQ_BR", "SETTINGS_GET_UPLOAD_FREQ_BR", "SETTINGS_SET_ENABLE_URL_TRACK")]

@@ -237,6 +237,45 @@ namespace Tests
             Assert.Equal(new[] { "frmSelectCategory", "frmsetGrade" }, opened);
         }
 
+        [BrowseReporterFact("GET_PROF_CATEGORIES_BR", "GET_SPEC_CATEGORIES_BR", "SET_SPEC_CATEGORIES_BR", "PROFILE_PUT_BR", "PROFILE_REMOVE_BR")]
+        public void CategoryPickerAddsACategoryToTheProfile()
+        {
+            foreach (object id in new[] { BelreRixConsole.Scalar("SELECT PROFILE_ID FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME = 'BR categories'") })
+            {
+                if (id != null)
+                {
+                    BelreRixConsole.Execute("DELETE FROM PROFILE_CATEGORY_TABLE WHERE PROFILE_ID = @p0", id);
+                    BelreRixConsole.Execute("EXECUTE PROCEDURE PROFILE_REMOVE_BR @p0", id);
+                }
+            }
+            int profileId = Convert.ToInt32(BelreRixConsole.Scalar("SELECT PROFILE_ID FROM PROFILE_PUT_BR('BR categories', 0)"));
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            string chosen = null;
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                // The profile is chosen in the list, as the operator does.
+                ComboBox cboProfiles = Find<ComboBox>(f, "cboProfiles");
+                cboProfiles.SelectedValue = profileId;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cboProfiles, new object[] { EventArgs.Empty });
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 16;
+                WhenShown("frmSelectCategory", d =>
+                {
+                    ListViewItem category = Find<ListView>(d, "lvwCategory").Items[0];
+                    chosen = category.Text;
+                    category.Selected = true;
+                    Find<Button>(d, "btnMoveNext").PerformClick();
+                    Find<Button>(d, "btnOk").PerformClick();
+                });
+                ClickLink(Find<LinkLabel>(f, "linkLabel1"));
+            });
+
+            Assert.NotNull(chosen);
+            Assert.Equal(chosen, Convert.ToString(BelreRixConsole.Scalar(
+                "SELECT CT.CUSTOM_NAME FROM PROFILE_CATEGORY_TABLE PCT JOIN CATEGORY_TABLE CT ON CT.CATEGORY_ID = PCT.CATEGORY_ID WHERE PCT.PROFILE_ID = @p0", profileId)).Trim());
+        }
+
         [BrowseReporterFact("GROUP_GET_TRACK_SCHEDULER_BR", "GROUP_TRACK_SCH_PUT_BR", "GROUP_TRACK_SCH_REMOVE_BR", "GROUP_TRACK_SCH_SET_ENABLE_BR")]
         public void TrackingSchedulerSavesTheGroupsScheduleAndTellsTheClients()
         {

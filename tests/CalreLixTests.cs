@@ -276,6 +276,31 @@ namespace Tests
                 "SELECT CT.CUSTOM_NAME FROM PROFILE_CATEGORY_TABLE PCT JOIN CATEGORY_TABLE CT ON CT.CATEGORY_ID = PCT.CATEGORY_ID WHERE PCT.PROFILE_ID = @p0", profileId)).Trim());
         }
 
+        [BrowseReporterFact("RENAMED_CATEGORY_LIST")]
+        public void RenameCategoryGivesACategoryTheNameTheReportsShow()
+        {
+            BelreRixConsole.Execute("UPDATE CATEGORY_TABLE SET CUSTOM_NAME = CATEGORY_NAME WHERE CUSTOM_NAME = 'BR renamed'");
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            string category = null;
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                WhenShown("frmRenamingCategory", d =>
+                {
+                    DataGridViewRow row = Find<DataGridView>(d, "dgvCategories").Rows[0];
+                    category = Convert.ToString(row.Cells[0].Value);
+                    row.Cells[1].Value = "BR renamed";
+                    Find<Button>(d, "btnOK").PerformClick();
+                });
+                ClickLink(Find<LinkLabel>(f, "llRenameCategory"));
+            });
+
+            Assert.NotNull(category);
+            Assert.Equal("BR renamed", Convert.ToString(BelreRixConsole.Scalar("SELECT CUSTOM_NAME FROM CATEGORY_TABLE WHERE CATEGORY_NAME = @p0", category)).Trim());
+            BelreRixConsole.Execute("UPDATE CATEGORY_TABLE SET CUSTOM_NAME = CATEGORY_NAME WHERE CUSTOM_NAME = 'BR renamed'");
+        }
+
         [BrowseReporterFact("GROUP_GET_TRACK_SCHEDULER_BR", "GROUP_TRACK_SCH_PUT_BR", "GROUP_TRACK_SCH_REMOVE_BR", "GROUP_TRACK_SCH_SET_ENABLE_BR")]
         public void TrackingSchedulerSavesTheGroupsScheduleAndTellsTheClients()
         {

@@ -281,16 +281,90 @@ namespace CalreLix
     }
 
     /// <summary>
-    /// The names the URL categories are shown under in the reports.
+    /// The names the URL categories are shown under in the reports (RENAMED_CATEGORY_LIST: 0
+    /// lists them, 1 renames one, 2 finds the categories that already carry a name).
     /// </summary>
     public class frmRenamingCategory : Form
     {
+        private DataGridView dgvCategories;
+        private Button btnOK;
+
         public frmRenamingCategory()
         {
+            dgvCategories = new DataGridView();
+            dgvCategories.Name = "dgvCategories";
+            dgvCategories.Location = new Point(12, 12);
+            dgvCategories.Size = new Size(400, 300);
+            dgvCategories.AllowUserToAddRows = false;
+            dgvCategories.AllowUserToDeleteRows = false;
+            dgvCategories.RowHeadersVisible = false;
+            dgvCategories.Columns.Add("CATEGORYNAME", "Category");
+            dgvCategories.Columns.Add("CUSTOMNAME", "Shown as");
+            dgvCategories.Columns[0].ReadOnly = true;
+            dgvCategories.Columns[0].Width = 190;
+            dgvCategories.Columns[1].Width = 190;
+            btnOK = new Button();
+            btnOK.Name = "btnOK";
+            btnOK.Text = "&OK";
+            btnOK.Location = new Point(337, 322);
+            btnOK.Click += new EventHandler(btnOK_Click);
+            Controls.Add(dgvCategories);
+            Controls.Add(btnOK);
             Name = "frmRenamingCategory";
-            Text = "Customize URL / Category Grouping";
-            ClientSize = new Size(325, 275);
+            Text = "Rename Category";
+            ClientSize = new Size(424, 357);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
+            Load += delegate
+            {
+                foreach (DataRow dr in RenamedCategoryList(0, "", "").Rows)
+                {
+                    dgvCategories.Rows.Add(Convert.ToString(dr["CATEGORYNAME"]).Trim(), Convert.ToString(dr["CUSTOMNAME"]).Trim());
+                }
+            };
+        }
+
+        private static DataTable RenamedCategoryList(int intUpdEnable, string strCategoryName, string strNewName)
+        {
+            obviTor objParam = new obviTor();
+            objParam.InsertParam("@UPDENABLE", Convert.ToString(intUpdEnable));
+            objParam.InsertParam("@UPCATNAME", strCategoryName);
+            objParam.InsertParam("@NEWCATNAME", strNewName);
+            return new EvnoLor.ExecuteQueries().SearchStoredProcedureDataTable("RENAMED_CATEGORY_LIST", objParam);
+        }
+
+        /// <summary>
+        /// Saves each changed name; a name another category already carries is refused.
+        /// </summary>
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                foreach (DataGridViewRow row in dgvCategories.Rows)
+                {
+                    string strCategory = Convert.ToString(row.Cells[0].Value);
+                    string strNewName = Convert.ToString(row.Cells[1].Value).Trim();
+                    if (strNewName == "")
+                        continue;
+                    foreach (DataRow dr in RenamedCategoryList(2, strCategory, strNewName).Rows)
+                    {
+                        if (!string.Equals(Convert.ToString(dr["CATEGORYNAME"]).Trim(), strCategory, StringComparison.OrdinalIgnoreCase))
+                        {
+                            MessageBox.Show("The name \"" + strNewName + "\" is given to another category already.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            return;
+                        }
+                    }
+                    RenamedCategoryList(1, strCategory, strNewName);
+                }
+                BRAddin.LogUTY("Report options -> Rename category", "OK");
+                Close();
+            }
+            catch (Exception ex)
+            {
+                BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+            }
         }
     }
 

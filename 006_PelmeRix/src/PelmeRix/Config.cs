@@ -111,7 +111,6 @@ namespace PelmeRix
         public static frmAdvTime g_objfrmAdvTime;
         public static frmPCUser g_ObjfrmPCUser;
         public static frmCrystalReport g_frmCR;
-        public static frmCopySettings g_frmC;
 
         public static int intNDays = 0;
         public static bool isCSVFileFormat = false;

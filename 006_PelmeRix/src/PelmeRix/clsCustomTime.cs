@@ -24,6 +24,13 @@ namespace PelmeRix {
 			public string Saturday;
 		}		
 
+		/// <summary>
+		/// The report periods SetTitles takes.
+		/// </summary>
+		public static class Show {
+			public const int ALL = 0, TODAY = 1, YESTERDAY = 2, LAST_WEEK = 3, LAST_MONTH = 4, CUSTOM = 5;
+		}
+
 		public clsCustomTime() {
 			System.Threading.Thread.CurrentThread.CurrentCulture = Config.g_cENGLISHCULTURE;
 			// MinValue is rendered as MM/dd/yyyy and parsed back, which gives midnight of

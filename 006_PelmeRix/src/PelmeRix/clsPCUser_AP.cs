@@ -70,7 +70,7 @@ namespace PelmeRix
                 {
                     if ((nodTree.ImageIndex == 3 | nodTree.ImageIndex == 4))
                     {
-                        CWTransaction.obviTor objDataTable = new CWTransaction.obviTor();
+                        BelreRix.obviTor objDataTable = new BelreRix.obviTor();
                         objDataTable.InsertParam("@OBJECT_ID", Convert.ToString(nodTree.Tag));
                         objDataTable.InsertParam("@MODE", Convert.ToString(intMode));
                         dt = objDB.SearchStoredProcedureDataTable("PCUSER_GET_ID_AP", objDataTable);
@@ -79,7 +79,7 @@ namespace PelmeRix
                     {
                         if ((APAddin.intAPOperatorId != 0 & APAddin.intAPOperatorRole == 1))
                         {
-                            CWTransaction.obviTor objDataTable = new CWTransaction.obviTor();
+                            BelreRix.obviTor objDataTable = new BelreRix.obviTor();
                             objDataTable.InsertParam("@GROUP_ID", Convert.ToString(nodTree.Tag));
                             objDataTable.InsertParam("@OPERATOR_ID", Convert.ToString(APAddin.intAPOperatorId));
                             objDataTable.InsertParam("@MODE", Convert.ToString(intMode));
@@ -87,7 +87,7 @@ namespace PelmeRix
                         }
                         else
                         {
-                            CWTransaction.obviTor objDataTable = new CWTransaction.obviTor();
+                            BelreRix.obviTor objDataTable = new BelreRix.obviTor();
                             objDataTable.InsertParam("@GROUP_ID", Convert.ToString(nodTree.Tag));
                             objDataTable.InsertParam("@MODE", Convert.ToString(intMode));
                             dt = objDB.SearchStoredProcedureDataTable("PCUSER_GROUP_GET_ID_AP", objDataTable);
@@ -513,11 +513,11 @@ namespace PelmeRix
     public int CheckBRLicence(int intComputerID)
     {
     int intOut = 0;
-        CWTransaction.obviTor objDataTable = null;
+        BelreRix.obviTor objDataTable = null;
     try
     {
         objDB = new EvnoLor.ExecuteQueries();
-        objDataTable = new CWTransaction.obviTor();
+        objDataTable = new BelreRix.obviTor();
         objDataTable.InsertParam("@COMPUTER_ID", Convert.ToString(intComputerID));
         intOut = Convert.ToInt32(objDB.ExecuteStoredProcedureScalar("LICENSE_GET_PC_BR", objDataTable));
     }
@@ -540,12 +540,12 @@ namespace PelmeRix
     public string getChildGroups(string strGroupID)
     {
         dt = new System.Data.DataTable();
-          CWTransaction.obviTor objDataTable = null;
+          BelreRix.obviTor objDataTable = null;
         string strGrps = "";
         try
         {
             objDB = new EvnoLor.ExecuteQueries();
-            objDataTable = new CWTransaction.obviTor();
+            objDataTable = new BelreRix.obviTor();
             objDataTable.InsertParam("@GROUP_ID", strGroupID);
             objDataTable.InsertParam("@OPERATOR_ID", APAddin.intAPOperatorId.ToString());
             objDataTable.InsertParam("@OPERATOR_ROLE", APAddin.intAPOperatorRole.ToString());
@@ -585,12 +585,12 @@ namespace PelmeRix
     public string getPCUserId(int intObjectId, int intCompUserid, int intMode)
     {
         dt = new System.Data.DataTable();
-        CWTransaction.obviTor objDataTable = null;
+        BelreRix.obviTor objDataTable = null;
         string strGrps = "";
         try
         {
             objDB = new EvnoLor.ExecuteQueries();
-            objDataTable = new CWTransaction.obviTor();
+            objDataTable = new BelreRix.obviTor();
             objDataTable.InsertParam("@OBJECT_ID", Convert.ToString(intObjectId));
             objDataTable.InsertParam("@COMPUSERID", Convert.ToString(intCompUserid));
             objDataTable.InsertParam("@MODE", Convert.ToString(intMode));
@@ -631,11 +631,11 @@ namespace PelmeRix
     {
     dt = new System.Data.DataTable();
     string strGrps = "";
-        CWTransaction.obviTor objDataTable = null;
+        BelreRix.obviTor objDataTable = null;
     try
     {
         objDB = new EvnoLor.ExecuteQueries();
-        objDataTable = new CWTransaction.obviTor();
+        objDataTable = new BelreRix.obviTor();
         objDataTable.InsertParam("@OBJECT_ID", Convert.ToString(intObjectId));
         objDataTable.InsertParam("@GROUPID", Convert.ToString(intCompUserid));
         objDataTable.InsertParam("@MODE", Convert.ToString(intMode));
@@ -682,7 +682,7 @@ namespace PelmeRix
     public System.Data.DataTable GetComputers(int intGroupID, int intGroupType)
     {
     dt = new System.Data.DataTable();
-    CWTransaction.obviTor objDataTable = null;
+    BelreRix.obviTor objDataTable = null;
     try
     {
         if ((intGroupType == 0))
@@ -690,14 +690,14 @@ namespace PelmeRix
             if ((APAddin.intAPOperatorRole == 0))
             {
                 objDB = new EvnoLor.ExecuteQueries();
-                objDataTable = new CWTransaction.obviTor();
+                objDataTable = new BelreRix.obviTor();
                 objDataTable.InsertParam("@GROUP_ID", Convert.ToString(intGroupID));
                 dt = objDB.SearchStoredProcedureDataTable("GET_COMPUTERS_PC", objDataTable);
             }
             else
             {
                 objDB = new EvnoLor.ExecuteQueries();
-                objDataTable = new CWTransaction.obviTor();
+                objDataTable = new BelreRix.obviTor();
                 objDataTable.InsertParam("@GROUP_ID", Convert.ToString(intGroupID));
                 objDataTable.InsertParam("@OPERATOR_ID", Convert.ToString(APAddin.intAPOperatorId));
                 objDataTable.InsertParam("@OPERATOR_ROLE", Convert.ToString(APAddin.intAPOperatorRole));
@@ -709,14 +709,14 @@ namespace PelmeRix
             if ((APAddin.intAPOperatorRole == 0))
             {
                 objDB = new EvnoLor.ExecuteQueries();
-                objDataTable = new CWTransaction.obviTor();
+                objDataTable = new BelreRix.obviTor();
                 objDataTable.InsertParam("@GROUP_ID", Convert.ToString(intGroupID));
                 dt = objDB.SearchStoredProcedureDataTable("GET_COMPUTERS_USER", objDataTable);
             }
             else
             {
                 objDB = new EvnoLor.ExecuteQueries();
-                objDataTable = new CWTransaction.obviTor();
+                objDataTable = new BelreRix.obviTor();
                 objDataTable.InsertParam("@GROUP_ID", Convert.ToString(intGroupID));
                 objDataTable.InsertParam("@OPERATOR_ID", Convert.ToString(APAddin.intAPOperatorId));
                 objDataTable.InsertParam("@OPERATOR_ROLE", Convert.ToString(APAddin.intAPOperatorRole));
@@ -740,11 +740,11 @@ namespace PelmeRix
     public System.Data.DataTable GetComputersofUser(string strGroupIDs, string strUserIDs)
     {
       dt = new System.Data.DataTable();
-      CWTransaction.obviTor objDataTable = null;
+      BelreRix.obviTor objDataTable = null;
     try
     {
         objDB = new EvnoLor.ExecuteQueries();
-        objDataTable = new CWTransaction.obviTor();
+        objDataTable = new BelreRix.obviTor();
         objDataTable.InsertParam("@GROUP_IDS", strGroupIDs);
         objDataTable.InsertParam("@USER_IDS", strUserIDs);
         dt = objDB.SearchStoredProcedureDataTable("USER_GET_COMPUTERNAMES", objDataTable);
@@ -765,11 +765,11 @@ namespace PelmeRix
     public System.Data.DataTable GetComputersofUserID(int intUserId)
     {
     dt = new System.Data.DataTable();
-    CWTransaction.obviTor objDataTable = null;
+    BelreRix.obviTor objDataTable = null;
     try
     {
         objDB = new EvnoLor. ExecuteQueries();
-        objDataTable = new CWTransaction.obviTor();
+        objDataTable = new BelreRix.obviTor();
         objDataTable.InsertParam("@USER_ID", Convert.ToString(intUserId));
         dt = objDB.SearchStoredProcedureDataTable("USER_GET_COMPUTERNAME", objDataTable);
     }
@@ -791,11 +791,11 @@ namespace PelmeRix
     public int ComputerConnectedStatus(int intComputerID)
     {
     int intOut = 0;
-         CWTransaction.obviTor objDataTable = null;
+         BelreRix.obviTor objDataTable = null;
     try
     {
         objDB = new EvnoLor.ExecuteQueries();
-         objDataTable = new CWTransaction.obviTor();
+         objDataTable = new BelreRix.obviTor();
         objDataTable.InsertParam("@COMPUTER_ID", Convert.ToString(intComputerID));
         intOut = Convert.ToInt32(objDB.ExecuteStoredProcedureScalar("COMPUTER_GET_CONNECTED", objDataTable));
     }

@@ -1,0 +1,198 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace PelmeRix
+{
+    /// <summary>
+    /// Add-in entry class that the console host loads from Addins\CalsaRix.dll. The static fields
+    /// hold the node the operator last selected, so every screen acts on that node.
+    /// </summary>
+    public class APAddin : BelreRix.InterfaceAddin, BelreRix.InterfaceAddinNew
+    {
+        #region Fields
+
+        public static BelreRix.InterfaceApplication objInterfaceApplication;
+        public static int intConsoleGroupType;
+        public static int intConsoleGroupId;
+        public static int intConsoleObjectId;
+        public static int intConsoleImageIndex;
+        public static String strConsoleObjectName;
+        public static Int32 intAPOperatorId;
+        public static Int32 intAPOperatorRole;
+        public static String strAPPermissions = "";
+
+        #endregion
+
+        #region Contract
+
+        public void InitializeAddin(ref BelreRix.InterfaceApplication refInterfaceApplication, long lSession, bool bFirstLoad)
+        {
+            try
+            {
+                objInterfaceApplication = refInterfaceApplication;
+                refInterfaceApplication.AddCommandsInfo(CreatePanel(), CreateToolStrip(), "0");
+            }
+            catch (Exception exp)
+            {
+                APAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(exp) + ": " + exp.Message + Environment.NewLine + exp.StackTrace, 0, true);
+                throw exp;
+            }
+        }
+
+        public void UnInitializeAddin(long lSession)
+        {
+        }
+
+        public void FromConsole(int intGroupType, int intGroupId, int intObjectId, int intImageIndex, String strObjectName, int intParentId, String strParentName, TreeView trePCView, TreeView treUserView, Int32 intOperatorID, Int32 intOperatorRole, String strBCOperatorPermissions, String strBROperatorPermissions)
+        {
+            FromConsole(intGroupType, intGroupId, intObjectId, intImageIndex, strObjectName, intParentId, strParentName, trePCView, treUserView, intOperatorID, intOperatorRole, strBCOperatorPermissions, strBROperatorPermissions, "", "");
+        }
+
+        /// <summary>
+        /// Called by the host whenever the operator selects a tree node. Only the AccessPatrol
+        /// permission string is kept.
+        /// </summary>
+        public void FromConsole(int intGroupType, int intGroupId, int intObjectId, int intImageIndex, String strObjectName, int intParentId, String strParentName, TreeView trePCView, TreeView treUserView, Int32 intOperatorID, Int32 intOperatorRole, String strBCOperatorPermissions, String strBROperatorPermissions, String strAPOperatorPermissions, String strPMOperatorPermissions)
+        {
+            intConsoleGroupType = intGroupType;
+            intConsoleGroupId = intGroupId;
+            intConsoleObjectId = intObjectId;
+            intConsoleImageIndex = intImageIndex;
+            strConsoleObjectName = strObjectName;
+            intAPOperatorId = intOperatorID;
+            intAPOperatorRole = intOperatorRole;
+            strAPPermissions = strAPOperatorPermissions ?? "";
+            Config.g_blnModePC = intGroupType == 0;
+        }
+
+        public void LocalCultureInfo(System.Globalization.CultureInfo g_LocalCulture)
+        {
+            Config.g_cLOCALCULTURE = g_LocalCulture;
+        }
+
+        public void ConsoleData(String strData)
+        {
+        }
+
+        #endregion
+
+        #region Menu
+
+        /// <summary>
+        /// One entry per screen, in the order the panel and the toolstrip show them.
+        /// </summary>
+        private void AddScreens(ToolStrip objStrip, bool blnText)
+        {
+            AddItem(objStrip, blnText, "Device Permissions", "mnuDevicePermissions", delegate
+            {
+                Config.g_frmDevicePermissions = new frmDevicePermissions();
+                Config.g_frmDevicePermissions.ShowDialog();
+                Config.g_frmDevicePermissions = null;
+            });
+            AddItem(objStrip, blnText, "Allowed List", "mnuAllowedList", delegate
+            {
+                Config.g_frmAllowedList = new frmAllowedList();
+                Config.g_frmAllowedList.ShowDialog();
+            });
+            AddItem(objStrip, blnText, "Available Devices", "mnuAvailableDevices", delegate
+            {
+                Config.g_frmAvailableDeviceList = new frmAvailableDeviceList();
+                Config.g_frmAvailableDeviceList.ShowDialog();
+            });
+            AddItem(objStrip, blnText, "Device Scheduler", "mnuDeviceScheduler", delegate
+            {
+                Config.g_frmDeviceScheduler = new frmDeviceScheduler();
+                Config.g_frmDeviceScheduler.ShowDialog();
+            });
+            AddItem(objStrip, blnText, "Client Settings", "mnuClientSettings", delegate
+            {
+                Config.g_frmAPClientSettings = new frmAPClientSettings();
+                Config.g_frmAPClientSettings.ShowDialog();
+            });
+            AddItem(objStrip, blnText, "Report Options", "mnuReportOptions", delegate
+            {
+                Config.g_frmAPReportOptions = new frmAPReportOptions();
+                Config.g_frmAPReportOptions.ShowDialog();
+            });
+            AddItem(objStrip, blnText, "Email Reports", "mnuEmailReports", delegate
+            {
+                Config.g_frmmAPEmailReports = new frmAPEmailReports();
+                Config.g_frmmAPEmailReports.ShowDialog();
+            });
+        }
+
+        private void AddItem(ToolStrip objStrip, bool blnText, string strText, string strName, EventHandler handler)
+        {
+            ToolStripItem objItem = blnText ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
+            objItem.Text = strText;
+            objItem.ToolTipText = strText;
+            objItem.Name = blnText ? strName : strName.Replace("mnu", "tlsbtn");
+            objItem.Click += delegate (object sender, EventArgs e)
+            {
+                try
+                {
+                    handler(sender, e);
+                }
+                catch (Exception exp)
+                {
+                    APAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(exp) + ": " + exp.Message + Environment.NewLine + exp.StackTrace, 0, true);
+                }
+            };
+            objStrip.Items.Add(objItem);
+        }
+
+        public ToolStrip CreateToolStrip()
+        {
+            ToolStrip objAPToolStrip = new ToolStrip();
+            objAPToolStrip.Name = "tlsAP";
+            objAPToolStrip.Tag = "0";
+            AddScreens(objAPToolStrip, false);
+            objAPToolStrip.BackColor = SystemColors.ControlLightLight;
+            return objAPToolStrip;
+        }
+
+        public FlowLayoutPanel CreatePanel()
+        {
+            FlowLayoutPanel objFlowPanel = new FlowLayoutPanel();
+            objFlowPanel.Name = "flpAP";
+            objFlowPanel.Tag = "0";
+            objFlowPanel.FlowDirection = FlowDirection.TopDown;
+            objFlowPanel.AutoSize = true;
+
+            Label lblAP = new Label();
+            lblAP.Name = "lblAP";
+            lblAP.Text = "AccessPatrol";
+            lblAP.AutoSize = true;
+            objFlowPanel.Controls.Add(lblAP);
+
+            MenuStrip objstrpFunctionAP = new MenuStrip();
+            objstrpFunctionAP.Name = "mnuItemStripAP";
+            objstrpFunctionAP.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+            objstrpFunctionAP.BackColor = System.Drawing.Color.Transparent;
+            objstrpFunctionAP.Dock = DockStyle.None;
+            AddScreens(objstrpFunctionAP, true);
+            objFlowPanel.Controls.Add(objstrpFunctionAP);
+            return objFlowPanel;
+        }
+
+        #endregion
+
+        #region Console messages
+
+        public static bool SendMessageToConsole(String strMessage)
+        {
+            APAddin.SendLogToConsole("DEBUG: Send to console(AP): " + strMessage, 1, true);
+            objInterfaceApplication.SendToConsole(strMessage);
+            return true;
+        }
+
+        public static bool SendLogToConsole(String strLog, int intLogType = 0, bool bLogTime = true)
+        {
+            objInterfaceApplication.SendLogToConsole(strLog, intLogType, bLogTime);
+            return true;
+        }
+
+        #endregion
+    }
+}

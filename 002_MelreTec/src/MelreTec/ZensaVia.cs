@@ -6,10 +6,7 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Data;
-using PowerManagement;
-using PMPrereqCheck;
 using System.Collections;
-using BelreRixInterface.BelreRixWSRef;
 
 namespace MelreTec
 {

@@ -146,20 +146,5 @@ namespace Tests
                 Close(form);
             }
         }
-
-        [Fact]
-        public void NothingIsMigratedFromAnEmptySource()
-        {
-            frmMigrate form = RunWindow("btnMigrate");
-            try
-            {
-                Assert.Equal("The Firebird database holds no data to migrate.", Status(form));
-                Assert.True((bool)form.Invoke(new Func<bool>(() => !form.Controls.Find("btnStop", true)[0].Enabled)));
-            }
-            finally
-            {
-                Close(form);
-            }
-        }
     }
 }

@@ -64,7 +64,7 @@ namespace Tests
                 BelreRixConsole.Execute("DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = " + GroupId);
                 BelreRixConsole.Execute("INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) VALUES (@p0)", GroupId);
                 BelreRixConsole.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = " + GroupId + " AND OBJECT_TYPE = 0");
-                BelreRixConsole.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE, INTERNET_ON) VALUES (@p0, 0, 1, 0)", GroupId);
+                BelreRixConsole.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE) VALUES (@p0, 0, 1)", GroupId);
             }
             catch (FbException)
             {
@@ -105,8 +105,8 @@ namespace Tests
 
     /// <summary>
     /// Runs a job's dialog: open() shows it modally (as the menu does); a timer in the dialog's
-    /// message loop hands each new window to the next step and answers message boxes with Yes
-    /// (their captions are returned).
+    /// message loop hands each new window to the next step and answers message boxes with Yes (or
+    /// OK); one entry is returned for each message box answered.
     /// </summary>
     public static class Dialogs
     {
@@ -124,8 +124,13 @@ namespace Tests
                 {
                     if (f.GetType().Name.Contains("MessageBox"))
                     {
-                        boxes.Add(f.Text);
-                        f.DialogResult = DialogResult.Yes;
+                        Button answer = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")
+                            ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "OK");
+                        if (answer != null && !boxes.Contains(f.GetHashCode().ToString()))
+                        {
+                            boxes.Add(f.GetHashCode().ToString());
+                            answer.PerformClick();
+                        }
                         return;
                     }
                 }
@@ -137,7 +142,12 @@ namespace Tests
                 // A failed step closes the dialogs so that the job returns.
                 if (failure != null)
                 {
-                    top.Close();
+                    if (!busy)
+                    {
+                        // Closed from the dialog's loop too: a closing question gets answered.
+                        busy = true;
+                        top.BeginInvoke((Action)(() => { top.Close(); busy = false; }));
+                    }
                     return;
                 }
                 if (busy || step >= steps.Length)
@@ -219,6 +229,7 @@ namespace Tests
         public VeldeRelTests(VeldeRelAddin addin)
         {
             bc = addin;
+            bc.Console.Sent.Clear();
         }
 
         private static object Value(string sql)
@@ -249,6 +260,15 @@ namespace Tests
             Assert.NotEqual("2", Value("SELECT SCHEDULE_TYPE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
             Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
             Assert.Contains(bc.Console.Logs, l => l == "UTY: Internet settings are cleared for: " + VeldeRelAddin.GroupName);
+        }
+
+        [VeldeRelFact("INTERNETSETTINGS_SET_CHILDS_BC")]
+        public void ApplyInternetSettingsAsksThenSendsTheSchedule()
+        {
+            List<string> asked = Dialogs.Run(() => bc.Menu("mnuApplyInternetSettingsToClients").PerformClick());
+            Assert.Single(asked);
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
+            Assert.Contains(bc.Console.Logs, l => l == "UTY: Internet settings are applied to: " + VeldeRelAddin.GroupName);
         }
 
         [VeldeRelFact("GROUP_SET_CLIENT_SETTINGS_BC", "GROUP_GET_CLIENT_SETTINGS_BC")]
@@ -371,6 +391,100 @@ namespace Tests
             Assert.Equal("1", Value("SELECT COUNT(*) FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND SCH_TYPE = 1 AND DAILY_WEEKLY_MONTHLY = '1'").ToString());
             Assert.Equal(new TimeSpan(9, 0, 0), Convert.ToDateTime(Value("SELECT START_TIME FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).TimeOfDay);
             Assert.Equal(new TimeSpan(17, 0, 0), Convert.ToDateTime(Value("SELECT STOP_TIME FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).TimeOfDay);
+        }
+
+        [VeldeRelFact("GROUP_GET_SCHEDULER_BC", "GROUP_SCHEDULER_PUT_BC", "APP_SCH_SET_BC", "APP_SCH_GET_ENABLE_BC")]
+        public void AppBlockerSchedulerStoresAScheduleSwitchesOnAndSendsIt()
+        {
+            BelreRixConsole.Execute("DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            BelreRixConsole.Execute("UPDATE GROUP_SETTINGS_TABLE SET ENABLE_APP_SCH = 0 WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            Dialogs.Run(() => bc.Menu("mnuAppBlockerScheduler").PerformClick(), f =>
+            {
+                Dialogs.Click(f, "btnAdd");
+                Dialogs.Control<ComboBox>(f, "cmbSchedule").SelectedItem = "Daily";
+                Dialogs.Control<DateTimePicker>(f, "DTPStart").Value = DateTime.Today.AddHours(8);
+                Dialogs.Control<DateTimePicker>(f, "DTPStop").Value = DateTime.Today.AddHours(12);
+                Dialogs.Click(f, "btnAddSchedule");
+                Dialogs.Click(f, "btnSchedule");
+                return true;
+            }, f =>
+            {
+                Dialogs.Click(f, "btnApply");
+                Dialogs.Click(f, "btnOK");
+                return true;
+            });
+            // One daily app blocker schedule (SCH_TYPE 2), and the scheduler on.
+            Assert.Equal("1", Value("SELECT COUNT(*) FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND SCH_TYPE = 2").ToString());
+            Assert.Equal("1", Value("SELECT ENABLE_APP_SCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.StartsWith("|CWBC|ASH|7001|0|0|0|", bc.LastSent);
+        }
+
+        [VeldeRelFact("QUOTA_GET_ENABLE_BC", "QUOTA_SET_ENABLE_BC", "QUOTA_SET_ALL_BC", "QUOTA_GET_ALL_BC")]
+        public void QuotaIsEnabledWithItsLimitAndSentToTheServer()
+        {
+            int quota = 0;
+            Dialogs.Run(() => bc.Menu("mnuQuota").PerformClick(), f =>
+            {
+                ComboBox hours = Dialogs.Control<ComboBox>(f, "cmbHourQuota");
+                hours.SelectedIndex = 1;
+                quota = Convert.ToInt32(hours.SelectedValue) + Convert.ToInt32(Dialogs.Control<ComboBox>(f, "cmbMinQuota").SelectedValue);
+                Dialogs.Click(f, "btnEnable");
+                Dialogs.Click(f, "btnCancel");
+                return true;
+            });
+            Assert.True(quota > 0);
+            Assert.Equal("1", Value("SELECT QUOTA_ON FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            Assert.Equal(quota.ToString(), Value("SELECT QUOTA FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
+        }
+
+        [VeldeRelFact("GROUP_GET_ALL", "COPY_SET_SETTING_BC", "GROUP_PORTS_GET_BC")]
+        public void CopyGroupSettingsCopiesThePortsToAnotherGroup()
+        {
+            const int other = VeldeRelAddin.GroupId + 1;
+            BelreRixConsole.Execute("DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID IN (@p0, @p1)", VeldeRelAddin.GroupId, other);
+            BelreRixConsole.Execute("DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0", other);
+            BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, 'Group 007 B', 0, 1)", other);
+            BelreRixConsole.Execute("INSERT INTO GROUP_PORT_TABLE (GROUP_PORT_ID, GROUP_ID, PORT_NUMBER, PORT_TYPE, FILTER_TYPE) VALUES (@p0, @p0, 8081, 1, 4)", VeldeRelAddin.GroupId);
+            try
+            {
+                Dialogs.Run(() => bc.Menu("mnuCopyGroupSettings").PerformClick(), f =>
+                {
+                    ListView source = Dialogs.Control<ListView>(f, "lvwSource");
+                    source.Items.Cast<ListViewItem>().First(i => i.Text == VeldeRelAddin.GroupName).Selected = true;
+                    // Setting 4 is the port filter.
+                    Dialogs.Control<ListView>(f, "lvwSetting").Items.Cast<ListViewItem>().First(i => Convert.ToInt32(i.Tag) == 4).Checked = true;
+                    Dialogs.Control<ListView>(f, "lvwDest").Items.Cast<ListViewItem>().First(i => i.Text == "Group 007 B").Checked = true;
+                    Dialogs.Click(f, "btnCopy");
+                    Dialogs.Click(f, "btnCancel");
+                    return true;
+                });
+                Assert.Equal("8081", Value("SELECT PORT_NUMBER FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0 + 1").ToString());
+                Assert.Contains("|CWBC|BPL|" + other + "|0|0||", bc.Console.Sent.Select(m => m.Replace('\v', '|')));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID IN (@p0, @p1)", VeldeRelAddin.GroupId, other);
+                BelreRixConsole.Execute("DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0", other);
+            }
+        }
+
+        [VeldeRelFact("TIMER_GET_BC", "TIMER_SET_BC")]
+        public void TimerStoresAnOnTimerAndSendsTheSchedule()
+        {
+            Dialogs.Run(() => bc.Menu("mnuTimer").PerformClick(), f =>
+            {
+                Dialogs.Control<RadioButton>(f, "rboON").Checked = true;
+                Dialogs.Control<DateTimePicker>(f, "DTPTimer").Value = DateTime.Today.AddMinutes(90);
+                Dialogs.Click(f, "btnApply");
+                Dialogs.Click(f, "btnOK");
+                return true;
+            });
+            // Schedule type 3 is the timer; internet ON for 1:30.
+            Assert.Equal("3", Value("SELECT SCHEDULE_TYPE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            Assert.Equal("1", Value("SELECT TIMER_TYPE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            Assert.Equal(new TimeSpan(1, 30, 0), Convert.ToDateTime(Value("SELECT TIMER_PERIOD FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0")).TimeOfDay);
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
         }
 
         [Fact]

@@ -1,0 +1,353 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using BelreRix;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The console's side of the plug-in contract, recording what a plug-in hands it.
+    /// </summary>
+    public class PlugInConsole : InterfaceApplication
+    {
+        public FlowLayoutPanel Panel;
+        public ToolStrip Strip;
+        public readonly List<string> Sent = new List<string>();
+        public readonly List<string> Logs = new List<string>();
+
+        public void AddCommandsInfo(FlowLayoutPanel flpCommands, ToolStrip tsCommands, string strTag)
+        {
+            Panel = flpCommands;
+            Strip = tsCommands;
+        }
+
+        public void SendToConsole(string strMessage)
+        {
+            Sent.Add(strMessage);
+        }
+
+        public void SendLogToConsole(string strLog, int intLogType, bool bLogTime)
+        {
+            Logs.Add(strLog);
+        }
+
+        public void SendMessage(string strMessage)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The AccessPatrol plug-in (Addins\CalsaRix.dll) as CWPluginManager creates it once the
+    /// licence check let it through (an unlicensed install never loads it): loaded by
+    /// Assembly.LoadFile, PelmeRix.APAddin cast to the new contract, initialised with a recording
+    /// console, and told the selected node, the PC group "Group 006" (id 6001) put into CWNPFB.
+    /// </summary>
+    public class PelmeRixAddin : IDisposable
+    {
+        public const int GroupId = 6001;
+        public const string GroupName = "Group 006";
+        public readonly PlugInConsole Console = new PlugInConsole();
+        public readonly InterfaceAddinNew Addin;
+        public readonly Assembly Assembly;
+
+        public PelmeRixAddin()
+        {
+            try
+            {
+                Dispose();
+                BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", GroupId, GroupName);
+                BelreRixConsole.Execute("INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) VALUES (@p0)", GroupId);
+            }
+            catch (FbException)
+            {
+                // No base schema yet: the tests that need it are skipped (AccessPatrolFact).
+            }
+            Assembly = Assembly.LoadFile(Path.Combine(Programs.BuildDir, "Addins", "CalsaRix.dll"));
+            Addin = (InterfaceAddinNew)Activator.CreateInstance(Assembly.GetType("PelmeRix.APAddin"));
+            InterfaceApplication app = Console;
+            Addin.InitializeAddin(ref app, 1, true);
+            Addin.LocalCultureInfo(new CultureInfo("en-US"));
+            Addin.FromConsole(0, GroupId, GroupId, 0, GroupName, 1, "", new TreeView(), new TreeView(), 0, 0, "", "", "", "");
+        }
+
+        public ToolStripItem Menu(string name)
+        {
+            return Console.Panel.Controls.OfType<MenuStrip>().Single().Items[name];
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                foreach (string sql in new[] { "DELETE FROM BLOCK_TABLE WHERE OBJECT_ID = @p0", "DELETE FROM GROUP_DEVICE_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
+                    BelreRixConsole.Execute(sql, GroupId);
+            }
+            catch (FbException)
+            {
+            }
+        }
+    }
+
+    /// <summary>
+    /// Skipped while CWNPFB lacks the procedures an AccessPatrol job calls (the 013 schema and
+    /// upgrade, and 013_CalnoRa/db/parts/006.sql).
+    /// </summary>
+    public sealed class AccessPatrolFactAttribute : FactAttribute
+    {
+        public AccessPatrolFactAttribute(params string[] procedures)
+        {
+            try
+            {
+                foreach (string procedure in procedures)
+                {
+                    if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME = @p0", procedure)) == 0)
+                    {
+                        Skip = "database CWNPFB has no " + procedure + " yet";
+                        return;
+                    }
+                }
+            }
+            catch (FbException ex)
+            {
+                Skip = "database CWNPFB: " + ex.Message;
+            }
+        }
+    }
+
+    /// <summary>
+    /// A one-connection SMTP server on 127.0.0.1 that keeps the mail it was given.
+    /// </summary>
+    public sealed class LocalSmtp : IDisposable
+    {
+        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly Thread thread;
+        public readonly List<string> Mails = new List<string>();
+
+        public LocalSmtp()
+        {
+            listener.Start();
+            thread = new Thread(Serve) { IsBackground = true };
+            thread.Start();
+        }
+
+        public int Port
+        {
+            get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
+        }
+
+        private void Serve()
+        {
+            try
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                using (NetworkStream stream = client.GetStream())
+                using (StreamReader reader = new StreamReader(stream, Encoding.ASCII))
+                using (StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    writer.WriteLine("220 localhost");
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
+                    {
+                        string verb = line.Split(' ')[0].ToUpperInvariant();
+                        if (verb == "DATA")
+                        {
+                            writer.WriteLine("354 go on");
+                            StringBuilder mail = new StringBuilder();
+                            while ((line = reader.ReadLine()) != null && line != ".")
+                                mail.AppendLine(line);
+                            lock (Mails)
+                                Mails.Add(mail.ToString());
+                            writer.WriteLine("250 queued");
+                        }
+                        else if (verb == "QUIT")
+                        {
+                            writer.WriteLine("221 bye");
+                            break;
+                        }
+                        else
+                        {
+                            writer.WriteLine("250 ok");
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                // The listener was stopped.
+            }
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+        }
+    }
+
+    public class PelmeRixTests : IClassFixture<PelmeRixAddin>
+    {
+        private readonly PelmeRixAddin ap;
+
+        public PelmeRixTests(PelmeRixAddin addin)
+        {
+            ap = addin;
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        private static object Value(string sql)
+        {
+            return BelreRixConsole.Scalar(sql, PelmeRixAddin.GroupId);
+        }
+
+        [Fact]
+        public void ConsoleLoadsThePluginAndItsMenuOpensEachScreen()
+        {
+            Assert.Equal("0", (string)ap.Console.Panel.Tag);
+            var screens = new Dictionary<string, string>
+            {
+                { "mnuDevicePermissions", "frmDevicePermissions" },
+                { "mnuAllowedList", "frmAllowedList" },
+                { "mnuAvailableDevices", "frmAvailableDeviceList" },
+                { "mnuDeviceScheduler", "frmDeviceScheduler" },
+                { "mnuClientSettings", "frmAPClientSettings" },
+                { "mnuReportOptions", "frmAPReportOptions" },
+                { "mnuEmailReports", "frmAPEmailReports" },
+            };
+            foreach (var screen in screens)
+            {
+                string opened = null;
+                try
+                {
+                    Dialogs.Run(() => ap.Menu(screen.Key).PerformClick(), f =>
+                    {
+                        opened = f.GetType().Name;
+                        f.Close();
+                        return true;
+                    });
+                }
+                catch (Exception ex)
+                {
+                    throw new Exception(screen.Key + ": " + string.Join(" | ", ap.Console.Logs), ex);
+                }
+                Assert.True(screen.Value == opened, screen.Key + " opened " + opened + ": " + string.Join(" | ", ap.Console.Logs));
+            }
+            Assert.Equal(screens.Count, ap.Console.Strip.Items.Count);
+        }
+
+        [AccessPatrolFact("BLOCK_GET_STATUS_AP", "BLOCK_SET_STATUS_AP")]
+        public void DevicePermissionsAreStoredPerDeviceType()
+        {
+            Dialogs.Run(() => ap.Menu("mnuDevicePermissions").PerformClick(), f =>
+            {
+                DataGridView grid = Find<DataGridView>(f, "dgvPermissions");
+                Assert.Equal("USB", grid.Rows[0].Cells[0].Value);
+                grid.Rows[0].Cells[1].Value = "No Access";
+                grid.Rows[1].Cells[1].Value = "Read Only";
+                Find<Button>(f, "btnApply").PerformClick();
+                f.Close();
+                return true;
+            });
+            Assert.Equal("-1", Convert.ToString(Value("SELECT USB FROM BLOCK_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0")).Trim());
+            Assert.Equal("1", Convert.ToString(Value("SELECT CD FROM BLOCK_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0")).Trim());
+            // Shown again as stored.
+            Dialogs.Run(() => ap.Menu("mnuDevicePermissions").PerformClick(), f =>
+            {
+                Assert.Equal("No Access", Find<DataGridView>(f, "dgvPermissions").Rows[0].Cells[1].Value);
+                f.Close();
+                return true;
+            });
+        }
+
+        [AccessPatrolFact("GROUP_DEVICE_SCH_PUT_AP", "GROUP_DEVICE_SCH_GET_AP", "GROUP_DEVICE_SCH_REMOVE_AP", "DEVICE_SCH_SET_ENABLE_AP")]
+        public void DeviceSchedulerAddsListsAndRemovesASchedule()
+        {
+            Dialogs.Run(() => ap.Menu("mnuDeviceScheduler").PerformClick(), f =>
+            {
+                Find<CheckBox>(f, "chkEnable").Checked = true;
+                Find<DateTimePicker>(f, "dtpStart").Value = DateTime.Today.AddHours(9);
+                Find<DateTimePicker>(f, "dtpStop").Value = DateTime.Today.AddHours(17);
+                Find<Button>(f, "btnAdd").PerformClick();
+                ListView list = Find<ListView>(f, "lvwSchedules");
+                Assert.Single(list.Items);
+                Assert.Equal("USB Drive", list.Items[0].Text);
+                Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_DEVICE_SCHEDULER_TABLE WHERE GROUP_ID = @p0")));
+                list.Items[0].Selected = true;
+                Find<Button>(f, "btnRemove").PerformClick();
+                Assert.Empty(list.Items);
+                f.Close();
+                return true;
+            });
+            Assert.Equal(0, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_DEVICE_SCHEDULER_TABLE WHERE GROUP_ID = @p0")));
+        }
+
+        [AccessPatrolFact("SETTINGS_SET_MODE_AP", "SETTINGS_GET_MODE_AP")]
+        public void ClientSettingsSwitchTheUserMode()
+        {
+            foreach (bool userMode in new[] { true, false })
+            {
+                Dialogs.Run(() => ap.Menu("mnuClientSettings").PerformClick(), f =>
+                {
+                    Find<CheckBox>(f, "chkUserMode").Checked = userMode;
+                    Find<Button>(f, "btnOK").PerformClick();
+                    return true;
+                });
+                Dialogs.Run(() => ap.Menu("mnuClientSettings").PerformClick(), f =>
+                {
+                    Assert.Equal(userMode, Find<CheckBox>(f, "chkUserMode").Checked);
+                    f.Close();
+                    return true;
+                });
+            }
+        }
+
+        [Fact]
+        public void TestMailOfTheEmailReportSettingsReachesTheSmtpServer()
+        {
+            using (LocalSmtp smtp = new LocalSmtp())
+            {
+                Dialogs.Run(() => ap.Menu("mnuEmailReports").PerformClick(), f =>
+                {
+                    Find<TextBox>(f, "txtName").Text = "Reports";
+                    Find<TextBox>(f, "txtEmail").Text = "reports@example.com";
+                    foreach (string box in new[] { "txtPassword", "txtReTypePassword" })
+                    {
+                        Find<TextBox>(f, box).Text = "secret1";
+                        Find<TextBox>(f, box).Tag = "secret1";
+                    }
+                    Find<TextBox>(f, "txtOutgoingServer").Text = "127.0.0.1";
+                    Find<TextBox>(f, "txtPort").Text = smtp.Port.ToString();
+                    Find<Button>(f, "btnTest").PerformClick();
+                    return true;
+                }, f =>
+                {
+                    if (f.Name != "frmTestMail")
+                        return false;
+                    Find<Button>(f, "btnSend").PerformClick();
+                    Assert.Equal("The test mail was sent.", Find<Label>(f, "lblStatus").Text);
+                    f.Close();
+                    return true;
+                }, f =>
+                {
+                    f.Close();
+                    return true;
+                });
+                Assert.Single(smtp.Mails);
+                Assert.Contains("Subject: AccessPatrol Test Mail", smtp.Mails[0]);
+                Assert.Contains("reports@example.com", smtp.Mails[0]);
+            }
+        }
+    }
+}

@@ -154,18 +154,27 @@ namespace PelmeRix
         private void LoadSchedules()
         {
             m_blnLoading = true;
-            clsDeviceSch objSch = new clsDeviceSch();
-            chkEnable.Checked = objSch.GetEnableDeviceScheduler(APAddin.intConsoleGroupId);
-            lvwSchedules.Items.Clear();
-            foreach (DataRow dr in objSch.GetDeviceSchedulerDetails(APAddin.intConsoleGroupId).Rows)
+            try
             {
-                ListViewItem lvItem = lvwSchedules.Items.Add(func.GetDeviceType(Convert.ToInt32(dr["DEVICE_TYPE"])));
-                lvItem.SubItems.Add(Convert.ToInt32(dr["BLOCK_TYPE"]) == 0 ? "Block" : "Allow");
-                lvItem.SubItems.Add(Convert.ToString(dr["START_TIME"]));
-                lvItem.SubItems.Add(Convert.ToString(dr["STOP_TIME"]));
-                lvItem.Tag = dr["GROUP_SCHEDULER_ID"];
+                clsDeviceSch objSch = new clsDeviceSch();
+                chkEnable.Checked = objSch.GetEnableDeviceScheduler(APAddin.intConsoleGroupId);
+                lvwSchedules.Items.Clear();
+                DataTable dtSchedules = objSch.GetDeviceSchedulerDetails(APAddin.intConsoleGroupId);
+                if (dtSchedules == null)
+                    return;
+                foreach (DataRow dr in dtSchedules.Rows)
+                {
+                    ListViewItem lvItem = lvwSchedules.Items.Add(func.GetDeviceType(Convert.ToInt32(dr["DEVICE_TYPE"])));
+                    lvItem.SubItems.Add(Convert.ToInt32(dr["BLOCK_TYPE"]) == 0 ? "Block" : "Allow");
+                    lvItem.SubItems.Add(Convert.ToString(dr["START_TIME"]));
+                    lvItem.SubItems.Add(Convert.ToString(dr["STOP_TIME"]));
+                    lvItem.Tag = dr["GROUP_SCHEDULER_ID"];
+                }
             }
-            m_blnLoading = false;
+            finally
+            {
+                m_blnLoading = false;
+            }
         }
 
         /// <summary>

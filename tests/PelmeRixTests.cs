@@ -298,6 +298,27 @@ namespace Tests
             Assert.True("1" == Convert.ToString(Value("SELECT ENABLE_DEVICE_SCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")), string.Join(" | ", ap.Console.Logs));
         }
 
+        [AccessPatrolFact("ALLOWED_LIST_SET_ENABLE_AP", "ALLOWED_GET_ENABLE_AP")]
+        public void AllowedListIsSwitchedOnAfterAsking()
+        {
+            MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            List<string> asked = Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
+            {
+                CheckBox enable = Find<CheckBox>(f, "chkEnableAllowedList");
+                Assert.False(enable.Checked);
+                click.Invoke(enable, new object[] { EventArgs.Empty });
+                f.Close();
+                return true;
+            });
+            Assert.Single(asked);
+            Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
+            {
+                Assert.True(Find<CheckBox>(f, "chkEnableAllowedList").Checked, string.Join(" | ", ap.Console.Logs));
+                f.Close();
+                return true;
+            });
+        }
+
         [AccessPatrolFact("SETTINGS_SET_MODE_AP", "SETTINGS_GET_MODE_AP")]
         public void ClientSettingsSwitchTheUserMode()
         {

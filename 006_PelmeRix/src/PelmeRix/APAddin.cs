@@ -93,6 +93,8 @@ namespace PelmeRix
             AddItem(objStrip, blnText, "Allowed List", "mnuAllowedList", delegate
             {
                 Config.g_frmAllowedList = new frmAllowedList();
+                Config.g_frmAllowedList.m_intGroupComp = intConsoleGroupId;
+                Config.g_frmAllowedList.blnIsComputer = Dialogs.ObjectType() == 1;
                 Config.g_frmAllowedList.ShowDialog();
             });
             AddItem(objStrip, blnText, "Available Devices", "mnuAvailableDevices", delegate

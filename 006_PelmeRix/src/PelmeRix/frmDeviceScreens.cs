@@ -42,6 +42,8 @@ namespace PelmeRix
             Dialogs.Button(this, btnAllowedList, "    Allowed List :              OFF", 12, 350, delegate
             {
                 Config.g_frmAllowedList = new frmAllowedList();
+                Config.g_frmAllowedList.m_intGroupComp = APAddin.intConsoleGroupId;
+                Config.g_frmAllowedList.blnIsComputer = Dialogs.ObjectType() == 1;
                 Config.g_frmAllowedList.ShowDialog();
             });
             btnApply.Name = "btnApply";

@@ -605,3 +605,48 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    public class BelreRixCommandLineTests
+    {
+        /// <summary>
+        /// "cwConsole remoteregister 1|0" switches remote registration in the console's key and
+        /// says so; any other value is refused; other arguments start the console as usual.
+        /// </summary>
+        [Fact]
+        public void RemoteRegisterSwitchesRemoteRegistration()
+        {
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ServerKey))
+            {
+            }
+            registry.setRegistryPath();
+            var main = new frmMain();
+            try
+            {
+                // Each answer is a message box titled with the product's name.
+                Config.strArguments = new[] { "remoteregister", "1" };
+                BelreRixServer.Answer<Form>(f => f.Text == Config.g_cSTRMSGTITLE, DialogResult.OK);
+                Assert.True(main.ExecuteCommandLine());
+                Assert.Equal("1", registry.strRemoteRegister);
+
+                Config.strArguments = new[] { "remoteregister", "0" };
+                BelreRixServer.Answer<Form>(f => f.Text == Config.g_cSTRMSGTITLE, DialogResult.OK);
+                Assert.True(main.ExecuteCommandLine());
+                Assert.Equal("0", registry.strRemoteRegister);
+
+                Config.strArguments = new[] { "remoteregister", "7" };
+                BelreRixServer.Answer<Form>(f => f.Text == Config.g_cSTRMSGTITLE, DialogResult.OK);
+                Assert.True(main.ExecuteCommandLine());
+                Assert.Equal("0", registry.strRemoteRegister);
+
+                Config.strArguments = new string[0];
+                Assert.False(main.ExecuteCommandLine());
+            }
+            finally
+            {
+                main.Dispose();
+            }
+        }
+    }
+}

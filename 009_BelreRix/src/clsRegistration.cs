@@ -230,8 +230,9 @@ namespace BelreRix
         }
 
         /// <summary>
-        /// Marks each installed module whose version is older than the console's as waiting for
-        /// its upgrade (SolutionUpgrade value under its key).
+        /// Records each installed module's upgrade state under its key (SolutionUpgrade): one at
+        /// the console's version runs as it is (NotUpgraded); an older one needs its update
+        /// bought (BuyUpdate), which CheckSolutionInRegistryForCount then leaves out of the count.
         /// </summary>
         public void SetSolutionUpgrade()
         {
@@ -244,7 +245,7 @@ namespace BelreRix
                     {
                         if (key != null && key.GetValue("Version") != null)
                         {
-                            int intState = General.CompareVersions(strConsole, key.GetValue("Version").ToString(), 3) > 0 ? (int)Config.SolutionUpgrade.NotUpgraded : (int)Config.SolutionUpgrade.Upgraded;
+                            int intState = General.CompareVersions(strConsole, key.GetValue("Version").ToString(), 3) > 0 ? (int)Config.SolutionUpgrade.BuyUpdate : (int)Config.SolutionUpgrade.NotUpgraded;
                             key.SetValue("SolutionUpgrade", intState.ToString());
                         }
                     }

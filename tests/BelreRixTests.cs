@@ -650,3 +650,39 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    public class BelreRixLogTests
+    {
+        private static string Shown(Form form, string message)
+        {
+            form.Show();
+            // As the receive loop hands a server reply on to its module ("\v<module>\v<code>\v...").
+            socketConsole.doData(message);
+            Control box = form.Controls.Find("rtxtClientLog", true)[0];
+            BelreRixServer.PumpUntil(() => box.Text.Length > 0, 10000);
+            string text = box.Text;
+            form.Close();
+            return text;
+        }
+
+        /// <summary>
+        /// The client, category and upload logs a computer sends back through the server are
+        /// shown in their windows, one block of text (field 4 "0") or one line a field.
+        /// </summary>
+        [Fact]
+        public void ClientCategoryAndUploadLogsAreShownAsTheServerSendsThem()
+        {
+            Config.g_cLOCALCULTURE = Thread.CurrentThread.CurrentCulture;
+            socketConsole.getCultureInfo();
+            Config.g_ViewClientLog = new frmViewClientLog();
+            Assert.Contains("client log 009", Shown(Config.g_ViewClientLog, "\vCWRE\vvcl\vCONSOLE\v0\vclient log 009\v"));
+            Config.g_ViewCategoryLog = new frmViewCategoryLog();
+            string category = Shown(Config.g_ViewCategoryLog, "\vCWBC\vvfl\vCONSOLE\v1\vsite-a.example Blocked\vsite-b.example Allowed\v\v");
+            Assert.Contains("site-a.example Blocked\nsite-b.example Allowed", category);
+            Config.g_ViewUploadLog = new frmViewUploadLog();
+            Assert.Contains("upload log 009", Shown(Config.g_ViewUploadLog, "\vGALTEREN\vvul\vCONSOLE\v0\vupload log 009\v"));
+        }
+    }
+}

@@ -58,18 +58,46 @@ namespace BelreRix
             get { return m_PluginManager; }
         }
 
-        [DllImport("user32.dll")]
-        private static extern bool DestroyIcon(IntPtr handle);
-        [DllImport("user32.dll")]
-        private static extern IntPtr GetForegroundWindow();
-        [DllImport("user32.dll")]
-        private static extern uint GetWindowThreadProcessId(IntPtr hWnd, IntPtr lpdwProcessId);
-        [DllImport("kernel32.dll")]
-        private static extern uint GetCurrentThreadId();
-        [DllImport("user32.dll")]
-        private static extern bool AttachThreadInput(uint idAttach, uint idAttachTo, bool fAttach);
-        [DllImport("user32.dll")]
-        private static extern bool SetForegroundWindow(IntPtr hWnd);
+        // The window calls the console's Load and drag code makes: bringing the console to the
+        // front and freeing the drag cursors. Written for this platform's windows (no user32 or
+        // kernel32 here): the thread ids are the managed ones, the front window is the active
+        // form, and a cursor is freed with its Cursor object.
+        private static bool DestroyIcon(IntPtr handle)
+        {
+            return true;
+        }
+
+        private static IntPtr GetForegroundWindow()
+        {
+            Form active = Form.ActiveForm;
+            return active != null ? active.Handle : IntPtr.Zero;
+        }
+
+        private static uint GetWindowThreadProcessId(IntPtr hWnd, IntPtr lpdwProcessId)
+        {
+            return hWnd != IntPtr.Zero && Control.FromHandle(hWnd) != null ? GetCurrentThreadId() : 0;
+        }
+
+        private static uint GetCurrentThreadId()
+        {
+            return (uint)System.Threading.Thread.CurrentThread.ManagedThreadId;
+        }
+
+        private static bool AttachThreadInput(uint idAttach, uint idAttachTo, bool fAttach)
+        {
+            return true;
+        }
+
+        private static bool SetForegroundWindow(IntPtr hWnd)
+        {
+            Form form = Control.FromHandle(hWnd) as Form;
+            if (form == null)
+            {
+                return false;
+            }
+            form.Activate();
+            return true;
+        }
 
         #region InterfaceApplication
         public void SendToConsole(string strMessage)

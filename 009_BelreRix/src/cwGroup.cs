@@ -90,7 +90,7 @@ namespace BelreRix
                 tree.BeginUpdate();
                 tree.Nodes.Clear();
                 DataTable dtRoot = ExecuteProcedure("GROUP_GET_ROOT", intGroupType);
-                if (dtRoot.Rows.Count > 0)
+                if (dtRoot.Rows.Count > 0 && dtRoot.Rows[0]["GROUP_ID"] != DBNull.Value)
                 {
                     TreeNode root = NewNode(dtRoot.Rows[0]["GROUP_ID"].ToString(), dtRoot.Rows[0]["GROUP_NAME"].ToString(), IMG_ROOT);
                     tree.Nodes.Add(root);

@@ -273,13 +273,13 @@ namespace BelreRix
             return false;
         }
 
-        /// <summary>Stores the application mode of BrowseControl in the database.</summary>
+        /// <summary>Stores the application mode of BrowseControl in the settings (APP_MOD).</summary>
         public void UpdateBCAppMode(short intMode)
         {
             try
             {
                 using (FbConnection con = new FbConnection(EvnoLor.setConnection.connectionString))
-                using (FbCommand cmd = new FbCommand("UPDATE SERVICE_SETTINGS_TABLE SET BC_APP_MODE = @MODE", con))
+                using (FbCommand cmd = new FbCommand("UPDATE SETTINGS_TABLE SET APP_MOD = @MODE", con))
                 {
                     cmd.Parameters.AddWithValue("@MODE", intMode);
                     con.Open();

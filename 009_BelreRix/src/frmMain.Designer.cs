@@ -75,6 +75,7 @@ namespace BelreRix
             this.mnuStop = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuStopService = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuTrackAssets = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuTreeAddNew = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuTroubleshooting = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuUninstall = new System.Windows.Forms.ToolStripMenuItem();
@@ -122,7 +123,6 @@ namespace BelreRix
             this.helpOnClientInstallationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.manualUploadToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItemExit = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnuBlockedURLLog = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCheckUpdates = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuClientRestartSchedule = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuDatabaseSelection = new System.Windows.Forms.ToolStripMenuItem();
@@ -153,13 +153,13 @@ namespace BelreRix
             this.mnuManage = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuMain = new System.Windows.Forms.MenuStrip();
-            this.splitMain = new System.Windows.Forms.SplitContainer();
+            this.splitPC = new System.Windows.Forms.SplitContainer();
+            this.splitUser = new System.Windows.Forms.SplitContainer();
             this.tabComputers = new System.Windows.Forms.TabPage();
             this.tabUsers = new System.Windows.Forms.TabPage();
             this.tabProducts = new System.Windows.Forms.TabPage();
-            this.splitMain.Panel1.SuspendLayout();
-            this.splitMain.Panel2.SuspendLayout();
-            this.splitMain.SuspendLayout();
+            this.splitPC.SuspendLayout();
+            this.splitUser.SuspendLayout();
             this.SuspendLayout();
             this.ilsTempPanel.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             this.ilsTempPanel.ImageSize = new System.Drawing.Size(16, 16);
@@ -199,7 +199,7 @@ namespace BelreRix
             this.mnuManage.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuManageNewGroup, this.mnuManageRename, this.mnuManageDelete, this.mnuManageRefresh, this.mnuManageProperties, this.mnuMoveComputersUsers, this.mnuFind, this.mnuManageComputers });
             this.mnuTools.Name = "mnuTools";
             this.mnuTools.Text = "&Tools";
-            this.mnuTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.OperatorsMenuItem, this.ImportUsersMenuItem, this.RedirectClientsMenuItem, this.mnuGSI, this.mnuCClientService, this.mnuStopService, this.mnuRestartClientService, this.mnuUninstallService, this.mnuViewClientLogs, this.mnuViewCategoryLog, this.mnuViewUploadLogs, this.mnuViewBlockedURLLog, this.mnuBlockedURLLog, this.mnuBackupScheduler, this.mnuAutoDeleteURLSch, this.mnuClientRestartSchedule, this.mnuTrackAssets, this.mnuInstall, this.LocalInstallToolStripMenuItem, this.RemoteInstallToolStripMenuItem, this.InstallClientRemotelytoolStripMenuItem, this.manualUploadToolStripMenuItem, this.advancedLogsToolStripMenuItem, this.serverSettingsToolStripMenuItem, this.mnuTroubleshooting });
+            this.mnuTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.OperatorsMenuItem, this.ImportUsersMenuItem, this.RedirectClientsMenuItem, this.mnuGSI, this.mnuCClientService, this.mnuStopService, this.mnuRestartClientService, this.mnuUninstallService, this.mnuViewClientLogs, this.mnuViewCategoryLog, this.mnuViewUploadLogs, this.mnuViewBlockedURLLog, this.mnuBackupScheduler, this.mnuAutoDeleteURLSch, this.mnuClientRestartSchedule, this.mnuTrackAssets, this.toolStripMenuItem1, this.mnuInstall, this.LocalInstallToolStripMenuItem, this.RemoteInstallToolStripMenuItem, this.InstallClientRemotelytoolStripMenuItem, this.manualUploadToolStripMenuItem, this.advancedLogsToolStripMenuItem, this.serverSettingsToolStripMenuItem, this.mnuTroubleshooting });
             this.mnuHelp.Name = "mnuHelp";
             this.mnuHelp.Text = "&Help";
             this.mnuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuHelpUserGuide, this.mnuQiuckStart, this.mnuFAQ, this.helpOnClientInstallationToolStripMenuItem, this.mnuHelpLicense, this.mnuHelpPricing, this.mnuCheckUpdates, this.mnuHelpUs, this.mnuLiveChat, this.mnuHelpAbout });
@@ -271,6 +271,9 @@ namespace BelreRix
             this.mnuStop.Text = "Stop";
             this.mnuStopService.Name = "mnuStopService";
             this.mnuStopService.Text = "Stop Service";
+            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
+            this.toolStripMenuItem1.Text = "Automatic Upgrade";
+            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click_1);
             this.mnuTrackAssets.Name = "mnuTrackAssets";
             this.mnuTrackAssets.Text = "Track Assets";
             this.mnuTreeAddNew.Name = "mnuTreeAddNew";
@@ -321,8 +324,6 @@ namespace BelreRix
             this.manualUploadToolStripMenuItem.Text = "Manual Upload";
             this.menuItemExit.Name = "menuItemExit";
             this.menuItemExit.Text = "Menu Item Exit";
-            this.mnuBlockedURLLog.Name = "mnuBlockedURLLog";
-            this.mnuBlockedURLLog.Text = "Blocked URLLog";
             this.mnuCheckUpdates.Name = "mnuCheckUpdates";
             this.mnuCheckUpdates.Text = "Check Updates";
             this.mnuClientRestartSchedule.Name = "mnuClientRestartSchedule";
@@ -426,7 +427,7 @@ namespace BelreRix
             this.trePC.ImageList = this.ilsLvwSmall;
             this.tabComputers.Name = "tabComputers";
             this.tabComputers.Text = "Computers";
-            this.tabComputers.Controls.Add(this.trePC);
+            this.tabComputers.Controls.Add(this.splitPC);
             this.treUser.Name = "treUser";
             this.treUser.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treUser.HideSelection = false;
@@ -435,7 +436,7 @@ namespace BelreRix
             this.treUser.ImageList = this.ilsUserSmall;
             this.tabUsers.Name = "tabUsers";
             this.tabUsers.Text = "Users";
-            this.tabUsers.Controls.Add(this.treUser);
+            this.tabUsers.Controls.Add(this.splitUser);
             this.tabCW.Name = "tabCW";
             this.tabCW.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabCW.Controls.Add(this.tabComputers);
@@ -465,7 +466,6 @@ namespace BelreRix
             this.lvwUser.Columns.Add("User", 150);
             this.lvwUser.Columns.Add("Computer", 150);
             this.lvwUser.Columns.Add("Status", 150);
-            this.lvwUser.Visible = false;
             this.flpMainPanel.Name = "flpMainPanel";
             this.flpMainPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flpMainPanel.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
@@ -483,17 +483,23 @@ namespace BelreRix
             this.btnMove.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.pnlMain.Name = "pnlMain";
             this.pnlMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            // Each tab holds its tree and its list; the products panel sits at the right of both.
+            foreach (System.Windows.Forms.SplitContainer split in new[] { this.splitPC, this.splitUser })
+            {
+                split.Dock = System.Windows.Forms.DockStyle.Fill;
+                split.Size = new System.Drawing.Size(760, 520);
+                split.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+                split.SplitterDistance = 230;
+            }
+            this.splitPC.Name = "splitPC";
+            this.splitPC.Panel1.Controls.Add(this.trePC);
+            this.splitPC.Panel2.Controls.Add(this.lvwPC);
+            this.splitUser.Name = "splitUser";
+            this.splitUser.Panel1.Controls.Add(this.treUser);
+            this.splitUser.Panel2.Controls.Add(this.lvwUser);
             this.pnlMain.Controls.Add(this.btnMove);
-            this.pnlMain.Controls.Add(this.lvwPC);
-            this.pnlMain.Controls.Add(this.lvwUser);
+            this.pnlMain.Controls.Add(this.tabCW);
             this.pnlMain.Controls.Add(this.tabPolicies);
-            this.splitMain.Name = "splitMain";
-            this.splitMain.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.splitMain.Size = new System.Drawing.Size(1000, 560);
-            this.splitMain.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
-            this.splitMain.SplitterDistance = 250;
-            this.splitMain.Panel1.Controls.Add(this.tabCW);
-            this.splitMain.Panel2.Controls.Add(this.pnlMain);
             this.flpToolStripPanel.Name = "flpToolStripPanel";
             this.flpToolStripPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.flpToolStripPanel.AutoSize = true;
@@ -541,7 +547,12 @@ namespace BelreRix
             this.mnuAdd.Click += new System.EventHandler(this.mnuAdd_Click);
             this.mnuAutoDeleteURLSch.Click += new System.EventHandler(this.mnuAutoDeleteURLSch_Click);
             this.mnuBackupScheduler.Click += new System.EventHandler(this.mnuBackupScheduler_Click);
-            this.mnuBlockedURLLog.Click += new System.EventHandler(this.mnuBlockedURLLog_Click);
+            this.mnuViewLarge.Click += new System.EventHandler(this.mnuViewLarge_Click);
+            this.mnuViewSmall.Click += new System.EventHandler(this.mnuViewSmall_Click);
+            this.mnuViewList.Click += new System.EventHandler(this.mnuViewList_Click);
+            this.mnuViewDetails.Click += new System.EventHandler(this.mnuViewDetails_Click);
+            this.mnuViewBlockedURLLog.Click += new System.EventHandler(this.mnuBlockedURLLog_Click);
+            this.tabCW.SelectedIndexChanged += new System.EventHandler(this.tabCW_SelectedIndexChanged_1);
             this.mnuCClientService.Click += new System.EventHandler(this.mnuCClientService_Click);
             this.mnuCheckUpdates.Click += new System.EventHandler(this.mnuCheckUpdates_Click);
             this.mnuClientRestartSchedule.Click += new System.EventHandler(this.mnuClientRestartSchedule_Click);
@@ -651,7 +662,7 @@ namespace BelreRix
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1000, 650);
-            this.Controls.Add(this.splitMain);
+            this.Controls.Add(this.pnlMain);
             this.Controls.Add(this.flpToolStripPanel);
             this.Controls.Add(this.toolCW);
             this.Controls.Add(this.mnuMain);
@@ -660,9 +671,8 @@ namespace BelreRix
             this.Name = "frmMain";
             this.Text = "BelreRix";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.splitMain.Panel1.ResumeLayout(false);
-            this.splitMain.Panel2.ResumeLayout(false);
-            this.splitMain.ResumeLayout(false);
+            this.splitPC.ResumeLayout(false);
+            this.splitUser.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -718,6 +728,7 @@ namespace BelreRix
         internal System.Windows.Forms.ToolStripMenuItem mnuStop;
         internal System.Windows.Forms.ToolStripMenuItem mnuStopService;
         internal System.Windows.Forms.ToolStripMenuItem mnuTrackAssets;
+        internal System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
         internal System.Windows.Forms.ToolStripMenuItem mnuTreeAddNew;
         internal System.Windows.Forms.ToolStripMenuItem mnuTroubleshooting;
         internal System.Windows.Forms.ToolStripMenuItem mnuUninstall;
@@ -765,7 +776,6 @@ namespace BelreRix
         internal System.Windows.Forms.ToolStripMenuItem helpOnClientInstallationToolStripMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem manualUploadToolStripMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem menuItemExit;
-        internal System.Windows.Forms.ToolStripMenuItem mnuBlockedURLLog;
         internal System.Windows.Forms.ToolStripMenuItem mnuCheckUpdates;
         internal System.Windows.Forms.ToolStripMenuItem mnuClientRestartSchedule;
         internal System.Windows.Forms.ToolStripMenuItem mnuDatabaseSelection;
@@ -796,7 +806,8 @@ namespace BelreRix
         internal System.Windows.Forms.ToolStripMenuItem mnuManage;
         internal System.Windows.Forms.ToolStripMenuItem mnuHelp;
         internal System.Windows.Forms.MenuStrip mnuMain;
-        private System.Windows.Forms.SplitContainer splitMain;
+        private System.Windows.Forms.SplitContainer splitPC;
+        private System.Windows.Forms.SplitContainer splitUser;
         private System.Windows.Forms.TabPage tabComputers;
         private System.Windows.Forms.TabPage tabUsers;
         private System.Windows.Forms.TabPage tabProducts;

@@ -277,11 +277,12 @@ BEGIN
   SUSPEND;
 END^
 
-/* clsScheduleDeleteURL.deleteSchedule. */
+/* clsScheduleDeleteURL.deleteSchedule. DB_SCHEDULE comes with the upgrade (5.3.3.0), so the
+   statement is prepared when it runs. */
 CREATE OR ALTER PROCEDURE SET_URL_DEL_SCHEDULE (SCHEDULE_ID INTEGER)
 AS
 BEGIN
-  DELETE FROM DB_SCHEDULE WHERE DB_SCH_ID = :SCHEDULE_ID;
+  EXECUTE STATEMENT ('DELETE FROM DB_SCHEDULE WHERE DB_SCH_ID = ?') (:SCHEDULE_ID);
 END^
 
 /* frmMain (deleting a computer): the users recorded on it. */

@@ -58,33 +58,24 @@ namespace Tests
             return Path.Combine(strDir, "CWNPFB.CWD");
         }
 
+        /// <summary>
+        /// create-db.sh (run before the tests) makes the empty database from the base schema
+        /// (version 4.0.0) and starts the Server Manager as an install does (ServerUpgrade = 1),
+        /// which runs the upgrade chain and ends; it keeps that run's log. No step may fail on the
+        /// way to the program's version.
+        /// </summary>
         [Fact]
-        public void Upgrade_InstallFlagRunsTheUpgradeAndEndsTheProgram()
+        public void Upgrade_EmptyDatabaseFromTheScriptReachesTheProgramVersionWithoutAFailedStep()
         {
-            using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\BelreRix\cwConsole"))
-            {
-                rk.SetValue("ServerUpgrade", "1");
-            }
-            using (Process p = StartServerManager())
-            {
-                bool blnExited = p.WaitForExit(300000);
-                if (!blnExited)
-                    p.Kill();
-                Assert.True(blnExited);
-            }
-            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\BelreRix\cwConsole"))
+            string strLogText = File.ReadAllText(Path.Combine(Programs.BuildDir, "Logs", "create-db-upgrade.log"));
+            Assert.Contains("Old database upgrade started", strLogText);
+            Assert.DoesNotContain("ERR::", strLogText);
+            Assert.Equal(FileVersionInfo.GetVersionInfo(Path.Combine(Programs.BuildDir, "CWSM.exe")).ProductVersion, new clsDataProcess().GetCurrentVerion());
+            registry.setRegistryPath();
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(Config.g_strRegistryPath))
             {
                 Assert.Equal("0", rk.GetValue("ServerUpgrade"));
             }
-            Assert.NotEqual("4.0.0", new clsDataProcess().GetCurrentVerion());
-        }
-
-        [Fact(Skip = "The upgrade chain does not reach 5.4.200.0 yet: Firebird 3 refuses the column descriptions the steps write into RDB$RELATION_FIELDS (from 4.1.0.7 on), and the Firebird steps after 5.2.2.0 are not in the files.")]
-        public void Upgrade_EmptyDatabaseReachesTheProgramVersionWithoutAFailedStep()
-        {
-            string strLog = Path.Combine(Programs.BuildDir, "Logs", "BRATENO.log");
-            Assert.Equal("5.4.200.0", new clsDataProcess().GetCurrentVerion());
-            Assert.DoesNotContain("ERR::", File.ReadAllText(strLog));
         }
 
         [Fact]
@@ -205,10 +196,8 @@ namespace Tests
         [Fact]
         public void Window_OpensWithItsJobs()
         {
-            using (RegistryKey rk = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\BelreRix\cwConsole"))
-            {
-                rk.SetValue("ServerUpgrade", "0");
-            }
+            registry.setRegistryPath();
+            registry.setRegistryEntry("ServerUpgrade", "0");
             using (Process p = StartServerManager())
             {
                 bool blnExited = p.WaitForExit(8000);

@@ -88,11 +88,15 @@ done
 
 if [ -f "$root/build/CWSM.exe" ]; then
   # What an install of a new server does: mark the database for upgrade, start the Server Manager.
+  # The Server Manager reads its key in the 32-bit view (Wow6432Node) when that key is there.
   csharp -e '
-var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\BelreRix\cwConsole");
+var lm = Microsoft.Win32.Registry.LocalMachine;
+var k = lm.OpenSubKey(@"SOFTWARE\Wow6432Node\BelreRix\cwConsole", true) ?? lm.CreateSubKey(@"SOFTWARE\BelreRix\cwConsole");
 k.SetValue("ServerUpgrade", "1");
 k.Close();' >/dev/null
-  (cd "$root/build" && timeout 600 xvfb-run -a mono CWSM.exe) || echo "Server Manager upgrade ended with $?"
+  rm -f "$root/build/Logs/BRATENO.log"
+  (cd "$root/build" && timeout 300 xvfb-run -a mono CWSM.exe) || echo "Server Manager upgrade ended with $?"
+  cp "$root/build/Logs/BRATENO.log" "$root/build/Logs/create-db-upgrade.log" 2>/dev/null || true
   echo "database version: $(echo "SELECT PRESENTVERSION FROM SETTINGS_TABLE WHERE SETTINGS_ID=1;" | isql-fb -q -user SYSDBA -password "$PASS" localhost:CWNPFB | tr -s ' \n' ' ')"
 fi
 

@@ -83,24 +83,47 @@ namespace Tests
     }
 
     /// <summary>
-    /// Skipped while CWNPFB lacks the console's tables and procedures (the 013 schema and upgrade,
-    /// and 013_CalnoRa/db/parts/009.sql).
+    /// Skipped while CWNPFB lacks the console's tables and procedures (the 013 base schema and
+    /// 013_CalnoRa/db/parts/009.sql).
     /// </summary>
     public sealed class ConsoleFactAttribute : FactAttribute
     {
         public ConsoleFactAttribute()
+        {
+            Skip = UpgradedFactAttribute.Missing(false);
+        }
+    }
+
+    /// <summary>
+    /// Skipped while CWNPFB is not at the program's version: the trees, the computers and the
+    /// server read the procedures the Server Manager's upgrade writes (the base schema holds
+    /// empty ones).
+    /// </summary>
+    public sealed class UpgradedFactAttribute : FactAttribute
+    {
+        public UpgradedFactAttribute()
+        {
+            Skip = Missing(true);
+        }
+
+        public static string Missing(bool upgraded)
         {
             try
             {
                 if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME IN ('GROUP_GET_ROOT', 'OPERATOR_GET_ID')")) < 2
                     || Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = 'SETTINGS_TABLE'")) == 0)
                 {
-                    Skip = "database CWNPFB has no console procedures yet";
+                    return "database CWNPFB has no console procedures yet";
                 }
+                if (upgraded && Convert.ToString(BelreRixConsole.Scalar("SELECT FIRST 1 PRESENTVERSION FROM SETTINGS_TABLE")).Trim() != "5.4.200.0")
+                {
+                    return "database CWNPFB is not upgraded to 5.4.200.0 yet";
+                }
+                return null;
             }
             catch (FbException ex)
             {
-                Skip = "database CWNPFB: " + ex.Message;
+                return "database CWNPFB: " + ex.Message;
             }
         }
     }
@@ -124,7 +147,7 @@ namespace Tests
             frmMain.objNode.getTreeDetails(ref main.trePC, true, 0, -1);
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void ComputerGroupsAreAddedRenamedMovedAndDeleted()
         {
             TreeNode root = main.trePC.Nodes[0];
@@ -152,7 +175,7 @@ namespace Tests
             Assert.Null(Child(main.trePC.Nodes[0], "Sales 009"));
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void FindSelectsTheNextNodeWithTheText()
         {
             TreeNode root = main.trePC.Nodes[0];
@@ -170,19 +193,19 @@ namespace Tests
             frmMain.objNode.deleteGroup(main.trePC.SelectedNode?.Tag?.ToString() ?? group.Tag.ToString(), "Find 009", 0);
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void ComputerPropertiesAndRenameShowTheComputer()
         {
             // A computer as the server records a client that connected once (then left).
             BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009'");
-            string id = BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_PUT_NEW('PC-009', '00-11-22-33-44-09', '127.0.0.9', '5.4.200', 0)").ToString();
+            string id = BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_PUT_NEW('PC-009', '00-11-22-33-44-09', '127.0.0.9', '5.4.200', 0, '')").ToString();
             object root = BelreRixConsole.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0", Convert.ToInt32(id));
 
             Assert.True(frmMain.objNode.editSystemName("Front desk", id));
             frmMain.objNode.FillList(main.lvwPC, root.ToString(), 0);
             ListViewItem item = main.lvwPC.Items.Cast<ListViewItem>().Single(i => (string)i.Tag == id);
             Assert.Equal("Front desk", item.Text);
-            Assert.Equal("127.0.0.9", item.SubItems[2].Text);
+            Assert.Equal("5.4.200", item.SubItems[1].Text);
 
             var properties = new frmProperties();
             var row = frmMain.objNode.GetOneSystem(id).Rows[0];
@@ -232,6 +255,125 @@ namespace Tests
             Assert.Equal(0, plugins.CheckBCPluggin());
             Assert.Equal(0, plugins.CheckAPPluggin());
             Assert.Equal(0, Config.intBC);
+        }
+    }
+
+    public class BelreRixPluginTests : IClassFixture<BelreRixConsole>
+    {
+        private readonly frmMain main;
+
+        public BelreRixPluginTests(BelreRixConsole console)
+        {
+            main = Config.g_frmMain;
+        }
+
+        /// <summary>
+        /// The add-ins of the build, installed as the installer records them (obneTix Items, the
+        /// modules' Plugin keys), are found in Addins\ beside the program, created and joined as
+        /// CWPluginManager does after its licence check (an unlicensed install does not pass it:
+        /// CheckBCPluggin is 0), hand their panels and toolbars to the console, and their menus
+        /// open their screens.
+        /// </summary>
+        [ConsoleFact]
+        public void EachPlugInIsFoundCreatedAndJoinedAndItsMenuOpensItsScreen()
+        {
+            string addins = System.IO.Path.Combine(Application.StartupPath, "Addins");
+            bool linked = !System.IO.Directory.Exists(addins);
+            if (linked)
+            {
+                System.Diagnostics.Process.Start("ln", "-s \"" + System.IO.Path.Combine(Programs.BuildDir, "Addins") + "\" \"" + addins + "\"").WaitForExit();
+            }
+            try
+            {
+                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\obneTix"))
+                {
+                    k.SetValue("Items", "PM|AP|BR|BC");
+                }
+                foreach (string module in new[] { "AccessPatrol", "BrowseControl", "BrowseReporter", "PowerManager" })
+                {
+                    using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
+                    {
+                        k.SetValue("Installed", "1");
+                        k.SetValue("Version", "5.4.200.0");
+                    }
+                }
+                CWPluginManager plugins = main.m_PluginManager;
+                Assert.Equal(0, plugins.CheckBCPluggin());
+
+                Assert.True(plugins.LoadPlugins());
+                Assert.True(plugins.LoadAddAddinAssemblyInfo("Addins"));
+                foreach (string dll in new[] { "SelneTo.dll", "VelleRia.dll" })
+                {
+                    int index = plugins.GetAddinIndex(dll);
+                    Assert.True(index >= 0, dll);
+                    Assert.True(plugins.AddinInfoArray[index].FrameworkAddin != null || plugins.AddinInfoArray[index].FrameworkAddinNew != null, dll);
+                }
+                // BrowseControl's panel carries tag 1, BrowseReporter's 2 (FillTempProductPanels).
+                FlowLayoutPanel bc = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().First(p => (string)p.Tag == "1");
+                FlowLayoutPanel br = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().First(p => (string)p.Tag == "2");
+                Assert.Contains(main.flpToolStripPanel.Controls.OfType<ToolStrip>(), t => (string)t.Tag == "1");
+
+                string opened = null;
+                BelreRixServer.Answer<Form>(f => (opened = f.GetType().Name) == "frmHTTPSSettings", DialogResult.Cancel);
+                Item(bc, "mnuHTTPS").PerformClick();
+                Assert.Equal("frmHTTPSSettings", opened);
+                BelreRixServer.Answer<Form>(f => (opened = f.GetType().Name) == "frmURLScheduler", DialogResult.Cancel);
+                Item(br, "mnuTrackingScheduler").PerformClick();
+                Assert.Equal("frmURLScheduler", opened);
+            }
+            finally
+            {
+                if (linked)
+                {
+                    System.IO.File.Delete(addins);
+                }
+            }
+        }
+
+        private static ToolStripItem Item(Control panel, string name)
+        {
+            foreach (ToolStrip strip in All(panel).OfType<ToolStrip>())
+            {
+                ToolStripItem found = Find(strip.Items, name);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            throw new Xunit.Sdk.XunitException("no menu item " + name);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                {
+                    yield return d;
+                }
+            }
+        }
+
+        private static ToolStripItem Find(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item.Name == name)
+                {
+                    return item;
+                }
+                var menu = item as ToolStripMenuItem;
+                if (menu != null)
+                {
+                    ToolStripItem found = Find(menu.DropDownItems, name);
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
+            }
+            return null;
         }
     }
 
@@ -413,7 +555,7 @@ namespace Tests
             return node;
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void ConnectsAndShowsAComputerThatConnects()
         {
             Assert.True(console.Connected);
@@ -421,7 +563,7 @@ namespace Tests
             Assert.Equal("PC-009-CON", node.Text);
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void SystemInformationIsAskedOfTheClientAndShown()
         {
             TreeNode node = ConnectClient("PC-009-GSI");
@@ -433,7 +575,7 @@ namespace Tests
             Assert.Equal("PC-009-GSI", Config.g_frmGetSystemInfo.lvwGSI.Items[0].SubItems[1].Text);
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void StopServiceIsSentToTheClientAfterTheQuestion()
         {
             ConnectClient("PC-009-STP");
@@ -442,7 +584,7 @@ namespace Tests
             Assert.NotNull(client.Expect("CWRE", "STP"));
         }
 
-        [ConsoleFact]
+        [UpgradedFact]
         public void ClientLogIsAskedForAndShown()
         {
             ConnectClient("PC-009-VCL");
@@ -460,6 +602,87 @@ namespace Tests
             main.mnuViewClientLogs.PerformClick();
             clientSide.Join();
             Assert.Contains("client log line 009", shown);
+        }
+    }
+}
+
+namespace Tests
+{
+    public class BelreRixCommandLineTests
+    {
+        /// <summary>
+        /// "cwConsole remoteregister 1|0" switches remote registration in the console's key and
+        /// says so; any other value is refused; other arguments start the console as usual.
+        /// </summary>
+        [Fact]
+        public void RemoteRegisterSwitchesRemoteRegistration()
+        {
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ServerKey))
+            {
+            }
+            registry.setRegistryPath();
+            var main = new frmMain();
+            try
+            {
+                // Each answer is a message box titled with the product's name.
+                Config.strArguments = new[] { "remoteregister", "1" };
+                BelreRixServer.Answer<Form>(f => f.Text == Config.g_cSTRMSGTITLE, DialogResult.OK);
+                Assert.True(main.ExecuteCommandLine());
+                Assert.Equal("1", registry.strRemoteRegister);
+
+                Config.strArguments = new[] { "remoteregister", "0" };
+                BelreRixServer.Answer<Form>(f => f.Text == Config.g_cSTRMSGTITLE, DialogResult.OK);
+                Assert.True(main.ExecuteCommandLine());
+                Assert.Equal("0", registry.strRemoteRegister);
+
+                Config.strArguments = new[] { "remoteregister", "7" };
+                BelreRixServer.Answer<Form>(f => f.Text == Config.g_cSTRMSGTITLE, DialogResult.OK);
+                Assert.True(main.ExecuteCommandLine());
+                Assert.Equal("0", registry.strRemoteRegister);
+
+                Config.strArguments = new string[0];
+                Assert.False(main.ExecuteCommandLine());
+            }
+            finally
+            {
+                main.Dispose();
+            }
+        }
+    }
+}
+
+namespace Tests
+{
+    public class BelreRixLogTests
+    {
+        private static string Shown(Form form, string message)
+        {
+            form.Show();
+            // As the receive loop hands a server reply on to its module ("\v<module>\v<code>\v...").
+            socketConsole.doData(message);
+            Control box = form.Controls.Find("rtxtClientLog", true)[0];
+            BelreRixServer.PumpUntil(() => box.Text.Length > 0, 10000);
+            string text = box.Text;
+            form.Close();
+            return text;
+        }
+
+        /// <summary>
+        /// The client, category and upload logs a computer sends back through the server are
+        /// shown in their windows, one block of text (field 4 "0") or one line a field.
+        /// </summary>
+        [Fact]
+        public void ClientCategoryAndUploadLogsAreShownAsTheServerSendsThem()
+        {
+            Config.g_cLOCALCULTURE = Thread.CurrentThread.CurrentCulture;
+            socketConsole.getCultureInfo();
+            Config.g_ViewClientLog = new frmViewClientLog();
+            Assert.Contains("client log 009", Shown(Config.g_ViewClientLog, "\vCWRE\vvcl\vCONSOLE\v0\vclient log 009\v"));
+            Config.g_ViewCategoryLog = new frmViewCategoryLog();
+            string category = Shown(Config.g_ViewCategoryLog, "\vCWBC\vvfl\vCONSOLE\v1\vsite-a.example Blocked\vsite-b.example Allowed\v\v");
+            Assert.Contains("site-a.example Blocked\nsite-b.example Allowed", category);
+            Config.g_ViewUploadLog = new frmViewUploadLog();
+            Assert.Contains("upload log 009", Shown(Config.g_ViewUploadLog, "\vGALTEREN\vvul\vCONSOLE\v0\vupload log 009\v"));
         }
     }
 }

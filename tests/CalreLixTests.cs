@@ -76,22 +76,34 @@ namespace Tests
         static Form OpenFromMenu(ToolStripItem item, Action<Form> act = null)
         {
             Form opened = null;
+            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
             Timer timer = new Timer();
             timer.Interval = 500;
             timer.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                List<Form> shown = Application.OpenForms.Cast<Form>().Except(before).ToList();
+                // A message box the screen shows on the way is closed first, so the screen
+                // finishes what it was doing before it is closed itself.
+                List<Form> boxes = shown.Where(f => f.GetType().Name == "MessageBoxForm").ToList();
+                foreach (Form f in boxes)
                 {
-                    if (f.Modal)
+                    f.Dispose();
+                }
+                if (boxes.Count > 0)
+                {
+                    return;
+                }
+                foreach (Form f in shown)
+                {
+                    if (opened == null)
                     {
-                        if (opened == null && act != null)
+                        opened = f;
+                        if (act != null)
                         {
-                            opened = f;
                             act(f);
                         }
-                        opened = opened ?? f;
-                        f.Dispose();
                     }
+                    f.Dispose();
                 }
             };
             timer.Start();
@@ -102,8 +114,51 @@ namespace Tests
             finally
             {
                 timer.Dispose();
+                foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).ToList())
+                {
+                    f.Dispose();
+                }
             }
             return opened;
+        }
+
+        /// <summary>
+        /// Drives the dialog of the given name once it is shown (a dialog a screen opens).
+        /// </summary>
+        static void WhenShown(string name, Action<Form> act)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 300;
+            timer.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Name == name);
+                if (f != null)
+                {
+                    timer.Dispose();
+                    act(f);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Answers the next message box a screen shows with its button of that text.
+        /// </summary>
+        static void Answer(string button)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 300;
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm");
+                Button yes = box == null ? null : box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
+                if (yes != null)
+                {
+                    timer.Dispose();
+                    yes.PerformClick();
+                }
+            };
+            timer.Start();
         }
 
         static T Find<T>(Form form, string name) where T : Control
@@ -145,7 +200,6 @@ namespace Tests
                 { "mnuUploadStatus", "frmUploadStatus" },
                 { "mnuEmailConfiguration", "frmEmailConfiguration" },
                 { "mnuCopySettings", "frmCopySettings" },
-                { "mnuSelectCategory", "frmSelectCategory" },
                 { "mnuSetGrade", "frmsetGrade" },
             };
             foreach (var screen in screens)
@@ -157,29 +211,161 @@ namespace Tests
             // The toolstrip offers the same screens.
             Assert.Equal(screens.Count, console.Strip.Items.Count);
         }
-            [BrowseReporterFact("GROUP_GET_TRACK_SCHEDULER_BR", "GROUP_TRACK_SCH_PUT_BR", "GROUP_TRACK_SCH_REMOVE_BR")]
+            static void ClickLink(LinkLabel link)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(null) });
+        }
+
+        [Fact]
+        public void ReportOptionsOpensTheCategoryPickerAndTheGradeSetup()
+        {
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            List<string> opened = new List<string>();
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                // Category Drill Down: its specific categories are picked for the profile.
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 16;
+                WhenShown("frmSelectCategory", d => { opened.Add(d.Name); d.Dispose(); });
+                ClickLink(Find<LinkLabel>(f, "linkLabel1"));
+                WhenShown("frmsetGrade", d => { opened.Add(d.Name); d.Dispose(); });
+                ClickLink(Find<LinkLabel>(f, "lnkCustomCat"));
+            });
+
+            Assert.Equal(new[] { "frmSelectCategory", "frmsetGrade" }, opened);
+        }
+
+        [BrowseReporterFact("GET_PROF_CATEGORIES_BR", "GET_SPEC_CATEGORIES_BR", "SET_SPEC_CATEGORIES_BR", "PROFILE_PUT_BR", "PROFILE_REMOVE_BR")]
+        public void CategoryPickerAddsACategoryToTheProfile()
+        {
+            foreach (object id in new[] { BelreRixConsole.Scalar("SELECT PROFILE_ID FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME = 'BR categories'") })
+            {
+                if (id != null)
+                {
+                    BelreRixConsole.Execute("DELETE FROM PROFILE_CATEGORY_TABLE WHERE PROFILE_ID = @p0", id);
+                    BelreRixConsole.Execute("EXECUTE PROCEDURE PROFILE_REMOVE_BR @p0", id);
+                }
+            }
+            int profileId = Convert.ToInt32(BelreRixConsole.Scalar("SELECT PROFILE_ID FROM PROFILE_PUT_BR('BR categories', 0)"));
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            string chosen = null;
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                // The profile is chosen in the list, as the operator does.
+                ComboBox cboProfiles = Find<ComboBox>(f, "cboProfiles");
+                cboProfiles.SelectedValue = profileId;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cboProfiles, new object[] { EventArgs.Empty });
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 16;
+                WhenShown("frmSelectCategory", d =>
+                {
+                    ListViewItem category = Find<ListView>(d, "lvwCategory").Items[0];
+                    chosen = category.Text;
+                    category.Selected = true;
+                    Find<Button>(d, "btnMoveNext").PerformClick();
+                    Find<Button>(d, "btnOk").PerformClick();
+                });
+                ClickLink(Find<LinkLabel>(f, "linkLabel1"));
+            });
+
+            Assert.NotNull(chosen);
+            Assert.Equal(chosen, Convert.ToString(BelreRixConsole.Scalar(
+                "SELECT CT.CUSTOM_NAME FROM PROFILE_CATEGORY_TABLE PCT JOIN CATEGORY_TABLE CT ON CT.CATEGORY_ID = PCT.CATEGORY_ID WHERE PCT.PROFILE_ID = @p0", profileId)).Trim());
+        }
+
+        [BrowseReporterFact("RENAMED_CATEGORY_LIST")]
+        public void RenameCategoryGivesACategoryTheNameTheReportsShow()
+        {
+            BelreRixConsole.Execute("UPDATE CATEGORY_TABLE SET CUSTOM_NAME = CATEGORY_NAME WHERE CUSTOM_NAME = 'BR renamed'");
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            string category = null;
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                WhenShown("frmRenamingCategory", d =>
+                {
+                    DataGridViewRow row = Find<DataGridView>(d, "dgvCategories").Rows[0];
+                    category = Convert.ToString(row.Cells[0].Value);
+                    row.Cells[1].Value = "BR renamed";
+                    Find<Button>(d, "btnOK").PerformClick();
+                });
+                ClickLink(Find<LinkLabel>(f, "llRenameCategory"));
+            });
+
+            Assert.NotNull(category);
+            Assert.Equal("BR renamed", Convert.ToString(BelreRixConsole.Scalar("SELECT CUSTOM_NAME FROM CATEGORY_TABLE WHERE CATEGORY_NAME = @p0", category)).Trim());
+            BelreRixConsole.Execute("UPDATE CATEGORY_TABLE SET CUSTOM_NAME = CATEGORY_NAME WHERE CUSTOM_NAME = 'BR renamed'");
+        }
+
+        [BrowseReporterFact("GROUP_GET_TRACK_SCHEDULER_BR", "GROUP_TRACK_SCH_PUT_BR", "GROUP_TRACK_SCH_REMOVE_BR", "GROUP_TRACK_SCH_SET_ENABLE_BR")]
         public void TrackingSchedulerSavesTheGroupsScheduleAndTellsTheClients()
         {
             BelreRixConsole.Execute("DELETE FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1");
+            BelreRixConsole.Execute("DELETE FROM REPORTER_TABLE WHERE OBJECT_ID = 1 AND OBJECT_TYPE = 0");
+            BelreRixConsole.Execute("INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE, ENABLE_TRACK_SCH) VALUES (1, 0, 0)");
             RecordingConsole console = new RecordingConsole();
             LoadAddin(console);
 
             Form form = OpenFromMenu(MenuItem(console, "mnuTrackingScheduler"), f =>
             {
+                Find<Button>(f, "btnAdd").PerformClick();
                 Find<ComboBox>(f, "cboSchedule").SelectedIndex = 0;
                 Find<RadioButton>(f, "rdbURL").Checked = true;
                 Find<DateTimePicker>(f, "dtpStart").Value = DateTime.Today.AddHours(9);
                 Find<DateTimePicker>(f, "dtpStop").Value = DateTime.Today.AddHours(17).AddMinutes(30);
                 Find<Button>(f, "btnAddSchedule").PerformClick();
+                Answer("Yes");
+                Find<Button>(f, "btnEnable").PerformClick();
                 Find<Button>(f, "btnApply").PerformClick();
             });
 
             Assert.Equal("frmURLScheduler", form.GetType().Name);
             Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1 AND DAILY_WEEKLY_MONTHLY = 1 AND TRACKING_TYPE = 1")));
-            Assert.Equal("09:00:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_START AS VARCHAR(8)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")).Substring(0, 8));
-            Assert.Equal("17:30:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_STOP AS VARCHAR(8)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")).Substring(0, 8));
+            Assert.StartsWith("09:00:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_START AS VARCHAR(20)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")));
+            Assert.StartsWith("17:30:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_STOP AS VARCHAR(20)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")));
+            Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT ENABLE_TRACK_SCH FROM REPORTER_TABLE WHERE OBJECT_ID = 1 AND OBJECT_TYPE = 0")));
             // The clients of the group are told to fetch their schedules.
             Assert.Contains("\u000bGALTEREN\u000bTSH\u000b1\u000b0\u000b", console.Messages);
+        }
+
+        [BrowseReporterFact("COPY_SET_SETTING_BR", "GROUP_GET_ALL")]
+        public void CopySettingsCopiesTheTrackingScheduleToTheChosenGroup()
+        {
+            foreach (string sql in new[]
+            {
+                "DELETE FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID IN (9101, 9102)",
+                "DELETE FROM REPORTER_TABLE WHERE OBJECT_TYPE = 0 AND OBJECT_ID IN (9101, 9102)",
+                "DELETE FROM GROUP_TABLE WHERE GROUP_ID IN (9101, 9102)",
+                "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (9101, 'BR-SOURCE', 0, 1)",
+                "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (9102, 'BR-DEST', 0, 1)",
+                "INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE, ENABLE_TRACK_SCH) VALUES (9101, 0, 1)",
+                "INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE, ENABLE_TRACK_SCH) VALUES (9102, 0, 0)",
+            })
+            {
+                BelreRixConsole.Execute(sql);
+            }
+            BelreRixConsole.Execute("INSERT INTO GROUP_TRACK_SCHEDULER_TABLE (GROUP_ID, DAILY_WEEKLY_MONTHLY, WEEKDAYS, MONTHS, SCH_START, SCH_STOP, TRACKING_TYPE) VALUES (9101, 1, 0, 0, @p0, @p1, 3)",
+                new DateTime(1970, 1, 1, 8, 0, 0), new DateTime(1970, 1, 1, 12, 0, 0));
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            OpenFromMenu(MenuItem(console, "mnuCopySettings"), f =>
+            {
+                Find<ListView>(f, "lvwSource").Items.Cast<ListViewItem>().Single(i => Convert.ToInt32(i.Tag) == 9101).Selected = true;
+                Find<ListView>(f, "lvwSetting").Items[0].Checked = true;
+                Find<ListView>(f, "lvwDest").Items.Cast<ListViewItem>().Single(i => Convert.ToInt32(i.Tag) == 9102).Checked = true;
+                Answer("OK");
+                Find<Button>(f, "btnCopy").PerformClick();
+            });
+
+            Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 9102 AND TRACKING_TYPE = 3")));
+            Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT ENABLE_TRACK_SCH FROM REPORTER_TABLE WHERE OBJECT_ID = 9102 AND OBJECT_TYPE = 0")));
+            // The clients of the destination group are told to fetch their schedules.
+            Assert.Contains("\u000bGALTEREN\u000bTSH\u000b9102\u000b0\u000b", console.Messages);
         }
 
         [BrowseReporterFact("PROXY_SET_SETTINGS_BR", "PROXY_GET_SETTINGS_BR", "SETTINGS_SET_UPLOAD_FREQ_BR", "SETTINGS_GET_UPLOAD_FREQ_BR", "SETTINGS_SET_ENABLE_URL_TRACK")]
@@ -202,11 +388,215 @@ namespace Tests
             Call(options, "UpdateEnableURLTracking", 0);
             Assert.False((bool)Call(options, "GetURLTrackingStatus"));
         }
+
+        [BrowseReporterFact("GET_EMAIL_CONFIGURATION")]
+        public void EmailConfigurationStoresWhereTheReportsAreSaved()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "br-reports");
+            Directory.CreateDirectory(folder);
+            // The e-mail settings row an install holds.
+            if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM EMAIL_SETTINGS_TABLE WHERE SETTINGS_ID = 1")) == 0)
+            {
+                BelreRixConsole.Execute("INSERT INTO EMAIL_SETTINGS_TABLE (SETTINGS_ID) VALUES (1)");
+            }
+            BelreRixConsole.Execute("UPDATE EMAIL_SETTINGS_TABLE SET ENABLE_SAVE = 0, SAVE_TO_PATH = NULL WHERE SETTINGS_ID = 1");
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            OpenFromMenu(MenuItem(console, "mnuEmailConfiguration"), f =>
+            {
+                Find<CheckBox>(f, "chkSaveEmail").Checked = true;
+                Find<TextBox>(f, "txtSavePath").Text = folder;
+                Find<Button>(f, "btnApply").PerformClick();
+            });
+
+            Assert.Equal(folder, Convert.ToString(BelreRixConsole.Scalar("SELECT SAVED_PATH FROM GET_EMAIL_CONFIGURATION(3, 0, 0, 0, '', 0, 0)")).Trim());
+            Assert.Contains(console.Logs, l => l.Contains("Email configuration: Apply"));
+        }
+
+        [BrowseReporterFact("UPLOAD_GET_COMPUTERS_BR")]
+        public void UploadStatusListsTheConnectedPCsBeingAskedForTheirData()
+        {
+            BelreRixConsole.Execute("DELETE FROM REPORTER_TABLE WHERE OBJECT_TYPE = 1 AND OBJECT_ID IN (9001, 9002)");
+            BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID IN (9001, 9002)");
+            BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9001, 'BR-ONLINE', 1)");
+            BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9002, 'BR-OFFLINE', 0)");
+            BelreRixConsole.Execute("INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE) VALUES (9001, 1)");
+            BelreRixConsole.Execute("INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE) VALUES (9002, 1)");
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            List<string> listed = new List<string>();
+            OpenFromMenu(MenuItem(console, "mnuUploadStatus"), f =>
+            {
+                foreach (ListViewItem item in Find<ListView>(f, "lvwComputers").Items)
+                {
+                    listed.Add(item.Text + "|" + item.SubItems[1].Text);
+                }
+            });
+
+            Assert.Contains("BR-ONLINE|Requesting URL upload. Please wait....", listed);
+            Assert.DoesNotContain(listed, l => l.StartsWith("BR-OFFLINE"));
+            // The other consoles are told that this one's upload window is open.
+            Assert.Contains("\u000bGALTEREN\u000bUOP\u000b", console.Messages);
+        }
+
+        [BrowseReporterFact("REGISTRATION_GET")]
+        public void TheBrowseReporterTitleTellsAnUnregisteredInstallThatItHasExpired()
+        {
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+            LinkLabel title = console.Panel.Controls.OfType<LinkLabel>().Single();
+
+            List<string> shown = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 500;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add(f.Text);
+                    f.Dispose();
+                }
+            };
+            timer.Start();
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(title, new object[] { new LinkLabelLinkClickedEventArgs(null) });
+            timer.Dispose();
+
+            // No registration row: no days left, so the notice is shown.
+            Assert.Equal(new[] { "BrowseReporter" }, shown);
+            Assert.Contains("2", console.Messages);
+        }
+
+        [BrowseReporterFact("GROUP_PC_VIEW_BR", "SITES_VISITED_GET_PCMODE_BR", "CLIENT_LOGO_GET", "PCUSER_GET_COMPUSERIDS_BR")]
+        public void ReportOptionsRunsSitesVisitedForTheChosenPCIntoTheViewer()
+        {
+            // A PC of the Everyone group with a user who browsed two sites.
+            foreach (string sql in new[]
+            {
+                "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9004",
+                "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 9004",
+                "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 9004",
+                "DELETE FROM USER_TABLE WHERE USER_ID = 9004",
+                "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 9004",
+            })
+            {
+                BelreRixConsole.Execute(sql);
+            }
+            if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM GROUP_TABLE WHERE GROUP_ID = 1")) == 0)
+            {
+                BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (1, 'Everyone', 0, 0)");
+            }
+            BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (9004, 'BR-REPORT-PC', 1, 1)");
+            BelreRixConsole.Execute("INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (9004, 'alice', 1)");
+            BelreRixConsole.Execute("INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (9004, 9004, 9004)");
+            BelreRixConsole.Execute("INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) VALUES (9004, 1)");
+            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD) VALUES (9004, 'www.example.org', @p0, 120, 100)", DateTime.Now.AddHours(-1));
+            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD) VALUES (9004, 'news.example.org', @p0, 60, 50)", DateTime.Now.AddHours(-2));
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            List<string> rows = new List<string>();
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 2;
+                Find<RadioButton>(f, "optAll").Checked = true;
+                WhenShown("frmPCUser", d =>
+                {
+                    foreach (ListViewItem item in Find<ListView>(d, "lvwPCUser").Items)
+                    {
+                        item.Checked = item.Text == "BR-REPORT-PC";
+                    }
+                    Find<Button>(d, "btnOK").PerformClick();
+                });
+                Find<Button>(f, "btnPCUser").PerformClick();
+                Find<Button>(f, "btnRunReport").PerformClick();
+
+                // The report viewer window shows what the report holds.
+                Form viewer = Application.OpenForms.Cast<Form>().Single(x => x.Name == "frmCrystalReport");
+                Control rptViewer = viewer.Controls.Find("rptViewer", true).Single();
+                CrystalDecisions.CrystalReports.Engine.ReportDocument report = (CrystalDecisions.CrystalReports.Engine.ReportDocument)rptViewer.GetType().GetProperty("ReportSource").GetValue(rptViewer, null);
+                string path = Path.Combine(Path.GetTempPath(), "br-sites-visited.xls");
+                File.Delete(path);
+                report.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, path);
+                rows.AddRange(File.ReadAllLines(path));
+                viewer.Dispose();
+            });
+
+            Assert.Equal("SitesComp.rpt", rows[0]);
+            Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("www.example.org"));
+            Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("news.example.org"));
+        }
+
+        [BrowseReporterFact("URL_CAT_LIST")]
+        public void GradeSetupAddsADomainAsProductive()
+        {
+            BelreRixConsole.Execute("DELETE FROM URL_SET_GRADE WHERE SET_URL = 'www.example.net'");
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            List<string> listed = new List<string>();
+            OpenFromMenu(MenuItem(console, "mnuSetGrade"), f =>
+            {
+                Find<TextBox>(f, "txtURL").Text = "WWW.Example.net ";
+                Find<Button>(f, "btnAdd").PerformClick();
+                foreach (DataGridViewRow row in Find<DataGridView>(f, "dgvSetURL").Rows)
+                {
+                    listed.Add(Convert.ToString(row.Cells[0].Value));
+                }
+            });
+
+            Assert.Contains("www.example.net", listed);
+            // A new domain is graded productive (4).
+            Assert.Equal(4, Convert.ToInt32(BelreRixConsole.Scalar("SELECT SET_GRADE FROM URL_SET_GRADE WHERE SET_URL = 'www.example.net'")));
+        }
+
+        [BrowseReporterFact("PROFILE_PUT_BR", "PROFILE_OBJECT_PUT_BR", "PROFILE_OBJECT_DETAIL_PUT_BR", "PROFILE_GET_NAMES_BR")]
+        public void ReportOptionsSavesTheChosenPCsAsAProfile()
+        {
+            BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME = 'BR weekly'");
+            BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 9003");
+            BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9003, 'BR-PROFILE-PC', 1)");
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            List<string> profiles = new List<string>();
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 2;
+                WhenShown("frmPCUser", d =>
+                {
+                    foreach (ListViewItem item in Find<ListView>(d, "lvwPCUser").Items)
+                    {
+                        item.Checked = item.Text == "BR-PROFILE-PC";
+                    }
+                    Find<Button>(d, "btnOK").PerformClick();
+                });
+                Find<Button>(f, "btnPCUser").PerformClick();
+                WhenShown("frmProfile", d =>
+                {
+                    Find<TextBox>(d, "txtProfileName").Text = "BR weekly";
+                    Find<Button>(d, "btnOK").PerformClick();
+                });
+                Find<Button>(f, "btnSaveAs").PerformClick();
+                ComboBox cboProfiles = Find<ComboBox>(f, "cboProfiles");
+                foreach (object item in cboProfiles.Items)
+                {
+                    profiles.Add(cboProfiles.GetItemText(item));
+                }
+            });
+
+            Assert.Contains("BR weekly", profiles);
+            object profileId = BelreRixConsole.Scalar("SELECT PROFILE_ID FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME = 'BR weekly'");
+            Assert.Equal(9003, Convert.ToInt32(BelreRixConsole.Scalar(
+                "SELECT D.OBJECT_ID FROM PROFILE_OBJECT_TABLE O JOIN PROFILE_OBJECT_DETAIL_TABLE D ON D.PROFILE_OBJECT_ID = O.PROFILE_OBJECT_ID WHERE O.PROFILE_ID = @p0", profileId)));
+        }
     }
 
     /// <summary>
-    /// Skipped while CWNPFB lacks the procedures a BrowseReporter job calls (the 013 schema and
-    /// upgrade, and 013_CalnoRa/db/parts/008.sql).
+    /// Skipped while CWNPFB lacks the procedures (or views) a BrowseReporter job calls (the 013
+    /// schema and upgrade, and 013_CalnoRa/db/parts/008.sql).
     /// </summary>
     public sealed class BrowseReporterFactAttribute : FactAttribute
     {
@@ -216,7 +606,8 @@ namespace Tests
             {
                 foreach (string procedure in procedures)
                 {
-                    if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME = @p0", procedure)) == 0)
+                    if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME = @p0", procedure)) == 0
+                        && Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = @p0", procedure)) == 0)
                     {
                         Skip = "database CWNPFB has no " + procedure + " yet";
                         return;

@@ -277,11 +277,12 @@ BEGIN
   SUSPEND;
 END^
 
-/* clsScheduleDeleteURL.deleteSchedule. */
+/* clsScheduleDeleteURL.deleteSchedule. DB_SCHEDULE comes with the upgrade (5.3.3.0), so the
+   statement is prepared when it runs. */
 CREATE OR ALTER PROCEDURE SET_URL_DEL_SCHEDULE (SCHEDULE_ID INTEGER)
 AS
 BEGIN
-  DELETE FROM DB_SCHEDULE WHERE DB_SCH_ID = :SCHEDULE_ID;
+  EXECUTE STATEMENT ('DELETE FROM DB_SCHEDULE WHERE DB_SCH_ID = ?') (:SCHEDULE_ID);
 END^
 
 /* frmMain (deleting a computer): the users recorded on it. */
@@ -329,6 +330,16 @@ BEGIN
   FOR SELECT COALESCE(EAP, '0'), COALESCE(EBC, '0'), COALESCE(EBR, '0'), COALESCE(EPM, '0')
       FROM COMPUTER_FEATURES WHERE COMPUTER_ID = :COMPUTER_ID INTO :AP, :BC, :BR, :PM
   DO SUSPEND;
+END^
+
+/* cwClient.getAppMode: BrowseControl's application mode (0 computers, 1 users). */
+CREATE OR ALTER PROCEDURE SETTINGS_GET_MODE_BC
+RETURNS (APP_MOD SMALLINT)
+AS
+BEGIN
+  SELECT FIRST 1 COALESCE(CAST(APP_MOD AS SMALLINT), 0) FROM SETTINGS_TABLE INTO :APP_MOD;
+  IF (APP_MOD IS NULL) THEN APP_MOD = 0;
+  SUSPEND;
 END^
 
 SET TERM ; ^

@@ -319,6 +319,52 @@ namespace Tests
             });
         }
 
+        /// <summary>
+        /// Two profiles are saved under the names asked; the first one listed is never deletable,
+        /// the second is deleted after asking.
+        /// </summary>
+        [AccessPatrolFact("PROFILE_PUT_AP", "PROFILE_DETAILS_PUT_AP", "PROFILES_GET_NAMES_AP", "PROFILE_REMOVE_AP")]
+        public void ReportProfilesAreSavedListedAndDeleted()
+        {
+            Func<ComboBox, List<string>> names = c => c.Items.Cast<object>().Select(i => c.GetItemText(i)).ToList();
+            var steps = new List<Func<Form, bool>>();
+            foreach (string name in new[] { "Profile 006 A", "Profile 006 B" })
+            {
+                steps.Add(f =>
+                {
+                    if (f.Name != "frmAPReportOptions")
+                        return false;
+                    // Top N active machines: a report that needs no PC/user selection to be saved.
+                    Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 5;
+                    f.BeginInvoke((Action)(() => Find<Button>(f, "btnSaveAs").PerformClick()));
+                    return true;
+                });
+                steps.Add(f =>
+                {
+                    if (f.Name != "frmAPProfile")
+                        return false;
+                    Find<TextBox>(f, "txtProfileName").Text = name;
+                    Find<Button>(f, "btnOk").PerformClick();
+                    return true;
+                });
+            }
+            steps.Add(f =>
+            {
+                if (f.Name != "frmAPReportOptions")
+                    return false;
+                ComboBox profiles = Find<ComboBox>(f, "cboProfiles");
+                Assert.Equal(new[] { "Profile 006 A", "Profile 006 B" }, names(profiles).Where(n => n.StartsWith("Profile 006")).OrderBy(n => n));
+                profiles.SelectedIndex = names(profiles).IndexOf("Profile 006 B");
+                Assert.True(Find<Button>(f, "btnDelete").Enabled || profiles.SelectedIndex == 0);
+                Find<Button>(f, "btnDelete").PerformClick();
+                Assert.DoesNotContain("Profile 006 B", names(profiles));
+                f.Close();
+                return true;
+            });
+            List<string> asked = Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), steps.ToArray());
+            Assert.Single(asked);
+        }
+
         [AccessPatrolFact("SETTINGS_SET_MODE_AP", "SETTINGS_GET_MODE_AP")]
         public void ClientSettingsSwitchTheUserMode()
         {

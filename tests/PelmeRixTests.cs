@@ -63,7 +63,9 @@ namespace Tests
         public PelmeRixAddin()
         {
             Dispose();
-            foreach (string sql in new[] { "INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) VALUES (@p0)", "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)" })
+            // The group's settings row: the GROUP_TABLE trigger of the upgraded database adds it,
+            // else it is added here.
+            foreach (string sql in new[] { "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", "INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) SELECT @p0 FROM RDB$DATABASE WHERE NOT EXISTS (SELECT 1 FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0) AND CHAR_LENGTH(@p1) > 0" })
             {
                 try
                 {
@@ -72,8 +74,8 @@ namespace Tests
                 catch (FbException)
                 {
                     // No base schema yet (the tests that need it are skipped: AccessPatrolFact), or
-                    // the upgraded GROUP_TABLE's trigger refuses the row; the jobs tested here
-                    // need only the group's settings row.
+                    // a GROUP_TABLE trigger refuses the row; the jobs tested here need only the
+                    // group's settings row.
                 }
             }
             Assembly = Assembly.LoadFile(Path.Combine(Programs.BuildDir, "Addins", "CalsaRix.dll"));
@@ -301,6 +303,7 @@ namespace Tests
         [AccessPatrolFact("ALLOWED_LIST_SET_ENABLE_AP", "ALLOWED_GET_ENABLE_AP")]
         public void AllowedListIsSwitchedOnAfterAsking()
         {
+            BelreRixConsole.Execute("UPDATE GROUP_SETTINGS_TABLE SET ENABLE_ALLOWED_LIST = 0 WHERE GROUP_ID = @p0", PelmeRixAddin.GroupId);
             MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
             List<string> asked = Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
             {

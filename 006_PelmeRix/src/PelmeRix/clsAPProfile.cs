@@ -96,6 +96,7 @@ namespace PelmeRix
                 objParam.InsertParam("@NDAYS", Convert.ToString(intNDays));
                 objParam.InsertParam("@FILE_OPERATIONS", strFileOperations);
                 objParam.InsertParam("@OUTPUT_FORMAT", Convert.ToString(intOutputFormat));
+                objParam.InsertParam("@OMIT_DATA", "0");
                 new ExecuteQueries().ExecuteStoredProcedure("PROFILE_DETAILS_PUT_AP", objParam);
                 return 0;
             }

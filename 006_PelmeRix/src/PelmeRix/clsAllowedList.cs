@@ -31,7 +31,7 @@ namespace PelmeRix
         }
 
         /// <summary>
-        /// Whether the allowed list is switched on for the group (or the computer).
+        /// Whether the allowed list is switched on for the group (or the computer, object type 1).
         /// </summary>
         public static bool GetEnableAllowedListStatus(int intGroupID, int intComputerID)
         {
@@ -40,6 +40,7 @@ namespace PelmeRix
                 obviTor objParam = new obviTor();
                 objParam.InsertParam("@GROUP_ID", Convert.ToString(intGroupID));
                 objParam.InsertParam("@COMPUTER_ID", Convert.ToString(intComputerID));
+                objParam.InsertParam("@OBJECT_TYPE", intComputerID == 0 ? "0" : "1");
                 object objStatus = new ExecuteQueries().ExecuteStoredProcedureScalar("ALLOWED_GET_ENABLE_AP", objParam);
                 return objStatus != null && objStatus != DBNull.Value && Convert.ToInt32(objStatus) == 1;
             }

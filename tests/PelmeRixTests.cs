@@ -280,7 +280,7 @@ namespace Tests
         /// <summary>
         /// The schedule and the switch are stored. Reading them back is left out: the upgraded
         /// database's GROUP_DEVICE_SCH_GET_AP fails ("string right truncation") and its
-        /// DEVICE_SCH_GET_ENABLE_AP takes other parameters than the screen passes.
+        /// DEVICE_SCH_GET_ENABLE_AP takes other parameters than clsDeviceSch passes.
         /// </summary>
         [AccessPatrolFact("GROUP_DEVICE_SCH_PUT_AP", "DEVICE_SCH_SET_ENABLE_AP")]
         public void DeviceSchedulerStoresAScheduleAndItsSwitch()

@@ -368,6 +368,34 @@ namespace Tests
             Assert.Single(asked);
         }
 
+        [AccessPatrolFact("GROUP_GET_AP_REPORT_OPTIONS_AP", "GROUP_SET_AP_REPORT_OPTIONS_AP")]
+        public void TrackingOptionsOfTheReportsAreStored()
+        {
+            MethodInfo linkClicked = typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance);
+            Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
+            {
+                LinkLabel link = Find<LinkLabel>(f, "lnkTrackingOptions");
+                f.BeginInvoke((Action)(() => linkClicked.Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links.Count > 0 ? link.Links[0] : null) })));
+                return true;
+            }, f =>
+            {
+                if (f.Name != "frmTrackingOptions")
+                    return false;
+                Find<CheckBox>(f, "chkDeviceReport").Checked = true;
+                Find<CheckBox>(f, "chkUSBReport").Checked = true;
+                Find<Button>(f, "btnOK").PerformClick();
+                return true;
+            }, f =>
+            {
+                if (f.Name != "frmAPReportOptions")
+                    return false;
+                f.Close();
+                return true;
+            });
+            Assert.Equal("1", Convert.ToString(Value("SELECT ENABLE_USB_REPORT FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")));
+            Assert.Equal("1", Convert.ToString(Value("SELECT ENABLE_DEVICE_REPORT FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")));
+        }
+
         [AccessPatrolFact("SETTINGS_SET_MODE_AP", "SETTINGS_GET_MODE_AP")]
         public void ClientSettingsSwitchTheUserMode()
         {

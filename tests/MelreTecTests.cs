@@ -135,3 +135,60 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    /// <summary>
+    /// The console's plug-in manager finds the AccessPatrol and PowerManager plug-ins in Addins\
+    /// beside the program, creates and joins them as it does after its licence check (an
+    /// unlicensed install does not pass it), and their panels and toolbars join the console's.
+    /// </summary>
+    public class PlugInManagerTests : IClassFixture<BelreRixConsole>
+    {
+        [ConsoleFact]
+        public void TheConsoleLoadsAccessPatrolAndPowerManager()
+        {
+            BelreRix.frmMain main = BelreRix.Config.g_frmMain;
+            string addins = Path.Combine(Application.StartupPath, "Addins");
+            bool linked = !Directory.Exists(addins);
+            if (linked)
+            {
+                System.Diagnostics.Process.Start("ln", "-s \"" + Path.Combine(Programs.BuildDir, "Addins") + "\" \"" + addins + "\"").WaitForExit();
+            }
+            try
+            {
+                using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\obneTix"))
+                {
+                    k.SetValue("Items", "PM|AP|BR|BC");
+                }
+                foreach (string module in new[] { "AccessPatrol", "PowerManager" })
+                {
+                    using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
+                    {
+                        k.SetValue("Installed", "1");
+                        k.SetValue("Version", "5.4.200.0");
+                    }
+                }
+                BelreRix.CWPluginManager plugins = main.m_PluginManager;
+                Assert.True(plugins.LoadPlugins());
+                Assert.True(plugins.LoadAddAddinAssemblyInfo("Addins"));
+                foreach (string dll in new[] { "CalsaRix.dll", "ZensaVia.dll" })
+                {
+                    int index = plugins.GetAddinIndex(dll);
+                    Assert.True(index >= 0, dll);
+                    Assert.True(plugins.AddinInfoArray[index].FrameworkAddin != null || plugins.AddinInfoArray[index].FrameworkAddinNew != null, dll);
+                }
+                // AccessPatrol's panel carries tag 0, PowerManager's 3.
+                Assert.Contains(main.flpMainPanel.Controls.OfType<FlowLayoutPanel>(), p => (string)p.Tag == "0");
+                Assert.Contains(main.flpMainPanel.Controls.OfType<FlowLayoutPanel>(), p => (string)p.Tag == "3");
+            }
+            finally
+            {
+                if (linked)
+                {
+                    File.Delete(addins);
+                }
+            }
+        }
+    }
+}

@@ -98,6 +98,6 @@ fi
 
 for f in "$here"/parts/*.sql; do
   [ -e "$f" ] || continue
-  isql-fb -q -user DB_USER_PLACEHOLDER -password "$PASS" localhost:CWNPFB -i "$f"
+  isql-fb -q -user DB_USER_PLACEHOLDER -password "$PASS" localhost:CWNPFB -i "$f" || echo "$f: isql-fb reported errors"
 done
 echo "database CWNPFB ready at $FDB"

@@ -22,7 +22,8 @@ namespace Tests
         public const string ConnectionString = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Dialect=3;Charset=NONE;Pooling=false";
         public readonly Encrypt.crypto Crypto = new Encrypt.crypto();
         public readonly string LogDir = Path.Combine(Programs.BuildDir, "Log");
-        public const string BackupDir = "/tmp/srv003-backup/";
+        // Of this run only: other runs of these tests on the machine clear their own.
+        public static readonly string BackupDir = "/tmp/srv003-backup-" + Process.GetCurrentProcess().Id + "/";
         // The minute the scheduled work is set for, one to two minutes after the start.
         public readonly DateTime ScheduleTime;
         public readonly SmtpCatcher Smtp = new SmtpCatcher();
@@ -77,13 +78,15 @@ namespace Tests
                 }
                 Directory.CreateDirectory(BackupDir);
                 Process.Start("chmod", "777 " + BackupDir).WaitForExit();
-                Execute("UPDATE SETTINGS_TABLE SET ENABLE_BACKUP_SCH = 1, BACKUP_DAILY_WEEKLY_MONTHLY = 1, BACKUP_START_TIME = @p0, BACKUP_LAST_SCH_TIME = NULL, BACKUP_PATH = @p1", ScheduleTime, BackupDir);
+                // As the console's Options store it: enabled, daily, no weekdays/months, the time.
+                Execute("EXECUTE PROCEDURE SETTINGS_SET_BACKUP_SCH(1, 1, 0, @p0, @p1)", ScheduleTime.TimeOfDay, BackupDir);
             });
             Try("report", () =>
             {
                 Execute("EXECUTE PROCEDURE EMAIL_SET_SETTINGS_AP(@p0, @p1, '', '127.0.0.1', @p2, 0, '', '', 0, 0, 0)", "BelreRix Server", "server@localhost", Smtp.Port);
-                object profile = Scalar("SELECT PROFILE_ID FROM PROFILE_PUT_AP(@p0, 1)", "srv003 devices");
-                Execute("EXECUTE PROCEDURE PROFILE_DETAILS_PUT_AP(@p0, 1, 10, 0, 0, 0, 0, 0, 20, 1, NULL, NULL, @p1)", profile, new string('1', 168));
+                // Saved by the administrator (operator 0) of an install without security.
+                object profile = Scalar("SELECT PROFILE_ID FROM PROFILE_PUT_AP(@p0, 0)", "srv003 devices");
+                Execute("EXECUTE PROCEDURE PROFILE_DETAILS_PUT_AP(@p0, 1, 10, 0, 0, '0', 0, 0, 20, 1, NULL, NULL, @p1, 0, '', 0, 0)", profile, new string('1', 168));
                 Execute("EXECUTE PROCEDURE EMAIL_PUT_SCHEDULER_AP(0, 'admin@localhost', @p0, 0, 1, 0, @p1)", profile, ScheduleTime);
             });
             Try("delete", () =>
@@ -202,6 +205,10 @@ namespace Tests
                 server.Kill();
             }
             Smtp.Dispose();
+            if (Directory.Exists(BackupDir))
+            {
+                Directory.Delete(BackupDir, true);
+            }
         }
     }
 
@@ -350,35 +357,6 @@ namespace Tests
         }
     }
 
-    /// <summary>
-    /// Skipped while the database is not at the server's version (the server refuses any other;
-    /// 013's schema and upgrade bring it there).
-    /// </summary>
-    public sealed class ServerFactAttribute : FactAttribute
-    {
-        public ServerFactAttribute()
-        {
-            string version = FileVersionInfo.GetVersionInfo(Path.Combine(Programs.BuildDir, "miraLix.exe")).ProductVersion;
-            try
-            {
-                using (var con = new FbConnection(QuavaTiaServer.ConnectionString))
-                using (var cmd = new FbCommand("SELECT PRESENTVERSION FROM SETTINGS_TABLE", con))
-                {
-                    con.Open();
-                    string database = Convert.ToString(cmd.ExecuteScalar());
-                    if (database != version)
-                    {
-                        Skip = "database CWNPFB is at version " + database + ", the server needs " + version;
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                Skip = "database CWNPFB: " + ex.Message;
-            }
-        }
-    }
-
     public class QuavaTiaTests : IClassFixture<QuavaTiaServer>
     {
         private readonly QuavaTiaServer server;
@@ -395,7 +373,7 @@ namespace Tests
             return client;
         }
 
-        [ServerFact]
+        [Fact]
         public void ConsoleConnects_AndIsAnsweredWithTheConnectedComputers()
         {
             using (Client("PC-CONSOLE-TEST"))
@@ -410,7 +388,7 @@ namespace Tests
             }
         }
 
-        [ServerFact]
+        [Fact]
         public void ClientRegisters_IsStoredConnected_AndListedOnTheConsole()
         {
             using (var console = new Peer(8990, server.Crypto))
@@ -428,7 +406,7 @@ namespace Tests
                 }
             }
         }
-        [ServerFact]
+        [Fact]
         public void ConsoleCommand_ReachesTheClient_AndTheClientsReplyReachesTheConsole()
         {
             using (var client = Client("PC-COMMAND-TEST"))
@@ -451,7 +429,7 @@ namespace Tests
             }
         }
 
-        [ServerFact]
+        [Fact]
         public void UnregisteredInstall_SendsTheClientNoLicensedSolution()
         {
             using (var client = Client("PC-LICENCE-TEST"))
@@ -461,7 +439,7 @@ namespace Tests
                 Assert.Equal(new[] { "0", "0", "0", "0", "0" }, new[] { lcm[3], lcm[4], lcm[5], lcm[6], lcm[7] });
             }
         }
-        [ServerFact]
+        [Fact]
         public void ScheduledReport_IsMailedToTheLocalSmtpServer_AsAnExpiredEvaluation()
         {
             // Without a registration the licence check turns the scheduled report into the
@@ -474,14 +452,14 @@ namespace Tests
             Assert.Contains("Subject: AccessPatrol Evaluation Expired", mail);
         }
 
-        [ServerFact]
+        [Fact]
         public void ScheduledBackup_WritesTheDatabaseBackupFile()
         {
             Assert.Null(server.ScheduleError("backup"));
             Assert.True(server.WaitForSchedule(() => Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD").Length > 0), "no backup by " + server.ScheduleTime);
             Assert.True(new FileInfo(Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD")[0]).Length > 0);
         }
-        [ServerFact]
+        [Fact]
         public void ScheduledShutdown_IsSentToTheComputersOfTheGroup()
         {
             Assert.Null(server.ScheduleError("power"));
@@ -491,7 +469,7 @@ namespace Tests
             Assert.Equal("Shutting down", shutdown[5]);
         }
 
-        [ServerFact]
+        [Fact]
         public void ScheduledAutoDelete_RemovesTheLogsOlderThanItsDays()
         {
             Assert.Null(server.ScheduleError("delete"));

@@ -55,8 +55,8 @@ namespace QuavaTia
 				objOperator = objDB.SearchStoredProcedureDataTable("PROFILE_GET_OPERATOR_ID_AP", objParam);
 				foreach (DataRow drOperator in objOperator.Rows)
 				{
-					intOperatorID = Convert.ToInt32(drOperator["OPERATOR_ID"]);
-					intOperatorRole = Convert.ToInt32(drOperator["OPERATOR_ROLE"]);
+					intOperatorID = drOperator["OPERATOR_ID"] == DBNull.Value ? 0 : Convert.ToInt32(drOperator["OPERATOR_ID"]);
+					intOperatorRole = drOperator["OPERATOR_ROLE"] == DBNull.Value ? 0 : Convert.ToInt32(drOperator["OPERATOR_ROLE"]);
 				}
 				htObjects = galteRen.brFunc.getProfileObjects(intProfileID, "PROFILE_OBJECT_GET_DETAILS_AP", "PROFILE_OBJECT_DETAILS_GET_AP", false);
 				foreach (DataRow dr in objProfile.Rows)

@@ -1593,6 +1593,8 @@ namespace QuavaTia.bridaVel
                 objData.InsertParam("@STRTHURSDAY", objclsCustomTime.getCustomQuery(Convert.ToInt16(weekDays.THURSDAY), intReportType).ToString());
                 objData.InsertParam("@STRFRIDAY", objclsCustomTime.getCustomQuery(Convert.ToInt16(weekDays.FRIDAY), intReportType).ToString());
                 objData.InsertParam("@STRSATURDAY", objclsCustomTime.getCustomQuery(Convert.ToInt16(weekDays.SATURDAY), intReportType).ToString());
+                // The upgraded device procedures take OMIT_DATA; 0 lists what this version lists.
+                objData.InsertParam("@OMIT_DATA", "0");
 
                 if (blnMode)
                 {
@@ -1889,6 +1891,7 @@ namespace QuavaTia.bridaVel
                 objData.InsertParam("@STRTHURSDAY", objclsCustomTime.getCustomQuery(Convert.ToInt16(weekDays.THURSDAY), intReportType).ToString());
                 objData.InsertParam("@STRFRIDAY", objclsCustomTime.getCustomQuery(Convert.ToInt16(weekDays.FRIDAY), intReportType).ToString());
                 objData.InsertParam("@STRSATURDAY", objclsCustomTime.getCustomQuery(Convert.ToInt16(weekDays.SATURDAY), intReportType).ToString());
+                objData.InsertParam("@OMIT_DATA", "0");
 
                 if (blnMode)
                 {
@@ -2160,6 +2163,7 @@ namespace QuavaTia.bridaVel
                 objData.InsertParam("@STRTHURSDAY", objclsCustomTime.getCustomQuery(Convert.ToInt16(weekDays.THURSDAY), intReportType).ToString());
                 objData.InsertParam("@STRFRIDAY", objclsCustomTime.getCustomQuery(Convert.ToInt16(weekDays.FRIDAY), intReportType).ToString());
                 objData.InsertParam("@STRSATURDAY", objclsCustomTime.getCustomQuery(Convert.ToInt16(weekDays.SATURDAY), intReportType).ToString());
+                objData.InsertParam("@OMIT_DATA", "0");
 
                 if (blnMode)
                 {
@@ -2433,6 +2437,7 @@ namespace QuavaTia.bridaVel
                 objData.InsertParam("@STRTHURSDAY", objclsCustomTime.getCustomQuery(Convert.ToInt16(weekDays.THURSDAY), intReportType).ToString());
                 objData.InsertParam("@STRFRIDAY", objclsCustomTime.getCustomQuery(Convert.ToInt16(weekDays.FRIDAY), intReportType).ToString());
                 objData.InsertParam("@STRSATURDAY", objclsCustomTime.getCustomQuery(Convert.ToInt16(weekDays.SATURDAY), intReportType).ToString());
+                objData.InsertParam("@OMIT_DATA", "0");
 
                 if (blnMode)
                 {

@@ -78,8 +78,8 @@ namespace QuavaTia.galteRen
 				objOperator = objDB.SearchStoredProcedureDataTable("PROFILE_GET_OPERATOR_ID_BR", objParam);
 				foreach (DataRow drOperator in objOperator.Rows)
 				{
-					intOperatorID = Convert.ToInt32(drOperator["OPERATOR_ID"]);
-					intOperatorRole = Convert.ToInt32(drOperator["OPERATOR_ROLE"]);
+					intOperatorID = drOperator["OPERATOR_ID"] == DBNull.Value ? 0 : Convert.ToInt32(drOperator["OPERATOR_ID"]);
+					intOperatorRole = drOperator["OPERATOR_ROLE"] == DBNull.Value ? 0 : Convert.ToInt32(drOperator["OPERATOR_ROLE"]);
 				}
 				foreach (DataRow dr in objProfile.Rows)
 				{

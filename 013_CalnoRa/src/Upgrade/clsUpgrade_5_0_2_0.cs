@@ -128,7 +128,7 @@ namespace CalnoRa.Upgrade
                    " BEGIN " + Environment.NewLine +
                    "   FOR SELECT GST.GROUP_ID, GST.DAILY_WEEKLY, GST.WEEKDAYS, GST.SCH_TYPE, GSD.ENABLE_SHT_SCH, GST.SCH_IDLETIME " + Environment.NewLine +
                    "     FROM GROUP_SHT_SCHEDULER_TABLE GST LEFT JOIN GROUP_SHUTDOWN_DETAILS GSD ON GSD.GROUP_ID = GST.GROUP_ID " + Environment.NewLine +
-                   "     WHERE GST.SCH_TIME = :SCH_TIME " + Environment.NewLine +
+                   "     WHERE CAST(GST.SCH_TIME AS TIME) = CAST(:SCH_TIME AS TIME) " + Environment.NewLine +
                    "     INTO :GROUP_ID, :DAILY_WEEKLY, :WEEKDAYS, :SCHEDULER_TYPE, :ENABLE_SHT_SCH, :SCH_IDLETIME " + Environment.NewLine +
                    "   DO SUSPEND; " + Environment.NewLine +
                    " END";

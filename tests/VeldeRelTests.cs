@@ -57,19 +57,12 @@ namespace Tests
 
         public VeldeRelAddin()
         {
-            try
-            {
-                BelreRixConsole.Execute("DELETE FROM GROUP_TABLE WHERE GROUP_ID = " + GroupId);
-                BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", GroupId, GroupName);
-                BelreRixConsole.Execute("DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = " + GroupId);
-                BelreRixConsole.Execute("INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) VALUES (@p0)", GroupId);
-                BelreRixConsole.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = " + GroupId + " AND OBJECT_TYPE = 0");
-                BelreRixConsole.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE) VALUES (@p0, 0, 1)", GroupId);
-            }
-            catch (FbException)
-            {
-                // No base schema yet: the tests that need it are skipped (VeldeRelFact).
-            }
+            BelreRixConsole.Execute("DELETE FROM GROUP_TABLE WHERE GROUP_ID = " + GroupId);
+            BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", GroupId, GroupName);
+            BelreRixConsole.Execute("DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = " + GroupId);
+            BelreRixConsole.Execute("INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) VALUES (@p0)", GroupId);
+            BelreRixConsole.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = " + GroupId + " AND OBJECT_TYPE = 0");
+            BelreRixConsole.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE) VALUES (@p0, 0, 1)", GroupId);
             InterfaceApplication app = Console;
             Addin = (InterfaceAddinNew)Activator.CreateInstance(typeof(BCAddin));
             Addin.InitializeAddin(ref app, 0, true);
@@ -199,29 +192,6 @@ namespace Tests
         }
     }
 
-    /// <summary>
-    /// Skipped while CWNPFB lacks the tables and procedures the job rests on (the 013 schema, the
-    /// Server Manager's upgrade to 5.4.200.0, and 013_CalnoRa/db/parts/007.sql).
-    /// </summary>
-    public sealed class VeldeRelFactAttribute : FactAttribute
-    {
-        public VeldeRelFactAttribute(params string[] procedures)
-        {
-            try
-            {
-                string names = string.Join(",", procedures.Concat(new[] { "INTERNET_GET_SCH_BC" }).Select(p => "'" + p + "'"));
-                if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(DISTINCT RDB$PROCEDURE_NAME) FROM RDB$PROCEDURES WHERE TRIM(RDB$PROCEDURE_NAME) IN (" + names + ")")) < procedures.Length + 1)
-                    Skip = "database CWNPFB has not the procedures " + names + " yet";
-                else if (Convert.ToString(BelreRixConsole.Scalar("SELECT FIRST 1 PRESENTVERSION FROM SETTINGS_TABLE")).Trim() != "5.4.200.0")
-                    Skip = "database CWNPFB is not upgraded to 5.4.200.0 yet";
-            }
-            catch (FbException ex)
-            {
-                Skip = "database CWNPFB: " + ex.Message;
-            }
-        }
-    }
-
     public class VeldeRelTests : IClassFixture<VeldeRelAddin>
     {
         private readonly VeldeRelAddin bc;
@@ -237,7 +207,7 @@ namespace Tests
             return BelreRixConsole.Scalar(sql, VeldeRelAddin.GroupId);
         }
 
-        [VeldeRelFact("SET_INTERNET_ONOFF")]
+        [Fact]
         public void InternetOnAndOffAreStoredAndSentToTheServer()
         {
             bc.Menu("mnuON").PerformClick();
@@ -251,7 +221,7 @@ namespace Tests
             Assert.False(bc.Menu("mnuON").Checked);
         }
 
-        [VeldeRelFact("INTERNETSETTINGS_SET_CLEAR_BC")]
+        [Fact]
         public void ClearInternetSettingsAsksThenClearsAndSendsTheSchedule()
         {
             BelreRixConsole.Execute("UPDATE INTERNET_TABLE SET SCHEDULE_TYPE = 2 WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", VeldeRelAddin.GroupId);
@@ -262,7 +232,7 @@ namespace Tests
             Assert.Contains(bc.Console.Logs, l => l == "UTY: Internet settings are cleared for: " + VeldeRelAddin.GroupName);
         }
 
-        [VeldeRelFact("INTERNETSETTINGS_SET_CHILDS_BC")]
+        [Fact]
         public void ApplyInternetSettingsAsksThenSendsTheSchedule()
         {
             List<string> asked = Dialogs.Run(() => bc.Menu("mnuApplyInternetSettingsToClients").PerformClick());
@@ -271,7 +241,7 @@ namespace Tests
             Assert.Contains(bc.Console.Logs, l => l == "UTY: Internet settings are applied to: " + VeldeRelAddin.GroupName);
         }
 
-        [VeldeRelFact("GROUP_SET_CLIENT_SETTINGS_BC", "GROUP_GET_CLIENT_SETTINGS_BC")]
+        [Fact]
         public void ClientSettingsAreStoredAndSentToTheServer()
         {
             Dialogs.Run(() => bc.Menu("mnuOfflineSettings").PerformClick(), f =>
@@ -286,7 +256,7 @@ namespace Tests
             Assert.Equal("|CWBC|OST|7001|0|1|1|", bc.LastSent);
         }
 
-        [VeldeRelFact("GROUP_PORTS_GET_BC", "GROUP_PORTS_REMOVE_BC", "GROUP_PORT_PUT_BC")]
+        [Fact]
         public void PortFilterStoresTheListedPortsAndSendsThem()
         {
             Dialogs.Run(() => bc.Menu("mnuBlockPorts").PerformClick(), f =>
@@ -300,7 +270,7 @@ namespace Tests
             Assert.Equal("|CWBC|BPL|7001|0|0||", bc.LastSent);
         }
 
-        [VeldeRelFact("EXE_CATEGORY_GET_BC", "EXE_TABLE_PUT_BC", "EXE_REMOVE_ALL_BC", "GROUP_EXE_PUT_BC")]
+        [Fact]
         public void AppBlockerBlocksAnAddedApplication()
         {
             if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM EXE_CATEGORY_TABLE")) == 0)
@@ -321,7 +291,7 @@ namespace Tests
             Assert.Equal("|CWBC|ABL|7001|0|0||", bc.LastSent);
         }
 
-        [VeldeRelFact("URL_GET_CATEGORY_BC", "URL_TABLE_PUT_BC", "GROUP_PUT_BLACKLIST_BC", "GROUP_GET_BLACKLIST_BC")]
+        [Fact]
         public void UrlFilterBlocksAnAddedUrlAndSendsTheList()
         {
             if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM URL_CATEGORY_TABLE")) == 0)
@@ -353,7 +323,7 @@ namespace Tests
             Assert.Contains("|URL|", bc.LastSent);
         }
 
-        [VeldeRelFact("FILE_CATEGORY_GET_BC", "FILE_CATEGORY_PUT_BC", "GROUP_CATEGORY_PUT_BC")]
+        [Fact]
         public void DownloadFilterBlocksANewFileCategoryAndSendsTheCount()
         {
             BelreRixConsole.Execute("DELETE FROM FILE_CATEGORY_TABLE WHERE CATEGORY_NAME = 'Videos 007'");
@@ -372,7 +342,7 @@ namespace Tests
             Assert.Matches(@"^\|CWBC\|BEL\|7001\|0\|0\|\|[1-9][0-9]*\|$", bc.LastSent);
         }
 
-        [VeldeRelFact("GROUP_GET_SCHEDULER_BC", "GROUP_SCHEDULER_PUT_BC", "CUSTOMSCHEDULECOUNT_GET_BC")]
+        [Fact]
         public void InternetSchedulerStoresAnAddedSchedule()
         {
             BelreRixConsole.Execute("DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
@@ -393,7 +363,7 @@ namespace Tests
             Assert.Equal(new TimeSpan(17, 0, 0), Convert.ToDateTime(Value("SELECT STOP_TIME FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).TimeOfDay);
         }
 
-        [VeldeRelFact("GROUP_GET_SCHEDULER_BC", "GROUP_SCHEDULER_PUT_BC", "APP_SCH_SET_BC", "APP_SCH_GET_ENABLE_BC")]
+        [Fact]
         public void AppBlockerSchedulerStoresAScheduleSwitchesOnAndSendsIt()
         {
             BelreRixConsole.Execute("DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
@@ -419,7 +389,7 @@ namespace Tests
             Assert.StartsWith("|CWBC|ASH|7001|0|0|0|", bc.LastSent);
         }
 
-        [VeldeRelFact("QUOTA_GET_ENABLE_BC", "QUOTA_SET_ENABLE_BC", "QUOTA_SET_ALL_BC", "QUOTA_GET_ALL_BC")]
+        [Fact]
         public void QuotaIsEnabledWithItsLimitAndSentToTheServer()
         {
             int quota = 0;
@@ -438,7 +408,7 @@ namespace Tests
             Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
         }
 
-        [VeldeRelFact("GROUP_GET_ALL", "COPY_SET_SETTING_BC", "GROUP_PORTS_GET_BC")]
+        [Fact]
         public void CopyGroupSettingsCopiesThePortsToAnotherGroup()
         {
             const int other = VeldeRelAddin.GroupId + 1;
@@ -469,7 +439,7 @@ namespace Tests
             }
         }
 
-        [VeldeRelFact("TIMER_GET_BC", "TIMER_SET_BC")]
+        [Fact]
         public void TimerStoresAnOnTimerAndSendsTheSchedule()
         {
             Dialogs.Run(() => bc.Menu("mnuTimer").PerformClick(), f =>

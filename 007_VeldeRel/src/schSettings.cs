@@ -887,6 +887,7 @@ namespace VeldeRel
                 objParams.InsertParam("@PORT_NUMBER", Convert.ToString(intPortNo));
                 objParams.InsertParam("@FILTER_TYPE", Convert.ToString(intFilterType));
                 objParams.InsertParam("@PORT_TYPE", strPortType);
+                objParams.InsertParam("@MODE", "0");
                 objDB.ExecuteStoredProcedure("GROUP_PORT_PUT_BC", objParams);
             }
             catch (Exception ex)

@@ -237,7 +237,7 @@ namespace Tests
             Assert.Equal(new[] { "frmSelectCategory", "frmsetGrade" }, opened);
         }
 
-        [BrowseReporterFact("GET_PROF_CATEGORIES_BR", "GET_SPEC_CATEGORIES_BR", "SET_SPEC_CATEGORIES_BR", "PROFILE_PUT_BR", "PROFILE_REMOVE_BR")]
+        [Fact]
         public void CategoryPickerAddsACategoryToTheProfile()
         {
             foreach (object id in new[] { BelreRixConsole.Scalar("SELECT PROFILE_ID FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME = 'BR categories'") })
@@ -276,7 +276,7 @@ namespace Tests
                 "SELECT CT.CUSTOM_NAME FROM PROFILE_CATEGORY_TABLE PCT JOIN CATEGORY_TABLE CT ON CT.CATEGORY_ID = PCT.CATEGORY_ID WHERE PCT.PROFILE_ID = @p0", profileId)).Trim());
         }
 
-        [BrowseReporterFact("RENAMED_CATEGORY_LIST")]
+        [Fact]
         public void RenameCategoryGivesACategoryTheNameTheReportsShow()
         {
             BelreRixConsole.Execute("UPDATE CATEGORY_TABLE SET CUSTOM_NAME = CATEGORY_NAME WHERE CUSTOM_NAME = 'BR renamed'");
@@ -301,7 +301,7 @@ namespace Tests
             BelreRixConsole.Execute("UPDATE CATEGORY_TABLE SET CUSTOM_NAME = CATEGORY_NAME WHERE CUSTOM_NAME = 'BR renamed'");
         }
 
-        [BrowseReporterFact("GROUP_GET_TRACK_SCHEDULER_BR", "GROUP_TRACK_SCH_PUT_BR", "GROUP_TRACK_SCH_REMOVE_BR", "GROUP_TRACK_SCH_SET_ENABLE_BR")]
+        [Fact]
         public void TrackingSchedulerSavesTheGroupsScheduleAndTellsTheClients()
         {
             BelreRixConsole.Execute("DELETE FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1");
@@ -332,7 +332,7 @@ namespace Tests
             Assert.Contains("\u000bGALTEREN\u000bTSH\u000b1\u000b0\u000b", console.Messages);
         }
 
-        [BrowseReporterFact("COPY_SET_SETTING_BR", "GROUP_GET_ALL")]
+        [Fact]
         public void CopySettingsCopiesTheTrackingScheduleToTheChosenGroup()
         {
             foreach (string sql in new[]
@@ -342,8 +342,8 @@ namespace Tests
                 "DELETE FROM GROUP_TABLE WHERE GROUP_ID IN (9101, 9102)",
                 "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (9101, 'BR-SOURCE', 0, 1)",
                 "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (9102, 'BR-DEST', 0, 1)",
-                "INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE, ENABLE_TRACK_SCH) VALUES (9101, 0, 1)",
-                "INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE, ENABLE_TRACK_SCH) VALUES (9102, 0, 0)",
+                // A new group comes with its REPORTER_TABLE row (trigger INTERNET_PUT_GROUPTABLE).
+                "UPDATE REPORTER_TABLE SET ENABLE_TRACK_SCH = 1 WHERE OBJECT_ID = 9101 AND OBJECT_TYPE = 0",
             })
             {
                 BelreRixConsole.Execute(sql);
@@ -368,7 +368,7 @@ namespace Tests
             Assert.Contains("\u000bGALTEREN\u000bTSH\u000b9102\u000b0\u000b", console.Messages);
         }
 
-        [BrowseReporterFact("PROXY_SET_SETTINGS_BR", "PROXY_GET_SETTINGS_BR", "SETTINGS_SET_UPLOAD_FREQ_BR", "SETTINGS_GET_UPLOAD_FREQ_BR", "SETTINGS_SET_ENABLE_URL_TRACK")]
+        [Fact]
         public void TrackingUploadAndProxySettingsAreStoredAndReadBack()
         {
             RecordingConsole console = new RecordingConsole();
@@ -389,16 +389,11 @@ namespace Tests
             Assert.False((bool)Call(options, "GetURLTrackingStatus"));
         }
 
-        [BrowseReporterFact("GET_EMAIL_CONFIGURATION")]
+        [Fact]
         public void EmailConfigurationStoresWhereTheReportsAreSaved()
         {
             string folder = Path.Combine(Path.GetTempPath(), "br-reports");
             Directory.CreateDirectory(folder);
-            // The e-mail settings row an install holds.
-            if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM EMAIL_SETTINGS_TABLE WHERE SETTINGS_ID = 1")) == 0)
-            {
-                BelreRixConsole.Execute("INSERT INTO EMAIL_SETTINGS_TABLE (SETTINGS_ID) VALUES (1)");
-            }
             BelreRixConsole.Execute("UPDATE EMAIL_SETTINGS_TABLE SET ENABLE_SAVE = 0, SAVE_TO_PATH = NULL WHERE SETTINGS_ID = 1");
             RecordingConsole console = new RecordingConsole();
             LoadAddin(console);
@@ -414,15 +409,14 @@ namespace Tests
             Assert.Contains(console.Logs, l => l.Contains("Email configuration: Apply"));
         }
 
-        [BrowseReporterFact("UPLOAD_GET_COMPUTERS_BR")]
+        [Fact]
         public void UploadStatusListsTheConnectedPCsBeingAskedForTheirData()
         {
             BelreRixConsole.Execute("DELETE FROM REPORTER_TABLE WHERE OBJECT_TYPE = 1 AND OBJECT_ID IN (9001, 9002)");
             BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID IN (9001, 9002)");
+            // A new PC comes with its REPORTER_TABLE row (trigger INTERNET_PUT_COMPUTERTABLE).
             BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9001, 'BR-ONLINE', 1)");
             BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9002, 'BR-OFFLINE', 0)");
-            BelreRixConsole.Execute("INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE) VALUES (9001, 1)");
-            BelreRixConsole.Execute("INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE) VALUES (9002, 1)");
             RecordingConsole console = new RecordingConsole();
             LoadAddin(console);
 
@@ -441,7 +435,7 @@ namespace Tests
             Assert.Contains("\u000bGALTEREN\u000bUOP\u000b", console.Messages);
         }
 
-        [BrowseReporterFact("REGISTRATION_GET")]
+        [Fact]
         public void TheBrowseReporterTitleTellsAnUnregisteredInstallThatItHasExpired()
         {
             RecordingConsole console = new RecordingConsole();
@@ -469,7 +463,7 @@ namespace Tests
             Assert.Contains("2", console.Messages);
         }
 
-        [BrowseReporterFact("GROUP_PC_VIEW_BR", "SITES_VISITED_GET_PCMODE_BR", "CLIENT_LOGO_GET", "PCUSER_GET_COMPUSERIDS_BR")]
+        [Fact]
         public void ReportOptionsRunsSitesVisitedForTheChosenPCIntoTheViewer()
         {
             // A PC of the Everyone group with a user who browsed two sites.
@@ -529,7 +523,7 @@ namespace Tests
             Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("news.example.org"));
         }
 
-        [BrowseReporterFact("URL_CAT_LIST")]
+        [Fact]
         public void GradeSetupAddsADomainAsProductive()
         {
             BelreRixConsole.Execute("DELETE FROM URL_SET_GRADE WHERE SET_URL = 'www.example.net'");
@@ -552,7 +546,7 @@ namespace Tests
             Assert.Equal(4, Convert.ToInt32(BelreRixConsole.Scalar("SELECT SET_GRADE FROM URL_SET_GRADE WHERE SET_URL = 'www.example.net'")));
         }
 
-        [BrowseReporterFact("PROFILE_PUT_BR", "PROFILE_OBJECT_PUT_BR", "PROFILE_OBJECT_DETAIL_PUT_BR", "PROFILE_GET_NAMES_BR")]
+        [Fact]
         public void ReportOptionsSavesTheChosenPCsAsAProfile()
         {
             BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME = 'BR weekly'");
@@ -591,33 +585,6 @@ namespace Tests
             object profileId = BelreRixConsole.Scalar("SELECT PROFILE_ID FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME = 'BR weekly'");
             Assert.Equal(9003, Convert.ToInt32(BelreRixConsole.Scalar(
                 "SELECT D.OBJECT_ID FROM PROFILE_OBJECT_TABLE O JOIN PROFILE_OBJECT_DETAIL_TABLE D ON D.PROFILE_OBJECT_ID = O.PROFILE_OBJECT_ID WHERE O.PROFILE_ID = @p0", profileId)));
-        }
-    }
-
-    /// <summary>
-    /// Skipped while CWNPFB lacks the procedures (or views) a BrowseReporter job calls (the 013
-    /// schema and upgrade, and 013_CalnoRa/db/parts/008.sql).
-    /// </summary>
-    public sealed class BrowseReporterFactAttribute : FactAttribute
-    {
-        public BrowseReporterFactAttribute(params string[] procedures)
-        {
-            try
-            {
-                foreach (string procedure in procedures)
-                {
-                    if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME = @p0", procedure)) == 0
-                        && Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = @p0", procedure)) == 0)
-                    {
-                        Skip = "database CWNPFB has no " + procedure + " yet";
-                        return;
-                    }
-                }
-            }
-            catch (FirebirdSql.Data.FirebirdClient.FbException ex)
-            {
-                Skip = "database CWNPFB: " + ex.Message;
-            }
         }
     }
 }

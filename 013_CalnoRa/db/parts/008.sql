@@ -166,3 +166,11 @@ END^
 
 SET TERM ; ^
 COMMIT;
+
+/* The e-mail settings row (SETTINGS_ID 1) that the e-mail configuration and the e-mail scheduler
+   read and update: an install's database holds it, while neither the base schema nor the upgrade
+   writes it (the upgrade's steps only update it; they write a row of EMAIL_SETTINGS_TABLE_AP,
+   port 25). Its other columns take the defaults the upgrade gave them. */
+INSERT INTO EMAIL_SETTINGS_TABLE (SETTINGS_ID, PORT)
+  SELECT 1, 25 FROM RDB$DATABASE WHERE NOT EXISTS (SELECT 1 FROM EMAIL_SETTINGS_TABLE WHERE SETTINGS_ID = 1);
+COMMIT;

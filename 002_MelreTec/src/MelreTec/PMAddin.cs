@@ -84,6 +84,7 @@ namespace MelreTec
                 frmPowerScheduler frmScheduler = new frmPowerScheduler();
                 frmScheduler.intGroupId = intConsoleGroupId;
                 frmScheduler.ShowDialog();
+                frmScheduler.Dispose();
             });
             AddItem(objStrip, blnText, "Shutdown", "mnuShutdown", delegate
             {
@@ -108,7 +109,8 @@ namespace MelreTec
             });
             AddItem(objStrip, blnText, "Copy Settings", "mnuCopySettings", delegate
             {
-                new frmCopySettings().ShowDialog();
+                using (frmCopySettings frmCopy = new frmCopySettings())
+                    frmCopy.ShowDialog();
             });
         }
 

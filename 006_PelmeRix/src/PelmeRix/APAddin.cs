@@ -88,6 +88,7 @@ namespace PelmeRix
             {
                 Config.g_frmDevicePermissions = new frmDevicePermissions();
                 Config.g_frmDevicePermissions.ShowDialog();
+                Config.g_frmDevicePermissions.Dispose();
                 Config.g_frmDevicePermissions = null;
             });
             AddItem(objStrip, blnText, "Allowed List", "mnuAllowedList", delegate
@@ -96,31 +97,37 @@ namespace PelmeRix
                 Config.g_frmAllowedList.m_intGroupComp = intConsoleGroupId;
                 Config.g_frmAllowedList.blnIsComputer = Dialogs.ObjectType() == 1;
                 Config.g_frmAllowedList.ShowDialog();
+                Config.g_frmAllowedList.Dispose();
             });
             AddItem(objStrip, blnText, "Available Devices", "mnuAvailableDevices", delegate
             {
                 Config.g_frmAvailableDeviceList = new frmAvailableDeviceList();
                 Config.g_frmAvailableDeviceList.ShowDialog();
+                Config.g_frmAvailableDeviceList.Dispose();
             });
             AddItem(objStrip, blnText, "Device Scheduler", "mnuDeviceScheduler", delegate
             {
                 Config.g_frmDeviceScheduler = new frmDeviceScheduler();
                 Config.g_frmDeviceScheduler.ShowDialog();
+                Config.g_frmDeviceScheduler.Dispose();
             });
             AddItem(objStrip, blnText, "Client Settings", "mnuClientSettings", delegate
             {
                 Config.g_frmAPClientSettings = new frmAPClientSettings();
                 Config.g_frmAPClientSettings.ShowDialog();
+                Config.g_frmAPClientSettings.Dispose();
             });
             AddItem(objStrip, blnText, "Report Options", "mnuReportOptions", delegate
             {
                 Config.g_frmAPReportOptions = new frmAPReportOptions();
                 Config.g_frmAPReportOptions.ShowDialog();
+                Config.g_frmAPReportOptions.Dispose();
             });
             AddItem(objStrip, blnText, "Email Reports", "mnuEmailReports", delegate
             {
                 Config.g_frmmAPEmailReports = new frmAPEmailReports();
                 Config.g_frmmAPEmailReports.ShowDialog();
+                Config.g_frmmAPEmailReports.Dispose();
             });
         }
 

@@ -2009,6 +2009,9 @@ namespace PelmeRix
             }
             finally
             {
+                // Disposed here: an owned dialog left to the finalizer removes itself from its owner off the UI thread.
+                if (m_objProfile != null)
+                    m_objProfile.Dispose();
                 m_objProfile = null;
             }
         }

@@ -50,8 +50,31 @@ namespace Tests
     /// check the console makes before loading it is passed over here (an unregistered install
     /// runs here), so each test begins behind it, with the plug-in created as the console does.
     /// </summary>
-    public class CalreLixTests
+    public class CalreLixTests : IDisposable
     {
+        /// <summary>
+        /// Drops the PCs, user and groups the tests add, with the rows their insert triggers
+        /// added, so that other parts' tests find those IDs free.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (string sql in new[]
+            {
+                "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9004",
+                "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 9004",
+                "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 9004",
+                "DELETE FROM USER_TABLE WHERE USER_ID = 9004",
+                "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID IN (9001, 9002, 9003, 9004)",
+                "DELETE FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID IN (9101, 9102)",
+                "DELETE FROM GROUP_TABLE WHERE GROUP_ID IN (9101, 9102)",
+                "DELETE FROM REPORTER_TABLE WHERE (OBJECT_TYPE = 1 AND OBJECT_ID IN (9001, 9002, 9003, 9004)) OR (OBJECT_TYPE = 0 AND OBJECT_ID IN (9101, 9102))",
+                "DELETE FROM INTERNET_TABLE WHERE (OBJECT_TYPE = 1 AND OBJECT_ID IN (9001, 9002, 9003, 9004)) OR (OBJECT_TYPE = 0 AND OBJECT_ID IN (9101, 9102))",
+            })
+            {
+                BelreRixConsole.Execute(sql);
+            }
+        }
+
         /// <summary>
         /// Loads the plug-in the way CWPluginManager does (Assembly.LoadFile of
         /// Addins\VelleRia.dll, CalreLix.BRAddin cast to the new contract), initialises it and

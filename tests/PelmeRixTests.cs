@@ -63,7 +63,9 @@ namespace Tests
         public PelmeRixAddin()
         {
             Dispose();
-            foreach (string sql in new[] { "INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) VALUES (@p0)", "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)" })
+            // The group's settings row: the GROUP_TABLE trigger of the upgraded database adds it,
+            // else it is added here.
+            foreach (string sql in new[] { "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", "INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) SELECT @p0 FROM RDB$DATABASE WHERE NOT EXISTS (SELECT 1 FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0) AND CHAR_LENGTH(@p1) > 0" })
             {
                 try
                 {
@@ -72,8 +74,8 @@ namespace Tests
                 catch (FbException)
                 {
                     // No base schema yet (the tests that need it are skipped: AccessPatrolFact), or
-                    // the upgraded GROUP_TABLE's trigger refuses the row; the jobs tested here
-                    // need only the group's settings row.
+                    // a GROUP_TABLE trigger refuses the row; the jobs tested here need only the
+                    // group's settings row.
                 }
             }
             Assembly = Assembly.LoadFile(Path.Combine(Programs.BuildDir, "Addins", "CalsaRix.dll"));
@@ -278,7 +280,7 @@ namespace Tests
         /// <summary>
         /// The schedule and the switch are stored. Reading them back is left out: the upgraded
         /// database's GROUP_DEVICE_SCH_GET_AP fails ("string right truncation") and its
-        /// DEVICE_SCH_GET_ENABLE_AP takes other parameters than the screen passes.
+        /// DEVICE_SCH_GET_ENABLE_AP takes other parameters than clsDeviceSch passes.
         /// </summary>
         [AccessPatrolFact("GROUP_DEVICE_SCH_PUT_AP", "DEVICE_SCH_SET_ENABLE_AP")]
         public void DeviceSchedulerStoresAScheduleAndItsSwitch()
@@ -301,6 +303,7 @@ namespace Tests
         [AccessPatrolFact("ALLOWED_LIST_SET_ENABLE_AP", "ALLOWED_GET_ENABLE_AP")]
         public void AllowedListIsSwitchedOnAfterAsking()
         {
+            BelreRixConsole.Execute("UPDATE GROUP_SETTINGS_TABLE SET ENABLE_ALLOWED_LIST = 0 WHERE GROUP_ID = @p0", PelmeRixAddin.GroupId);
             MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
             List<string> asked = Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
             {
@@ -317,6 +320,80 @@ namespace Tests
                 f.Close();
                 return true;
             });
+        }
+
+        /// <summary>
+        /// Two profiles are saved under the names asked; the first one listed is never deletable,
+        /// the second is deleted after asking.
+        /// </summary>
+        [AccessPatrolFact("PROFILE_PUT_AP", "PROFILE_DETAILS_PUT_AP", "PROFILES_GET_NAMES_AP", "PROFILE_REMOVE_AP")]
+        public void ReportProfilesAreSavedListedAndDeleted()
+        {
+            Func<ComboBox, List<string>> names = c => c.Items.Cast<object>().Select(i => c.GetItemText(i)).ToList();
+            var steps = new List<Func<Form, bool>>();
+            foreach (string name in new[] { "Profile 006 A", "Profile 006 B" })
+            {
+                steps.Add(f =>
+                {
+                    if (f.Name != "frmAPReportOptions")
+                        return false;
+                    // Top N active machines: a report that needs no PC/user selection to be saved.
+                    Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 5;
+                    f.BeginInvoke((Action)(() => Find<Button>(f, "btnSaveAs").PerformClick()));
+                    return true;
+                });
+                steps.Add(f =>
+                {
+                    if (f.Name != "frmAPProfile")
+                        return false;
+                    Find<TextBox>(f, "txtProfileName").Text = name;
+                    Find<Button>(f, "btnOk").PerformClick();
+                    return true;
+                });
+            }
+            steps.Add(f =>
+            {
+                if (f.Name != "frmAPReportOptions")
+                    return false;
+                ComboBox profiles = Find<ComboBox>(f, "cboProfiles");
+                Assert.Equal(new[] { "Profile 006 A", "Profile 006 B" }, names(profiles).Where(n => n.StartsWith("Profile 006")).OrderBy(n => n));
+                profiles.SelectedIndex = names(profiles).IndexOf("Profile 006 B");
+                Assert.True(Find<Button>(f, "btnDelete").Enabled || profiles.SelectedIndex == 0);
+                Find<Button>(f, "btnDelete").PerformClick();
+                Assert.DoesNotContain("Profile 006 B", names(profiles));
+                f.Close();
+                return true;
+            });
+            List<string> asked = Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), steps.ToArray());
+            Assert.Single(asked);
+        }
+
+        [AccessPatrolFact("GROUP_GET_AP_REPORT_OPTIONS_AP", "GROUP_SET_AP_REPORT_OPTIONS_AP")]
+        public void TrackingOptionsOfTheReportsAreStored()
+        {
+            MethodInfo linkClicked = typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance);
+            Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
+            {
+                LinkLabel link = Find<LinkLabel>(f, "lnkTrackingOptions");
+                f.BeginInvoke((Action)(() => linkClicked.Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links.Count > 0 ? link.Links[0] : null) })));
+                return true;
+            }, f =>
+            {
+                if (f.Name != "frmTrackingOptions")
+                    return false;
+                Find<CheckBox>(f, "chkDeviceReport").Checked = true;
+                Find<CheckBox>(f, "chkUSBReport").Checked = true;
+                Find<Button>(f, "btnOK").PerformClick();
+                return true;
+            }, f =>
+            {
+                if (f.Name != "frmAPReportOptions")
+                    return false;
+                f.Close();
+                return true;
+            });
+            Assert.Equal("1", Convert.ToString(Value("SELECT ENABLE_USB_REPORT FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")));
+            Assert.Equal("1", Convert.ToString(Value("SELECT ENABLE_DEVICE_REPORT FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")));
         }
 
         [AccessPatrolFact("SETTINGS_SET_MODE_AP", "SETTINGS_GET_MODE_AP")]

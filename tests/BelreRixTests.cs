@@ -654,7 +654,7 @@ namespace Tests
         }
 
         [Fact(Skip = "intermittent on a fresh database: once the client got no VCL request and the log window stayed open (not yet followed)")]
-                public void ClientLogIsAskedForAndShown()
+        public void ClientLogIsAskedForAndShown()
         {
             ConnectClient("PC-009-VCL");
             string shown = null;

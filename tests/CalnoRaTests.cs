@@ -186,6 +186,8 @@ namespace Tests
             frmServerManager objForm = new frmServerManager();
 
             objForm.RestartFireBird(false);
+            // The restart cut the pooled connections of this process; later tests open new ones.
+            FirebirdSql.Data.FirebirdClient.FbConnection.ClearAllPools();
 
             Assert.NotEqual(strBefore, File.ReadAllText(strLock).Trim());
             Assert.NotEqual("", new clsDataProcess().GetCurrentVerion());

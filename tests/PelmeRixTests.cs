@@ -277,12 +277,7 @@ namespace Tests
             });
         }
 
-        /// <summary>
-        /// The schedule and the switch are stored. Reading them back is left out: the upgraded
-        /// database's GROUP_DEVICE_SCH_GET_AP fails ("string right truncation") and its
-        /// DEVICE_SCH_GET_ENABLE_AP takes other parameters than clsDeviceSch passes.
-        /// </summary>
-        [AccessPatrolFact("GROUP_DEVICE_SCH_PUT_AP", "DEVICE_SCH_SET_ENABLE_AP")]
+        [AccessPatrolFact("GROUP_DEVICE_SCH_PUT_AP", "DEVICE_SCH_SET_ENABLE_AP", "GROUP_DEVICE_SCH_GET_AP", "DEVICE_SCH_GET_ENABLE_AP")]
         public void DeviceSchedulerStoresAScheduleAndItsSwitch()
         {
             Dialogs.Run(() => ap.Menu("mnuDeviceScheduler").PerformClick(), f =>
@@ -298,6 +293,16 @@ namespace Tests
             Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_DEVICE_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND DEVICE_TYPE = 2 AND BLOCK_TYPE = 0 AND WEEKDAYS = 127")));
             Assert.Equal("09:00", Convert.ToString(Value("SELECT CAST(CAST(START_TIME AS TIME) AS VARCHAR(13)) FROM GROUP_DEVICE_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).Substring(0, 5));
             Assert.True("1" == Convert.ToString(Value("SELECT ENABLE_DEVICE_SCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")), string.Join(" | ", ap.Console.Logs));
+            // Shown again as stored.
+            Dialogs.Run(() => ap.Menu("mnuDeviceScheduler").PerformClick(), f =>
+            {
+                Assert.True(Find<CheckBox>(f, "chkEnable").Checked, string.Join(" | ", ap.Console.Logs));
+                ListViewItem schedule = Find<ListView>(f, "lvwSchedules").Items.Cast<ListViewItem>().Single();
+                Assert.Equal("Block", schedule.SubItems[1].Text);
+                Assert.Contains("09:00", schedule.SubItems[2].Text);
+                f.Close();
+                return true;
+            });
         }
 
         [AccessPatrolFact("ALLOWED_LIST_SET_ENABLE_AP", "ALLOWED_GET_ENABLE_AP")]

@@ -244,6 +244,8 @@ namespace PelmeRix
                 objDB = new ExecuteQueries();
                 obviTor = new obviTor();
                 obviTor.InsertParam("@GROUP_ID", Convert.ToString(intGroupID));
+                obviTor.InsertParam("@COMPUTER_ID", "0");
+                obviTor.InsertParam("@OBJECT_TYPE", "0");
                 // Only the value 1 means enabled. Any other number, including 0 and a null scalar,
                 // gives false.
                 intEnable= Convert.ToInt32(objDB.ExecuteStoredProcedureScalar("DEVICE_SCH_GET_ENABLE_AP", obviTor));

@@ -86,6 +86,30 @@ namespace Tests
             Addin.FromConsole(0, GroupId, GroupId, 0, GroupName, 1, "", new TreeView(), new TreeView(), 0, 0, "", "", "", "");
         }
 
+        public const int PCId = 6002;
+        public const string PCName = "AP-REPORT-PC";
+        public const string UserName = "ap-user";
+
+        /// <summary>
+        /// A PC of the group (AccessPatrol on for it and its user) whose user used a USB drive an
+        /// hour ago.
+        /// </summary>
+        public void AddPCWithDeviceLog()
+        {
+            foreach (string sql in new[]
+            {
+                "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (@p0, @p1, 1, @p2)",
+                "INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (@p0 + 1, @p3, @p2)",
+                "INSERT INTO USER_FEATURES (USER_ID, EAP) VALUES (@p0 + 1, 1)",
+                "INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (@p0, @p0, @p0 + 1)",
+                "INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EAP) VALUES (@p0, 1)",
+                "INSERT INTO DEVICE_LOG_TABLE (DEVICE_SNO, DEVICE_TYPE, DEVICE_CATEGORY, DEVICE_NAME, ACCESS_TIME, DEVICE_PERMISSION, COMPUTER_USER_ID) VALUES (@p0, 'USB', 'Mass Storage', 'Sandisk Cruzer', DATEADD(-1 HOUR TO CURRENT_TIMESTAMP), 0, @p0)",
+            })
+            {
+                BelreRixConsole.Execute(sql, PCId, PCName, GroupId, UserName);
+            }
+        }
+
         public ToolStripItem Menu(string name)
         {
             return Console.Panel.Controls.OfType<MenuStrip>().Single().Items[name];
@@ -95,6 +119,9 @@ namespace Tests
         {
             try
             {
+                foreach (string sql in new[] { "DELETE FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = @p0", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = @p0", "DELETE FROM USER_FEATURES WHERE USER_ID = @p0 + 1", "DELETE FROM USER_TABLE WHERE USER_ID = @p0 + 1", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0" })
+                    BelreRixConsole.Execute(sql, PCId);
+                BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE_AP WHERE PROFILE_NAME STARTING WITH @p0", "Profile 006");
                 foreach (string sql in new[] { "DELETE FROM BLOCK_TABLE WHERE OBJECT_ID = @p0", "DELETE FROM GROUP_DEVICE_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
                     BelreRixConsole.Execute(sql, GroupId);
             }
@@ -371,6 +398,53 @@ namespace Tests
             });
             List<string> asked = Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), steps.ToArray());
             Assert.Single(asked);
+        }
+
+        /// <summary>
+        /// A user of the group used a USB drive on a PC: All Devices Accessed, run by PC for all
+        /// time on that user (the picker lists the group's users in PC mode), shows the access in
+        /// the report viewer.
+        /// </summary>
+        [AccessPatrolFact("DEVICES_ACCESSED_ALL_PCMODE_AP")]
+        public void ReportOptionsRunAllDevicesAccessedForThePCIntoTheViewer()
+        {
+            ap.AddPCWithDeviceLog();
+            List<string> rows = new List<string>();
+            Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
+            {
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
+                Find<RadioButton>(f, "optAll").Checked = true;
+                f.BeginInvoke((Action)(() => Find<Button>(f, "btnPCUser").PerformClick()));
+                return true;
+            }, f =>
+            {
+                if (f.Name != "frmPCUser")
+                    return false;
+                foreach (ListViewItem item in Find<ListView>(f, "lvwPCUser").Items)
+                    item.Checked = item.Text == PelmeRixAddin.UserName;
+                ((Button)f.AcceptButton).PerformClick();
+                return true;
+            }, f =>
+            {
+                if (f.Name != "frmAPReportOptions")
+                    return false;
+                Find<Button>(f, "btnRunReport").PerformClick();
+                Form shown = Application.OpenForms.Cast<Form>().SingleOrDefault(x => x.Name == "frmCrystalReport");
+                Assert.True(shown != null, string.Join(" | ", ap.Console.Logs));
+                using (Form viewer = shown)
+                {
+                    object report = Find<Control>(viewer, "rptViewer").GetType().GetProperty("ReportSource").GetValue(Find<Control>(viewer, "rptViewer"), null);
+                    string path = Path.Combine(Path.GetTempPath(), "ap-devices-accessed.csv");
+                    ((CrystalDecisions.CrystalReports.Engine.ReportDocument)report).ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, path);
+                    rows.AddRange(File.ReadAllLines(path));
+                }
+                f.Close();
+                return true;
+            });
+            Assert.True(rows.Count > 0, string.Join(" | ", ap.Console.Logs));
+            Assert.Equal("rptAllDevicesAccessedPC.rpt", rows[0]);
+            Assert.Contains(rows, l => l.StartsWith("txtTitle,All Devices Accessed"));
+            Assert.Contains(rows, l => l.Contains(PelmeRixAddin.PCName) && l.Contains("USB") && l.Contains("Sandisk Cruzer"));
         }
 
         [AccessPatrolFact("GROUP_GET_AP_REPORT_OPTIONS_AP", "GROUP_SET_AP_REPORT_OPTIONS_AP")]

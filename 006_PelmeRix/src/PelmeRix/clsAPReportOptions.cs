@@ -293,6 +293,7 @@ namespace PelmeRix
 				deReport.InsertParam("@STRTHURSDAY",objclsCustomTime.getCustomQuery(4,intReportType).ToString());
 				deReport.InsertParam("@STRFRIDAY",objclsCustomTime.getCustomQuery(5,intReportType).ToString());
 				deReport.InsertParam("@STRSATURDAY",objclsCustomTime.getCustomQuery(6,intReportType).ToString());
+				deReport.InsertParam("@OMIT_DATA", "0");
 									
 				if (Config.g_blnModePC)
                 {
@@ -564,6 +565,7 @@ namespace PelmeRix
 				deReport.InsertParam("@STRTHURSDAY",objclsCustomTime.getCustomQuery(4,intReportType).ToString());
 				deReport.InsertParam("@STRFRIDAY",objclsCustomTime.getCustomQuery(5,intReportType).ToString());
 				deReport.InsertParam("@STRSATURDAY",objclsCustomTime.getCustomQuery(6,intReportType).ToString());
+				deReport.InsertParam("@OMIT_DATA", "0");
 								
 				if (Config.g_blnModePC)
                 {
@@ -803,6 +805,7 @@ namespace PelmeRix
 				deReport.InsertParam("@STRTHURSDAY",objclsCustomTime.getCustomQuery(4,intReportType).ToString());
 				deReport.InsertParam("@STRFRIDAY",objclsCustomTime.getCustomQuery(5,intReportType).ToString());
 				deReport.InsertParam("@STRSATURDAY",objclsCustomTime.getCustomQuery(6,intReportType).ToString());
+				deReport.InsertParam("@OMIT_DATA", "0");
 								
                 if (Config.g_blnModePC)
                 {
@@ -1043,6 +1046,7 @@ namespace PelmeRix
 				deReport.InsertParam("@STRTHURSDAY",objclsCustomTime.getCustomQuery(4,intReportType).ToString());
 				deReport.InsertParam("@STRFRIDAY",objclsCustomTime.getCustomQuery(5,intReportType).ToString());
 				deReport.InsertParam("@STRSATURDAY",objclsCustomTime.getCustomQuery(6,intReportType).ToString());
+				deReport.InsertParam("@OMIT_DATA", "0");
 							
                 if (Config.g_blnModePC)
                 {

@@ -63,7 +63,7 @@ namespace PelmeRix
     }
 
     /// <summary>
-    /// The PCs (PC mode) or users (user mode) a report covers, from the group selected in the
+    /// The users (PC mode) or PCs (user mode) a report covers, of the node selected in the
     /// console; the checked ones go into the owner's table under the selected object's key.
     /// </summary>
     public class frmPCUser : Form
@@ -90,7 +90,7 @@ namespace PelmeRix
             Controls.Add(lvwPCUser);
             Dialogs.Button(this, btnOK, "&OK", 237, 282, btnOK_Click);
             AcceptButton = btnOK;
-            Dialogs.Setup(this, "frmPCUser", Config.g_blnModePC ? "Select PCs" : "Select Users", 325, 315);
+            Dialogs.Setup(this, "frmPCUser", "PCs/Users", 325, 315);
             Load += new EventHandler(frmPCUser_Load);
         }
 
@@ -107,15 +107,11 @@ namespace PelmeRix
                 foreach (Collection objCollection in CurrentTable.Values)
                     for (int i = 1; i <= objCollection.Count; i++)
                         alChosen.Add(objCollection[i].ToString());
-                DataTable dtPCUser = new clsPCUser_AP().GetComputers(APAddin.intConsoleGroupId, Config.g_blnModePC ? 0 : 1);
-                if (dtPCUser == null)
-                    return;
-                foreach (DataRow dr in dtPCUser.Rows)
-                {
-                    ListViewItem lvItem = lvwPCUser.Items.Add(Convert.ToString(dr[1]));
-                    lvItem.Tag = Convert.ToString(dr[0]);
-                    lvItem.Checked = alChosen.Contains(lvItem.Tag);
-                }
+                TreeNode nodSelected = new TreeNode(APAddin.strConsoleObjectName, APAddin.intConsoleImageIndex, APAddin.intConsoleImageIndex);
+                nodSelected.Tag = APAddin.intConsoleObjectId;
+                new clsPCUser_AP().OnSelectNode(nodSelected, ref lvwPCUser, Config.g_blnModePC ? 0 : 1);
+                foreach (ListViewItem lvItem in lvwPCUser.Items)
+                    lvItem.Checked = alChosen.Contains(lvItem.Tag.ToString());
             }
             catch (Exception ex)
             {

@@ -96,6 +96,7 @@ namespace Tests
         /// </summary>
         public void AddPCWithDeviceLog()
         {
+            RemovePC();
             foreach (string sql in new[]
             {
                 "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (@p0, @p1, 1, @p2)",
@@ -110,6 +111,12 @@ namespace Tests
             }
         }
 
+        private static void RemovePC()
+        {
+            foreach (string sql in new[] { "DELETE FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = @p0", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = @p0", "DELETE FROM USER_FEATURES WHERE USER_ID = @p0 + 1", "DELETE FROM USER_TABLE WHERE USER_ID = @p0 + 1", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0" })
+                BelreRixConsole.Execute(sql, PCId);
+        }
+
         public ToolStripItem Menu(string name)
         {
             return Console.Panel.Controls.OfType<MenuStrip>().Single().Items[name];
@@ -119,8 +126,7 @@ namespace Tests
         {
             try
             {
-                foreach (string sql in new[] { "DELETE FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = @p0", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = @p0", "DELETE FROM USER_FEATURES WHERE USER_ID = @p0 + 1", "DELETE FROM USER_TABLE WHERE USER_ID = @p0 + 1", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0" })
-                    BelreRixConsole.Execute(sql, PCId);
+                RemovePC();
                 BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE_AP WHERE PROFILE_NAME STARTING WITH @p0", "Profile 006");
                 foreach (string sql in new[] { "DELETE FROM BLOCK_TABLE WHERE OBJECT_ID = @p0", "DELETE FROM GROUP_DEVICE_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
                     BelreRixConsole.Execute(sql, GroupId);
@@ -445,6 +451,55 @@ namespace Tests
             Assert.Equal("rptAllDevicesAccessedPC.rpt", rows[0]);
             Assert.Contains(rows, l => l.StartsWith("txtTitle,All Devices Accessed"));
             Assert.Contains(rows, l => l.Contains(PelmeRixAddin.PCName) && l.Contains("USB") && l.Contains("Sandisk Cruzer"));
+        }
+
+        /// <summary>
+        /// The device history of the user chosen in the report options is deleted for the days
+        /// given; an access before them stays.
+        /// </summary>
+        [AccessPatrolFact("DEVICE_LOG_REMOVE_AP")]
+        public void DeviceHistoryOfTheChosenUserIsDeletedForThePeriod()
+        {
+            ap.AddPCWithDeviceLog();
+            BelreRixConsole.Execute("INSERT INTO DEVICE_LOG_TABLE (DEVICE_SNO, DEVICE_TYPE, DEVICE_CATEGORY, DEVICE_NAME, ACCESS_TIME, DEVICE_PERMISSION, COMPUTER_USER_ID) VALUES (@p0 + 1, 'CD', 'CD-ROM', 'Old Disc', DATEADD(-10 DAY TO CURRENT_TIMESTAMP), 0, @p0)", PelmeRixAddin.PCId);
+            string result = null;
+            Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
+            {
+                f.BeginInvoke((Action)(() => Find<Button>(f, "btnPCUser").PerformClick()));
+                return true;
+            }, f =>
+            {
+                if (f.Name != "frmPCUser")
+                    return false;
+                foreach (ListViewItem item in Find<ListView>(f, "lvwPCUser").Items)
+                    item.Checked = item.Text == PelmeRixAddin.UserName;
+                ((Button)f.AcceptButton).PerformClick();
+                return true;
+            }, f =>
+            {
+                if (f.Name != "frmAPReportOptions")
+                    return false;
+                f.BeginInvoke((Action)(() => Find<Button>(f, "btnDeleteDeviceHistory").PerformClick()));
+                return true;
+            }, f =>
+            {
+                if (f.Name != "frmDeleteDeviceHistory")
+                    return false;
+                Find<DateTimePicker>(f, "dtpFrom").Value = DateTime.Today.AddDays(-2);
+                Find<DateTimePicker>(f, "dtpTo").Value = DateTime.Today;
+                Find<Button>(f, "btnDelete").PerformClick();
+                result = Find<Label>(f, "lblResult").Text;
+                f.Close();
+                return true;
+            }, f =>
+            {
+                if (f.Name != "frmAPReportOptions")
+                    return false;
+                f.Close();
+                return true;
+            });
+            Assert.True("1 record(s) deleted." == result, result + ": " + string.Join(" | ", ap.Console.Logs));
+            Assert.Equal("Old Disc", BelreRixConsole.Scalar("SELECT LIST(DEVICE_NAME) FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", PelmeRixAddin.PCId));
         }
 
         [AccessPatrolFact("GROUP_GET_AP_REPORT_OPTIONS_AP", "GROUP_SET_AP_REPORT_OPTIONS_AP")]

@@ -279,7 +279,8 @@ namespace PelmeRix
             objTime.SetTitles(clsCustomTime.Show.ALL, 0);
             objTime.dtStartDate = dtpFrom.Value.Date;
             objTime.dtEndDate = dtpTo.Value.Date;
-            string strCondition = new clsPCUser_AP().getPCUserCondition(htChosen) + " AND " + objTime.getDateQuery();
+            // DEVICE_LOG_REMOVE_AP appends the condition to its own WHERE clause.
+            string strCondition = " AND " + new clsPCUser_AP().getPCUserCondition(htChosen) + " AND " + objTime.getDateQuery();
             int intCount = new clsAPReportOptions().RemoveDeviceHistory(strCondition, Config.g_blnModePC ? 0 : 1, objTime);
             lblResult.Text = intCount + " record(s) deleted.";
         }

@@ -89,6 +89,7 @@ namespace Tests
         public const int PCId = 6002;
         public const string PCName = "AP-REPORT-PC";
         public const string UserName = "ap-user";
+        public const int ProfileId = 6004;
 
         /// <summary>
         /// A PC of the group (AccessPatrol on for it and its user) whose user used a USB drive an
@@ -127,6 +128,8 @@ namespace Tests
             try
             {
                 RemovePC();
+                foreach (string sql in new[] { "DELETE FROM EMAIL_SCHEDULER_TABLE_AP WHERE PROFILE_ID = @p0", "DELETE FROM PROFILE_DETAILS_TABLE_AP WHERE PROFILE_ID = @p0" })
+                    BelreRixConsole.Execute(sql, ProfileId);
                 BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE_AP WHERE PROFILE_NAME STARTING WITH @p0", "Profile 006");
                 foreach (string sql in new[] { "DELETE FROM BLOCK_TABLE WHERE OBJECT_ID = @p0", "DELETE FROM GROUP_DEVICE_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
                     BelreRixConsole.Execute(sql, GroupId);
@@ -548,6 +551,49 @@ namespace Tests
                     return true;
                 });
             }
+        }
+
+        /// <summary>
+        /// A daily XLS mail of a report profile at 10:30 is added, applied and listed again.
+        /// </summary>
+        [AccessPatrolFact("EMAIL_PUT_SCHEDULER_AP", "EMAIL_GET_SCHEDULER_AP", "EMAIL_SCHEDULER_REMOVE_AP")]
+        public void EmailScheduleOfAReportProfileIsStoredAndListed()
+        {
+            BelreRixConsole.Execute("INSERT INTO REPORT_PROFILE_TABLE_AP (PROFILE_ID, PROFILE_NAME, OPERATOR_ID) VALUES (@p0, @p1, 0)", PelmeRixAddin.ProfileId, "Profile 006 Mail");
+            BelreRixConsole.Execute("INSERT INTO PROFILE_DETAILS_TABLE_AP (PROFILE_ID, REPORT_TYPE) VALUES (@p0, 1)", PelmeRixAddin.ProfileId);
+            Dialogs.Run(() => ap.Menu("mnuEmailReports").PerformClick(), f =>
+            {
+                Find<TextBox>(f, "txtName").Text = "Reports";
+                Find<TextBox>(f, "txtEmail").Text = "reports@example.com";
+                foreach (string box in new[] { "txtPassword", "txtReTypePassword" })
+                {
+                    Find<TextBox>(f, box).Text = "secret1";
+                    Find<TextBox>(f, box).Tag = "secret1";
+                }
+                Find<TextBox>(f, "txtOutgoingServer").Text = "127.0.0.1";
+                Find<TextBox>(f, "txtPort").Text = "25";
+                Find<Button>(f, "btnCreate").PerformClick();
+                Find<TextBox>(f, "txtEmailId").Text = "boss@example.com";
+                ComboBox profiles = Find<ComboBox>(f, "cboProfiles");
+                profiles.SelectedIndex = profiles.Items.Cast<object>().Select(i => profiles.GetItemText(i)).ToList().IndexOf("Profile 006 Mail");
+                // CSV is taken off the formats once a profile is chosen.
+                Find<ComboBox>(f, "cboFormat").SelectedIndex = 1;
+                Find<ComboBox>(f, "cboSchedule").SelectedIndex = 0;
+                Find<DateTimePicker>(f, "dtpTime").Value = DateTime.Today.AddHours(10.5);
+                Find<Button>(f, "btnAddSchedule").PerformClick();
+                Find<Button>(f, "btnApply").PerformClick();
+                f.Close();
+                return true;
+            });
+            Assert.True(1 == Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM EMAIL_SCHEDULER_TABLE_AP WHERE PROFILE_ID = @p0 AND REPORT_FORMAT = 1 AND DAILY_WEEKLY_MONTHLY = 1 AND EMAIL_ADDRESSES = 'boss@example.com'", PelmeRixAddin.ProfileId)), string.Join(" | ", ap.Console.Logs));
+            Dialogs.Run(() => ap.Menu("mnuEmailReports").PerformClick(), f =>
+            {
+                ListViewItem schedule = Find<ListView>(f, "lvwSchedules").Items.Cast<ListViewItem>().Single(i => i.Text == "boss@example.com");
+                Assert.Equal(new[] { "Profile 006 Mail", "XLS" }, new[] { schedule.SubItems[1].Text, schedule.SubItems[2].Text });
+                Assert.Contains("10:30", schedule.SubItems[3].Text);
+                f.Close();
+                return true;
+            });
         }
 
         [Fact]

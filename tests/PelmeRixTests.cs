@@ -90,6 +90,7 @@ namespace Tests
         public const string PCName = "AP-REPORT-PC";
         public const string UserName = "ap-user";
         public const int ProfileId = 6004;
+        public const string Model = "VID_0781&PID_5567";
 
         /// <summary>
         /// A PC of the group (AccessPatrol on for it and its user) whose user used a USB drive an
@@ -114,6 +115,7 @@ namespace Tests
 
         private static void RemovePC()
         {
+            BelreRixConsole.Execute("DELETE FROM DEVICELIST_TABLE WHERE PRODUCT_ID STARTING WITH @p0", Model);
             foreach (string sql in new[] { "DELETE FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = @p0", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = @p0", "DELETE FROM USER_FEATURES WHERE USER_ID = @p0 + 1", "DELETE FROM USER_TABLE WHERE USER_ID = @p0 + 1", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0" })
                 BelreRixConsole.Execute(sql, PCId);
         }
@@ -262,7 +264,6 @@ namespace Tests
             {
                 { "mnuDevicePermissions", "frmDevicePermissions" },
                 { "mnuAllowedList", "frmAllowedList" },
-                { "mnuAvailableDevices", "frmAvailableDeviceList" },
                 { "mnuDeviceScheduler", "frmDeviceScheduler" },
                 { "mnuClientSettings", "frmAPClientSettings" },
                 { "mnuReportOptions", "frmAPReportOptions" },
@@ -361,6 +362,39 @@ namespace Tests
                 f.Close();
                 return true;
             });
+        }
+
+        /// <summary>
+        /// A device-list file is imported in Available Devices (opened from the allowed list) for
+        /// a PC of the group; a line whose product id is longer than 50 characters is passed over.
+        /// </summary>
+        [AccessPatrolFact("DEVICE_IMPORT_LIST_AP")]
+        public void AvailableDevicesImportsADeviceListFile()
+        {
+            ap.AddPCWithDeviceLog();
+            string path = Path.Combine(Path.GetTempPath(), "ap-device-list.txt");
+            File.WriteAllLines(path, new[] { PelmeRixAddin.Model + "(4C530001),Cruzer Blade", PelmeRixAddin.Model + new string('X', 50) });
+            List<string> told = Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
+            {
+                f.BeginInvoke((Action)(() => Find<Button>(f, "btnAddFromAvailable").PerformClick()));
+                return true;
+            }, f =>
+            {
+                if (f.Name != "frmAvailableDeviceList")
+                    return false;
+                // What the import button does with the file its dialog returns.
+                f.GetType().GetMethod("FillList").Invoke(f, new object[] { path });
+                f.Close();
+                return true;
+            }, f =>
+            {
+                if (f.Name != "frmAllowedList")
+                    return false;
+                f.Close();
+                return true;
+            });
+            Assert.Single(told);
+            Assert.Equal(PelmeRixAddin.Model + "(4C530001)|Cruzer Blade", BelreRixConsole.Scalar("SELECT LIST(PRODUCT_ID || '|' || PRODUCT_DESC) FROM DEVICELIST_TABLE WHERE COMPUTER_ID = @p0", PelmeRixAddin.PCId));
         }
 
         /// <summary>

@@ -80,15 +80,14 @@ namespace PelmeRix
         #region Menu
 
         /// <summary>
-        /// One entry per screen, in the order the panel and the toolstrip show them.
+        /// One entry per screen, in the order the panel and the toolstrip show them. Available
+        /// Devices is opened from the allowed list, whose list it adds to.
         /// </summary>
         private void AddScreens(ToolStrip objStrip, bool blnText)
         {
             AddItem(objStrip, blnText, "Device Permissions", "mnuDevicePermissions", delegate
             {
-                Config.g_frmDevicePermissions = new frmDevicePermissions();
-                Config.g_frmDevicePermissions.ShowDialog();
-                Config.g_frmDevicePermissions.Dispose();
+                ShowScreen(Config.g_frmDevicePermissions = new frmDevicePermissions());
                 Config.g_frmDevicePermissions = null;
             });
             AddItem(objStrip, blnText, "Allowed List", "mnuAllowedList", delegate
@@ -96,39 +95,18 @@ namespace PelmeRix
                 Config.g_frmAllowedList = new frmAllowedList();
                 Config.g_frmAllowedList.m_intGroupComp = intConsoleGroupId;
                 Config.g_frmAllowedList.blnIsComputer = Dialogs.ObjectType() == 1;
-                Config.g_frmAllowedList.ShowDialog();
-                Config.g_frmAllowedList.Dispose();
+                ShowScreen(Config.g_frmAllowedList);
             });
-            AddItem(objStrip, blnText, "Available Devices", "mnuAvailableDevices", delegate
-            {
-                Config.g_frmAvailableDeviceList = new frmAvailableDeviceList();
-                Config.g_frmAvailableDeviceList.ShowDialog();
-                Config.g_frmAvailableDeviceList.Dispose();
-            });
-            AddItem(objStrip, blnText, "Device Scheduler", "mnuDeviceScheduler", delegate
-            {
-                Config.g_frmDeviceScheduler = new frmDeviceScheduler();
-                Config.g_frmDeviceScheduler.ShowDialog();
-                Config.g_frmDeviceScheduler.Dispose();
-            });
-            AddItem(objStrip, blnText, "Client Settings", "mnuClientSettings", delegate
-            {
-                Config.g_frmAPClientSettings = new frmAPClientSettings();
-                Config.g_frmAPClientSettings.ShowDialog();
-                Config.g_frmAPClientSettings.Dispose();
-            });
-            AddItem(objStrip, blnText, "Report Options", "mnuReportOptions", delegate
-            {
-                Config.g_frmAPReportOptions = new frmAPReportOptions();
-                Config.g_frmAPReportOptions.ShowDialog();
-                Config.g_frmAPReportOptions.Dispose();
-            });
-            AddItem(objStrip, blnText, "Email Reports", "mnuEmailReports", delegate
-            {
-                Config.g_frmmAPEmailReports = new frmAPEmailReports();
-                Config.g_frmmAPEmailReports.ShowDialog();
-                Config.g_frmmAPEmailReports.Dispose();
-            });
+            AddItem(objStrip, blnText, "Device Scheduler", "mnuDeviceScheduler", delegate { ShowScreen(Config.g_frmDeviceScheduler = new frmDeviceScheduler()); });
+            AddItem(objStrip, blnText, "Client Settings", "mnuClientSettings", delegate { ShowScreen(Config.g_frmAPClientSettings = new frmAPClientSettings()); });
+            AddItem(objStrip, blnText, "Report Options", "mnuReportOptions", delegate { ShowScreen(Config.g_frmAPReportOptions = new frmAPReportOptions()); });
+            AddItem(objStrip, blnText, "Email Reports", "mnuEmailReports", delegate { ShowScreen(Config.g_frmmAPEmailReports = new frmAPEmailReports()); });
+        }
+
+        private static void ShowScreen(Form frmScreen)
+        {
+            frmScreen.ShowDialog();
+            frmScreen.Dispose();
         }
 
         private void AddItem(ToolStrip objStrip, bool blnText, string strText, string strName, EventHandler handler)

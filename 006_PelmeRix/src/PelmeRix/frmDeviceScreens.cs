@@ -249,15 +249,9 @@ namespace PelmeRix
         public frmDeleteDeviceHistory()
         {
             Dialogs.Label(this, "Delete the device history from:", 12, 15);
-            dtpFrom.Name = "dtpFrom";
-            dtpFrom.Format = DateTimePickerFormat.Short;
-            dtpFrom.Location = new Point(12, 35);
+            Dialogs.Date(this, dtpFrom, "dtpFrom", 12, 35);
             Dialogs.Label(this, "to:", 12, 65);
-            dtpTo.Name = "dtpTo";
-            dtpTo.Format = DateTimePickerFormat.Short;
-            dtpTo.Location = new Point(12, 85);
-            Controls.Add(dtpFrom);
-            Controls.Add(dtpTo);
+            Dialogs.Date(this, dtpTo, "dtpTo", 12, 85);
             lblResult.Name = "lblResult";
             lblResult.Location = new Point(12, 115);
             lblResult.AutoSize = true;

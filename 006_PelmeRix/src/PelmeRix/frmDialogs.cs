@@ -27,14 +27,8 @@ namespace PelmeRix
         {
             Dialogs.Label(this, "From:", 12, 18);
             Dialogs.Label(this, "To:", 12, 48);
-            dtpStart.Name = "dtpStart";
-            dtpStart.Format = DateTimePickerFormat.Short;
-            dtpStart.Location = new Point(60, 15);
-            dtpEnd.Name = "dtpEnd";
-            dtpEnd.Format = DateTimePickerFormat.Short;
-            dtpEnd.Location = new Point(60, 45);
-            Controls.Add(dtpStart);
-            Controls.Add(dtpEnd);
+            Dialogs.Date(this, dtpStart, "dtpStart", 60, 15);
+            Dialogs.Date(this, dtpEnd, "dtpEnd", 60, 45);
             Dialogs.Button(this, btnOK, "&OK", 100, 80, btnOK_Click);
             AcceptButton = btnOK;
             Dialogs.Setup(this, "frmAdvTime", "Custom Time Range", 280, 115);
@@ -103,15 +97,13 @@ namespace PelmeRix
         {
             try
             {
-                ArrayList alChosen = new ArrayList();
-                foreach (Collection objCollection in CurrentTable.Values)
-                    for (int i = 1; i <= objCollection.Count; i++)
-                        alChosen.Add(objCollection[i].ToString());
                 TreeNode nodSelected = new TreeNode(APAddin.strConsoleObjectName, APAddin.intConsoleImageIndex, APAddin.intConsoleImageIndex);
                 nodSelected.Tag = APAddin.intConsoleObjectId;
                 new clsPCUser_AP().OnSelectNode(nodSelected, ref lvwPCUser, Config.g_blnModePC ? 0 : 1);
+                // The chosen ids are the keys of the stored collections.
                 foreach (ListViewItem lvItem in lvwPCUser.Items)
-                    lvItem.Checked = alChosen.Contains(lvItem.Tag.ToString());
+                    foreach (Collection objCollection in CurrentTable.Values)
+                        lvItem.Checked |= objCollection.Contains(lvItem.Tag.ToString());
             }
             catch (Exception ex)
             {
@@ -125,7 +117,7 @@ namespace PelmeRix
             foreach (ListViewItem lvItem in lvwPCUser.CheckedItems)
                 objCollection.Add(lvItem.Tag.ToString(), lvItem.Tag.ToString(), null, null);
             CurrentTable.Clear();
-            CurrentTable.Add(new puIDKey(APAddin.intConsoleObjectId, APAddin.intConsoleImageIndex == 3 || APAddin.intConsoleImageIndex == 4 ? 1 : 0), objCollection);
+            CurrentTable.Add(new puIDKey(APAddin.intConsoleObjectId, Dialogs.ObjectType()), objCollection);
             Close();
         }
     }
@@ -289,6 +281,14 @@ namespace PelmeRix
             chk.Location = new Point(x, y);
             chk.AutoSize = true;
             frm.Controls.Add(chk);
+        }
+
+        public static void Date(Form frm, DateTimePicker dtp, string strName, int x, int y)
+        {
+            dtp.Name = strName;
+            dtp.Format = DateTimePickerFormat.Short;
+            dtp.Location = new Point(x, y);
+            frm.Controls.Add(dtp);
         }
 
         public static void Setup(Form frm, string strName, string strTitle, int w, int h)

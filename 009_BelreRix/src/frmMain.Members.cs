@@ -237,11 +237,20 @@ namespace BelreRix
             }
         }
 
+        /// <summary>
+        /// The computer or user nodes with this id. Groups share the id numbers, so only nodes
+        /// with an online or offline image count.
+        /// </summary>
+        private static TreeNode[] MemberNodes(TreeView tree, string strID)
+        {
+            return Array.FindAll(tree.Nodes.Find(strID, true), n => n.ImageIndex == (int)Config.TreeImages.imgComputerOnline || n.ImageIndex == (int)Config.TreeImages.imgComputerOffline);
+        }
+
         /// <summary>Marks a user's node and row online or offline.</summary>
         private void setUserStatus(int intUserID, bool blnOffline)
         {
             int intImage = blnOffline ? (int)Config.TreeImages.imgUserOffline : (int)Config.TreeImages.imgUserOnline;
-            foreach (TreeNode node in treUser.Nodes.Find(intUserID.ToString(), true))
+            foreach (TreeNode node in MemberNodes(treUser, intUserID.ToString()))
             {
                 node.ImageIndex = intImage;
                 node.SelectedImageIndex = intImage;
@@ -265,7 +274,7 @@ namespace BelreRix
             string strComputerID = socketConsole.getDataAt(strData, 4);
             bool blnOnline = socketConsole.getDataAt(strData, 5) != "-1";
             int intImage = blnOnline ? (int)Config.TreeImages.imgComputerOnline : (int)Config.TreeImages.imgComputerOffline;
-            TreeNode[] arrNodes = trePC.Nodes.Find(strComputerID, true);
+            TreeNode[] arrNodes = MemberNodes(trePC, strComputerID);
             if (arrNodes.Length == 0 && blnOnline)
             {
                 // A computer new to the console: the tree is read again and shows it.

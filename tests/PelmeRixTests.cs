@@ -449,7 +449,7 @@ namespace Tests
         /// the report viewer.
         /// </summary>
         [AccessPatrolFact("DEVICES_ACCESSED_ALL_PCMODE_AP")]
-        public void ReportOptionsRunAllDevicesAccessedForThePCIntoTheViewer()
+        public void ReportOptionsRunAllDevicesAccessedForAUserIntoTheViewer()
         {
             ap.AddPCWithDeviceLog();
             List<string> rows = new List<string>();

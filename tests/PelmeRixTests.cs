@@ -398,8 +398,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Two profiles are saved under the names asked; the first one listed is never deletable,
-        /// the second is deleted after asking.
+        /// Two profiles are saved under the names asked; one chosen from the list is loaded; the
+        /// first one listed is never deletable, the second is deleted after asking.
         /// </summary>
         [AccessPatrolFact("PROFILE_PUT_AP", "PROFILE_DETAILS_PUT_AP", "PROFILES_GET_NAMES_AP", "PROFILE_REMOVE_AP")]
         public void ReportProfilesAreSavedListedAndDeleted()
@@ -432,6 +432,11 @@ namespace Tests
                     return false;
                 ComboBox profiles = Find<ComboBox>(f, "cboProfiles");
                 Assert.Equal(new[] { "Profile 006 A", "Profile 006 B" }, names(profiles).Where(n => n.StartsWith("Profile 006")).OrderBy(n => n));
+                // A profile chosen from the list is loaded: its report type comes back.
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
+                profiles.SelectedIndex = names(profiles).IndexOf("Profile 006 A");
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(profiles, new object[] { EventArgs.Empty });
+                Assert.Equal(5, Find<ComboBox>(f, "cboReportTypes").SelectedIndex);
                 profiles.SelectedIndex = names(profiles).IndexOf("Profile 006 B");
                 Assert.True(Find<Button>(f, "btnDelete").Enabled || profiles.SelectedIndex == 0);
                 Find<Button>(f, "btnDelete").PerformClick();

@@ -405,6 +405,8 @@ namespace Tests
         public void ReportProfilesAreSavedListedAndDeleted()
         {
             Func<ComboBox, List<string>> names = c => c.Items.Cast<object>().Select(i => c.GetItemText(i)).ToList();
+            // Choosing from the list, as the operator does.
+            MethodInfo commit = typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance);
             var steps = new List<Func<Form, bool>>();
             foreach (string name in new[] { "Profile 006 A", "Profile 006 B" })
             {
@@ -435,9 +437,10 @@ namespace Tests
                 // A profile chosen from the list is loaded: its report type comes back.
                 Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
                 profiles.SelectedIndex = names(profiles).IndexOf("Profile 006 A");
-                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(profiles, new object[] { EventArgs.Empty });
+                commit.Invoke(profiles, new object[] { EventArgs.Empty });
                 Assert.Equal(5, Find<ComboBox>(f, "cboReportTypes").SelectedIndex);
                 profiles.SelectedIndex = names(profiles).IndexOf("Profile 006 B");
+                commit.Invoke(profiles, new object[] { EventArgs.Empty });
                 Assert.True(Find<Button>(f, "btnDelete").Enabled || profiles.SelectedIndex == 0);
                 Find<Button>(f, "btnDelete").PerformClick();
                 Assert.DoesNotContain("Profile 006 B", names(profiles));

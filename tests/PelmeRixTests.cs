@@ -507,43 +507,52 @@ namespace Tests
             ap.AddPCWithDeviceLog();
             string path = Path.Combine(Path.GetTempPath(), "ap-devices-accessed-report.csv");
             File.Delete(path);
-            Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
+            // The save dialog makes the file's folder the current one (RestoreDirectory is off).
+            string directory = Environment.CurrentDirectory;
+            try
             {
-                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
-                Find<RadioButton>(f, "optAll").Checked = true;
-                Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
-                f.BeginInvoke((Action)(() => Find<Button>(f, "btnPCUser").PerformClick()));
-                return true;
-            }, f =>
+                Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
+                {
+                    Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
+                    Find<RadioButton>(f, "optAll").Checked = true;
+                    Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
+                    f.BeginInvoke((Action)(() => Find<Button>(f, "btnPCUser").PerformClick()));
+                    return true;
+                }, f =>
+                {
+                    if (f.Name != "frmPCUser")
+                        return false;
+                    foreach (ListViewItem item in Find<ListView>(f, "lvwPCUser").Items)
+                        item.Checked = item.Text == PelmeRixAddin.UserName;
+                    ((Button)f.AcceptButton).PerformClick();
+                    return true;
+                }, f =>
+                {
+                    if (f.Name != "frmAPReportOptions")
+                        return false;
+                    f.BeginInvoke((Action)(() => Find<Button>(f, "btnRunReport").PerformClick()));
+                    return true;
+                }, f =>
+                {
+                    // The save dialog, offering the report's name.
+                    ComboBox fileName = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "All Devices Accessed");
+                    if (fileName == null)
+                        return false;
+                    fileName.Text = path;
+                    f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                    return true;
+                }, f =>
+                {
+                    if (f.Name != "frmAPReportOptions")
+                        return false;
+                    f.Close();
+                    return true;
+                });
+            }
+            finally
             {
-                if (f.Name != "frmPCUser")
-                    return false;
-                foreach (ListViewItem item in Find<ListView>(f, "lvwPCUser").Items)
-                    item.Checked = item.Text == PelmeRixAddin.UserName;
-                ((Button)f.AcceptButton).PerformClick();
-                return true;
-            }, f =>
-            {
-                if (f.Name != "frmAPReportOptions")
-                    return false;
-                f.BeginInvoke((Action)(() => Find<Button>(f, "btnRunReport").PerformClick()));
-                return true;
-            }, f =>
-            {
-                // The save dialog, offering the report's name.
-                ComboBox fileName = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "All Devices Accessed");
-                if (fileName == null)
-                    return false;
-                fileName.Text = path;
-                f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                return true;
-            }, f =>
-            {
-                if (f.Name != "frmAPReportOptions")
-                    return false;
-                f.Close();
-                return true;
-            });
+                Environment.CurrentDirectory = directory;
+            }
             string[] lines = File.ReadAllLines(path);
             Assert.True(lines.Length == 2, string.Join(" | ", ap.Console.Logs));
             Assert.Equal("COMPUTERGROUPNAME,COMPUTERNAME,COMPUTER_ALIAS,USERNAME,DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME", lines[0]);

@@ -146,7 +146,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Drives the dialog of the given name once it is shown (a dialog a screen opens).
+        /// Drives the dialog of the given name (or type name) once it is shown (a dialog a screen
+        /// opens).
         /// </summary>
         static void WhenShown(string name, Action<Form> act)
         {
@@ -154,7 +155,7 @@ namespace Tests
             timer.Interval = 300;
             timer.Tick += delegate
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Name == name);
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Name == name || x.GetType().Name == name);
                 if (f != null)
                 {
                     timer.Dispose();
@@ -486,10 +487,12 @@ namespace Tests
             Assert.Contains("2", console.Messages);
         }
 
-        [Fact]
-        public void ReportOptionsRunsSitesVisitedForTheChosenPCIntoTheViewer()
+        /// <summary>
+        /// A PC of the Everyone group with a user who browsed two sites: a search on one (its
+        /// keyword) and a social media page (category 68) on the other.
+        /// </summary>
+        static void AddBrowsingPC()
         {
-            // A PC of the Everyone group with a user who browsed two sites.
             foreach (string sql in new[]
             {
                 "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9004",
@@ -509,41 +512,94 @@ namespace Tests
             BelreRixConsole.Execute("INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (9004, 'alice', 1)");
             BelreRixConsole.Execute("INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (9004, 9004, 9004)");
             BelreRixConsole.Execute("INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) VALUES (9004, 1)");
-            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD) VALUES (9004, 'www.example.org', @p0, 120, 100)", DateTime.Now.AddHours(-1));
-            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD) VALUES (9004, 'news.example.org', @p0, 60, 50)", DateTime.Now.AddHours(-2));
+            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD, KEYWORD, SETFLAG) VALUES (9004, 'www.example.org', 'www.example.org', @p0, 120, 100, 'firebird', 1)", DateTime.Now.AddHours(-1));
+            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD, CATEGORY_IDS) VALUES (9004, 'news.example.org', 'news.example.org', @p0, 60, 50, '68')", DateTime.Now.AddHours(-2));
+        }
+
+        /// <summary>
+        /// Runs the report of the given entry for the browsing PC over all dates, from the report
+        /// options screen, into the viewer; returns the lines the viewer's report exports.
+        /// </summary>
+        static List<string> RunReport(int reportEntry)
+        {
+            AddBrowsingPC();
             RecordingConsole console = new RecordingConsole();
             LoadAddin(console);
 
             List<string> rows = new List<string>();
             OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
             {
-                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 2;
-                Find<RadioButton>(f, "optAll").Checked = true;
-                WhenShown("frmPCUser", d =>
-                {
-                    foreach (ListViewItem item in Find<ListView>(d, "lvwPCUser").Items)
-                    {
-                        item.Checked = item.Text == "BR-REPORT-PC";
-                    }
-                    Find<Button>(d, "btnOK").PerformClick();
-                });
-                Find<Button>(f, "btnPCUser").PerformClick();
-                Find<Button>(f, "btnRunReport").PerformClick();
+                RunForBrowsingPC(f, reportEntry);
 
                 // The report viewer window shows what the report holds.
                 Form viewer = Application.OpenForms.Cast<Form>().Single(x => x.Name == "frmCrystalReport");
                 Control rptViewer = viewer.Controls.Find("rptViewer", true).Single();
                 CrystalDecisions.CrystalReports.Engine.ReportDocument report = (CrystalDecisions.CrystalReports.Engine.ReportDocument)rptViewer.GetType().GetProperty("ReportSource").GetValue(rptViewer, null);
-                string path = Path.Combine(Path.GetTempPath(), "br-sites-visited.xls");
+                string path = Path.Combine(Path.GetTempPath(), "br-report.xls");
                 File.Delete(path);
                 report.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, path);
                 rows.AddRange(File.ReadAllLines(path));
                 viewer.Dispose();
             });
+            return rows;
+        }
+
+        static void RunForBrowsingPC(Form f, int reportEntry)
+        {
+            Find<ComboBox>(f, "cboReportTypes").SelectedIndex = reportEntry;
+            Find<RadioButton>(f, "optAll").Checked = true;
+            WhenShown("frmPCUser", d =>
+            {
+                foreach (ListViewItem item in Find<ListView>(d, "lvwPCUser").Items)
+                {
+                    item.Checked = item.Text == "BR-REPORT-PC";
+                }
+                Find<Button>(d, "btnOK").PerformClick();
+            });
+            Find<Button>(f, "btnPCUser").PerformClick();
+            Find<Button>(f, "btnRunReport").PerformClick();
+        }
+
+        [Fact]
+        public void ReportOptionsRunsSitesVisitedForTheChosenPCIntoTheViewer()
+        {
+            List<string> rows = RunReport(2);
 
             Assert.Equal("SitesComp.rpt", rows[0]);
             Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("www.example.org"));
             Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("news.example.org"));
+        }
+
+        [Fact]
+        public void ReportOptionsWritesSitesVisitedAsCsvWhereTheSaveDialogPoints()
+        {
+            AddBrowsingPC();
+            string path = Path.Combine(Path.GetTempPath(), "br-sites.csv");
+            File.Delete(path);
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
+                // The save dialog is answered with the path, then the message naming it.
+                WhenShown("DialogForm", d =>
+                {
+                    object dialog = d.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
+                    FieldInfo name = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic);
+                    FieldInfo save = typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic);
+                    ((ComboBox)name.GetValue(dialog)).Text = path;
+                    Answer("OK");
+                    ((Button)save.GetValue(dialog)).PerformClick();
+                });
+                RunForBrowsingPC(f, 2);
+            });
+
+            string[] lines = File.ReadAllLines(path);
+            // The helper columns are dropped and the alias moved to the third place.
+            Assert.DoesNotContain("GROUPPARENT", lines[0].Split(','));
+            Assert.Equal("COMPUTER_ALIAS", lines[0].Split(',')[2]);
+            Assert.Contains(lines, l => l.Contains("\"BR-REPORT-PC\"") && l.Contains("\"www.example.org\""));
         }
 
         [Fact]

@@ -185,6 +185,23 @@ namespace Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Answers the next file dialog (Mono's own) with the path, as typed into its name box,
+        /// and the message box that follows with OK.
+        /// </summary>
+        static void ChooseFile(string path)
+        {
+            WhenShown("DialogForm", d =>
+            {
+                object dialog = d.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
+                FieldInfo name = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo button = typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic);
+                ((ComboBox)name.GetValue(dialog)).Text = path;
+                Answer("OK");
+                ((Button)button.GetValue(dialog)).PerformClick();
+            });
+        }
+
         static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
@@ -232,8 +249,8 @@ namespace Tests
                 Assert.True(form != null, screen.Key + " opened nothing: " + string.Join(" | ", console.Logs));
                 Assert.Equal(screen.Value, form.GetType().Name);
             }
-            // The toolstrip offers the same screens.
-            Assert.Equal(screens.Count, console.Strip.Items.Count);
+            // The toolstrip offers the same screens and the logo upload.
+            Assert.Equal(screens.Count + 1, console.Strip.Items.Count);
         }
             static void ClickLink(LinkLabel link)
         {
@@ -583,15 +600,7 @@ namespace Tests
             {
                 Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
                 // The save dialog is answered with the path, then the message naming it.
-                WhenShown("DialogForm", d =>
-                {
-                    object dialog = d.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
-                    FieldInfo name = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic);
-                    FieldInfo save = typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic);
-                    ((ComboBox)name.GetValue(dialog)).Text = path;
-                    Answer("OK");
-                    ((Button)save.GetValue(dialog)).PerformClick();
-                });
+                ChooseFile(path);
                 RunForBrowsingPC(f, 2);
             });
 
@@ -600,6 +609,33 @@ namespace Tests
             Assert.DoesNotContain("GROUPPARENT", lines[0].Split(','));
             Assert.Equal("COMPUTER_ALIAS", lines[0].Split(',')[2]);
             Assert.Contains(lines, l => l.Contains("\"BR-REPORT-PC\"") && l.Contains("\"www.example.org\""));
+        }
+
+        [Fact]
+        public void AddCustomLogoStoresThePictureTheReportsPrint()
+        {
+            // The logo is kept on the registration rows; an expired row of a solution number no
+            // part uses holds it here (an unregistered install has none) and goes again.
+            BelreRixConsole.Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION = 99");
+            BelreRixConsole.Execute("INSERT INTO REGISTRATION_TABLE (SOLUTION, DAYS_MORE) VALUES (99, '0')");
+            string path = Path.Combine(Path.GetTempPath(), "br-logo.png");
+            using (System.Drawing.Bitmap logo = new System.Drawing.Bitmap(4, 2))
+            {
+                logo.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+            try
+            {
+                ChooseFile(path);
+                MenuItem(console, "mnuCustomizedLogo").PerformClick();
+
+                Assert.Equal(File.ReadAllBytes(path), (byte[])BelreRixConsole.Scalar("SELECT CLIENT_LOGO FROM REGISTRATION_TABLE WHERE SOLUTION = 99"));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION = 99");
+            }
         }
 
         [Fact]

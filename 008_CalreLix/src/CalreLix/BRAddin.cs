@@ -201,6 +201,7 @@ namespace CalreLix
         private void AddScreens(ToolStrip objStrip, bool blnText)
         {
             AddItem(objStrip, blnText, "Report Options", "mnuReportOptions", delegate { new frmReportOptions().ShowDialog(); });
+            AddItem(objStrip, blnText, "Add Custom Logo", "mnuCustomizedLogo", delegate { AddCustomLogo(); });
             AddItem(objStrip, blnText, "Tracking Scheduler", "mnuTrackingScheduler", delegate { new frmURLScheduler().ShowDialog(); });
             AddItem(objStrip, blnText, "Upload Status", "mnuUploadStatus", delegate
             {
@@ -215,6 +216,20 @@ namespace CalreLix
                 Config.g_frmC.ShowDialog();
             });
             AddItem(objStrip, blnText, "Grade Setup", "mnuSetGrade", delegate { new frmsetGrade().ShowDialog(); });
+        }
+
+        /// <summary>
+        /// The picture chosen is stored as the logo that the reports print in their header.
+        /// </summary>
+        private void AddCustomLogo()
+        {
+            using (OpenFileDialog ofdLogo = new OpenFileDialog())
+            {
+                ofdLogo.Filter = "Image Files (*.bmp;*.jpg;*.jpeg;*.gif;*.png)|*.bmp;*.jpg;*.jpeg;*.gif;*.png";
+                ofdLogo.Title = "Select a Logo";
+                if (ofdLogo.ShowDialog() == DialogResult.OK && Config.g_ReportOptions.SaveImage(System.IO.File.ReadAllBytes(ofdLogo.FileName)) == 1)
+                    MessageBox.Show("The logo has been saved.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
 
         private void AddItem(ToolStrip objStrip, bool blnText, string strText, string strName, EventHandler handler)

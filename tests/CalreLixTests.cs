@@ -546,10 +546,27 @@ namespace Tests
             List<string> rows = new List<string>();
             OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
             {
+                // A message box the report shows instead (no data, an error) is closed, so the
+                // test fails with what the report logged.
+                Timer closer = new Timer();
+                closer.Interval = 500;
+                closer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        box.Dispose();
+                    }
+                };
+                closer.Start();
                 RunForBrowsingPC(f, reportEntry);
+                closer.Dispose();
 
                 // The report viewer window shows what the report holds.
-                Form viewer = Application.OpenForms.Cast<Form>().Single(x => x.Name == "frmCrystalReport");
+                Form viewer = Application.OpenForms.Cast<Form>().SingleOrDefault(x => x.Name == "frmCrystalReport");
+                if (viewer == null)
+                {
+                    return;
+                }
                 Control rptViewer = viewer.Controls.Find("rptViewer", true).Single();
                 CrystalDecisions.CrystalReports.Engine.ReportDocument report = (CrystalDecisions.CrystalReports.Engine.ReportDocument)rptViewer.GetType().GetProperty("ReportSource").GetValue(rptViewer, null);
                 string path = Path.Combine(Path.GetTempPath(), "br-report.xls");
@@ -558,6 +575,7 @@ namespace Tests
                 rows.AddRange(File.ReadAllLines(path));
                 viewer.Dispose();
             });
+            Assert.True(rows.Count > 0, "no report shown: " + string.Join(" | ", console.Logs));
             return rows;
         }
 
@@ -585,6 +603,25 @@ namespace Tests
             Assert.Equal("SitesComp.rpt", rows[0]);
             Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("www.example.org"));
             Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("news.example.org"));
+        }
+
+        [Fact]
+        public void ReportOptionsRunsKeywordsSearchedByHitsForTheChosenPC()
+        {
+            List<string> rows = RunReport(6);
+
+            Assert.Equal("KeywordsbyHit.rpt", rows[0]);
+            Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("FIREBIRD"));
+        }
+
+        [Fact]
+        public void ReportOptionsRunsSocialMediaActivitiesForTheChosenPC()
+        {
+            List<string> rows = RunReport(17);
+
+            Assert.Equal("SpcSocialPC.rpt", rows[0]);
+            Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("news.example.org"));
+            Assert.DoesNotContain(rows, l => l.Contains("www.example.org"));
         }
 
         [Fact]

@@ -18,7 +18,8 @@ namespace CalreLix
 
         /// <summary>
         /// Each key of the table holds the chosen PC ids (PC mode) or user ids (user mode). The
-        /// result reads "ULT.COMPUTER_USER_ID IN (..)", and the ids alone are left in
+        /// result reads " ULT.COMPUTER_USER_ID IN (..)" (its leading space as the reports that
+        /// write " AND" + condition expect), and the ids alone are left in
         /// Config.g_strCompUserID. With no matching row the list is "0", so nothing matches.
         /// </summary>
         public string getPCUserCondition(Hashtable htHashTable)
@@ -56,7 +57,7 @@ namespace CalreLix
             {
                 objDB = null;
             }
-            return "ULT.COMPUTER_USER_ID IN (" + strIds + ")";
+            return " ULT.COMPUTER_USER_ID IN (" + strIds + ")";
         }
 
         /// <summary>

@@ -164,6 +164,17 @@ BEGIN
   SUSPEND;
 END^
 
+/* clsProfile.getObjectType: the key type a group of a saved profile takes again, as the console's
+   tree gives it (frmReportOptions.getType): 0 for the root group, 2 for a group below it. */
+CREATE OR ALTER PROCEDURE GROUP_GET_KEY (GROUP_ID INTEGER, GROUP_TYPE SMALLINT)
+RETURNS (GROUP_KEY INTEGER)
+AS
+BEGIN
+  SELECT IIF(COALESCE(PARENT_ID, 0) = 0, 0, 2) FROM GROUP_TABLE
+    WHERE GROUP_ID = :GROUP_ID AND GROUP_TYPE = :GROUP_TYPE INTO :GROUP_KEY;
+  SUSPEND;
+END^
+
 SET TERM ; ^
 COMMIT;
 

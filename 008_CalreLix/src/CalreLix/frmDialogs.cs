@@ -9,10 +9,55 @@ using Microsoft.VisualBasic;
 namespace CalreLix
 {
     /// <summary>
+    /// The frame the plug-in's small dialogs share: fixed size, no minimise/maximise, centred on
+    /// the screen that opens it; its labels and buttons made alike.
+    /// </summary>
+    public class frmDialog : Form
+    {
+        protected static T Line<T>(Point objLocation, string strText) where T : Label, new()
+        {
+            T objLine = new T();
+            objLine.Location = objLocation;
+            objLine.AutoSize = true;
+            objLine.Text = strText;
+            return objLine;
+        }
+
+        protected static T Named<T>(string strName, Point objLocation) where T : Control, new()
+        {
+            T objControl = new T();
+            objControl.Name = strName;
+            objControl.Location = objLocation;
+            return objControl;
+        }
+
+        protected static Button NewButton(string strName, string strText, Point objLocation, EventHandler handler)
+        {
+            Button objButton = Named<Button>(strName, objLocation);
+            objButton.Text = strText;
+            if (handler != null)
+                objButton.Click += handler;
+            return objButton;
+        }
+
+        protected void Frame(string strName, string strText, Size objSize, params Control[] objControls)
+        {
+            Controls.AddRange(objControls);
+            Name = strName;
+            Text = strText;
+            ClientSize = objSize;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            StartPosition = FormStartPosition.CenterParent;
+        }
+    }
+
+    /// <summary>
     /// Asks the name of a new (or renamed) report profile; Yes when a name was given. The name goes
     /// to the owning report options screen.
     /// </summary>
-    public class frmProfile : Form
+    public class frmProfile : frmDialog
     {
         private TextBox txtProfileName;
         private Button btnOK;
@@ -20,37 +65,15 @@ namespace CalreLix
 
         public frmProfile()
         {
-            Label lblName = new Label();
-            lblName.Text = "Profile name:";
-            lblName.Location = new Point(12, 18);
-            lblName.AutoSize = true;
-            txtProfileName = new TextBox();
-            txtProfileName.Name = "txtProfileName";
-            txtProfileName.Location = new Point(100, 15);
+            txtProfileName = Named<TextBox>("txtProfileName", new Point(100, 15));
             txtProfileName.Width = 220;
             txtProfileName.MaxLength = 50;
-            btnOK = new Button();
-            btnOK.Name = "btnOK";
-            btnOK.Text = "&OK";
-            btnOK.Location = new Point(164, 50);
-            btnOK.Click += new EventHandler(btnOK_Click);
-            btnCancel = new Button();
-            btnCancel.Text = "&Cancel";
-            btnCancel.Location = new Point(245, 50);
+            btnOK = NewButton("btnOK", "&OK", new Point(164, 50), new EventHandler(btnOK_Click));
+            btnCancel = NewButton("btnCancel", "&Cancel", new Point(245, 50), null);
             btnCancel.DialogResult = DialogResult.Cancel;
-            Controls.Add(lblName);
-            Controls.Add(txtProfileName);
-            Controls.Add(btnOK);
-            Controls.Add(btnCancel);
+            Frame("frmProfile", "Save Profile", new Size(335, 85), Line<Label>(new Point(12, 18), "Profile name:"), txtProfileName, btnOK, btnCancel);
             AcceptButton = btnOK;
             CancelButton = btnCancel;
-            Name = "frmProfile";
-            Text = "Save Profile";
-            ClientSize = new Size(335, 85);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
             Load += delegate
             {
                 frmReportOptions objOwner = Owner as frmReportOptions;
@@ -81,7 +104,7 @@ namespace CalreLix
     /// The custom time range of a report: the first and last day, and for the other reports the
     /// hours of each weekday (24 characters of 0/1 per day, in objSelCustomTime.objCustTime).
     /// </summary>
-    public class frmAdvTime : Form
+    public class frmAdvTime : frmDialog
     {
         public int m_intReportType;
         public clsCustomTime objSelCustomTime;
@@ -91,39 +114,14 @@ namespace CalreLix
 
         public frmAdvTime()
         {
-            Label lblStart = new Label();
-            lblStart.Text = "From:";
-            lblStart.Location = new Point(12, 18);
-            lblStart.AutoSize = true;
-            Label lblEnd = new Label();
-            lblEnd.Text = "To:";
-            lblEnd.Location = new Point(12, 48);
-            lblEnd.AutoSize = true;
-            dtpStart = new DateTimePicker();
-            dtpStart.Name = "dtpStart";
+            dtpStart = Named<DateTimePicker>("dtpStart", new Point(60, 15));
             dtpStart.Format = DateTimePickerFormat.Short;
-            dtpStart.Location = new Point(60, 15);
-            dtpEnd = new DateTimePicker();
-            dtpEnd.Name = "dtpEnd";
+            dtpEnd = Named<DateTimePicker>("dtpEnd", new Point(60, 45));
             dtpEnd.Format = DateTimePickerFormat.Short;
-            dtpEnd.Location = new Point(60, 45);
-            btnOK = new Button();
-            btnOK.Text = "&OK";
-            btnOK.Location = new Point(100, 80);
-            btnOK.Click += new EventHandler(btnOK_Click);
-            Controls.Add(lblStart);
-            Controls.Add(lblEnd);
-            Controls.Add(dtpStart);
-            Controls.Add(dtpEnd);
-            Controls.Add(btnOK);
+            btnOK = NewButton("btnOK", "&OK", new Point(100, 80), new EventHandler(btnOK_Click));
+            Frame("frmAdvTime", "Custom Time Range", new Size(280, 115),
+                Line<Label>(new Point(12, 18), "From:"), Line<Label>(new Point(12, 48), "To:"), dtpStart, dtpEnd, btnOK);
             AcceptButton = btnOK;
-            Name = "frmAdvTime";
-            Text = "Custom Time Range";
-            ClientSize = new Size(280, 115);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
             Load += delegate
             {
                 if (objSelCustomTime.dtStartDate != DateTime.MinValue)
@@ -152,7 +150,7 @@ namespace CalreLix
     /// The PCs (PC mode) or users (user mode) a report covers: the console's tree, the checked
     /// nodes go into the report options' tables under the selected object's key.
     /// </summary>
-    public class frmPCUser : Form
+    public class frmPCUser : frmDialog
     {
         public Hashtable hshPCHashTable = new Hashtable();
         public Hashtable hshUserHashTable = new Hashtable();
@@ -162,27 +160,13 @@ namespace CalreLix
 
         public frmPCUser()
         {
-            lvwPCUser = new ListView();
-            lvwPCUser.Name = "lvwPCUser";
+            lvwPCUser = Named<ListView>("lvwPCUser", new Point(12, 12));
             lvwPCUser.View = View.List;
             lvwPCUser.CheckBoxes = true;
-            lvwPCUser.Location = new Point(12, 12);
             lvwPCUser.Size = new Size(300, 260);
-            btnOK = new Button();
-            btnOK.Name = "btnOK";
-            btnOK.Text = "&OK";
-            btnOK.Location = new Point(237, 282);
-            btnOK.Click += new EventHandler(btnOK_Click);
-            Controls.Add(lvwPCUser);
-            Controls.Add(btnOK);
+            btnOK = NewButton("btnOK", "&OK", new Point(237, 282), new EventHandler(btnOK_Click));
+            Frame("frmPCUser", Config.g_blnModePC ? "Select PCs" : "Select Users", new Size(325, 315), lvwPCUser, btnOK);
             AcceptButton = btnOK;
-            Name = "frmPCUser";
-            Text = Config.g_blnModePC ? "Select PCs" : "Select Users";
-            ClientSize = new Size(325, 315);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
             Load += new EventHandler(frmPCUser_Load);
         }
 
@@ -232,7 +216,7 @@ namespace CalreLix
     /// <summary>
     /// The URLs (or applications) of a profile's specific URL/application report, one a line.
     /// </summary>
-    public class frmSpecifiedUrls : Form
+    public class frmSpecifiedUrls : frmDialog
     {
         private int m_intProfileId;
         private TextBox txtURLs;
@@ -241,25 +225,12 @@ namespace CalreLix
         public frmSpecifiedUrls(int intProfileId)
         {
             m_intProfileId = intProfileId;
-            txtURLs = new TextBox();
-            txtURLs.Name = "txtURLs";
+            txtURLs = Named<TextBox>("txtURLs", new Point(12, 12));
             txtURLs.Multiline = true;
             txtURLs.ScrollBars = ScrollBars.Vertical;
-            txtURLs.Location = new Point(12, 12);
             txtURLs.Size = new Size(300, 220);
-            btnOK = new Button();
-            btnOK.Text = "&OK";
-            btnOK.Location = new Point(237, 242);
-            btnOK.Click += new EventHandler(btnOK_Click);
-            Controls.Add(txtURLs);
-            Controls.Add(btnOK);
-            Name = "frmSpecifiedUrls";
-            Text = "Select/Add URLs";
-            ClientSize = new Size(325, 275);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
+            btnOK = NewButton("btnOK", "&OK", new Point(237, 242), new EventHandler(btnOK_Click));
+            Frame("frmSpecifiedUrls", "Select/Add URLs", new Size(325, 275), txtURLs, btnOK);
             Load += delegate
             {
                 DataTable dtURLs = new clsProfile().GetProfileURLs(m_intProfileId);
@@ -284,16 +255,14 @@ namespace CalreLix
     /// The names the URL categories are shown under in the reports (RENAMED_CATEGORY_LIST: 0
     /// lists them, 1 renames one, 2 finds the categories that already carry a name).
     /// </summary>
-    public class frmRenamingCategory : Form
+    public class frmRenamingCategory : frmDialog
     {
         private DataGridView dgvCategories;
         private Button btnOK;
 
         public frmRenamingCategory()
         {
-            dgvCategories = new DataGridView();
-            dgvCategories.Name = "dgvCategories";
-            dgvCategories.Location = new Point(12, 12);
+            dgvCategories = Named<DataGridView>("dgvCategories", new Point(12, 12));
             dgvCategories.Size = new Size(400, 300);
             dgvCategories.AllowUserToAddRows = false;
             dgvCategories.AllowUserToDeleteRows = false;
@@ -303,20 +272,8 @@ namespace CalreLix
             dgvCategories.Columns[0].ReadOnly = true;
             dgvCategories.Columns[0].Width = 190;
             dgvCategories.Columns[1].Width = 190;
-            btnOK = new Button();
-            btnOK.Name = "btnOK";
-            btnOK.Text = "&OK";
-            btnOK.Location = new Point(337, 322);
-            btnOK.Click += new EventHandler(btnOK_Click);
-            Controls.Add(dgvCategories);
-            Controls.Add(btnOK);
-            Name = "frmRenamingCategory";
-            Text = "Rename Category";
-            ClientSize = new Size(424, 357);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
+            btnOK = NewButton("btnOK", "&OK", new Point(337, 322), new EventHandler(btnOK_Click));
+            Frame("frmRenamingCategory", "Rename Category", new Size(424, 357), dgvCategories, btnOK);
             Load += delegate
             {
                 foreach (DataRow dr in RenamedCategoryList(0, "", "").Rows)

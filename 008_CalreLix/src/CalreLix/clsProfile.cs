@@ -346,7 +346,7 @@ namespace CalreLix {
         //Returns the list of computers from the given array of group ids.
         public DataTable getComputersFromGroup(String strGroupIDs) {
             // The group ids travel as one string parameter, unchanged. How they are split is up to
-            // GROUP_GET_COMPUTERS. On failure the method returns a new DataTable with no columns
+            // GROUP_GET_COMPUTERS_ALL. On failure the method returns a new DataTable with no columns
             // instead of null.
             DataTable dtComputers = new DataTable();
             obviTor spCollection;
@@ -354,7 +354,7 @@ namespace CalreLix {
                 objDB = new ExecuteQueries();
                 spCollection = new obviTor();
                 spCollection.InsertParam("@GROUP_IDS", strGroupIDs);
-                dtComputers = objDB.SearchStoredProcedureDataTable("GROUP_GET_COMPUTERS", spCollection);
+                dtComputers = objDB.SearchStoredProcedureDataTable("GROUP_GET_COMPUTERS_ALL", spCollection);
             }
             catch (System.Exception ex) {
                 BRAddin.SendLogToConsole(Marshal.GetHRForException(ex).ToString() + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);

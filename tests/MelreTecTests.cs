@@ -53,6 +53,11 @@ namespace Tests
 
         public void Dispose()
         {
+            ClearSchedules();
+        }
+
+        public void ClearSchedules()
+        {
             try
             {
                 foreach (string sql in new[] { "DELETE FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0" })
@@ -67,11 +72,52 @@ namespace Tests
     public class MelreTecTests : IClassFixture<MelreTecAddin>
     {
         private readonly MelreTecAddin pm;
+        // The questions the last opened scheduler asked (each answered Yes).
+        private System.Collections.Generic.List<string> asked;
 
         public MelreTecTests(MelreTecAddin addin)
         {
             pm = addin;
             pm.Select(0, MelreTecAddin.GroupId);
+            pm.ClearSchedules();
+        }
+
+        /// <summary>A schedule of the group at the time of day, as the table keeps it.</summary>
+        private static void Seed(int dailyWeekly, int weekdays, TimeSpan time)
+        {
+            BelreRixConsole.Execute("INSERT INTO GROUP_SHT_SCHEDULER_TABLE (GROUP_SCHEDULER_ID, GROUP_ID, DAILY_WEEKLY, WEEKDAYS, SCH_TYPE, SCH_TIME, SCH_IDLETIME) VALUES (GEN_ID(GROUP_SHT_SCHEDULER_GEN, 1), @p0, @p1, @p2, 1, @p3, 0)",
+                MelreTecAddin.GroupId, dailyWeekly, weekdays, DateTime.Today + time);
+        }
+
+        /// <summary>
+        /// Opens the power scheduler from the menu, runs the step on it, and returns its rows
+        /// (columns joined by '|') as they are when the step is done.
+        /// </summary>
+        private string[] Scheduler(Action<Form> step)
+        {
+            string[] rows = null;
+            asked = Dialogs.Run(() => pm.Menu("mnuPowerScheduler").PerformClick(), f =>
+            {
+                step(f);
+                rows = Dialogs.Control<ListView>(f, "lvwSchedules").Items.Cast<ListViewItem>()
+                    .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text.Trim()))).ToArray();
+                f.Close();
+                return true;
+            });
+            Assert.True(rows != null, string.Join(" | ", pm.Console.Logs));
+            return rows;
+        }
+
+        private static void SelectFirstRow(Form f)
+        {
+            ListViewItem row = Dialogs.Control<ListView>(f, "lvwSchedules").Items[0];
+            row.Selected = true;
+            row.Focused = true;
+        }
+
+        private static object Stored(string sql)
+        {
+            return BelreRixConsole.Scalar(sql, MelreTecAddin.GroupId);
         }
 
         private static T Find<T>(Form form, string name) where T : Control
@@ -112,12 +158,60 @@ namespace Tests
             Assert.Equal("|CWPM|LCK|77|0|" + Environment.MachineName + "|", pm.LastSent);
         }
 
+        [Fact]
+        public void ThePowerSchedulerListsTheSchedulesOfTheGroup()
+        {
+            Seed(2, 2 | 8, new TimeSpan(18, 30, 0));
+            Assert.Equal(new[] { "Weekly|Shutdown|6:30 PM|Mon Wed" }, Scheduler(f => { }));
+        }
+
         /// <summary>
-        /// The power scheduler opens on the selected group. Its schedules are not driven here: the
-        /// schedule procedures keep SCH_TIME as a time of day in text ("18:00";
-        /// GROUP_GET_SHUTDOWN_SCH_PM prefixes '1970-1-1 '), while the base schema's column is a
-        /// TIMESTAMP, so adding and listing fail on this database.
+        /// A schedule added at 9:05 PM is stored so that the server's lookup at that minute
+        /// (SHUTDOWN_GET_SCHEDULER_PM with the time as "21:05") finds the group.
         /// </summary>
+        [Fact]
+        public void AnAddedScheduleIsFoundByTheServerAtItsMinute()
+        {
+            string[] rows = Scheduler(f =>
+            {
+                Dialogs.Click(f, "btnAdd");
+                Dialogs.Control<DateTimePicker>(f, "dtpTime").Value = DateTime.Today.AddHours(21).AddMinutes(5);
+                Dialogs.Click(f, "btnAddSchedule");
+            });
+            Assert.Equal(new[] { "Daily|Shutdown|9:05 PM|" }, rows);
+            Assert.Equal(MelreTecAddin.GroupId, Convert.ToInt32(Stored("SELECT GROUP_ID FROM SHUTDOWN_GET_SCHEDULER_PM('21:05') WHERE GROUP_ID = @p0")));
+        }
+
+        [Fact]
+        public void AnEditedScheduleIsStoredWithItsNewTime()
+        {
+            Seed(1, 0, new TimeSpan(18, 30, 0));
+            string[] rows = Scheduler(f =>
+            {
+                SelectFirstRow(f);
+                Dialogs.Click(f, "btnEdit");
+                Dialogs.Control<DateTimePicker>(f, "dtpTime").Value = DateTime.Today.AddHours(19).AddMinutes(45);
+                Dialogs.Click(f, "btnAddSchedule");
+            });
+            Assert.Equal(new[] { "Daily|Shutdown|7:45 PM|" }, rows);
+            Assert.Equal(new TimeSpan(19, 45, 0), Stored("SELECT CAST(SCH_TIME AS TIME) FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0"));
+        }
+
+        [Fact]
+        public void ARemovedScheduleLeavesTheListAndTheDatabase()
+        {
+            Seed(1, 0, new TimeSpan(18, 30, 0));
+            string[] rows = Scheduler(f =>
+            {
+                SelectFirstRow(f);
+                Dialogs.Click(f, "btnDelete");
+            });
+            Assert.Single(asked);
+            Assert.Empty(rows);
+            Assert.Equal(0, Convert.ToInt32(Stored("SELECT COUNT(*) FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0")));
+        }
+
+        /// <summary>The menu opens the power scheduler and the copy of its settings.</summary>
         [Fact]
         public void TheMenuOpensThePowerSchedulerAndCopySettings()
         {

@@ -459,7 +459,7 @@ namespace Tests
             Assert.True(server.WaitForSchedule(() => Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD").Length > 0), "no backup by " + server.ScheduleTime);
             Assert.True(new FileInfo(Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD")[0]).Length > 0);
         }
-        [Fact(Skip = "fails: the server looks the schedule up by its time as 12-hour text, which Firebird cannot compare with the stored timestamp (the storage of SCH_TIME is not settled)")]
+        [Fact]
         public void ScheduledShutdown_IsSentToTheComputersOfTheGroup()
         {
             Assert.Null(server.ScheduleError("power"));

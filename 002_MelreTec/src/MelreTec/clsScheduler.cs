@@ -107,7 +107,7 @@ namespace MelreTec
                 objCwParam.InsertParam("@DAILY_WEEKLY", Convert.ToString(intDailyWeekly));
                 objCwParam.InsertParam("@WEEKDAYS", Convert.ToString(intWeeks));
                 objCwParam.InsertParam("@SCH_TYPE", Convert.ToString(intSCHType));
-                objCwParam.InsertParam("@SCH_TIME", Convert.ToString(Convert.ToDateTime(strSCHTime).ToShortTimeString()));
+                objCwParam.InsertParam("@SCH_TIME", Convert.ToDateTime(strSCHTime).ToString("yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture));
                 objCwParam.InsertParam("@SCH_IDLESHUT", idleShutdownTime);
 
                 intGroupSchID = Convert.ToInt32(objDB.ExecuteStoredProcedureScalar("GROUP_PUT_SHUTDOWN_SCH_PM", objCwParam));
@@ -137,7 +137,7 @@ namespace MelreTec
                 objCwParam.InsertParam("@DAILY_WEEKLY", Convert.ToString(intDailyWeekly));
                 objCwParam.InsertParam("@WEEKDAYS", Convert.ToString(intWeeks));
                 objCwParam.InsertParam("@SCH_TYPE", Convert.ToString(intSCHType));
-                objCwParam.InsertParam("@SCH_TIME", Convert.ToString(Convert.ToDateTime(strSCHTime).ToShortTimeString()));
+                objCwParam.InsertParam("@SCH_TIME", Convert.ToDateTime(strSCHTime).ToString("yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture));
                 objCwParam.InsertParam("@SCH_IDLESHUT", idleShutdownTime);
 
                 intGroupSchID = Convert.ToInt32(objDB.ExecuteStoredProcedureScalar("GROUP_SET_SHUTDOWN_SCH_PM", objCwParam));

@@ -701,9 +701,9 @@ namespace QuavaTia.cwPM
             {
                 objDB = new cwDB();
                 objTable = new obviTor();
-                // The time is matched as a short time string, so only hour and minute take part,
-                // in the current culture's format. Seconds and date are dropped.
-                objTable.InsertParam("@SCH_TIME", dtschTime.ToShortTimeString());
+                // The time is matched as 24-hour text, which the procedure casts to a TIME, so
+                // only hour and minute take part. Seconds and date are dropped.
+                objTable.InsertParam("@SCH_TIME", dtschTime.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture));
 
 
                 tblSch = objDB.SearchStoredProcedureDataTable("SHUTDOWN_GET_SCHEDULER_PM", objTable);

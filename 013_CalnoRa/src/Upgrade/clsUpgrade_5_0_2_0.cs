@@ -91,7 +91,7 @@ namespace CalnoRa.Upgrade
                    "   UPDATE GROUP_SHT_SCHEDULER_TABLE SET DAILY_WEEKLY = :DAILY_WEEKLY, WEEKDAYS = :WEEKDAYS, " + Environment.NewLine +
                    "     SCH_TYPE = :SCH_TYPE, SCH_TIME = :SCH_TIME, SCH_IDLETIME = :SCH_IDLESHUT " + Environment.NewLine +
                    "   WHERE GROUP_SCHEDULER_ID = :GROUP_SCHEDULER_ID; " + Environment.NewLine +
-                   "   RESULT_ID = GROUP_SCHEDULER_ID; " + Environment.NewLine +
+                   "   RESULT_ID = ROW_COUNT; " + Environment.NewLine +
                    "   SUSPEND; " + Environment.NewLine +
                    " END";
         }
@@ -104,7 +104,7 @@ namespace CalnoRa.Upgrade
                    " AS " + Environment.NewLine +
                    " DECLARE VARIABLE TEMP_SCH_TIME_STRING VARCHAR(25); " + Environment.NewLine +
                    " BEGIN " + Environment.NewLine +
-                   "   FOR SELECT GROUP_SCHEDULER_ID, DAILY_WEEKLY, WEEKDAYS, SCH_TYPE, SCH_TIME, SCH_IDLETIME " + Environment.NewLine +
+                   "   FOR SELECT GROUP_SCHEDULER_ID, DAILY_WEEKLY, WEEKDAYS, SCH_TYPE, CAST(SCH_TIME AS TIME), SCH_IDLETIME " + Environment.NewLine +
                    "     FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = :GROUP_ID " + Environment.NewLine +
                    "     INTO :GROUP_SCHEDULER_ID, :DAILY_WEEKLY, :WEEKDAYS, :SCH_TYPE, :TEMP_SCH_TIME_STRING, :SCH_IDLETIME " + Environment.NewLine +
                    "   DO " + Environment.NewLine +

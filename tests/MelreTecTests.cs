@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -73,7 +74,7 @@ namespace Tests
     {
         private readonly MelreTecAddin pm;
         // The questions the last opened scheduler asked (each answered Yes).
-        private System.Collections.Generic.List<string> asked;
+        private List<string> asked;
 
         public MelreTecTests(MelreTecAddin addin)
         {
@@ -209,6 +210,20 @@ namespace Tests
             Assert.Single(asked);
             Assert.Empty(rows);
             Assert.Equal(0, Convert.ToInt32(Stored("SELECT COUNT(*) FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0")));
+        }
+
+        /// <summary>
+        /// Enabling asks, stores the group's switch that the server's schedule run reads, and
+        /// tells the server that the group's schedules changed.
+        /// </summary>
+        [Fact]
+        public void EnablingTheSchedulerStoresItAndTellsTheServer()
+        {
+            Seed(1, 0, new TimeSpan(18, 30, 0));
+            Scheduler(f => Dialogs.Click(f, "btnEnable"));
+            Assert.Single(asked);
+            Assert.Equal(1, Convert.ToInt32(Stored("SELECT ENABLE_SHT_SCH FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0")));
+            Assert.Equal("|CWPM|SSH|2001|0|", pm.LastSent);
         }
 
         /// <summary>The menu opens the power scheduler and the copy of its settings.</summary>

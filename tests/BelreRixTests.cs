@@ -617,7 +617,7 @@ namespace Tests
             Assert.NotNull(client.Expect("CWRE", "CST"));
             string id = Convert.ToString(BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", name));
             TreeNode node = null;
-            Assert.True(BelreRixServer.PumpUntil(() => (node = main.trePC.Nodes.Find(id, true).FirstOrDefault()) != null && node.ImageIndex == (int)Config.TreeImages.imgComputerOnline));
+            Assert.True(BelreRixServer.PumpUntil(() => (node = main.trePC.Nodes.Find(id, true).FirstOrDefault(n => n.ImageIndex == (int)Config.TreeImages.imgComputerOnline)) != null));
             main.tabCW.SelectedIndex = 0;
             main.trePC.SelectedNode = node;
             main.ActiveControl = main.trePC;

@@ -279,6 +279,7 @@ namespace BelreRix
             {
                 // A computer new to the console: the tree is read again and shows it.
                 objNode.getTreeDetails(ref trePC, blnTreeSort, 0, -1);
+                arrNodes = MemberNodes(trePC, strComputerID);
             }
             foreach (TreeNode node in arrNodes)
             {

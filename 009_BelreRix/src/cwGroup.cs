@@ -119,7 +119,7 @@ namespace BelreRix
             }
             foreach (DataRow row in Members(parent.Tag.ToString(), intGroupType).Rows)
             {
-                parent.Nodes.Add(NewNode(row["ID"].ToString(), row["NAME"].ToString(), Convert.ToInt32(row["STATUS"]) == 1 ? IMG_ONLINE : IMG_OFFLINE));
+                parent.Nodes.Add(NewNode(row["ID"].ToString(), row["NAME"].ToString(), Convert.ToString(row["STATUS"]) == "1" ? IMG_ONLINE : IMG_OFFLINE));
             }
         }
 
@@ -238,7 +238,7 @@ namespace BelreRix
                 foreach (DataRow row in GetOneSystem(strObjectID).Rows)
                 {
                     string strName = row["ALIAS"] != DBNull.Value && row["ALIAS"].ToString() != "" ? row["ALIAS"].ToString() : row["COMPUTER_NAME"].ToString();
-                    ListViewItem itm = lvw.Items.Add(strObjectID, strName, Convert.ToInt32(row["CONNECTION_STATUS"]) == 1 ? IMG_ONLINE : IMG_OFFLINE);
+                    ListViewItem itm = lvw.Items.Add(strObjectID, strName, Convert.ToString(row["CONNECTION_STATUS"]) == "1" ? IMG_ONLINE : IMG_OFFLINE);
                     itm.Tag = strObjectID;
                     itm.SubItems.Add(row["CLIENT_VERSION"].ToString());
                     itm.SubItems.Add(row["IP_ADDRESS"].ToString());

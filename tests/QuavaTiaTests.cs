@@ -4,6 +4,7 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
@@ -300,7 +301,11 @@ namespace Tests
 
         public void Send(params string[] fields)
         {
-            string data = "\v" + string.Join("\v", fields) + "\v" + DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.GetCultureInfo("en-US")) + "\v";
+            SendText("\v" + string.Join("\v", fields) + "\v" + DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.GetCultureInfo("en-US")) + "\v");
+        }
+
+        public void SendText(string data)
+        {
             data = crypto.EncryptString(data);
             byte[] bytes = Encoding.Unicode.GetBytes(data.Length.ToString("X8") + data);
             tcp.GetStream().Write(bytes, 0, bytes.Length);
@@ -426,6 +431,84 @@ namespace Tests
                 string[] reply = console.Expect("CWRE", "vcl");
                 Assert.NotNull(reply);
                 Assert.Equal("client log line", reply[4]);
+            }
+        }
+
+        [Fact]
+        public void Upload_OnTheUploadPort_IsSaved_AndTheAgentAnswered()
+        {
+            // The computer and its user, as the upload's names find them.
+            server.Execute("UPDATE OR INSERT INTO COMPUTER_TABLE (COMPUTER_ID, GROUP_ID, COMPUTER_NAME, MAC_ADDRESS) VALUES (9003, 1, 'PC-UPLOAD-TEST', '00-11-22-33-44-77') MATCHING (COMPUTER_ID)");
+            server.Execute("UPDATE OR INSERT INTO USER_TABLE (USER_ID, GROUP_ID, USER_NAME) VALUES (9003, 2, 'upuser') MATCHING (USER_ID)");
+            server.Execute("UPDATE OR INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (9003, 9003, 9003) MATCHING (COMPUTER_USER_ID)");
+            server.Execute("DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9003");
+            using (var upload = new Peer(8992, server.Crypto))
+            {
+                upload.Send("CWRE", "CON", "PC-UPLOAD-TEST");
+                // A URL upload in the web service's fields: MAC, UPL, user, computer, type 2,
+                // pending, count, time, first and last id, then the record.
+                upload.SendText(string.Join("\v", "00-11-22-33-44-55", "UPL", "upuser", "PC-UPLOAD-TEST", "2", "0", "1", "2026-12-13 10:00:00", "1", "1",
+                    "0", "http://upload.example/page", "upload", "upload.example", "2026-12-13 09:05:00", "120", "1", "90", "7", "0", "0"));
+                Assert.NotNull(upload.Expect("UPL", "Process_Upload_Success"));
+                Assert.Equal("upload.example", server.Scalar("SELECT DOMAIN_URL FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9003 AND URL = 'http://upload.example/page'"));
+            }
+        }
+
+        [Fact]
+        public void AdvancedLogs_AnswersTheConsoleWithTheTraceSettings()
+        {
+            using (var console = new Peer(8990, server.Crypto))
+            {
+                console.Send("CWRE", "CON", "CONSOLE-ALS", "5.4.200", "");
+                console.Send("CWRE", "ALS", "0");
+                string[] answer = console.Expect("CWRE", "ALS");
+                Assert.NotNull(answer);
+                string[] columns = { "EMAIL_TRACE", "AP_EMAIL_TRACE", "EMAIL_ALERT_TRACE", "USER_ACTIVITY_TRACE", "TROUBLESHOOT" };
+                for (int i = 0; i < columns.Length; i++)
+                {
+                    Assert.Equal(Convert.ToString(server.Scalar("SELECT " + columns[i] + " FROM SETTINGS_TABLE")), answer[3 + i]);
+                }
+            }
+        }
+
+        [Fact]
+        public void UserFeaturesChanged_SendsTheClientsTheirLicencesAgain()
+        {
+            using (var client = Client("PC-UFS-TEST"))
+            using (var console = new Peer(8990, server.Crypto))
+            {
+                Assert.NotNull(client.Expect("CWRE", "LCM"));
+                console.Send("CWRE", "CON", "CONSOLE-UFS", "5.4.200", "");
+                console.Send("CWRE", "UFS");
+                Assert.NotNull(client.Expect("CWRE", "LCM"));
+            }
+        }
+
+        [Fact]
+        public void TrackingScheduleChanged_IsSentToTheComputersOfTheGroup()
+        {
+            using (var client = Client("PC-TRACK-TEST"))
+            using (var console = new Peer(8990, server.Crypto))
+            {
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+                object group = server.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-TRACK-TEST'");
+                try
+                {
+                    // Stored as the Tracking Scheduler stores it: weekly on Monday to Friday, URLs.
+                    server.Execute("EXECUTE PROCEDURE GROUP_TRACK_SCH_REMOVE_BR(@p0)", group);
+                    server.Execute("EXECUTE PROCEDURE GROUP_TRACK_SCH_PUT_BR(@p0, 2, 62, 0, 1, '09:00:00', '17:30:00')", group);
+                    server.Execute("EXECUTE PROCEDURE GROUP_TRACK_SCH_SET_ENABLE_BR(@p0, 1)", group);
+                    console.Send("CWRE", "CON", "CONSOLE-TSH", "5.4.200", "");
+                    console.Send("GALTEREN", "TSH", Convert.ToString(group), "0");
+                    string[] schedule = client.Expect("GALTEREN", "TSH");
+                    Assert.NotNull(schedule);
+                    Assert.Equal(new[] { "1", "1", "2", "62", "0", "1", "09:00 AM", "05:30 PM" }, schedule.Skip(3).Take(8).ToArray());
+                }
+                finally
+                {
+                    server.Execute("EXECUTE PROCEDURE GROUP_TRACK_SCH_REMOVE_BR(@p0)", group);
+                    server.Execute("EXECUTE PROCEDURE GROUP_TRACK_SCH_SET_ENABLE_BR(@p0, 0)", group);
+                }
             }
         }
 

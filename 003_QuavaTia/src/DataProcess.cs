@@ -130,7 +130,11 @@ namespace QuavaTia
 						case "RCD": objFunc.processRCD(strData, strEndpoint); break;
 						case "REF": objFunc.RefreshCW(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 4)).Trim()); break;
 						case "DBS": objFunc.setNextBackupScheduleTime(); break;
-						case "LCM": SendToAllClients(objFunc.SendLicDetailsToClient); break;
+						// LCM after a registration was removed, UFS after the users' solutions changed:
+						// every client is sent its licences again.
+						case "LCM":
+						case "UFS": SendToAllClients(objFunc.SendLicDetailsToClient); break;
+						case "ALS": objFunc.processAdvancedLogs(strEndpoint); break;
 						case "GSI": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + "GSI" + Strings.Chr(11) + strEndpoint + Strings.Chr(11), Config.g_strCWmsg); break;
 						case "PAC": ConsoleVersion(state.m_sktWorkSocket, strEndpoint, getDataAt(strData, 3)); break;
 						default: Unknown("CON", strData); break;
@@ -157,6 +161,13 @@ namespace QuavaTia
 						case "HFS": objBC.processHTTPSFilterSettings(strData); break;
 						case "HAS": objBC.ProcessHTTPSAdvancedSettings(strData); break;
 						case "GSI": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + "GSI" + Strings.Chr(11) + strEndpoint + Strings.Chr(11), Config.g_strCWmsg); break;
+						default: Unknown("CON", strData); break;
+					}
+					break;
+				case Config.g_strBRmsg:
+					switch (strCommand)
+					{
+						case "TSH": new galteRen.brFunc().processTrackSchedule(strData); break;
 						default: Unknown("CON", strData); break;
 					}
 					break;
@@ -312,12 +323,21 @@ namespace QuavaTia
 		#region Uploads (8992)
 		/// <summary>
 		/// An upload connection names its computer with CON (field 3), so that the minute timer's
-		/// TST reaches it.
+		/// TST reaches it. Its uploads carry the agent's tracking data in the fields the web
+		/// service's ProcessUpload reads (MAC, UPL or BRIDAVEL, user, computer, data type, ...),
+		/// separated here by character 11 as the socket's crypto carries no '»'. They are saved
+		/// as the web service saves them, and the agent is answered with the upload's message and
+		/// the result.
 		/// </summary>
 		public void ProcessUploadData(ref stateObject state, string strData)
 		{
+			string strModule = getDataAt(strData, 1);
 			string strCommand = getDataAt(strData, 2);
-			if (strCommand == "CON")
+			if (strModule == "UPL" || strModule == Config.g_strAPmsg)
+			{
+				Config.g_dTS.Send(state.m_sktWorkSocket, Strings.Chr(11) + strModule + Strings.Chr(11) + new Service1().ProcessUpload(strData.Replace(Strings.Chr(11), '»')) + Strings.Chr(11), state.m_strComputerName);
+			}
+			else if (strCommand == "CON")
 			{
 				state.m_strComputerName = getDataAt(strData, 3).Trim();
 				if (state.m_lngKey != 0)

@@ -274,6 +274,35 @@ namespace QuavaTia
 		}
 		#endregion
 
+		#region Advanced logs
+		/// <summary>
+		/// The console's Advanced Logs (ALS) is answered with the trace settings, as
+		/// GET_SET_ADVANCE_LOG_SETTINGS reads them (SETVAL 1): e-mail, AccessPatrol e-mail, e-mail
+		/// alert and user activity traces, troubleshooting.
+		/// </summary>
+		public void processAdvancedLogs(string strConsoleName)
+		{
+			cwDB objDB = new cwDB();
+			obviTor objParam = new obviTor();
+			DataTable objDT = null;
+			string strSnd = Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + "ALS" + Strings.Chr(11);
+			objParam.InsertParam("@SETVAL", "1");
+			foreach (string strTrace in new string[] { "@EMAIL_TRACE", "@AP_EMAIL_TRACE", "@EMAIL_ALERT_TRACE", "@USER_ACTIVITY_TRACE", "@TROUBLESHOOT" })
+			{
+				objParam.InsertParam(strTrace, "0");
+			}
+			objDT = objDB.SearchStoredProcedureDataTable("GET_SET_ADVANCE_LOG_SETTINGS", objParam);
+			foreach (DataRow dr in objDT.Rows)
+			{
+				foreach (object objValue in dr.ItemArray)
+				{
+					strSnd = strSnd + Convert.ToString(objValue) + Strings.Chr(11);
+				}
+			}
+			Config.g_objData.sendToConsole(strConsoleName, strSnd);
+		}
+		#endregion
+
 		#region Client settings
 		/// <summary>
 		/// Sends a computer the client settings of its group.

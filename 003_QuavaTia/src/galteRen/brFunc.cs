@@ -40,6 +40,40 @@ namespace QuavaTia.galteRen
 		}
 		#endregion
 
+		#region Tracking schedule
+		/// <summary>
+		/// The BrowseReporter plug-in changed a group's tracking schedules (TSH: group, object type
+		/// 0): the group's computers are sent the scheduler flag, the number of schedules and each
+		/// schedule's type (1 daily, 2 weekly, 3 monthly), weekdays, day of month, tracking type
+		/// (1 URLs, 2 applications, 3 both), start and stop time.
+		/// </summary>
+		public void processTrackSchedule(string strData)
+		{
+			cwDB objDB = new cwDB();
+			obviTor objParam = new obviTor();
+			DataTable objSchedules = null;
+			string strChr = Strings.Chr(11).ToString();
+			string strGroupID = Strings.Trim(Config.g_objData.getDataAt(strData, 3));
+			string strSnd = strChr + Config.g_strBRmsg + strChr + "TSH" + strChr;
+			objParam.InsertParam("@OBJECT_ID", strGroupID);
+			objParam.InsertParam("@OBJECT_TYPE", Strings.Trim(Config.g_objData.getDataAt(strData, 4)));
+			strSnd = strSnd + Convert.ToString(objDB.ExecuteStoredProcedureScalar("GROUP_TRACK_SCH_GET_ENABLE_BR", objParam)) + strChr;
+			objParam = new obviTor();
+			objParam.InsertParam("@GROUP_ID", strGroupID);
+			objSchedules = objDB.SearchStoredProcedureDataTable("GROUP_GET_TRACK_SCHEDULER_BR", objParam);
+			strSnd = strSnd + objSchedules.Rows.Count + strChr;
+			foreach (DataRow dr in objSchedules.Rows)
+			{
+				strSnd = strSnd + dr["DAILY_WEEKLY_MONTHLY"] + strChr + dr["WEEKDAYS"] + strChr + dr["MONTHS"] + strChr + dr["TRACKING_TYPE"] + strChr
+					+ Strings.Format(dr["SCH_START"], "hh:mm tt") + strChr + Strings.Format(dr["SCH_STOP"], "hh:mm tt") + strChr;
+			}
+			foreach (DataRow dr in Config.g_objCompUser.GetAllGroupComputerNames(strGroupID).Rows)
+			{
+				Config.g_objData.sendToClient(Convert.ToString(dr["COMPUTERNAME"]), strSnd, Config.g_strBRmsg);
+			}
+		}
+		#endregion
+
 		#region E-mailed reports
 		/// <summary>
 		/// Runs the schedules of this minute (Config.g_TimeSet) that are enabled and due today.

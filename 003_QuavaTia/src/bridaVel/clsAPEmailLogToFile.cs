@@ -1,12 +1,10 @@
-using System;
-using System.IO;
-using System.Windows.Forms;
+using QuavaTia.galteRen;
 
 namespace QuavaTia.bridaVel
 {
 	/// <summary>
-	/// The log of the e-mailed AccessPatrol reports (Log\CWSAPUPL.txt beside the program). Lines
-	/// are written while the registry's APEmailTrace is "1"; the log starts afresh at each start.
+	/// The log of the e-mailed AccessPatrol reports (Log\CWSAPUPL.txt, while the registry's
+	/// APEmailTrace is "1"), kept by galteRen.clsEmailLogToFile.
 	/// </summary>
 	public class clsAPEmailLogToFile
 	{
@@ -17,21 +15,11 @@ namespace QuavaTia.bridaVel
 			bridavelLogNoHeader = 0x00000040
 		}
 
-		private static string strLogFile
-		{
-			get { return Path.Combine(Path.Combine(Application.StartupPath, "Log"), "CWSAPUPL.txt"); }
-		}
+		private const string m_cSTRLOGFILE = "CWSAPUPL.txt";
 
 		public static void DeleteEmailLog()
 		{
-			try
-			{
-				if (File.Exists(strLogFile))
-				{
-					File.Delete(strLogFile);
-				}
-			}
-			catch (Exception) { }
+			clsEmailLogToFile.DeleteLog(m_cSTRLOGFILE);
 		}
 
 		public static void EmailLogOpen()
@@ -39,24 +27,9 @@ namespace QuavaTia.bridaVel
 			WriteFile("E-mail log opened.", LOGTYPE.bridavelLogInfo, true);
 		}
 
-		/// <summary>
-		/// blnLogTime false writes the text alone, without time and type.
-		/// </summary>
 		public static void WriteFile(string strMessage, LOGTYPE logType, bool blnLogTime = true)
 		{
-			if (Config.g_strAPEmailTrace != "1")
-			{
-				return;
-			}
-			try
-			{
-				lock (typeof(clsAPEmailLogToFile))
-				{
-					Directory.CreateDirectory(Path.GetDirectoryName(strLogFile));
-					File.AppendAllText(strLogFile, (blnLogTime ? DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt") + " " + logType.ToString() + ": " : "") + strMessage + Environment.NewLine);
-				}
-			}
-			catch (Exception) { }
+			clsEmailLogToFile.WriteLog(m_cSTRLOGFILE, Config.g_strAPEmailTrace, logType.ToString(), strMessage, blnLogTime);
 		}
 	}
 }

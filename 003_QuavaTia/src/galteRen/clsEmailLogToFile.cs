@@ -5,8 +5,10 @@ using System.Windows.Forms;
 namespace QuavaTia.galteRen
 {
 	/// <summary>
-	/// The log of the e-mailed BrowseReporter reports (Log\CWSUPL.txt beside the program). Lines
-	/// are written while the registry's EmailTrace is "1"; the log starts afresh at each start.
+	/// The logs of the e-mailed reports beside the program: Log\CWSUPL.txt of the BrowseReporter
+	/// reports, written while the registry's EmailTrace is "1", and (for
+	/// bridaVel.clsAPEmailLogToFile) Log\CWSAPUPL.txt of the AccessPatrol reports, while
+	/// APEmailTrace is "1". Each log starts afresh at each start.
 	/// </summary>
 	public class clsEmailLogToFile
 	{
@@ -17,21 +19,11 @@ namespace QuavaTia.galteRen
 			galterenLogNoHeader = 0x00000040
 		}
 
-		private static string strLogFile
-		{
-			get { return Path.Combine(Path.Combine(Application.StartupPath, "Log"), "CWSUPL.txt"); }
-		}
+		private const string m_cSTRLOGFILE = "CWSUPL.txt";
 
 		public static void DeleteEmailLog()
 		{
-			try
-			{
-				if (File.Exists(strLogFile))
-				{
-					File.Delete(strLogFile);
-				}
-			}
-			catch (Exception) { }
+			DeleteLog(m_cSTRLOGFILE);
 		}
 
 		public static void EmailLogOpen()
@@ -39,12 +31,35 @@ namespace QuavaTia.galteRen
 			WriteFile("E-mail log opened.", LOGTYPE.galterenLogInfo, true);
 		}
 
-		/// <summary>
-		/// blnLogTime false writes the text alone, without time and type.
-		/// </summary>
 		public static void WriteFile(string strMessage, LOGTYPE logType, bool blnLogTime = true)
 		{
-			if (Config.g_strEmailTrace != "1")
+			WriteLog(m_cSTRLOGFILE, Config.g_strEmailTrace, logType.ToString(), strMessage, blnLogTime);
+		}
+
+		private static string getLogPath(string strLogFile)
+		{
+			return Path.Combine(Path.Combine(Application.StartupPath, "Log"), strLogFile);
+		}
+
+		internal static void DeleteLog(string strLogFile)
+		{
+			try
+			{
+				if (File.Exists(getLogPath(strLogFile)))
+				{
+					File.Delete(getLogPath(strLogFile));
+				}
+			}
+			catch (Exception) { }
+		}
+
+		/// <summary>
+		/// Nothing is written unless strTrace is "1"; blnLogTime false writes the text alone,
+		/// without time and type.
+		/// </summary>
+		internal static void WriteLog(string strLogFile, string strTrace, string strType, string strMessage, bool blnLogTime)
+		{
+			if (strTrace != "1")
 			{
 				return;
 			}
@@ -52,8 +67,8 @@ namespace QuavaTia.galteRen
 			{
 				lock (typeof(clsEmailLogToFile))
 				{
-					Directory.CreateDirectory(Path.GetDirectoryName(strLogFile));
-					File.AppendAllText(strLogFile, (blnLogTime ? DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt") + " " + logType.ToString() + ": " : "") + strMessage + Environment.NewLine);
+					Directory.CreateDirectory(Path.GetDirectoryName(getLogPath(strLogFile)));
+					File.AppendAllText(getLogPath(strLogFile), (blnLogTime ? DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss tt") + " " + strType + ": " : "") + strMessage + Environment.NewLine);
 				}
 			}
 			catch (Exception) { }

@@ -101,26 +101,5 @@ BEGIN
   SUSPEND;
 END^
 
-/* COMPUTER_PUT_NEW (compUser.insertClientComputer, a new client's registration) inserts into
-   COMPUTER_TABLE without a COMPUTER_ID: the key comes from COMPUTER_TABLE_GEN, as
-   COMPUTER_TABLE_PUT_BR takes it. */
-CREATE OR ALTER TRIGGER COMPUTER_TABLE_BI FOR COMPUTER_TABLE ACTIVE BEFORE INSERT POSITION 0
-AS
-BEGIN
-  IF (NEW.COMPUTER_ID IS NULL) THEN
-    NEW.COMPUTER_ID = GEN_ID(COMPUTER_TABLE_GEN, 1);
-END^
-
 SET TERM ; ^
-COMMIT;
-
-/* The install's default groups, which SETTINGS_TABLE.ADDTOGROUP (computers, GROUP_TYPE 0) and
-   ADDTOGROUPUSER (users, GROUP_TYPE 1) name and SETTINGS_SET_ADDTOGROUP falls back to (1 and 2):
-   COMPUTER_PUT_NEW, which the server's client registration (compUser.insertClientComputer) calls,
-   and USER_PUT_DETAILS store nothing while the group they name is missing. Inserted after the
-   upgrade, so that its GROUP_TABLE triggers give them their settings as for any new group. */
-UPDATE OR INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID, GROUP_TIME)
-  VALUES (1, 'Default Group', 0, 0, CURRENT_TIMESTAMP) MATCHING (GROUP_ID);
-UPDATE OR INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID, GROUP_TIME)
-  VALUES (2, 'Default Group', 1, 0, CURRENT_TIMESTAMP) MATCHING (GROUP_ID);
 COMMIT;

@@ -437,13 +437,15 @@ namespace Tests
         [Fact]
         public void Upload_OnTheUploadPort_IsSaved_AndTheAgentAnswered()
         {
-            // The computer and its user, as the upload's names find them.
-            server.Execute("UPDATE OR INSERT INTO COMPUTER_TABLE (COMPUTER_ID, GROUP_ID, COMPUTER_NAME, MAC_ADDRESS) VALUES (9003, 1, 'PC-UPLOAD-TEST', '00-11-22-33-44-77') MATCHING (COMPUTER_ID)");
-            server.Execute("UPDATE OR INSERT INTO USER_TABLE (USER_ID, GROUP_ID, USER_NAME) VALUES (9003, 2, 'upuser') MATCHING (USER_ID)");
-            server.Execute("UPDATE OR INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (9003, 9003, 9003) MATCHING (COMPUTER_USER_ID)");
-            server.Execute("DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9003");
+            using (var client = Client("PC-UPLOAD-TEST"))
             using (var upload = new Peer(8992, server.Crypto))
             {
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+                object computer = server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-UPLOAD-TEST'");
+                // The user the upload names, logged on at the computer.
+                server.Execute("UPDATE OR INSERT INTO USER_TABLE (USER_ID, GROUP_ID, USER_NAME) VALUES (9003, 2, 'upuser') MATCHING (USER_ID)");
+                server.Execute("UPDATE OR INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (9003, @p0, 9003) MATCHING (COMPUTER_USER_ID)", computer);
+                server.Execute("DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9003");
                 upload.Send("CWRE", "CON", "PC-UPLOAD-TEST");
                 // A URL upload in the web service's fields: MAC, UPL, user, computer, type 2,
                 // pending, count, time, first and last id, then the record.
@@ -451,6 +453,8 @@ namespace Tests
                     "0", "http://upload.example/page", "upload", "upload.example", "2026-12-13 09:05:00", "120", "1", "90", "7", "0", "0"));
                 Assert.NotNull(upload.Expect("UPL", "Process_Upload_Success"));
                 Assert.Equal("upload.example", server.Scalar("SELECT DOMAIN_URL FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9003 AND URL = 'http://upload.example/page'"));
+                // The Upload Status of the BrowseReporter plug-in reads the result from the computer.
+                Assert.Equal("Process_Upload_Success", server.Scalar("SELECT UPLOAD_MESSAGE FROM REPORTER_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 1", computer));
             }
         }
 

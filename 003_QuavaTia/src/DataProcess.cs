@@ -335,7 +335,7 @@ namespace QuavaTia
 			string strCommand = getDataAt(strData, 2);
 			if (strModule == "UPL" || strModule == Config.g_strAPmsg)
 			{
-				Config.g_dTS.Send(state.m_sktWorkSocket, Strings.Chr(11) + strModule + Strings.Chr(11) + new Service1().ProcessUpload(strData.Replace(Strings.Chr(11), '»')) + Strings.Chr(11), state.m_strComputerName);
+				UploadReceived(state, strModule, strData);
 			}
 			else if (strCommand == "CON")
 			{
@@ -358,6 +358,20 @@ namespace QuavaTia
 			{
 				Unknown("UPL", strData);
 			}
+		}
+
+		/// <summary>
+		/// The result is also stamped, with the time, on the computer (UPLOAD_SET_STATUS_BR), where
+		/// the BrowseReporter plug-in's Upload Status reads it.
+		/// </summary>
+		private void UploadReceived(stateObject state, string strModule, string strData)
+		{
+			string strResult = new Service1().ProcessUpload(strData.Replace(Strings.Chr(11), '»'));
+			obviTor objParam = new obviTor();
+			objParam.InsertParam("@COMPUTER_ID", Config.g_objCompUser.GetComputerID(getDataAt(strData, 3)));
+			objParam.InsertParam("@UPLOAD_MESSAGE", strResult);
+			new cwDB().ExecuteStoredProcedure("UPLOAD_SET_STATUS_BR", objParam);
+			Config.g_dTS.Send(state.m_sktWorkSocket, Strings.Chr(11) + strModule + Strings.Chr(11) + strResult + Strings.Chr(11), state.m_strComputerName);
 		}
 		#endregion
 

@@ -254,7 +254,7 @@ namespace Tests
         {
             // A computer as the server records a client that connected once (then left).
             BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009'");
-            string id = BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_PUT_NEW('PC-009', '00-11-22-33-44-09', '127.0.0.9', '5.4.200', 0, '')").ToString();
+            string id = BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_PUT_NEW('PC-009', '00-11-22-33-44-19', '127.0.0.9', '5.4.200', 0, '')").ToString();
             object root = BelreRixConsole.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0", Convert.ToInt32(id));
 
             Assert.True(frmMain.objNode.editSystemName("Front desk", id));
@@ -617,7 +617,7 @@ namespace Tests
             Assert.NotNull(client.Expect("CWRE", "CST"));
             string id = Convert.ToString(BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", name));
             TreeNode node = null;
-            Assert.True(BelreRixServer.PumpUntil(() => (node = main.trePC.Nodes.Find(id, true).FirstOrDefault()) != null && node.ImageIndex == (int)Config.TreeImages.imgComputerOnline));
+            Assert.True(BelreRixServer.PumpUntil(() => (node = main.trePC.Nodes.Find(id, true).FirstOrDefault(n => n.ImageIndex == (int)Config.TreeImages.imgComputerOnline)) != null));
             main.tabCW.SelectedIndex = 0;
             main.trePC.SelectedNode = node;
             main.ActiveControl = main.trePC;

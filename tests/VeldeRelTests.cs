@@ -471,6 +471,30 @@ namespace Tests
             Assert.False(VeldeRel.Config.g_blnCategoryFilterLicense);
             Assert.Equal(System.Drawing.Color.DarkGray, bc.Menu("mnuCategoryFilter").ForeColor);
         }
+
+        [Fact]
+        public void HelpHandsTheUserGuidesAddressToTheDesktopsOpener()
+        {
+            // xdg-open hands an address to the browser that BROWSER names: here a script that notes it.
+            string dir = Path.Combine(Path.GetTempPath(), "VeldeRelHelp");
+            string browser = Path.Combine(dir, "browser"), opened = Path.Combine(dir, "opened");
+            Directory.CreateDirectory(dir);
+            File.Delete(opened);
+            File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", browser);
+            try
+            {
+                bc.Menu("mnuHelp").PerformClick();
+                for (int i = 0; i < 100 && !File.Exists(opened); i++)
+                    System.Threading.Thread.Sleep(200);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BROWSER", null);
+            }
+            Assert.Equal("http://userguide.example/downloads/BrowseControlUserGuide.pdf", File.ReadAllText(opened).Trim());
+        }
     }
 
     public class VeldeRelConsoleTests : IClassFixture<BelreRixConsole>

@@ -1057,6 +1057,12 @@ namespace VeldeRel
                 obProcess = new System.Diagnostics.Process();
                 obProcess.StartInfo.UseShellExecute = true;
                 obProcess.StartInfo.FileName = "http://userguide.example/downloads/BrowseControlUserGuide.pdf";
+                // Mono's shell-execute starts no opener for an address: the desktop's opener is named.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    obProcess.StartInfo.Arguments = obProcess.StartInfo.FileName;
+                    obProcess.StartInfo.FileName = "xdg-open";
+                }
                 obProcess.Start();
             }
             catch (Exception exp)

@@ -7,19 +7,19 @@ using System.Windows.Forms;
 namespace VeldeRel
 {
     /// <summary>
-    /// What a client shows when the URL filter blocks a site, for the selected group: nothing (ENABLE_URL_MESSAGE 0), the message box (3) or a redirect to a URL (4).
+    /// What a client shows when the URL filter blocks a site, for the selected group: nothing (ENABLE_URL_MESSAGE 0), the message box (3) or a redirect to a URL (4). frmCFWarningMessage shows the same for the category filter.
     /// </summary>
     public class frmDisplayWarningMessage : Form
     {
-        private schSettings m_objSch = new schSettings();
+        protected schSettings m_objSch = new schSettings();
         private GroupBox gbType;
-        private RadioButton rbNone;
-        private RadioButton rbMessage;
-        private RadioButton rbRedirect;
+        protected RadioButton rbNone;
+        protected RadioButton rbMessage;
+        protected RadioButton rbRedirect;
         private Label lblMessage;
-        private TextBox txtMessage;
+        protected TextBox txtMessage;
         private Label lblURL;
-        private TextBox txtURL;
+        protected TextBox txtURL;
         private Button btnOk;
         private Button btnCancel;
         private Button btnApply;
@@ -31,24 +31,9 @@ namespace VeldeRel
 
         private void frmDisplayWarningMessage_Load(object sender, EventArgs e)
         {
-            DataTable dt;
             try
             {
-                dt = m_objSch.getMessages(BCAddin.intConsoleGroupId);
-                if (dt != null)
-                {
-                    for (int i = 0; i < dt.Rows.Count; i++)
-                    {
-                        txtMessage.Text = dt.Rows[i]["URL_FILTER_MESSAGE"].ToString();
-                        txtURL.Text = dt.Rows[i]["REDIRECT_URL"].ToString();
-                        switch (dt.Rows[i]["ENABLE_URL_MESSAGE"].ToString())
-                        {
-                            case "4": rbRedirect.Checked = true; break;
-                            case "0": rbNone.Checked = true; break;
-                            default: rbMessage.Checked = true; break;
-                        }
-                    }
-                }
+                loadMessage();
             }
             catch (Exception ex)
             {
@@ -59,6 +44,39 @@ namespace VeldeRel
                 setFields();
                 btnApply.Enabled = false;
             }
+        }
+
+        /// <summary>
+        /// Shows the group's stored message, redirect URL and type.
+        /// </summary>
+        protected virtual void loadMessage()
+        {
+            DataTable dt = m_objSch.getMessages(BCAddin.intConsoleGroupId);
+            if (dt != null)
+            {
+                for (int i = 0; i < dt.Rows.Count; i++)
+                {
+                    txtMessage.Text = dt.Rows[i]["URL_FILTER_MESSAGE"].ToString();
+                    txtURL.Text = dt.Rows[i]["REDIRECT_URL"].ToString();
+                    switch (dt.Rows[i]["ENABLE_URL_MESSAGE"].ToString())
+                    {
+                        case "4": rbRedirect.Checked = true; break;
+                        case "0": rbNone.Checked = true; break;
+                        default: rbMessage.Checked = true; break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stores the message, redirect URL and type, and sends them to the server.
+        /// </summary>
+        protected virtual void saveMessage()
+        {
+            short intType = (short)(rbRedirect.Checked ? 4 : (rbNone.Checked ? 0 : 3));
+            m_objSch.UpdateGroupMessages(txtMessage.Text.Trim(), txtURL.Text.Trim(), intType, BCAddin.intConsoleGroupId);
+            BCAddin.SendMessageToConsole(BCDataProcess.getMessageSettingsData(BCAddin.intConsoleGroupId.ToString(), "0", BCAddin.intConsoleGroupType, BCAddin.strConsoleObjectName));
+            BCAddin.SendLogToConsole("UTY: Warning message settings are applied to: " + BCAddin.strConsoleObjectName, 1, true);
         }
 
         /// <summary>
@@ -78,7 +96,6 @@ namespace VeldeRel
 
         private void btnApply_Click(object sender, EventArgs e)
         {
-            short intType = (short)(rbRedirect.Checked ? 4 : (rbNone.Checked ? 0 : 3));
             try
             {
                 if (txtURL.Enabled && txtURL.Text.Trim() == "")
@@ -86,9 +103,7 @@ namespace VeldeRel
                     MessageBox.Show("Please enter the URL to redirect to.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                m_objSch.UpdateGroupMessages(txtMessage.Text.Trim(), txtURL.Text.Trim(), intType, BCAddin.intConsoleGroupId);
-                BCAddin.SendMessageToConsole(BCDataProcess.getMessageSettingsData(BCAddin.intConsoleGroupId.ToString(), "0", BCAddin.intConsoleGroupType, BCAddin.strConsoleObjectName));
-                BCAddin.SendLogToConsole("UTY: Warning message settings are applied to: " + BCAddin.strConsoleObjectName, 1, true);
+                saveMessage();
                 btnApply.Enabled = false;
             }
             catch (Exception ex)

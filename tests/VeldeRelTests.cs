@@ -87,7 +87,7 @@ namespace Tests
         {
             try
             {
-                foreach (string sql in new[] { "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_EXE_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_BLACKLIST_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
+                foreach (string sql in new[] { "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_EXE_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_BLACKLIST_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_BYPASS_EXE_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
                     BelreRixConsole.Execute(sql, GroupId);
             }
             catch (FbException)
@@ -106,6 +106,7 @@ namespace Tests
         public static List<string> Run(Action open, params Func<Form, bool>[] steps)
         {
             var boxes = new List<string>();
+            var shown = new List<Form>();
             int step = 0;
             Exception failure = null;
             bool busy = false;
@@ -130,6 +131,8 @@ namespace Tests
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
                 if (top == null)
                     return;
+                if (!shown.Contains(top))
+                    shown.Add(top);
                 if (failure == null && DateTime.Now > deadline)
                     failure = new TimeoutException("the dialog " + top.Name + " did not finish step " + step);
                 // A failed step closes the dialogs so that the job returns.
@@ -174,6 +177,9 @@ namespace Tests
             {
                 timer.Stop();
                 timer.Dispose();
+                // The dialogs (some owned by others) are disposed here, not left to the finalizer.
+                foreach (Form f in Enumerable.Reverse(shown))
+                    f.Dispose();
             }
             if (failure != null)
                 throw new Exception("dialog step " + step + " failed", failure);
@@ -189,6 +195,12 @@ namespace Tests
         public static void Click(Form form, string name)
         {
             Control<Button>(form, name).PerformClick();
+        }
+
+        /// <summary>A click that opens a modal dialog: it runs after the step, so that the next step gets the dialog.</summary>
+        public static void ClickLater(Form form, Action click)
+        {
+            form.BeginInvoke(click);
         }
     }
 
@@ -470,6 +482,176 @@ namespace Tests
             });
             Assert.False(VeldeRel.Config.g_blnCategoryFilterLicense);
             Assert.Equal(System.Drawing.Color.DarkGray, bc.Menu("mnuCategoryFilter").ForeColor);
+        }
+
+        [Fact]
+        public void QuotaOverAnExistingQuotaAsksAndReplacesIt()
+        {
+            BelreRixConsole.Execute("UPDATE INTERNET_TABLE SET QUOTA_ON = 1, QUOTA = 600 WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", VeldeRelAddin.GroupId);
+            int quota = 0;
+            Dialogs.Run(() => bc.Menu("mnuQuota").PerformClick(), f =>
+            {
+                ComboBox hours = Dialogs.Control<ComboBox>(f, "cmbHourQuota");
+                hours.SelectedIndex = 2;
+                quota = Convert.ToInt32(hours.SelectedValue) + Convert.ToInt32(Dialogs.Control<ComboBox>(f, "cmbMinQuota").SelectedValue);
+                Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnEnable"));
+                return true;
+            }, f =>
+            {
+                // The quota exists: the enable dialog asks to replace it or add to it.
+                if (!(f is frmQuotaEnable))
+                    return false;
+                Dialogs.Click(f, "btnOverride");
+                return true;
+            });
+            Assert.Equal(quota.ToString(), Value("SELECT QUOTA FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            // The replacing command carries the override flag.
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||1|", bc.LastSent);
+        }
+
+        [Fact]
+        public void AdvancedQuotaOptionsStoreTheQuotaMessage()
+        {
+            Dialogs.Run(() => bc.Menu("mnuQuota").PerformClick(), f =>
+            {
+                Dialogs.Control<ComboBox>(f, "cmbHourQuota").SelectedIndex = 2;
+                LinkLabel advanced = Dialogs.Control<LinkLabel>(f, "lnkAdvanced");
+                Dialogs.ClickLater(f, () => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(advanced, new object[] { new LinkLabelLinkClickedEventArgs(advanced.Links[0]) }));
+                return true;
+            }, f =>
+            {
+                if (!(f is frmAdvancedQuotaOptions))
+                    return false;
+                Dialogs.Control<TextBox>(f, "txtQuotaMessage").Text = "Quota 007 used up";
+                Dialogs.Click(f, "btnOk");
+                return true;
+            }, f =>
+            {
+                if (!(f is frmQuota))
+                    return false;
+                Dialogs.Click(f, "btnCancel");
+                return true;
+            });
+            Assert.Equal("Quota 007 used up", Value("SELECT QUOTA_MESSAGE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+        }
+
+        [Fact]
+        public void FilterTypesAddAndRemoveACategorysExtension()
+        {
+            BelreRixConsole.Execute("DELETE FROM FILE_EXT_TABLE WHERE FILE_EXT_NAME = '.v07'");
+            object category = BelreRixConsole.Scalar("SELECT FIRST 1 CATEGORY_ID FROM FILE_CATEGORY_TABLE ORDER BY CATEGORY_NAME");
+            Func<object> stored = () => BelreRixConsole.Scalar("SELECT FILE_EXT_ID FROM FILE_EXT_TABLE WHERE FILE_EXT_NAME = '.v07' AND CATEGORY_ID = @p0", category);
+            object added = null;
+            Dialogs.Run(() => bc.Menu("mnuDownloadFilter").PerformClick(), f =>
+            {
+                // The filter types open from the category's "Filter types" cell.
+                DataGridView grid = Dialogs.Control<DataGridView>(f, "dgvDownloadFilter");
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                Dialogs.ClickLater(f, () => typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) }));
+                return true;
+            }, f =>
+            {
+                if (!(f is frmFilterTypes))
+                    return false;
+                Dialogs.Control<TextBox>(f, "txtExtension").Text = ".v07";
+                Dialogs.Click(f, "btnAddFileExtensions");
+                added = stored();
+                ListView extensions = Dialogs.Control<ListView>(f, "lvwFileExtensions");
+                extensions.SelectedItems.Clear();
+                extensions.Items.Cast<ListViewItem>().First(i => i.Text == ".v07").Selected = true;
+                Dialogs.Click(f, "btnRemoveExt");
+                Dialogs.Click(f, "btnOK");
+                return true;
+            }, f =>
+            {
+                if (f is frmFilterTypes)
+                    return false;
+                Dialogs.Click(f, "btnCancel");
+                return true;
+            });
+            Assert.IsType<int>(added);
+            Assert.Null(stored());
+        }
+
+        [Fact]
+        public void HttpsSettingsStoreTheModeAndSendIt()
+        {
+            Dialogs.Run(() => bc.Menu("mnuHTTPS").PerformClick(), f =>
+            {
+                Dialogs.Control<RadioButton>(f, "rbAdvanced").Checked = true;
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal("1", Value("SELECT HTTPS_FILTER_MODE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.StartsWith("|CWBC|HFS|0|7001|0|", bc.LastSent);
+        }
+
+        [Fact]
+        public void ModeIsStoredForTheSolution()
+        {
+            object before = BelreRixConsole.Scalar("SELECT FIRST 1 APP_MOD FROM SETTINGS_TABLE");
+            try
+            {
+                Dialogs.Run(() => bc.Menu("mnuMode").PerformClick(), f =>
+                {
+                    Dialogs.Control<RadioButton>(f, "rbUser").Checked = true;
+                    Dialogs.Click(f, "btnOk");
+                    return true;
+                });
+                Assert.Equal("1", BelreRixConsole.Scalar("SELECT FIRST 1 APP_MOD FROM SETTINGS_TABLE").ToString().Trim());
+            }
+            finally
+            {
+                BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET APP_MOD = @p0", before);
+            }
+        }
+
+        [Fact]
+        public void BypassApplicationsAreStoredRenamedAndSent()
+        {
+            BelreRixConsole.Execute("DELETE FROM GROUP_BYPASS_EXE_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            Dialogs.Run(() => bc.Menu("mnuBypassApplication").PerformClick(), f =>
+            {
+                Dialogs.Control<TextBox>(f, "txtApplication").Text = "updater007.exe";
+                Dialogs.Click(f, "btnAdd");
+                Dialogs.Click(f, "btnApply");
+                ListView apps = Dialogs.Control<ListView>(f, "lvwApplication");
+                apps.Items.Cast<ListViewItem>().First(i => i.Text == "updater007.exe").Selected = true;
+                Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnEdit"));
+                return true;
+            }, f =>
+            {
+                if (!(f is frmUpdateBypassApplication))
+                    return false;
+                Dialogs.Control<TextBox>(f, "txtApplication").Text = "patcher007.exe";
+                Dialogs.Click(f, "btnOk");
+                return true;
+            }, f =>
+            {
+                if (!(f is frmBypassApplication))
+                    return false;
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal("patcher007.exe", Value("SELECT EXE_NAME FROM GROUP_BYPASS_EXE_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.StartsWith("|CWBC|BYE|7001|0|0|", bc.LastSent);
+        }
+
+        [Fact]
+        public void WarningMessageIsStoredAndSent()
+        {
+            Dialogs.Run(() => bc.Menu("mnuDisplayWarningMessage").PerformClick(), f =>
+            {
+                Dialogs.Control<RadioButton>(f, "rbMessage").Checked = true;
+                Dialogs.Control<TextBox>(f, "txtMessage").Text = "Blocked by 007";
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal("Blocked by 007", Value("SELECT URL_FILTER_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.Equal("3", Value("SELECT ENABLE_URL_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.StartsWith("|CWBC|DWM|7001|0|0|", bc.LastSent);
         }
 
         [Fact]

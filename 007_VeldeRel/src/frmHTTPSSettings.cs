@@ -18,6 +18,8 @@ namespace VeldeRel
         private RadioButton rbAdvanced;
         private Button btnOk;
         private Button btnCancel;
+        // The group's safe search setting, which HTTPS_SET_MODE_BC stores along with the mode.
+        private string m_strSafeSearch = "0";
 
         public frmHTTPSSettings()
         {
@@ -34,10 +36,16 @@ namespace VeldeRel
                 objDB = new ExecuteQueries();
                 objParam = new obviTor();
                 objParam.InsertParam("@GROUP_ID", BCAddin.intConsoleGroupId.ToString());
+                objParam.InsertParam("@BC_MODE", "0");
                 objDt = objDB.SearchStoredProcedureDataTable("HTTPS_GET_MODE_BC", objParam);
                 rbSimple.Checked = true;
-                if (objDt != null && objDt.Rows.Count > 0 && objDt.Rows[0]["HTTPS_FILTER_MODE"].ToString() == "1")
-                    rbAdvanced.Checked = true;
+                if (objDt != null && objDt.Rows.Count > 0)
+                {
+                    if (objDt.Rows[0]["HTTPS_FILTER_MODE"].ToString() == "1")
+                        rbAdvanced.Checked = true;
+                    if (objDt.Rows[0]["SAFE_SEARCH"].ToString() != "")
+                        m_strSafeSearch = objDt.Rows[0]["SAFE_SEARCH"].ToString();
+                }
             }
             catch (Exception ex)
             {
@@ -58,6 +66,8 @@ namespace VeldeRel
                 objParam = new obviTor();
                 objParam.InsertParam("@GROUP_ID", BCAddin.intConsoleGroupId.ToString());
                 objParam.InsertParam("@HTTPS_FILTER_MODE", rbAdvanced.Checked ? "1" : "0");
+                objParam.InsertParam("@SAFE_SEARCH", m_strSafeSearch);
+                objParam.InsertParam("@BC_MODE", "0");
                 objDB.ExecuteStoredProcedure("HTTPS_SET_MODE_BC", objParam);
                 BCAddin.SendMessageToConsole(BCDataProcess.getHTTPSFilteringData(BCAddin.intConsoleGroupId.ToString(), "0", BCAddin.intConsoleGroupType, BCAddin.strConsoleObjectName));
                 BCAddin.SendLogToConsole("UTY: HTTPS settings are applied to: " + BCAddin.strConsoleObjectName, 1, true);

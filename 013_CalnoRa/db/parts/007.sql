@@ -2,6 +2,11 @@
    neither the base schema nor the Server Manager's upgrade classes create. Loaded after the
    upgrade; each body is written from its callers in 007_VeldeRel/src (parameters, the result
    columns they read, what they do with the result). */
+/* The numbers of FILE_EXT_TABLE (BI_FILE_EXT_TABLE_ID below). */
+CREATE SEQUENCE FILE_EXT_TABLE_GEN;
+COMMIT;
+UPDATE FILE_EXT_TABLE SET FILE_EXT_ID = NEXT VALUE FOR FILE_EXT_TABLE_GEN WHERE FILE_EXT_ID IS NULL;
+
 SET TERM ^ ;
 
 /* Internet ON/OFF and the menu state: ACTIVE_SCH is the object's schedule type (1 manual ON/OFF,
@@ -301,6 +306,25 @@ BEGIN
   DELETE FROM GROUP_CATEGORY_TABLE WHERE CATEGORY_ID = :CATEGORY_ID;
   DELETE FROM FILE_EXT_TABLE WHERE CATEGORY_ID = :CATEGORY_ID;
   DELETE FROM FILE_CATEGORY_TABLE WHERE CATEGORY_ID = :CATEGORY_ID;
+  RET_VAL = ROW_COUNT;
+  SUSPEND;
+END^
+
+/* Filter types: FILE_EXT_TABLE's rows are numbered by a generator, as FILE_CATEGORY_TABLE's are:
+   the upgrade's inserts and FILE_EXT_PUT_BC name no FILE_EXT_ID. The upgrade's rows get theirs
+   here. A removed extension returns 1. */
+CREATE OR ALTER TRIGGER BI_FILE_EXT_TABLE_ID FOR FILE_EXT_TABLE ACTIVE BEFORE INSERT POSITION 0
+AS
+BEGIN
+  IF (NEW.FILE_EXT_ID IS NULL) THEN
+    NEW.FILE_EXT_ID = GEN_ID(FILE_EXT_TABLE_GEN, 1);
+END^
+
+CREATE OR ALTER PROCEDURE FILE_EXT_REMOVE_BC (FILE_EXT_ID INTEGER)
+RETURNS (RET_VAL INTEGER)
+AS
+BEGIN
+  DELETE FROM FILE_EXT_TABLE WHERE FILE_EXT_ID = :FILE_EXT_ID;
   RET_VAL = ROW_COUNT;
   SUSPEND;
 END^

@@ -10,7 +10,7 @@ namespace VeldeRel
     /// BrowseControl Client Settings of one group: internet access and the app blocker while the
     /// client is offline, and whether blocked URLs are logged.
     /// </summary>
-    public class frmBCClientSettings : Form
+    public class frmBCClientSettings : frmDialog
     {
         /// <summary>
         /// Must be set before the form is shown, because Load reads it.
@@ -23,9 +23,6 @@ namespace VeldeRel
         private RadioButton rbEnableAppBlocker;
         private RadioButton rbDisableAppBlocker;
         private CheckBox chkBlockedURLLog;
-        private Button btnOk;
-        private Button btnCancel;
-        private Button btnApply;
 
         public frmBCClientSettings()
         {
@@ -72,7 +69,7 @@ namespace VeldeRel
         /// <summary>
         /// Saves the choices for intGroupId, then tells the server so the clients pick them up.
         /// </summary>
-        private void btnApply_Click(object sender, EventArgs e)
+        protected override void btnApply_Click(object sender, EventArgs e)
         {
             int intInternet = rbON.Checked ? 1 : 0;
             int intAppBlocker = rbEnableAppBlocker.Checked ? 1 : 0;
@@ -91,19 +88,6 @@ namespace VeldeRel
             }
         }
 
-        private void btnOk_Click(object sender, EventArgs e)
-        {
-            if (btnApply.Enabled)
-                btnApply_Click(sender, e);
-            if (!btnApply.Enabled)
-                Close();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.gbInternet = new GroupBox();
@@ -113,9 +97,6 @@ namespace VeldeRel
             this.rbEnableAppBlocker = new RadioButton();
             this.rbDisableAppBlocker = new RadioButton();
             this.chkBlockedURLLog = new CheckBox();
-            this.btnOk = new Button();
-            this.btnCancel = new Button();
-            this.btnApply = new Button();
             this.SuspendLayout();
             this.gbInternet.Location = new Point(12, 12);
             this.gbInternet.Size = new Size(330, 50);
@@ -147,40 +128,13 @@ namespace VeldeRel
             this.chkBlockedURLLog.Name = "chkBlockedURLLog";
             this.chkBlockedURLLog.Size = new Size(320, 20);
             this.chkBlockedURLLog.Text = "Log the blocked URLs";
-            this.btnOk.Location = new Point(105, 162);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new Size(75, 23);
-            this.btnOk.Text = "&OK";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnCancel.Location = new Point(186, 162);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 23);
-            this.btnCancel.Text = "&Cancel";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.btnApply.Location = new Point(267, 162);
-            this.btnApply.Name = "btnApply";
-            this.btnApply.Size = new Size(75, 23);
-            this.btnApply.Text = "&Apply";
-            this.btnApply.Click += new EventHandler(this.btnApply_Click);
             this.rbON.CheckedChanged += new EventHandler(this.setting_Changed);
             this.rbEnableAppBlocker.CheckedChanged += new EventHandler(this.setting_Changed);
             this.chkBlockedURLLog.CheckedChanged += new EventHandler(this.setting_Changed);
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(354, 197);
             this.Controls.Add(this.gbInternet);
             this.Controls.Add(this.gbAppBlocker);
             this.Controls.Add(this.chkBlockedURLLog);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnApply);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmBCClientSettings";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "BrowseControl Client Settings";
+            initDialog("frmBCClientSettings", "BrowseControl Client Settings", new Size(354, 197), true);
             this.Load += new EventHandler(this.frmBCClientSettings_Load);
             this.ResumeLayout(false);
         }

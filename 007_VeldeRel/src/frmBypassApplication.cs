@@ -12,7 +12,7 @@ namespace VeldeRel
     /// Applications of the selected group that get around the internet restrictions, and the
     /// switch that bypasses the common applications as well.
     /// </summary>
-    public class frmBypassApplication : Form
+    public class frmBypassApplication : frmDialog
     {
         private schSettings m_objSch = new schSettings();
         /// <summary>
@@ -32,9 +32,6 @@ namespace VeldeRel
         private Button btnRemove;
         private CheckBox chkBypassCommonApplications;
         private LinkLabel lnkHelp;
-        private Button btnOk;
-        private Button btnCancel;
-        private Button btnApply;
         private OpenFileDialog OFD;
 
         public frmBypassApplication()
@@ -189,7 +186,7 @@ namespace VeldeRel
         /// <summary>
         /// Saves the list and the common-applications switch, then tells the server.
         /// </summary>
-        private void btnApply_Click(object sender, EventArgs e)
+        protected override void btnApply_Click(object sender, EventArgs e)
         {
             try
             {
@@ -205,19 +202,6 @@ namespace VeldeRel
                 BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
                 MessageBox.Show(ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-        }
-
-        private void btnOk_Click(object sender, EventArgs e)
-        {
-            if (btnApply.Enabled)
-                btnApply_Click(sender, e);
-            if (!btnApply.Enabled)
-                Close();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
         }
 
         private void lnkHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -240,9 +224,6 @@ namespace VeldeRel
             this.btnRemove = new Button();
             this.chkBypassCommonApplications = new CheckBox();
             this.lnkHelp = new LinkLabel();
-            this.btnOk = new Button();
-            this.btnCancel = new Button();
-            this.btnApply = new Button();
             this.OFD = new OpenFileDialog();
             this.SuspendLayout();
             this.lblApplication.Location = new Point(12, 15);
@@ -301,23 +282,6 @@ namespace VeldeRel
             this.lnkHelp.Size = new Size(40, 20);
             this.lnkHelp.Text = "Help";
             this.lnkHelp.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lnkHelp_LinkClicked);
-            this.btnOk.Location = new Point(189, 276);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new Size(75, 23);
-            this.btnOk.Text = "&OK";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnCancel.Location = new Point(270, 276);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 23);
-            this.btnCancel.Text = "&Cancel";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.btnApply.Location = new Point(351, 276);
-            this.btnApply.Name = "btnApply";
-            this.btnApply.Size = new Size(75, 23);
-            this.btnApply.Text = "&Apply";
-            this.btnApply.Click += new EventHandler(this.btnApply_Click);
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(438, 311);
             this.Controls.Add(this.lblApplication);
             this.Controls.Add(this.txtApplication);
             this.Controls.Add(this.btnBrowse);
@@ -329,17 +293,7 @@ namespace VeldeRel
             this.Controls.Add(this.btnRemove);
             this.Controls.Add(this.chkBypassCommonApplications);
             this.Controls.Add(this.lnkHelp);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnApply);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmBypassApplication";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Bypass Application";
+            initDialog("frmBypassApplication", "Bypass Application", new Size(438, 311), true);
             this.Load += new EventHandler(this.frmBypassApplication_Load);
             this.ResumeLayout(false);
         }

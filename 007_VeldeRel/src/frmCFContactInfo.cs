@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace VeldeRel
 {
     /// <summary>
-    /// Shown by the Category Filtering menu when no Category Filtering subscription exists.
+    /// Shown by the Category Filtering menu when no Category Filtering subscription exists; the
+    /// other licence notices are this form with their own text.
     /// </summary>
     public class frmCFContactInfo : Form
     {
@@ -16,6 +17,17 @@ namespace VeldeRel
         public frmCFContactInfo()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The same notice with another header and text (frmCategoryExpiredMsg, frmExpireMessage).
+        /// </summary>
+        protected frmCFContactInfo(string strName, string strHeader, string strMessage)
+        {
+            InitializeComponent();
+            this.Name = strName;
+            this.lblHeader.Text = strHeader;
+            this.lblMessage.Text = strMessage;
         }
 
         private void btnOk_Click(object sender, EventArgs e)

@@ -1,62 +1,14 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace VeldeRel
 {
     /// <summary>
     /// Shown by the Category Filtering menu when a subscription exists but is no longer active.
     /// </summary>
-    public class frmCategoryExpiredMsg : Form
+    public class frmCategoryExpiredMsg : frmCFContactInfo
     {
-        private Label lblHeader;
-        private Label lblMessage;
-        private Button btnOk;
-
         public frmCategoryExpiredMsg()
+            : base("frmCategoryExpiredMsg", "Category Filtering subscription expired",
+                "Your Category Filtering subscription has expired. Please contact your vendor to renew the subscription.")
         {
-            InitializeComponent();
-        }
-
-        private void btnOk_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        private void InitializeComponent()
-        {
-            this.lblHeader = new Label();
-            this.lblMessage = new Label();
-            this.btnOk = new Button();
-            this.SuspendLayout();
-            this.lblHeader.Font = new Font("Tahoma", 9.75F, FontStyle.Bold);
-            this.lblHeader.Location = new Point(12, 12);
-            this.lblHeader.Name = "lblHeader";
-            this.lblHeader.Size = new Size(376, 20);
-            this.lblHeader.Text = "Category Filtering subscription expired";
-            this.lblMessage.Location = new Point(12, 40);
-            this.lblMessage.Name = "lblMessage";
-            this.lblMessage.Size = new Size(376, 60);
-            this.lblMessage.Text = "Your Category Filtering subscription has expired. Please contact your vendor to renew the subscription.";
-            this.btnOk.Location = new Point(313, 108);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new Size(75, 23);
-            this.btnOk.Text = "&OK";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.AcceptButton = this.btnOk;
-            this.ClientSize = new Size(400, 143);
-            this.Controls.Add(this.lblHeader);
-            this.Controls.Add(this.lblMessage);
-            this.Controls.Add(this.btnOk);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmCategoryExpiredMsg";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = Config.g_cSTRMSGTITLE;
-            this.ResumeLayout(false);
         }
     }
 }

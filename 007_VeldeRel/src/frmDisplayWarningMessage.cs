@@ -9,7 +9,7 @@ namespace VeldeRel
     /// <summary>
     /// What a client shows when the URL filter blocks a site, for the selected group: nothing (ENABLE_URL_MESSAGE 0), the message box (3) or a redirect to a URL (4). frmCFWarningMessage shows the same for the category filter.
     /// </summary>
-    public class frmDisplayWarningMessage : Form
+    public class frmDisplayWarningMessage : frmDialog
     {
         protected schSettings m_objSch = new schSettings();
         private GroupBox gbType;
@@ -20,9 +20,6 @@ namespace VeldeRel
         protected TextBox txtMessage;
         private Label lblURL;
         protected TextBox txtURL;
-        private Button btnOk;
-        private Button btnCancel;
-        private Button btnApply;
 
         public frmDisplayWarningMessage()
         {
@@ -94,7 +91,7 @@ namespace VeldeRel
             btnApply.Enabled = true;
         }
 
-        private void btnApply_Click(object sender, EventArgs e)
+        protected override void btnApply_Click(object sender, EventArgs e)
         {
             try
             {
@@ -113,19 +110,6 @@ namespace VeldeRel
             }
         }
 
-        private void btnOk_Click(object sender, EventArgs e)
-        {
-            if (btnApply.Enabled)
-                btnApply_Click(sender, e);
-            if (!btnApply.Enabled)
-                Close();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.gbType = new GroupBox();
@@ -136,9 +120,6 @@ namespace VeldeRel
             this.txtMessage = new TextBox();
             this.lblURL = new Label();
             this.txtURL = new TextBox();
-            this.btnOk = new Button();
-            this.btnCancel = new Button();
-            this.btnApply = new Button();
             this.SuspendLayout();
             this.gbType.Location = new Point(12, 12);
             this.gbType.Size = new Size(400, 50);
@@ -178,39 +159,12 @@ namespace VeldeRel
             this.txtURL.Name = "txtURL";
             this.txtURL.Size = new Size(300, 21);
             this.txtURL.TextChanged += new EventHandler(this.setting_Changed);
-            this.btnOk.Location = new Point(175, 175);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new Size(75, 23);
-            this.btnOk.Text = "&OK";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnCancel.Location = new Point(256, 175);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 23);
-            this.btnCancel.Text = "&Cancel";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.btnApply.Location = new Point(337, 175);
-            this.btnApply.Name = "btnApply";
-            this.btnApply.Size = new Size(75, 23);
-            this.btnApply.Text = "&Apply";
-            this.btnApply.Click += new EventHandler(this.btnApply_Click);
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(424, 210);
             this.Controls.Add(this.gbType);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.txtMessage);
             this.Controls.Add(this.lblURL);
             this.Controls.Add(this.txtURL);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnApply);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmDisplayWarningMessage";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Display Warning Message";
+            initDialog("frmDisplayWarningMessage", "Display Warning Message", new Size(424, 210), true);
             this.Load += new EventHandler(this.frmDisplayWarningMessage_Load);
             this.ResumeLayout(false);
         }

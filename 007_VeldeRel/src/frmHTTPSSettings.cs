@@ -11,13 +11,11 @@ namespace VeldeRel
     /// HTTPS filtering mode of the selected group: Simple (0) allows or blocks top-level domains
     /// only, Advanced (1) full URLs with the warning message.
     /// </summary>
-    public class frmHTTPSSettings : Form
+    public class frmHTTPSSettings : frmDialog
     {
         private GroupBox gbMode;
         private RadioButton rbSimple;
         private RadioButton rbAdvanced;
-        private Button btnOk;
-        private Button btnCancel;
         // The group's safe search setting, which HTTPS_SET_MODE_BC stores along with the mode.
         private string m_strSafeSearch = "0";
 
@@ -56,7 +54,7 @@ namespace VeldeRel
         /// <summary>
         /// Stores the mode for the group and sends the HTTPS filtering command to the server.
         /// </summary>
-        private void btnOk_Click(object sender, EventArgs e)
+        protected override void btnOk_Click(object sender, EventArgs e)
         {
             ExecuteQueries objDB;
             obviTor objParam;
@@ -80,18 +78,11 @@ namespace VeldeRel
             }
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.gbMode = new GroupBox();
             this.rbSimple = new RadioButton();
             this.rbAdvanced = new RadioButton();
-            this.btnOk = new Button();
-            this.btnCancel = new Button();
             this.SuspendLayout();
             this.gbMode.Location = new Point(12, 12);
             this.gbMode.Size = new Size(360, 75);
@@ -106,29 +97,8 @@ namespace VeldeRel
             this.rbAdvanced.Text = "Advanced: allow or block full URLs";
             this.gbMode.Controls.Add(this.rbSimple);
             this.gbMode.Controls.Add(this.rbAdvanced);
-            this.btnOk.Location = new Point(216, 97);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new Size(75, 23);
-            this.btnOk.Text = "&OK";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnCancel.Location = new Point(297, 97);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 23);
-            this.btnCancel.Text = "&Cancel";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(384, 132);
             this.Controls.Add(this.gbMode);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmHTTPSSettings";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "HTTPS Settings";
+            initDialog("frmHTTPSSettings", "HTTPS Settings", new Size(384, 132), false);
             this.Load += new EventHandler(this.frmHTTPSSettings_Load);
             this.ResumeLayout(false);
         }

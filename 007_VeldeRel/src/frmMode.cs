@@ -8,14 +8,12 @@ namespace VeldeRel
     /// <summary>
     /// The solution-wide filtering mode: settings follow the computer (0) or the user (1).
     /// </summary>
-    public class frmMode : Form
+    public class frmMode : frmDialog
     {
         private schSettings m_objSch = new schSettings();
         private GroupBox gbMode;
         private RadioButton rbComputer;
         private RadioButton rbUser;
-        private Button btnOk;
-        private Button btnCancel;
 
         public frmMode()
         {
@@ -37,7 +35,7 @@ namespace VeldeRel
             }
         }
 
-        private void btnOk_Click(object sender, EventArgs e)
+        protected override void btnOk_Click(object sender, EventArgs e)
         {
             try
             {
@@ -52,18 +50,11 @@ namespace VeldeRel
             }
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.gbMode = new GroupBox();
             this.rbComputer = new RadioButton();
             this.rbUser = new RadioButton();
-            this.btnOk = new Button();
-            this.btnCancel = new Button();
             this.SuspendLayout();
             this.gbMode.Location = new Point(12, 12);
             this.gbMode.Size = new Size(260, 75);
@@ -78,29 +69,8 @@ namespace VeldeRel
             this.rbUser.Text = "User mode";
             this.gbMode.Controls.Add(this.rbComputer);
             this.gbMode.Controls.Add(this.rbUser);
-            this.btnOk.Location = new Point(116, 97);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new Size(75, 23);
-            this.btnOk.Text = "&OK";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnCancel.Location = new Point(197, 97);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 23);
-            this.btnCancel.Text = "&Cancel";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(284, 132);
             this.Controls.Add(this.gbMode);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmMode";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Mode";
+            initDialog("frmMode", "Mode", new Size(284, 132), false);
             this.Load += new EventHandler(this.frmMode_Load);
             this.ResumeLayout(false);
         }

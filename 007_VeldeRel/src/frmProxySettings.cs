@@ -10,7 +10,7 @@ namespace VeldeRel
     /// <summary>
     /// The proxy the clients use for the category lookups: on or off, its IP address and port.
     /// </summary>
-    public class frmProxySettings : Form
+    public class frmProxySettings : frmDialog
     {
         private schSettings m_objSch = new schSettings();
         private CheckBox chkProxy;
@@ -18,8 +18,6 @@ namespace VeldeRel
         private TextBox txtProxyIP;
         private Label lblProxyPort;
         private TextBox txtProxyPort;
-        private Button btnOk;
-        private Button btnCancel;
 
         public frmProxySettings()
         {
@@ -63,7 +61,7 @@ namespace VeldeRel
         /// A switched-on proxy needs a valid IP address and a port from 1 to 65535; then the
         /// settings are stored and the server is told.
         /// </summary>
-        private void btnOk_Click(object sender, EventArgs e)
+        protected override void btnOk_Click(object sender, EventArgs e)
         {
             IPAddress ipProxy;
             int intPort = 0;
@@ -95,11 +93,6 @@ namespace VeldeRel
             }
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.chkProxy = new CheckBox();
@@ -107,8 +100,6 @@ namespace VeldeRel
             this.txtProxyIP = new TextBox();
             this.lblProxyPort = new Label();
             this.txtProxyPort = new TextBox();
-            this.btnOk = new Button();
-            this.btnCancel = new Button();
             this.SuspendLayout();
             this.chkProxy.Location = new Point(15, 12);
             this.chkProxy.Name = "chkProxy";
@@ -129,33 +120,12 @@ namespace VeldeRel
             this.txtProxyPort.MaxLength = 5;
             this.txtProxyPort.Name = "txtProxyPort";
             this.txtProxyPort.Size = new Size(60, 21);
-            this.btnOk.Location = new Point(94, 102);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new Size(75, 23);
-            this.btnOk.Text = "&OK";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnCancel.Location = new Point(175, 102);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 23);
-            this.btnCancel.Text = "&Cancel";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(264, 137);
             this.Controls.Add(this.chkProxy);
             this.Controls.Add(this.lblProxyIP);
             this.Controls.Add(this.txtProxyIP);
             this.Controls.Add(this.lblProxyPort);
             this.Controls.Add(this.txtProxyPort);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmProxySettings";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Proxy Settings";
+            initDialog("frmProxySettings", "Proxy Settings", new Size(264, 137), false);
             this.Load += new EventHandler(this.frmProxySettings_Load);
             this.ResumeLayout(false);
         }

@@ -8,12 +8,10 @@ namespace VeldeRel
     /// <summary>
     /// Enforces the search engines' safe search for the selected group.
     /// </summary>
-    public class frmSafeSearch : Form
+    public class frmSafeSearch : frmDialog
     {
         private urlFiltering m_objURL = new urlFiltering();
         private CheckBox chkSafeSearch;
-        private Button btnOk;
-        private Button btnCancel;
 
         public frmSafeSearch()
         {
@@ -32,7 +30,7 @@ namespace VeldeRel
             }
         }
 
-        private void btnOk_Click(object sender, EventArgs e)
+        protected override void btnOk_Click(object sender, EventArgs e)
         {
             try
             {
@@ -47,44 +45,16 @@ namespace VeldeRel
             }
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.chkSafeSearch = new CheckBox();
-            this.btnOk = new Button();
-            this.btnCancel = new Button();
             this.SuspendLayout();
             this.chkSafeSearch.Location = new Point(15, 15);
             this.chkSafeSearch.Name = "chkSafeSearch";
             this.chkSafeSearch.Size = new Size(300, 20);
             this.chkSafeSearch.Text = "Enforce safe search on the search engines";
-            this.btnOk.Location = new Point(156, 50);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new Size(75, 23);
-            this.btnOk.Text = "&OK";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnCancel.Location = new Point(237, 50);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 23);
-            this.btnCancel.Text = "&Cancel";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(324, 85);
             this.Controls.Add(this.chkSafeSearch);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmSafeSearch";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Safe Search";
+            initDialog("frmSafeSearch", "Safe Search", new Size(324, 85), false);
             this.Load += new EventHandler(this.frmSafeSearch_Load);
             this.ResumeLayout(false);
         }

@@ -12,15 +12,13 @@ namespace VeldeRel
     /// show the given number of minutes before a schedule ends. Config.strText carries the
     /// scheduler button's text, "Disable Sched&amp;uler" while the scheduler is on.
     /// </summary>
-    public class frmSchedulerMesssage : Form
+    public class frmSchedulerMesssage : frmDialog
     {
         private CheckBox chkNotify;
         private Label lblMinutes;
         private NumericUpDown nudMinutes;
         private Label lblMessage;
         private TextBox txtMessage;
-        private Button btnOk;
-        private Button btnCancel;
 
         public frmSchedulerMesssage()
         {
@@ -66,7 +64,7 @@ namespace VeldeRel
         /// Stores the notification; while the scheduler is on, the group's schedules are sent
         /// again so the clients get it.
         /// </summary>
-        private void btnOk_Click(object sender, EventArgs e)
+        protected override void btnOk_Click(object sender, EventArgs e)
         {
             ExecuteQueries objDB;
             obviTor objParams;
@@ -96,11 +94,6 @@ namespace VeldeRel
             }
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.chkNotify = new CheckBox();
@@ -108,8 +101,6 @@ namespace VeldeRel
             this.nudMinutes = new NumericUpDown();
             this.lblMessage = new Label();
             this.txtMessage = new TextBox();
-            this.btnOk = new Button();
-            this.btnCancel = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.nudMinutes)).BeginInit();
             this.SuspendLayout();
             this.chkNotify.Location = new Point(15, 12);
@@ -134,33 +125,12 @@ namespace VeldeRel
             this.txtMessage.Multiline = true;
             this.txtMessage.Name = "txtMessage";
             this.txtMessage.Size = new Size(360, 60);
-            this.btnOk.Location = new Point(219, 162);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new Size(75, 23);
-            this.btnOk.Text = "&OK";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnCancel.Location = new Point(300, 162);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 23);
-            this.btnCancel.Text = "&Cancel";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(388, 197);
             this.Controls.Add(this.chkNotify);
             this.Controls.Add(this.lblMinutes);
             this.Controls.Add(this.nudMinutes);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.txtMessage);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmSchedulerMesssage";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Scheduler Notification";
+            initDialog("frmSchedulerMesssage", "Scheduler Notification", new Size(388, 197), false);
             this.Load += new EventHandler(this.frmSchedulerMesssage_Load);
             ((System.ComponentModel.ISupportInitialize)(this.nudMinutes)).EndInit();
             this.ResumeLayout(false);

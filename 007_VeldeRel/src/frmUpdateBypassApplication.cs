@@ -12,7 +12,7 @@ namespace VeldeRel
     /// frmBrowserList through its m_strApplication/m_strDescription, to others through
     /// g_strApplicationName/g_strDescription).
     /// </summary>
-    public class frmUpdateBypassApplication : Form
+    public class frmUpdateBypassApplication : frmDialog
     {
         public int g_intByePassExeID;
         public int g_intLstviewIndex;
@@ -23,8 +23,6 @@ namespace VeldeRel
         private TextBox txtApplication;
         private Label lblDescription;
         private TextBox txtDescription;
-        private Button btnOk;
-        private Button btnCancel;
 
         public frmUpdateBypassApplication()
         {
@@ -41,7 +39,7 @@ namespace VeldeRel
         /// <summary>
         /// The name may not be empty, hold a rejected character or repeat another listed name.
         /// </summary>
-        private void btnOk_Click(object sender, EventArgs e)
+        protected override void btnOk_Click(object sender, EventArgs e)
         {
             string strName = txtApplication.Text.Trim();
             if (strName == "" || strName.IndexOfAny(Config.g_NewanyOfName) >= 0)
@@ -70,19 +68,12 @@ namespace VeldeRel
             Close();
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
         private void InitializeComponent()
         {
             this.lblApplication = new Label();
             this.txtApplication = new TextBox();
             this.lblDescription = new Label();
             this.txtDescription = new TextBox();
-            this.btnOk = new Button();
-            this.btnCancel = new Button();
             this.SuspendLayout();
             this.lblApplication.Location = new Point(12, 15);
             this.lblApplication.Size = new Size(90, 20);
@@ -98,33 +89,13 @@ namespace VeldeRel
             this.txtDescription.MaxLength = 150;
             this.txtDescription.Name = "txtDescription";
             this.txtDescription.Size = new Size(250, 21);
-            this.btnOk.Location = new Point(199, 75);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new Size(75, 23);
-            this.btnOk.Text = "&OK";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnCancel.Location = new Point(280, 75);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 23);
-            this.btnCancel.Text = "&Cancel";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.AcceptButton = this.btnOk;
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(367, 110);
             this.Controls.Add(this.lblApplication);
             this.Controls.Add(this.txtApplication);
             this.Controls.Add(this.lblDescription);
             this.Controls.Add(this.txtDescription);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmUpdateBypassApplication";
-            this.ShowInTaskbar = false;
+            initDialog("frmUpdateBypassApplication", "Update Application", new Size(367, 110), false);
+            this.AcceptButton = this.btnOk;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Update Application";
             this.Load += new EventHandler(this.frmUpdateBypassApplication_Load);
             this.ResumeLayout(false);
         }

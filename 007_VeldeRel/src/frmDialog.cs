@@ -1,0 +1,77 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace VeldeRel
+{
+    /// <summary>
+    /// The frame of the plug-in's small settings dialogs: a fixed, centred window with OK and
+    /// Cancel (and Apply where the dialog has it) at its bottom right. OK of a dialog with Apply
+    /// saves what Apply would when anything changed, and closes once it is saved.
+    /// </summary>
+    public class frmDialog : Form
+    {
+        protected Button btnOk;
+        protected Button btnCancel;
+        protected Button btnApply;
+
+        /// <summary>
+        /// Adds the buttons below the dialog's own controls and sets the window's frame.
+        /// </summary>
+        protected void initDialog(string strName, string strText, Size szClient, bool blnApply)
+        {
+            int intLeft = szClient.Width - (blnApply ? 249 : 168);
+            this.btnOk = new Button();
+            this.btnCancel = new Button();
+            this.btnOk.Location = new Point(intLeft, szClient.Height - 35);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Size = new Size(75, 23);
+            this.btnOk.Text = "&OK";
+            this.btnOk.Click += new EventHandler(this.btnOk_Click);
+            this.btnCancel.Location = new Point(intLeft + 81, szClient.Height - 35);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new Size(75, 23);
+            this.btnCancel.Text = "&Cancel";
+            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+            this.Controls.Add(this.btnOk);
+            this.Controls.Add(this.btnCancel);
+            if (blnApply)
+            {
+                this.btnApply = new Button();
+                this.btnApply.Location = new Point(intLeft + 162, szClient.Height - 35);
+                this.btnApply.Name = "btnApply";
+                this.btnApply.Size = new Size(75, 23);
+                this.btnApply.Text = "&Apply";
+                this.btnApply.Click += new EventHandler(this.btnApply_Click);
+                this.Controls.Add(this.btnApply);
+            }
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = szClient;
+            this.Font = new Font("Tahoma", 8.25F);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = strName;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = strText;
+        }
+
+        protected virtual void btnOk_Click(object sender, EventArgs e)
+        {
+            if (btnApply.Enabled)
+                btnApply_Click(sender, e);
+            if (!btnApply.Enabled)
+                Close();
+        }
+
+        protected virtual void btnApply_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+    }
+}

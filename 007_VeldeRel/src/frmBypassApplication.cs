@@ -199,8 +199,7 @@ namespace VeldeRel
             }
             catch (Exception ex)
             {
-                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
-                MessageBox.Show(ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                showError(ex);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace VeldeRel
@@ -57,6 +58,23 @@ namespace VeldeRel
             this.Text = strText;
         }
 
+        /// <summary>
+        /// A group box at the top that holds the dialog's choices, one under the other.
+        /// </summary>
+        protected void initChoices(GroupBox gbChoices, string strTitle, int intWidth, params RadioButton[] rbChoices)
+        {
+            gbChoices.Location = new Point(12, 12);
+            gbChoices.Size = new Size(intWidth, 25 * rbChoices.Length + 25);
+            gbChoices.Text = strTitle;
+            for (int i = 0; i < rbChoices.Length; i++)
+            {
+                rbChoices[i].Location = new Point(15, 20 + 25 * i);
+                rbChoices[i].Size = new Size(intWidth - 30, 20);
+                gbChoices.Controls.Add(rbChoices[i]);
+            }
+            this.Controls.Add(gbChoices);
+        }
+
         protected virtual void btnOk_Click(object sender, EventArgs e)
         {
             if (btnApply.Enabled)
@@ -72,6 +90,15 @@ namespace VeldeRel
         private void btnCancel_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        /// <summary>
+        /// A failed save: logged to the console and shown to the operator.
+        /// </summary>
+        protected static void showError(Exception ex)
+        {
+            BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+            MessageBox.Show(ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
     }
 }

@@ -73,8 +73,7 @@ namespace VeldeRel
             }
             catch (Exception ex)
             {
-                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
-                MessageBox.Show(ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                showError(ex);
             }
         }
 
@@ -84,20 +83,11 @@ namespace VeldeRel
             this.rbSimple = new RadioButton();
             this.rbAdvanced = new RadioButton();
             this.SuspendLayout();
-            this.gbMode.Location = new Point(12, 12);
-            this.gbMode.Size = new Size(360, 75);
-            this.gbMode.Text = "HTTPS filtering";
-            this.rbSimple.Location = new Point(15, 20);
             this.rbSimple.Name = "rbSimple";
-            this.rbSimple.Size = new Size(330, 20);
             this.rbSimple.Text = "Simple: allow or block top-level domains only";
-            this.rbAdvanced.Location = new Point(15, 45);
             this.rbAdvanced.Name = "rbAdvanced";
-            this.rbAdvanced.Size = new Size(330, 20);
             this.rbAdvanced.Text = "Advanced: allow or block full URLs";
-            this.gbMode.Controls.Add(this.rbSimple);
-            this.gbMode.Controls.Add(this.rbAdvanced);
-            this.Controls.Add(this.gbMode);
+            initChoices(this.gbMode, "HTTPS filtering", 360, this.rbSimple, this.rbAdvanced);
             initDialog("frmHTTPSSettings", "HTTPS Settings", new Size(384, 132), false);
             this.Load += new EventHandler(this.frmHTTPSSettings_Load);
             this.ResumeLayout(false);

@@ -45,8 +45,7 @@ namespace VeldeRel
             }
             catch (Exception ex)
             {
-                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
-                MessageBox.Show(ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                showError(ex);
             }
         }
 
@@ -56,20 +55,11 @@ namespace VeldeRel
             this.rbComputer = new RadioButton();
             this.rbUser = new RadioButton();
             this.SuspendLayout();
-            this.gbMode.Location = new Point(12, 12);
-            this.gbMode.Size = new Size(260, 75);
-            this.gbMode.Text = "Apply the internet settings by";
-            this.rbComputer.Location = new Point(15, 20);
             this.rbComputer.Name = "rbComputer";
-            this.rbComputer.Size = new Size(200, 20);
             this.rbComputer.Text = "Computer mode";
-            this.rbUser.Location = new Point(15, 45);
             this.rbUser.Name = "rbUser";
-            this.rbUser.Size = new Size(200, 20);
             this.rbUser.Text = "User mode";
-            this.gbMode.Controls.Add(this.rbComputer);
-            this.gbMode.Controls.Add(this.rbUser);
-            this.Controls.Add(this.gbMode);
+            initChoices(this.gbMode, "Apply the internet settings by", 260, this.rbComputer, this.rbUser);
             initDialog("frmMode", "Mode", new Size(284, 132), false);
             this.Load += new EventHandler(this.frmMode_Load);
             this.ResumeLayout(false);

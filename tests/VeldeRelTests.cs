@@ -655,6 +655,47 @@ namespace Tests
         }
 
         [Fact]
+        public void CategoryFilterWarningMessageIsStoredForTheGroup()
+        {
+            // Behind the Category Filtering licence check, which an unlicensed install does not
+            // pass: the category filter as mnuCategoryFilter creates it once the check passes.
+            try
+            {
+                Dialogs.Run(() =>
+                {
+                    VeldeRel.Config.g_frmCategoryFilter = new frmCategoryFilter();
+                    VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilter) || Dialogs.Control<Panel>(f, "PnlLoading").Visible)
+                        return false;
+                    Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnWarningMessage"));
+                    return true;
+                }, f =>
+                {
+                    if (!(f is frmCFWarningMessage))
+                        return false;
+                    Dialogs.Control<RadioButton>(f, "rbRedirect").Checked = true;
+                    Dialogs.Control<TextBox>(f, "txtURL").Text = "http://localhost/blocked007";
+                    Dialogs.Click(f, "btnOk");
+                    return true;
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilter))
+                        return false;
+                    Dialogs.Click(f, "btnOK");
+                    return true;
+                });
+            }
+            finally
+            {
+                VeldeRel.Config.g_frmCategoryFilter = null;
+            }
+            Assert.Equal("http://localhost/blocked007", Value("SELECT CF_REDIRECT_URL FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.Equal("1", Value("SELECT CF_MESSAGE_TYPE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+        }
+
+        [Fact]
         public void HelpHandsTheUserGuidesAddressToTheDesktopsOpener()
         {
             // xdg-open hands an address to the browser that BROWSER names: here a script that notes it.

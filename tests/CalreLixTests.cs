@@ -146,7 +146,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Drives the dialog of the given name once it is shown (a dialog a screen opens).
+        /// Drives the dialog of the given name (or type name) once it is shown (a dialog a screen
+        /// opens).
         /// </summary>
         static void WhenShown(string name, Action<Form> act)
         {
@@ -154,7 +155,7 @@ namespace Tests
             timer.Interval = 300;
             timer.Tick += delegate
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Name == name);
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Name == name || x.GetType().Name == name);
                 if (f != null)
                 {
                     timer.Dispose();
@@ -182,6 +183,23 @@ namespace Tests
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// Answers the next file dialog (Mono's own) with the path, as typed into its name box,
+        /// and the message box that follows with OK.
+        /// </summary>
+        static void ChooseFile(string path)
+        {
+            WhenShown("DialogForm", d =>
+            {
+                object dialog = d.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
+                FieldInfo name = typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo button = typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic);
+                ((ComboBox)name.GetValue(dialog)).Text = path;
+                Answer("OK");
+                ((Button)button.GetValue(dialog)).PerformClick();
+            });
         }
 
         static T Find<T>(Form form, string name) where T : Control
@@ -231,8 +249,8 @@ namespace Tests
                 Assert.True(form != null, screen.Key + " opened nothing: " + string.Join(" | ", console.Logs));
                 Assert.Equal(screen.Value, form.GetType().Name);
             }
-            // The toolstrip offers the same screens.
-            Assert.Equal(screens.Count, console.Strip.Items.Count);
+            // The toolstrip offers the same screens and the logo upload.
+            Assert.Equal(screens.Count + 1, console.Strip.Items.Count);
         }
             static void ClickLink(LinkLabel link)
         {
@@ -486,10 +504,12 @@ namespace Tests
             Assert.Contains("2", console.Messages);
         }
 
-        [Fact]
-        public void ReportOptionsRunsSitesVisitedForTheChosenPCIntoTheViewer()
+        /// <summary>
+        /// A PC of the Everyone group with a user who browsed two sites: a search on one (its
+        /// keyword) and a social media page (category 68) on the other.
+        /// </summary>
+        static void AddBrowsingPC()
         {
-            // A PC of the Everyone group with a user who browsed two sites.
             foreach (string sql in new[]
             {
                 "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9004",
@@ -509,41 +529,150 @@ namespace Tests
             BelreRixConsole.Execute("INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (9004, 'alice', 1)");
             BelreRixConsole.Execute("INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (9004, 9004, 9004)");
             BelreRixConsole.Execute("INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) VALUES (9004, 1)");
-            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD) VALUES (9004, 'www.example.org', @p0, 120, 100)", DateTime.Now.AddHours(-1));
-            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD) VALUES (9004, 'news.example.org', @p0, 60, 50)", DateTime.Now.AddHours(-2));
+            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD, KEYWORD, SETFLAG) VALUES (9004, 'www.example.org', 'www.example.org', @p0, 120, 100, 'firebird', 1)", DateTime.Now.AddHours(-1));
+            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD, CATEGORY_IDS) VALUES (9004, 'news.example.org', 'news.example.org', @p0, 60, 50, '68')", DateTime.Now.AddHours(-2));
+        }
+
+        /// <summary>
+        /// Runs the report of the given entry for the browsing PC over all dates, from the report
+        /// options screen, into the viewer; returns the lines the viewer's report exports.
+        /// </summary>
+        static List<string> RunReport(int reportEntry)
+        {
+            AddBrowsingPC();
             RecordingConsole console = new RecordingConsole();
             LoadAddin(console);
 
             List<string> rows = new List<string>();
             OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
             {
-                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 2;
-                Find<RadioButton>(f, "optAll").Checked = true;
-                WhenShown("frmPCUser", d =>
+                // A message box the report shows instead (no data, an error) is closed, so the
+                // test fails with what the report logged.
+                Timer closer = new Timer();
+                closer.Interval = 500;
+                closer.Tick += delegate
                 {
-                    foreach (ListViewItem item in Find<ListView>(d, "lvwPCUser").Items)
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
                     {
-                        item.Checked = item.Text == "BR-REPORT-PC";
+                        box.Dispose();
                     }
-                    Find<Button>(d, "btnOK").PerformClick();
-                });
-                Find<Button>(f, "btnPCUser").PerformClick();
-                Find<Button>(f, "btnRunReport").PerformClick();
+                };
+                closer.Start();
+                RunForBrowsingPC(f, reportEntry);
+                closer.Dispose();
 
                 // The report viewer window shows what the report holds.
-                Form viewer = Application.OpenForms.Cast<Form>().Single(x => x.Name == "frmCrystalReport");
+                Form viewer = Application.OpenForms.Cast<Form>().SingleOrDefault(x => x.Name == "frmCrystalReport");
+                if (viewer == null)
+                {
+                    return;
+                }
                 Control rptViewer = viewer.Controls.Find("rptViewer", true).Single();
                 CrystalDecisions.CrystalReports.Engine.ReportDocument report = (CrystalDecisions.CrystalReports.Engine.ReportDocument)rptViewer.GetType().GetProperty("ReportSource").GetValue(rptViewer, null);
-                string path = Path.Combine(Path.GetTempPath(), "br-sites-visited.xls");
+                string path = Path.Combine(Path.GetTempPath(), "br-report.xls");
                 File.Delete(path);
                 report.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, path);
                 rows.AddRange(File.ReadAllLines(path));
                 viewer.Dispose();
             });
+            Assert.True(rows.Count > 0, "no report shown: " + string.Join(" | ", console.Logs));
+            return rows;
+        }
+
+        static void RunForBrowsingPC(Form f, int reportEntry)
+        {
+            Find<ComboBox>(f, "cboReportTypes").SelectedIndex = reportEntry;
+            Find<RadioButton>(f, "optAll").Checked = true;
+            WhenShown("frmPCUser", d =>
+            {
+                foreach (ListViewItem item in Find<ListView>(d, "lvwPCUser").Items)
+                {
+                    item.Checked = item.Text == "BR-REPORT-PC";
+                }
+                Find<Button>(d, "btnOK").PerformClick();
+            });
+            Find<Button>(f, "btnPCUser").PerformClick();
+            Find<Button>(f, "btnRunReport").PerformClick();
+        }
+
+        [Fact]
+        public void ReportOptionsRunsSitesVisitedForTheChosenPCIntoTheViewer()
+        {
+            List<string> rows = RunReport(2);
 
             Assert.Equal("SitesComp.rpt", rows[0]);
             Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("www.example.org"));
             Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("news.example.org"));
+        }
+
+        [Fact]
+        public void ReportOptionsRunsKeywordsSearchedByHitsForTheChosenPC()
+        {
+            List<string> rows = RunReport(6);
+
+            Assert.Equal("KeywordsbyHit.rpt", rows[0]);
+            Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("FIREBIRD"));
+        }
+
+        [Fact]
+        public void ReportOptionsRunsSocialMediaActivitiesForTheChosenPC()
+        {
+            List<string> rows = RunReport(17);
+
+            Assert.Equal("SpcSocialPC.rpt", rows[0]);
+            Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("news.example.org"));
+            Assert.DoesNotContain(rows, l => l.Contains("www.example.org"));
+        }
+
+        [Fact]
+        public void ReportOptionsWritesSitesVisitedAsCsvWhereTheSaveDialogPoints()
+        {
+            AddBrowsingPC();
+            string path = Path.Combine(Path.GetTempPath(), "br-sites.csv");
+            File.Delete(path);
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
+                // The save dialog is answered with the path, then the message naming it.
+                ChooseFile(path);
+                RunForBrowsingPC(f, 2);
+            });
+
+            string[] lines = File.ReadAllLines(path);
+            // The helper columns are dropped and the alias moved to the third place.
+            Assert.DoesNotContain("GROUPPARENT", lines[0].Split(','));
+            Assert.Equal("COMPUTER_ALIAS", lines[0].Split(',')[2]);
+            Assert.Contains(lines, l => l.Contains("\"BR-REPORT-PC\"") && l.Contains("\"www.example.org\""));
+        }
+
+        [Fact]
+        public void AddCustomLogoStoresThePictureTheReportsPrint()
+        {
+            // The logo is kept on the registration rows; an expired row of a solution number no
+            // part uses holds it here (an unregistered install has none) and goes again.
+            BelreRixConsole.Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION = 99");
+            BelreRixConsole.Execute("INSERT INTO REGISTRATION_TABLE (SOLUTION, DAYS_MORE) VALUES (99, '0')");
+            string path = Path.Combine(Path.GetTempPath(), "br-logo.png");
+            using (System.Drawing.Bitmap logo = new System.Drawing.Bitmap(4, 2))
+            {
+                logo.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            RecordingConsole console = new RecordingConsole();
+            LoadAddin(console);
+            try
+            {
+                ChooseFile(path);
+                MenuItem(console, "mnuCustomizedLogo").PerformClick();
+
+                Assert.Equal(File.ReadAllBytes(path), (byte[])BelreRixConsole.Scalar("SELECT CLIENT_LOGO FROM REGISTRATION_TABLE WHERE SOLUTION = 99"));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION = 99");
+            }
         }
 
         [Fact]

@@ -376,6 +376,40 @@ namespace Tests
         }
 
         [Fact]
+        public void SchedulerNotificationIsStoredForTheGroup()
+        {
+            BelreRixConsole.Execute("DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            Dialogs.Run(() => bc.Menu("mnuInternetScheduler").PerformClick(), f =>
+            {
+                Dialogs.Click(f, "btnAdd");
+                Dialogs.Control<ComboBox>(f, "cmbSchedule").SelectedItem = "Daily";
+                Dialogs.Control<DateTimePicker>(f, "DTPStart").Value = DateTime.Today.AddHours(9);
+                Dialogs.Control<DateTimePicker>(f, "DTPStop").Value = DateTime.Today.AddHours(17);
+                Dialogs.Click(f, "btnAddSchedule");
+                Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnNotification"));
+                return true;
+            }, f =>
+            {
+                if (!(f is frmSchedulerMesssage))
+                    return false;
+                Dialogs.Control<CheckBox>(f, "chkNotify").Checked = true;
+                Dialogs.Control<NumericUpDown>(f, "nudMinutes").Value = 5;
+                Dialogs.Control<TextBox>(f, "txtMessage").Text = "Internet goes off in 5 minutes";
+                Dialogs.Click(f, "btnOk");
+                return true;
+            }, f =>
+            {
+                if (f is frmSchedulerMesssage)
+                    return false;
+                Dialogs.Click(f, "btnCancel");
+                return true;
+            });
+            Assert.Equal("1", Value("SELECT ENABLE_SCHEDULER_NOTIFICATION FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.Equal("5", Value("SELECT SCHEDULER_NOTIFICATION_VALUE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.Equal("Internet goes off in 5 minutes", Value("SELECT SCHEDULER_NOTIFICATION_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+        }
+
+        [Fact]
         public void AppBlockerSchedulerStoresAScheduleSwitchesOnAndSendsIt()
         {
             BelreRixConsole.Execute("DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);

@@ -730,6 +730,50 @@ namespace Tests
         }
 
         [Fact]
+        public void CategoryFilterAdvancedSettingsStoreABypassedAddress()
+        {
+            // Behind the Category Filtering licence check, as the test above.
+            BelreRixConsole.Execute("DELETE FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'");
+            try
+            {
+                Dialogs.Run(() =>
+                {
+                    VeldeRel.Config.g_frmCategoryFilter = new frmCategoryFilter();
+                    VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilter) || Dialogs.Control<Panel>(f, "PnlLoading").Visible)
+                        return false;
+                    LinkLabel advanced = Dialogs.Control<LinkLabel>(f, "lnkBypassIP");
+                    Dialogs.ClickLater(f, () => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(advanced, new object[] { new LinkLabelLinkClickedEventArgs(advanced.Links[0]) }));
+                    return true;
+                }, f =>
+                {
+                    if (!(f is frmAdvancedSettings))
+                        return false;
+                    Dialogs.Control<CheckBox>(f, "chkBypass").Checked = true;
+                    Dialogs.Control<Control>(f, "mskIPAddress").Text = "127.0.0.7";
+                    Dialogs.Click(f, "btnAdd");
+                    Dialogs.Click(f, "btnApply");
+                    return true;
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilter))
+                        return false;
+                    Dialogs.Click(f, "btnOK");
+                    return true;
+                });
+                Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'")));
+            }
+            finally
+            {
+                VeldeRel.Config.g_frmCategoryFilter = null;
+                BelreRixConsole.Execute("DELETE FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'");
+            }
+        }
+
+        [Fact]
         public void HelpHandsTheUserGuidesAddressToTheDesktopsOpener()
         {
             // xdg-open hands an address to the browser that BROWSER names: here a script that notes it.

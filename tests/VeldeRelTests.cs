@@ -774,6 +774,51 @@ namespace Tests
         }
 
         [Fact]
+        public void CategoryLookupAddsAUrlToTheBlockedListAndFindsItThere()
+        {
+            // Behind the Category Filtering licence check, as the tests above.
+            BelreRixConsole.Execute("DELETE FROM GROUP_BLACKLIST_TABLE WHERE URL_ID IN (SELECT URL_ID FROM URL_TABLE WHERE URL = 'www.lookup007.example')");
+            BelreRixConsole.Execute("DELETE FROM URL_TABLE WHERE URL = 'www.lookup007.example'");
+            string found = null;
+            try
+            {
+                Dialogs.Run(() =>
+                {
+                    VeldeRel.Config.g_frmCategoryFilter = new frmCategoryFilter();
+                    VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilter) || Dialogs.Control<Panel>(f, "PnlLoading").Visible)
+                        return false;
+                    Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnURLCategoryLookup"));
+                    return true;
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilterLookup))
+                        return false;
+                    Dialogs.Control<TextBox>(f, "txtURL").Text = "www.lookup007.example";
+                    Dialogs.Click(f, "btnBlocked");
+                    Dialogs.Click(f, "btnSearch");
+                    found = Dialogs.Control<Label>(f, "lblResult").Text;
+                    Dialogs.Click(f, "btnClose");
+                    return true;
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilter))
+                        return false;
+                    Dialogs.Click(f, "btnOK");
+                    return true;
+                });
+            }
+            finally
+            {
+                VeldeRel.Config.g_frmCategoryFilter = null;
+            }
+            Assert.Equal("'www.lookup007.example' is in the URL Blocked List.", found);
+            Assert.StartsWith("|CWBC|", bc.LastSent);
+        }
+
+        [Fact]
         public void HelpHandsTheUserGuidesAddressToTheDesktopsOpener()
         {
             // xdg-open hands an address to the browser that BROWSER names: here a script that notes it.

@@ -362,6 +362,15 @@ BEGIN
   SUSPEND;
 END^
 
+/* URL_TABLE: the upgrade's GROUP_URL_PUT_WHITE_BLACK_BC (category lookup) adds a URL without its
+   URL_ID; it gets the next number, as the URLs added below do. */
+CREATE OR ALTER TRIGGER BI_URL_TABLE_ID FOR URL_TABLE ACTIVE BEFORE INSERT POSITION 0
+AS
+BEGIN
+  IF (NEW.URL_ID IS NULL) THEN
+    NEW.URL_ID = (SELECT COALESCE(MAX(URL_ID), 0) + 1 FROM URL_TABLE);
+END^
+
 /* URL filter: URL_TABLE holds each URL once with its category; the group's allowed (white) and
    blocked (black) lists link to it. */
 CREATE OR ALTER PROCEDURE URL_GET_CATEGORY_BC

@@ -87,7 +87,7 @@ namespace Tests
         {
             try
             {
-                foreach (string sql in new[] { "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_EXE_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_BLACKLIST_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
+                foreach (string sql in new[] { "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_EXE_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_BLACKLIST_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_BYPASS_EXE_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
                     BelreRixConsole.Execute(sql, GroupId);
             }
             catch (FbException)
@@ -106,6 +106,7 @@ namespace Tests
         public static List<string> Run(Action open, params Func<Form, bool>[] steps)
         {
             var boxes = new List<string>();
+            var shown = new List<Form>();
             int step = 0;
             Exception failure = null;
             bool busy = false;
@@ -130,6 +131,8 @@ namespace Tests
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
                 if (top == null)
                     return;
+                if (!shown.Contains(top))
+                    shown.Add(top);
                 if (failure == null && DateTime.Now > deadline)
                     failure = new TimeoutException("the dialog " + top.Name + " did not finish step " + step);
                 // A failed step closes the dialogs so that the job returns.
@@ -174,6 +177,9 @@ namespace Tests
             {
                 timer.Stop();
                 timer.Dispose();
+                // The dialogs (some owned by others) are disposed here, not left to the finalizer.
+                foreach (Form f in Enumerable.Reverse(shown))
+                    f.Dispose();
             }
             if (failure != null)
                 throw new Exception("dialog step " + step + " failed", failure);
@@ -189,6 +195,12 @@ namespace Tests
         public static void Click(Form form, string name)
         {
             Control<Button>(form, name).PerformClick();
+        }
+
+        /// <summary>A click that opens a modal dialog: it runs after the step, so that the next step gets the dialog.</summary>
+        public static void ClickLater(Form form, Action click)
+        {
+            form.BeginInvoke(click);
         }
     }
 
@@ -364,6 +376,40 @@ namespace Tests
         }
 
         [Fact]
+        public void SchedulerNotificationIsStoredForTheGroup()
+        {
+            BelreRixConsole.Execute("DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            Dialogs.Run(() => bc.Menu("mnuInternetScheduler").PerformClick(), f =>
+            {
+                Dialogs.Click(f, "btnAdd");
+                Dialogs.Control<ComboBox>(f, "cmbSchedule").SelectedItem = "Daily";
+                Dialogs.Control<DateTimePicker>(f, "DTPStart").Value = DateTime.Today.AddHours(9);
+                Dialogs.Control<DateTimePicker>(f, "DTPStop").Value = DateTime.Today.AddHours(17);
+                Dialogs.Click(f, "btnAddSchedule");
+                Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnNotification"));
+                return true;
+            }, f =>
+            {
+                if (!(f is frmSchedulerMesssage))
+                    return false;
+                Dialogs.Control<CheckBox>(f, "chkNotify").Checked = true;
+                Dialogs.Control<NumericUpDown>(f, "nudMinutes").Value = 5;
+                Dialogs.Control<TextBox>(f, "txtMessage").Text = "Internet goes off in 5 minutes";
+                Dialogs.Click(f, "btnOk");
+                return true;
+            }, f =>
+            {
+                if (f is frmSchedulerMesssage)
+                    return false;
+                Dialogs.Click(f, "btnCancel");
+                return true;
+            });
+            Assert.Equal("1", Value("SELECT ENABLE_SCHEDULER_NOTIFICATION FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.Equal("5", Value("SELECT SCHEDULER_NOTIFICATION_VALUE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.Equal("Internet goes off in 5 minutes", Value("SELECT SCHEDULER_NOTIFICATION_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+        }
+
+        [Fact]
         public void AppBlockerSchedulerStoresAScheduleSwitchesOnAndSendsIt()
         {
             BelreRixConsole.Execute("DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
@@ -470,6 +516,330 @@ namespace Tests
             });
             Assert.False(VeldeRel.Config.g_blnCategoryFilterLicense);
             Assert.Equal(System.Drawing.Color.DarkGray, bc.Menu("mnuCategoryFilter").ForeColor);
+        }
+
+        [Fact]
+        public void QuotaOverAnExistingQuotaAsksAndReplacesIt()
+        {
+            BelreRixConsole.Execute("UPDATE INTERNET_TABLE SET QUOTA_ON = 1, QUOTA = 600 WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", VeldeRelAddin.GroupId);
+            int quota = 0;
+            Dialogs.Run(() => bc.Menu("mnuQuota").PerformClick(), f =>
+            {
+                ComboBox hours = Dialogs.Control<ComboBox>(f, "cmbHourQuota");
+                hours.SelectedIndex = 2;
+                quota = Convert.ToInt32(hours.SelectedValue) + Convert.ToInt32(Dialogs.Control<ComboBox>(f, "cmbMinQuota").SelectedValue);
+                Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnEnable"));
+                return true;
+            }, f =>
+            {
+                // The quota exists: the enable dialog asks to replace it or add to it.
+                if (!(f is frmQuotaEnable))
+                    return false;
+                Dialogs.Click(f, "btnOverride");
+                return true;
+            });
+            Assert.Equal(quota.ToString(), Value("SELECT QUOTA FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+            // The replacing command carries the override flag.
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||1|", bc.LastSent);
+        }
+
+        [Fact]
+        public void AdvancedQuotaOptionsStoreTheQuotaMessage()
+        {
+            Dialogs.Run(() => bc.Menu("mnuQuota").PerformClick(), f =>
+            {
+                Dialogs.Control<ComboBox>(f, "cmbHourQuota").SelectedIndex = 2;
+                LinkLabel advanced = Dialogs.Control<LinkLabel>(f, "lnkAdvanced");
+                Dialogs.ClickLater(f, () => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(advanced, new object[] { new LinkLabelLinkClickedEventArgs(advanced.Links[0]) }));
+                return true;
+            }, f =>
+            {
+                if (!(f is frmAdvancedQuotaOptions))
+                    return false;
+                Dialogs.Control<TextBox>(f, "txtQuotaMessage").Text = "Quota 007 used up";
+                Dialogs.Click(f, "btnOk");
+                return true;
+            }, f =>
+            {
+                if (!(f is frmQuota))
+                    return false;
+                Dialogs.Click(f, "btnCancel");
+                return true;
+            });
+            Assert.Equal("Quota 007 used up", Value("SELECT QUOTA_MESSAGE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
+        }
+
+        [Fact]
+        public void FilterTypesAddAndRemoveACategorysExtension()
+        {
+            BelreRixConsole.Execute("DELETE FROM FILE_EXT_TABLE WHERE FILE_EXT_NAME = '.v07'");
+            object category = BelreRixConsole.Scalar("SELECT FIRST 1 CATEGORY_ID FROM FILE_CATEGORY_TABLE ORDER BY CATEGORY_NAME");
+            Func<object> stored = () => BelreRixConsole.Scalar("SELECT FILE_EXT_ID FROM FILE_EXT_TABLE WHERE FILE_EXT_NAME = '.v07' AND CATEGORY_ID = @p0", category);
+            object added = null;
+            Dialogs.Run(() => bc.Menu("mnuDownloadFilter").PerformClick(), f =>
+            {
+                // The filter types open from the category's "Filter types" cell.
+                DataGridView grid = Dialogs.Control<DataGridView>(f, "dgvDownloadFilter");
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                Dialogs.ClickLater(f, () => typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) }));
+                return true;
+            }, f =>
+            {
+                if (!(f is frmFilterTypes))
+                    return false;
+                Dialogs.Control<TextBox>(f, "txtExtension").Text = ".v07";
+                Dialogs.Click(f, "btnAddFileExtensions");
+                added = stored();
+                ListView extensions = Dialogs.Control<ListView>(f, "lvwFileExtensions");
+                extensions.SelectedItems.Clear();
+                extensions.Items.Cast<ListViewItem>().First(i => i.Text == ".v07").Selected = true;
+                Dialogs.Click(f, "btnRemoveExt");
+                Dialogs.Click(f, "btnOK");
+                return true;
+            }, f =>
+            {
+                if (f is frmFilterTypes)
+                    return false;
+                Dialogs.Click(f, "btnCancel");
+                return true;
+            });
+            Assert.IsType<int>(added);
+            Assert.Null(stored());
+        }
+
+        [Fact]
+        public void HttpsSettingsStoreTheModeAndSendIt()
+        {
+            Dialogs.Run(() => bc.Menu("mnuHTTPS").PerformClick(), f =>
+            {
+                Dialogs.Control<RadioButton>(f, "rbAdvanced").Checked = true;
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal("1", Value("SELECT HTTPS_FILTER_MODE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.StartsWith("|CWBC|HFS|0|7001|0|", bc.LastSent);
+        }
+
+        [Fact]
+        public void ModeIsStoredForTheSolution()
+        {
+            object before = BelreRixConsole.Scalar("SELECT FIRST 1 APP_MOD FROM SETTINGS_TABLE");
+            try
+            {
+                Dialogs.Run(() => bc.Menu("mnuMode").PerformClick(), f =>
+                {
+                    Dialogs.Control<RadioButton>(f, "rbUser").Checked = true;
+                    Dialogs.Click(f, "btnOk");
+                    return true;
+                });
+                Assert.Equal("1", BelreRixConsole.Scalar("SELECT FIRST 1 APP_MOD FROM SETTINGS_TABLE").ToString().Trim());
+            }
+            finally
+            {
+                BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET APP_MOD = @p0", before);
+            }
+        }
+
+        [Fact]
+        public void BypassApplicationsAreStoredRenamedAndSent()
+        {
+            BelreRixConsole.Execute("DELETE FROM GROUP_BYPASS_EXE_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            Dialogs.Run(() => bc.Menu("mnuBypassApplication").PerformClick(), f =>
+            {
+                Dialogs.Control<TextBox>(f, "txtApplication").Text = "updater007.exe";
+                Dialogs.Click(f, "btnAdd");
+                Dialogs.Click(f, "btnApply");
+                ListView apps = Dialogs.Control<ListView>(f, "lvwApplication");
+                apps.Items.Cast<ListViewItem>().First(i => i.Text == "updater007.exe").Selected = true;
+                Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnEdit"));
+                return true;
+            }, f =>
+            {
+                if (!(f is frmUpdateBypassApplication))
+                    return false;
+                Dialogs.Control<TextBox>(f, "txtApplication").Text = "patcher007.exe";
+                Dialogs.Click(f, "btnOk");
+                return true;
+            }, f =>
+            {
+                if (!(f is frmBypassApplication))
+                    return false;
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal("patcher007.exe", Value("SELECT EXE_NAME FROM GROUP_BYPASS_EXE_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.StartsWith("|CWBC|BYE|7001|0|0|", bc.LastSent);
+        }
+
+        [Fact]
+        public void WarningMessageIsStoredAndSent()
+        {
+            Dialogs.Run(() => bc.Menu("mnuDisplayWarningMessage").PerformClick(), f =>
+            {
+                Dialogs.Control<RadioButton>(f, "rbMessage").Checked = true;
+                Dialogs.Control<TextBox>(f, "txtMessage").Text = "Blocked by 007";
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal("Blocked by 007", Value("SELECT URL_FILTER_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.Equal("3", Value("SELECT ENABLE_URL_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.StartsWith("|CWBC|DWM|7001|0|0|", bc.LastSent);
+        }
+
+        [Fact]
+        public void CategoryFilterWarningMessageIsStoredForTheGroup()
+        {
+            // Behind the Category Filtering licence check, which an unlicensed install does not
+            // pass: the category filter as mnuCategoryFilter creates it once the check passes.
+            try
+            {
+                Dialogs.Run(() =>
+                {
+                    VeldeRel.Config.g_frmCategoryFilter = new frmCategoryFilter();
+                    VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilter) || Dialogs.Control<Panel>(f, "PnlLoading").Visible)
+                        return false;
+                    Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnWarningMessage"));
+                    return true;
+                }, f =>
+                {
+                    if (!(f is frmCFWarningMessage))
+                        return false;
+                    Dialogs.Control<RadioButton>(f, "rbRedirect").Checked = true;
+                    Dialogs.Control<TextBox>(f, "txtURL").Text = "http://localhost/blocked007";
+                    Dialogs.Click(f, "btnOk");
+                    return true;
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilter))
+                        return false;
+                    Dialogs.Click(f, "btnOK");
+                    return true;
+                });
+            }
+            finally
+            {
+                VeldeRel.Config.g_frmCategoryFilter = null;
+            }
+            Assert.Equal("http://localhost/blocked007", Value("SELECT CF_REDIRECT_URL FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.Equal("1", Value("SELECT CF_MESSAGE_TYPE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+        }
+
+        [Fact]
+        public void CategoryFilterAdvancedSettingsStoreABypassedAddress()
+        {
+            // Behind the Category Filtering licence check, as the test above.
+            BelreRixConsole.Execute("DELETE FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'");
+            try
+            {
+                Dialogs.Run(() =>
+                {
+                    VeldeRel.Config.g_frmCategoryFilter = new frmCategoryFilter();
+                    VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilter) || Dialogs.Control<Panel>(f, "PnlLoading").Visible)
+                        return false;
+                    LinkLabel advanced = Dialogs.Control<LinkLabel>(f, "lnkBypassIP");
+                    Dialogs.ClickLater(f, () => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(advanced, new object[] { new LinkLabelLinkClickedEventArgs(advanced.Links[0]) }));
+                    return true;
+                }, f =>
+                {
+                    if (!(f is frmAdvancedSettings))
+                        return false;
+                    Dialogs.Control<CheckBox>(f, "chkBypass").Checked = true;
+                    Dialogs.Control<Control>(f, "mskIPAddress").Text = "127.0.0.7";
+                    Dialogs.Click(f, "btnAdd");
+                    Dialogs.Click(f, "btnApply");
+                    return true;
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilter))
+                        return false;
+                    Dialogs.Click(f, "btnOK");
+                    return true;
+                });
+                Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'")));
+            }
+            finally
+            {
+                VeldeRel.Config.g_frmCategoryFilter = null;
+                BelreRixConsole.Execute("DELETE FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'");
+            }
+        }
+
+        [Fact]
+        public void CategoryLookupAddsAUrlToTheBlockedListAndFindsItThere()
+        {
+            // Behind the Category Filtering licence check, as the tests above.
+            BelreRixConsole.Execute("DELETE FROM GROUP_BLACKLIST_TABLE WHERE URL_ID IN (SELECT URL_ID FROM URL_TABLE WHERE URL = 'www.lookup007.example')");
+            BelreRixConsole.Execute("DELETE FROM URL_TABLE WHERE URL = 'www.lookup007.example'");
+            string found = null;
+            try
+            {
+                Dialogs.Run(() =>
+                {
+                    VeldeRel.Config.g_frmCategoryFilter = new frmCategoryFilter();
+                    VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilter) || Dialogs.Control<Panel>(f, "PnlLoading").Visible)
+                        return false;
+                    Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnURLCategoryLookup"));
+                    return true;
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilterLookup))
+                        return false;
+                    Dialogs.Control<TextBox>(f, "txtURL").Text = "www.lookup007.example";
+                    Dialogs.Click(f, "btnBlocked");
+                    Dialogs.Click(f, "btnSearch");
+                    found = Dialogs.Control<Label>(f, "lblResult").Text;
+                    Dialogs.Click(f, "btnClose");
+                    return true;
+                }, f =>
+                {
+                    if (!(f is frmCategoryFilter))
+                        return false;
+                    Dialogs.Click(f, "btnOK");
+                    return true;
+                });
+            }
+            finally
+            {
+                VeldeRel.Config.g_frmCategoryFilter = null;
+            }
+            Assert.Equal("'www.lookup007.example' is in the URL Blocked List.", found);
+            Assert.StartsWith("|CWBC|", bc.LastSent);
+        }
+
+        [Fact]
+        public void HelpHandsTheUserGuidesAddressToTheDesktopsOpener()
+        {
+            // xdg-open hands an address to the browser that BROWSER names: here a script that notes it.
+            string dir = Path.Combine(Path.GetTempPath(), "VeldeRelHelp");
+            string browser = Path.Combine(dir, "browser"), opened = Path.Combine(dir, "opened");
+            Directory.CreateDirectory(dir);
+            File.Delete(opened);
+            File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", browser);
+            try
+            {
+                bc.Menu("mnuHelp").PerformClick();
+                for (int i = 0; i < 100 && !File.Exists(opened); i++)
+                    System.Threading.Thread.Sleep(200);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BROWSER", null);
+            }
+            Assert.Equal("http://userguide.example/downloads/BrowseControlUserGuide.pdf", File.ReadAllText(opened).Trim());
         }
     }
 

@@ -7,22 +7,19 @@ using System.Windows.Forms;
 namespace VeldeRel
 {
     /// <summary>
-    /// What a client shows when the URL filter blocks a site, for the selected group: nothing (ENABLE_URL_MESSAGE 0), the message box (3) or a redirect to a URL (4).
+    /// What a client shows when the URL filter blocks a site, for the selected group: nothing (ENABLE_URL_MESSAGE 0), the message box (3) or a redirect to a URL (4). frmCFWarningMessage shows the same for the category filter.
     /// </summary>
-    public class frmDisplayWarningMessage : Form
+    public class frmDisplayWarningMessage : frmDialog
     {
-        private schSettings m_objSch = new schSettings();
+        protected schSettings m_objSch = new schSettings();
         private GroupBox gbType;
-        private RadioButton rbNone;
-        private RadioButton rbMessage;
-        private RadioButton rbRedirect;
+        protected RadioButton rbNone;
+        protected RadioButton rbMessage;
+        protected RadioButton rbRedirect;
         private Label lblMessage;
-        private TextBox txtMessage;
+        protected TextBox txtMessage;
         private Label lblURL;
-        private TextBox txtURL;
-        private Button btnOk;
-        private Button btnCancel;
-        private Button btnApply;
+        protected TextBox txtURL;
 
         public frmDisplayWarningMessage()
         {
@@ -31,24 +28,9 @@ namespace VeldeRel
 
         private void frmDisplayWarningMessage_Load(object sender, EventArgs e)
         {
-            DataTable dt;
             try
             {
-                dt = m_objSch.getMessages(BCAddin.intConsoleGroupId);
-                if (dt != null)
-                {
-                    for (int i = 0; i < dt.Rows.Count; i++)
-                    {
-                        txtMessage.Text = dt.Rows[i]["URL_FILTER_MESSAGE"].ToString();
-                        txtURL.Text = dt.Rows[i]["REDIRECT_URL"].ToString();
-                        switch (dt.Rows[i]["ENABLE_URL_MESSAGE"].ToString())
-                        {
-                            case "4": rbRedirect.Checked = true; break;
-                            case "0": rbNone.Checked = true; break;
-                            default: rbMessage.Checked = true; break;
-                        }
-                    }
-                }
+                loadMessage();
             }
             catch (Exception ex)
             {
@@ -59,6 +41,39 @@ namespace VeldeRel
                 setFields();
                 btnApply.Enabled = false;
             }
+        }
+
+        /// <summary>
+        /// Shows the group's stored message, redirect URL and type.
+        /// </summary>
+        protected virtual void loadMessage()
+        {
+            DataTable dt = m_objSch.getMessages(BCAddin.intConsoleGroupId);
+            if (dt != null)
+            {
+                for (int i = 0; i < dt.Rows.Count; i++)
+                {
+                    txtMessage.Text = dt.Rows[i]["URL_FILTER_MESSAGE"].ToString();
+                    txtURL.Text = dt.Rows[i]["REDIRECT_URL"].ToString();
+                    switch (dt.Rows[i]["ENABLE_URL_MESSAGE"].ToString())
+                    {
+                        case "4": rbRedirect.Checked = true; break;
+                        case "0": rbNone.Checked = true; break;
+                        default: rbMessage.Checked = true; break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stores the message, redirect URL and type, and sends them to the server.
+        /// </summary>
+        protected virtual void saveMessage()
+        {
+            short intType = (short)(rbRedirect.Checked ? 4 : (rbNone.Checked ? 0 : 3));
+            m_objSch.UpdateGroupMessages(txtMessage.Text.Trim(), txtURL.Text.Trim(), intType, BCAddin.intConsoleGroupId);
+            BCAddin.SendMessageToConsole(BCDataProcess.getMessageSettingsData(BCAddin.intConsoleGroupId.ToString(), "0", BCAddin.intConsoleGroupType, BCAddin.strConsoleObjectName));
+            BCAddin.SendLogToConsole("UTY: Warning message settings are applied to: " + BCAddin.strConsoleObjectName, 1, true);
         }
 
         /// <summary>
@@ -76,9 +91,8 @@ namespace VeldeRel
             btnApply.Enabled = true;
         }
 
-        private void btnApply_Click(object sender, EventArgs e)
+        protected override void btnApply_Click(object sender, EventArgs e)
         {
-            short intType = (short)(rbRedirect.Checked ? 4 : (rbNone.Checked ? 0 : 3));
             try
             {
                 if (txtURL.Enabled && txtURL.Text.Trim() == "")
@@ -86,29 +100,13 @@ namespace VeldeRel
                     MessageBox.Show("Please enter the URL to redirect to.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                m_objSch.UpdateGroupMessages(txtMessage.Text.Trim(), txtURL.Text.Trim(), intType, BCAddin.intConsoleGroupId);
-                BCAddin.SendMessageToConsole(BCDataProcess.getMessageSettingsData(BCAddin.intConsoleGroupId.ToString(), "0", BCAddin.intConsoleGroupType, BCAddin.strConsoleObjectName));
-                BCAddin.SendLogToConsole("UTY: Warning message settings are applied to: " + BCAddin.strConsoleObjectName, 1, true);
+                saveMessage();
                 btnApply.Enabled = false;
             }
             catch (Exception ex)
             {
-                BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
-                MessageBox.Show(ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                showError(ex);
             }
-        }
-
-        private void btnOk_Click(object sender, EventArgs e)
-        {
-            if (btnApply.Enabled)
-                btnApply_Click(sender, e);
-            if (!btnApply.Enabled)
-                Close();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
         }
 
         private void InitializeComponent()
@@ -121,9 +119,6 @@ namespace VeldeRel
             this.txtMessage = new TextBox();
             this.lblURL = new Label();
             this.txtURL = new TextBox();
-            this.btnOk = new Button();
-            this.btnCancel = new Button();
-            this.btnApply = new Button();
             this.SuspendLayout();
             this.gbType.Location = new Point(12, 12);
             this.gbType.Size = new Size(400, 50);
@@ -163,39 +158,12 @@ namespace VeldeRel
             this.txtURL.Name = "txtURL";
             this.txtURL.Size = new Size(300, 21);
             this.txtURL.TextChanged += new EventHandler(this.setting_Changed);
-            this.btnOk.Location = new Point(175, 175);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new Size(75, 23);
-            this.btnOk.Text = "&OK";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnCancel.Location = new Point(256, 175);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 23);
-            this.btnCancel.Text = "&Cancel";
-            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.btnApply.Location = new Point(337, 175);
-            this.btnApply.Name = "btnApply";
-            this.btnApply.Size = new Size(75, 23);
-            this.btnApply.Text = "&Apply";
-            this.btnApply.Click += new EventHandler(this.btnApply_Click);
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(424, 210);
             this.Controls.Add(this.gbType);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.txtMessage);
             this.Controls.Add(this.lblURL);
             this.Controls.Add(this.txtURL);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnApply);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "frmDisplayWarningMessage";
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Display Warning Message";
+            initDialog("frmDisplayWarningMessage", "Display Warning Message", new Size(424, 210), true);
             this.Load += new EventHandler(this.frmDisplayWarningMessage_Load);
             this.ResumeLayout(false);
         }

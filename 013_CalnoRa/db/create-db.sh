@@ -95,7 +95,10 @@ var k = lm.OpenSubKey(@"SOFTWARE\Wow6432Node\BelreRix\cwConsole", true) ?? lm.Cr
 k.SetValue("ServerUpgrade", "1");
 k.Close();' >/dev/null
   rm -f "$root/build/Logs/BRATENO.log"
-  (cd "$root/build" && timeout 300 xvfb-run -a mono CWSM.exe) || echo "Server Manager upgrade ended with $?"
+  # A display with neither lock file nor socket left by a killed X server (see tests/run).
+  display=99
+  while [ -e /tmp/.X$display-lock ] || [ -e /tmp/.X11-unix/X$display ]; do display=$((display + 1)); done
+  (cd "$root/build" && timeout 300 xvfb-run -n $display mono CWSM.exe) || echo "Server Manager upgrade ended with $?"
   cp "$root/build/Logs/BRATENO.log" "$root/build/Logs/create-db-upgrade.log" 2>/dev/null || true
   echo "database version: $(echo "SELECT PRESENTVERSION FROM SETTINGS_TABLE WHERE SETTINGS_ID=1;" | isql-fb -q -user SYSDBA -password "$PASS" localhost:CWNPFB | tr -s ' \n' ' ')"
 fi

@@ -300,6 +300,43 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The backup schedule set in its window (Tools) is stored; a weekly one needs its days.
+        /// </summary>
+        [Fact]
+        public void BackupScheduleIsStored()
+        {
+            string told = null;
+            BelreRixServer.Answer<frmBackupSchedule>(f =>
+            {
+                ((CheckBox)f.Controls.Find("chkEnable", true)[0]).Checked = true;
+                ((ComboBox)f.Controls.Find("cboSchedule", true)[0]).SelectedIndex = 1;
+                foreach (string day in new[] { "chkSun", "chkMon", "chkTue", "chkWed", "chkThu", "chkFri", "chkSat" })
+                {
+                    ((CheckBox)f.Controls.Find(day, true)[0]).Checked = false;
+                }
+                f.Controls.Find("txtBackupPath", true)[0].Text = "/tmp/backup009";
+                BelreRixServer.Answer<Form>(m => (told = m.Text) != null && !(m is frmBackupSchedule), DialogResult.OK);
+                ((Button)f.Controls.Find("btnApply", true)[0]).PerformClick();
+                ((CheckBox)f.Controls.Find("chkMon", true)[0]).Checked = true;
+                ((CheckBox)f.Controls.Find("chkWed", true)[0]).Checked = true;
+                ((Button)f.Controls.Find("btnApply", true)[0]).PerformClick();
+                return true;
+            }, DialogResult.OK);
+            main.mnuBackupScheduler.PerformClick();
+            Assert.Equal(Config.g_cSTRMSGTITLE, told);
+            using (var con = new FbConnection(BelreRixConsole.ConnectionString))
+            using (var cmd = new FbCommand("SELECT ENABLE_SCH, DAILY_WEEKLY_MONTHLY, WEEKDAYS_MONTHS, BACKUP_PATH FROM SETTINGS_GET_BACKUP_SCH", con))
+            {
+                con.Open();
+                using (var r = cmd.ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Equal("1 2 10 /tmp/backup009", r[0] + " " + r[1] + " " + r[2] + " " + r[3].ToString().Trim());
+                }
+            }
+        }
+
         [Fact]
         public void WithoutALicenceNoModuleIsRegisteredOrEnabled()
         {
@@ -497,7 +534,9 @@ namespace Tests
             // The console's messages to its window are handled by the test's message pump; the
             // start-up notices of the timer are not wanted here.
             Config.g_frmMain.tmrCheckingTimer.Stop();
-            IntPtr handle = Config.g_frmMain.Handle;
+            // The console's window is up, as Program.Main shows it: the server's replies that
+            // open a window (system information) open it on the console's thread.
+            Config.g_frmMain.Show();
             Connected = socketConsole.consoleConnect();
         }
 
@@ -545,24 +584,35 @@ namespace Tests
                 DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
                 while (DateTime.Now < end)
                 {
-                    T form = null;
+                    T[] forms = new T[0];
                     try
                     {
-                        form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                        forms = Application.OpenForms.OfType<T>().Where(f => f.Visible && !(f is frmMain)).ToArray();
                     }
                     catch (InvalidOperationException)
                     {
                     }
-                    if (form != null && (bool)form.Invoke(new Func<bool>(() => check(form))))
+                    foreach (T form in forms)
                     {
-                        form.BeginInvoke(new Action(() => form.DialogResult = result));
-                        return;
+                        bool matched = false;
+                        try
+                        {
+                            matched = (bool)form.Invoke(new Func<bool>(() => check(form)));
+                        }
+                        catch (Exception ex) when (!(ex is ThreadAbortException))
+                        {
+                        }
+                        if (matched)
+                        {
+                            form.BeginInvoke(new Action(() => form.DialogResult = result));
+                            return;
+                        }
                     }
                     Thread.Sleep(100);
                 }
                 // Not seen in time: the dialog is closed all the same, so the test fails instead
                 // of waiting on it for ever.
-                foreach (T open in Application.OpenForms.OfType<T>().Where(f => f.Visible).ToList())
+                foreach (T open in Application.OpenForms.OfType<T>().Where(f => f.Visible && !(f is frmMain)).ToList())
                 {
                     open.BeginInvoke(new Action(() => open.DialogResult = DialogResult.Cancel));
                 }
@@ -586,6 +636,9 @@ namespace Tests
             {
             }
             base.Dispose();
+            // No connection again, as before: a send on the closed socket would end the process.
+            BelreRixServer.PumpUntil(() => !Config.g_sktConsole.Connected, 5000);
+            Config.g_sktConsole = null;
         }
     }
 
@@ -617,7 +670,8 @@ namespace Tests
             Assert.NotNull(client.Expect("CWRE", "CST"));
             string id = Convert.ToString(BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", name));
             TreeNode node = null;
-            Assert.True(BelreRixServer.PumpUntil(() => (node = main.trePC.Nodes.Find(id, true).FirstOrDefault()) != null && node.ImageIndex == (int)Config.TreeImages.imgComputerOnline));
+            // A group may carry the same number: the computer is the node shown online.
+            Assert.True(BelreRixServer.PumpUntil(() => (node = main.trePC.Nodes.Find(id, true).FirstOrDefault(n => n.ImageIndex == (int)Config.TreeImages.imgComputerOnline)) != null));
             main.tabCW.SelectedIndex = 0;
             main.trePC.SelectedNode = node;
             main.ActiveControl = main.trePC;
@@ -632,36 +686,96 @@ namespace Tests
             Assert.Equal("PC-009-CON", node.Text);
         }
 
-        [Fact(Skip = "fails on the fresh database: the console shows no system information the client sends back (not yet followed)")]
+        [Fact]
         public void SystemInformationIsAskedOfTheClientAndShown()
         {
             TreeNode node = ConnectClient("PC-009-GSI");
+            string shown = null;
+            BelreRixServer.Answer<frmGSI>(f => (shown = f.lvwGSI.Items.Count > 0 ? f.lvwGSI.Items[0].SubItems[1].Text : null) != null, DialogResult.OK);
             main.mnuGSI.PerformClick();
             string[] request = client.Expect("CWRE", "GSI");
             Assert.NotNull(request);
-            client.Send("CWRE", "gsi", request[3], "PC-009-GSI", "127.0.0.1", "Linux", "00-11-22-33-44-09", "1", "x86", "0", "2400", "vendor", "bios", "01/01/2026", "1024", "512", "2048", "1024", "512", "1024", "50", "user1", "C:\\Windows", "C:\\Windows\\System32");
-            Assert.True(BelreRixServer.PumpUntil(() => Config.g_frmGetSystemInfo != null && Config.g_frmGetSystemInfo.lvwGSI.Items.Count > 0));
-            Assert.Equal("PC-009-GSI", Config.g_frmGetSystemInfo.lvwGSI.Items[0].SubItems[1].Text);
+            // The client's answer: name, address, system, processor, BIOS, memory, folders, then
+            // the number of users and their names.
+            client.Send("CWRE", "gsi", request[3], "PC-009-GSI", "127.0.0.1", "Linux", "00-11-22-33-44-09", "1", "x86", "0", "2400", "vendor", "bios", "01/01/2026", "1024", "512", "2048", "1024", "512", "1024", "50", "C:\\Windows", "C:\\Windows\\System32", "1", "user1");
+            Assert.True(BelreRixServer.PumpUntil(() => shown != null), "no system information shown");
+            Assert.Equal("PC-009-GSI", shown);
         }
 
-        [Fact(Skip = "fails on the fresh database: no STP reaches the client after the question (not yet followed)")]
-        public void StopServiceIsSentToTheClientAfterTheQuestion()
+        [Fact]
+        public void StopAndRestartAreSentToTheClientAfterTheQuestion()
         {
             ConnectClient("PC-009-STP");
             BelreRixServer.Answer<Form>(f => f.Text == "BelreRix", DialogResult.Yes);
             main.mnuStopService.PerformClick();
             Assert.NotNull(client.Expect("CWRE", "STP"));
+            BelreRixServer.Answer<Form>(f => f.Text == "BelreRix", DialogResult.Yes);
+            main.mnuRestartClientService.PerformClick();
+            Assert.NotNull(client.Expect("CWRE", "RES"));
+            // Answered No, nothing goes out.
+            BelreRixServer.Answer<Form>(f => f.Text == "BelreRix", DialogResult.No);
+            main.mnuStopService.PerformClick();
+            Assert.Null(client.Expect("CWRE", "STP", 3000));
         }
 
-        [Fact(Skip = "intermittent on a fresh database: once the client got no VCL request and the log window stayed open (not yet followed)")]
+        [Fact]
+        public void UninstallIsSentToTheClientWithTheRebootChoice()
+        {
+            ConnectClient("PC-009-UNI");
+            BelreRixServer.Answer<frmMsgChk>(f => f.chkOption.Checked = true, DialogResult.Yes);
+            main.mnuUninstallService.PerformClick();
+            string[] uninstall = client.Expect("CWRE", "UNI");
+            Assert.NotNull(uninstall);
+            Assert.Equal("1", uninstall[3]);
+        }
+
+        /// <summary>
+        /// The group's client settings are stored, and the server sends them to the group's
+        /// computers.
+        /// </summary>
+        [Fact]
+        public void ClientSettingsAreStoredAndSentToTheGroupsComputers()
+        {
+            // The computer in a group of its own (the root group is not offered).
+            TreeNode computer = ConnectClient("PC-009-CST");
+            TreeNode root = main.trePC.Nodes[0];
+            frmMain.objNode.insertNewGroup(root, true, 0);
+            TreeNode group = main.trePC.SelectedNode;
+            group.EndEdit(true);
+            try
+            {
+                Assert.True(frmMain.objNode.DragNode(computer.Tag.ToString(), group.Tag.ToString(), false, 0));
+                string before = Convert.ToString(BelreRixConsole.Scalar("SELECT RUN_STARTUP FROM GROUP_GET_CLIENTSETTINGS(@p0)", Convert.ToInt32(group.Tag)));
+                main.trePC.SelectedNode = group;
+                main.ActiveControl = main.trePC;
+                BelreRixServer.Answer<frmClient>(f =>
+                {
+                    var run = (CheckBox)f.Controls.Find("chkRun", true)[0];
+                    run.Checked = !run.Checked;
+                    ((Button)f.Controls.Find("btnApply", true)[0]).PerformClick();
+                    return true;
+                }, DialogResult.OK);
+                main.mnuclientSettings.PerformClick();
+                Assert.NotEqual(before, Convert.ToString(BelreRixConsole.Scalar("SELECT RUN_STARTUP FROM GROUP_GET_CLIENTSETTINGS(@p0)", Convert.ToInt32(group.Tag))));
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+            }
+            finally
+            {
+                frmMain.objNode.DragNode(computer.Tag.ToString(), root.Tag.ToString(), false, 0);
+                frmMain.objNode.deleteGroup(group.Tag.ToString(), group.Text, 0);
+            }
+        }
+
+        [Fact]
         public void ClientLogIsAskedForAndShown()
         {
             ConnectClient("PC-009-VCL");
             string shown = null;
             BelreRixServer.Answer<frmViewClientLog>(f => (shown = f.Controls.Find("rtxtClientLog", true)[0].Text).Contains("client log line 009"), DialogResult.OK);
+            string[] request = null;
             var clientSide = new Thread(() =>
             {
-                string[] request = client.Expect("CWRE", "VCL");
+                request = client.Expect("CWRE", "VCL");
                 if (request != null)
                 {
                     client.Send("CWRE", "vcl", request[3], "0", "client log line 009");
@@ -670,6 +784,7 @@ namespace Tests
             clientSide.Start();
             main.mnuViewClientLogs.PerformClick();
             clientSide.Join();
+            Assert.NotNull(request);
             Assert.Contains("client log line 009", shown);
         }
     }

@@ -132,6 +132,7 @@ namespace QuavaTia
 						case "DBS": objFunc.setNextBackupScheduleTime(); break;
 						case "LCM": SendToAllClients(objFunc.SendLicDetailsToClient); break;
 						case "GSI": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + "GSI" + Strings.Chr(11) + strEndpoint + Strings.Chr(11), Config.g_strCWmsg); break;
+						case "STP": case "RES": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 5)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + strCommand + Strings.Chr(11), Config.g_strCWmsg); break;
 						case "PAC": ConsoleVersion(state.m_sktWorkSocket, strEndpoint, getDataAt(strData, 3)); break;
 						default: Unknown("CON", strData); break;
 					}

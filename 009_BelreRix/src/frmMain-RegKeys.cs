@@ -644,6 +644,10 @@ namespace BelreRix
         {
             try
             {
+                // The dialog is kept in Config so the socket reply can fill it: it and its window
+                // are made before the request goes out, so a quick reply finds them.
+                Config.g_ViewClientLog = new frmViewClientLog();
+                IntPtr hWndLog = Config.g_ViewClientLog.Handle;
                 if (tabCW.SelectedIndex == 0)
                 {
                     if (this.ActiveControl.Name == "lvwPC")
@@ -672,9 +676,6 @@ namespace BelreRix
                     }
                 }
 
-                // The dialog is kept in Config, presumably so the socket reply can fill it. The
-                // request is therefore sent before ShowDialog blocks.
-                Config.g_ViewClientLog = new frmViewClientLog();
                 Config.g_ViewClientLog.ShowDialog();
             }
             catch (System.Exception ErrorObj)

@@ -142,7 +142,7 @@ namespace BelreRix
                     }//end of display client install message
 
                     //***Warn User if the Database is greater than 1 GB
-                    DatabaseInfo = new FileInfo(Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf("\\")) + "\\miraLix\\CWNPFB.CWD");
+                    DatabaseInfo = new FileInfo(Application.StartupPath.Substring(0, Application.StartupPath.LastIndexOf(Path.DirectorySeparatorChar)) + "\\miraLix\\CWNPFB.CWD");
                     if (DatabaseInfo.Exists == true)
                     {
                         // 1048576000 bytes is 1000 * 1024 * 1024, that is 1000 MiB, the threshold

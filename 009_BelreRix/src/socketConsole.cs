@@ -2105,11 +2105,12 @@ namespace BelreRix
                 Config.g_frmGetSystemInfo.lvwGSI.Items.Add(item32);
                 Config.g_frmGetSystemInfo.lvwGSI.Items.Add(item33);
                 
-                // The form is shown through the active form's thread with g_showGSIdel. If no form
-                // is active, the filled form is never shown.
-                if (Form.ActiveForm != null)
+                // The form is shown through the active form's thread with g_showGSIdel. Under X
+                // without a window manager no form is ever active: the console's window serves.
+                Form frmActive = Form.ActiveForm ?? Config.g_frmMain;
+                if (frmActive != null)
                 {
-                    Form.ActiveForm.Invoke(Config.g_showGSIdel, new object[] { Config.g_frmGetSystemInfo });
+                    frmActive.Invoke(Config.g_showGSIdel, new object[] { Config.g_frmGetSystemInfo });
                 }
             }
             catch (Exception ex)

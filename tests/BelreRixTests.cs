@@ -337,6 +337,94 @@ namespace Tests
             }
         }
 
+        private static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Tools, Operators: an operator is added (a user, with its password), and its
+        /// permissions window stores the groups and console operations checked for it.
+        /// </summary>
+        [Fact]
+        public void OperatorIsAddedAndGivenPermissions()
+        {
+            BelreRixConsole.Execute("DELETE FROM OPERATOR_TABLE WHERE OPERATOR_NAME = 'op009b'");
+            try
+            {
+                BelreRixServer.Answer<frmOperations>(f =>
+                {
+                    Find<TreeView>(f, "trePC").Nodes[0].Checked = true;
+                    ((TreeView)typeof(frmOperations).GetField("tvCWView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)).Nodes[0].Checked = true;
+                    Find<Button>(f, "btnApply").PerformClick();
+                    return true;
+                }, DialogResult.OK, 40000);
+                BelreRixServer.Answer<frmUsers>(f =>
+                {
+                    Find<Button>(f, "btnAdd").PerformClick();
+                    Find<TextBox>(f, "txtUsername").Text = "op009b";
+                    Find<TextBox>(f, "txtPassword").Text = "Pass009";
+                    Find<TextBox>(f, "txtRepassword").Text = "Pass009";
+                    Find<Button>(f, "btnAddUser").PerformClick();
+                    // The operator is clicked in the list, then its permissions opened.
+                    ListView users = Find<ListView>(f, "lvwUsers");
+                    users.Items.Cast<ListViewItem>().Single(i => i.Text == "op009b").Selected = true;
+                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(users, new object[] { EventArgs.Empty });
+                    Find<Button>(f, "btnOperations").PerformClick();
+                    return true;
+                }, DialogResult.OK);
+                main.OperatorsMenuItem.PerformClick();
+
+                int id = Convert.ToInt32(BelreRixConsole.Scalar("SELECT OPERATOR_ID FROM OPERATOR_TABLE WHERE OPERATOR_NAME = 'op009b'"));
+                Assert.Equal("Pass009", Config.g_objOptions.getPassword(id));
+                Assert.Equal("1", Convert.ToString(BelreRixConsole.Scalar("SELECT OPERATOR_PERMISSIONS FROM OPERATOR_TABLE WHERE OPERATOR_ID = @p0", id)));
+                Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM OPERATOR_GROUP_TABLE WHERE OPERATOR_ID = @p0 AND GROUP_ID = @p1", id, Convert.ToInt32(main.trePC.Nodes[0].Tag))));
+                Assert.StartsWith("10", Convert.ToString(BelreRixConsole.Scalar("SELECT OPERATOR_OPERATIONS_CW FROM OPERATOR_TABLE WHERE OPERATOR_ID = @p0", id)));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM OPERATOR_GROUP_TABLE WHERE OPERATOR_ID IN (SELECT OPERATOR_ID FROM OPERATOR_TABLE WHERE OPERATOR_NAME = 'op009b')");
+                BelreRixConsole.Execute("DELETE FROM OPERATOR_TABLE WHERE OPERATOR_NAME = 'op009b'");
+            }
+        }
+
+        /// <summary>
+        /// File, Change Password: the operator's old password must be given, and the new one
+        /// twice alike; a refused change leaves the password as it was (a change restarts the
+        /// console, which a test cannot follow).
+        /// </summary>
+        [Fact]
+        public void ChangePasswordChecksTheOldPasswordAndTheConfirmation()
+        {
+            BelreRixConsole.Execute("DELETE FROM OPERATOR_TABLE WHERE OPERATOR_NAME = 'op009c'");
+            BelreRixConsole.Execute("INSERT INTO OPERATOR_TABLE (OPERATOR_ID, OPERATOR_NAME, OPERATOR_PASSWORD, OPERATOR_PERMISSIONS) VALUES (9010, 'op009c', @p0, '0')", Config.g_objCrypto.EncryptString("secret"));
+            try
+            {
+                Assert.True(new frmLogin().Login("op009c", "secret"));
+                foreach (var attempt in new[] { new[] { "wrong", "new009", "new009", "Invalid password." }, new[] { "secret", "new009", "other", "Password mismatch." } })
+                {
+                    string told = null;
+                    BelreRixServer.Answer<frmChangePassword>(f =>
+                    {
+                        Find<TextBox>(f, "txtOldPassword").Text = attempt[0];
+                        Find<TextBox>(f, "txtNewPassword").Text = attempt[1];
+                        Find<TextBox>(f, "txtConfirm").Text = attempt[2];
+                        BelreRixServer.Answer<Form>(m => (told = m.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(m) as string) != null, DialogResult.OK);
+                        Find<Button>(f, "btnOK").PerformClick();
+                        return true;
+                    }, DialogResult.Cancel);
+                    main.mnuFileChangePassword.PerformClick();
+                    Assert.Equal(attempt[3], told);
+                }
+                Assert.Equal("secret", Config.g_objOptions.getPassword(9010));
+            }
+            finally
+            {
+                frmLogin.SetAdministrator();
+                BelreRixConsole.Execute("DELETE FROM OPERATOR_TABLE WHERE OPERATOR_NAME = 'op009c'");
+            }
+        }
+
         [Fact]
         public void WithoutALicenceNoModuleIsRegisteredOrEnabled()
         {
@@ -736,34 +824,20 @@ namespace Tests
         [Fact]
         public void ClientSettingsAreStoredAndSentToTheGroupsComputers()
         {
-            // The computer in a group of its own (the root group is not offered).
-            TreeNode computer = ConnectClient("PC-009-CST");
-            TreeNode root = main.trePC.Nodes[0];
-            frmMain.objNode.insertNewGroup(root, true, 0);
-            TreeNode group = main.trePC.SelectedNode;
-            group.EndEdit(true);
-            try
+            TreeNode group = ConnectClient("PC-009-CST").Parent;
+            string before = Convert.ToString(BelreRixConsole.Scalar("SELECT RUN_STARTUP FROM GROUP_GET_CLIENTSETTINGS(@p0)", Convert.ToInt32(group.Tag)));
+            main.trePC.SelectedNode = group;
+            main.ActiveControl = main.trePC;
+            BelreRixServer.Answer<frmClient>(f =>
             {
-                Assert.True(frmMain.objNode.DragNode(computer.Tag.ToString(), group.Tag.ToString(), false, 0));
-                string before = Convert.ToString(BelreRixConsole.Scalar("SELECT RUN_STARTUP FROM GROUP_GET_CLIENTSETTINGS(@p0)", Convert.ToInt32(group.Tag)));
-                main.trePC.SelectedNode = group;
-                main.ActiveControl = main.trePC;
-                BelreRixServer.Answer<frmClient>(f =>
-                {
-                    var run = (CheckBox)f.Controls.Find("chkRun", true)[0];
-                    run.Checked = !run.Checked;
-                    ((Button)f.Controls.Find("btnApply", true)[0]).PerformClick();
-                    return true;
-                }, DialogResult.OK);
-                main.mnuclientSettings.PerformClick();
-                Assert.NotEqual(before, Convert.ToString(BelreRixConsole.Scalar("SELECT RUN_STARTUP FROM GROUP_GET_CLIENTSETTINGS(@p0)", Convert.ToInt32(group.Tag))));
-                Assert.NotNull(client.Expect("CWRE", "CST"));
-            }
-            finally
-            {
-                frmMain.objNode.DragNode(computer.Tag.ToString(), root.Tag.ToString(), false, 0);
-                frmMain.objNode.deleteGroup(group.Tag.ToString(), group.Text, 0);
-            }
+                var run = (CheckBox)f.Controls.Find("chkRun", true)[0];
+                run.Checked = !run.Checked;
+                ((Button)f.Controls.Find("btnApply", true)[0]).PerformClick();
+                return true;
+            }, DialogResult.OK);
+            main.mnuclientSettings.PerformClick();
+            Assert.NotEqual(before, Convert.ToString(BelreRixConsole.Scalar("SELECT RUN_STARTUP FROM GROUP_GET_CLIENTSETTINGS(@p0)", Convert.ToInt32(group.Tag))));
+            Assert.NotNull(client.Expect("CWRE", "CST"));
         }
 
         [Fact]

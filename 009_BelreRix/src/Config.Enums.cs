@@ -13,7 +13,7 @@ namespace BelreRix
 
         public enum SolutionStatus : int { ClickBC = 1, ClickBR = 2, ClickAP = 3, ClickPM = 4 }
         public enum SolutionUpgrade : int { Upgraded = 0, NotUpgraded = 1, BuyUpdate = 2 }
-        public enum TreeImages : int { imgGroup = 0, imgComputerOnline = 3, imgComputerOffline = 4, imgUserOnline = 3, imgUserOffline = 4, imgRoot = 5 }
+        public enum TreeImages : int { imgGroup = 1, imgComputerOnline = 3, imgComputerOffline = 4, imgUserOnline = 3, imgUserOffline = 4, imgRoot = 0 }
         public enum bcChoice : int { None = -1, AP = 0, BC = 1, BR = 2, PM = 3 }
         public enum bcUI : int { AP = 0, BC = 1, BR = 2, PM = 3 }
         public enum AddinsListing : int { AccessPatrol = 0, BrowseControl = 1, BrowseReporter = 2, enPowerManager = 3, ContentFilter = 4 }

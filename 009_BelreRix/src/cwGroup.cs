@@ -11,12 +11,12 @@ namespace BelreRix
     /// the database through the procedures the upgrade creates (GROUP_GET_ROOT,
     /// GROUP_GET_COMPUTERDETAILS, GROUP_PUT_NEW, GROUP_SET_NAME, COMPUTER_GET_ONLY, USER_GET_ONLY,
     /// COMPUTER_SET, COMPUTER_REMOVE, ...). Group type 0 is the computer tree, 1 the user tree.
-    /// Nodes and rows carry the id in Tag and Name; images: 5 the root, 1 a group, 3 online and 4
+    /// Nodes and rows carry the id in Tag and Name; images: 0 the root, 1 a group, 3 online and 4
     /// offline computer or user.
     /// </summary>
     public class cwGroup
     {
-        private const int IMG_ROOT = 5;
+        private const int IMG_ROOT = 0;
         private const int IMG_GROUP = 1;
         private const int IMG_ONLINE = 3;
         private const int IMG_OFFLINE = 4;

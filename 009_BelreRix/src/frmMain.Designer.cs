@@ -54,6 +54,7 @@ namespace BelreRix
             this.mnuDelete = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuExpand = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFileLogout = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFileChangePassword = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuGSI = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHelpLicense = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuInstall = new System.Windows.Forms.ToolStripMenuItem();
@@ -190,7 +191,7 @@ namespace BelreRix
             for (int i = 0; i < 40; i++) this.ilsUserSmall.Images.Add(global::BelreRix.Properties.Resources.th4);
             this.mnuFileHeader.Name = "mnuFileHeader";
             this.mnuFileHeader.Text = "&File";
-            this.mnuFileHeader.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuFileLogout, this.mnuOptions, this.mnuDatabaseSelection, this.mnuFileExit });
+            this.mnuFileHeader.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuFileLogout, this.mnuFileChangePassword, this.mnuOptions, this.mnuDatabaseSelection, this.mnuFileExit });
             this.mnuView.Name = "mnuView";
             this.mnuView.Text = "&View";
             this.mnuView.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuViewLarge, this.mnuViewSmall, this.mnuViewList, this.mnuViewDetails, this.mnuRefresh, this.mnuRefreshDataToClients });
@@ -231,6 +232,8 @@ namespace BelreRix
             this.mnuExpand.Text = "Expand";
             this.mnuFileLogout.Name = "mnuFileLogout";
             this.mnuFileLogout.Text = "File Logout";
+            this.mnuFileChangePassword.Name = "mnuFileChangePassword";
+            this.mnuFileChangePassword.Text = "Change Password";
             this.mnuGSI.Name = "mnuGSI";
             this.mnuGSI.Text = "GSI";
             this.mnuHelpLicense.Name = "mnuHelpLicense";
@@ -564,6 +567,7 @@ namespace BelreRix
             this.mnuFileExit.Click += new System.EventHandler(this.mnuFileExit_Click);
             this.mnuFileHeader.DropDownOpening += new System.EventHandler(this.mnuFileHeader_DropDownOpening);
             this.mnuFileLogout.Click += new System.EventHandler(this.mnuFileLogout_Click);
+            this.mnuFileChangePassword.Click += new System.EventHandler(this.mnuFileChangePassword_Click);
             this.mnuFind.Click += new System.EventHandler(this.mnuFind_Click);
             this.mnuGSI.Click += new System.EventHandler(this.mnuGSI_Click);
             this.mnuHelpAbout.Click += new System.EventHandler(this.mnuHelpAbout_Click);
@@ -707,6 +711,7 @@ namespace BelreRix
         internal System.Windows.Forms.ToolStripMenuItem mnuDelete;
         internal System.Windows.Forms.ToolStripMenuItem mnuExpand;
         internal System.Windows.Forms.ToolStripMenuItem mnuFileLogout;
+        internal System.Windows.Forms.ToolStripMenuItem mnuFileChangePassword;
         internal System.Windows.Forms.ToolStripMenuItem mnuGSI;
         internal System.Windows.Forms.ToolStripMenuItem mnuHelpLicense;
         internal System.Windows.Forms.ToolStripMenuItem mnuInstall;

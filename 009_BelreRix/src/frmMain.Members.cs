@@ -99,6 +99,27 @@ namespace BelreRix
             return true;
         }
 
+        /// <summary>
+        /// File, Change Password: the operator logged on changes his own password
+        /// (Config.g_frmChangePassword; the console restarts after a change).
+        /// </summary>
+        private void mnuFileChangePassword_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Config.g_frmChangePassword = new frmChangePassword();
+                Config.g_frmChangePassword.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                clsLogToFile.WriteFile(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+            }
+            finally
+            {
+                Config.g_frmChangePassword = null;
+            }
+        }
+
         #region InterfaceApplication
         public void SendToConsole(string strMessage)
         {

@@ -692,7 +692,14 @@ namespace Tests
                         }
                         if (matched)
                         {
-                            form.BeginInvoke(new Action(() => form.DialogResult = result));
+                            try
+                            {
+                                form.BeginInvoke(new Action(() => form.DialogResult = result));
+                            }
+                            catch (InvalidOperationException)
+                            {
+                                // The check itself closed it.
+                            }
                             return;
                         }
                     }

@@ -254,7 +254,9 @@ namespace Tests
         {
             // A computer as the server records a client that connected once (then left).
             BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009'");
-            string id = BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_PUT_NEW('PC-009', '00-11-22-33-44-19', '127.0.0.9', '5.4.200', 0, '')").ToString();
+            BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_PUT_NEW('PC-009', '00-11-22-33-44-19', '127.0.0.9', '5.4.200', 0, '')");
+            // The procedure answers the highest id in the table, which other tests' rows can hold.
+            string id = BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009'").ToString();
             object root = BelreRixConsole.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0", Convert.ToInt32(id));
 
             Assert.True(frmMain.objNode.editSystemName("Front desk", id));

@@ -187,6 +187,18 @@ namespace Tests
             return boxes;
         }
 
+        /// <summary>
+        /// The form still loads: its loading panel shows, or a loader thread of its own still
+        /// runs (closing the form under it ends the thread in an error message on that thread).
+        /// </summary>
+        public static bool Loading(Form form)
+        {
+            return Control<Panel>(form, "PnlLoading").Visible
+                || form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Where(field => field.FieldType == typeof(System.Threading.Thread))
+                    .Any(field => ((System.Threading.Thread)field.GetValue(form))?.IsAlive == true);
+        }
+
         public static T Control<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
@@ -311,7 +323,7 @@ namespace Tests
             BelreRixConsole.Execute("DELETE FROM URL_TABLE WHERE URL = 'blocked007.example'");
             Dialogs.Run(() => bc.Menu("mnuURLFilter").PerformClick(), f =>
             {
-                if (Dialogs.Control<Panel>(f, "PnlLoading").Visible)
+                if (Dialogs.Loading(f))
                     return false;
                 Dialogs.Control<TextBox>(f, "txtURL").Text = "blocked007.example";
                 Dialogs.Click(f, "btnAdd");
@@ -701,7 +713,7 @@ namespace Tests
                     VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
                 }, f =>
                 {
-                    if (!(f is frmCategoryFilter) || Dialogs.Control<Panel>(f, "PnlLoading").Visible)
+                    if (!(f is frmCategoryFilter) || Dialogs.Loading(f))
                         return false;
                     Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnWarningMessage"));
                     return true;
@@ -742,7 +754,7 @@ namespace Tests
                     VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
                 }, f =>
                 {
-                    if (!(f is frmCategoryFilter) || Dialogs.Control<Panel>(f, "PnlLoading").Visible)
+                    if (!(f is frmCategoryFilter) || Dialogs.Loading(f))
                         return false;
                     LinkLabel advanced = Dialogs.Control<LinkLabel>(f, "lnkBypassIP");
                     Dialogs.ClickLater(f, () => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
@@ -788,7 +800,7 @@ namespace Tests
                     VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
                 }, f =>
                 {
-                    if (!(f is frmCategoryFilter) || Dialogs.Control<Panel>(f, "PnlLoading").Visible)
+                    if (!(f is frmCategoryFilter) || Dialogs.Loading(f))
                         return false;
                     Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnURLCategoryLookup"));
                     return true;

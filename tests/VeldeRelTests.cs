@@ -700,11 +700,13 @@ namespace Tests
             Assert.StartsWith("|CWBC|DWM|7001|0|0|", bc.LastSent);
         }
 
-        [Fact]
-        public void CategoryFilterWarningMessageIsStoredForTheGroup()
+        /// <summary>
+        /// The category filter, as mnuCategoryFilter creates it once the Category Filtering licence
+        /// check passes: once loaded, open(f) opens one of its screens, step drives that screen,
+        /// and the filter is closed with OK.
+        /// </summary>
+        static void CategoryFilter(Action<Form> open, Func<Form, bool> step)
         {
-            // Behind the Category Filtering licence check, which an unlicensed install does not
-            // pass: the category filter as mnuCategoryFilter creates it once the check passes.
             try
             {
                 Dialogs.Run(() =>
@@ -715,17 +717,9 @@ namespace Tests
                 {
                     if (!(f is frmCategoryFilter) || Dialogs.Loading(f))
                         return false;
-                    Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnWarningMessage"));
+                    Dialogs.ClickLater(f, () => open(f));
                     return true;
-                }, f =>
-                {
-                    if (!(f is frmCFWarningMessage))
-                        return false;
-                    Dialogs.Control<RadioButton>(f, "rbRedirect").Checked = true;
-                    Dialogs.Control<TextBox>(f, "txtURL").Text = "http://localhost/blocked007";
-                    Dialogs.Click(f, "btnOk");
-                    return true;
-                }, f =>
+                }, step, f =>
                 {
                     if (!(f is frmCategoryFilter))
                         return false;
@@ -737,6 +731,22 @@ namespace Tests
             {
                 VeldeRel.Config.g_frmCategoryFilter = null;
             }
+        }
+
+        [Fact]
+        public void CategoryFilterWarningMessageIsStoredForTheGroup()
+        {
+            // Behind the Category Filtering licence check, which an unlicensed install does not
+            // pass: the category filter as mnuCategoryFilter creates it once the check passes.
+            CategoryFilter(f => Dialogs.Click(f, "btnWarningMessage"), f =>
+            {
+                if (!(f is frmCFWarningMessage))
+                    return false;
+                Dialogs.Control<RadioButton>(f, "rbRedirect").Checked = true;
+                Dialogs.Control<TextBox>(f, "txtURL").Text = "http://localhost/blocked007";
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
             Assert.Equal("http://localhost/blocked007", Value("SELECT CF_REDIRECT_URL FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("1", Value("SELECT CF_MESSAGE_TYPE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
         }
@@ -748,18 +758,11 @@ namespace Tests
             BelreRixConsole.Execute("DELETE FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'");
             try
             {
-                Dialogs.Run(() =>
+                CategoryFilter(f =>
                 {
-                    VeldeRel.Config.g_frmCategoryFilter = new frmCategoryFilter();
-                    VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
-                }, f =>
-                {
-                    if (!(f is frmCategoryFilter) || Dialogs.Loading(f))
-                        return false;
                     LinkLabel advanced = Dialogs.Control<LinkLabel>(f, "lnkBypassIP");
-                    Dialogs.ClickLater(f, () => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(advanced, new object[] { new LinkLabelLinkClickedEventArgs(advanced.Links[0]) }));
-                    return true;
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(advanced, new object[] { new LinkLabelLinkClickedEventArgs(advanced.Links[0]) });
                 }, f =>
                 {
                     if (!(f is frmAdvancedSettings))
@@ -769,18 +772,11 @@ namespace Tests
                     Dialogs.Click(f, "btnAdd");
                     Dialogs.Click(f, "btnApply");
                     return true;
-                }, f =>
-                {
-                    if (!(f is frmCategoryFilter))
-                        return false;
-                    Dialogs.Click(f, "btnOK");
-                    return true;
                 });
                 Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'")));
             }
             finally
             {
-                VeldeRel.Config.g_frmCategoryFilter = null;
                 BelreRixConsole.Execute("DELETE FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'");
             }
         }
@@ -792,40 +788,17 @@ namespace Tests
             BelreRixConsole.Execute("DELETE FROM GROUP_BLACKLIST_TABLE WHERE URL_ID IN (SELECT URL_ID FROM URL_TABLE WHERE URL = 'www.lookup007.example')");
             BelreRixConsole.Execute("DELETE FROM URL_TABLE WHERE URL = 'www.lookup007.example'");
             string found = null;
-            try
+            CategoryFilter(f => Dialogs.Click(f, "btnURLCategoryLookup"), f =>
             {
-                Dialogs.Run(() =>
-                {
-                    VeldeRel.Config.g_frmCategoryFilter = new frmCategoryFilter();
-                    VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
-                }, f =>
-                {
-                    if (!(f is frmCategoryFilter) || Dialogs.Loading(f))
-                        return false;
-                    Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnURLCategoryLookup"));
-                    return true;
-                }, f =>
-                {
-                    if (!(f is frmCategoryFilterLookup))
-                        return false;
-                    Dialogs.Control<TextBox>(f, "txtURL").Text = "www.lookup007.example";
-                    Dialogs.Click(f, "btnBlocked");
-                    Dialogs.Click(f, "btnSearch");
-                    found = Dialogs.Control<Label>(f, "lblResult").Text;
-                    Dialogs.Click(f, "btnClose");
-                    return true;
-                }, f =>
-                {
-                    if (!(f is frmCategoryFilter))
-                        return false;
-                    Dialogs.Click(f, "btnOK");
-                    return true;
-                });
-            }
-            finally
-            {
-                VeldeRel.Config.g_frmCategoryFilter = null;
-            }
+                if (!(f is frmCategoryFilterLookup))
+                    return false;
+                Dialogs.Control<TextBox>(f, "txtURL").Text = "www.lookup007.example";
+                Dialogs.Click(f, "btnBlocked");
+                Dialogs.Click(f, "btnSearch");
+                found = Dialogs.Control<Label>(f, "lblResult").Text;
+                Dialogs.Click(f, "btnClose");
+                return true;
+            });
             Assert.Equal("'www.lookup007.example' is in the URL Blocked List.", found);
             Assert.StartsWith("|CWBC|", bc.LastSent);
         }

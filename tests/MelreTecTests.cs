@@ -81,6 +81,7 @@ namespace Tests
             pm = addin;
             pm.Select(0, MelreTecAddin.GroupId);
             pm.ClearSchedules();
+            pm.Console.Sent.Clear();
         }
 
         /// <summary>A schedule of the group at the time of day, as the table keeps it.</summary>
@@ -224,6 +225,59 @@ namespace Tests
             Assert.Single(asked);
             Assert.Equal(1, Convert.ToInt32(Stored("SELECT ENABLE_SHT_SCH FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0")));
             Assert.Equal("|CWPM|SSH|2001|0|", pm.LastSent);
+        }
+
+        /// <summary>
+        /// Clearing asks once and removes every schedule of the group from the list and the
+        /// database (the last removal also switches the group's scheduler off).
+        /// </summary>
+        [Fact]
+        public void ClearingRemovesEveryScheduleOfTheGroup()
+        {
+            Seed(1, 0, new TimeSpan(18, 30, 0));
+            Seed(2, 2, new TimeSpan(19, 0, 0));
+            string[] rows = Scheduler(f => Dialogs.Click(f, "btnClear"));
+            Assert.Single(asked);
+            Assert.Empty(rows);
+            Assert.Equal(0, Convert.ToInt32(Stored("SELECT COUNT(*) FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0")));
+        }
+
+        /// <summary>
+        /// A group whose scheduler is on opens with Disable; disabling asks, stores the switch off
+        /// and tells the server.
+        /// </summary>
+        [Fact]
+        public void DisablingAnEnabledSchedulerStoresItOffAndTellsTheServer()
+        {
+            Seed(1, 0, new TimeSpan(18, 30, 0));
+            BelreRixConsole.Execute("INSERT INTO GROUP_SHUTDOWN_DETAILS (GROUP_ID, ENABLE_SHT_SCH, ENABLE_SHT_MSG) VALUES (@p0, 1, 0)", MelreTecAddin.GroupId);
+            Scheduler(f => Dialogs.Click(f, "btnEnable"));
+            Assert.Single(asked);
+            Assert.Equal(0, Convert.ToInt32(Stored("SELECT ENABLE_SHT_SCH FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0")));
+            Assert.Equal("|CWPM|SSH|2001|0|", pm.LastSent);
+        }
+
+        /// <summary>
+        /// With the scheduler on, a change (here a removed schedule) is sent to the server only
+        /// by Apply, and the scheduler stays on.
+        /// </summary>
+        [Fact]
+        public void ApplySendsTheChangedSchedulesOfAnEnabledScheduler()
+        {
+            Seed(1, 0, new TimeSpan(18, 30, 0));
+            Seed(1, 0, new TimeSpan(19, 0, 0));
+            BelreRixConsole.Execute("INSERT INTO GROUP_SHUTDOWN_DETAILS (GROUP_ID, ENABLE_SHT_SCH, ENABLE_SHT_MSG) VALUES (@p0, 1, 0)", MelreTecAddin.GroupId);
+            string sentBeforeApply = null;
+            Scheduler(f =>
+            {
+                SelectFirstRow(f);
+                Dialogs.Click(f, "btnDelete");
+                sentBeforeApply = pm.LastSent;
+                Dialogs.Click(f, "btnApply");
+            });
+            Assert.Equal("", sentBeforeApply);
+            Assert.Equal("|CWPM|SSH|2001|0|", pm.LastSent);
+            Assert.Equal(1, Convert.ToInt32(Stored("SELECT ENABLE_SHT_SCH FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0")));
         }
 
         /// <summary>The menu opens the power scheduler and the copy of its settings.</summary>

@@ -866,7 +866,7 @@ namespace MelreTec
                 cboType.SelectedItem = "Shutdown";
 				dtpTime.CustomFormat = Config.g_strCustomHourFormat;
                 dtpTime.Value = getCurDate();
-				dtpTime.Text = Convert.ToString(getCurDate());
+				dtpTime.Text = Strings.Format(getCurDate(), Config.g_strCustomHourFormat);
 
                 if (lvwSchedules.Items.Count > 0)
                 {
@@ -1292,7 +1292,8 @@ namespace MelreTec
                       MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 					if (rsltServiceStop == DialogResult.Yes)
 					{
-						foreach (System.Windows.Forms.ListViewItem oLstItem in lvwSchedules.Items)
+						// Over a copy of the rows, as they leave the list in the loop (Mono enumerates the list itself).
+						foreach (System.Windows.Forms.ListViewItem oLstItem in new System.Collections.ArrayList(lvwSchedules.Items))
 						{
 							// Only rows the database confirms as removed leave the list.
 							if (objScheduler.RemoveScheduler(Convert.ToInt32(oLstItem.Tag), intGroupId))

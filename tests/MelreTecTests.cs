@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BelreRix;
-using FirebirdSql.Data.FirebirdClient;
 using Xunit;
 
 namespace Tests
@@ -21,12 +20,17 @@ namespace Tests
     {
         public const int GroupId = 2001;
         public const string GroupName = "Group 002";
+        // The group that copy settings copies to.
+        public const int CopyGroupId = 2002;
+        public const string CopyGroupName = "Group 002 copy";
         public readonly PlugInConsole Console = new PlugInConsole();
         public readonly InterfaceAddinNew Addin;
 
         public MelreTecAddin()
         {
             Dispose();
+            foreach (object[] group in new[] { new object[] { GroupId, GroupName }, new object[] { CopyGroupId, CopyGroupName } })
+                BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", group);
             Assembly asm = Assembly.LoadFile(Path.Combine(Programs.BuildDir, "Addins", "ZensaVia.dll"));
             Addin = (InterfaceAddinNew)Activator.CreateInstance(asm.GetType("MelreTec.PMAddin"));
             InterfaceApplication app = Console;
@@ -52,21 +56,18 @@ namespace Tests
             get { return Console.Sent.Count == 0 ? "" : Console.Sent.Last().Replace('\v', '|'); }
         }
 
+        /// <summary>The two groups, with the rows that they and the jobs added.</summary>
         public void Dispose()
         {
-            ClearSchedules();
+            foreach (int group in new[] { GroupId, CopyGroupId })
+                foreach (string sql in new[] { "DELETE FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM REPORTER_TABLE WHERE OBJECT_TYPE = 0 AND OBJECT_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
+                    BelreRixConsole.Execute(sql, group);
         }
 
         public void ClearSchedules()
         {
-            try
-            {
-                foreach (string sql in new[] { "DELETE FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0" })
-                    BelreRixConsole.Execute(sql, GroupId);
-            }
-            catch (FbException)
-            {
-            }
+            BelreRixConsole.Execute("DELETE FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID IN (@p0, @p1)", GroupId, CopyGroupId);
+            BelreRixConsole.Execute("DELETE FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0", GroupId);
         }
     }
 
@@ -280,21 +281,23 @@ namespace Tests
             Assert.Equal(1, Convert.ToInt32(Stored("SELECT ENABLE_SHT_SCH FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0")));
         }
 
-        /// <summary>The menu opens the power scheduler and the copy of its settings.</summary>
+        /// <summary>
+        /// Copy settings copies the group's power schedules to the group chosen and tells the
+        /// server that that group's schedules changed.
+        /// </summary>
         [Fact]
-        public void TheMenuOpensThePowerSchedulerAndCopySettings()
+        public void CopySettingsCopiesTheSchedulesToTheChosenGroup()
         {
-            foreach (var screen in new[] { new[] { "mnuPowerScheduler", "frmPowerScheduler" }, new[] { "mnuCopySettings", "frmCopySettings" } })
+            Seed(1, 0, new TimeSpan(18, 30, 0));
+            Dialogs.Run(() => pm.Menu("mnuCopySettings").PerformClick(), f =>
             {
-                string opened = null;
-                Dialogs.Run(() => pm.Menu(screen[0]).PerformClick(), f =>
-                {
-                    opened = f.GetType().Name;
-                    f.Close();
-                    return true;
-                });
-                Assert.True(screen[1] == opened, screen[0] + ": " + string.Join(" | ", pm.Console.Logs));
-            }
+                ComboBox to = Dialogs.Control<ComboBox>(f, "cboDestination");
+                to.SelectedIndex = to.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(MelreTecAddin.CopyGroupName);
+                Dialogs.Click(f, "btnCopy");
+                return true;
+            });
+            Assert.Equal(new TimeSpan(18, 30, 0), BelreRixConsole.Scalar("SELECT CAST(SCH_TIME AS TIME) FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0", MelreTecAddin.CopyGroupId));
+            Assert.Equal("|CWPM|SSH|" + MelreTecAddin.CopyGroupId + "|0|", pm.LastSent);
         }
     }
 }

@@ -187,7 +187,7 @@ namespace MelreTec
     }
 
     /// <summary>
-    /// Copies the power schedules (setting 1 of COPY_SET_SETTING_PM) of the selected group to
+    /// Copies the power schedules (setting 2 of COPY_SET_SETTING_PM) of the selected group to
     /// another group of the same type.
     /// </summary>
     public class frmCopySettings : Form
@@ -237,7 +237,7 @@ namespace MelreTec
             GroupItem objTo = cboDestination.SelectedItem as GroupItem;
             if (objTo == null)
                 return;
-            if (new clsSettings().CopySetting(1, PMAddin.intConsoleGroupId, objTo.Id, PMAddin.intConsoleGroupType))
+            if (new clsSettings().CopySetting(2, PMAddin.intConsoleGroupId, objTo.Id, PMAddin.intConsoleGroupType))
             {
                 PMAddin.SendMessageToConsole(new clsPMDataProcess().getAppScheduleData(objTo.Id.ToString(), 0));
                 MessageBox.Show("The settings are copied.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);

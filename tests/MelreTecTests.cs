@@ -296,7 +296,8 @@ namespace Tests
                 Dialogs.Click(f, "btnCopy");
                 return true;
             });
-            Assert.Equal(new TimeSpan(18, 30, 0), BelreRixConsole.Scalar("SELECT CAST(SCH_TIME AS TIME) FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0", MelreTecAddin.CopyGroupId));
+            // The copy has an id of its own, which the other group's scheduler edits and removes it by.
+            Assert.Equal(new TimeSpan(18, 30, 0), BelreRixConsole.Scalar("SELECT CAST(SCH_TIME AS TIME) FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND GROUP_SCHEDULER_ID > 0", MelreTecAddin.CopyGroupId));
             Assert.Equal("|CWPM|SSH|" + MelreTecAddin.CopyGroupId + "|0|", pm.LastSent);
         }
     }

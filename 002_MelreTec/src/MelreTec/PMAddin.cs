@@ -116,54 +116,21 @@ namespace MelreTec
 
         private void AddItem(ToolStrip objStrip, bool blnText, string strText, string strName, EventHandler handler)
         {
-            ToolStripItem objItem = blnText ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
-            objItem.Text = strText;
-            objItem.ToolTipText = strText;
-            objItem.Name = blnText ? strName : strName.Replace("mnu", "tlsbtn");
-            objItem.Click += delegate (object sender, EventArgs e)
-            {
-                try
-                {
-                    handler(sender, e);
-                }
-                catch (Exception exp)
-                {
-                    PMAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(exp) + ": " + exp.Message + Environment.NewLine + exp.StackTrace, 0, true);
-                }
-            };
-            objStrip.Items.Add(objItem);
+            BelreRix.AddinCommands.AddItem(objStrip, blnText, strText, strName, handler, objInterfaceApplication);
         }
 
         public ToolStrip CreateToolStrip()
         {
-            ToolStrip objPMToolStrip = new ToolStrip();
-            objPMToolStrip.Name = "tlsPM";
-            objPMToolStrip.Tag = "3";
-            AddScreens(objPMToolStrip, false);
-            objPMToolStrip.BackColor = SystemColors.ControlLightLight;
-            return objPMToolStrip;
+            return BelreRix.AddinCommands.CreateToolStrip("PM", "3", AddScreens);
         }
 
         public FlowLayoutPanel CreatePanel()
         {
-            FlowLayoutPanel objFlowPanel = new FlowLayoutPanel();
-            objFlowPanel.Name = "flpPM";
-            objFlowPanel.Tag = "3";
-            objFlowPanel.FlowDirection = FlowDirection.TopDown;
-            objFlowPanel.AutoSize = true;
             Label lblPM = new Label();
             lblPM.Name = "lblPM";
             lblPM.Text = "PowerManager";
             lblPM.AutoSize = true;
-            objFlowPanel.Controls.Add(lblPM);
-            MenuStrip objstrpFunctionPM = new MenuStrip();
-            objstrpFunctionPM.Name = "mnuItemStripPM";
-            objstrpFunctionPM.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
-            objstrpFunctionPM.BackColor = Color.Transparent;
-            objstrpFunctionPM.Dock = DockStyle.None;
-            AddScreens(objstrpFunctionPM, true);
-            objFlowPanel.Controls.Add(objstrpFunctionPM);
-            return objFlowPanel;
+            return BelreRix.AddinCommands.CreatePanel("PM", "3", lblPM, AddScreens);
         }
 
         #endregion

@@ -23,6 +23,9 @@ namespace Tests
         private readonly CreatedKeys keys = new CreatedKeys(ConsoleKey, ServerKey);
         private volatile bool disposed;
 
+        /// <summary>Off while a test opens one of the notices itself.</summary>
+        public static volatile bool ClosesNotices = true;
+
         public BelreRixConsole()
         {
             using (RegistryKey k = Registry.LocalMachine.CreateSubKey(ServerKey))
@@ -73,7 +76,7 @@ namespace Tests
                     catch (InvalidOperationException)
                     {
                     }
-                    if (form != null)
+                    if (form != null && ClosesNotices)
                     {
                         try
                         {

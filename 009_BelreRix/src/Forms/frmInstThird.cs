@@ -2,18 +2,49 @@ using System.Windows.Forms;
 
 namespace BelreRix
 {
-    /// <summary>Install Client Remotely: a plain notice.</summary>
+    /// <summary>
+    /// Install Client Remotely, step 3: the server the installed clients connect to, the client
+    /// password and, for computers that already run a client, its old password; handed on in
+    /// Config.g_strServer, g_strPass and g_strOldClientPass. Back answers Retry.
+    /// </summary>
     public class frmInstThird : Form
     {
-        internal Label lblMessage;
+        internal TextBox txtServer;
+        internal TextBox txtPassword;
+        internal TextBox txtOldPassword;
 
         public frmInstThird()
         {
             DialogLayout.Frame(this, "Install Client Remotely", 420, 130);
-            lblMessage = DialogLayout.Label(this, "lblMessage", "Enter an account with administrator rights on the chosen computers.", 12, 12, 396);
-            lblMessage.Height = 70;
-            AcceptButton = DialogLayout.Button(this, "btnNext", "Next >", DialogResult.OK, 240, 95);
-            CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", DialogResult.Cancel, 328, 95);
+            txtServer = ClientDialogLayout.Field(this, "txtServer", "Server:", 12);
+            txtPassword = ClientDialogLayout.Field(this, "txtPassword", "Client password:", 40);
+            txtOldPassword = ClientDialogLayout.Field(this, "txtOldPassword", "Old client password:", 68);
+            txtPassword.PasswordChar = '*';
+            txtOldPassword.PasswordChar = '*';
+            DialogLayout.Button(this, "btnBack", "< Back", DialogResult.Retry, 152, 98);
+            Button btnNext = DialogLayout.Button(this, "btnNext", "Next >", DialogResult.None, 240, 98);
+            btnNext.Click += delegate { Next(); };
+            CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", DialogResult.Cancel, 328, 98);
+            Load += delegate
+            {
+                if (txtServer.Text == "")
+                {
+                    txtServer.Text = registry.GetServerName;
+                }
+            };
+        }
+
+        private void Next()
+        {
+            if (txtServer.Text.Trim() == "")
+            {
+                MessageBox.Show("Please enter the server.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            Config.g_strServer = txtServer.Text.Trim();
+            Config.g_strPass = txtPassword.Text;
+            Config.g_strOldClientPass = txtOldPassword.Text;
+            DialogResult = DialogResult.OK;
         }
     }
 }

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace BelreRix
 {
-    /// <summary>Install Client Remotely: a plain notice.</summary>
+    /// <summary>Install Client Remotely, first step: what the wizard does; Next goes on, Cancel ends it.</summary>
     public class frmRemoteFirst : Form
     {
         internal Label lblMessage;

@@ -1,0 +1,42 @@
+using System.Windows.Forms;
+
+namespace BelreRix
+{
+    /// <summary>
+    /// The controls the client screens (upgrade, restart schedule, redirect and install) place
+    /// beside those of DialogLayout.
+    /// </summary>
+    internal static class ClientDialogLayout
+    {
+        public static CheckBox CheckBox(Control parent, string strName, string strText, int intX, int intY, int intWidth)
+        {
+            CheckBox chk = new CheckBox();
+            chk.Name = strName;
+            chk.Text = strText;
+            chk.SetBounds(intX, intY, intWidth, 22);
+            parent.Controls.Add(chk);
+            return chk;
+        }
+
+        /// <summary>A label and, on its right, a text box.</summary>
+        public static TextBox Field(Form frm, string strName, string strText, int intY)
+        {
+            DialogLayout.Label(frm, "lbl" + strName.Substring(3), strText, 12, intY + 3, 130);
+            return DialogLayout.TextBox(frm, strName, 145, intY, 263);
+        }
+
+        /// <summary>
+        /// The buttons that close the notice and start the main window's client installs: Local
+        /// Install and the remote install wizard (Tools).
+        /// </summary>
+        public static void InstallButtons(Form frm, int intY)
+        {
+            Button btnLocal = DialogLayout.Button(frm, "btnLocalInstall", "Local Install", DialogResult.OK, 12, intY);
+            Button btnRemote = DialogLayout.Button(frm, "btnRemoteInstall", "Remote Install", DialogResult.OK, 100, intY);
+            btnLocal.Width = btnRemote.Width = 85;
+            // Started once the notice has closed.
+            btnLocal.Click += delegate { Config.g_frmMain.BeginInvoke(new MethodInvoker(Config.g_frmMain.LocalInstallToolStripMenuItem.PerformClick)); };
+            btnRemote.Click += delegate { Config.g_frmMain.BeginInvoke(new MethodInvoker(Config.g_frmMain.getRemoteInstall)); };
+        }
+    }
+}

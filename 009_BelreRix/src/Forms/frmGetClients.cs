@@ -20,7 +20,7 @@ namespace BelreRix
             DialogLayout.Frame(this, "Redirect Clients", 420, 172);
             txtServer = ClientDialogLayout.Field(this, "txtServer", "Server:", 12);
             txtComputers = ClientDialogLayout.Field(this, "txtComputers", "Computers:", 40);
-            DialogLayout.Label(this, "lblAll", "Leave empty for every computer of the network.", 145, 64, 263);
+            DialogLayout.Label(this, "lblAll", "None: every computer of the network.", 145, 64, 263);
             txtPassword = ClientDialogLayout.Field(this, "txtPassword", "Client password:", 86);
             txtOldPassword = ClientDialogLayout.Field(this, "txtOldPassword", "Old client password:", 114);
             txtPassword.PasswordChar = '*';

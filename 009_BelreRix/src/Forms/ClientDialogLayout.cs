@@ -26,6 +26,19 @@ namespace BelreRix
         }
 
         /// <summary>
+        /// The server the clients are to connect to (the console's at first), the client password
+        /// and the clients' old password, one under the other.
+        /// </summary>
+        public static void ServerAndPasswords(Form frm, int intY, out TextBox txtServer, out TextBox txtPassword, out TextBox txtOldPassword)
+        {
+            txtServer = Field(frm, "txtServer", "Server:", intY);
+            txtPassword = Field(frm, "txtPassword", "Client password:", intY + 28);
+            txtOldPassword = Field(frm, "txtOldPassword", "Old client password:", intY + 56);
+            txtPassword.PasswordChar = txtOldPassword.PasswordChar = '*';
+            txtServer.Text = registry.GetServerName;
+        }
+
+        /// <summary>
         /// The buttons that close the notice and start the main window's client installs: Local
         /// Install and the remote install wizard (Tools).
         /// </summary>

@@ -18,16 +18,11 @@ namespace BelreRix
         public frmGetClients()
         {
             DialogLayout.Frame(this, "Redirect Clients", 420, 172);
-            txtServer = ClientDialogLayout.Field(this, "txtServer", "Server:", 12);
-            txtComputers = ClientDialogLayout.Field(this, "txtComputers", "Computers:", 40);
-            DialogLayout.Label(this, "lblAll", "None: every computer of the network.", 145, 64, 263);
-            txtPassword = ClientDialogLayout.Field(this, "txtPassword", "Client password:", 86);
-            txtOldPassword = ClientDialogLayout.Field(this, "txtOldPassword", "Old client password:", 114);
-            txtPassword.PasswordChar = '*';
-            txtOldPassword.PasswordChar = '*';
-            txtServer.Text = registry.GetServerName;
-            Button btnOK = DialogLayout.Button(this, "btnOK", "OK", DialogResult.OK, 240, 140);
-            CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", DialogResult.Cancel, 328, 140);
+            ClientDialogLayout.ServerAndPasswords(this, 12, out txtServer, out txtPassword, out txtOldPassword);
+            txtComputers = ClientDialogLayout.Field(this, "txtComputers", "Computers:", 96);
+            DialogLayout.Label(this, "lblAll", "None: every computer of the network.", 145, 120, 263);
+            Button btnOK = DialogLayout.Button(this, "btnOK", "OK", DialogResult.OK, 240, 143);
+            CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", DialogResult.Cancel, 328, 143);
             AcceptButton = btnOK;
             btnOK.Click += delegate { RedirectClients(); };
         }

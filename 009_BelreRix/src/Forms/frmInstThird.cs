@@ -16,22 +16,11 @@ namespace BelreRix
         public frmInstThird()
         {
             DialogLayout.Frame(this, "Install Client Remotely", 420, 130);
-            txtServer = ClientDialogLayout.Field(this, "txtServer", "Server:", 12);
-            txtPassword = ClientDialogLayout.Field(this, "txtPassword", "Client password:", 40);
-            txtOldPassword = ClientDialogLayout.Field(this, "txtOldPassword", "Old client password:", 68);
-            txtPassword.PasswordChar = '*';
-            txtOldPassword.PasswordChar = '*';
+            ClientDialogLayout.ServerAndPasswords(this, 12, out txtServer, out txtPassword, out txtOldPassword);
             DialogLayout.Button(this, "btnBack", "< Back", DialogResult.Retry, 152, 98);
             Button btnNext = DialogLayout.Button(this, "btnNext", "Next >", DialogResult.None, 240, 98);
             btnNext.Click += delegate { Next(); };
             CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", DialogResult.Cancel, 328, 98);
-            Load += delegate
-            {
-                if (txtServer.Text == "")
-                {
-                    txtServer.Text = registry.GetServerName;
-                }
-            };
         }
 
         private void Next()

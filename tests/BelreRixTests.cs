@@ -439,6 +439,137 @@ namespace Tests
             Assert.Equal(0, plugins.CheckAPPluggin());
             Assert.Equal(0, Config.intBC);
         }
+
+        /// <summary>Answers the next message box with OK and hands on its text.</summary>
+        internal static void AnswerMessage(Action<string> told)
+        {
+            BelreRixServer.Answer<Form>(m =>
+            {
+                string text = m.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(m) as string;
+                if (text != null)
+                {
+                    told(text);
+                }
+                return text != null;
+            }, DialogResult.OK);
+        }
+
+        /// <summary>
+        /// Tools, Server Settings: the ports the server reads at its start are shown and stored; a
+        /// port out of range is refused; an empty one stays the server's default.
+        /// </summary>
+        [Fact]
+        public void ServerSettingsStoreThePortsTheServerReads()
+        {
+            BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET CLIENT_PORT = NULL, CONSOLE_PORT = NULL, UPLOAD_PORT = NULL, HTTPS_PORT = 8994");
+            try
+            {
+                string shown = null;
+                var told = new System.Collections.Generic.List<string>();
+                BelreRixServer.Answer<frmServerSettings>(f =>
+                {
+                    shown = f.txtPorts[0].Text + "/" + f.txtPorts[3].Text;
+                    f.txtPorts[0].Text = "70000";
+                    AnswerMessage(told.Add);
+                    Find<Button>(f, "btnOK").PerformClick();
+                    f.txtPorts[0].Text = "9991";
+                    AnswerMessage(told.Add);
+                    Find<Button>(f, "btnOK").PerformClick();
+                    return true;
+                }, DialogResult.OK);
+                main.serverSettingsToolStripMenuItem.PerformClick();
+                Assert.Equal("/8994", shown);
+                Assert.Equal(2, told.Count);
+                Assert.StartsWith("Enter a port number", told[0]);
+                Assert.Equal("9991 - 8994", BelreRixConsole.Scalar("SELECT CLIENT_PORT || ' ' || COALESCE(CONSOLE_PORT, '-') || ' ' || HTTPS_PORT FROM SETTINGS_TABLE"));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET CLIENT_PORT = NULL");
+            }
+        }
+
+        /// <summary>
+        /// File, Database Selection: SQL Server with its login is stored for the programs' next
+        /// start (the login encrypted, the server's DatabaseType), and Firebird again.
+        /// </summary>
+        [Fact]
+        public void DatabaseSelectionIsStoredForTheNextStart()
+        {
+            try
+            {
+                bool firebird = false;
+                BelreRixServer.Answer<frmDBSettings>(f =>
+                {
+                    firebird = f.rdoFirebird.Checked;
+                    f.rdoSQL.Checked = true;
+                    f.cboAuthentication.SelectedIndex = 1;
+                    f.txtServer.Text = "sqlhost\\CW";
+                    f.txtUser.Text = "sa";
+                    f.txtPassword.Text = "pw009";
+                    f.txtDatabase.Text = "CWNPSQL";
+                    AnswerMessage(m => { });
+                    Find<Button>(f, "btnOK").PerformClick();
+                    return true;
+                }, DialogResult.OK);
+                main.mnuDatabaseSelection.PerformClick();
+                Assert.True(firebird);
+                Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT DB_TYPE FROM DATABASE_SELECTION_TABLE WHERE DB_ID = 1")));
+                Assert.Equal("1|sqlhost\\CW|sa|pw009|CWNPSQL", new Encrypt.crypto().DecryptString(Convert.ToString(BelreRixConsole.Scalar("SELECT SQL_REG_DETAILS FROM DATABASE_SELECTION_TABLE WHERE DB_ID = 1"))));
+                Assert.Equal("1", Registry.LocalMachine.OpenSubKey(BelreRixConsole.ServerKey).GetValue("DatabaseType"));
+
+                string server = null;
+                BelreRixServer.Answer<frmDBSettings>(f =>
+                {
+                    server = f.txtServer.Text;
+                    f.rdoFirebird.Checked = true;
+                    AnswerMessage(m => { });
+                    Find<Button>(f, "btnOK").PerformClick();
+                    return true;
+                }, DialogResult.OK);
+                main.mnuDatabaseSelection.PerformClick();
+                Assert.Equal("sqlhost\\CW", server);
+                Assert.Equal(0, Convert.ToInt32(BelreRixConsole.Scalar("SELECT DB_TYPE FROM DATABASE_SELECTION_TABLE WHERE DB_ID = 1")));
+                Assert.Equal("0", Registry.LocalMachine.OpenSubKey(BelreRixConsole.ServerKey).GetValue("DatabaseType"));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("UPDATE DATABASE_SELECTION_TABLE SET DB_TYPE = 0, SQL_REG_DETAILS = '' WHERE DB_ID = 1");
+                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ServerKey))
+                {
+                    k.SetValue("DatabaseType", "0");
+                }
+            }
+        }
+
+        /// <summary>
+        /// A module's item clicked before the module is installed shows the contact page of the
+        /// About window.
+        /// </summary>
+        [Fact]
+        public void ContactInformationShowsTheContactPage()
+        {
+            string shown = null;
+            BelreRixServer.Answer<frmContactInformation>(f => (shown = f.TabAbout.SelectedTab.Text + ": " + f.txtNAAddress.Text) != null, DialogResult.OK);
+            main.DisplayContactInfo("None");
+            Assert.StartsWith("Contact Us: BelreRix", shown);
+        }
+
+        /// <summary>The Help link of the Operators window shows the tips for that window.</summary>
+        [Fact]
+        public void HelpShowsTheTipsOfItsWindow()
+        {
+            string shown = null;
+            BelreRixServer.Answer<frmUsers>(f =>
+            {
+                BelreRixServer.Answer<frmHelp>(h => (shown = h.lblHelpTitle.Text + ": " + h.lblHelp.Text) != null, DialogResult.OK);
+                LinkLabel help = Find<LinkLabel>(f, "lnkHelp");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(help, new object[] { new LinkLabelLinkClickedEventArgs(help.Links[0]) });
+                return true;
+            }, DialogResult.OK);
+            main.OperatorsMenuItem.PerformClick();
+            Assert.StartsWith("Tips for managing Operators: 1. Enter the Operator Name", shown);
+        }
     }
 
     public class BelreRixPluginTests : IClassFixture<BelreRixConsole>
@@ -847,6 +978,74 @@ namespace Tests
             main.mnuclientSettings.PerformClick();
             Assert.NotEqual(before, Convert.ToString(BelreRixConsole.Scalar("SELECT RUN_STARTUP FROM GROUP_GET_CLIENTSETTINGS(@p0)", Convert.ToInt32(group.Tag))));
             Assert.NotNull(client.Expect("CWRE", "CST"));
+        }
+
+        /// <summary>
+        /// Tools, Advanced Logs: the server's trace settings come with its ALS reply and are
+        /// stored again as ticked.
+        /// </summary>
+        [Fact]
+        public void AdvancedLogsShowTheServersTraceSettingsAndStoreThem()
+        {
+            BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET EMAIL_TRACE = 1, AP_EMAIL_TRACE = 0, EMAIL_ALERT_TRACE = 1, USER_ACTIVITY_TRACE = 0, TROUBLESHOOT = 1");
+            try
+            {
+                string shown = null;
+                BelreRixServer.Answer<frmAdvancedLogs>(f =>
+                {
+                    if (!f.btnOK.Enabled)
+                    {
+                        return false;
+                    }
+                    shown = string.Concat(f.chkTraces.Select(c => c.Checked ? "1" : "0"));
+                    f.chkTraces[4].Checked = false;
+                    f.chkTraces[1].Checked = true;
+                    f.btnOK.PerformClick();
+                    return true;
+                }, DialogResult.OK);
+                main.advancedLogsToolStripMenuItem.PerformClick();
+                Assert.Equal("10101", shown);
+                Assert.Equal("1 1 1 0 0", BelreRixConsole.Scalar("SELECT EMAIL_TRACE || ' ' || AP_EMAIL_TRACE || ' ' || EMAIL_ALERT_TRACE || ' ' || USER_ACTIVITY_TRACE || ' ' || TROUBLESHOOT FROM SETTINGS_TABLE"));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET EMAIL_TRACE = 1, AP_EMAIL_TRACE = 1, EMAIL_ALERT_TRACE = 1, USER_ACTIVITY_TRACE = 1, TROUBLESHOOT = 0");
+            }
+        }
+
+        /// <summary>
+        /// Manage Licensed Computers: a module an unlicensed install has no licence for is given to
+        /// no computer; the licence a computer holds is taken away and stored, and the server sends
+        /// the clients their licences again.
+        /// </summary>
+        [Fact]
+        public void ManagedComputersKeepToTheLicencesAndFreeOne()
+        {
+            ConnectClient("PC-009-LCM");
+            int id = Convert.ToInt32(BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-LCM'"));
+            // The computer holds a BrowseControl licence from before.
+            BelreRixConsole.Execute("UPDATE OR INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EAP, EBC, EBR, EPM) VALUES (@p0, '0', '1', '0', '0') MATCHING (COMPUTER_ID)", id);
+            var told = new System.Collections.Generic.List<string>();
+            string applied = null;
+            BelreRixServer.Answer<frmManageComputers>(f =>
+            {
+                f.txtSearch.Text = "pc-009-l";
+                ((Button)f.Controls.Find("btnSearch", true)[0]).PerformClick();
+                DataGridViewRow row = f.dgvComputers.Rows.Cast<DataGridViewRow>().Single();
+                applied = row.Cells["BC"].Value + " ";
+                row.Cells["AP"].Value = true;
+                BelreRixTests.AnswerMessage(told.Add);
+                applied += f.Apply() + " ";
+                row.Cells["AP"].Value = false;
+                row.Cells["BC"].Value = false;
+                applied += f.Apply();
+                return true;
+            }, DialogResult.OK);
+            main.mnuManageComputers.PerformClick();
+            Assert.Equal("True False True", applied);
+            Assert.StartsWith("AccessPatrol is licensed for 0 computer(s).", Assert.Single(told));
+            Assert.Equal("0 0", BelreRixConsole.Scalar("SELECT EAP || ' ' || EBC FROM COMPUTER_FEATURES WHERE COMPUTER_ID = @p0", id));
+            Assert.NotNull(client.Expect("CWRE", "LCM"));
         }
 
         [Fact]

@@ -1,16 +1,16 @@
-using System.Windows.Forms;
-
 namespace BelreRix
 {
-    /// <summary>Contact Information: a plain notice.</summary>
-    public class frmContactInformation : Form
+    /// <summary>
+    /// Contact Information (a module's item clicked before the module is installed): the About
+    /// window's "Contact Us" page, the offices for registration, ordering and support with their
+    /// mail links.
+    /// </summary>
+    public class frmContactInformation : frmAbout
     {
-        internal Label lblMessage;
-
         public frmContactInformation()
         {
-            DialogLayout.Message(this, "Contact Information", "Contact your BelreRix reseller for licences and support.");
-            lblMessage = (Label)Controls["lblMessage"];
+            Text = "Contact Information";
+            TabAbout.SelectedTab = tabReg;
         }
     }
 }

@@ -1027,25 +1027,32 @@ namespace Tests
             BelreRixConsole.Execute("UPDATE OR INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EAP, EBC, EBR, EPM) VALUES (@p0, '0', '1', '0', '0') MATCHING (COMPUTER_ID)", id);
             var told = new System.Collections.Generic.List<string>();
             string applied = null;
-            BelreRixServer.Answer<frmManageComputers>(f =>
+            try
             {
-                f.txtSearch.Text = "pc-009-l";
-                ((Button)f.Controls.Find("btnSearch", true)[0]).PerformClick();
-                DataGridViewRow row = f.dgvComputers.Rows.Cast<DataGridViewRow>().Single();
-                applied = row.Cells["BC"].Value + " ";
-                row.Cells["AP"].Value = true;
-                BelreRixTests.AnswerMessage(told.Add);
-                applied += f.Apply() + " ";
-                row.Cells["AP"].Value = false;
-                row.Cells["BC"].Value = false;
-                applied += f.Apply();
-                return true;
-            }, DialogResult.OK);
-            main.mnuManageComputers.PerformClick();
-            Assert.Equal("True False True", applied);
-            Assert.StartsWith("AccessPatrol is licensed for 0 computer(s).", Assert.Single(told));
-            Assert.Equal("0 0", BelreRixConsole.Scalar("SELECT EAP || ' ' || EBC FROM COMPUTER_FEATURES WHERE COMPUTER_ID = @p0", id));
-            Assert.NotNull(client.Expect("CWRE", "LCM"));
+                BelreRixServer.Answer<frmManageComputers>(f =>
+                {
+                    f.txtSearch.Text = "pc-009-l";
+                    ((Button)f.Controls.Find("btnSearch", true)[0]).PerformClick();
+                    DataGridViewRow row = f.dgvComputers.Rows.Cast<DataGridViewRow>().Single();
+                    applied = row.Cells["BC"].Value + " ";
+                    row.Cells["AP"].Value = true;
+                    BelreRixTests.AnswerMessage(told.Add);
+                    applied += f.Apply() + " ";
+                    row.Cells["AP"].Value = false;
+                    row.Cells["BC"].Value = false;
+                    applied += f.Apply();
+                    return true;
+                }, DialogResult.OK);
+                main.mnuManageComputers.PerformClick();
+                Assert.Equal("True False True", applied);
+                Assert.StartsWith("AccessPatrol is licensed for 0 computer(s).", Assert.Single(told));
+                Assert.Equal("0 0", BelreRixConsole.Scalar("SELECT EAP || ' ' || EBC FROM COMPUTER_FEATURES WHERE COMPUTER_ID = @p0", id));
+                Assert.NotNull(client.Expect("CWRE", "LCM"));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = @p0", id);
+            }
         }
 
         [Fact]

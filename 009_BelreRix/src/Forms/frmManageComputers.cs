@@ -35,8 +35,9 @@ namespace BelreRix
             dgvComputers.AllowUserToAddRows = false;
             dgvComputers.AllowUserToDeleteRows = false;
             dgvComputers.RowHeadersVisible = false;
+            // Read-only, as the users' licence grid: a click on a module's cell ticks it.
+            dgvComputers.ReadOnly = true;
             dgvComputers.Columns.Add("Computer", "Computer");
-            dgvComputers.Columns[0].ReadOnly = true;
             dgvComputers.Columns[0].Width = 172;
             for (int i = 0; i < m_arrModules.Length; i++)
             {
@@ -46,7 +47,7 @@ namespace BelreRix
                 colModule.Width = 90;
                 dgvComputers.Columns.Add(colModule);
             }
-            dgvComputers.CurrentCellDirtyStateChanged += delegate { btnApply.Enabled = true; };
+            dgvComputers.CellClick += new DataGridViewCellEventHandler(dgvComputers_CellClick);
             Controls.Add(dgvComputers);
             lblLicences = DialogLayout.Label(this, "lblLicences", "", 12, 290, 536);
             DialogLayout.Button(this, "btnRegistration", "Registration", DialogResult.Yes, 12, 325);
@@ -87,12 +88,22 @@ namespace BelreRix
             btnApply.Enabled = false;
         }
 
+        private void dgvComputers_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0 && e.ColumnIndex > 0)
+            {
+                DataGridViewCell dgvCell = dgvComputers.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                dgvCell.Value = !Convert.ToBoolean(dgvCell.Value);
+                btnApply.Enabled = true;
+            }
+        }
+
         private void ShowLicences(cwLicenceComputers objLicence)
         {
-            string strText = "Licences in use:";
+            string strText = "Licences used:";
             for (int i = 0; i < m_arrModules.Length; i++)
             {
-                strText = strText + " " + m_arrModules[i] + " " + objLicence.GetUsedLicenceCount(i) + " of " + objLicence.GetNoOfLicences(i) + (i < m_arrModules.Length - 1 ? "," : "");
+                strText = strText + " " + m_arrModules[i] + " " + objLicence.GetUsedLicenceCount(i) + "/" + objLicence.GetNoOfLicences(i) + (i < m_arrModules.Length - 1 ? "," : "");
             }
             lblLicences.Text = strText;
         }
@@ -105,7 +116,6 @@ namespace BelreRix
         {
             cwLicenceComputers objLicence = new cwLicenceComputers();
             string strErrMsg = "";
-            dgvComputers.EndEdit();
             for (int i = 0; i < m_arrModules.Length; i++)
             {
                 int intGiven = 0;

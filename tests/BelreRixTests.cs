@@ -808,7 +808,10 @@ namespace Tests
                     T[] forms = new T[0];
                     try
                     {
-                        forms = Application.OpenForms.OfType<T>().Where(f => f.Visible && !(f is frmMain)).ToArray();
+                        // A form counts once its window belongs to its thread: Mono shows a form
+                        // during its Load, and an Invoke before the window is made runs the check
+                        // on this thread, alongside the Load.
+                        forms = Application.OpenForms.OfType<T>().Where(f => f.Visible && f.InvokeRequired && !(f is frmMain)).ToArray();
                     }
                     catch (InvalidOperationException)
                     {

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -60,6 +61,18 @@ namespace BelreRix
             Label lbl = Label(frm, "lblMessage", strText, 12, 12, 396);
             lbl.Height = 70;
             frm.AcceptButton = Button(frm, "btnOK", "OK", DialogResult.OK, 328, 95);
+        }
+
+        /// <summary>
+        /// OK, which runs its handler (the handler closes the dialog), and Cancel beside it.
+        /// </summary>
+        public static Button OKCancel(Form frm, EventHandler onOK, int intX, int intY)
+        {
+            Button btnOK = Button(frm, "btnOK", "OK", DialogResult.None, intX, intY);
+            btnOK.Click += onOK;
+            frm.AcceptButton = btnOK;
+            frm.CancelButton = Button(frm, "btnCancel", "Cancel", DialogResult.Cancel, intX + 86, intY);
+            return btnOK;
         }
     }
 }

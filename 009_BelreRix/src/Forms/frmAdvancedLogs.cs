@@ -33,11 +33,8 @@ namespace BelreRix
                 chkTraces[i].Enabled = false;
                 Controls.Add(chkTraces[i]);
             }
-            btnOK = DialogLayout.Button(this, "btnOK", "OK", DialogResult.None, 142, 175);
+            btnOK = DialogLayout.OKCancel(this, new EventHandler(btnOK_Click), 142, 175);
             btnOK.Enabled = false;
-            btnOK.Click += new EventHandler(btnOK_Click);
-            AcceptButton = btnOK;
-            CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", DialogResult.Cancel, 228, 175);
 
             tmrReply = new Timer();
             tmrReply.Interval = 200;

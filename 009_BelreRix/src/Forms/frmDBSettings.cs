@@ -53,10 +53,7 @@ namespace BelreRix
             txtPassword = SQLField("Password", 146);
             txtPassword.UseSystemPasswordChar = true;
             txtDatabase = SQLField("Database", 174);
-            Button btnOK = DialogLayout.Button(this, "btnOK", "OK", DialogResult.None, 152, 215);
-            btnOK.Click += new EventHandler(btnOK_Click);
-            AcceptButton = btnOK;
-            CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", DialogResult.Cancel, 238, 215);
+            DialogLayout.OKCancel(this, new EventHandler(btnOK_Click), 152, 215);
             Load += new EventHandler(frmDBSettings_Load);
         }
 

@@ -39,29 +39,33 @@ namespace BelreRix
             Load += new EventHandler(frmHelp_Load);
         }
 
+        /// <summary>The owner's Name, the title and the tips.</summary>
+        private static readonly string[][] m_arrTips =
+        {
+            new string[] { "frmUsers", "Tips for managing Operators",
+                "1. Enter the Operator Name, Password and Role, then click 'Add Operator'.\n" +
+                "2. An Administrator manages everything; a User works only on the groups and operations given in 'Operator Permissions'.\n" +
+                "3. 'Enable Password Security' asks every operator to log on; it needs at least one Administrator.\n" +
+                "4. Stricter password policies ask for 8 characters of three kinds (upper-case, lower-case, numerals, special characters)." },
+            new string[] { "frmOperations", "Tips for Operator Permissions",
+                "1. Tick the groups of computers (PC Mode) or users (User Mode) the operator may manage; a ticked group ticks its subgroups.\n" +
+                "2. Tick the operations the operator may carry out on those groups.\n" +
+                "3. Click 'Apply' or 'OK' to store them; an operator with no group ticked has no operation left." },
+            new string[] { "frmDomainOperators", "Tips for importing Operators",
+                "1. Enter the Domain Name and a domain user's name and password, then click 'Import Users', or import the users from a text file.\n" +
+                "2. Tick the users to import, choose their Role and click 'Add to Operators'.\n" +
+                "3. Users that are already operators, or not valid, are left out." }
+        };
+
         private void frmHelp_Load(object sender, EventArgs e)
         {
-            switch (Owner == null ? "" : Owner.Name)
+            foreach (string[] arrTip in m_arrTips)
             {
-                case "frmUsers":
-                    lblHelpTitle.Text = "Tips for managing Operators";
-                    lblHelp.Text = "1. Enter the Operator Name, Password and Role, then click 'Add Operator'." + Environment.NewLine +
-                                   "2. An Administrator manages everything; a User works only on the groups and operations given in 'Operator Permissions'." + Environment.NewLine +
-                                   "3. 'Enable Password Security' asks every operator to log on; it needs at least one Administrator." + Environment.NewLine +
-                                   "4. Stricter password policies ask for 8 characters of three kinds (upper-case, lower-case, numerals, special characters).";
-                    break;
-                case "frmOperations":
-                    lblHelpTitle.Text = "Tips for Operator Permissions";
-                    lblHelp.Text = "1. Tick the groups of computers (PC Mode) or users (User Mode) the operator may manage; a ticked group ticks its subgroups." + Environment.NewLine +
-                                   "2. Tick the operations the operator may carry out on those groups." + Environment.NewLine +
-                                   "3. Click 'Apply' or 'OK' to store them; an operator with no group ticked has no operation left.";
-                    break;
-                case "frmDomainOperators":
-                    lblHelpTitle.Text = "Tips for importing Operators";
-                    lblHelp.Text = "1. Enter the Domain Name and a domain user's name and password, then click 'Import Users', or import the users from a text file." + Environment.NewLine +
-                                   "2. Tick the users to import, choose their Role and click 'Add to Operators'." + Environment.NewLine +
-                                   "3. Users that are already operators, or not valid, are left out.";
-                    break;
+                if (Owner != null && Owner.Name == arrTip[0])
+                {
+                    lblHelpTitle.Text = arrTip[1];
+                    lblHelp.Text = arrTip[2];
+                }
             }
         }
     }

@@ -32,10 +32,7 @@ namespace BelreRix
             chkWSUpload.Text = "Clients upload through the web service";
             chkWSUpload.SetBounds(12, 152, 280, 20);
             Controls.Add(chkWSUpload);
-            Button btnOK = DialogLayout.Button(this, "btnOK", "OK", DialogResult.None, 122, 190);
-            btnOK.Click += new EventHandler(btnOK_Click);
-            AcceptButton = btnOK;
-            CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", DialogResult.Cancel, 208, 190);
+            DialogLayout.OKCancel(this, new EventHandler(btnOK_Click), 122, 190);
             Load += new EventHandler(frmServerSettings_Load);
         }
 

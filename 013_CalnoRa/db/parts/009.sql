@@ -429,3 +429,15 @@ BEGIN
 END^
 SET TERM ; ^
 COMMIT;
+
+/* Manage Licensed Computers (frmManageComputers, cwLicenceComputers.UpdateComputerFeatures): the
+   modules whose licence a computer holds; a computer without a row gets one. */
+SET TERM ^ ;
+CREATE OR ALTER PROCEDURE COMPUTER_FEATURES_SET_ALL (COMPUTER_ID INTEGER, BC SMALLINT, BR SMALLINT, AP SMALLINT, PM SMALLINT)
+AS
+BEGIN
+  UPDATE OR INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBC, EBR, EAP, EPM)
+    VALUES (:COMPUTER_ID, :BC, :BR, :AP, :PM) MATCHING (COMPUTER_ID);
+END^
+SET TERM ; ^
+COMMIT;

@@ -113,8 +113,19 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Two drives of one model (Model(serial)) that the PC reported.
+        /// </summary>
+        public void AddPCWithDevices()
+        {
+            AddPCWithDeviceLog();
+            foreach (string serial in new[] { "4C530001", "4C530002" })
+                BelreRixConsole.Execute("INSERT INTO DEVICELIST_TABLE (COMPUTER_ID, PRODUCT_ID, PRODUCT_DESC, DEVICE_TYPE, LAST_CONNECTED) VALUES (@p0, @p1, 'Cruzer Blade', 1, CURRENT_TIMESTAMP)", PCId, Model + "(" + serial + ")");
+        }
+
         private static void RemovePC()
         {
+            BelreRixConsole.Execute("DELETE FROM DEVICE_ALLOWEDLIST_TABLE WHERE GROUP_ID = @p0", GroupId);
             BelreRixConsole.Execute("DELETE FROM DEVICELIST_TABLE WHERE PRODUCT_ID STARTING WITH @p0", Model);
             foreach (string sql in new[] { "DELETE FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = @p0", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = @p0", "DELETE FROM USER_FEATURES WHERE USER_ID = @p0 + 1", "DELETE FROM USER_TABLE WHERE USER_ID = @p0 + 1", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0" })
                 BelreRixConsole.Execute(sql, PCId);
@@ -365,8 +376,40 @@ namespace Tests
         }
 
         /// <summary>
-        /// A device-list file is imported in Available Devices (opened from the allowed list) for
-        /// a PC of the group; a line whose product id is longer than 50 characters is passed over.
+        /// Available Devices opened from the allowed list (whose view it adds to), as the operator
+        /// does; the steps work on it and close it.
+        /// </summary>
+        private List<string> OnAvailableDevices(params Func<Form, bool>[] steps)
+        {
+            var all = new List<Func<Form, bool>> { f =>
+            {
+                f.BeginInvoke((Action)(() => Find<Button>(f, "btnAddFromAvailable").PerformClick()));
+                return true;
+            } };
+            all.AddRange(steps);
+            all.Add(f =>
+            {
+                if (f.Name != "frmAllowedList")
+                    return false;
+                f.Close();
+                return true;
+            });
+            return Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), all.ToArray());
+        }
+
+        /// <summary>
+        /// The model of the PC's drives chosen in Available Devices, by serial number or as a whole.
+        /// </summary>
+        private static ListView ChooseModel(Form f, bool bySerialNumber)
+        {
+            Find<ComboBox>(f, "cboDeviceName").SelectedItem = PelmeRixAddin.Model;
+            Find<RadioButton>(f, bySerialNumber ? "rbSerialNumber" : "rbProductID").Checked = true;
+            return Find<ListView>(f, "lvwDevices");
+        }
+
+        /// <summary>
+        /// A device-list file is imported in Available Devices for a PC of the group; a line whose
+        /// product id is longer than 50 characters is passed over.
         /// </summary>
         [AccessPatrolFact("DEVICE_IMPORT_LIST_AP")]
         public void AvailableDevicesImportsADeviceListFile()
@@ -374,11 +417,7 @@ namespace Tests
             ap.AddPCWithDeviceLog();
             string path = Path.Combine(Path.GetTempPath(), "ap-device-list.txt");
             File.WriteAllLines(path, new[] { PelmeRixAddin.Model + "(4C530001),Cruzer Blade", PelmeRixAddin.Model + new string('X', 50) });
-            List<string> told = Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
-            {
-                f.BeginInvoke((Action)(() => Find<Button>(f, "btnAddFromAvailable").PerformClick()));
-                return true;
-            }, f =>
+            List<string> told = OnAvailableDevices(f =>
             {
                 if (f.Name != "frmAvailableDeviceList")
                     return false;
@@ -386,15 +425,104 @@ namespace Tests
                 f.GetType().GetMethod("FillList").Invoke(f, new object[] { path });
                 f.Close();
                 return true;
+            });
+            Assert.Single(told);
+            Assert.Equal(PelmeRixAddin.Model + "(4C530001)|Cruzer Blade", BelreRixConsole.Scalar("SELECT LIST(PRODUCT_ID || '|' || PRODUCT_DESC) FROM DEVICELIST_TABLE WHERE COMPUTER_ID = @p0", PelmeRixAddin.PCId));
+        }
+
+        /// <summary>
+        /// The model the PC's drives are of is offered; chosen by serial number, its drives are
+        /// listed with the PC they were seen on.
+        /// </summary>
+        [AccessPatrolFact("RETRIEVE_DEVICE_INFO_AP")]
+        public void AvailableDevicesListTheDrivesOfAModel()
+        {
+            ap.AddPCWithDevices();
+            List<string> rows = null;
+            OnAvailableDevices(f =>
+            {
+                if (f.Name != "frmAvailableDeviceList")
+                    return false;
+                rows = ChooseModel(f, true).Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[1].Text).ToList();
+                f.Close();
+                return true;
+            });
+            Assert.True(rows.Count > 0, string.Join(" | ", ap.Console.Logs));
+            Assert.Equal(new[] { "4C530001|" + PelmeRixAddin.PCName, "4C530002|" + PelmeRixAddin.PCName }, rows);
+        }
+
+        /// <summary>
+        /// The drives of a model are exported by serial number to the file the save dialog is
+        /// given, in the MODEL(SERIAL),description form the import reads.
+        /// </summary>
+        [AccessPatrolFact("RETRIEVE_DEVICE_INFO_AP")]
+        public void AvailableDevicesExportsTheDrivesOfAModel()
+        {
+            ap.AddPCWithDevices();
+            string path = Path.Combine(Path.GetTempPath(), "ap-device-export.txt");
+            File.Delete(path);
+            string directory = Environment.CurrentDirectory;
+            try
+            {
+                List<string> told = OnAvailableDevices(f =>
+                {
+                    if (f.Name != "frmAvailableDeviceList")
+                        return false;
+                    ChooseModel(f, true);
+                    f.BeginInvoke((Action)(() => Find<Button>(f, "btnExport").PerformClick()));
+                    return true;
+                }, f =>
+                {
+                    if (f.Text != "Save as a Text File")
+                        return false;
+                    f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                    f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                    return true;
+                }, f =>
+                {
+                    if (f.Name != "frmAvailableDeviceList")
+                        return false;
+                    f.Close();
+                    return true;
+                });
+                Assert.Single(told);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = directory;
+            }
+            string model = PelmeRixAddin.Model;
+            Assert.Equal(new[] { model + "(4C530001),CRUZER BLADE", model + "(4C530002),CRUZER BLADE" }, File.ReadAllLines(path));
+        }
+
+        /// <summary>
+        /// The whole model of the PC's drives is added to the group's allowed list: stored with
+        /// the model filter, shown in the allowed list and no longer offered.
+        /// </summary>
+        [AccessPatrolFact("RETRIEVE_DEVICE_INFO_AP", "ALLOWED_LIST_PUT_AP", "DEVICE_GET_LIST_AP")]
+        public void AvailableDevicesAddAModelToTheAllowedList()
+        {
+            ap.AddPCWithDevices();
+            bool offered = true;
+            List<string> told = OnAvailableDevices(f =>
+            {
+                if (f.Name != "frmAvailableDeviceList")
+                    return false;
+                Assert.True(ChooseModel(f, false).Items[0].Checked, string.Join(" | ", ap.Console.Logs));
+                Find<Button>(f, "btnAddToAllowedList").PerformClick();
+                offered = Find<ComboBox>(f, "cboDeviceName").Items.Contains(PelmeRixAddin.Model);
+                f.Close();
+                return true;
             }, f =>
             {
                 if (f.Name != "frmAllowedList")
                     return false;
-                f.Close();
+                Assert.Contains(PelmeRixAddin.Model, Find<ListView>(f, "lvwAllowedList").Items.Cast<ListViewItem>().Select(i => i.Text));
                 return true;
             });
             Assert.Single(told);
-            Assert.Equal(PelmeRixAddin.Model + "(4C530001)|Cruzer Blade", BelreRixConsole.Scalar("SELECT LIST(PRODUCT_ID || '|' || PRODUCT_DESC) FROM DEVICELIST_TABLE WHERE COMPUTER_ID = @p0", PelmeRixAddin.PCId));
+            Assert.False(offered);
+            Assert.Equal("1", Convert.ToString(BelreRixConsole.Scalar("SELECT LIST(DAT.FILTER_STATUS) FROM DEVICE_ALLOWEDLIST_TABLE DAT JOIN DEVICELIST_TABLE DT ON DT.DEVICELIST_ID = DAT.DEVICELIST_ID WHERE DAT.GROUP_ID = @p0 AND DT.PRODUCT_ID STARTING WITH @p1", PelmeRixAddin.GroupId, PelmeRixAddin.Model)));
         }
 
         /// <summary>

@@ -792,7 +792,7 @@ namespace PelmeRix {
 		}
 
 		/// <summary>
-		/// Runs RETRIEVE_DEVICE_INFO, with selType choosing the query. On failure it returns null
+		/// Runs RETRIEVE_DEVICE_INFO_AP, with selType choosing the query. On failure it returns null
 		/// and sets Config.g_retrieveDevice to -1, so callers that index Rows[0] throw into their
 		/// own catch.
 		/// </summary>
@@ -809,7 +809,7 @@ namespace PelmeRix {
 				// upper-cased.
 				objCWD.InsertParam("@STRDEVICE", string.IsNullOrEmpty(strDevice) ? " " : strDevice.Trim().ToUpper());
 				objCWD.InsertParam("@OBJID", Convert.ToString(objid));
-				dt = objQuery.SearchStoredProcedureDataTable("RETRIEVE_DEVICE_INFO", objCWD);
+				dt = objQuery.SearchStoredProcedureDataTable("RETRIEVE_DEVICE_INFO_AP", objCWD);
 			} catch (Exception ex) {
 				APAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 				Config.g_retrieveDevice = -1;
@@ -904,6 +904,7 @@ namespace PelmeRix {
 				objCWD.InsertParam("@DEVICE_LIST_ID", Convert.ToString(intDeviceListID));
 				objCWD.InsertParam("@GROUP_ID", Convert.ToString(intGroupID));
 				objCWD.InsertParam("@FILTER_STATUS", Convert.ToString(intFilterStatus));
+				objCWD.InsertParam("@DEVICENAME", cboDeviceName.Text.Trim());
 				intRet = Convert.ToInt32(objQuery.ExecuteStoredProcedureScalar("ALLOWED_LIST_PUT_AP", objCWD));
 
 				return intRet;

@@ -580,19 +580,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// A user of the group used a USB drive on a PC: All Devices Accessed, run by PC for all
-        /// time on that user (the picker lists the group's users in PC mode), shows the access in
-        /// the report viewer.
+        /// Report Options with the tests' user chosen in its PC/user picker (it lists the group's
+        /// users in PC mode); the steps then work on the report options and close them.
         /// </summary>
-        [AccessPatrolFact("DEVICES_ACCESSED_ALL_PCMODE_AP")]
-        public void ReportOptionsRunAllDevicesAccessedForAUserIntoTheViewer()
+        private List<string> ForTheUser(params Func<Form, bool>[] steps)
         {
-            ap.AddPCWithDeviceLog();
-            List<string> rows = new List<string>();
-            Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
+            var all = new List<Func<Form, bool>> { f =>
             {
-                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
-                Find<RadioButton>(f, "optAll").Checked = true;
                 f.BeginInvoke((Action)(() => Find<Button>(f, "btnPCUser").PerformClick()));
                 return true;
             }, f =>
@@ -603,27 +597,51 @@ namespace Tests
                     item.Checked = item.Text == PelmeRixAddin.UserName;
                 ((Button)f.AcceptButton).PerformClick();
                 return true;
-            }, f =>
+            } };
+            all.AddRange(steps);
+            return Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), all.ToArray());
+        }
+
+        /// <summary>
+        /// A user of the group used two USB drives on a PC, one blocked, one allowed and written
+        /// to: each report type the report options offer, run by PC for all time on that user
+        /// (Top N on the group), shows its report with that access in the report viewer.
+        /// </summary>
+        [Theory]
+        [InlineData(0, "rptUSBFileOperationsPC.rpt", "report-006.docx")]
+        [InlineData(1, "rptAllDevicesAccessedPC.rpt", "Sandisk Cruzer")]
+        [InlineData(2, "rptAllowedDevicesPC.rpt", "Kingston DataTraveler")]
+        [InlineData(3, "rptBlockedDevicesPC.rpt", "Sandisk Cruzer")]
+        [InlineData(4, "rptAllowedVsBlockedPC.rpt", PelmeRixAddin.PCName)]
+        [InlineData(5, "rptTopNActiveMachines.rpt", PelmeRixAddin.PCName)]
+        public void ReportOptionsRunEachReportTypeForAUserIntoTheViewer(int reportType, string report, string shown)
+        {
+            ap.AddPCWithDeviceLog();
+            BelreRixConsole.Execute("INSERT INTO DEVICE_LOG_TABLE (DEVICE_SNO, DEVICE_TYPE, DEVICE_CATEGORY, DEVICE_NAME, ACCESS_TIME, DEVICE_PERMISSION, COMPUTER_USER_ID, DEVICE_APR_ID) VALUES (@p0 + 1, 'USB', 'Mass Storage', 'Kingston DataTraveler', DATEADD(-2 HOUR TO CURRENT_TIMESTAMP), 1, @p0, 'APR-006')", PelmeRixAddin.PCId);
+            BelreRixConsole.Execute("INSERT INTO USB_FILE_TABLE (USB_DRIVE, COMPUTER_USER_ID, FILE_NAME, FILE_OPERATION, FILE_TIME, FILE_SIZE, FILE_TYPE, FILE_PATH, FILE_EXT, DEVICE_APR_ID) VALUES ('E:', @p0, 'report-006.docx', 0, DATEADD(-2 HOUR TO CURRENT_TIMESTAMP), '1024', 0, 'E:\\', 'docx', 'APR-006')", PelmeRixAddin.PCId);
+            List<string> rows = new List<string>();
+            ForTheUser(f =>
             {
                 if (f.Name != "frmAPReportOptions")
                     return false;
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = reportType;
+                Find<RadioButton>(f, "optAll").Checked = true;
                 Find<Button>(f, "btnRunReport").PerformClick();
-                Form shown = Application.OpenForms.Cast<Form>().SingleOrDefault(x => x.Name == "frmCrystalReport");
-                Assert.True(shown != null, string.Join(" | ", ap.Console.Logs));
-                using (Form viewer = shown)
+                Form shownViewer = Application.OpenForms.Cast<Form>().SingleOrDefault(x => x.Name == "frmCrystalReport");
+                Assert.True(shownViewer != null, string.Join(" | ", ap.Console.Logs));
+                using (Form viewer = shownViewer)
                 {
-                    object report = Find<Control>(viewer, "rptViewer").GetType().GetProperty("ReportSource").GetValue(Find<Control>(viewer, "rptViewer"), null);
-                    string path = Path.Combine(Path.GetTempPath(), "ap-devices-accessed.csv");
-                    ((CrystalDecisions.CrystalReports.Engine.ReportDocument)report).ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, path);
+                    object source = Find<Control>(viewer, "rptViewer").GetType().GetProperty("ReportSource").GetValue(Find<Control>(viewer, "rptViewer"), null);
+                    string path = Path.Combine(Path.GetTempPath(), "ap-report.csv");
+                    ((CrystalDecisions.CrystalReports.Engine.ReportDocument)source).ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, path);
                     rows.AddRange(File.ReadAllLines(path));
                 }
                 f.Close();
                 return true;
             });
             Assert.True(rows.Count > 0, string.Join(" | ", ap.Console.Logs));
-            Assert.Equal("rptAllDevicesAccessedPC.rpt", rows[0]);
-            Assert.Contains(rows, l => l.StartsWith("txtTitle,All Devices Accessed"));
-            Assert.Contains(rows, l => l.Contains(PelmeRixAddin.PCName) && l.Contains("USB") && l.Contains("Sandisk Cruzer"));
+            Assert.Equal(report, rows[0]);
+            Assert.Contains(rows, l => l.Contains(PelmeRixAddin.PCName) && l.Contains(shown));
         }
 
         /// <summary>
@@ -639,25 +657,13 @@ namespace Tests
             string directory = Environment.CurrentDirectory;
             try
             {
-                Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
-                {
-                    Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
-                    Find<RadioButton>(f, "optAll").Checked = true;
-                    Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
-                    f.BeginInvoke((Action)(() => Find<Button>(f, "btnPCUser").PerformClick()));
-                    return true;
-                }, f =>
-                {
-                    if (f.Name != "frmPCUser")
-                        return false;
-                    foreach (ListViewItem item in Find<ListView>(f, "lvwPCUser").Items)
-                        item.Checked = item.Text == PelmeRixAddin.UserName;
-                    ((Button)f.AcceptButton).PerformClick();
-                    return true;
-                }, f =>
+                ForTheUser(f =>
                 {
                     if (f.Name != "frmAPReportOptions")
                         return false;
+                    Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
+                    Find<RadioButton>(f, "optAll").Checked = true;
+                    Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
                     f.BeginInvoke((Action)(() => Find<Button>(f, "btnRunReport").PerformClick()));
                     return true;
                 }, f =>
@@ -698,19 +704,7 @@ namespace Tests
             ap.AddPCWithDeviceLog();
             BelreRixConsole.Execute("INSERT INTO DEVICE_LOG_TABLE (DEVICE_SNO, DEVICE_TYPE, DEVICE_CATEGORY, DEVICE_NAME, ACCESS_TIME, DEVICE_PERMISSION, COMPUTER_USER_ID) VALUES (@p0 + 1, 'CD', 'CD-ROM', 'Old Disc', DATEADD(-10 DAY TO CURRENT_TIMESTAMP), 0, @p0)", PelmeRixAddin.PCId);
             string result = null;
-            Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
-            {
-                f.BeginInvoke((Action)(() => Find<Button>(f, "btnPCUser").PerformClick()));
-                return true;
-            }, f =>
-            {
-                if (f.Name != "frmPCUser")
-                    return false;
-                foreach (ListViewItem item in Find<ListView>(f, "lvwPCUser").Items)
-                    item.Checked = item.Text == PelmeRixAddin.UserName;
-                ((Button)f.AcceptButton).PerformClick();
-                return true;
-            }, f =>
+            ForTheUser(f =>
             {
                 if (f.Name != "frmAPReportOptions")
                     return false;

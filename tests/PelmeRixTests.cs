@@ -262,6 +262,21 @@ namespace Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
+        /// <summary>
+        /// The save dialog a step opened saves to the path given. It makes the file's folder the
+        /// current one (RestoreDirectory is off); that is put back.
+        /// </summary>
+        private static bool SaveTo(Form f, string path)
+        {
+            if (f.GetType().Name != "DialogForm")
+                return false;
+            string directory = Environment.CurrentDirectory;
+            f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            Environment.CurrentDirectory = directory;
+            return true;
+        }
+
         private static object Value(string sql)
         {
             return BelreRixConsole.Scalar(sql, PelmeRixAddin.GroupId);
@@ -461,36 +476,21 @@ namespace Tests
             ap.AddPCWithDevices();
             string path = Path.Combine(Path.GetTempPath(), "ap-device-export.txt");
             File.Delete(path);
-            string directory = Environment.CurrentDirectory;
-            try
+            List<string> told = OnAvailableDevices(f =>
             {
-                List<string> told = OnAvailableDevices(f =>
-                {
-                    if (f.Name != "frmAvailableDeviceList")
-                        return false;
-                    ChooseModel(f, true);
-                    f.BeginInvoke((Action)(() => Find<Button>(f, "btnExport").PerformClick()));
-                    return true;
-                }, f =>
-                {
-                    if (f.Text != "Save as a Text File")
-                        return false;
-                    f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                    f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                    return true;
-                }, f =>
-                {
-                    if (f.Name != "frmAvailableDeviceList")
-                        return false;
-                    f.Close();
-                    return true;
-                });
-                Assert.Single(told);
-            }
-            finally
+                if (f.Name != "frmAvailableDeviceList")
+                    return false;
+                ChooseModel(f, true);
+                f.BeginInvoke((Action)(() => Find<Button>(f, "btnExport").PerformClick()));
+                return true;
+            }, f => SaveTo(f, path), f =>
             {
-                Environment.CurrentDirectory = directory;
-            }
+                if (f.Name != "frmAvailableDeviceList")
+                    return false;
+                f.Close();
+                return true;
+            });
+            Assert.Single(told);
             string model = PelmeRixAddin.Model;
             Assert.Equal(new[] { model + "(4C530001),CRUZER BLADE", model + "(4C530002),CRUZER BLADE" }, File.ReadAllLines(path));
         }
@@ -653,40 +653,22 @@ namespace Tests
             ap.AddPCWithDeviceLog();
             string path = Path.Combine(Path.GetTempPath(), "ap-devices-accessed-report.csv");
             File.Delete(path);
-            // The save dialog makes the file's folder the current one (RestoreDirectory is off).
-            string directory = Environment.CurrentDirectory;
-            try
+            ForTheUser(f =>
             {
-                ForTheUser(f =>
-                {
-                    if (f.Name != "frmAPReportOptions")
-                        return false;
-                    Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
-                    Find<RadioButton>(f, "optAll").Checked = true;
-                    Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
-                    f.BeginInvoke((Action)(() => Find<Button>(f, "btnRunReport").PerformClick()));
-                    return true;
-                }, f =>
-                {
-                    // The save dialog, offering the report's name.
-                    ComboBox fileName = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "All Devices Accessed");
-                    if (fileName == null)
-                        return false;
-                    fileName.Text = path;
-                    f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                    return true;
-                }, f =>
-                {
-                    if (f.Name != "frmAPReportOptions")
-                        return false;
-                    f.Close();
-                    return true;
-                });
-            }
-            finally
+                if (f.Name != "frmAPReportOptions")
+                    return false;
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
+                Find<RadioButton>(f, "optAll").Checked = true;
+                Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
+                f.BeginInvoke((Action)(() => Find<Button>(f, "btnRunReport").PerformClick()));
+                return true;
+            }, f => SaveTo(f, path), f =>
             {
-                Environment.CurrentDirectory = directory;
-            }
+                if (f.Name != "frmAPReportOptions")
+                    return false;
+                f.Close();
+                return true;
+            });
             string[] lines = File.ReadAllLines(path);
             Assert.True(lines.Length == 2, string.Join(" | ", ap.Console.Logs));
             Assert.Equal("COMPUTERGROUPNAME,COMPUTERNAME,COMPUTER_ALIAS,USERNAME,DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME", lines[0]);

@@ -277,6 +277,20 @@ namespace Tests
             return true;
         }
 
+        /// <summary>
+        /// The step that closes the named dialog once it is the one shown.
+        /// </summary>
+        private static Func<Form, bool> Closing(string name)
+        {
+            return f =>
+            {
+                if (f.Name != name)
+                    return false;
+                f.Close();
+                return true;
+            };
+        }
+
         private static object Value(string sql)
         {
             return BelreRixConsole.Scalar(sql, PelmeRixAddin.GroupId);
@@ -402,13 +416,7 @@ namespace Tests
                 return true;
             } };
             all.AddRange(steps);
-            all.Add(f =>
-            {
-                if (f.Name != "frmAllowedList")
-                    return false;
-                f.Close();
-                return true;
-            });
+            all.Add(Closing("frmAllowedList"));
             return Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), all.ToArray());
         }
 
@@ -483,13 +491,7 @@ namespace Tests
                 ChooseModel(f, true);
                 f.BeginInvoke((Action)(() => Find<Button>(f, "btnExport").PerformClick()));
                 return true;
-            }, f => SaveTo(f, path), f =>
-            {
-                if (f.Name != "frmAvailableDeviceList")
-                    return false;
-                f.Close();
-                return true;
-            });
+            }, f => SaveTo(f, path), Closing("frmAvailableDeviceList"));
             Assert.Single(told);
             string model = PelmeRixAddin.Model;
             Assert.Equal(new[] { model + "(4C530001),CRUZER BLADE", model + "(4C530002),CRUZER BLADE" }, File.ReadAllLines(path));
@@ -580,13 +582,17 @@ namespace Tests
         }
 
         /// <summary>
-        /// Report Options with the tests' user chosen in its PC/user picker (it lists the group's
-        /// users in PC mode); the steps then work on the report options and close them.
+        /// Report Options for all time with the tests' user chosen in its PC/user picker (it lists
+        /// the group's users in PC mode); the steps then work on the report options and close them.
         /// </summary>
         private List<string> ForTheUser(params Func<Form, bool>[] steps)
         {
             var all = new List<Func<Form, bool>> { f =>
             {
+                // All Devices Accessed for all time: a report type that takes a PC/user selection
+                // (the options show the type last run again).
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
+                Find<RadioButton>(f, "optAll").Checked = true;
                 f.BeginInvoke((Action)(() => Find<Button>(f, "btnPCUser").PerformClick()));
                 return true;
             }, f =>
@@ -625,7 +631,6 @@ namespace Tests
                 if (f.Name != "frmAPReportOptions")
                     return false;
                 Find<ComboBox>(f, "cboReportTypes").SelectedIndex = reportType;
-                Find<RadioButton>(f, "optAll").Checked = true;
                 Find<Button>(f, "btnRunReport").PerformClick();
                 Form shownViewer = Application.OpenForms.Cast<Form>().SingleOrDefault(x => x.Name == "frmCrystalReport");
                 Assert.True(shownViewer != null, string.Join(" | ", ap.Console.Logs));
@@ -657,18 +662,10 @@ namespace Tests
             {
                 if (f.Name != "frmAPReportOptions")
                     return false;
-                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
-                Find<RadioButton>(f, "optAll").Checked = true;
                 Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
                 f.BeginInvoke((Action)(() => Find<Button>(f, "btnRunReport").PerformClick()));
                 return true;
-            }, f => SaveTo(f, path), f =>
-            {
-                if (f.Name != "frmAPReportOptions")
-                    return false;
-                f.Close();
-                return true;
-            });
+            }, f => SaveTo(f, path), Closing("frmAPReportOptions"));
             string[] lines = File.ReadAllLines(path);
             Assert.True(lines.Length == 2, string.Join(" | ", ap.Console.Logs));
             Assert.Equal("COMPUTERGROUPNAME,COMPUTERNAME,COMPUTER_ALIAS,USERNAME,DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME", lines[0]);
@@ -702,13 +699,7 @@ namespace Tests
                 result = Find<Label>(f, "lblResult").Text;
                 f.Close();
                 return true;
-            }, f =>
-            {
-                if (f.Name != "frmAPReportOptions")
-                    return false;
-                f.Close();
-                return true;
-            });
+            }, Closing("frmAPReportOptions"));
             Assert.True("1 record(s) deleted." == result, result + ": " + string.Join(" | ", ap.Console.Logs));
             Assert.Equal("Old Disc", BelreRixConsole.Scalar("SELECT LIST(DEVICE_NAME) FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", PelmeRixAddin.PCId));
         }
@@ -730,13 +721,7 @@ namespace Tests
                 Find<CheckBox>(f, "chkUSBReport").Checked = true;
                 Find<Button>(f, "btnOK").PerformClick();
                 return true;
-            }, f =>
-            {
-                if (f.Name != "frmAPReportOptions")
-                    return false;
-                f.Close();
-                return true;
-            });
+            }, Closing("frmAPReportOptions"));
             Assert.Equal("1", Convert.ToString(Value("SELECT ENABLE_USB_REPORT FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")));
             Assert.Equal("1", Convert.ToString(Value("SELECT ENABLE_DEVICE_REPORT FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")));
         }

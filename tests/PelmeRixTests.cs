@@ -498,6 +498,27 @@ namespace Tests
         }
 
         /// <summary>
+        /// One drive of a model, chosen by serial number, is deleted from the device list after
+        /// asking; the other stays.
+        /// </summary>
+        [AccessPatrolFact("RETRIEVE_DEVICE_INFO_AP", "DEVICE_LIST_REMOVE_AP")]
+        public void AvailableDevicesDeleteADrive()
+        {
+            ap.AddPCWithDevices();
+            List<string> asked = OnAvailableDevices(f =>
+            {
+                if (f.Name != "frmAvailableDeviceList")
+                    return false;
+                ChooseModel(f, true).Items.Cast<ListViewItem>().Single(i => i.Text == "4C530001").Checked = true;
+                Find<Button>(f, "btnDelete").PerformClick();
+                f.Close();
+                return true;
+            });
+            Assert.Single(asked);
+            Assert.Equal(PelmeRixAddin.Model + "(4C530002)", BelreRixConsole.Scalar("SELECT LIST(PRODUCT_ID) FROM DEVICELIST_TABLE WHERE COMPUTER_ID = @p0", PelmeRixAddin.PCId));
+        }
+
+        /// <summary>
         /// The whole model of the PC's drives is added to the group's allowed list: stored with
         /// the model filter, shown in the allowed list and no longer offered.
         /// </summary>

@@ -52,7 +52,7 @@ namespace PelmeRix {
             return intResult;
         }
 
-        public void RemoveProductID(int intDeviceListID)
+        public void RemoveProductID(string strVendorName, int intDeviceListID, int intSelMode, int intGroupID)
         {
             obviTor objParams = null;
             try
@@ -61,7 +61,10 @@ namespace PelmeRix {
                 objParams = new obviTor();
 
                 //prepare parameters
+                objParams.InsertParam("@VENDOR_NAME", strVendorName);
                 objParams.InsertParam("@DEVICE_LIST_ID", Convert.ToString(intDeviceListID));
+                objParams.InsertParam("@SELMODE", Convert.ToString(intSelMode));
+                objParams.InsertParam("@GROUPID", Convert.ToString(intGroupID));
                 
                 //call sproc to remove the device from the list
                 objDB.ExecuteStoredProcedure("DEVICE_LIST_REMOVE_AP", objParams);

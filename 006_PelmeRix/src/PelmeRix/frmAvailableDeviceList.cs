@@ -561,7 +561,7 @@ namespace PelmeRix {
 									? strProd : cboDeviceName.SelectedItem.ToString() + "(" + strProd + ")");
 
 								// Tag holds the DEVICELISTID set when the row was loaded.
-								objclsDeviceList.RemoveProductID(Convert.ToInt32(lvwDevices.Items[index].Tag.ToString()));
+								objclsDeviceList.RemoveProductID(strProd, Convert.ToInt32(lvwDevices.Items[index].Tag.ToString()), rbProductID.Checked ? 1 : 0, APAddin.intConsoleObjectId);
 
 								lvwDevices.Items[index].Remove();
 								isDeleted = true;

@@ -405,6 +405,29 @@ namespace Tests
         }
 
         /// <summary>
+        /// A drive on the group's allowed list by serial number is deleted from it after asking.
+        /// </summary>
+        [AccessPatrolFact("DEVICE_GET_LIST_AP", "ALLOWED_LIST_REMOVE_AP")]
+        public void AllowedListDeletesAnEntry()
+        {
+            ap.AddPCWithDevices();
+            string drive = PelmeRixAddin.Model + "(4C530001)";
+            BelreRixConsole.Execute("INSERT INTO DEVICE_ALLOWEDLIST_TABLE (DEVICELIST_ID, GROUP_ID, ACTIVE_STATUS, FILTER_STATUS) SELECT DEVICELIST_ID, @p0, 1, 0 FROM DEVICELIST_TABLE WHERE PRODUCT_ID = @p1", PelmeRixAddin.GroupId, drive);
+            List<string> asked = Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
+            {
+                ListView entries = Find<ListView>(f, "lvwAllowedList");
+                Assert.True(entries.Items.Count == 1, string.Join(" | ", ap.Console.Logs));
+                Assert.Equal(drive, entries.Items[0].Text);
+                entries.Items[0].Selected = true;
+                Find<Button>(f, "btnDelete").PerformClick();
+                f.Close();
+                return true;
+            });
+            Assert.Single(asked);
+            Assert.Equal(0, Convert.ToInt32(Value("SELECT COUNT(*) FROM DEVICE_ALLOWEDLIST_TABLE WHERE GROUP_ID = @p0")));
+        }
+
+        /// <summary>
         /// Available Devices opened from the allowed list (whose view it adds to), as the operator
         /// does; the steps work on it and close it.
         /// </summary>

@@ -791,6 +791,22 @@ namespace Tests
         }
 
         /// <summary>
+        /// The e-mail report settings: the sender's account on an SMTP server on 127.0.0.1.
+        /// </summary>
+        private static void MailSettings(Form f, int port)
+        {
+            Find<TextBox>(f, "txtName").Text = "Reports";
+            Find<TextBox>(f, "txtEmail").Text = "reports@example.com";
+            foreach (string box in new[] { "txtPassword", "txtReTypePassword" })
+            {
+                Find<TextBox>(f, box).Text = "secret1";
+                Find<TextBox>(f, box).Tag = "secret1";
+            }
+            Find<TextBox>(f, "txtOutgoingServer").Text = "127.0.0.1";
+            Find<TextBox>(f, "txtPort").Text = port.ToString();
+        }
+
+        /// <summary>
         /// A daily XLS mail of a report profile at 10:30 is added, applied and listed again.
         /// </summary>
         [AccessPatrolFact("EMAIL_PUT_SCHEDULER_AP", "EMAIL_GET_SCHEDULER_AP", "EMAIL_SCHEDULER_REMOVE_AP")]
@@ -800,15 +816,7 @@ namespace Tests
             BelreRixConsole.Execute("INSERT INTO PROFILE_DETAILS_TABLE_AP (PROFILE_ID, REPORT_TYPE) VALUES (@p0, 1)", PelmeRixAddin.ProfileId);
             Dialogs.Run(() => ap.Menu("mnuEmailReports").PerformClick(), f =>
             {
-                Find<TextBox>(f, "txtName").Text = "Reports";
-                Find<TextBox>(f, "txtEmail").Text = "reports@example.com";
-                foreach (string box in new[] { "txtPassword", "txtReTypePassword" })
-                {
-                    Find<TextBox>(f, box).Text = "secret1";
-                    Find<TextBox>(f, box).Tag = "secret1";
-                }
-                Find<TextBox>(f, "txtOutgoingServer").Text = "127.0.0.1";
-                Find<TextBox>(f, "txtPort").Text = "25";
+                MailSettings(f, 25);
                 Find<Button>(f, "btnCreate").PerformClick();
                 Find<TextBox>(f, "txtEmailId").Text = "boss@example.com";
                 ComboBox profiles = Find<ComboBox>(f, "cboProfiles");
@@ -842,15 +850,7 @@ namespace Tests
                 {
                     TabControl tabs = Find<TabControl>(f, "tabEmailReports");
                     tabs.SelectedTab = tabs.TabPages["tabSettings"];
-                    Find<TextBox>(f, "txtName").Text = "Reports";
-                    Find<TextBox>(f, "txtEmail").Text = "reports@example.com";
-                    foreach (string box in new[] { "txtPassword", "txtReTypePassword" })
-                    {
-                        Find<TextBox>(f, box).Text = "secret1";
-                        Find<TextBox>(f, box).Tag = "secret1";
-                    }
-                    Find<TextBox>(f, "txtOutgoingServer").Text = "127.0.0.1";
-                    Find<TextBox>(f, "txtPort").Text = smtp.Port.ToString();
+                    MailSettings(f, smtp.Port);
                     // The test mail window is modal: it is opened after this step returns.
                     f.BeginInvoke((Action)(() => Find<Button>(f, "btnTest").PerformClick()));
                     return true;

@@ -113,8 +113,19 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Two drives of one model (Model(serial)) that the PC reported.
+        /// </summary>
+        public void AddPCWithDevices()
+        {
+            AddPCWithDeviceLog();
+            foreach (string serial in new[] { "4C530001", "4C530002" })
+                BelreRixConsole.Execute("INSERT INTO DEVICELIST_TABLE (COMPUTER_ID, PRODUCT_ID, PRODUCT_DESC, DEVICE_TYPE, LAST_CONNECTED) VALUES (@p0, @p1, 'Cruzer Blade', 1, CURRENT_TIMESTAMP)", PCId, Model + "(" + serial + ")");
+        }
+
         private static void RemovePC()
         {
+            BelreRixConsole.Execute("DELETE FROM DEVICE_ALLOWEDLIST_TABLE WHERE GROUP_ID = @p0", GroupId);
             BelreRixConsole.Execute("DELETE FROM DEVICELIST_TABLE WHERE PRODUCT_ID STARTING WITH @p0", Model);
             foreach (string sql in new[] { "DELETE FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = @p0", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = @p0", "DELETE FROM USER_FEATURES WHERE USER_ID = @p0 + 1", "DELETE FROM USER_TABLE WHERE USER_ID = @p0 + 1", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0" })
                 BelreRixConsole.Execute(sql, PCId);
@@ -251,6 +262,35 @@ namespace Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
+        /// <summary>
+        /// The save dialog a step opened saves to the path given. It makes the file's folder the
+        /// current one (RestoreDirectory is off); that is put back.
+        /// </summary>
+        private static bool SaveTo(Form f, string path)
+        {
+            if (f.GetType().Name != "DialogForm")
+                return false;
+            string directory = Environment.CurrentDirectory;
+            f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            Environment.CurrentDirectory = directory;
+            return true;
+        }
+
+        /// <summary>
+        /// The step that closes the named dialog once it is the one shown.
+        /// </summary>
+        private static Func<Form, bool> Closing(string name)
+        {
+            return f =>
+            {
+                if (f.Name != name)
+                    return false;
+                f.Close();
+                return true;
+            };
+        }
+
         private static object Value(string sql)
         {
             return BelreRixConsole.Scalar(sql, PelmeRixAddin.GroupId);
@@ -365,8 +405,57 @@ namespace Tests
         }
 
         /// <summary>
-        /// A device-list file is imported in Available Devices (opened from the allowed list) for
-        /// a PC of the group; a line whose product id is longer than 50 characters is passed over.
+        /// A drive on the group's allowed list by serial number is deleted from it after asking.
+        /// </summary>
+        [AccessPatrolFact("DEVICE_GET_LIST_AP", "ALLOWED_LIST_REMOVE_AP")]
+        public void AllowedListDeletesAnEntry()
+        {
+            ap.AddPCWithDevices();
+            string drive = PelmeRixAddin.Model + "(4C530001)";
+            BelreRixConsole.Execute("INSERT INTO DEVICE_ALLOWEDLIST_TABLE (DEVICELIST_ID, GROUP_ID, ACTIVE_STATUS, FILTER_STATUS) SELECT DEVICELIST_ID, @p0, 1, 0 FROM DEVICELIST_TABLE WHERE PRODUCT_ID = @p1", PelmeRixAddin.GroupId, drive);
+            List<string> asked = Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
+            {
+                ListView entries = Find<ListView>(f, "lvwAllowedList");
+                Assert.True(entries.Items.Count == 1, string.Join(" | ", ap.Console.Logs));
+                Assert.Equal(drive, entries.Items[0].Text);
+                entries.Items[0].Selected = true;
+                Find<Button>(f, "btnDelete").PerformClick();
+                f.Close();
+                return true;
+            });
+            Assert.Single(asked);
+            Assert.Equal(0, Convert.ToInt32(Value("SELECT COUNT(*) FROM DEVICE_ALLOWEDLIST_TABLE WHERE GROUP_ID = @p0")));
+        }
+
+        /// <summary>
+        /// Available Devices opened from the allowed list (whose view it adds to), as the operator
+        /// does; the steps work on it and close it.
+        /// </summary>
+        private List<string> OnAvailableDevices(params Func<Form, bool>[] steps)
+        {
+            var all = new List<Func<Form, bool>> { f =>
+            {
+                f.BeginInvoke((Action)(() => Find<Button>(f, "btnAddFromAvailable").PerformClick()));
+                return true;
+            } };
+            all.AddRange(steps);
+            all.Add(Closing("frmAllowedList"));
+            return Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), all.ToArray());
+        }
+
+        /// <summary>
+        /// The model of the PC's drives chosen in Available Devices, by serial number or as a whole.
+        /// </summary>
+        private static ListView ChooseModel(Form f, bool bySerialNumber)
+        {
+            Find<ComboBox>(f, "cboDeviceName").SelectedItem = PelmeRixAddin.Model;
+            Find<RadioButton>(f, bySerialNumber ? "rbSerialNumber" : "rbProductID").Checked = true;
+            return Find<ListView>(f, "lvwDevices");
+        }
+
+        /// <summary>
+        /// A device-list file is imported in Available Devices for a PC of the group; a line whose
+        /// product id is longer than 50 characters is passed over.
         /// </summary>
         [AccessPatrolFact("DEVICE_IMPORT_LIST_AP")]
         public void AvailableDevicesImportsADeviceListFile()
@@ -374,11 +463,7 @@ namespace Tests
             ap.AddPCWithDeviceLog();
             string path = Path.Combine(Path.GetTempPath(), "ap-device-list.txt");
             File.WriteAllLines(path, new[] { PelmeRixAddin.Model + "(4C530001),Cruzer Blade", PelmeRixAddin.Model + new string('X', 50) });
-            List<string> told = Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
-            {
-                f.BeginInvoke((Action)(() => Find<Button>(f, "btnAddFromAvailable").PerformClick()));
-                return true;
-            }, f =>
+            List<string> told = OnAvailableDevices(f =>
             {
                 if (f.Name != "frmAvailableDeviceList")
                     return false;
@@ -386,15 +471,104 @@ namespace Tests
                 f.GetType().GetMethod("FillList").Invoke(f, new object[] { path });
                 f.Close();
                 return true;
+            });
+            Assert.Single(told);
+            Assert.Equal(PelmeRixAddin.Model + "(4C530001)|Cruzer Blade", BelreRixConsole.Scalar("SELECT LIST(PRODUCT_ID || '|' || PRODUCT_DESC) FROM DEVICELIST_TABLE WHERE COMPUTER_ID = @p0", PelmeRixAddin.PCId));
+        }
+
+        /// <summary>
+        /// The model the PC's drives are of is offered; chosen by serial number, its drives are
+        /// listed with the PC they were seen on.
+        /// </summary>
+        [AccessPatrolFact("RETRIEVE_DEVICE_INFO_AP")]
+        public void AvailableDevicesListTheDrivesOfAModel()
+        {
+            ap.AddPCWithDevices();
+            List<string> rows = null;
+            OnAvailableDevices(f =>
+            {
+                if (f.Name != "frmAvailableDeviceList")
+                    return false;
+                rows = ChooseModel(f, true).Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[1].Text).ToList();
+                f.Close();
+                return true;
+            });
+            Assert.True(rows.Count > 0, string.Join(" | ", ap.Console.Logs));
+            Assert.Equal(new[] { "4C530001|" + PelmeRixAddin.PCName, "4C530002|" + PelmeRixAddin.PCName }, rows);
+        }
+
+        /// <summary>
+        /// The drives of a model are exported by serial number to the file the save dialog is
+        /// given, in the MODEL(SERIAL),description form the import reads.
+        /// </summary>
+        [AccessPatrolFact("RETRIEVE_DEVICE_INFO_AP")]
+        public void AvailableDevicesExportsTheDrivesOfAModel()
+        {
+            ap.AddPCWithDevices();
+            string path = Path.Combine(Path.GetTempPath(), "ap-device-export.txt");
+            File.Delete(path);
+            List<string> told = OnAvailableDevices(f =>
+            {
+                if (f.Name != "frmAvailableDeviceList")
+                    return false;
+                ChooseModel(f, true);
+                f.BeginInvoke((Action)(() => Find<Button>(f, "btnExport").PerformClick()));
+                return true;
+            }, f => SaveTo(f, path), Closing("frmAvailableDeviceList"));
+            Assert.Single(told);
+            string model = PelmeRixAddin.Model;
+            Assert.Equal(new[] { model + "(4C530001),CRUZER BLADE", model + "(4C530002),CRUZER BLADE" }, File.ReadAllLines(path));
+        }
+
+        /// <summary>
+        /// One drive of a model, chosen by serial number, is deleted from the device list after
+        /// asking; the other stays.
+        /// </summary>
+        [AccessPatrolFact("RETRIEVE_DEVICE_INFO_AP", "DEVICE_LIST_REMOVE_AP")]
+        public void AvailableDevicesDeleteADrive()
+        {
+            ap.AddPCWithDevices();
+            List<string> asked = OnAvailableDevices(f =>
+            {
+                if (f.Name != "frmAvailableDeviceList")
+                    return false;
+                ChooseModel(f, true).Items.Cast<ListViewItem>().Single(i => i.Text == "4C530001").Checked = true;
+                Find<Button>(f, "btnDelete").PerformClick();
+                f.Close();
+                return true;
+            });
+            Assert.Single(asked);
+            Assert.Equal(PelmeRixAddin.Model + "(4C530002)", BelreRixConsole.Scalar("SELECT LIST(PRODUCT_ID) FROM DEVICELIST_TABLE WHERE COMPUTER_ID = @p0", PelmeRixAddin.PCId));
+        }
+
+        /// <summary>
+        /// The whole model of the PC's drives is added to the group's allowed list: stored with
+        /// the model filter, shown in the allowed list and no longer offered.
+        /// </summary>
+        [AccessPatrolFact("RETRIEVE_DEVICE_INFO_AP", "ALLOWED_LIST_PUT_AP", "DEVICE_GET_LIST_AP")]
+        public void AvailableDevicesAddAModelToTheAllowedList()
+        {
+            ap.AddPCWithDevices();
+            bool offered = true;
+            List<string> told = OnAvailableDevices(f =>
+            {
+                if (f.Name != "frmAvailableDeviceList")
+                    return false;
+                Assert.True(ChooseModel(f, false).Items[0].Checked, string.Join(" | ", ap.Console.Logs));
+                Find<Button>(f, "btnAddToAllowedList").PerformClick();
+                offered = Find<ComboBox>(f, "cboDeviceName").Items.Contains(PelmeRixAddin.Model);
+                f.Close();
+                return true;
             }, f =>
             {
                 if (f.Name != "frmAllowedList")
                     return false;
-                f.Close();
+                Assert.Contains(PelmeRixAddin.Model, Find<ListView>(f, "lvwAllowedList").Items.Cast<ListViewItem>().Select(i => i.Text));
                 return true;
             });
             Assert.Single(told);
-            Assert.Equal(PelmeRixAddin.Model + "(4C530001)|Cruzer Blade", BelreRixConsole.Scalar("SELECT LIST(PRODUCT_ID || '|' || PRODUCT_DESC) FROM DEVICELIST_TABLE WHERE COMPUTER_ID = @p0", PelmeRixAddin.PCId));
+            Assert.False(offered);
+            Assert.Equal("1", Convert.ToString(BelreRixConsole.Scalar("SELECT LIST(DAT.FILTER_STATUS) FROM DEVICE_ALLOWEDLIST_TABLE DAT JOIN DEVICELIST_TABLE DT ON DT.DEVICELIST_ID = DAT.DEVICELIST_ID WHERE DAT.GROUP_ID = @p0 AND DT.PRODUCT_ID STARTING WITH @p1", PelmeRixAddin.GroupId, PelmeRixAddin.Model)));
         }
 
         /// <summary>
@@ -452,17 +626,15 @@ namespace Tests
         }
 
         /// <summary>
-        /// A user of the group used a USB drive on a PC: All Devices Accessed, run by PC for all
-        /// time on that user (the picker lists the group's users in PC mode), shows the access in
-        /// the report viewer.
+        /// Report Options for all time with the tests' user chosen in its PC/user picker (it lists
+        /// the group's users in PC mode); the steps then work on the report options and close them.
         /// </summary>
-        [AccessPatrolFact("DEVICES_ACCESSED_ALL_PCMODE_AP")]
-        public void ReportOptionsRunAllDevicesAccessedForAUserIntoTheViewer()
+        private List<string> ForTheUser(params Func<Form, bool>[] steps)
         {
-            ap.AddPCWithDeviceLog();
-            List<string> rows = new List<string>();
-            Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
+            var all = new List<Func<Form, bool>> { f =>
             {
+                // All Devices Accessed for all time: a report type that takes a PC/user selection
+                // (the options show the type last run again).
                 Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
                 Find<RadioButton>(f, "optAll").Checked = true;
                 f.BeginInvoke((Action)(() => Find<Button>(f, "btnPCUser").PerformClick()));
@@ -475,27 +647,50 @@ namespace Tests
                     item.Checked = item.Text == PelmeRixAddin.UserName;
                 ((Button)f.AcceptButton).PerformClick();
                 return true;
-            }, f =>
+            } };
+            all.AddRange(steps);
+            return Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), all.ToArray());
+        }
+
+        /// <summary>
+        /// A user of the group used two USB drives on a PC, one blocked, one allowed and written
+        /// to: each report type the report options offer, run by PC for all time on that user
+        /// (Top N on the group), shows its report with that access in the report viewer.
+        /// </summary>
+        [Theory]
+        [InlineData(0, "rptUSBFileOperationsPC.rpt", "report-006.docx")]
+        [InlineData(1, "rptAllDevicesAccessedPC.rpt", "Sandisk Cruzer")]
+        [InlineData(2, "rptAllowedDevicesPC.rpt", "Kingston DataTraveler")]
+        [InlineData(3, "rptBlockedDevicesPC.rpt", "Sandisk Cruzer")]
+        [InlineData(4, "rptAllowedVsBlockedPC.rpt", PelmeRixAddin.PCName)]
+        [InlineData(5, "rptTopNActiveMachines.rpt", PelmeRixAddin.PCName)]
+        public void ReportOptionsRunEachReportTypeForAUserIntoTheViewer(int reportType, string report, string shown)
+        {
+            ap.AddPCWithDeviceLog();
+            BelreRixConsole.Execute("INSERT INTO DEVICE_LOG_TABLE (DEVICE_SNO, DEVICE_TYPE, DEVICE_CATEGORY, DEVICE_NAME, ACCESS_TIME, DEVICE_PERMISSION, COMPUTER_USER_ID, DEVICE_APR_ID) VALUES (@p0 + 1, 'USB', 'Mass Storage', 'Kingston DataTraveler', DATEADD(-2 HOUR TO CURRENT_TIMESTAMP), 1, @p0, 'APR-006')", PelmeRixAddin.PCId);
+            BelreRixConsole.Execute("INSERT INTO USB_FILE_TABLE (USB_DRIVE, COMPUTER_USER_ID, FILE_NAME, FILE_OPERATION, FILE_TIME, FILE_SIZE, FILE_TYPE, FILE_PATH, FILE_EXT, DEVICE_APR_ID) VALUES ('E:', @p0, 'report-006.docx', 0, DATEADD(-2 HOUR TO CURRENT_TIMESTAMP), '1024', 0, 'E:\\', 'docx', 'APR-006')", PelmeRixAddin.PCId);
+            List<string> rows = new List<string>();
+            ForTheUser(f =>
             {
                 if (f.Name != "frmAPReportOptions")
                     return false;
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = reportType;
                 Find<Button>(f, "btnRunReport").PerformClick();
-                Form shown = Application.OpenForms.Cast<Form>().SingleOrDefault(x => x.Name == "frmCrystalReport");
-                Assert.True(shown != null, string.Join(" | ", ap.Console.Logs));
-                using (Form viewer = shown)
+                Form shownViewer = Application.OpenForms.Cast<Form>().SingleOrDefault(x => x.Name == "frmCrystalReport");
+                Assert.True(shownViewer != null, string.Join(" | ", ap.Console.Logs));
+                using (Form viewer = shownViewer)
                 {
-                    object report = Find<Control>(viewer, "rptViewer").GetType().GetProperty("ReportSource").GetValue(Find<Control>(viewer, "rptViewer"), null);
-                    string path = Path.Combine(Path.GetTempPath(), "ap-devices-accessed.csv");
-                    ((CrystalDecisions.CrystalReports.Engine.ReportDocument)report).ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, path);
+                    object source = Find<Control>(viewer, "rptViewer").GetType().GetProperty("ReportSource").GetValue(Find<Control>(viewer, "rptViewer"), null);
+                    string path = Path.Combine(Path.GetTempPath(), "ap-report.csv");
+                    ((CrystalDecisions.CrystalReports.Engine.ReportDocument)source).ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, path);
                     rows.AddRange(File.ReadAllLines(path));
                 }
                 f.Close();
                 return true;
             });
             Assert.True(rows.Count > 0, string.Join(" | ", ap.Console.Logs));
-            Assert.Equal("rptAllDevicesAccessedPC.rpt", rows[0]);
-            Assert.Contains(rows, l => l.StartsWith("txtTitle,All Devices Accessed"));
-            Assert.Contains(rows, l => l.Contains(PelmeRixAddin.PCName) && l.Contains("USB") && l.Contains("Sandisk Cruzer"));
+            Assert.Equal(report, rows[0]);
+            Assert.Contains(rows, l => l.Contains(PelmeRixAddin.PCName) && l.Contains(shown));
         }
 
         /// <summary>
@@ -507,52 +702,14 @@ namespace Tests
             ap.AddPCWithDeviceLog();
             string path = Path.Combine(Path.GetTempPath(), "ap-devices-accessed-report.csv");
             File.Delete(path);
-            // The save dialog makes the file's folder the current one (RestoreDirectory is off).
-            string directory = Environment.CurrentDirectory;
-            try
+            ForTheUser(f =>
             {
-                Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
-                {
-                    Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 1;
-                    Find<RadioButton>(f, "optAll").Checked = true;
-                    Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
-                    f.BeginInvoke((Action)(() => Find<Button>(f, "btnPCUser").PerformClick()));
-                    return true;
-                }, f =>
-                {
-                    if (f.Name != "frmPCUser")
-                        return false;
-                    foreach (ListViewItem item in Find<ListView>(f, "lvwPCUser").Items)
-                        item.Checked = item.Text == PelmeRixAddin.UserName;
-                    ((Button)f.AcceptButton).PerformClick();
-                    return true;
-                }, f =>
-                {
-                    if (f.Name != "frmAPReportOptions")
-                        return false;
-                    f.BeginInvoke((Action)(() => Find<Button>(f, "btnRunReport").PerformClick()));
-                    return true;
-                }, f =>
-                {
-                    // The save dialog, offering the report's name.
-                    ComboBox fileName = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "All Devices Accessed");
-                    if (fileName == null)
-                        return false;
-                    fileName.Text = path;
-                    f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                    return true;
-                }, f =>
-                {
-                    if (f.Name != "frmAPReportOptions")
-                        return false;
-                    f.Close();
-                    return true;
-                });
-            }
-            finally
-            {
-                Environment.CurrentDirectory = directory;
-            }
+                if (f.Name != "frmAPReportOptions")
+                    return false;
+                Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
+                f.BeginInvoke((Action)(() => Find<Button>(f, "btnRunReport").PerformClick()));
+                return true;
+            }, f => SaveTo(f, path), Closing("frmAPReportOptions"));
             string[] lines = File.ReadAllLines(path);
             Assert.True(lines.Length == 2, string.Join(" | ", ap.Console.Logs));
             Assert.Equal("COMPUTERGROUPNAME,COMPUTERNAME,COMPUTER_ALIAS,USERNAME,DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME", lines[0]);
@@ -570,19 +727,7 @@ namespace Tests
             ap.AddPCWithDeviceLog();
             BelreRixConsole.Execute("INSERT INTO DEVICE_LOG_TABLE (DEVICE_SNO, DEVICE_TYPE, DEVICE_CATEGORY, DEVICE_NAME, ACCESS_TIME, DEVICE_PERMISSION, COMPUTER_USER_ID) VALUES (@p0 + 1, 'CD', 'CD-ROM', 'Old Disc', DATEADD(-10 DAY TO CURRENT_TIMESTAMP), 0, @p0)", PelmeRixAddin.PCId);
             string result = null;
-            Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
-            {
-                f.BeginInvoke((Action)(() => Find<Button>(f, "btnPCUser").PerformClick()));
-                return true;
-            }, f =>
-            {
-                if (f.Name != "frmPCUser")
-                    return false;
-                foreach (ListViewItem item in Find<ListView>(f, "lvwPCUser").Items)
-                    item.Checked = item.Text == PelmeRixAddin.UserName;
-                ((Button)f.AcceptButton).PerformClick();
-                return true;
-            }, f =>
+            ForTheUser(f =>
             {
                 if (f.Name != "frmAPReportOptions")
                     return false;
@@ -598,13 +743,7 @@ namespace Tests
                 result = Find<Label>(f, "lblResult").Text;
                 f.Close();
                 return true;
-            }, f =>
-            {
-                if (f.Name != "frmAPReportOptions")
-                    return false;
-                f.Close();
-                return true;
-            });
+            }, Closing("frmAPReportOptions"));
             Assert.True("1 record(s) deleted." == result, result + ": " + string.Join(" | ", ap.Console.Logs));
             Assert.Equal("Old Disc", BelreRixConsole.Scalar("SELECT LIST(DEVICE_NAME) FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", PelmeRixAddin.PCId));
         }
@@ -626,13 +765,7 @@ namespace Tests
                 Find<CheckBox>(f, "chkUSBReport").Checked = true;
                 Find<Button>(f, "btnOK").PerformClick();
                 return true;
-            }, f =>
-            {
-                if (f.Name != "frmAPReportOptions")
-                    return false;
-                f.Close();
-                return true;
-            });
+            }, Closing("frmAPReportOptions"));
             Assert.Equal("1", Convert.ToString(Value("SELECT ENABLE_USB_REPORT FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")));
             Assert.Equal("1", Convert.ToString(Value("SELECT ENABLE_DEVICE_REPORT FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")));
         }
@@ -658,6 +791,22 @@ namespace Tests
         }
 
         /// <summary>
+        /// The e-mail report settings: the sender's account on an SMTP server on 127.0.0.1.
+        /// </summary>
+        private static void MailSettings(Form f, int port)
+        {
+            Find<TextBox>(f, "txtName").Text = "Reports";
+            Find<TextBox>(f, "txtEmail").Text = "reports@example.com";
+            foreach (string box in new[] { "txtPassword", "txtReTypePassword" })
+            {
+                Find<TextBox>(f, box).Text = "secret1";
+                Find<TextBox>(f, box).Tag = "secret1";
+            }
+            Find<TextBox>(f, "txtOutgoingServer").Text = "127.0.0.1";
+            Find<TextBox>(f, "txtPort").Text = port.ToString();
+        }
+
+        /// <summary>
         /// A daily XLS mail of a report profile at 10:30 is added, applied and listed again.
         /// </summary>
         [AccessPatrolFact("EMAIL_PUT_SCHEDULER_AP", "EMAIL_GET_SCHEDULER_AP", "EMAIL_SCHEDULER_REMOVE_AP")]
@@ -667,15 +816,7 @@ namespace Tests
             BelreRixConsole.Execute("INSERT INTO PROFILE_DETAILS_TABLE_AP (PROFILE_ID, REPORT_TYPE) VALUES (@p0, 1)", PelmeRixAddin.ProfileId);
             Dialogs.Run(() => ap.Menu("mnuEmailReports").PerformClick(), f =>
             {
-                Find<TextBox>(f, "txtName").Text = "Reports";
-                Find<TextBox>(f, "txtEmail").Text = "reports@example.com";
-                foreach (string box in new[] { "txtPassword", "txtReTypePassword" })
-                {
-                    Find<TextBox>(f, box).Text = "secret1";
-                    Find<TextBox>(f, box).Tag = "secret1";
-                }
-                Find<TextBox>(f, "txtOutgoingServer").Text = "127.0.0.1";
-                Find<TextBox>(f, "txtPort").Text = "25";
+                MailSettings(f, 25);
                 Find<Button>(f, "btnCreate").PerformClick();
                 Find<TextBox>(f, "txtEmailId").Text = "boss@example.com";
                 ComboBox profiles = Find<ComboBox>(f, "cboProfiles");
@@ -709,15 +850,7 @@ namespace Tests
                 {
                     TabControl tabs = Find<TabControl>(f, "tabEmailReports");
                     tabs.SelectedTab = tabs.TabPages["tabSettings"];
-                    Find<TextBox>(f, "txtName").Text = "Reports";
-                    Find<TextBox>(f, "txtEmail").Text = "reports@example.com";
-                    foreach (string box in new[] { "txtPassword", "txtReTypePassword" })
-                    {
-                        Find<TextBox>(f, box).Text = "secret1";
-                        Find<TextBox>(f, box).Tag = "secret1";
-                    }
-                    Find<TextBox>(f, "txtOutgoingServer").Text = "127.0.0.1";
-                    Find<TextBox>(f, "txtPort").Text = smtp.Port.ToString();
+                    MailSettings(f, smtp.Port);
                     // The test mail window is modal: it is opened after this step returns.
                     f.BeginInvoke((Action)(() => Find<Button>(f, "btnTest").PerformClick()));
                     return true;

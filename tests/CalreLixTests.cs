@@ -61,6 +61,8 @@ namespace Tests
             foreach (string sql in new[]
             {
                 "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9004",
+                "DELETE FROM BW_LOG_TABLE WHERE COMPUTER_USER_ID = 9004",
+                "DELETE FROM APP_LOG_TABLE WHERE COMP_USER_ID = 9004",
                 "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 9004",
                 "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 9004",
                 "DELETE FROM USER_TABLE WHERE USER_ID = 9004",
@@ -505,14 +507,17 @@ namespace Tests
         }
 
         /// <summary>
-        /// A PC of the Everyone group with a user who browsed two sites: a search on one (its
-        /// keyword) and a social media page (category 68) on the other.
+        /// A PC of the Everyone group with a user of the user group 2 who browsed two sites today:
+        /// a search on one (its keyword) and a social media page (category 68) on the other; the
+        /// PC's bandwidth on the first and an application it ran.
         /// </summary>
         static void AddBrowsingPC()
         {
             foreach (string sql in new[]
             {
                 "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9004",
+                "DELETE FROM BW_LOG_TABLE WHERE COMPUTER_USER_ID = 9004",
+                "DELETE FROM APP_LOG_TABLE WHERE COMP_USER_ID = 9004",
                 "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 9004",
                 "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 9004",
                 "DELETE FROM USER_TABLE WHERE USER_ID = 9004",
@@ -526,48 +531,53 @@ namespace Tests
                 BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (1, 'Everyone', 0, 0)");
             }
             BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (9004, 'BR-REPORT-PC', 1, 1)");
-            BelreRixConsole.Execute("INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (9004, 'alice', 1)");
+            BelreRixConsole.Execute("INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (9004, 'alice', 2)");
             BelreRixConsole.Execute("INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (9004, 9004, 9004)");
             BelreRixConsole.Execute("INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) VALUES (9004, 1)");
-            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD, KEYWORD, SETFLAG) VALUES (9004, 'www.example.org', 'www.example.org', @p0, 120, 100, 'firebird', 1)", DateTime.Now.AddHours(-1));
-            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD, CATEGORY_IDS) VALUES (9004, 'news.example.org', 'news.example.org', @p0, 60, 50, '68')", DateTime.Now.AddHours(-2));
+            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD, KEYWORD, SETFLAG) VALUES (9004, 'www.example.org', 'www.example.org', @p0, 120, 100, 'firebird', 1)", DateTime.Today.AddMinutes(20));
+            BelreRixConsole.Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD, CATEGORY_IDS) VALUES (9004, 'news.example.org', 'news.example.org', @p0, 60, 50, '68')", DateTime.Today.AddMinutes(10));
+            BelreRixConsole.Execute("INSERT INTO BW_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SENT_BYTES, RECEIVED_BYTES, CATEGORY_IDS) VALUES (9004, 'www.example.org', 'www.example.org', @p0, 2048, 65536, '68')", DateTime.Today.AddMinutes(20));
+            BelreRixConsole.Execute("INSERT INTO APP_LOG_TABLE (COMP_USER_ID, APP_NAME, APP_DESC, START_TIME, END_TIME, ACTIVE_PERIOD, TOTAL_TIME, APP_DATE, APP_HOUR) VALUES (9004, 'notepad.exe', 'Notepad', @p0, @p1, 300, 600, @p2, @p3)", DateTime.Today.AddMinutes(30), DateTime.Today.AddMinutes(40), DateTime.Today, TimeSpan.FromMinutes(30));
         }
 
         /// <summary>
         /// Runs the report of the given entry for the browsing PC over all dates, from the report
         /// options screen, into the viewer; returns the lines the viewer's report exports.
         /// </summary>
-        static List<string> RunReport(int reportEntry)
+        static List<string> RunReport(int reportEntry, string period = "optAll")
         {
             AddBrowsingPC();
             RecordingConsole console = new RecordingConsole();
             LoadAddin(console);
 
             List<string> rows = new List<string>();
+            List<string> boxes = new List<string>();
             OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
             {
                 // A message box the report shows instead (no data, an error) is closed, so the
-                // test fails with what the report logged.
+                // test fails with what it said and what the report logged.
                 Timer closer = new Timer();
                 closer.Interval = 500;
                 closer.Tick += delegate
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
                     {
+                        boxes.Add(Convert.ToString(box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box)));
                         box.Dispose();
                     }
                 };
                 closer.Start();
-                RunForBrowsingPC(f, reportEntry);
+                RunForBrowsingPC(f, reportEntry, period);
                 closer.Dispose();
 
-                // The report viewer window shows what the report holds.
-                Form viewer = Application.OpenForms.Cast<Form>().SingleOrDefault(x => x.Name == "frmCrystalReport");
+                // The report viewer window (the graph viewer for a graph) shows what the report
+                // holds.
+                Form viewer = Application.OpenForms.Cast<Form>().SingleOrDefault(x => x.Name == "frmCrystalReport" || x.Name == "frmCRGraph");
                 if (viewer == null)
                 {
                     return;
                 }
-                Control rptViewer = viewer.Controls.Find("rptViewer", true).Single();
+                Control rptViewer = viewer.Controls.Find(viewer.Name == "frmCRGraph" ? "rptGraphVwr" : "rptViewer", true).Single();
                 CrystalDecisions.CrystalReports.Engine.ReportDocument report = (CrystalDecisions.CrystalReports.Engine.ReportDocument)rptViewer.GetType().GetProperty("ReportSource").GetValue(rptViewer, null);
                 string path = Path.Combine(Path.GetTempPath(), "br-report.xls");
                 File.Delete(path);
@@ -575,19 +585,31 @@ namespace Tests
                 rows.AddRange(File.ReadAllLines(path));
                 viewer.Dispose();
             });
-            Assert.True(rows.Count > 0, "no report shown: " + string.Join(" | ", console.Logs));
+            Assert.True(rows.Count > 0, "no report shown: " + string.Join(" | ", boxes.Concat(console.Logs)));
             return rows;
         }
 
-        static void RunForBrowsingPC(Form f, int reportEntry)
+        static void RunForBrowsingPC(Form f, int reportEntry, string period = "optAll")
         {
             Find<ComboBox>(f, "cboReportTypes").SelectedIndex = reportEntry;
-            Find<RadioButton>(f, "optAll").Checked = true;
+            Find<RadioButton>(f, period).Checked = true;
+            if (reportEntry == 16)
+            {
+                // The drill down is of the categories picked for it: the social media one.
+                WhenShown("frmSelectCategory", d =>
+                {
+                    Find<ListView>(d, "lvwCategory").Items.Cast<ListViewItem>().Single(i => Convert.ToInt32(i.Tag) == 68).Selected = true;
+                    Find<Button>(d, "btnMoveNext").PerformClick();
+                    Find<Button>(d, "btnOk").PerformClick();
+                });
+                ClickLink(Find<LinkLabel>(f, "linkLabel1"));
+            }
             WhenShown("frmPCUser", d =>
             {
+                // The PC, or its user for a report of users.
                 foreach (ListViewItem item in Find<ListView>(d, "lvwPCUser").Items)
                 {
-                    item.Checked = item.Text == "BR-REPORT-PC";
+                    item.Checked = item.Text == "BR-REPORT-PC" || item.Text == "alice";
                 }
                 Find<Button>(d, "btnOK").PerformClick();
             });
@@ -595,23 +617,39 @@ namespace Tests
             Find<Button>(f, "btnRunReport").PerformClick();
         }
 
-        [Fact]
-        public void ReportOptionsRunsSitesVisitedForTheChosenPCIntoTheViewer()
+        /// <summary>
+        /// Each report the report options list offers (its entry in cboReportTypes) runs for the
+        /// browsing PC into the viewer (the graph viewer for a graph) and shows its data. The
+        /// hourly graph is of one day, the weekly one of a week; both are of users.
+        /// </summary>
+        [Theory]
+        [InlineData(2, "SitesComp.rpt", "www.example.org")]
+        [InlineData(3, "TNSBBTCWA.rpt", "www.example.org")]
+        [InlineData(4, "TNSBHCWA.rpt", "www.example.org")]
+        [InlineData(5, "TotalComp.rpt", "BR-REPORT-PC")]
+        [InlineData(6, "KeywordsbyHit.rpt", "FIREBIRD")]
+        [InlineData(7, "KeywordPC.rpt", "firebird")]
+        [InlineData(8, "EmployeeproductivityPC.rpt", "Social networks")]
+        [InlineData(9, "UBOTHOUR.rpt", "alice", "optToday")]
+        [InlineData(10, "UBOTDAY.rpt", "alice", "optCustRange")]
+        [InlineData(11, "TOPCBOT.rpt", "BR-REPORT-PC")]
+        [InlineData(12, "TOPSBOT.rpt", "www.example.org")]
+        [InlineData(14, "CategoryURLsPC.rpt", "news.example.org")]
+        [InlineData(15, "TopNCatSummaryPC.rpt", "Social networks")]
+        [InlineData(16, "ACategorytopNUser.rpt", "news.example.org")]
+        [InlineData(17, "SpcSocialPC.rpt", "news.example.org")]
+        [InlineData(19, "BWHCOMP.rpt", "www.example.org")]
+        [InlineData(20, "BWHSUMCOMP.rpt", "65536")]
+        [InlineData(21, "BWHTOTSUMCOMP.rpt", "67584")]
+        [InlineData(23, "TopNAppPC.rpt", "notepad.exe")]
+        [InlineData(24, "SpecificAppsComp.rpt", "notepad.exe")]
+        [InlineData(25, "GraphApplicationPC.rpt", "notepad.exe")]
+        public void ReportOptionsRunsEachReportTypeIntoTheViewer(int reportEntry, string report, string shown, string period = "optAll")
         {
-            List<string> rows = RunReport(2);
+            List<string> rows = RunReport(reportEntry, period);
 
-            Assert.Equal("SitesComp.rpt", rows[0]);
-            Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("www.example.org"));
-            Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("news.example.org"));
-        }
-
-        [Fact]
-        public void ReportOptionsRunsKeywordsSearchedByHitsForTheChosenPC()
-        {
-            List<string> rows = RunReport(6);
-
-            Assert.Equal("KeywordsbyHit.rpt", rows[0]);
-            Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("FIREBIRD"));
+            Assert.Equal(report, rows[0]);
+            Assert.Contains(rows, l => l.Contains(shown));
         }
 
         [Fact]

@@ -18,7 +18,8 @@ namespace CalreLix
 
         /// <summary>
         /// Each key of the table holds the chosen PC ids (PC mode) or user ids (user mode). The
-        /// result reads " ULT.COMPUTER_USER_ID IN (..)" (its leading space as the reports that
+        /// result reads " ULT.COMPUTER_USER_ID IN (..)" (" ALTV.COMP_USER_ID IN (..)" for an
+        /// application report; its leading space as the reports that
         /// write " AND" + condition expect), and the ids alone are left in
         /// Config.g_strCompUserID. With no matching row the list is "0", so nothing matches.
         /// </summary>
@@ -57,7 +58,8 @@ namespace CalreLix
             {
                 objDB = null;
             }
-            return " ULT.COMPUTER_USER_ID IN (" + strIds + ")";
+            // The application reports read the application log under the ALTV alias.
+            return (Config.g_rptStatus == (int)Common.ReportStatus.APP_BETWEEN_DATE ? " ALTV.COMP_USER_ID" : " ULT.COMPUTER_USER_ID") + " IN (" + strIds + ")";
         }
 
         /// <summary>

@@ -130,6 +130,8 @@ namespace CalreLix
 						obviTor.InsertParam("@DISPLAY_IDLETIME_URLS", Conversions.ToString(intDisplayUrlStatus));
 						obviTor.InsertParam("@IDLE_TIME", Conversions.ToString(intIdleTime));
 						obviTor.InsertParam("@OMIT_DATA", Conversions.ToString(intOmitNoURLData));
+						// The category condition the upgraded procedures take: none, every category.
+						obviTor.InsertParam("@CATEGORY_CONDITION", "");
 						if (Config.g_blnModePC)
 						{
 							CalreLix.Reports.CategoryURLsPC cR = new CalreLix.Reports.CategoryURLsPC();

@@ -21,7 +21,11 @@ namespace CalreLix
             objParam.InsertParam("@TOPN", Convert.ToString(intTopN));
             objParam.InsertParam("@SORTBY", Convert.ToString(intSortType + 2));
             objParam.InsertParam("@SORTORDER", strSort);
-            CategoryReport(strUserComp, intIdleStatus, intDisplayUrlStatus, intIdleTime, intReportType, objclsCustomTime, intOmitNoURLData, blockStatus,
+            // No further condition on the categories: the blocked ones are chosen when the work
+            // table is filled.
+            objParam.InsertParam("@CATEGORY_CONDITION", "");
+            CategoryReport(strUserComp, intIdleStatus, intDisplayUrlStatus, intIdleTime, intReportType, objclsCustomTime, intOmitNoURLData,
+                Config.g_blnModePC ? "TOPN_CATEGORY_SUMMARY_PCMODE" : "TOPN_CATEGORY_SUMMARY_USERMODE", "@BLOCKED_STATUS", Convert.ToString(blockStatus),
                 Config.g_blnModePC ? "TOPN_CATEGORY_PC_SUMMARY" : "TOPN_CATEGORY_USER_SUMMARY", objParam, strTitle, dtTable);
         }
 
@@ -31,24 +35,29 @@ namespace CalreLix
         /// </summary>
         private void SpecificCategoryReport(string strUserComp, int intSortType, string strSort, int intTopN, int intIdleStatus, int intDisplayUrlStatus, int intIdleTime, DataTable dtTable, int intReportType, clsCustomTime objclsCustomTime, int intOmitNoURLData, string strSelCat)
         {
+            // The procedures take the chosen category IDs as an SQL list.
+            strSelCat = "(" + strSelCat + ")";
             obviTor objParam = new obviTor();
             objParam.InsertParam("@TOPN", Convert.ToString(intTopN));
             objParam.InsertParam("@SELCAT", strSelCat);
-            objParam.InsertParam("@SORTBYCAT", Convert.ToString(Config.customCboSortCat));
+            // The procedure orders by column positions (1 up); the user sort it raises by one
+            // itself.
+            objParam.InsertParam("@SORTBYCAT", Convert.ToString(Config.customCboSortCat + 1));
             objParam.InsertParam("@SORTTYPECAT", Config.customCboOrderCat == 0 ? "ASC" : "DESC");
             objParam.InsertParam("@SORTBYUSER", Convert.ToString(Config.customCboSortUser));
             objParam.InsertParam("@SORTTYPEUSER", Config.customCboOrderUser == 0 ? "ASC" : "DESC");
-            objParam.InsertParam("@SORTBYDET", Convert.ToString(Config.customCboSortDet));
+            objParam.InsertParam("@SORTBYDET", Convert.ToString(Config.customCboSortDet + 1));
             objParam.InsertParam("@SORTTYPEDET", Config.customCboOrderDet == 0 ? "ASC" : "DESC");
-            CategoryReport(strUserComp, intIdleStatus, intDisplayUrlStatus, intIdleTime, intReportType, objclsCustomTime, intOmitNoURLData, 0,
-                "TOPN_CATEGORY_URL_USER", objParam, " Category Drill Down" + (Config.g_blnModePC ? " (PCs)" : " (Users)"), dtTable);
+            CategoryReport(strUserComp, intIdleStatus, intDisplayUrlStatus, intIdleTime, intReportType, objclsCustomTime, intOmitNoURLData,
+                "CUSTOM_CAT_USER_BR", "@SELCATEGORY", strSelCat, "TOPN_CATEGORY_URL_USER", objParam, " Category Drill Down" + (Config.g_blnModePC ? " (PCs)" : " (Users)"), dtTable);
         }
 
         /// <summary>
-        /// Fills TEMPTOPNCATEGORY for the period and PCs/users, reads the report rows from it and
-        /// shows them; the temporary rows are removed at the end.
+        /// Fills the work table (TEMPTOPNCATEGORY, or TEMPCUSTOMREPORT for the drill down) for the
+        /// period and PCs/users by the fill procedure, whose last parameter tells the categories,
+        /// reads the report rows from it and shows them; the work rows are removed at the end.
         /// </summary>
-        private void CategoryReport(string strUserComp, int intIdleStatus, int intDisplayUrlStatus, int intIdleTime, int intReportType, clsCustomTime objclsCustomTime, int intOmitNoURLData, int blockStatus, string strProcedure, obviTor objReportParam, string strTitle, DataTable dtTable)
+        private void CategoryReport(string strUserComp, int intIdleStatus, int intDisplayUrlStatus, int intIdleTime, int intReportType, clsCustomTime objclsCustomTime, int intOmitNoURLData, string strFillProcedure, string strCategoryParam, string strCategories, string strProcedure, obviTor objReportParam, string strTitle, DataTable dtTable)
         {
             string strCondition = "";
             string strSubCondition = "";
@@ -84,10 +93,10 @@ namespace CalreLix
                 objParam.InsertParam("@DISPLAY_IDLETIME_URLS", Convert.ToString(intDisplayUrlStatus));
                 objParam.InsertParam("@IDLE_TIME", Convert.ToString(intIdleTime));
                 objParam.InsertParam("@OMIT_DATA", Convert.ToString(intOmitNoURLData));
-                objParam.InsertParam("@BLOCKED_STATUS", Convert.ToString(blockStatus));
+                objParam.InsertParam(strCategoryParam, strCategories);
 
                 objDB = new EvnoLor.ExecuteQueries();
-                objDB.ExecuteStoredProcedure(Config.g_blnModePC ? "TOPN_CATEGORY_SUMMARY_PCMODE" : "TOPN_CATEGORY_SUMMARY_USERMODE", objParam);
+                objDB.ExecuteStoredProcedure(strFillProcedure, objParam);
                 dsReport = objDB.SearchStoredProcedure(strProcedure, objReportParam);
                 if (dsReport.Tables.Count == 0 || dsReport.Tables[0].Rows.Count == 0)
                 {
@@ -101,7 +110,9 @@ namespace CalreLix
                     return;
                 }
                 dsReport.Tables.Add(objDB.FetchImage("CLIENT_LOGO_GET"));
-                if (Config.g_blnModePC)
+                if (strProcedure == "TOPN_CATEGORY_URL_USER")
+                    objReport = new ACategorytopNUser();
+                else if (Config.g_blnModePC)
                     objReport = new TopNCatSummaryPC();
                 else
                     objReport = new TopNCategorySummaryUser();
@@ -123,7 +134,7 @@ namespace CalreLix
             }
             finally
             {
-                deleteTempTable("TEMPTOPNCATEGORY");
+                deleteTempTable(strProcedure == "TOPN_CATEGORY_URL_USER" ? "TEMPCUSTOMREPORT" : "TEMPTOPNCATEGORY");
                 objDB = null;
             }
         }

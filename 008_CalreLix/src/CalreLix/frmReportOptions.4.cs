@@ -376,7 +376,10 @@ namespace CalreLix
                     Config.cboSelectedIndex = g_intReportTypeOfEntry[intIndex];
                     if (intIndex == 11)
                         Config.cboSelectedIndex = optPC.Checked ? 17 : 18;
-                    rdb_PCUser(1);
+                    // The application reports (the last group) read the application log.
+                    Config.g_rptStatus = intIndex > 22 ? (int)Common.ReportStatus.APP_BETWEEN_DATE : (int)Common.ReportStatus.NO_REPORT_SELECTED;
+                    // The hourly and weekly graphs are drawn for users only.
+                    rdb_PCUser(intIndex == 9 || intIndex == 10 ? 0 : 1);
                 }
                 gbCategory.Visible = intIndex == 15 || intIndex == 16;
                 linkLabel1.Visible = intIndex == 16;

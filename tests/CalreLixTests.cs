@@ -736,10 +736,15 @@ namespace Tests
             Assert.Equal(4, Convert.ToInt32(BelreRixConsole.Scalar("SELECT SET_GRADE FROM URL_SET_GRADE WHERE SET_URL = 'www.example.net'")));
         }
 
+        /// <summary>
+        /// The chosen PCs are saved under the console's group as a profile; choosing the profile
+        /// again takes its group back with the key the group has in the console's tree
+        /// (GROUP_GET_KEY), so a profile saved from it holds the group and its PCs again.
+        /// </summary>
         [Fact]
-        public void ReportOptionsSavesTheChosenPCsAsAProfile()
+        public void ReportOptionsSavesTheChosenPCsAsAProfileAndLoadsThemAgain()
         {
-            BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME = 'BR weekly'");
+            BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME IN ('BR weekly', 'BR weekly copy')");
             BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 9003");
             BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9003, 'BR-PROFILE-PC', 1)");
             RecordingConsole console = new RecordingConsole();
@@ -758,23 +763,37 @@ namespace Tests
                     Find<Button>(d, "btnOK").PerformClick();
                 });
                 Find<Button>(f, "btnPCUser").PerformClick();
-                WhenShown("frmProfile", d =>
-                {
-                    Find<TextBox>(d, "txtProfileName").Text = "BR weekly";
-                    Find<Button>(d, "btnOK").PerformClick();
-                });
-                Find<Button>(f, "btnSaveAs").PerformClick();
+                SaveProfileAs(f, "BR weekly");
                 ComboBox cboProfiles = Find<ComboBox>(f, "cboProfiles");
                 foreach (object item in cboProfiles.Items)
                 {
                     profiles.Add(cboProfiles.GetItemText(item));
                 }
+
+                // The profile is chosen again, as the operator does, and saved under a new name.
+                cboProfiles.SelectedValue = BelreRixConsole.Scalar("SELECT PROFILE_ID FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME = 'BR weekly'");
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cboProfiles, new object[] { EventArgs.Empty });
+                SaveProfileAs(f, "BR weekly copy");
             });
 
             Assert.Contains("BR weekly", profiles);
-            object profileId = BelreRixConsole.Scalar("SELECT PROFILE_ID FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME = 'BR weekly'");
-            Assert.Equal(9003, Convert.ToInt32(BelreRixConsole.Scalar(
-                "SELECT D.OBJECT_ID FROM PROFILE_OBJECT_TABLE O JOIN PROFILE_OBJECT_DETAIL_TABLE D ON D.PROFILE_OBJECT_ID = O.PROFILE_OBJECT_ID WHERE O.PROFILE_ID = @p0", profileId)));
+            Assert.DoesNotContain(console.Logs, l => l.Contains("getObjectType"));
+            foreach (string name in new[] { "BR weekly", "BR weekly copy" })
+            {
+                // The console's group (1, the root: key type 0) with the chosen PC under it.
+                Assert.Equal("0|1|9003", Convert.ToString(BelreRixConsole.Scalar(
+                    "SELECT O.OBJECT_TYPE || '|' || O.OBJECT_ID || '|' || D.OBJECT_ID FROM REPORT_PROFILE_TABLE P JOIN PROFILE_OBJECT_TABLE O ON O.PROFILE_ID = P.PROFILE_ID JOIN PROFILE_OBJECT_DETAIL_TABLE D ON D.PROFILE_OBJECT_ID = O.PROFILE_OBJECT_ID WHERE P.PROFILE_NAME = @p0", name)));
+            }
+        }
+
+        static void SaveProfileAs(Form f, string name)
+        {
+            WhenShown("frmProfile", d =>
+            {
+                Find<TextBox>(d, "txtProfileName").Text = name;
+                Find<Button>(d, "btnOK").PerformClick();
+            });
+            Find<Button>(f, "btnSaveAs").PerformClick();
         }
     }
 }

@@ -58,6 +58,11 @@ namespace Tests
         /// </summary>
         public void Dispose()
         {
+            DropTestRows();
+        }
+
+        static void DropTestRows()
+        {
             foreach (string sql in new[]
             {
                 "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9004",
@@ -513,19 +518,7 @@ namespace Tests
         /// </summary>
         static void AddBrowsingPC()
         {
-            foreach (string sql in new[]
-            {
-                "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9004",
-                "DELETE FROM BW_LOG_TABLE WHERE COMPUTER_USER_ID = 9004",
-                "DELETE FROM APP_LOG_TABLE WHERE COMP_USER_ID = 9004",
-                "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 9004",
-                "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 9004",
-                "DELETE FROM USER_TABLE WHERE USER_ID = 9004",
-                "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 9004",
-            })
-            {
-                BelreRixConsole.Execute(sql);
-            }
+            DropTestRows();
             if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM GROUP_TABLE WHERE GROUP_ID = 1")) == 0)
             {
                 BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (1, 'Everyone', 0, 0)");
@@ -604,17 +597,25 @@ namespace Tests
                 });
                 ClickLink(Find<LinkLabel>(f, "linkLabel1"));
             }
+            // The PC, or its user for a report of users.
+            ChoosePCsUsers(f, "BR-REPORT-PC", "alice");
+            Find<Button>(f, "btnRunReport").PerformClick();
+        }
+
+        /// <summary>
+        /// Checks the PCs/users of these names in the PC/User window of the report options.
+        /// </summary>
+        static void ChoosePCsUsers(Form f, params string[] names)
+        {
             WhenShown("frmPCUser", d =>
             {
-                // The PC, or its user for a report of users.
                 foreach (ListViewItem item in Find<ListView>(d, "lvwPCUser").Items)
                 {
-                    item.Checked = item.Text == "BR-REPORT-PC" || item.Text == "alice";
+                    item.Checked = names.Contains(item.Text);
                 }
                 Find<Button>(d, "btnOK").PerformClick();
             });
             Find<Button>(f, "btnPCUser").PerformClick();
-            Find<Button>(f, "btnRunReport").PerformClick();
         }
 
         /// <summary>
@@ -754,15 +755,7 @@ namespace Tests
             OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
             {
                 Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 2;
-                WhenShown("frmPCUser", d =>
-                {
-                    foreach (ListViewItem item in Find<ListView>(d, "lvwPCUser").Items)
-                    {
-                        item.Checked = item.Text == "BR-PROFILE-PC";
-                    }
-                    Find<Button>(d, "btnOK").PerformClick();
-                });
-                Find<Button>(f, "btnPCUser").PerformClick();
+                ChoosePCsUsers(f, "BR-PROFILE-PC");
                 SaveProfileAs(f, "BR weekly");
                 ComboBox cboProfiles = Find<ComboBox>(f, "cboProfiles");
                 foreach (object item in cboProfiles.Items)

@@ -41,41 +41,17 @@ namespace CalreLix
 
         public void UpdateEnableSchedule(int intEnable, int intGroupId)
         {
-            try
-            {
-                objDB = new ExecuteQueries();
-                obviTor objParam = new obviTor();
-                objParam.InsertParam("@GROUP_ID", Convert.ToString(intGroupId));
-                objParam.InsertParam("@ENABLE_TRACK_SCH", Convert.ToString(intEnable));
-                objDB.ExecuteStoredProcedure("GROUP_TRACK_SCH_SET_ENABLE_BR", objParam);
-            }
-            catch (Exception ex)
-            {
-                BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
-            }
-            finally
-            {
-                objDB = null;
-            }
+            obviTor objParam = new obviTor();
+            objParam.InsertParam("@GROUP_ID", Convert.ToString(intGroupId));
+            objParam.InsertParam("@ENABLE_TRACK_SCH", Convert.ToString(intEnable));
+            Execute("GROUP_TRACK_SCH_SET_ENABLE_BR", objParam);
         }
 
         public void DeleteGroupSchedulerTable(int intGroupId)
         {
-            try
-            {
-                objDB = new ExecuteQueries();
-                obviTor objParam = new obviTor();
-                objParam.InsertParam("@GROUP_ID", Convert.ToString(intGroupId));
-                objDB.ExecuteStoredProcedure("GROUP_TRACK_SCH_REMOVE_BR", objParam);
-            }
-            catch (Exception ex)
-            {
-                BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
-            }
-            finally
-            {
-                objDB = null;
-            }
+            obviTor objParam = new obviTor();
+            objParam.InsertParam("@GROUP_ID", Convert.ToString(intGroupId));
+            Execute("GROUP_TRACK_SCH_REMOVE_BR", objParam);
         }
 
         /// <summary>
@@ -84,18 +60,34 @@ namespace CalreLix
         /// </summary>
         public void AddSchedules(int intGroupId, int intSchedule, int intWeekdays, int intMonthday, string strStart, string strStop, int intTrackingType)
         {
+            obviTor objParam = new obviTor();
+            objParam.InsertParam("@GROUP_ID", Convert.ToString(intGroupId));
+            objParam.InsertParam("@DAILY_WEEKLY_MONTHLY", Convert.ToString(intSchedule));
+            objParam.InsertParam("@WEEKDAYS", Convert.ToString(intWeekdays));
+            objParam.InsertParam("@MONTHS", Convert.ToString(intMonthday));
+            objParam.InsertParam("@TRACKING_TYPE", Convert.ToString(intTrackingType));
+            try
+            {
+                objParam.InsertParam("@SCH_START", Convert.ToDateTime(strStart, Config.g_cLOCALCULTURE).ToString("HH:mm:ss"));
+                objParam.InsertParam("@SCH_STOP", Convert.ToDateTime(strStop, Config.g_cLOCALCULTURE).ToString("HH:mm:ss"));
+            }
+            catch (Exception ex)
+            {
+                BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+                return;
+            }
+            Execute("GROUP_TRACK_SCH_PUT_BR", objParam);
+        }
+
+        /// <summary>
+        /// Runs a procedure that writes the schedules; a failure is logged.
+        /// </summary>
+        private void Execute(string strProcedure, obviTor objParam)
+        {
             try
             {
                 objDB = new ExecuteQueries();
-                obviTor objParam = new obviTor();
-                objParam.InsertParam("@GROUP_ID", Convert.ToString(intGroupId));
-                objParam.InsertParam("@DAILY_WEEKLY_MONTHLY", Convert.ToString(intSchedule));
-                objParam.InsertParam("@WEEKDAYS", Convert.ToString(intWeekdays));
-                objParam.InsertParam("@MONTHS", Convert.ToString(intMonthday));
-                objParam.InsertParam("@TRACKING_TYPE", Convert.ToString(intTrackingType));
-                objParam.InsertParam("@SCH_START", Convert.ToDateTime(strStart, Config.g_cLOCALCULTURE).ToString("HH:mm:ss"));
-                objParam.InsertParam("@SCH_STOP", Convert.ToDateTime(strStop, Config.g_cLOCALCULTURE).ToString("HH:mm:ss"));
-                objDB.ExecuteStoredProcedure("GROUP_TRACK_SCH_PUT_BR", objParam);
+                objDB.ExecuteStoredProcedure(strProcedure, objParam);
             }
             catch (Exception ex)
             {

@@ -13,14 +13,23 @@ namespace CalreLix
 
         public frmCrystalReport()
         {
-            rptViewer = new CrystalReportViewer();
-            rptViewer.Dock = DockStyle.Fill;
-            rptViewer.Name = "rptViewer";
-            Controls.Add(rptViewer);
-            Name = "frmCrystalReport";
-            Text = "BrowseReporter - Report";
-            ClientSize = new Size(900, 640);
-            WindowState = FormWindowState.Maximized;
+            rptViewer = AddViewer(this, "rptViewer", "frmCrystalReport", "BrowseReporter - Report");
+        }
+
+        /// <summary>
+        /// Fills the window with a viewer of the given name.
+        /// </summary>
+        internal static CrystalReportViewer AddViewer(Form frmWindow, string strViewer, string strName, string strText)
+        {
+            CrystalReportViewer objViewer = new CrystalReportViewer();
+            objViewer.Dock = DockStyle.Fill;
+            objViewer.Name = strViewer;
+            frmWindow.Controls.Add(objViewer);
+            frmWindow.Name = strName;
+            frmWindow.Text = strText;
+            frmWindow.ClientSize = new Size(900, 640);
+            frmWindow.WindowState = FormWindowState.Maximized;
+            return objViewer;
         }
     }
 
@@ -33,14 +42,7 @@ namespace CalreLix
 
         public frmCRGraph()
         {
-            rptGraphVwr = new CrystalReportViewer();
-            rptGraphVwr.Dock = DockStyle.Fill;
-            rptGraphVwr.Name = "rptGraphVwr";
-            Controls.Add(rptGraphVwr);
-            Name = "frmCRGraph";
-            Text = "BrowseReporter - Graph";
-            ClientSize = new Size(900, 640);
-            WindowState = FormWindowState.Maximized;
+            rptGraphVwr = frmCrystalReport.AddViewer(this, "rptGraphVwr", "frmCRGraph", "BrowseReporter - Graph");
         }
     }
 }

@@ -331,7 +331,7 @@ namespace CalreLix
                 Config.g_ReportOptions.GenerateReport(hshRepOptions, Config.cboSelectedIndex, cboOrder.SelectedIndex, cboSort.SelectedIndex,
                     Convert.ToInt32(nudTopN.Value), chkIdleTimeLimit.Checked ? 1 : 0, chkURLDisplayTime.Checked ? 1 : 0,
                     Convert.ToInt32(Conversion.Val(txtIdleTime.Text)), ref dtDetails, objclsCustomTime, intPeriod, m_intProfileId,
-                    chkOmitNoData.Checked ? 1 : 0, rbtnBlockedCategory.Checked ? 1 : 0, strSelCat, rbtnSelectURL_Blocked.Checked ? 1 : 0);
+                    chkOmitNoData.Checked ? 1 : 0, rbtnBlockedCategory.Checked ? 1 : 0, strSelCat, rbtnBlockedCategory.Checked ? 1 : 0);
             }
             catch (Exception ex)
             {

@@ -539,7 +539,7 @@ namespace Tests
         /// Runs the report of the given entry for the browsing PC over all dates, from the report
         /// options screen, into the viewer; returns the lines the viewer's report exports.
         /// </summary>
-        static List<string> RunReport(int reportEntry, string period = "optAll")
+        static List<string> RunReport(int reportEntry, string choice = "optAll")
         {
             AddBrowsingPC();
             RecordingConsole console = new RecordingConsole();
@@ -562,7 +562,7 @@ namespace Tests
                     }
                 };
                 closer.Start();
-                RunForBrowsingPC(f, reportEntry, period);
+                RunForBrowsingPC(f, reportEntry, choice);
                 closer.Dispose();
 
                 // The report viewer window (the graph viewer for a graph) shows what the report
@@ -584,10 +584,15 @@ namespace Tests
             return rows;
         }
 
-        static void RunForBrowsingPC(Form f, int reportEntry, string period = "optAll")
+        /// <summary>
+        /// Runs the report of the entry for all dates, or for the period or the mode (PCs/users)
+        /// of the radio button named.
+        /// </summary>
+        static void RunForBrowsingPC(Form f, int reportEntry, string choice = "optAll")
         {
             Find<ComboBox>(f, "cboReportTypes").SelectedIndex = reportEntry;
-            Find<RadioButton>(f, period).Checked = true;
+            Find<RadioButton>(f, "optAll").Checked = true;
+            Find<RadioButton>(f, choice).Checked = true;
             if (reportEntry == 16)
             {
                 // The drill down is of the categories picked for it: the social media one.
@@ -623,7 +628,8 @@ namespace Tests
         /// <summary>
         /// Each report the report options list offers (its entry in cboReportTypes) runs for the
         /// browsing PC into the viewer (the graph viewer for a graph) and shows its data. The
-        /// hourly graph is of one day, the weekly one of a week; both are of users.
+        /// hourly graph is of one day, the weekly one of a week; both are of users. The top 10
+        /// graph is of PCs or, in user mode, of users.
         /// </summary>
         [Theory]
         [InlineData(2, "SitesComp.rpt", "www.example.org")]
@@ -636,6 +642,7 @@ namespace Tests
         [InlineData(9, "UBOTHOUR.rpt", "alice", "optToday")]
         [InlineData(10, "UBOTDAY.rpt", "alice", "optCustRange")]
         [InlineData(11, "TOPCBOT.rpt", "BR-REPORT-PC")]
+        [InlineData(11, "TOPUBOT.rpt", "alice", "optUser")]
         [InlineData(12, "TOPSBOT.rpt", "www.example.org")]
         [InlineData(14, "CategoryURLsPC.rpt", "news.example.org")]
         [InlineData(15, "TopNCatSummaryPC.rpt", "Social networks")]
@@ -647,9 +654,9 @@ namespace Tests
         [InlineData(23, "TopNAppPC.rpt", "notepad.exe")]
         [InlineData(24, "SpecificAppsComp.rpt", "notepad.exe")]
         [InlineData(25, "GraphApplicationPC.rpt", "notepad.exe")]
-        public void ReportOptionsRunsEachReportTypeIntoTheViewer(int reportEntry, string report, string shown, string period = "optAll")
+        public void ReportOptionsRunsEachReportTypeIntoTheViewer(int reportEntry, string report, string shown, string choice = "optAll")
         {
-            List<string> rows = RunReport(reportEntry, period);
+            List<string> rows = RunReport(reportEntry, choice);
 
             Assert.Equal(report, rows[0]);
             Assert.Contains(rows, l => l.Contains(shown));

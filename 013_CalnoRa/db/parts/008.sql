@@ -185,3 +185,11 @@ COMMIT;
 INSERT INTO EMAIL_SETTINGS_TABLE (SETTINGS_ID, PORT)
   SELECT 1, 25 FROM RDB$DATABASE WHERE NOT EXISTS (SELECT 1 FROM EMAIL_SETTINGS_TABLE WHERE SETTINGS_ID = 1);
 COMMIT;
+
+/* The default report profile (PROFILE_ID 1) that the report options list first and whose
+   categories the category picker keeps when no other profile is chosen: an install's database
+   holds it (the upgrade writes the same row for the other reporter's profiles), while neither the
+   base schema nor the upgrade writes it here. */
+INSERT INTO REPORT_PROFILE_TABLE (PROFILE_ID, PROFILE_NAME, OPERATOR_ID)
+  SELECT 1, 'Default Profile', 0 FROM RDB$DATABASE WHERE NOT EXISTS (SELECT 1 FROM REPORT_PROFILE_TABLE WHERE PROFILE_ID = 1);
+COMMIT;

@@ -331,7 +331,7 @@ namespace CalreLix
                 Config.g_ReportOptions.GenerateReport(hshRepOptions, Config.cboSelectedIndex, cboOrder.SelectedIndex, cboSort.SelectedIndex,
                     Convert.ToInt32(nudTopN.Value), chkIdleTimeLimit.Checked ? 1 : 0, chkURLDisplayTime.Checked ? 1 : 0,
                     Convert.ToInt32(Conversion.Val(txtIdleTime.Text)), ref dtDetails, objclsCustomTime, intPeriod, m_intProfileId,
-                    chkOmitNoData.Checked ? 1 : 0, rbtnBlockedCategory.Checked ? 1 : 0, strSelCat, rbtnSelectURL_Blocked.Checked ? 1 : 0);
+                    chkOmitNoData.Checked ? 1 : 0, rbtnBlockedCategory.Checked ? 1 : 0, strSelCat, rbtnBlockedCategory.Checked ? 1 : 0);
             }
             catch (Exception ex)
             {
@@ -376,7 +376,10 @@ namespace CalreLix
                     Config.cboSelectedIndex = g_intReportTypeOfEntry[intIndex];
                     if (intIndex == 11)
                         Config.cboSelectedIndex = optPC.Checked ? 17 : 18;
-                    rdb_PCUser(1);
+                    // The application reports (the last group) read the application log.
+                    Config.g_rptStatus = intIndex > 22 ? (int)Common.ReportStatus.APP_BETWEEN_DATE : (int)Common.ReportStatus.NO_REPORT_SELECTED;
+                    // The hourly and weekly graphs are drawn for users only.
+                    rdb_PCUser(intIndex == 9 || intIndex == 10 ? 0 : 1);
                 }
                 gbCategory.Visible = intIndex == 15 || intIndex == 16;
                 linkLabel1.Visible = intIndex == 16;

@@ -111,56 +111,21 @@ namespace PelmeRix
 
         private void AddItem(ToolStrip objStrip, bool blnText, string strText, string strName, EventHandler handler)
         {
-            ToolStripItem objItem = blnText ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
-            objItem.Text = strText;
-            objItem.ToolTipText = strText;
-            objItem.Name = blnText ? strName : strName.Replace("mnu", "tlsbtn");
-            objItem.Click += delegate (object sender, EventArgs e)
-            {
-                try
-                {
-                    handler(sender, e);
-                }
-                catch (Exception exp)
-                {
-                    APAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(exp) + ": " + exp.Message + Environment.NewLine + exp.StackTrace, 0, true);
-                }
-            };
-            objStrip.Items.Add(objItem);
+            BelreRix.AddinCommands.AddItem(objStrip, blnText, strText, strName, handler, objInterfaceApplication);
         }
 
         public ToolStrip CreateToolStrip()
         {
-            ToolStrip objAPToolStrip = new ToolStrip();
-            objAPToolStrip.Name = "tlsAP";
-            objAPToolStrip.Tag = "0";
-            AddScreens(objAPToolStrip, false);
-            objAPToolStrip.BackColor = SystemColors.ControlLightLight;
-            return objAPToolStrip;
+            return BelreRix.AddinCommands.CreateToolStrip("AP", "0", AddScreens);
         }
 
         public FlowLayoutPanel CreatePanel()
         {
-            FlowLayoutPanel objFlowPanel = new FlowLayoutPanel();
-            objFlowPanel.Name = "flpAP";
-            objFlowPanel.Tag = "0";
-            objFlowPanel.FlowDirection = FlowDirection.TopDown;
-            objFlowPanel.AutoSize = true;
-
             Label lblAP = new Label();
             lblAP.Name = "lblAP";
             lblAP.Text = "AccessPatrol";
             lblAP.AutoSize = true;
-            objFlowPanel.Controls.Add(lblAP);
-
-            MenuStrip objstrpFunctionAP = new MenuStrip();
-            objstrpFunctionAP.Name = "mnuItemStripAP";
-            objstrpFunctionAP.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
-            objstrpFunctionAP.BackColor = System.Drawing.Color.Transparent;
-            objstrpFunctionAP.Dock = DockStyle.None;
-            AddScreens(objstrpFunctionAP, true);
-            objFlowPanel.Controls.Add(objstrpFunctionAP);
-            return objFlowPanel;
+            return BelreRix.AddinCommands.CreatePanel("AP", "0", lblAP, AddScreens);
         }
 
         #endregion

@@ -234,32 +234,12 @@ namespace CalreLix
 
         private void AddItem(ToolStrip objStrip, bool blnText, string strText, string strName, EventHandler handler)
         {
-            ToolStripItem objItem = blnText ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
-            objItem.Text = strText;
-            objItem.ToolTipText = strText;
-            objItem.Name = blnText ? strName : strName.Replace("mnu", "tlsbtn");
-            objItem.Click += delegate (object sender, EventArgs e)
-            {
-                try
-                {
-                    handler(sender, e);
-                }
-                catch (Exception exp)
-                {
-                    BRAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(exp) + ": " + exp.Message + Environment.NewLine + exp.StackTrace, 0, true);
-                }
-            };
-            objStrip.Items.Add(objItem);
+            BelreRix.AddinCommands.AddItem(objStrip, blnText, strText, strName, handler, objInterfaceApplication);
         }
 
         public ToolStrip CreateToolStrip()
         {
-            ToolStrip objBRToolStrip = new ToolStrip();
-            objBRToolStrip.Name = "tlsBR";
-            objBRToolStrip.Tag = "2";
-            AddScreens(objBRToolStrip, false);
-            objBRToolStrip.BackColor = SystemColors.ControlLightLight;
-            return objBRToolStrip;
+            return BelreRix.AddinCommands.CreateToolStrip("BR", "2", AddScreens);
         }
 
         /// <summary>
@@ -268,27 +248,13 @@ namespace CalreLix
         /// </summary>
         public FlowLayoutPanel CreatePanel()
         {
-            FlowLayoutPanel objFlowPanel = new FlowLayoutPanel();
-            objFlowPanel.Name = "flpBR";
-            objFlowPanel.Tag = "2";
-            objFlowPanel.FlowDirection = FlowDirection.TopDown;
-            objFlowPanel.AutoSize = true;
-
             LinkLabel lnkBR = new LinkLabel();
             lnkBR.Name = "lnkBR";
             lnkBR.Text = "BrowseReporter";
             lnkBR.AutoSize = true;
             lnkBR.LinkClicked += new LinkLabelLinkClickedEventHandler(this.mnu_Click);
-            objFlowPanel.Controls.Add(lnkBR);
-
-            MenuStrip objstrpFunctionBR = new MenuStrip();
-            objstrpFunctionBR.Name = "mnuItemStripBR";
-            objstrpFunctionBR.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
-            objstrpFunctionBR.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            objstrpFunctionBR.BackColor = System.Drawing.Color.Transparent;
-            objstrpFunctionBR.Dock = DockStyle.None;
-            AddScreens(objstrpFunctionBR, true);
-            objFlowPanel.Controls.Add(objstrpFunctionBR);
+            FlowLayoutPanel objFlowPanel = BelreRix.AddinCommands.CreatePanel("BR", "2", lnkBR, AddScreens);
+            objFlowPanel.Controls["mnuItemStripBR"].Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             return objFlowPanel;
         }
 

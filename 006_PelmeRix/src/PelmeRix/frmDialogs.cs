@@ -294,12 +294,7 @@ namespace PelmeRix
         public static void Setup(Form frm, string strName, string strTitle, int w, int h)
         {
             frm.Name = strName;
-            frm.Text = strTitle;
-            frm.ClientSize = new Size(w, h);
-            frm.FormBorderStyle = FormBorderStyle.FixedDialog;
-            frm.MaximizeBox = false;
-            frm.MinimizeBox = false;
-            frm.StartPosition = FormStartPosition.CenterParent;
+            BelreRix.DialogLayout.Frame(frm, strTitle, w, h);
         }
 
         /// <summary>

@@ -100,30 +100,4 @@ namespace CalreLix
             return strGrps;
         }
     }
-
-    /// <summary>
-    /// The key of the chosen PCs/users tables: the object selected in the console and its type.
-    /// </summary>
-    internal class puIDKey
-    {
-        public int ID;
-        public int Type;
-
-        public puIDKey(int intID, int intType)
-        {
-            ID = intID;
-            Type = intType;
-        }
-
-        public override bool Equals(object obj)
-        {
-            puIDKey objKey = obj as puIDKey;
-            return objKey != null && objKey.ID == ID && objKey.Type == Type;
-        }
-
-        public override int GetHashCode()
-        {
-            return ID * 31 + Type;
-        }
-    }
 }

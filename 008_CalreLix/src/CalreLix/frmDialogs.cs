@@ -44,12 +44,7 @@ namespace CalreLix
         {
             Controls.AddRange(objControls);
             Name = strName;
-            Text = strText;
-            ClientSize = objSize;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
+            DialogLayout.Frame(this, strText, objSize.Width, objSize.Height);
         }
     }
 

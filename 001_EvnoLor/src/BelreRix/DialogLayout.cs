@@ -5,10 +5,10 @@ using System.Windows.Forms;
 namespace BelreRix
 {
     /// <summary>
-    /// Lays out the console's plain dialogs (written in code: no designer file of theirs exists):
-    /// a fixed dialog frame, labels and buttons placed top to bottom.
+    /// Lays out the console's and the plug-ins' plain dialogs (written in code: no designer file
+    /// of theirs exists): a fixed dialog frame, labels and buttons placed top to bottom.
     /// </summary>
-    internal static class DialogLayout
+    public static class DialogLayout
     {
         public static void Frame(Form frm, string strTitle, int intWidth, int intHeight)
         {

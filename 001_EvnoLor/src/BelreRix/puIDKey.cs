@@ -1,8 +1,8 @@
-namespace PelmeRix
+namespace BelreRix
 {
     /// <summary>
-    /// The key of the chosen PCs/users tables: the object selected in the console and its type
-    /// (0 domain/global, 1 PC or user, 2 group).
+    /// The key of a plug-in's chosen PCs/users tables: the object selected in the console and its
+    /// type (0 domain/global, 1 PC or user, 2 group).
     /// </summary>
     public class puIDKey
     {

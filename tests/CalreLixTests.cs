@@ -11,41 +11,6 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The console's side of the plug-in contract, recording what the BrowseReporter plug-in
-    /// hands it.
-    /// </summary>
-    class RecordingConsole : InterfaceApplication
-    {
-        public FlowLayoutPanel Panel;
-        public ToolStrip Strip;
-        public string Tag;
-        public readonly List<string> Logs = new List<string>();
-        public readonly List<string> Messages = new List<string>();
-
-        public void AddCommandsInfo(FlowLayoutPanel flpCommands, ToolStrip tsCommands, string strTag)
-        {
-            Panel = flpCommands;
-            Strip = tsCommands;
-            Tag = strTag;
-        }
-
-        public void SendToConsole(string strMessage)
-        {
-            Messages.Add(strMessage);
-        }
-
-        public void SendLogToConsole(string strLog, int intLogType, bool bLogTime)
-        {
-            Logs.Add(strLog);
-        }
-
-        public void SendMessage(string strMessage)
-        {
-            Messages.Add(strMessage);
-        }
-    }
-
-    /// <summary>
     /// The BrowseReporter plug-in (Addins\VelleRia.dll) as the console loads it: the registration
     /// check the console makes before loading it is passed over here (an unregistered install
     /// runs here), so each test begins behind it, with the plug-in created as the console does.
@@ -89,7 +54,7 @@ namespace Tests
         /// Addins\VelleRia.dll, CalreLix.BRAddin cast to the new contract), initialises it and
         /// selects the PC group 1 in the console tree.
         /// </summary>
-        static InterfaceAddinNew LoadAddin(RecordingConsole console)
+        static InterfaceAddinNew LoadAddin(PlugInConsole console)
         {
             Assembly asm = Assembly.LoadFile(Path.Combine(Programs.BuildDir, "Addins", "VelleRia.dll"));
             InterfaceAddinNew addin = (InterfaceAddinNew)Activator.CreateInstance(asm.GetType("CalreLix.BRAddin"));
@@ -216,7 +181,7 @@ namespace Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
-        static ToolStripItem MenuItem(RecordingConsole console, string name)
+        static ToolStripItem MenuItem(PlugInConsole console, string name)
         {
             return console.Panel.Controls.OfType<MenuStrip>().Single().Items[name];
         }
@@ -238,7 +203,7 @@ namespace Tests
         [Fact]
         public void ConsoleLoadsThePluginAndItsMenuOpensEachScreen()
         {
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
 
             Assert.Equal("2", console.Tag);
@@ -270,7 +235,7 @@ namespace Tests
         [Fact]
         public void ReportOptionsOpensTheCategoryPickerAndTheGradeSetup()
         {
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
 
             List<string> opened = new List<string>();
@@ -299,7 +264,7 @@ namespace Tests
                 }
             }
             int profileId = Convert.ToInt32(BelreRixConsole.Scalar("SELECT PROFILE_ID FROM PROFILE_PUT_BR('BR categories', 0)"));
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
 
             string chosen = null;
@@ -330,7 +295,7 @@ namespace Tests
         public void RenameCategoryGivesACategoryTheNameTheReportsShow()
         {
             BelreRixConsole.Execute("UPDATE CATEGORY_TABLE SET CUSTOM_NAME = CATEGORY_NAME WHERE CUSTOM_NAME = 'BR renamed'");
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
 
             string category = null;
@@ -357,7 +322,7 @@ namespace Tests
             BelreRixConsole.Execute("DELETE FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1");
             BelreRixConsole.Execute("DELETE FROM REPORTER_TABLE WHERE OBJECT_ID = 1 AND OBJECT_TYPE = 0");
             BelreRixConsole.Execute("INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE, ENABLE_TRACK_SCH) VALUES (1, 0, 0)");
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
 
             Form form = OpenFromMenu(MenuItem(console, "mnuTrackingScheduler"), f =>
@@ -379,7 +344,7 @@ namespace Tests
             Assert.StartsWith("17:30:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_STOP AS VARCHAR(20)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")));
             Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT ENABLE_TRACK_SCH FROM REPORTER_TABLE WHERE OBJECT_ID = 1 AND OBJECT_TYPE = 0")));
             // The clients of the group are told to fetch their schedules.
-            Assert.Contains("\u000bGALTEREN\u000bTSH\u000b1\u000b0\u000b", console.Messages);
+            Assert.Contains("\u000bGALTEREN\u000bTSH\u000b1\u000b0\u000b", console.Sent);
         }
 
         [Fact]
@@ -400,7 +365,7 @@ namespace Tests
             }
             BelreRixConsole.Execute("INSERT INTO GROUP_TRACK_SCHEDULER_TABLE (GROUP_ID, DAILY_WEEKLY_MONTHLY, WEEKDAYS, MONTHS, SCH_START, SCH_STOP, TRACKING_TYPE) VALUES (9101, 1, 0, 0, @p0, @p1, 3)",
                 new DateTime(1970, 1, 1, 8, 0, 0), new DateTime(1970, 1, 1, 12, 0, 0));
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
 
             OpenFromMenu(MenuItem(console, "mnuCopySettings"), f =>
@@ -415,13 +380,13 @@ namespace Tests
             Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 9102 AND TRACKING_TYPE = 3")));
             Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT ENABLE_TRACK_SCH FROM REPORTER_TABLE WHERE OBJECT_ID = 9102 AND OBJECT_TYPE = 0")));
             // The clients of the destination group are told to fetch their schedules.
-            Assert.Contains("\u000bGALTEREN\u000bTSH\u000b9102\u000b0\u000b", console.Messages);
+            Assert.Contains("\u000bGALTEREN\u000bTSH\u000b9102\u000b0\u000b", console.Sent);
         }
 
         [Fact]
         public void TrackingUploadAndProxySettingsAreStoredAndReadBack()
         {
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
             object options = Create("CalreLix.clsReportOptions");
 
@@ -445,7 +410,7 @@ namespace Tests
             string folder = Path.Combine(Path.GetTempPath(), "br-reports");
             Directory.CreateDirectory(folder);
             BelreRixConsole.Execute("UPDATE EMAIL_SETTINGS_TABLE SET ENABLE_SAVE = 0, SAVE_TO_PATH = NULL WHERE SETTINGS_ID = 1");
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
 
             OpenFromMenu(MenuItem(console, "mnuEmailConfiguration"), f =>
@@ -467,7 +432,7 @@ namespace Tests
             // A new PC comes with its REPORTER_TABLE row (trigger INTERNET_PUT_COMPUTERTABLE).
             BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9001, 'BR-ONLINE', 1)");
             BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9002, 'BR-OFFLINE', 0)");
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
 
             List<string> listed = new List<string>();
@@ -482,13 +447,13 @@ namespace Tests
             Assert.Contains("BR-ONLINE|Requesting URL upload. Please wait....", listed);
             Assert.DoesNotContain(listed, l => l.StartsWith("BR-OFFLINE"));
             // The other consoles are told that this one's upload window is open.
-            Assert.Contains("\u000bGALTEREN\u000bUOP\u000b", console.Messages);
+            Assert.Contains("\u000bGALTEREN\u000bUOP\u000b", console.Sent);
         }
 
         [Fact]
         public void TheBrowseReporterTitleTellsAnUnregisteredInstallThatItHasExpired()
         {
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
             LinkLabel title = console.Panel.Controls.OfType<LinkLabel>().Single();
 
@@ -542,7 +507,7 @@ namespace Tests
         static List<string> RunReport(int reportEntry, string choice = "optAll")
         {
             AddBrowsingPC();
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
 
             List<string> rows = new List<string>();
@@ -678,7 +643,7 @@ namespace Tests
             AddBrowsingPC();
             string path = Path.Combine(Path.GetTempPath(), "br-sites.csv");
             File.Delete(path);
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
 
             OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
@@ -708,7 +673,7 @@ namespace Tests
             {
                 logo.Save(path, System.Drawing.Imaging.ImageFormat.Png);
             }
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
             try
             {
@@ -727,7 +692,7 @@ namespace Tests
         public void GradeSetupAddsADomainAsProductive()
         {
             BelreRixConsole.Execute("DELETE FROM URL_SET_GRADE WHERE SET_URL = 'www.example.net'");
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
 
             List<string> listed = new List<string>();
@@ -757,7 +722,7 @@ namespace Tests
             BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME IN ('BR weekly', 'BR weekly copy')");
             BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 9003");
             BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9003, 'BR-PROFILE-PC', 1)");
-            RecordingConsole console = new RecordingConsole();
+            PlugInConsole console = new PlugInConsole();
             LoadAddin(console);
 
             List<string> profiles = new List<string>();

@@ -22,13 +22,16 @@ namespace Tests
     {
         public FlowLayoutPanel Panel;
         public ToolStrip Strip;
+        public string Tag;
         public readonly List<string> Sent = new List<string>();
         public readonly List<string> Logs = new List<string>();
+        public readonly List<string> Messages = new List<string>();
 
         public void AddCommandsInfo(FlowLayoutPanel flpCommands, ToolStrip tsCommands, string strTag)
         {
             Panel = flpCommands;
             Strip = tsCommands;
+            Tag = strTag;
         }
 
         public void SendToConsole(string strMessage)
@@ -43,6 +46,7 @@ namespace Tests
 
         public void SendMessage(string strMessage)
         {
+            Messages.Add(strMessage);
         }
     }
 

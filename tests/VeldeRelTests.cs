@@ -188,15 +188,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// The form still loads: its loading panel shows, or a loader thread of its own still
-        /// runs (closing the form under it ends the thread in an error message on that thread).
+        /// The form still loads: its loading panel shows. (Under Mono the panel may never show:
+        /// a form's Load runs before the form knows its thread, so a loader that Load starts
+        /// finds no Invoke required of the form and skips the panel.)
         /// </summary>
         public static bool Loading(Form form)
         {
-            return Control<Panel>(form, "PnlLoading").Visible
-                || form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Where(field => field.FieldType == typeof(System.Threading.Thread))
-                    .Any(field => ((System.Threading.Thread)field.GetValue(form))?.IsAlive == true);
+            return Control<Panel>(form, "PnlLoading").Visible;
         }
 
         public static T Control<T>(Form form, string name) where T : Control
@@ -281,6 +279,28 @@ namespace Tests
         }
 
         [Fact]
+        public void OfflineSettingsAreStoredAndSent()
+        {
+            // Nothing opens this screen (it stays in the build): created as its field asks, for
+            // the node's group.
+            Dialogs.Run(() =>
+            {
+                using (frmOfflineSettings offline = new frmOfflineSettings { intGroupId = VeldeRelAddin.GroupId })
+                    offline.ShowDialog();
+            }, f =>
+            {
+                Dialogs.Control<RadioButton>(f, "rbON").Checked = true;
+                Dialogs.Control<RadioButton>(f, "rbEnableUrlFilter").Checked = true;
+                Dialogs.Control<RadioButton>(f, "rbDisableAppBlocker").Checked = true;
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal("1", Value("SELECT OFFLINE_URL_FILTER FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
+            Assert.Equal("0", Value("SELECT OFFLINE_APP_BLOCKER FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
+            Assert.Equal("|CWBC|OST|7001|0|1|1|0|", bc.LastSent);
+        }
+
+        [Fact]
         public void PortFilterStoresTheListedPortsAndSendsThem()
         {
             Dialogs.Run(() => bc.Menu("mnuBlockPorts").PerformClick(), f =>
@@ -345,6 +365,19 @@ namespace Tests
             Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_BLACKLIST_TABLE B JOIN URL_TABLE U ON U.URL_ID = B.URL_ID WHERE B.GROUP_ID = @p0 AND U.URL = 'blocked007.example'")));
             Assert.StartsWith("|CWBC|", bc.LastSent);
             Assert.Contains("|URL|", bc.LastSent);
+        }
+
+        [Fact]
+        public void SafeSearchIsStoredAndSent()
+        {
+            Dialogs.Run(() => bc.Menu("mnuSafeSearch").PerformClick(), f =>
+            {
+                Dialogs.Control<CheckBox>(f, "chkSafeSearch").Checked = true;
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal("1", Value("SELECT SAFE_SEARCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.Equal("|CWBC|SFS|0|7001|0||", bc.LastSent);
         }
 
         [Fact]
@@ -715,7 +748,11 @@ namespace Tests
                     VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
                 }, f =>
                 {
-                    if (!(f is frmCategoryFilter) || Dialogs.Loading(f))
+                    // The loader's last list step sizes the blocked list's column away from its
+                    // designer width (283); a loader still running when the test closes the form
+                    // ends in an error message on its own thread, and the next dialog then gets
+                    // no messages.
+                    if (!(f is frmCategoryFilter) || Dialogs.Loading(f) || Dialogs.Control<ListView>(f, "lvwBlockedCategory").Columns[0].Width == 283)
                         return false;
                     Dialogs.ClickLater(f, () => open(f));
                     return true;
@@ -778,6 +815,39 @@ namespace Tests
             finally
             {
                 BelreRixConsole.Execute("DELETE FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'");
+            }
+        }
+
+        [Fact]
+        public void CategoryFilterProxySettingsAreStoredAndSent()
+        {
+            // Behind the Category Filtering licence check, as the tests above.
+            object[] before = { BelreRixConsole.Scalar("SELECT FIRST 1 ENABLE_PROXY_SETTINGS FROM SETTINGS_TABLE"), BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_IP FROM SETTINGS_TABLE"), BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_PORT FROM SETTINGS_TABLE") };
+            try
+            {
+                CategoryFilter(f =>
+                {
+                    LinkLabel proxy = Dialogs.Control<LinkLabel>(f, "lnkProxySettings");
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(proxy, new object[] { new LinkLabelLinkClickedEventArgs(proxy.Links[0]) });
+                }, f =>
+                {
+                    if (!(f is frmProxySettings))
+                        return false;
+                    Dialogs.Control<CheckBox>(f, "chkProxy").Checked = true;
+                    Dialogs.Control<TextBox>(f, "txtProxyIP").Text = "127.0.0.1";
+                    Dialogs.Control<TextBox>(f, "txtProxyPort").Text = "3128";
+                    Dialogs.Click(f, "btnOk");
+                    return true;
+                });
+                Assert.Equal("1", BelreRixConsole.Scalar("SELECT FIRST 1 ENABLE_PROXY_SETTINGS FROM SETTINGS_TABLE").ToString());
+                Assert.Equal("127.0.0.1", BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_IP FROM SETTINGS_TABLE").ToString());
+                Assert.Equal("3128", BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_PORT FROM SETTINGS_TABLE").ToString());
+                Assert.Equal("|CWBC|ADS|0|", bc.LastSent);
+            }
+            finally
+            {
+                BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET ENABLE_PROXY_SETTINGS = @p0, PROXY_IP = @p1, PROXY_PORT = @p2", before);
             }
         }
 

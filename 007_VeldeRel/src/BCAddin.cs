@@ -520,6 +520,16 @@ namespace VeldeRel
             mnuURLFilter.Click += new EventHandler(this.mnuURLFilter_Click);
             objstrpFunctionBC.Items.Add(mnuURLFilter);
 
+            ToolStripMenuItem mnuSafeSearch = new ToolStripMenuItem();
+            mnuSafeSearch.Text = "Safe Search";
+            mnuSafeSearch.Name = "mnuSafeSearch";
+            mnuSafeSearch.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            mnuSafeSearch.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            mnuSafeSearch.ImageIndex = 8;
+            mnuSafeSearch.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            mnuSafeSearch.Click += new EventHandler(this.mnuSafeSearch_Click);
+            objstrpFunctionBC.Items.Add(mnuSafeSearch);
+
             mnuCategoryFilter.Text = "Category Filtering";
             mnuCategoryFilter.Name = "mnuCategoryFilter";
             mnuCategoryFilter.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

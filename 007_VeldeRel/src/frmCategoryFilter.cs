@@ -1970,6 +1970,7 @@ namespace VeldeRel
 		public System.Windows.Forms.TextBox txtSubscriptionStatus;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.LinkLabel lnkBypassIP;
+		private System.Windows.Forms.LinkLabel lnkProxySettings;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -2017,6 +2018,7 @@ namespace VeldeRel
 			this.lvwCategory = new ListViewSorter.MyListView();
 			this.CHCategory = new System.Windows.Forms.ColumnHeader();
 			this.lnkBypassIP = new System.Windows.Forms.LinkLabel();
+			this.lnkProxySettings = new System.Windows.Forms.LinkLabel();
 			this.GBtitle.SuspendLayout();
 			this.tabPage1.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.PBURL)).BeginInit();
@@ -2437,6 +2439,19 @@ namespace VeldeRel
 			this.lnkBypassIP.VisitedLinkColor = System.Drawing.Color.Purple;
 			this.lnkBypassIP.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkBypassIP_LinkClicked);
 			// 
+			// lnkProxySettings
+			// 
+			this.lnkProxySettings.AutoSize = true;
+			this.lnkProxySettings.LinkColor = System.Drawing.SystemColors.Highlight;
+			this.lnkProxySettings.Location = new System.Drawing.Point(497, 27);
+			this.lnkProxySettings.Name = "lnkProxySettings";
+			this.lnkProxySettings.Size = new System.Drawing.Size(78, 13);
+			this.lnkProxySettings.TabIndex = 79;
+			this.lnkProxySettings.TabStop = true;
+			this.lnkProxySettings.Text = "Proxy Settings";
+			this.lnkProxySettings.VisitedLinkColor = System.Drawing.Color.Purple;
+			this.lnkProxySettings.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkProxySettings_LinkClicked);
+			// 
 			// frmCategoryFilter
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -2444,6 +2459,7 @@ namespace VeldeRel
 			this.BackColor = System.Drawing.Color.White;
 			this.ClientSize = new System.Drawing.Size(689, 548);
 			this.Controls.Add(this.lnkBypassIP);
+			this.Controls.Add(this.lnkProxySettings);
 			this.Controls.Add(this.btnWarningMessage);
 			this.Controls.Add(this.chkEnable);
 			this.Controls.Add(this.lblHeader);

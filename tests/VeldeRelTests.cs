@@ -771,6 +771,34 @@ namespace Tests
         }
 
         [Fact]
+        public void CategoryFilterBlocksACategoryAndSendsIt()
+        {
+            // Behind the Category Filtering licence check, as the tests below.
+            BelreRixConsole.Execute("DELETE FROM GROUP_URL_CATEGORY_TABLE_BC WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            try
+            {
+                CategoryFilter(f =>
+                {
+                    Dialogs.Control<ListView>(f, "lvwCategory").Items[0].Selected = true;
+                    Dialogs.Click(f, "btnMoveTo");
+                }, f =>
+                {
+                    // The move's thread ends by turning Apply on.
+                    if (!Dialogs.Control<Button>(f, "btnApply").Enabled)
+                        return false;
+                    Dialogs.Click(f, "btnApply");
+                    return true;
+                });
+                Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_URL_CATEGORY_TABLE_BC WHERE GROUP_ID = @p0")));
+                Assert.StartsWith("|CWBC|CAT|", bc.LastSent);
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM GROUP_URL_CATEGORY_TABLE_BC WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            }
+        }
+
+        [Fact]
         public void CategoryFilterWarningMessageIsStoredForTheGroup()
         {
             // Behind the Category Filtering licence check, which an unlicensed install does not

@@ -341,10 +341,14 @@ namespace Tests
             if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM URL_CATEGORY_TABLE")) == 0)
                 BelreRixConsole.Execute("INSERT INTO URL_CATEGORY_TABLE (URL_CATEGORY_ID, CATEGORY_NAME) VALUES (1, 'General')");
             BelreRixConsole.Execute("DELETE FROM URL_TABLE WHERE URL = 'blocked007.example'");
+            // The screen also shows the group's HTTPS filtering mode.
+            BelreRixConsole.Execute("UPDATE GROUP_SETTINGS_TABLE SET HTTPS_FILTER_MODE = 1 WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            string https = null;
             Dialogs.Run(() => bc.Menu("mnuURLFilter").PerformClick(), f =>
             {
                 if (Dialogs.Loading(f))
                     return false;
+                https = Dialogs.Control<LinkLabel>(f, "lnkStatus").Text;
                 Dialogs.Control<TextBox>(f, "txtURL").Text = "blocked007.example";
                 Dialogs.Click(f, "btnAdd");
                 ListView urls = Dialogs.Control<ListView>(f, "lvwURL");
@@ -362,6 +366,7 @@ namespace Tests
                 Dialogs.Click(f, "btnOk");
                 return true;
             });
+            Assert.Equal("Advanced", https);
             Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_BLACKLIST_TABLE B JOIN URL_TABLE U ON U.URL_ID = B.URL_ID WHERE B.GROUP_ID = @p0 AND U.URL = 'blocked007.example'")));
             Assert.StartsWith("|CWBC|", bc.LastSent);
             Assert.Contains("|URL|", bc.LastSent);
@@ -821,6 +826,9 @@ namespace Tests
         {
             // Behind the Category Filtering licence check, as the test above.
             BelreRixConsole.Execute("DELETE FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'");
+            object enabled = BelreRixConsole.Scalar("SELECT BYPASS_ENABLE FROM SETTINGS_TABLE WHERE SETTINGS_ID = 1");
+            BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET BYPASS_ENABLE = 1 WHERE SETTINGS_ID = 1");
+            bool shown = false;
             try
             {
                 CategoryFilter(f =>
@@ -832,17 +840,21 @@ namespace Tests
                 {
                     if (!(f is frmAdvancedSettings))
                         return false;
+                    // The stored bypass state shows.
+                    shown = Dialogs.Control<CheckBox>(f, "chkBypass").Checked;
                     Dialogs.Control<CheckBox>(f, "chkBypass").Checked = true;
                     Dialogs.Control<Control>(f, "mskIPAddress").Text = "127.0.0.7";
                     Dialogs.Click(f, "btnAdd");
                     Dialogs.Click(f, "btnApply");
                     return true;
                 });
+                Assert.True(shown);
                 Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'")));
             }
             finally
             {
                 BelreRixConsole.Execute("DELETE FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'");
+                BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET BYPASS_ENABLE = @p0 WHERE SETTINGS_ID = 1", enabled);
             }
         }
 

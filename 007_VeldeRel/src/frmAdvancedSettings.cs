@@ -233,7 +233,7 @@ namespace VeldeRel
             EvnoLor.ExecuteQueries objDB = new EvnoLor.ExecuteQueries();
             try
             {
-                bypass_value =Convert.ToInt32( objDB.ExecuteScalarQuery("BYPASS_IP_GET_ENABLE_VALUE")) ;
+                bypass_value =Convert.ToInt32( objDB.ExecuteStoredProcedureScalar("BYPASS_IP_GET_ENABLE_VALUE", new obviTor())) ;
 
             }
             catch (Exception ex)

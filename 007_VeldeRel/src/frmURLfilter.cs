@@ -872,6 +872,7 @@ namespace VeldeRel
                 objDB = new ExecuteQueries();
 
                 objParam.InsertParam("@GROUP_ID", GroupId.ToString());
+                objParam.InsertParam("@BC_MODE", "0");
 
                 objDt = objDB.SearchStoredProcedureDataTable("HTTPS_GET_MODE_BC", objParam) ;
                 // Mode 0 shows "Simple" and any other value shows "Advanced". The link text also

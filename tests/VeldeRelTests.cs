@@ -207,6 +207,26 @@ namespace Tests
             Control<Button>(form, name).PerformClick();
         }
 
+        /// <summary>A step for the dialog of type T: it waits until that dialog is on top, then drives it.</summary>
+        public static Func<Form, bool> On<T>(Action<Form> drive) where T : Form
+        {
+            return f =>
+            {
+                if (!(f is T))
+                    return false;
+                drive(f);
+                return true;
+            };
+        }
+
+        /// <summary>Clicks a link label as the operator does.</summary>
+        public static void ClickLink(Form form, string name)
+        {
+            LinkLabel link = Control<LinkLabel>(form, name);
+            typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+        }
+
         /// <summary>A click that opens a modal dialog: it runs after the step, so that the next step gets the dialog.</summary>
         public static void ClickLater(Form form, Action click)
         {
@@ -438,22 +458,16 @@ namespace Tests
                 Dialogs.Click(f, "btnAddSchedule");
                 Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnNotification"));
                 return true;
-            }, f =>
+            }, Dialogs.On<frmSchedulerMesssage>(f =>
             {
-                if (!(f is frmSchedulerMesssage))
-                    return false;
                 Dialogs.Control<CheckBox>(f, "chkNotify").Checked = true;
                 Dialogs.Control<NumericUpDown>(f, "nudMinutes").Value = 5;
                 Dialogs.Control<TextBox>(f, "txtMessage").Text = "Internet goes off in 5 minutes";
                 Dialogs.Click(f, "btnOk");
-                return true;
-            }, f =>
+            }), Dialogs.On<frmScheduler>(f =>
             {
-                if (f is frmSchedulerMesssage)
-                    return false;
                 Dialogs.Click(f, "btnCancel");
-                return true;
-            });
+            }));
             Assert.Equal("1", Value("SELECT ENABLE_SCHEDULER_NOTIFICATION FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("5", Value("SELECT SCHEDULER_NOTIFICATION_VALUE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("Internet goes off in 5 minutes", Value("SELECT SCHEDULER_NOTIFICATION_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
@@ -578,16 +592,10 @@ namespace Tests
                 ComboBox hours = Dialogs.Control<ComboBox>(f, "cmbHourQuota");
                 hours.SelectedIndex = 2;
                 quota = Convert.ToInt32(hours.SelectedValue) + Convert.ToInt32(Dialogs.Control<ComboBox>(f, "cmbMinQuota").SelectedValue);
+                // The quota exists: the enable dialog asks to replace it or add to it.
                 Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnEnable"));
                 return true;
-            }, f =>
-            {
-                // The quota exists: the enable dialog asks to replace it or add to it.
-                if (!(f is frmQuotaEnable))
-                    return false;
-                Dialogs.Click(f, "btnOverride");
-                return true;
-            });
+            }, Dialogs.On<frmQuotaEnable>(f => Dialogs.Click(f, "btnOverride")));
             Assert.Equal(quota.ToString(), Value("SELECT QUOTA FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
             // The replacing command carries the override flag.
             Assert.Equal("|CWBC|ISH|7001|0|0|0||1|", bc.LastSent);
@@ -599,24 +607,16 @@ namespace Tests
             Dialogs.Run(() => bc.Menu("mnuQuota").PerformClick(), f =>
             {
                 Dialogs.Control<ComboBox>(f, "cmbHourQuota").SelectedIndex = 2;
-                LinkLabel advanced = Dialogs.Control<LinkLabel>(f, "lnkAdvanced");
-                Dialogs.ClickLater(f, () => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(advanced, new object[] { new LinkLabelLinkClickedEventArgs(advanced.Links[0]) }));
+                Dialogs.ClickLater(f, () => Dialogs.ClickLink(f, "lnkAdvanced"));
                 return true;
-            }, f =>
+            }, Dialogs.On<frmAdvancedQuotaOptions>(f =>
             {
-                if (!(f is frmAdvancedQuotaOptions))
-                    return false;
                 Dialogs.Control<TextBox>(f, "txtQuotaMessage").Text = "Quota 007 used up";
                 Dialogs.Click(f, "btnOk");
-                return true;
-            }, f =>
+            }), Dialogs.On<frmQuota>(f =>
             {
-                if (!(f is frmQuota))
-                    return false;
                 Dialogs.Click(f, "btnCancel");
-                return true;
-            });
+            }));
             Assert.Equal("Quota 007 used up", Value("SELECT QUOTA_MESSAGE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
         }
 
@@ -635,10 +635,8 @@ namespace Tests
                 Dialogs.ClickLater(f, () => typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) }));
                 return true;
-            }, f =>
+            }, Dialogs.On<frmFilterTypes>(f =>
             {
-                if (!(f is frmFilterTypes))
-                    return false;
                 Dialogs.Control<TextBox>(f, "txtExtension").Text = ".v07";
                 Dialogs.Click(f, "btnAddFileExtensions");
                 added = stored();
@@ -647,14 +645,10 @@ namespace Tests
                 extensions.Items.Cast<ListViewItem>().First(i => i.Text == ".v07").Selected = true;
                 Dialogs.Click(f, "btnRemoveExt");
                 Dialogs.Click(f, "btnOK");
-                return true;
-            }, f =>
+            }), Dialogs.On<frmDownloadFilter>(f =>
             {
-                if (f is frmFilterTypes)
-                    return false;
                 Dialogs.Click(f, "btnCancel");
-                return true;
-            });
+            }));
             Assert.IsType<int>(added);
             Assert.Null(stored());
         }
@@ -705,20 +699,14 @@ namespace Tests
                 apps.Items.Cast<ListViewItem>().First(i => i.Text == "updater007.exe").Selected = true;
                 Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnEdit"));
                 return true;
-            }, f =>
+            }, Dialogs.On<frmUpdateBypassApplication>(f =>
             {
-                if (!(f is frmUpdateBypassApplication))
-                    return false;
                 Dialogs.Control<TextBox>(f, "txtApplication").Text = "patcher007.exe";
                 Dialogs.Click(f, "btnOk");
-                return true;
-            }, f =>
+            }), Dialogs.On<frmBypassApplication>(f =>
             {
-                if (!(f is frmBypassApplication))
-                    return false;
                 Dialogs.Click(f, "btnOk");
-                return true;
-            });
+            }));
             Assert.Equal("patcher007.exe", Value("SELECT EXE_NAME FROM GROUP_BYPASS_EXE_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.StartsWith("|CWBC|BYE|7001|0|0|", bc.LastSent);
         }
@@ -761,13 +749,10 @@ namespace Tests
                         return false;
                     Dialogs.ClickLater(f, () => open(f));
                     return true;
-                }, step, f =>
+                }, step, Dialogs.On<frmCategoryFilter>(f =>
                 {
-                    if (!(f is frmCategoryFilter))
-                        return false;
                     Dialogs.Click(f, "btnOK");
-                    return true;
-                });
+                }));
             }
             finally
             {
@@ -808,15 +793,12 @@ namespace Tests
         {
             // Behind the Category Filtering licence check, which an unlicensed install does not
             // pass: the category filter as mnuCategoryFilter creates it once the check passes.
-            CategoryFilter(f => Dialogs.Click(f, "btnWarningMessage"), f =>
+            CategoryFilter(f => Dialogs.Click(f, "btnWarningMessage"), Dialogs.On<frmCFWarningMessage>(f =>
             {
-                if (!(f is frmCFWarningMessage))
-                    return false;
                 Dialogs.Control<RadioButton>(f, "rbRedirect").Checked = true;
                 Dialogs.Control<TextBox>(f, "txtURL").Text = "http://localhost/blocked007";
                 Dialogs.Click(f, "btnOk");
-                return true;
-            });
+            }));
             Assert.Equal("http://localhost/blocked007", Value("SELECT CF_REDIRECT_URL FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("1", Value("SELECT CF_MESSAGE_TYPE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
         }
@@ -831,23 +813,15 @@ namespace Tests
             bool shown = false;
             try
             {
-                CategoryFilter(f =>
+                CategoryFilter(f => Dialogs.ClickLink(f, "lnkBypassIP"), Dialogs.On<frmAdvancedSettings>(f =>
                 {
-                    LinkLabel advanced = Dialogs.Control<LinkLabel>(f, "lnkBypassIP");
-                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(advanced, new object[] { new LinkLabelLinkClickedEventArgs(advanced.Links[0]) });
-                }, f =>
-                {
-                    if (!(f is frmAdvancedSettings))
-                        return false;
                     // The stored bypass state shows.
                     shown = Dialogs.Control<CheckBox>(f, "chkBypass").Checked;
                     Dialogs.Control<CheckBox>(f, "chkBypass").Checked = true;
                     Dialogs.Control<Control>(f, "mskIPAddress").Text = "127.0.0.7";
                     Dialogs.Click(f, "btnAdd");
                     Dialogs.Click(f, "btnApply");
-                    return true;
-                });
+                }));
                 Assert.True(shown);
                 Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'")));
             }
@@ -865,21 +839,13 @@ namespace Tests
             object[] before = { BelreRixConsole.Scalar("SELECT FIRST 1 ENABLE_PROXY_SETTINGS FROM SETTINGS_TABLE"), BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_IP FROM SETTINGS_TABLE"), BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_PORT FROM SETTINGS_TABLE") };
             try
             {
-                CategoryFilter(f =>
+                CategoryFilter(f => Dialogs.ClickLink(f, "lnkProxySettings"), Dialogs.On<frmProxySettings>(f =>
                 {
-                    LinkLabel proxy = Dialogs.Control<LinkLabel>(f, "lnkProxySettings");
-                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(proxy, new object[] { new LinkLabelLinkClickedEventArgs(proxy.Links[0]) });
-                }, f =>
-                {
-                    if (!(f is frmProxySettings))
-                        return false;
                     Dialogs.Control<CheckBox>(f, "chkProxy").Checked = true;
                     Dialogs.Control<TextBox>(f, "txtProxyIP").Text = "127.0.0.1";
                     Dialogs.Control<TextBox>(f, "txtProxyPort").Text = "3128";
                     Dialogs.Click(f, "btnOk");
-                    return true;
-                });
+                }));
                 Assert.Equal("1", BelreRixConsole.Scalar("SELECT FIRST 1 ENABLE_PROXY_SETTINGS FROM SETTINGS_TABLE").ToString());
                 Assert.Equal("127.0.0.1", BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_IP FROM SETTINGS_TABLE").ToString());
                 Assert.Equal("3128", BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_PORT FROM SETTINGS_TABLE").ToString());
@@ -898,17 +864,14 @@ namespace Tests
             BelreRixConsole.Execute("DELETE FROM GROUP_BLACKLIST_TABLE WHERE URL_ID IN (SELECT URL_ID FROM URL_TABLE WHERE URL = 'www.lookup007.example')");
             BelreRixConsole.Execute("DELETE FROM URL_TABLE WHERE URL = 'www.lookup007.example'");
             string found = null;
-            CategoryFilter(f => Dialogs.Click(f, "btnURLCategoryLookup"), f =>
+            CategoryFilter(f => Dialogs.Click(f, "btnURLCategoryLookup"), Dialogs.On<frmCategoryFilterLookup>(f =>
             {
-                if (!(f is frmCategoryFilterLookup))
-                    return false;
                 Dialogs.Control<TextBox>(f, "txtURL").Text = "www.lookup007.example";
                 Dialogs.Click(f, "btnBlocked");
                 Dialogs.Click(f, "btnSearch");
                 found = Dialogs.Control<Label>(f, "lblResult").Text;
                 Dialogs.Click(f, "btnClose");
-                return true;
-            });
+            }));
             Assert.Equal("'www.lookup007.example' is in the URL Blocked List.", found);
             Assert.StartsWith("|CWBC|", bc.LastSent);
         }

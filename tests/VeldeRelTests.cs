@@ -244,6 +244,17 @@ namespace Tests
             bc.Console.Sent.Clear();
         }
 
+        /// <summary>Opens a job's dialog from its menu item, lets set fill it and saves it with OK.</summary>
+        private void Save(string menu, Action<Form> set)
+        {
+            Dialogs.Run(() => bc.Menu(menu).PerformClick(), f =>
+            {
+                set(f);
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+        }
+
         private static object Value(string sql)
         {
             return BelreRixConsole.Scalar(sql, VeldeRelAddin.GroupId);
@@ -286,12 +297,10 @@ namespace Tests
         [Fact]
         public void ClientSettingsAreStoredAndSentToTheServer()
         {
-            Dialogs.Run(() => bc.Menu("mnuOfflineSettings").PerformClick(), f =>
+            Save("mnuOfflineSettings", f =>
             {
                 Dialogs.Control<RadioButton>(f, "rbON").Checked = true;
                 Dialogs.Control<RadioButton>(f, "rbEnableAppBlocker").Checked = true;
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
             Assert.Equal("1", Value("SELECT OFFLINE_INTERNET FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
             Assert.Equal("1", Value("SELECT OFFLINE_APP_BLOCKER FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
@@ -323,12 +332,10 @@ namespace Tests
         [Fact]
         public void PortFilterStoresTheListedPortsAndSendsThem()
         {
-            Dialogs.Run(() => bc.Menu("mnuBlockPorts").PerformClick(), f =>
+            Save("mnuBlockPorts", f =>
             {
                 Dialogs.Control<TextBox>(f, "txtPortNo").Text = "8080";
                 Dialogs.Click(f, "btnAdd");
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
             Assert.Equal("8080", Value("SELECT PORT_NUMBER FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("|CWBC|BPL|7001|0|0||", bc.LastSent);
@@ -340,7 +347,7 @@ namespace Tests
             if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM EXE_CATEGORY_TABLE")) == 0)
                 BelreRixConsole.Execute("INSERT INTO EXE_CATEGORY_TABLE (EXE_CATEGORY_ID, EXE_CATEGORY_NAME) VALUES (1, 'Games')");
             BelreRixConsole.Execute("DELETE FROM EXE_TABLE WHERE EXE_NAME = 'game007.exe'");
-            Dialogs.Run(() => bc.Menu("mnuAppBlocker").PerformClick(), f =>
+            Save("mnuAppBlocker", f =>
             {
                 Dialogs.Control<TextBox>(f, "txtApp").Text = "game007.exe";
                 Dialogs.Click(f, "btnAdd");
@@ -348,8 +355,6 @@ namespace Tests
                 apps.SelectedItems.Clear();
                 apps.Items.Cast<ListViewItem>().First(i => i.Text == "game007.exe").Selected = true;
                 Dialogs.Click(f, "btnMoveTo");
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
             Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_EXE_TABLE G JOIN EXE_TABLE E ON E.EXE_ID = G.EXE_ID WHERE G.GROUP_ID = @p0 AND E.EXE_NAME = 'game007.exe'")));
             Assert.Equal("|CWBC|ABL|7001|0|0||", bc.LastSent);
@@ -395,11 +400,9 @@ namespace Tests
         [Fact]
         public void SafeSearchIsStoredAndSent()
         {
-            Dialogs.Run(() => bc.Menu("mnuSafeSearch").PerformClick(), f =>
+            Save("mnuSafeSearch", f =>
             {
                 Dialogs.Control<CheckBox>(f, "chkSafeSearch").Checked = true;
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
             Assert.Equal("1", Value("SELECT SAFE_SEARCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("|CWBC|SFS|0|7001|0||", bc.LastSent);
@@ -409,7 +412,7 @@ namespace Tests
         public void DownloadFilterBlocksANewFileCategoryAndSendsTheCount()
         {
             BelreRixConsole.Execute("DELETE FROM FILE_CATEGORY_TABLE WHERE CATEGORY_NAME = 'Videos 007'");
-            Dialogs.Run(() => bc.Menu("mnuDownloadFilter").PerformClick(), f =>
+            Save("mnuDownloadFilter", f =>
             {
                 Dialogs.Control<TextBox>(f, "txtCategoryName").Text = "Videos 007";
                 Dialogs.Click(f, "btnAdd");
@@ -417,8 +420,6 @@ namespace Tests
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == "Videos 007");
                 // Permission 3 is "Always Blocked".
                 row.Cells["Permission"].Value = 3;
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
             Assert.Equal("1", Value("SELECT G.FILTER_STATUS FROM GROUP_CATEGORY_TABLE G JOIN FILE_CATEGORY_TABLE F ON F.CATEGORY_ID = G.CATEGORY_ID WHERE G.GROUP_ID = @p0 AND F.CATEGORY_NAME = 'Videos 007'").ToString());
             Assert.Matches(@"^\|CWBC\|BEL\|7001\|0\|0\|\|[1-9][0-9]*\|$", bc.LastSent);
@@ -656,11 +657,9 @@ namespace Tests
         [Fact]
         public void HttpsSettingsStoreTheModeAndSendIt()
         {
-            Dialogs.Run(() => bc.Menu("mnuHTTPS").PerformClick(), f =>
+            Save("mnuHTTPS", f =>
             {
                 Dialogs.Control<RadioButton>(f, "rbAdvanced").Checked = true;
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
             Assert.Equal("1", Value("SELECT HTTPS_FILTER_MODE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.StartsWith("|CWBC|HFS|0|7001|0|", bc.LastSent);
@@ -672,11 +671,9 @@ namespace Tests
             object before = BelreRixConsole.Scalar("SELECT FIRST 1 APP_MOD FROM SETTINGS_TABLE");
             try
             {
-                Dialogs.Run(() => bc.Menu("mnuMode").PerformClick(), f =>
+                Save("mnuMode", f =>
                 {
                     Dialogs.Control<RadioButton>(f, "rbUser").Checked = true;
-                    Dialogs.Click(f, "btnOk");
-                    return true;
                 });
                 Assert.Equal("1", BelreRixConsole.Scalar("SELECT FIRST 1 APP_MOD FROM SETTINGS_TABLE").ToString().Trim());
             }
@@ -714,12 +711,10 @@ namespace Tests
         [Fact]
         public void WarningMessageIsStoredAndSent()
         {
-            Dialogs.Run(() => bc.Menu("mnuDisplayWarningMessage").PerformClick(), f =>
+            Save("mnuDisplayWarningMessage", f =>
             {
                 Dialogs.Control<RadioButton>(f, "rbMessage").Checked = true;
                 Dialogs.Control<TextBox>(f, "txtMessage").Text = "Blocked by 007";
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
             Assert.Equal("Blocked by 007", Value("SELECT URL_FILTER_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("3", Value("SELECT ENABLE_URL_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());

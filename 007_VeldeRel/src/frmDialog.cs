@@ -59,17 +59,19 @@ namespace VeldeRel
         }
 
         /// <summary>
-        /// A group box at the top that holds the dialog's choices, one under the other.
+        /// A group box at intTop that holds the dialog's choices, one under the other or, with
+        /// blnRow, side by side.
         /// </summary>
-        protected void initChoices(GroupBox gbChoices, string strTitle, int intWidth, params RadioButton[] rbChoices)
+        protected void initChoices(GroupBox gbChoices, string strTitle, int intTop, int intWidth, bool blnRow, params RadioButton[] rbChoices)
         {
-            gbChoices.Location = new Point(12, 12);
-            gbChoices.Size = new Size(intWidth, 25 * rbChoices.Length + 25);
+            int intStep = (intWidth - 15) / rbChoices.Length;
+            gbChoices.Location = new Point(12, intTop);
+            gbChoices.Size = new Size(intWidth, blnRow ? 50 : 25 * rbChoices.Length + 25);
             gbChoices.Text = strTitle;
             for (int i = 0; i < rbChoices.Length; i++)
             {
-                rbChoices[i].Location = new Point(15, 20 + 25 * i);
-                rbChoices[i].Size = new Size(intWidth - 30, 20);
+                rbChoices[i].Location = blnRow ? new Point(15 + intStep * i, 20) : new Point(15, 20 + 25 * i);
+                rbChoices[i].Size = new Size(blnRow ? intStep - 10 : intWidth - 30, 20);
                 gbChoices.Controls.Add(rbChoices[i]);
             }
             this.Controls.Add(gbChoices);

@@ -87,7 +87,7 @@ namespace VeldeRel
             this.rbSimple.Text = "Simple: allow or block top-level domains only";
             this.rbAdvanced.Name = "rbAdvanced";
             this.rbAdvanced.Text = "Advanced: allow or block full URLs";
-            initChoices(this.gbMode, "HTTPS filtering", 360, this.rbSimple, this.rbAdvanced);
+            initChoices(this.gbMode, "HTTPS filtering", 12, 360, false, this.rbSimple, this.rbAdvanced);
             initDialog("frmHTTPSSettings", "HTTPS Settings", new Size(384, 132), false);
             this.Load += new EventHandler(this.frmHTTPSSettings_Load);
             this.ResumeLayout(false);

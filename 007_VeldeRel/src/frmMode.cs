@@ -59,7 +59,7 @@ namespace VeldeRel
             this.rbComputer.Text = "Computer mode";
             this.rbUser.Name = "rbUser";
             this.rbUser.Text = "User mode";
-            initChoices(this.gbMode, "Apply the internet settings by", 260, this.rbComputer, this.rbUser);
+            initChoices(this.gbMode, "Apply the internet settings by", 12, 260, false, this.rbComputer, this.rbUser);
             initDialog("frmMode", "Mode", new Size(284, 132), false);
             this.Load += new EventHandler(this.frmMode_Load);
             this.ResumeLayout(false);

@@ -77,6 +77,19 @@ namespace VeldeRel
             this.Controls.Add(gbChoices);
         }
 
+        /// <summary>
+        /// The parameters of a procedure of the selected group: GROUP_ID, then the names and
+        /// values given in pairs.
+        /// </summary>
+        protected static obviTor groupParams(params string[] strNamesValues)
+        {
+            obviTor objParams = new obviTor();
+            objParams.InsertParam("@GROUP_ID", BCAddin.intConsoleGroupId.ToString());
+            for (int i = 0; i < strNamesValues.Length; i += 2)
+                objParams.InsertParam(strNamesValues[i], strNamesValues[i + 1]);
+            return objParams;
+        }
+
         protected virtual void btnOk_Click(object sender, EventArgs e)
         {
             if (btnApply.Enabled)

@@ -26,16 +26,10 @@ namespace VeldeRel
 
         private void frmHTTPSSettings_Load(object sender, EventArgs e)
         {
-            ExecuteQueries objDB;
-            obviTor objParam;
             DataTable objDt;
             try
             {
-                objDB = new ExecuteQueries();
-                objParam = new obviTor();
-                objParam.InsertParam("@GROUP_ID", BCAddin.intConsoleGroupId.ToString());
-                objParam.InsertParam("@BC_MODE", "0");
-                objDt = objDB.SearchStoredProcedureDataTable("HTTPS_GET_MODE_BC", objParam);
+                objDt = new ExecuteQueries().SearchStoredProcedureDataTable("HTTPS_GET_MODE_BC", groupParams("@BC_MODE", "0"));
                 rbSimple.Checked = true;
                 if (objDt != null && objDt.Rows.Count > 0)
                 {
@@ -56,17 +50,9 @@ namespace VeldeRel
         /// </summary>
         protected override void btnOk_Click(object sender, EventArgs e)
         {
-            ExecuteQueries objDB;
-            obviTor objParam;
             try
             {
-                objDB = new ExecuteQueries();
-                objParam = new obviTor();
-                objParam.InsertParam("@GROUP_ID", BCAddin.intConsoleGroupId.ToString());
-                objParam.InsertParam("@HTTPS_FILTER_MODE", rbAdvanced.Checked ? "1" : "0");
-                objParam.InsertParam("@SAFE_SEARCH", m_strSafeSearch);
-                objParam.InsertParam("@BC_MODE", "0");
-                objDB.ExecuteStoredProcedure("HTTPS_SET_MODE_BC", objParam);
+                new ExecuteQueries().ExecuteStoredProcedure("HTTPS_SET_MODE_BC", groupParams("@HTTPS_FILTER_MODE", rbAdvanced.Checked ? "1" : "0", "@SAFE_SEARCH", m_strSafeSearch, "@BC_MODE", "0"));
                 BCAddin.SendMessageToConsole(BCDataProcess.getHTTPSFilteringData(BCAddin.intConsoleGroupId.ToString(), "0", BCAddin.intConsoleGroupType, BCAddin.strConsoleObjectName));
                 BCAddin.SendLogToConsole("UTY: HTTPS settings are applied to: " + BCAddin.strConsoleObjectName, 1, true);
                 Close();

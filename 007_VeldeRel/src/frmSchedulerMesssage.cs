@@ -27,15 +27,10 @@ namespace VeldeRel
 
         private void frmSchedulerMesssage_Load(object sender, EventArgs e)
         {
-            ExecuteQueries objDB;
-            obviTor objParams;
             DataTable dt;
             try
             {
-                objDB = new ExecuteQueries();
-                objParams = new obviTor();
-                objParams.InsertParam("@GROUP_ID", BCAddin.intConsoleGroupId.ToString());
-                dt = objDB.SearchStoredProcedureDataTable("SCHEDULER_GET_NOTIFICATION", objParams);
+                dt = new ExecuteQueries().SearchStoredProcedureDataTable("SCHEDULER_GET_NOTIFICATION", groupParams());
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     chkNotify.Checked = dt.Rows[0]["ENABLE_SCHEDULER_NOTIFICATION"].ToString() == "1";
@@ -66,8 +61,6 @@ namespace VeldeRel
         /// </summary>
         protected override void btnOk_Click(object sender, EventArgs e)
         {
-            ExecuteQueries objDB;
-            obviTor objParams;
             try
             {
                 if (chkNotify.Checked && txtMessage.Text.Trim() == "")
@@ -75,13 +68,8 @@ namespace VeldeRel
                     MessageBox.Show("Please enter the notification message.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                objDB = new ExecuteQueries();
-                objParams = new obviTor();
-                objParams.InsertParam("@GROUP_ID", BCAddin.intConsoleGroupId.ToString());
-                objParams.InsertParam("@ENABLE_SCHEDULER_NOTIFICATION", chkNotify.Checked ? "1" : "0");
-                objParams.InsertParam("@SCHEDULER_NOTIFICATION_MESSAGE", txtMessage.Text.Trim());
-                objParams.InsertParam("@SCHEDULER_NOTIFICATION_VALUE", chkNotify.Checked ? nudMinutes.Value.ToString() : "0");
-                objDB.ExecuteStoredProcedure("SCHEDULER_SET_NOTIFICATION", objParams);
+                new ExecuteQueries().ExecuteStoredProcedure("SCHEDULER_SET_NOTIFICATION", groupParams("@ENABLE_SCHEDULER_NOTIFICATION", chkNotify.Checked ? "1" : "0",
+                    "@SCHEDULER_NOTIFICATION_MESSAGE", txtMessage.Text.Trim(), "@SCHEDULER_NOTIFICATION_VALUE", chkNotify.Checked ? nudMinutes.Value.ToString() : "0"));
                 if (Config.strText == "Disable Sched&uler")
                     BCAddin.SendMessageToConsole(BCDataProcess.getScheduleData(BCAddin.intConsoleGroupId.ToString(), "0", BCAddin.intConsoleGroupType, 0, BCAddin.strConsoleObjectName, 0));
                 BCAddin.SendLogToConsole("UTY: Scheduler notification is updated for: " + BCAddin.strConsoleObjectName, 1, true);

@@ -245,9 +245,9 @@ namespace Tests
         }
 
         /// <summary>Opens a job's dialog from its menu item, lets set fill it and saves it with OK.</summary>
-        private void Save(string menu, Action<Form> set)
+        private List<string> Save(string menu, Action<Form> set)
         {
-            Dialogs.Run(() => bc.Menu(menu).PerformClick(), f =>
+            return Dialogs.Run(() => bc.Menu(menu).PerformClick(), f =>
             {
                 set(f);
                 Dialogs.Click(f, "btnOk");
@@ -347,7 +347,7 @@ namespace Tests
             if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM EXE_CATEGORY_TABLE")) == 0)
                 BelreRixConsole.Execute("INSERT INTO EXE_CATEGORY_TABLE (EXE_CATEGORY_ID, EXE_CATEGORY_NAME) VALUES (1, 'Games')");
             BelreRixConsole.Execute("DELETE FROM EXE_TABLE WHERE EXE_NAME = 'game007.exe'");
-            Save("mnuAppBlocker", f =>
+            List<string> boxes = Save("mnuAppBlocker", f =>
             {
                 Dialogs.Control<TextBox>(f, "txtApp").Text = "game007.exe";
                 Dialogs.Click(f, "btnAdd");
@@ -356,6 +356,9 @@ namespace Tests
                 apps.Items.Cast<ListViewItem>().First(i => i.Text == "game007.exe").Selected = true;
                 Dialogs.Click(f, "btnMoveTo");
             });
+            // The screen opened without an error: the group's settings, copied from a parent that
+            // holds no app blocker state, read as off.
+            Assert.Empty(boxes);
             Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_EXE_TABLE G JOIN EXE_TABLE E ON E.EXE_ID = G.EXE_ID WHERE G.GROUP_ID = @p0 AND E.EXE_NAME = 'game007.exe'")));
             Assert.Equal("|CWBC|ABL|7001|0|0||", bc.LastSent);
         }
@@ -524,7 +527,9 @@ namespace Tests
         {
             const int other = VeldeRelAddin.GroupId + 1;
             BelreRixConsole.Execute("DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID IN (@p0, @p1)", VeldeRelAddin.GroupId, other);
-            BelreRixConsole.Execute("DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0", other);
+            // Adding a group adds its settings and internet rows (GROUP_TABLE's triggers).
+            foreach (string sql in new[] { "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
+                BelreRixConsole.Execute(sql, other);
             BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, 'Group 007 B', 0, 1)", other);
             BelreRixConsole.Execute("INSERT INTO GROUP_PORT_TABLE (GROUP_PORT_ID, GROUP_ID, PORT_NUMBER, PORT_TYPE, FILTER_TYPE) VALUES (@p0, @p0, 8081, 1, 4)", VeldeRelAddin.GroupId);
             try
@@ -546,7 +551,8 @@ namespace Tests
             finally
             {
                 BelreRixConsole.Execute("DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID IN (@p0, @p1)", VeldeRelAddin.GroupId, other);
-                BelreRixConsole.Execute("DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0", other);
+                foreach (string sql in new[] { "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
+                    BelreRixConsole.Execute(sql, other);
             }
         }
 

@@ -11,48 +11,16 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The console's side of the plug-in contract for the tests: records what the plug-in hands
-    /// over (its panel and toolbar), sends to the server (SendToConsole) and logs.
-    /// </summary>
-    public class VeldeRelConsole : InterfaceApplication
-    {
-        public FlowLayoutPanel Panel;
-        public ToolStrip Strip;
-        public readonly List<string> Sent = new List<string>();
-        public readonly List<string> Logs = new List<string>();
-
-        public void AddCommandsInfo(FlowLayoutPanel flpCommands, ToolStrip tsCommands, string strTag)
-        {
-            Panel = flpCommands;
-            Strip = tsCommands;
-        }
-
-        public void SendToConsole(string strMessage)
-        {
-            Sent.Add(strMessage);
-        }
-
-        public void SendLogToConsole(string strLog, int intLogType, bool bLogTime)
-        {
-            Logs.Add(strLog);
-        }
-
-        public void SendMessage(string strMessage)
-        {
-        }
-    }
-
-    /// <summary>
     /// The plug-in as CWPluginManager creates it once the licence check let it through (an
     /// unlicensed install never loads it): created by reflection as InterfaceAddinNew,
-    /// initialised with the console side, and told the selected node, the computer group
+    /// initialised with a recording console (PlugInConsole, PelmeRixTests.cs), and told the selected node, the computer group
     /// "Group 007" (id 7001) that the fixture puts into CWNPFB.
     /// </summary>
     public class VeldeRelAddin : IDisposable
     {
         public const int GroupId = 7001;
         public const string GroupName = "Group 007";
-        public readonly VeldeRelConsole Console = new VeldeRelConsole();
+        public readonly PlugInConsole Console = new PlugInConsole();
         public readonly InterfaceAddinNew Addin;
 
         public VeldeRelAddin()
@@ -732,8 +700,9 @@ namespace Tests
         /// check passes: once loaded, open(f) opens one of its screens, step drives that screen,
         /// and the filter is closed with OK.
         /// </summary>
-        static void CategoryFilter(Action<Form> open, Func<Form, bool> step)
+        void CategoryFilter(Action<Form> open, Func<Form, bool> step)
         {
+            int logged = bc.Console.Logs.Count;
             try
             {
                 Dialogs.Run(() =>
@@ -754,6 +723,11 @@ namespace Tests
                 {
                     Dialogs.Click(f, "btnOK");
                 }));
+            }
+            catch (Exception ex)
+            {
+                // What the plug-in logged meanwhile (a failed load logs its error).
+                throw new Exception(ex.Message + "; logged: " + string.Join(" | ", bc.Console.Logs.Skip(logged)), ex);
             }
             finally
             {

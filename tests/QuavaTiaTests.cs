@@ -517,6 +517,32 @@ namespace Tests
         }
 
         [Fact]
+        public void HttpsFilterSettings_AreSentToTheComputersOfTheGroup()
+        {
+            using (var client = Client("PC-HTTPS-TEST"))
+            using (var console = new Peer(8990, server.Crypto))
+            {
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+                object group = server.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-HTTPS-TEST'");
+                object before = server.Scalar("SELECT HTTPS_FILTER_MODE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", group);
+                try
+                {
+                    server.Execute("UPDATE GROUP_SETTINGS_TABLE SET HTTPS_FILTER_MODE = 2 WHERE GROUP_ID = @p0", group);
+                    console.Send("CWRE", "CON", "CONSOLE-HFS", "5.4.200", "");
+                    // As the HTTPS Settings screen sends it: group type (computers), group, system id.
+                    console.Send("CWBC", "HFS", "0", Convert.ToString(group), "0", "");
+                    string[] settings = client.Expect("CWBC", "HFS");
+                    Assert.NotNull(settings);
+                    Assert.Equal("2", settings[5]);
+                }
+                finally
+                {
+                    server.Execute("UPDATE GROUP_SETTINGS_TABLE SET HTTPS_FILTER_MODE = @p1 WHERE GROUP_ID = @p0", group, before);
+                }
+            }
+        }
+
+        [Fact]
         public void UnregisteredInstall_SendsTheClientNoLicensedSolution()
         {
             using (var client = Client("PC-LICENCE-TEST"))

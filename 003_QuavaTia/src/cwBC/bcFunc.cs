@@ -3410,6 +3410,7 @@ namespace QuavaTia.cwBC
 			{
 				strDataToClient = Config.g_char + "CWBC" + Config.g_char + "HFS" + Config.g_char + strMode + Config.g_char + strUser + Config.g_char;
 				objCol.InsertParam("@GROUP_ID", strGroupID);
+				objCol.InsertParam("@BC_MODE", "0");
 				dt = objSql.SearchStoredProcedureDataTable("HTTPS_GET_MODE_BC", objCol);
 				if (dt != null)
 				{
@@ -4076,8 +4077,8 @@ namespace QuavaTia.cwBC
 
 			try
 			{
-				mode = Strings.Trim(Config.g_objData.getDataAt(strData, 3));
-				intObjectType = System.Convert.ToInt32(Config.g_objData.getDataAt(strData, 4));
+				mode = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
+				intObjectType = System.Convert.ToInt32(Config.g_objData.getDataAt(strData, 3));
 				intGroup = System.Convert.ToInt32(mode);
 
 				if (intGroup != 0)

@@ -11,48 +11,16 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The console's side of the plug-in contract for the tests: records what the plug-in hands
-    /// over (its panel and toolbar), sends to the server (SendToConsole) and logs.
-    /// </summary>
-    public class VeldeRelConsole : InterfaceApplication
-    {
-        public FlowLayoutPanel Panel;
-        public ToolStrip Strip;
-        public readonly List<string> Sent = new List<string>();
-        public readonly List<string> Logs = new List<string>();
-
-        public void AddCommandsInfo(FlowLayoutPanel flpCommands, ToolStrip tsCommands, string strTag)
-        {
-            Panel = flpCommands;
-            Strip = tsCommands;
-        }
-
-        public void SendToConsole(string strMessage)
-        {
-            Sent.Add(strMessage);
-        }
-
-        public void SendLogToConsole(string strLog, int intLogType, bool bLogTime)
-        {
-            Logs.Add(strLog);
-        }
-
-        public void SendMessage(string strMessage)
-        {
-        }
-    }
-
-    /// <summary>
     /// The plug-in as CWPluginManager creates it once the licence check let it through (an
     /// unlicensed install never loads it): created by reflection as InterfaceAddinNew,
-    /// initialised with the console side, and told the selected node, the computer group
+    /// initialised with a recording console (PlugInConsole, PelmeRixTests.cs), and told the selected node, the computer group
     /// "Group 007" (id 7001) that the fixture puts into CWNPFB.
     /// </summary>
     public class VeldeRelAddin : IDisposable
     {
         public const int GroupId = 7001;
         public const string GroupName = "Group 007";
-        public readonly VeldeRelConsole Console = new VeldeRelConsole();
+        public readonly PlugInConsole Console = new PlugInConsole();
         public readonly InterfaceAddinNew Addin;
 
         public VeldeRelAddin()
@@ -188,15 +156,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// The form still loads: its loading panel shows, or a loader thread of its own still
-        /// runs (closing the form under it ends the thread in an error message on that thread).
+        /// The form still loads: its loading panel shows. (Under Mono the panel may never show:
+        /// a form's Load runs before the form knows its thread, so a loader that Load starts
+        /// finds no Invoke required of the form and skips the panel.)
         /// </summary>
         public static bool Loading(Form form)
         {
-            return Control<Panel>(form, "PnlLoading").Visible
-                || form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Where(field => field.FieldType == typeof(System.Threading.Thread))
-                    .Any(field => ((System.Threading.Thread)field.GetValue(form))?.IsAlive == true);
+            return Control<Panel>(form, "PnlLoading").Visible;
         }
 
         public static T Control<T>(Form form, string name) where T : Control
@@ -207,6 +173,26 @@ namespace Tests
         public static void Click(Form form, string name)
         {
             Control<Button>(form, name).PerformClick();
+        }
+
+        /// <summary>A step for the dialog of type T: it waits until that dialog is on top, then drives it.</summary>
+        public static Func<Form, bool> On<T>(Action<Form> drive) where T : Form
+        {
+            return f =>
+            {
+                if (!(f is T))
+                    return false;
+                drive(f);
+                return true;
+            };
+        }
+
+        /// <summary>Clicks a link label as the operator does.</summary>
+        public static void ClickLink(Form form, string name)
+        {
+            LinkLabel link = Control<LinkLabel>(form, name);
+            typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
         }
 
         /// <summary>A click that opens a modal dialog: it runs after the step, so that the next step gets the dialog.</summary>
@@ -224,6 +210,17 @@ namespace Tests
         {
             bc = addin;
             bc.Console.Sent.Clear();
+        }
+
+        /// <summary>Opens a job's dialog from its menu item, lets set fill it and saves it with OK.</summary>
+        private List<string> Save(string menu, Action<Form> set)
+        {
+            return Dialogs.Run(() => bc.Menu(menu).PerformClick(), f =>
+            {
+                set(f);
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
         }
 
         private static object Value(string sql)
@@ -268,12 +265,10 @@ namespace Tests
         [Fact]
         public void ClientSettingsAreStoredAndSentToTheServer()
         {
-            Dialogs.Run(() => bc.Menu("mnuOfflineSettings").PerformClick(), f =>
+            Save("mnuOfflineSettings", f =>
             {
                 Dialogs.Control<RadioButton>(f, "rbON").Checked = true;
                 Dialogs.Control<RadioButton>(f, "rbEnableAppBlocker").Checked = true;
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
             Assert.Equal("1", Value("SELECT OFFLINE_INTERNET FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
             Assert.Equal("1", Value("SELECT OFFLINE_APP_BLOCKER FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
@@ -281,14 +276,34 @@ namespace Tests
         }
 
         [Fact]
+        public void OfflineSettingsAreStoredAndSent()
+        {
+            // Nothing opens this screen (it stays in the build): created as its field asks, for
+            // the node's group.
+            Dialogs.Run(() =>
+            {
+                using (frmOfflineSettings offline = new frmOfflineSettings { intGroupId = VeldeRelAddin.GroupId })
+                    offline.ShowDialog();
+            }, f =>
+            {
+                Dialogs.Control<RadioButton>(f, "rbON").Checked = true;
+                Dialogs.Control<RadioButton>(f, "rbEnableUrlFilter").Checked = true;
+                Dialogs.Control<RadioButton>(f, "rbDisableAppBlocker").Checked = true;
+                Dialogs.Click(f, "btnOk");
+                return true;
+            });
+            Assert.Equal("1", Value("SELECT OFFLINE_URL_FILTER FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
+            Assert.Equal("0", Value("SELECT OFFLINE_APP_BLOCKER FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
+            Assert.Equal("|CWBC|OST|7001|0|1|1|0|", bc.LastSent);
+        }
+
+        [Fact]
         public void PortFilterStoresTheListedPortsAndSendsThem()
         {
-            Dialogs.Run(() => bc.Menu("mnuBlockPorts").PerformClick(), f =>
+            Save("mnuBlockPorts", f =>
             {
                 Dialogs.Control<TextBox>(f, "txtPortNo").Text = "8080";
                 Dialogs.Click(f, "btnAdd");
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
             Assert.Equal("8080", Value("SELECT PORT_NUMBER FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("|CWBC|BPL|7001|0|0||", bc.LastSent);
@@ -300,7 +315,7 @@ namespace Tests
             if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM EXE_CATEGORY_TABLE")) == 0)
                 BelreRixConsole.Execute("INSERT INTO EXE_CATEGORY_TABLE (EXE_CATEGORY_ID, EXE_CATEGORY_NAME) VALUES (1, 'Games')");
             BelreRixConsole.Execute("DELETE FROM EXE_TABLE WHERE EXE_NAME = 'game007.exe'");
-            Dialogs.Run(() => bc.Menu("mnuAppBlocker").PerformClick(), f =>
+            List<string> boxes = Save("mnuAppBlocker", f =>
             {
                 Dialogs.Control<TextBox>(f, "txtApp").Text = "game007.exe";
                 Dialogs.Click(f, "btnAdd");
@@ -308,9 +323,10 @@ namespace Tests
                 apps.SelectedItems.Clear();
                 apps.Items.Cast<ListViewItem>().First(i => i.Text == "game007.exe").Selected = true;
                 Dialogs.Click(f, "btnMoveTo");
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
+            // The screen opened without an error: the group's settings, copied from a parent that
+            // holds no app blocker state, read as off.
+            Assert.Empty(boxes);
             Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_EXE_TABLE G JOIN EXE_TABLE E ON E.EXE_ID = G.EXE_ID WHERE G.GROUP_ID = @p0 AND E.EXE_NAME = 'game007.exe'")));
             Assert.Equal("|CWBC|ABL|7001|0|0||", bc.LastSent);
         }
@@ -321,10 +337,14 @@ namespace Tests
             if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM URL_CATEGORY_TABLE")) == 0)
                 BelreRixConsole.Execute("INSERT INTO URL_CATEGORY_TABLE (URL_CATEGORY_ID, CATEGORY_NAME) VALUES (1, 'General')");
             BelreRixConsole.Execute("DELETE FROM URL_TABLE WHERE URL = 'blocked007.example'");
+            // The screen also shows the group's HTTPS filtering mode.
+            BelreRixConsole.Execute("UPDATE GROUP_SETTINGS_TABLE SET HTTPS_FILTER_MODE = 1 WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            string https = null;
             Dialogs.Run(() => bc.Menu("mnuURLFilter").PerformClick(), f =>
             {
                 if (Dialogs.Loading(f))
                     return false;
+                https = Dialogs.Control<LinkLabel>(f, "lnkStatus").Text;
                 Dialogs.Control<TextBox>(f, "txtURL").Text = "blocked007.example";
                 Dialogs.Click(f, "btnAdd");
                 ListView urls = Dialogs.Control<ListView>(f, "lvwURL");
@@ -342,16 +362,28 @@ namespace Tests
                 Dialogs.Click(f, "btnOk");
                 return true;
             });
+            Assert.Equal("Advanced", https);
             Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_BLACKLIST_TABLE B JOIN URL_TABLE U ON U.URL_ID = B.URL_ID WHERE B.GROUP_ID = @p0 AND U.URL = 'blocked007.example'")));
             Assert.StartsWith("|CWBC|", bc.LastSent);
             Assert.Contains("|URL|", bc.LastSent);
         }
 
         [Fact]
+        public void SafeSearchIsStoredAndSent()
+        {
+            Save("mnuSafeSearch", f =>
+            {
+                Dialogs.Control<CheckBox>(f, "chkSafeSearch").Checked = true;
+            });
+            Assert.Equal("1", Value("SELECT SAFE_SEARCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
+            Assert.Equal("|CWBC|SFS|0|7001|0||", bc.LastSent);
+        }
+
+        [Fact]
         public void DownloadFilterBlocksANewFileCategoryAndSendsTheCount()
         {
             BelreRixConsole.Execute("DELETE FROM FILE_CATEGORY_TABLE WHERE CATEGORY_NAME = 'Videos 007'");
-            Dialogs.Run(() => bc.Menu("mnuDownloadFilter").PerformClick(), f =>
+            Save("mnuDownloadFilter", f =>
             {
                 Dialogs.Control<TextBox>(f, "txtCategoryName").Text = "Videos 007";
                 Dialogs.Click(f, "btnAdd");
@@ -359,8 +391,6 @@ namespace Tests
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == "Videos 007");
                 // Permission 3 is "Always Blocked".
                 row.Cells["Permission"].Value = 3;
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
             Assert.Equal("1", Value("SELECT G.FILTER_STATUS FROM GROUP_CATEGORY_TABLE G JOIN FILE_CATEGORY_TABLE F ON F.CATEGORY_ID = G.CATEGORY_ID WHERE G.GROUP_ID = @p0 AND F.CATEGORY_NAME = 'Videos 007'").ToString());
             Assert.Matches(@"^\|CWBC\|BEL\|7001\|0\|0\|\|[1-9][0-9]*\|$", bc.LastSent);
@@ -400,22 +430,16 @@ namespace Tests
                 Dialogs.Click(f, "btnAddSchedule");
                 Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnNotification"));
                 return true;
-            }, f =>
+            }, Dialogs.On<frmSchedulerMesssage>(f =>
             {
-                if (!(f is frmSchedulerMesssage))
-                    return false;
                 Dialogs.Control<CheckBox>(f, "chkNotify").Checked = true;
                 Dialogs.Control<NumericUpDown>(f, "nudMinutes").Value = 5;
                 Dialogs.Control<TextBox>(f, "txtMessage").Text = "Internet goes off in 5 minutes";
                 Dialogs.Click(f, "btnOk");
-                return true;
-            }, f =>
+            }), Dialogs.On<frmScheduler>(f =>
             {
-                if (f is frmSchedulerMesssage)
-                    return false;
                 Dialogs.Click(f, "btnCancel");
-                return true;
-            });
+            }));
             Assert.Equal("1", Value("SELECT ENABLE_SCHEDULER_NOTIFICATION FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("5", Value("SELECT SCHEDULER_NOTIFICATION_VALUE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("Internet goes off in 5 minutes", Value("SELECT SCHEDULER_NOTIFICATION_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
@@ -471,7 +495,9 @@ namespace Tests
         {
             const int other = VeldeRelAddin.GroupId + 1;
             BelreRixConsole.Execute("DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID IN (@p0, @p1)", VeldeRelAddin.GroupId, other);
-            BelreRixConsole.Execute("DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0", other);
+            // Adding a group adds its settings and internet rows (GROUP_TABLE's triggers).
+            foreach (string sql in new[] { "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
+                BelreRixConsole.Execute(sql, other);
             BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, 'Group 007 B', 0, 1)", other);
             BelreRixConsole.Execute("INSERT INTO GROUP_PORT_TABLE (GROUP_PORT_ID, GROUP_ID, PORT_NUMBER, PORT_TYPE, FILTER_TYPE) VALUES (@p0, @p0, 8081, 1, 4)", VeldeRelAddin.GroupId);
             try
@@ -493,7 +519,8 @@ namespace Tests
             finally
             {
                 BelreRixConsole.Execute("DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID IN (@p0, @p1)", VeldeRelAddin.GroupId, other);
-                BelreRixConsole.Execute("DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0", other);
+                foreach (string sql in new[] { "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
+                    BelreRixConsole.Execute(sql, other);
             }
         }
 
@@ -540,16 +567,10 @@ namespace Tests
                 ComboBox hours = Dialogs.Control<ComboBox>(f, "cmbHourQuota");
                 hours.SelectedIndex = 2;
                 quota = Convert.ToInt32(hours.SelectedValue) + Convert.ToInt32(Dialogs.Control<ComboBox>(f, "cmbMinQuota").SelectedValue);
+                // The quota exists: the enable dialog asks to replace it or add to it.
                 Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnEnable"));
                 return true;
-            }, f =>
-            {
-                // The quota exists: the enable dialog asks to replace it or add to it.
-                if (!(f is frmQuotaEnable))
-                    return false;
-                Dialogs.Click(f, "btnOverride");
-                return true;
-            });
+            }, Dialogs.On<frmQuotaEnable>(f => Dialogs.Click(f, "btnOverride")));
             Assert.Equal(quota.ToString(), Value("SELECT QUOTA FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
             // The replacing command carries the override flag.
             Assert.Equal("|CWBC|ISH|7001|0|0|0||1|", bc.LastSent);
@@ -561,24 +582,16 @@ namespace Tests
             Dialogs.Run(() => bc.Menu("mnuQuota").PerformClick(), f =>
             {
                 Dialogs.Control<ComboBox>(f, "cmbHourQuota").SelectedIndex = 2;
-                LinkLabel advanced = Dialogs.Control<LinkLabel>(f, "lnkAdvanced");
-                Dialogs.ClickLater(f, () => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(advanced, new object[] { new LinkLabelLinkClickedEventArgs(advanced.Links[0]) }));
+                Dialogs.ClickLater(f, () => Dialogs.ClickLink(f, "lnkAdvanced"));
                 return true;
-            }, f =>
+            }, Dialogs.On<frmAdvancedQuotaOptions>(f =>
             {
-                if (!(f is frmAdvancedQuotaOptions))
-                    return false;
                 Dialogs.Control<TextBox>(f, "txtQuotaMessage").Text = "Quota 007 used up";
                 Dialogs.Click(f, "btnOk");
-                return true;
-            }, f =>
+            }), Dialogs.On<frmQuota>(f =>
             {
-                if (!(f is frmQuota))
-                    return false;
                 Dialogs.Click(f, "btnCancel");
-                return true;
-            });
+            }));
             Assert.Equal("Quota 007 used up", Value("SELECT QUOTA_MESSAGE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
         }
 
@@ -597,10 +610,8 @@ namespace Tests
                 Dialogs.ClickLater(f, () => typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) }));
                 return true;
-            }, f =>
+            }, Dialogs.On<frmFilterTypes>(f =>
             {
-                if (!(f is frmFilterTypes))
-                    return false;
                 Dialogs.Control<TextBox>(f, "txtExtension").Text = ".v07";
                 Dialogs.Click(f, "btnAddFileExtensions");
                 added = stored();
@@ -609,14 +620,10 @@ namespace Tests
                 extensions.Items.Cast<ListViewItem>().First(i => i.Text == ".v07").Selected = true;
                 Dialogs.Click(f, "btnRemoveExt");
                 Dialogs.Click(f, "btnOK");
-                return true;
-            }, f =>
+            }), Dialogs.On<frmDownloadFilter>(f =>
             {
-                if (f is frmFilterTypes)
-                    return false;
                 Dialogs.Click(f, "btnCancel");
-                return true;
-            });
+            }));
             Assert.IsType<int>(added);
             Assert.Null(stored());
         }
@@ -624,11 +631,9 @@ namespace Tests
         [Fact]
         public void HttpsSettingsStoreTheModeAndSendIt()
         {
-            Dialogs.Run(() => bc.Menu("mnuHTTPS").PerformClick(), f =>
+            Save("mnuHTTPS", f =>
             {
                 Dialogs.Control<RadioButton>(f, "rbAdvanced").Checked = true;
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
             Assert.Equal("1", Value("SELECT HTTPS_FILTER_MODE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.StartsWith("|CWBC|HFS|0|7001|0|", bc.LastSent);
@@ -640,11 +645,9 @@ namespace Tests
             object before = BelreRixConsole.Scalar("SELECT FIRST 1 APP_MOD FROM SETTINGS_TABLE");
             try
             {
-                Dialogs.Run(() => bc.Menu("mnuMode").PerformClick(), f =>
+                Save("mnuMode", f =>
                 {
                     Dialogs.Control<RadioButton>(f, "rbUser").Checked = true;
-                    Dialogs.Click(f, "btnOk");
-                    return true;
                 });
                 Assert.Equal("1", BelreRixConsole.Scalar("SELECT FIRST 1 APP_MOD FROM SETTINGS_TABLE").ToString().Trim());
             }
@@ -667,20 +670,14 @@ namespace Tests
                 apps.Items.Cast<ListViewItem>().First(i => i.Text == "updater007.exe").Selected = true;
                 Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnEdit"));
                 return true;
-            }, f =>
+            }, Dialogs.On<frmUpdateBypassApplication>(f =>
             {
-                if (!(f is frmUpdateBypassApplication))
-                    return false;
                 Dialogs.Control<TextBox>(f, "txtApplication").Text = "patcher007.exe";
                 Dialogs.Click(f, "btnOk");
-                return true;
-            }, f =>
+            }), Dialogs.On<frmBypassApplication>(f =>
             {
-                if (!(f is frmBypassApplication))
-                    return false;
                 Dialogs.Click(f, "btnOk");
-                return true;
-            });
+            }));
             Assert.Equal("patcher007.exe", Value("SELECT EXE_NAME FROM GROUP_BYPASS_EXE_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.StartsWith("|CWBC|BYE|7001|0|0|", bc.LastSent);
         }
@@ -688,12 +685,10 @@ namespace Tests
         [Fact]
         public void WarningMessageIsStoredAndSent()
         {
-            Dialogs.Run(() => bc.Menu("mnuDisplayWarningMessage").PerformClick(), f =>
+            Save("mnuDisplayWarningMessage", f =>
             {
                 Dialogs.Control<RadioButton>(f, "rbMessage").Checked = true;
                 Dialogs.Control<TextBox>(f, "txtMessage").Text = "Blocked by 007";
-                Dialogs.Click(f, "btnOk");
-                return true;
             });
             Assert.Equal("Blocked by 007", Value("SELECT URL_FILTER_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("3", Value("SELECT ENABLE_URL_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
@@ -705,8 +700,9 @@ namespace Tests
         /// check passes: once loaded, open(f) opens one of its screens, step drives that screen,
         /// and the filter is closed with OK.
         /// </summary>
-        static void CategoryFilter(Action<Form> open, Func<Form, bool> step)
+        void CategoryFilter(Action<Form> open, Func<Form, bool> step)
         {
+            int logged = bc.Console.Logs.Count;
             try
             {
                 Dialogs.Run(() =>
@@ -715,17 +711,23 @@ namespace Tests
                     VeldeRel.Config.g_frmCategoryFilter.ShowDialog();
                 }, f =>
                 {
-                    if (!(f is frmCategoryFilter) || Dialogs.Loading(f))
+                    // The loader's last list step sizes the blocked list's column away from its
+                    // designer width (283); a loader still running when the test closes the form
+                    // ends in an error message on its own thread, and the next dialog then gets
+                    // no messages.
+                    if (!(f is frmCategoryFilter) || Dialogs.Loading(f) || Dialogs.Control<ListView>(f, "lvwBlockedCategory").Columns[0].Width == 283)
                         return false;
                     Dialogs.ClickLater(f, () => open(f));
                     return true;
-                }, step, f =>
+                }, step, Dialogs.On<frmCategoryFilter>(f =>
                 {
-                    if (!(f is frmCategoryFilter))
-                        return false;
                     Dialogs.Click(f, "btnOK");
-                    return true;
-                });
+                }));
+            }
+            catch (Exception ex)
+            {
+                // What the plug-in logged meanwhile (a failed load logs its error).
+                throw new Exception(ex.Message + "; logged: " + string.Join(" | ", bc.Console.Logs.Skip(logged)), ex);
             }
             finally
             {
@@ -734,19 +736,44 @@ namespace Tests
         }
 
         [Fact]
+        public void CategoryFilterBlocksACategoryAndSendsIt()
+        {
+            // Behind the Category Filtering licence check, as the tests below.
+            BelreRixConsole.Execute("DELETE FROM GROUP_URL_CATEGORY_TABLE_BC WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            try
+            {
+                CategoryFilter(f =>
+                {
+                    Dialogs.Control<ListView>(f, "lvwCategory").Items[0].Selected = true;
+                    Dialogs.Click(f, "btnMoveTo");
+                }, f =>
+                {
+                    // The move's thread ends by turning Apply on.
+                    if (!Dialogs.Control<Button>(f, "btnApply").Enabled)
+                        return false;
+                    Dialogs.Click(f, "btnApply");
+                    return true;
+                });
+                Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_URL_CATEGORY_TABLE_BC WHERE GROUP_ID = @p0")));
+                Assert.StartsWith("|CWBC|CAT|", bc.LastSent);
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM GROUP_URL_CATEGORY_TABLE_BC WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            }
+        }
+
+        [Fact]
         public void CategoryFilterWarningMessageIsStoredForTheGroup()
         {
             // Behind the Category Filtering licence check, which an unlicensed install does not
             // pass: the category filter as mnuCategoryFilter creates it once the check passes.
-            CategoryFilter(f => Dialogs.Click(f, "btnWarningMessage"), f =>
+            CategoryFilter(f => Dialogs.Click(f, "btnWarningMessage"), Dialogs.On<frmCFWarningMessage>(f =>
             {
-                if (!(f is frmCFWarningMessage))
-                    return false;
                 Dialogs.Control<RadioButton>(f, "rbRedirect").Checked = true;
                 Dialogs.Control<TextBox>(f, "txtURL").Text = "http://localhost/blocked007";
                 Dialogs.Click(f, "btnOk");
-                return true;
-            });
+            }));
             Assert.Equal("http://localhost/blocked007", Value("SELECT CF_REDIRECT_URL FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("1", Value("SELECT CF_MESSAGE_TYPE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
         }
@@ -756,28 +783,52 @@ namespace Tests
         {
             // Behind the Category Filtering licence check, as the test above.
             BelreRixConsole.Execute("DELETE FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'");
+            object enabled = BelreRixConsole.Scalar("SELECT BYPASS_ENABLE FROM SETTINGS_TABLE WHERE SETTINGS_ID = 1");
+            BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET BYPASS_ENABLE = 1 WHERE SETTINGS_ID = 1");
+            bool shown = false;
             try
             {
-                CategoryFilter(f =>
+                CategoryFilter(f => Dialogs.ClickLink(f, "lnkBypassIP"), Dialogs.On<frmAdvancedSettings>(f =>
                 {
-                    LinkLabel advanced = Dialogs.Control<LinkLabel>(f, "lnkBypassIP");
-                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(advanced, new object[] { new LinkLabelLinkClickedEventArgs(advanced.Links[0]) });
-                }, f =>
-                {
-                    if (!(f is frmAdvancedSettings))
-                        return false;
+                    // The stored bypass state shows.
+                    shown = Dialogs.Control<CheckBox>(f, "chkBypass").Checked;
                     Dialogs.Control<CheckBox>(f, "chkBypass").Checked = true;
                     Dialogs.Control<Control>(f, "mskIPAddress").Text = "127.0.0.7";
                     Dialogs.Click(f, "btnAdd");
                     Dialogs.Click(f, "btnApply");
-                    return true;
-                });
+                }));
+                Assert.True(shown);
                 Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'")));
             }
             finally
             {
                 BelreRixConsole.Execute("DELETE FROM BYPASS_IP_TABLE WHERE IP_ADDRESS = '127.0.0.7'");
+                BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET BYPASS_ENABLE = @p0 WHERE SETTINGS_ID = 1", enabled);
+            }
+        }
+
+        [Fact]
+        public void CategoryFilterProxySettingsAreStoredAndSent()
+        {
+            // Behind the Category Filtering licence check, as the tests above.
+            object[] before = { BelreRixConsole.Scalar("SELECT FIRST 1 ENABLE_PROXY_SETTINGS FROM SETTINGS_TABLE"), BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_IP FROM SETTINGS_TABLE"), BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_PORT FROM SETTINGS_TABLE") };
+            try
+            {
+                CategoryFilter(f => Dialogs.ClickLink(f, "lnkProxySettings"), Dialogs.On<frmProxySettings>(f =>
+                {
+                    Dialogs.Control<CheckBox>(f, "chkProxy").Checked = true;
+                    Dialogs.Control<TextBox>(f, "txtProxyIP").Text = "127.0.0.1";
+                    Dialogs.Control<TextBox>(f, "txtProxyPort").Text = "3128";
+                    Dialogs.Click(f, "btnOk");
+                }));
+                Assert.Equal("1", BelreRixConsole.Scalar("SELECT FIRST 1 ENABLE_PROXY_SETTINGS FROM SETTINGS_TABLE").ToString());
+                Assert.Equal("127.0.0.1", BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_IP FROM SETTINGS_TABLE").ToString());
+                Assert.Equal("3128", BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_PORT FROM SETTINGS_TABLE").ToString());
+                Assert.Equal("|CWBC|ADS|0|", bc.LastSent);
+            }
+            finally
+            {
+                BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET ENABLE_PROXY_SETTINGS = @p0, PROXY_IP = @p1, PROXY_PORT = @p2", before);
             }
         }
 
@@ -788,17 +839,14 @@ namespace Tests
             BelreRixConsole.Execute("DELETE FROM GROUP_BLACKLIST_TABLE WHERE URL_ID IN (SELECT URL_ID FROM URL_TABLE WHERE URL = 'www.lookup007.example')");
             BelreRixConsole.Execute("DELETE FROM URL_TABLE WHERE URL = 'www.lookup007.example'");
             string found = null;
-            CategoryFilter(f => Dialogs.Click(f, "btnURLCategoryLookup"), f =>
+            CategoryFilter(f => Dialogs.Click(f, "btnURLCategoryLookup"), Dialogs.On<frmCategoryFilterLookup>(f =>
             {
-                if (!(f is frmCategoryFilterLookup))
-                    return false;
                 Dialogs.Control<TextBox>(f, "txtURL").Text = "www.lookup007.example";
                 Dialogs.Click(f, "btnBlocked");
                 Dialogs.Click(f, "btnSearch");
                 found = Dialogs.Control<Label>(f, "lblResult").Text;
                 Dialogs.Click(f, "btnClose");
-                return true;
-            });
+            }));
             Assert.Equal("'www.lookup007.example' is in the URL Blocked List.", found);
             Assert.StartsWith("|CWBC|", bc.LastSent);
         }

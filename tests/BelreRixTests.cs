@@ -558,6 +558,36 @@ namespace Tests
             Assert.StartsWith("Contact Us: BelreRix", shown);
         }
 
+        /// <summary>
+        /// A module that is not installed (none is without a licence) has its panel in a slot of
+        /// the products panel: its header opens the panel and offers the install, and its items,
+        /// while it is open, show Contact Information.
+        /// </summary>
+        [Fact]
+        public void AModuleNotInstalledShowsItsPanelAndItsItemsOpenContactInformation()
+        {
+            // Power Manager's panel carries tag 4; the slots come before the plug-ins' panels.
+            FlowLayoutPanel pm = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().First(p => (string)p.Tag == "4");
+            Assert.Equal("flpPM", pm.Controls[0].Name);
+            frmMsg_InstallModule offer = null;
+            frmContactInformation contact = null;
+            try
+            {
+                BelreRixServer.Answer<frmMsg_InstallModule>(f => (offer = f) != null, DialogResult.OK);
+                main.mnuPM_Click(pm, EventArgs.Empty);
+                Assert.Equal("enPowerManager", offer.strModuleName);
+                BelreRixServer.Answer<frmContactInformation>(f => (contact = f) != null, DialogResult.OK);
+                BelreRixPluginTests.Item(pm, "mnuShutdown").PerformClick();
+                Assert.NotNull(contact);
+            }
+            finally
+            {
+                main.SendMessage_Temp("41");
+                offer?.Dispose();
+                contact?.Dispose();
+            }
+        }
+
         /// <summary>The Help link of the Operators window shows the tips for that window.</summary>
         [Fact]
         public void HelpShowsTheTipsOfItsWindow()
@@ -626,9 +656,11 @@ namespace Tests
                     Assert.True(index >= 0, dll);
                     Assert.True(plugins.AddinInfoArray[index].FrameworkAddin != null || plugins.AddinInfoArray[index].FrameworkAddinNew != null, dll);
                 }
-                // BrowseControl's panel carries tag 1, BrowseReporter's 2 (FillTempProductPanels).
-                FlowLayoutPanel bc = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().First(p => (string)p.Tag == "1");
-                FlowLayoutPanel br = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().First(p => (string)p.Tag == "2");
+                // BrowseControl's panel carries tag 1, BrowseReporter's 2 (FillTempProductPanels);
+                // a plug-in's panel follows the slots that LoadDetails filled for the modules then
+                // not installed.
+                FlowLayoutPanel bc = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "1");
+                FlowLayoutPanel br = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "2");
                 Assert.Contains(main.flpToolStripPanel.Controls.OfType<ToolStrip>(), t => (string)t.Tag == "1");
 
                 string opened = null;
@@ -649,7 +681,7 @@ namespace Tests
             }
         }
 
-        private static ToolStripItem Item(Control panel, string name)
+        internal static ToolStripItem Item(Control panel, string name)
         {
             foreach (ToolStrip strip in All(panel).OfType<ToolStrip>())
             {

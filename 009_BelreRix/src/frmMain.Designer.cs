@@ -38,6 +38,10 @@ namespace BelreRix
             this.cmnuContext = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.cmnuLvw = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.flpMainPanel = new System.Windows.Forms.FlowLayoutPanel();
+            this.flpPanel1 = new System.Windows.Forms.FlowLayoutPanel();
+            this.flpPanel2 = new System.Windows.Forms.FlowLayoutPanel();
+            this.flpPanel3 = new System.Windows.Forms.FlowLayoutPanel();
+            this.flpPanel4 = new System.Windows.Forms.FlowLayoutPanel();
             this.flpToolStripPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.ilsBC = new System.Windows.Forms.ImageList(this.components);
             this.ilsLvwLarge = new System.Windows.Forms.ImageList(this.components);
@@ -474,6 +478,32 @@ namespace BelreRix
             this.flpMainPanel.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             this.flpMainPanel.WrapContents = false;
             this.flpMainPanel.AutoScroll = true;
+            // The empty slots FillTempProductPanels fills, in order, with the panels of the four
+            // modules that are not installed; an empty slot takes no room.
+            this.flpMainPanel.Controls.Add(this.flpPanel1);
+            this.flpMainPanel.Controls.Add(this.flpPanel2);
+            this.flpMainPanel.Controls.Add(this.flpPanel3);
+            this.flpMainPanel.Controls.Add(this.flpPanel4);
+            this.flpPanel1.Name = "flpPanel1";
+            this.flpPanel1.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            this.flpPanel1.AutoSize = true;
+            this.flpPanel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.flpPanel1.Margin = new System.Windows.Forms.Padding(3, 1, 3, 3);
+            this.flpPanel2.Name = "flpPanel2";
+            this.flpPanel2.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            this.flpPanel2.AutoSize = true;
+            this.flpPanel2.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.flpPanel2.Margin = new System.Windows.Forms.Padding(3, 1, 3, 3);
+            this.flpPanel3.Name = "flpPanel3";
+            this.flpPanel3.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            this.flpPanel3.AutoSize = true;
+            this.flpPanel3.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.flpPanel3.Margin = new System.Windows.Forms.Padding(3, 1, 3, 3);
+            this.flpPanel4.Name = "flpPanel4";
+            this.flpPanel4.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            this.flpPanel4.AutoSize = true;
+            this.flpPanel4.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.flpPanel4.Margin = new System.Windows.Forms.Padding(3, 1, 3, 3);
             this.tabProducts.Name = "tabProducts";
             this.tabProducts.Text = "Products";
             this.tabProducts.Controls.Add(this.flpMainPanel);
@@ -695,6 +725,10 @@ namespace BelreRix
         internal System.Windows.Forms.ContextMenuStrip cmnuContext;
         internal System.Windows.Forms.ContextMenuStrip cmnuLvw;
         internal System.Windows.Forms.FlowLayoutPanel flpMainPanel;
+        private System.Windows.Forms.FlowLayoutPanel flpPanel1;
+        private System.Windows.Forms.FlowLayoutPanel flpPanel2;
+        private System.Windows.Forms.FlowLayoutPanel flpPanel3;
+        private System.Windows.Forms.FlowLayoutPanel flpPanel4;
         internal System.Windows.Forms.FlowLayoutPanel flpToolStripPanel;
         internal System.Windows.Forms.ImageList ilsBC;
         internal System.Windows.Forms.ImageList ilsLvwLarge;

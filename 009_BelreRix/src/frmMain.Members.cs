@@ -206,9 +206,20 @@ namespace BelreRix
             }
         }
 
-        /// <summary>Shows the module opened from its product panel.</summary>
+        /// <summary>
+        /// Shows the module opened from its product panel: the other panels collapse, and the
+        /// items of a module that is not installed answer (mnu_Click) while its panel is open.
+        /// </summary>
         private void SetTempFlowPanel(int intPanelTag)
         {
+            SetFlowSolutionPanel(intPanelTag);
+            foreach (FlowLayoutPanel pnl in flpMainPanel.Controls)
+            {
+                if ((string)pnl.Tag == intPanelTag.ToString() && pnl.Controls.Count > 0 && !CheckSolutionInstalled(intPanelTag))
+                {
+                    pnl.Controls[0].Controls[1].Controls[0].Enabled = Config.blnTempPanelExpand;
+                }
+            }
             SetFlowPanel(intPanelTag);
             setListView(intPanelTag);
         }

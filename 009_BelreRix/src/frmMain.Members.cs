@@ -218,6 +218,8 @@ namespace BelreRix
                 if ((string)pnl.Tag == intPanelTag.ToString() && pnl.Controls.Count > 0 && !CheckSolutionInstalled(intPanelTag))
                 {
                     pnl.Controls[0].Controls[1].Controls[0].Enabled = Config.blnTempPanelExpand;
+                    // The module panel keeps its items under its header (Mono wraps them beside it).
+                    ((FlowLayoutPanel)pnl.Controls[0]).WrapContents = false;
                 }
             }
             SetFlowPanel(intPanelTag);

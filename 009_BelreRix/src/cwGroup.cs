@@ -516,47 +516,38 @@ namespace BelreRix
         }
 
         /// <summary>
-        /// The BrowseControl schedule state of a group (row 0), computer (1) or user (2): 1 the
-        /// schedule applies, 0 none.
+        /// The BrowseControl schedule type in force for a group (row 0), computer (1) or user (2):
+        /// 1 internet on/off, 2 the timer, 3 or 4 the scheduler; 0 none.
         /// </summary>
         public int getSchedule(int intObjectID, int intRow, int intGroupID)
         {
-            return Convert.ToInt32(GroupSetting("SCHEDULE_STATUS", intObjectID, intRow, intGroupID));
+            return Convert.ToInt32(Setting("SELECT ACTIVE_SCH FROM INTERNET_GET_SCH_BC(@p0, @p1, @p2)", intObjectID, intRow, intGroupID));
         }
 
         public int getInternetStatus(int intObjectID, int intRow, int intGroupID)
         {
-            return Convert.ToInt32(GroupSetting("INTERNET_STATUS", intObjectID, intRow, intGroupID));
+            return Convert.ToInt32(Setting("SELECT ACTIVE_SCH_TYPE FROM INTERNET_GET_SCH_BC(@p0, @p1, @p2)", intObjectID, intRow, intGroupID));
         }
 
         public int getQuotaStatus(int intObjectID, int intRow, int intGroupID)
         {
-            return Convert.ToInt32(GroupSetting("QUOTA_STATUS", intObjectID, intRow, intGroupID));
+            return Convert.ToInt32(Setting("SELECT QUOTA_ON FROM QUOTA_GET_ENABLE_BC(@p0, @p1, @p2)", intObjectID, intRow, intGroupID));
         }
 
         public int getComputerLock(int intComputerID, int intRow)
         {
-            return Convert.ToInt32(GroupSetting("COMPUTER_LOCK", intComputerID, intRow, 0));
+            return Convert.ToInt32(Setting("SELECT ENABLE_LOCK FROM POWER_GET_LOCK(@p0, @p1)", intComputerID, intRow));
         }
 
         /// <summary>
-        /// A value of the group a computer or user belongs to (or of the group itself) from
-        /// GROUP_SETTINGS_TABLE; 0 when none is kept.
+        /// The first value a BrowseControl or PowerManager procedure gives for a group (row 0), a
+        /// computer (1) or a user (2); 0 when it gives none.
         /// </summary>
-        private static object GroupSetting(string strColumn, int intObjectID, int intRow, int intGroupID)
+        private static object Setting(string strSql, params object[] values)
         {
             try
             {
-                int intGroup = intGroupID;
-                if (intRow == 1)
-                {
-                    intGroup = Convert.ToInt32(Select("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_ID = @p0", intObjectID).Rows[0][0]);
-                }
-                else if (intRow == 2)
-                {
-                    intGroup = Convert.ToInt32(Select("SELECT GROUP_ID FROM USER_TABLE WHERE USER_ID = @p0", intObjectID).Rows[0][0]);
-                }
-                DataTable dt = Select("SELECT " + strColumn + " FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", intGroup);
+                DataTable dt = Select(strSql, values);
                 return dt.Rows.Count > 0 && dt.Rows[0][0] != DBNull.Value ? dt.Rows[0][0] : 0;
             }
             catch (Exception ex)

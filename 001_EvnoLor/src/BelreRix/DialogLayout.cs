@@ -42,6 +42,16 @@ namespace BelreRix
             return txt;
         }
 
+        public static CheckBox CheckBox(Control parent, string strName, string strText, int intX, int intY, int intWidth)
+        {
+            CheckBox chk = new CheckBox();
+            chk.Name = strName;
+            chk.Text = strText;
+            chk.SetBounds(intX, intY, intWidth, 22);
+            parent.Controls.Add(chk);
+            return chk;
+        }
+
         public static Button Button(Control parent, string strName, string strText, DialogResult result, int intX, int intY)
         {
             Button btn = new Button();

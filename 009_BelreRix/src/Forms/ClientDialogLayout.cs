@@ -8,16 +8,6 @@ namespace BelreRix
     /// </summary>
     internal static class ClientDialogLayout
     {
-        public static CheckBox CheckBox(Control parent, string strName, string strText, int intX, int intY, int intWidth)
-        {
-            CheckBox chk = new CheckBox();
-            chk.Name = strName;
-            chk.Text = strText;
-            chk.SetBounds(intX, intY, intWidth, 22);
-            parent.Controls.Add(chk);
-            return chk;
-        }
-
         /// <summary>A label and, on its right, a text box.</summary>
         public static TextBox Field(Form frm, string strName, string strText, int intY)
         {

@@ -26,12 +26,8 @@ namespace BelreRix
             lblMessage = DialogLayout.Label(this, "lblMessage", "Reading the settings from the server...", 12, 12, 296);
             for (int i = 0; i < m_arrTraces.Length; i++)
             {
-                chkTraces[i] = new CheckBox();
-                chkTraces[i].Name = "chk" + m_arrTraces[i].Substring(1);
-                chkTraces[i].Text = m_arrTexts[i];
-                chkTraces[i].SetBounds(20, 40 + i * 24, 280, 20);
+                chkTraces[i] = DialogLayout.CheckBox(this, "chk" + m_arrTraces[i].Substring(1), m_arrTexts[i], 20, 40 + i * 24, 280);
                 chkTraces[i].Enabled = false;
-                Controls.Add(chkTraces[i]);
             }
             btnOK = DialogLayout.OKCancel(this, new EventHandler(btnOK_Click), 142, 175);
             btnOK.Enabled = false;

@@ -22,11 +22,11 @@ namespace BelreRix
         public frmAutoUpgrade()
         {
             DialogLayout.Frame(this, "Automatic Upgrade", 420, 190);
-            chkAutoUpgrade = ClientDialogLayout.CheckBox(this, "chkAutoUpgrade", "Upgrade the clients automatically", 12, 12, 396);
+            chkAutoUpgrade = DialogLayout.CheckBox(this, "chkAutoUpgrade", "Upgrade the clients automatically", 12, 12, 396);
             txtClientPath = ClientDialogLayout.Field(this, "txtClientPath", "Client package:", 42);
             txtClientPath64 = ClientDialogLayout.Field(this, "txtClientPath64", "64-bit client package:", 70);
             txtPatchPath = ClientDialogLayout.Field(this, "txtPatchPath", "Client patch:", 98);
-            chkReboot = ClientDialogLayout.CheckBox(this, "chkReboot", "Restart the client computer after the upgrade", 12, 126, 396);
+            chkReboot = DialogLayout.CheckBox(this, "chkReboot", "Restart the client computer after the upgrade", 12, 126, 396);
             Button btnOK = DialogLayout.Button(this, "btnOK", "OK", DialogResult.OK, 240, 157);
             CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", DialogResult.Cancel, 328, 157);
             AcceptButton = btnOK;

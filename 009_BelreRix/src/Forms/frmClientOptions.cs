@@ -18,7 +18,7 @@ namespace BelreRix
         public frmClientOptions()
         {
             DialogLayout.Frame(this, "Client Restart Schedule", 330, 130);
-            chkRestart = ClientDialogLayout.CheckBox(this, "chkRestart", "Restart the client service", 12, 12, 306);
+            chkRestart = DialogLayout.CheckBox(this, "chkRestart", "Restart the client service", 12, 12, 306);
             DialogLayout.Label(this, "lblSchedule", "Schedule:", 12, 45, 80);
             cboSchedule = new ComboBox();
             cboSchedule.Name = "cboSchedule";

@@ -25,7 +25,7 @@ namespace BelreRix
             lstComputers.Name = "lstComputers";
             lstComputers.SetBounds(12, 56, 396, 120);
             Controls.Add(lstComputers);
-            chkReboot = ClientDialogLayout.CheckBox(this, "chkReboot", "Restart the computers after the installation", 12, 184, 396);
+            chkReboot = DialogLayout.CheckBox(this, "chkReboot", "Restart the computers after the installation", 12, 184, 396);
             DialogLayout.Button(this, "btnBack", "< Back", DialogResult.Retry, 152, 218);
             Button btnInstall = DialogLayout.Button(this, "btnInstall", "Install", DialogResult.OK, 240, 218);
             btnInstall.Click += delegate { Install(); };

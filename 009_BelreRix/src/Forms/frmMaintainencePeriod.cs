@@ -13,11 +13,7 @@ namespace BelreRix
         {
             DialogLayout.Message(this, "Maintenance Period", "Your maintenance period ends soon. Renew it to keep receiving updates and support.");
             lblMessage = (Label)Controls["lblMessage"];
-            chkDontShow = new CheckBox();
-            chkDontShow.Name = "chkDontShow";
-            chkDontShow.Text = "Do not show this again";
-            chkDontShow.SetBounds(12, 95, 250, 22);
-            Controls.Add(chkDontShow);
+            chkDontShow = DialogLayout.CheckBox(this, "chkDontShow", "Do not show this again", 12, 95, 250);
             FormClosed += delegate
             {
                 if (chkDontShow.Checked)

@@ -14,10 +14,7 @@ namespace BelreRix
             DialogLayout.Frame(this, Config.g_cSTRMSGTITLE, 420, 130);
             lblMessage = DialogLayout.Label(this, "lblMessage", "", 12, 12, 396);
             lblMessage.Height = 40;
-            chkOption = new CheckBox();
-            chkOption.Name = "chkOption";
-            chkOption.SetBounds(12, 58, 396, 22);
-            Controls.Add(chkOption);
+            chkOption = DialogLayout.CheckBox(this, "chkOption", "", 12, 58, 396);
         }
 
         /// <summary>

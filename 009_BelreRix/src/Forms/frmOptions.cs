@@ -16,24 +16,14 @@ namespace BelreRix
         public frmOptions()
         {
             DialogLayout.Frame(this, "Options", 330, 140);
-            chkWelcomeScreen = Check("chkWelcomeScreen", "Show the welcome screen at start", 12);
-            chkCheckUpdates = Check("chkCheckUpdates", "Check for updates at start", 38);
-            chkMaintenance = Check("chkMaintenance", "Show the maintenance period notice", 64);
+            chkWelcomeScreen = DialogLayout.CheckBox(this, "chkWelcomeScreen", "Show the welcome screen at start", 12, 12, 300);
+            chkCheckUpdates = DialogLayout.CheckBox(this, "chkCheckUpdates", "Check for updates at start", 12, 38, 300);
+            chkMaintenance = DialogLayout.CheckBox(this, "chkMaintenance", "Show the maintenance period notice", 12, 64, 300);
             Button btnOK = DialogLayout.Button(this, "btnOK", "OK", DialogResult.OK, 152, 105);
             CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", DialogResult.Cancel, 240, 105);
             AcceptButton = btnOK;
             btnOK.Click += delegate { SaveOptions(); };
             Load += delegate { LoadOptions(); };
-        }
-
-        private CheckBox Check(string strName, string strText, int intY)
-        {
-            CheckBox chk = new CheckBox();
-            chk.Name = strName;
-            chk.Text = strText;
-            chk.SetBounds(12, intY, 300, 22);
-            Controls.Add(chk);
-            return chk;
         }
 
         public void LoadOptions()

@@ -45,12 +45,8 @@ namespace BelreRix
             dtpTime.ShowUpDown = true;
             dtpTime.SetBounds(220, 178, 110, 22);
             Controls.Add(dtpTime);
-            chkEnabled = new CheckBox();
-            chkEnabled.Name = "chkEnabled";
-            chkEnabled.Text = "Enabled";
+            chkEnabled = DialogLayout.CheckBox(this, "chkEnabled", "Enabled", 340, 178, 80);
             chkEnabled.Checked = true;
-            chkEnabled.SetBounds(340, 178, 80, 22);
-            Controls.Add(chkEnabled);
             Button btnSave = DialogLayout.Button(this, "btnSave", "Save", DialogResult.None, 152, 236);
             Button btnDelete = DialogLayout.Button(this, "btnDelete", "Delete", DialogResult.None, 240, 236);
             CancelButton = DialogLayout.Button(this, "btnClose", "Close", DialogResult.Cancel, 328, 236);

@@ -27,11 +27,7 @@ namespace BelreRix
                 DialogLayout.Label(this, "lbl" + m_arrPorts[i], m_arrTexts[i], 12, 15 + i * 28, 120);
                 txtPorts[i] = DialogLayout.TextBox(this, "txt" + m_arrPorts[i], 140, 12 + i * 28, 100);
             }
-            chkWSUpload = new CheckBox();
-            chkWSUpload.Name = "chkWSUpload";
-            chkWSUpload.Text = "Clients upload through the web service";
-            chkWSUpload.SetBounds(12, 152, 280, 20);
-            Controls.Add(chkWSUpload);
+            chkWSUpload = DialogLayout.CheckBox(this, "chkWSUpload", "Clients upload through the web service", 12, 152, 280);
             DialogLayout.OKCancel(this, new EventHandler(btnOK_Click), 122, 190);
             Load += new EventHandler(frmServerSettings_Load);
         }

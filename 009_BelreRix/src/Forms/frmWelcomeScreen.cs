@@ -17,7 +17,7 @@ namespace BelreRix
             DialogLayout.Message(this, "Welcome to BelreRix", "Install the client on your computers, then manage them from the Computers and Users trees.");
             lblMessage = (Label)Controls["lblMessage"];
             lblMessage.Height = 40;
-            chkShowAgain = ClientDialogLayout.CheckBox(this, "chkShowAgain", "Show this screen at start", 12, 58, 300);
+            chkShowAgain = DialogLayout.CheckBox(this, "chkShowAgain", "Show this screen at start", 12, 58, 300);
             ClientDialogLayout.InstallButtons(this, 95);
             Load += delegate { chkShowAgain.Checked = Config.g_objOptions.GetWelcomeScreenStatus() == (int)WelcomeScreenStatus.ENABLE; };
             FormClosed += delegate { Config.g_objOptions.SetWelcomeScreenStatus(chkShowAgain.Checked ? (int)WelcomeScreenStatus.ENABLE : (int)WelcomeScreenStatus.DISABLE); };

@@ -442,17 +442,18 @@ namespace Tests
             {
                 Assert.NotNull(client.Expect("CWRE", "CST"));
                 object computer = server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-UPLOAD-TEST'");
-                // The user the upload names, logged on at the computer.
-                server.Execute("UPDATE OR INSERT INTO USER_TABLE (USER_ID, GROUP_ID, USER_NAME) VALUES (9003, 2, 'upuser') MATCHING (USER_ID)");
-                server.Execute("UPDATE OR INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (9003, @p0, 9003) MATCHING (COMPUTER_USER_ID)", computer);
-                server.Execute("DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9003");
+                // The user the upload names logs on at the computer.
+                client.Send("CWRE", "USR", "upuser", "PC-UPLOAD-TEST", "1", "");
+                Assert.NotNull(client.Expect("CWBC", "OST"));
+                object computerUser = server.Scalar("SELECT CU.COMPUTER_USER_ID FROM COMPUTER_USER_TABLE CU JOIN USER_TABLE U ON U.USER_ID = CU.USER_ID WHERE CU.COMPUTER_ID = @p0 AND U.USER_NAME = 'upuser'", computer);
+                server.Execute("DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", computerUser);
                 upload.Send("CWRE", "CON", "PC-UPLOAD-TEST");
                 // A URL upload in the web service's fields: MAC, UPL, user, computer, type 2,
                 // pending, count, time, first and last id, then the record.
                 upload.SendText(string.Join("\v", "00-11-22-33-44-55", "UPL", "upuser", "PC-UPLOAD-TEST", "2", "0", "1", "2026-12-13 10:00:00", "1", "1",
                     "0", "http://upload.example/page", "upload", "upload.example", "2026-12-13 09:05:00", "120", "1", "90", "7", "0", "0"));
                 Assert.NotNull(upload.Expect("UPL", "Process_Upload_Success"));
-                Assert.Equal("upload.example", server.Scalar("SELECT DOMAIN_URL FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9003 AND URL = 'http://upload.example/page'"));
+                Assert.Equal("upload.example", server.Scalar("SELECT DOMAIN_URL FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = @p0 AND URL = 'http://upload.example/page'", computerUser));
                 // The Upload Status of the BrowseReporter plug-in reads the result from the computer.
                 Assert.Equal("Process_Upload_Success", server.Scalar("SELECT UPLOAD_MESSAGE FROM REPORTER_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 1", computer));
             }
@@ -522,7 +523,8 @@ namespace Tests
             using (var client = Client("PC-HTTPS-TEST"))
             using (var console = new Peer(8990, server.Crypto))
             {
-                Assert.NotNull(client.Expect("CWRE", "CST"));
+                // The settings the computer is sent when it connects come first.
+                Assert.NotNull(client.Expect("CWBC", "HFS"));
                 object group = server.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-HTTPS-TEST'");
                 object before = server.Scalar("SELECT HTTPS_FILTER_MODE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", group);
                 try
@@ -552,6 +554,114 @@ namespace Tests
                 Assert.Equal(new[] { "0", "0", "0", "0", "0" }, new[] { lcm[3], lcm[4], lcm[5], lcm[6], lcm[7] });
             }
         }
+        [Fact]
+        public void ConnectingClient_IsSentItsBrowseControlAndPowerManagerSettings()
+        {
+            using (var client = Client("PC-SETTINGS-TEST"))
+            {
+                Assert.NotNull(client.Expect("CWBC", "OST"));
+                Assert.NotNull(client.Expect("CWPM", "SHO"));
+            }
+        }
+
+        [Fact]
+        public void NewComputer_GetsALicenceWhileTheRegistrationHasLicencesLeft_AndNonePastTheCount()
+        {
+            foreach (string name in new[] { "PC-LICENCE-A", "PC-LICENCE-B" })
+            {
+                server.Execute("DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID IN (SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0)", name);
+                server.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", name);
+            }
+            // A PowerManager registration of this test with one licence more than are in use.
+            int used = Convert.ToInt32(server.Scalar("SELECT COUNT(*) FROM COMPUTER_FEATURES WHERE EPM = '1'"));
+            server.Execute("INSERT INTO REGISTRATION_TABLE (SOLUTION, NO_OF_LICENCES, DAYS_MORE, MODE_OF_LICENCE, VERSION) VALUES (3, @p0, @p1, '0', '5')",
+                server.Crypto.EncryptString(Convert.ToString(used + 1)), server.Crypto.EncryptString("30"));
+            try
+            {
+                using (var first = Client("PC-LICENCE-A"))
+                {
+                    string[] lcm = first.Expect("CWRE", "LCM");
+                    Assert.NotNull(lcm);
+                    Assert.Equal("1", lcm[6]);
+                    using (var second = Client("PC-LICENCE-B"))
+                    {
+                        lcm = second.Expect("CWRE", "LCM");
+                        Assert.NotNull(lcm);
+                        Assert.Equal("0", lcm[6]);
+                        Assert.Equal("1", Convert.ToString(server.Scalar("SELECT INC_PM FROM COMPUTER_FEATURES F JOIN COMPUTER_TABLE C ON C.COMPUTER_ID = F.COMPUTER_ID WHERE C.COMPUTER_NAME = 'PC-LICENCE-B'")));
+                    }
+                }
+            }
+            finally
+            {
+                server.Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION = 3");
+            }
+        }
+
+        [Fact]
+        public void ComputerNameHeldByAnotherMac_IsReportedToTheConsoleAsADuplicate()
+        {
+            using (var console = new Peer(8990, server.Crypto))
+            using (var client = Client("PC-DUPLICATE-TEST"))
+            {
+                console.Send("CWRE", "CON", "CONSOLE-DCN", "5.4.200", "");
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+                using (var other = new Peer(8991, server.Crypto))
+                {
+                    other.Send("CWRE", "CON", "PC-DUPLICATE-TEST", "00-11-22-33-44-99", "127.0.0.1", "5.4.200", "");
+                    Assert.NotNull(other.Expect("CWRE", "DUP"));
+                    string[] dcn = console.Expect("CWRE", "DCN");
+                    Assert.NotNull(dcn);
+                    Assert.Equal("PC-DUPLICATE-TEST", dcn[3]);
+                }
+            }
+        }
+
+        [Fact]
+        public void ClientIsOfferedTheUpgrade_WhenAutomaticUpgradeIsOnAndAClientPatchIsStored()
+        {
+            object before = server.Scalar("SELECT AUTO_UPGRADE FROM SETTINGS_TABLE");
+            server.Execute("DELETE FROM COMPUTER_PATCH_TABLE WHERE COMPUTER_ID IN (SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-UPGRADE-TEST')");
+            // As Tools, Automatic Upgrade stores it, and a patch for the clients as its set-up records it.
+            server.Execute("UPDATE SETTINGS_TABLE SET AUTO_UPGRADE = 1, CLIENT_PATCH_PATH = '/srv/client/cwPatch.exe'");
+            server.Execute("EXECUTE PROCEDURE PATCH_HISTORY_PUT(1, '5.4.200', '5.4.200.2', 1, 0)");
+            try
+            {
+                using (var client = Client("PC-UPGRADE-TEST"))
+                {
+                    string[] upgrade = client.Expect("CWRE", "UPG");
+                    Assert.NotNull(upgrade);
+                    Assert.Equal("/srv/client/cwPatch.exe", upgrade[3]);
+                    Assert.Equal(1, Convert.ToInt32(server.Scalar("SELECT SENT_COUNT FROM COMPUTER_PATCH_GET_COUNT('PC-UPGRADE-TEST')")));
+                }
+            }
+            finally
+            {
+                server.Execute("DELETE FROM PATCH_HISTORY_TABLE WHERE NEW_VERSION = '5.4.200.2'");
+                server.Execute("UPDATE SETTINGS_TABLE SET AUTO_UPGRADE = @p0", before);
+            }
+        }
+
+        [Fact]
+        public void UserLogsOnAndOff_IsStoredUnderTheComputer_AndShownToTheConsole()
+        {
+            using (var console = new Peer(8990, server.Crypto))
+            using (var client = Client("PC-LOGON-TEST"))
+            {
+                console.Send("CWRE", "CON", "CONSOLE-USR", "5.4.200", "");
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+                client.Send("CWRE", "USR", "logonuser", "PC-LOGON-TEST", "1", "");
+                string[] line = console.Expect("CWRE", "CON", 20000, f => f[3] == "User");
+                Assert.NotNull(line);
+                Assert.Equal("1", line[5]);
+                Assert.Equal(line[4], Convert.ToString(server.Scalar("SELECT CU.USER_ID FROM COMPUTER_USER_TABLE CU JOIN COMPUTER_TABLE C ON C.COMPUTER_ID = CU.COMPUTER_ID WHERE C.COMPUTER_NAME = 'PC-LOGON-TEST' AND CU.LOGIN_STATUS = 1")));
+                client.Send("CWRE", "USR", "logonuser", "PC-LOGON-TEST", "0", "");
+                line = console.Expect("CWRE", "CON", 20000, f => f[3] == "User");
+                Assert.NotNull(line);
+                Assert.Equal("-1", line[5]);
+            }
+        }
+
         [Fact]
         public void ScheduledReport_IsMailedToTheLocalSmtpServer_AsAnExpiredEvaluation()
         {

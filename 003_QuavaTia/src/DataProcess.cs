@@ -256,6 +256,7 @@ namespace QuavaTia
 			switch (strModule + " " + strCommand)
 			{
 				case Config.g_strCWmsg + " CON": ClientConnected(ref state, strData); break;
+				case Config.g_strCWmsg + " USR": UserLoggedOn(ref state, strData); break;
 				case Config.g_strCWmsg + " UNI": objFunc.processUNI(ref state, ref skt); break;
 				case Config.g_strCWmsg + " gsi": objFunc.processClientGsi(skt, strData); break;
 				case Config.g_strCWmsg + " vcl": objFunc.processClientLogFile(skt, strData); break;
@@ -270,8 +271,12 @@ namespace QuavaTia
 
 		/// <summary>
 		/// A client registers with CON: computer name, MAC address, IP address, client version and
-		/// alias (fields 3 to 7). The computer is stored as connected, listed, announced to the
-		/// consoles and sent its settings.
+		/// alias (fields 3 to 7). A name that another MAC address holds (COMPUTER_GET_NAMECOUNT,
+		/// while duplicate checking is on) is refused: the client is sent DUP, the consoles DCN
+		/// with the name. Else the computer is stored as connected, a new one gets its licences,
+		/// it is listed, announced to the consoles and sent its settings, its BrowseControl and
+		/// PowerManager settings, and the client upgrade (UPG: patch path, restart) once while
+		/// Automatic Upgrade is on and the last patch stored updates the clients.
 		/// </summary>
 		private void ClientConnected(ref stateObject state, string strData)
 		{
@@ -279,10 +284,18 @@ namespace QuavaTia
 			string strComputerName = getDataAt(strData, 3).Trim();
 			string strIP = getDataAt(strData, 5).Trim();
 			string strComputerID = "";
+			string strChr = Strings.Chr(11).ToString();
 			Clt objClt = null;
 			DataTable objFeatures = null;
+			DataTable objUpgrade = null;
 			cwFunc objFunc = new cwFunc();
 
+			if (objFunc.getDuplicateComputerCount(strComputerName, getDataAt(strData, 4).Trim()) == 0)
+			{
+				Config.g_dTS.Send(state.m_sktWorkSocket, strChr + Config.g_strCWmsg + strChr + "DUP" + strChr, strComputerName);
+				Config.g_dTS.refreshAllConsole(strChr + Config.g_strCWmsg + strChr + "DCN" + strChr + strComputerName + strChr);
+				return;
+			}
 			if (strIP == "")
 			{
 				strIP = ((IPEndPoint)state.m_sktWorkSocket.RemoteEndPoint).Address.ToString();
@@ -294,6 +307,10 @@ namespace QuavaTia
 				Config.g_Htable.Remove(state.m_lngKey);
 			}
 			strComputerID = Config.g_objCompUser.GetComputerID(strComputerName);
+			if (intNewClient == 1 && strComputerID != "")
+			{
+				objFunc.SetNewComputerFeatures(strComputerName, Convert.ToInt32(strComputerID));
+			}
 			objClt = new Clt(strComputerName, state.m_sktWorkSocket);
 			if (strComputerID != "")
 			{
@@ -318,6 +335,38 @@ namespace QuavaTia
 			FillComputerUserTable();
 			Config.g_dTS.refreshAllConsole(getComputerStatus(strComputerID, "1", objClt));
 			objFunc.RefreshCW(strComputerName);
+			new cwBC.bcFunc().RefreshBC(strComputerName, state.m_strUser);
+			new cwPM.pmFunc().RefreshPM(strComputerName, state.m_strUser);
+			objUpgrade = objFunc.getClientHandShakeInfo();
+			if (objUpgrade != null && objUpgrade.Rows.Count > 0 && Convert.ToString(objUpgrade.Rows[0]["AUTO_UPGRADE"]) == "1" && objFunc.getPatchClientUpdate() == 1 && objFunc.getPatchClientSentCount(strComputerName) == 0)
+			{
+				sendToClient(strComputerName, strChr + Config.g_strCWmsg + strChr + "UPG" + strChr + Convert.ToString(objUpgrade.Rows[0]["CLIENT_PATCH_PATH"]).Trim() + strChr + Convert.ToString(objUpgrade.Rows[0]["REBOOT"]) + strChr, Config.g_strCWmsg);
+				objFunc.UpdateComputerPatchDetails(strComputerName);
+			}
+		}
+
+		/// <summary>
+		/// A user logs on or off with USR: user name, computer name, login status (1 log-on, 0
+		/// log-off) and login description (fields 3 to 6, as compUser.updateUserDetails takes
+		/// them), stored in USER_TABLE and COMPUTER_USER_TABLE. The connection keeps its user;
+		/// the consoles are sent the user's line (CON, User, user ID, 1 or -1); at a log-on a
+		/// new user gets its licences and the computer the user's BrowseControl and PowerManager
+		/// settings.
+		/// </summary>
+		private void UserLoggedOn(ref stateObject state, string strData)
+		{
+			string strChr = Strings.Chr(11).ToString();
+			short intStatus = Convert.ToInt16(getDataAt(strData, 5));
+			int intUserID = Config.g_objCompUser.updateUserDetails(getDataAt(strData, 3).Trim(), getDataAt(strData, 4).Trim(), intStatus, getDataAt(strData, 6).Trim());
+			state.m_strUser = intStatus == 1 ? getDataAt(strData, 3).Trim() : "";
+			FillComputerUserTable();
+			Config.g_dTS.refreshAllConsole(strChr + Config.g_strCWmsg + strChr + "CON" + strChr + Config.Mode.User + strChr + intUserID + strChr + (intStatus == 1 ? "1" : "-1") + strChr);
+			if (intStatus == 1)
+			{
+				new cwFunc().SetNewUserFeatures(intUserID);
+				new cwBC.bcFunc().RefreshBC(state.m_strComputerName, state.m_strUser);
+				new cwPM.pmFunc().RefreshPM(state.m_strComputerName, state.m_strUser);
+			}
 		}
 		#endregion
 

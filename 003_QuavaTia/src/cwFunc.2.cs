@@ -794,6 +794,54 @@ namespace QuavaTia
 			}
 		}
 
+		/// <summary>
+		/// A computer that connects for the first time gets the modules an operator set for it by
+		/// name before it was managed (its unmanaged row, then removed); else a licence of each
+		/// module while the registration has licences left, and a registered module with none
+		/// left is marked incompatible (INC) and the consoles are told: computer ID, INC of AP,
+		/// BC, BR and PM. An install without a registration has no licences to give.
+		/// </summary>
+		public void SetNewComputerFeatures(string strComputerName, int intComputerID)
+		{
+			int[] arrLic = new int[4];
+			int[] arrINC = new int[4];
+			string strChr = Microsoft.VisualBasic.Strings.Chr(11).ToString();
+			if (CheckUnManagedComputer(strComputerName))
+			{
+				UpdateUnManagedComputerFeatures(strComputerName, intComputerID);
+				RemoveUnManagedComputer(strComputerName);
+				return;
+			}
+			for (int intSolution = 0; intSolution < 4; intSolution++)
+			{
+				arrLic[intSolution] = getNewLicence(intSolution);
+				arrINC[intSolution] = getLicenceCount(intSolution) > 0 ? 1 - arrLic[intSolution] : 0;
+			}
+			UpdateComputerFeatures(intComputerID, arrLic[0], arrLic[1], arrLic[2], arrLic[3]);
+			UpdateINCFeatures(intComputerID, arrINC[0], arrINC[1], arrINC[2], arrINC[3]);
+			Config.g_dTS.refreshAllConsole(strChr + Config.g_strCWmsg + strChr + "INC" + strChr + intComputerID + strChr + string.Join(strChr, arrINC) + strChr);
+		}
+
+		/// <summary>
+		/// A user at its first log-on gets a licence of each module licensed per user (mode 1)
+		/// while the registration has licences left.
+		/// </summary>
+		public void SetNewUserFeatures(int intUserID)
+		{
+			int[] arrLic = new int[3];
+			for (int intSolution = 0; intSolution < 3; intSolution++)
+			{
+				arrLic[intSolution] = GetModeOfLicense(intSolution) == 1 ? getNewLicence(intSolution) : 0;
+			}
+			UpdateUserFeatures(intUserID, arrLic[0], arrLic[1], arrLic[2]);
+		}
+
+		/// <summary>1 while the module's licences in use are fewer than its licence count.</summary>
+		private int getNewLicence(int intSolution)
+		{
+			return GetUsedLicenseCount(2, intSolution) < getLicenceCount(intSolution) ? 1 : 0;
+		}
+
 		#endregion Feaures
 
 		#region Miscellaneous

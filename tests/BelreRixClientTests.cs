@@ -84,9 +84,11 @@ namespace Tests
             BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET ENABLE_RESTART_CLIENT = 0");
             using (Peer client = Connect("PC-009-CRO"))
             {
-                // A user is logged on at it (as its uploads record it): the server sends the
-                // schedule to the computers with a user.
-                BelreRixConsole.Execute("EXECUTE PROCEDURE COMPUTER_USER_TABLE_PUT_BR(@p0, 'user009', '127.0.0.1', 1)", "PC-009-CRO");
+                // A user logs on at it: the server sends the schedule to the computers with a user.
+                // (after the settings of the connection and then of the log-on)
+                Assert.NotNull(client.Expect("CWBC", "OST"));
+                client.Send("CWRE", "USR", "user009", "PC-009-CRO", "1", "");
+                Assert.NotNull(client.Expect("CWBC", "OST"));
                 BelreRixServer.Answer<frmClientOptions>(f =>
                 {
                     f.chkRestart.Checked = true;

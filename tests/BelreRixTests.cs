@@ -953,6 +953,17 @@ namespace Tests
         }
 
         [Fact]
+        public void AUserLoggingOnIsShownOnlineInTheUsersTree()
+        {
+            ConnectClient("PC-009-USR");
+            client.Send("CWRE", "USR", "user009usr", "PC-009-USR", "1", "");
+            TreeNode node = null;
+            Assert.True(BelreRixServer.PumpUntil(() => (node = main.treUser.Nodes.Find(Convert.ToString(BelreRixConsole.Scalar("SELECT USER_ID FROM USER_TABLE WHERE USER_NAME = 'user009usr'")), true).FirstOrDefault()) != null
+                && node.ImageIndex == (int)Config.TreeImages.imgUserOnline), "user not shown online");
+            Assert.Equal("user009usr", node.Text);
+        }
+
+        [Fact]
         public void SystemInformationIsAskedOfTheClientAndShown()
         {
             TreeNode node = ConnectClient("PC-009-GSI");

@@ -442,7 +442,9 @@ namespace Tests
             {
                 Assert.NotNull(client.Expect("CWRE", "CST"));
                 object computer = server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-UPLOAD-TEST'");
-                // The user the upload names logs on at the computer.
+                // The user the upload names logs on at the computer (after the settings of the
+                // connection and then of the log-on).
+                Assert.NotNull(client.Expect("CWBC", "OST"));
                 client.Send("CWRE", "USR", "upuser", "PC-UPLOAD-TEST", "1", "");
                 Assert.NotNull(client.Expect("CWBC", "OST"));
                 object computerUser = server.Scalar("SELECT CU.COMPUTER_USER_ID FROM COMPUTER_USER_TABLE CU JOIN USER_TABLE U ON U.USER_ID = CU.USER_ID WHERE CU.COMPUTER_ID = @p0 AND U.USER_NAME = 'upuser'", computer);

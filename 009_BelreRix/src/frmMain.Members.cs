@@ -330,9 +330,16 @@ namespace BelreRix
             setStatusBarClientCounts();
         }
 
-        /// <summary>A user logged on (operation type other than -1) or off.</summary>
+        /// <summary>
+        /// A user logged on (operation type other than -1) or off; a user new to the console is
+        /// read into the Users tree.
+        /// </summary>
         private void updateViewUser(ref int intUserID, ref int intOperationType, ref string strData)
         {
+            if (intOperationType != -1 && MemberNodes(treUser, intUserID.ToString()).Length == 0)
+            {
+                objNode.getTreeDetailsUser(ref treUser, blnTreeSort, 1, -1);
+            }
             setUserStatus(intUserID, intOperationType == -1);
         }
 

@@ -958,8 +958,9 @@ namespace Tests
             ConnectClient("PC-009-USR");
             client.Send("CWRE", "USR", "user009usr", "PC-009-USR", "1", "");
             TreeNode node = null;
-            Assert.True(BelreRixServer.PumpUntil(() => (node = main.treUser.Nodes.Find(Convert.ToString(BelreRixConsole.Scalar("SELECT USER_ID FROM USER_TABLE WHERE USER_NAME = 'user009usr'")), true).FirstOrDefault()) != null
-                && node.ImageIndex == (int)Config.TreeImages.imgUserOnline), "user not shown online");
+            // A group may carry the same number: the user is the node shown online.
+            Assert.True(BelreRixServer.PumpUntil(() => (node = main.treUser.Nodes.Find(Convert.ToString(BelreRixConsole.Scalar("SELECT USER_ID FROM USER_TABLE WHERE USER_NAME = 'user009usr'")), true)
+                .FirstOrDefault(n => n.ImageIndex == (int)Config.TreeImages.imgUserOnline)) != null), "user not shown online");
             Assert.Equal("user009usr", node.Text);
         }
 

@@ -836,7 +836,10 @@ namespace QuavaTia
 			UpdateUserFeatures(intUserID, arrLic[0], arrLic[1], arrLic[2]);
 		}
 
-		/// <summary>1 while the module's licences in use are fewer than its licence count.</summary>
+		/// <summary>
+		/// 1 while the module's licences in use (computer type 2, as the console's Choose Users
+		/// counts them) are fewer than its licence count.
+		/// </summary>
 		private int getNewLicence(int intSolution)
 		{
 			return GetUsedLicenseCount(2, intSolution) < getLicenceCount(intSolution) ? 1 : 0;

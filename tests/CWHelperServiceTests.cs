@@ -13,15 +13,15 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The helper service started the README way (/console), with the registry values an
-    /// install leaves and WEBSERVICE_PORT 80, so that it hosts the web service over plain HTTP.
+    /// The helper service started the README way (its service start under mono-service), with the
+    /// registry values an install leaves and WEBSERVICE_PORT 80, so that it hosts the web service
+    /// over plain HTTP. Its watch starts the server service (miraLix) through its ImagePath.
     /// </summary>
     public class HelperServiceFixture : IDisposable
     {
         // The helper runs as a 64-bit process, which reads the Wow6432Node key.
         public const string RegPath = @"SOFTWARE\Wow6432Node\BelreRix\miraLix";
         public const string Url = "http://localhost/cwWebService/garmeZo1.svc";
-        readonly Process helper;
         // The key makes other programs read the 64-bit (Wow6432Node) view: it goes again after.
         readonly bool keyWasThere;
 
@@ -43,7 +43,7 @@ namespace Tests
             }
             CwDb.Execute("UPDATE SETTINGS_TABLE SET WEBSERVICE_PORT = 80, ENABLE_SCHEDULE_RESTART = 0");
 
-            helper = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Programs.BuildDir, "CWHelperService.exe") + "\" /console") { UseShellExecute = false, WorkingDirectory = Programs.BuildDir });
+            Programs.StartService("miraLixHelper", "CWHelperService.exe");
             for (int i = 0; i < 60; i++)
             {
                 try
@@ -70,9 +70,14 @@ namespace Tests
             return channel;
         }
 
+        /// <summary>
+        /// The server service's process, as the helper and the Server Manager find it: the one its
+        /// lock file names.
+        /// </summary>
         public static Process[] Servers()
         {
-            return Process.GetProcessesByName("miraLix");
+            Process server = EvnoLor.clsServiceControl.StandInProcess("miraLix");
+            return server == null ? new Process[0] : new[] { server };
         }
 
         public static void StopServers()
@@ -86,8 +91,8 @@ namespace Tests
 
         public void Dispose()
         {
-            helper.Kill();
-            helper.WaitForExit();
+            // The helper first, so that its watch starts no server after the servers' stop.
+            EvnoLor.clsServiceControl.Stop("miraLixHelper", TimeSpan.FromSeconds(60));
             StopServers();
             if (!keyWasThere)
             {
@@ -154,24 +159,20 @@ namespace Tests
         }
 
         /// <summary>
-        /// A server process that stays until it is ended: sleep under the server's process name,
-        /// in place of the servers the watch keeps starting. Once it runs the watch leaves it; a
-        /// watch round already under way may still end it, and then it starts again.
+        /// A server process that stays until it is ended: a sleep whose process id the server
+        /// service's lock file holds, in place of the server the watch started. Once it runs the
+        /// watch leaves it; a watch round already under way may still end it, and then it starts
+        /// again.
         /// </summary>
         static Process StandInServer()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "cwhelperservice-tests");
-            Directory.CreateDirectory(dir);
-            string exe = Path.Combine(dir, "miraLix");
-            if (!File.Exists(exe))
-            {
-                File.Copy("/bin/sleep", exe);
-            }
             Process standIn = null;
             for (int i = 0; i < 3 && (standIn == null || standIn.HasExited); i++)
             {
-                standIn = Process.Start(new ProcessStartInfo(exe, "600") { UseShellExecute = false });
-                foreach (Process p in HelperServiceFixture.Servers().Where(p => p.Id != standIn.Id))
+                Process[] servers = HelperServiceFixture.Servers();
+                standIn = Process.Start(new ProcessStartInfo("sleep", "600") { UseShellExecute = false });
+                File.WriteAllText("/tmp/miraLix.lock", standIn.Id.ToString());
+                foreach (Process p in servers)
                 {
                     p.Kill();
                 }

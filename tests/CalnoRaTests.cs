@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using CalnoRa;
 using Microsoft.Win32;
@@ -191,8 +192,66 @@ namespace Tests
 
             Assert.NotEqual(strBefore, File.ReadAllText(strLock).Trim());
             Assert.NotEqual("", new clsDataProcess().GetCurrentVerion());
-            // The server service is not installed here: stopping it finds nothing running.
+            // The server service is installed (create-db.sh) and not running: nothing to stop.
             Assert.True(objForm.StopMiraLix());
+        }
+
+        [Fact]
+        public void ServiceControl_StopsAndRestartsTheServerAndHelperServicesStartedTheReadmeWay()
+        {
+            Process server = Programs.StartService("miraLix", "miraLix.exe");
+            for (int i = 0; i < 120 && !server.HasExited && !QuavaTiaServer.PortOpen(8990); i++)
+            {
+                Thread.Sleep(500);
+            }
+            // The helper service started the README way, hosting the web service on port 80.
+            using (new HelperServiceFixture())
+            {
+                frmServerManager objForm = new frmServerManager();
+                Assert.True(QuavaTiaServer.PortOpen(8990));
+                Assert.True(QuavaTiaServer.PortOpen(80));
+
+                Assert.True(objForm.StopcwHelperService());
+                Assert.False(QuavaTiaServer.PortOpen(80));
+                Assert.True(objForm.StopMiraLix());
+                Assert.True(server.HasExited);
+                Assert.False(QuavaTiaServer.PortOpen(8990));
+                Assert.False(QuavaTiaServer.PortOpen(8991));
+                Assert.False(QuavaTiaServer.PortOpen(8992));
+
+                objForm.RestartServer();
+                for (int i = 0; i < 120 && !(QuavaTiaServer.PortOpen(8990) && QuavaTiaServer.PortOpen(80)); i++)
+                {
+                    Thread.Sleep(500);
+                }
+                Assert.True(QuavaTiaServer.PortOpen(8990));
+                Assert.True(QuavaTiaServer.PortOpen(8991));
+                Assert.True(QuavaTiaServer.PortOpen(80));
+            }
+        }
+
+        [Fact]
+        public void ServiceControl_StopOfAServiceNotInstalledFailsAndSaysSo()
+        {
+            const string strKey = @"SYSTEM\CurrentControlSet\Services\miraLix";
+            string strImagePath;
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(strKey, true))
+            {
+                strImagePath = Convert.ToString(rk.GetValue("ImagePath"));
+                rk.DeleteValue("ImagePath");
+            }
+            try
+            {
+                Assert.False(new frmServerManager().StopMiraLix());
+                Assert.Contains("miraLix was not found", Config.g_lblProgress_Text);
+            }
+            finally
+            {
+                using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(strKey, true))
+                {
+                    rk.SetValue("ImagePath", strImagePath);
+                }
+            }
         }
 
         [Fact]

@@ -170,7 +170,7 @@ namespace Tests
             }
         }
 
-        private static bool PortOpen(int port)
+        internal static bool PortOpen(int port)
         {
             try
             {

@@ -11,6 +11,8 @@
 #   folder in DefaultInstance, the start command in ImagePath) is what the Server Manager reads
 #   for the gbak/gfix path and for restarting Firebird; bin\gbak.exe and bin\gfix.exe there are
 #   links to /usr/bin/gbak and /usr/bin/gfix.
+# - It registers the server and helper services (miraLix, miraLixHelper) with their start command
+#   (ImagePath, under mono-service), which the Server Manager and the helper start and stop.
 # - It loads schema*.sql (the base schema, version 4.0.0), then, when build/CWSM.exe exists, runs
 #   the Server Manager's upgrade as an install does (registry ServerUpgrade=1, then the Server
 #   Manager upgrades the database and exits), then loads parts/*.sql.
@@ -65,6 +67,19 @@ var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentContr
 k.SetValue("DefaultInstance", @"'"$(echo $FB | tr / '\\')"'\bin\firebird.exe");
 k.SetValue("ImagePath", "/usr/sbin/fbguard -daemon -onetime -pidfile '"$LOCK"'");
 k.Close();' >/dev/null
+
+# The server (003, miraLix) and helper (011, miraLixHelper) services, registered as an install
+# does: ImagePath runs the program under Mono's service host (mono-service), which writes its
+# process id to /tmp/<name>.lock; the Server Manager and the helper start and stop them so. The
+# host's program is linked into build/: Application.StartupPath is the folder of the program Mono
+# started, so the services' logs and files land in build/, beside their programs.
+ln -sf /usr/lib/mono/4.5/mono-service.exe "$root/build/mono-service.exe"
+csharp -e '
+foreach (var n in new[] { new[] { "miraLix", "miraLix.exe" }, new[] { "miraLixHelper", "CWHelperService.exe" } }) {
+  var k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\" + n[0]);
+  k.SetValue("ImagePath", "mono '"$root"'/build/mono-service.exe -l:/tmp/" + n[0] + ".lock -d:'"$root"'/build '"$root"'/build/" + n[1] + " </dev/null >/dev/null 2>&1 &");
+  k.Close();
+}' >/dev/null
 
 # Users are made through a connection to any database: a scratch one, dropped again.
 cat > /tmp/cwnpfb-user.sql <<SQL

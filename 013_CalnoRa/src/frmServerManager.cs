@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using EvnoLor;
 
 namespace CalnoRa
 {
@@ -104,21 +105,27 @@ namespace CalnoRa
             }
             catch (Exception ex)
             {
+                // A service that is not installed is named so on the window (ServiceController's message).
+                Config.g_lblProgress_Text = ex.Message;
                 clsLogToFile.WriteFile("StopMiraLix: " + ex.Message + Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
             }
             return blnStopped;
         }
 
-        public void StopcwHelperService()
+        public bool StopcwHelperService()
         {
+            Config.g_lblProgress_Text = "Stopping helper service...";
+            bool blnStopped = false;
             try
             {
-                clsServiceControl.Stop(cSTRHELPERSERVICE, tsServiceTimeout);
+                blnStopped = clsServiceControl.Stop(cSTRHELPERSERVICE, tsServiceTimeout);
             }
             catch (Exception ex)
             {
+                Config.g_lblProgress_Text = ex.Message;
                 clsLogToFile.WriteFile("StopcwHelperService: " + ex.Message + Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
             }
+            return blnStopped;
         }
 
         /// <summary>
@@ -320,8 +327,7 @@ namespace CalnoRa
 
         private void btnStopHelper_Click(object sender, EventArgs e)
         {
-            StopcwHelperService();
-            ShowResult(!clsServiceControl.IsRunning(cSTRHELPERSERVICE), "Helper service stopped.");
+            ShowResult(StopcwHelperService(), "Helper service stopped.");
         }
 
         private void btnRestartFirebird_Click(object sender, EventArgs e)

@@ -17,9 +17,9 @@ namespace CWHelperService
 
         public bool RestartServer(string strServiceName)
         {
-            // Mono has no service control manager: there the service runs as its own program
-            // beside this one, started with /console as the README starts the server, so it is
-            // stopped and started as a process.
+            // Mono has no service control manager: there the service is stopped and started as
+            // the Server Manager does, through the command its registry ImagePath names and the
+            // process id its lock file holds (EvnoLor.clsServiceControl).
             if (Environment.OSVersion.Platform == PlatformID.Unix)
             {
                 return RestartProcess(strServiceName);
@@ -101,22 +101,10 @@ namespace CWHelperService
             try
             {
                 createReport("Initiating " + strServiceName + " restart.", Config.logFilePath, 0);
-                foreach (System.Diagnostics.Process proc in System.Diagnostics.Process.GetProcessesByName(strServiceName))
-                {
-                    proc.Kill();
-                    proc.WaitForExit();
-                }
-                // Mono names a process after its runtime's file: the service runs through a copy
-                // of the runtime named after it, so that checkmiraLix finds it by name.
-                string strDir = Path.GetDirectoryName(typeof(cwProcess).Assembly.Location);
-                string strRuntime = Path.Combine(strDir, "mono", strServiceName);
-                if (!File.Exists(strRuntime))
-                {
-                    Directory.CreateDirectory(Path.GetDirectoryName(strRuntime));
-                    File.Copy(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName, strRuntime);
-                }
-                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(strRuntime, "\"" + Path.Combine(strDir, strServiceName + ".exe") + "\" /console") { UseShellExecute = false, WorkingDirectory = strDir });
-                createReport("Restarted " + strServiceName + ".", Config.logFilePath, 0);
+                // Up to 20 minutes for the stop, as on Windows; the start is awaited until the
+                // service has written its lock file.
+                retVal = EvnoLor.clsServiceControl.Stop(strServiceName, TimeSpan.FromMilliseconds(1200000)) && EvnoLor.clsServiceControl.Start(strServiceName, TimeSpan.FromSeconds(60));
+                createReport((retVal ? "Restarted " : "Failed to restart ") + strServiceName + ".", Config.logFilePath, retVal ? 0 : 2);
             }
             catch (Exception ex)
             {
@@ -259,12 +247,13 @@ namespace CWHelperService
         //Check whether Server is running
         public bool checkmiraLix()
         {
-            // Returns true if any process named miraLix is running, and false when the check
-            // itself fails.
+            // Returns true if any process named miraLix is running (on Linux: the miraLix service
+            // its lock file names, as the Server Manager sees it), and false when the check itself
+            // fails.
             bool miraLixExits = true;
             try
             {
-                miraLixExits = (System.Diagnostics.Process.GetProcessesByName("miraLix").Length > 0);
+                miraLixExits = Environment.OSVersion.Platform == PlatformID.Unix ? EvnoLor.clsServiceControl.IsRunning("miraLix") : (System.Diagnostics.Process.GetProcessesByName("miraLix").Length > 0);
             }
             catch (Exception ex)
             {

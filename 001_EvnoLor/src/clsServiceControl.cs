@@ -5,7 +5,7 @@ using System.ServiceProcess;
 using System.Threading;
 using Microsoft.Win32;
 
-namespace CalnoRa
+namespace EvnoLor
 {
     /// <summary>
     /// Starts and stops the Windows services the Server Manager looks after (miraLix,
@@ -13,7 +13,9 @@ namespace CalnoRa
     /// manager. Mono on Linux has none (ServiceController throws NotImplementedException); there
     /// a service runs the command its ImagePath value names under
     /// HKLM\SYSTEM\CurrentControlSet\Services\&lt;name&gt;, and that command writes its process id to
-    /// /tmp/&lt;name&gt;.lock (mono-service -l:, fbguard -pidfile).
+    /// /tmp/&lt;name&gt;.lock (mono-service -l:, fbguard -pidfile). A service with no ImagePath is not
+    /// installed: as the service control manager does for an unknown service, that throws
+    /// InvalidOperationException. The Server Manager (013) and the helper service (011) both use it.
     /// </summary>
     public static class clsServiceControl
     {
@@ -22,7 +24,11 @@ namespace CalnoRa
             return Path.Combine(Path.GetTempPath(), strServiceName + ".lock");
         }
 
-        private static Process StandInProcess(string strServiceName)
+        /// <summary>
+        /// The running process of the service started through its ImagePath (the one its lock
+        /// file names), or null.
+        /// </summary>
+        public static Process StandInProcess(string strServiceName)
         {
             try
             {
@@ -33,6 +39,19 @@ namespace CalnoRa
             catch (Exception)
             {
                 return null;
+            }
+        }
+
+        private static string ImagePath(string strServiceName)
+        {
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + strServiceName))
+            {
+                string strImagePath = rk == null ? null : Convert.ToString(rk.GetValue("ImagePath"));
+                if (string.IsNullOrEmpty(strImagePath))
+                {
+                    throw new InvalidOperationException("Service " + strServiceName + " was not found on computer '.'.");
+                }
+                return strImagePath;
             }
         }
 
@@ -47,12 +66,14 @@ namespace CalnoRa
             }
             catch (NotImplementedException)
             {
+                ImagePath(strServiceName);
                 return StandInProcess(strServiceName) != null;
             }
         }
 
         /// <summary>
-        /// Stops the service and waits until it has stopped. True when it is stopped afterwards.
+        /// Stops the service and waits until it has stopped. True when it is stopped afterwards;
+        /// throws InvalidOperationException for a service that is not installed.
         /// </summary>
         public static bool Stop(string strServiceName, TimeSpan tsTimeout)
         {
@@ -70,6 +91,7 @@ namespace CalnoRa
             }
             catch (NotImplementedException)
             {
+                ImagePath(strServiceName);
                 Process objProcess = StandInProcess(strServiceName);
                 if (objProcess != null)
                 {
@@ -90,7 +112,8 @@ namespace CalnoRa
         }
 
         /// <summary>
-        /// Starts the service and waits until it runs. True when it runs afterwards.
+        /// Starts the service and waits until it runs. True when it runs afterwards; throws
+        /// InvalidOperationException for a service that is not installed.
         /// </summary>
         public static bool Start(string strServiceName, TimeSpan tsTimeout)
         {
@@ -108,22 +131,10 @@ namespace CalnoRa
             }
             catch (NotImplementedException)
             {
+                string strImagePath = ImagePath(strServiceName);
                 if (StandInProcess(strServiceName) != null)
                 {
                     return true;
-                }
-                string strImagePath = null;
-                using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + strServiceName))
-                {
-                    if (rk != null)
-                    {
-                        strImagePath = Convert.ToString(rk.GetValue("ImagePath"));
-                    }
-                }
-                if (string.IsNullOrEmpty(strImagePath))
-                {
-                    clsLogToFile.WriteFile("Service " + strServiceName + " is not installed.", clsLogToFile.LOGTYPE.LogWarning, true);
-                    return false;
                 }
                 ProcessStartInfo psi = new ProcessStartInfo("/bin/sh", "-c \"" + strImagePath.Replace("\"", "\\\"") + "\"");
                 psi.UseShellExecute = false;

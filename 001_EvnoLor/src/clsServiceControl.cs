@@ -32,7 +32,9 @@ namespace EvnoLor
         {
             try
             {
-                int intPid = Convert.ToInt32(File.ReadAllText(LockFile(strServiceName)).Trim());
+                // The first line: mono-service writes its id and a line end over an older file
+                // without cutting it.
+                int intPid = Convert.ToInt32(File.ReadAllLines(LockFile(strServiceName))[0].Trim());
                 Process objProcess = Process.GetProcessById(intPid);
                 return objProcess.HasExited ? null : objProcess;
             }

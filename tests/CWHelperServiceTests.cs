@@ -82,11 +82,9 @@ namespace Tests
 
         public static void StopServers()
         {
-            foreach (Process p in Servers())
-            {
-                p.Kill();
-                p.WaitForExit();
-            }
+            // As the Server Manager stops it: the lock file goes with it, which would keep the
+            // next start under mono-service from running.
+            EvnoLor.clsServiceControl.Stop("miraLix", TimeSpan.FromSeconds(60));
         }
 
         public void Dispose()

@@ -32,9 +32,7 @@ namespace EvnoLor
         {
             try
             {
-                // The first line: mono-service writes its id and a line end over an older file
-                // without cutting it.
-                int intPid = Convert.ToInt32(File.ReadAllLines(LockFile(strServiceName))[0].Trim());
+                int intPid = Convert.ToInt32(File.ReadAllText(LockFile(strServiceName)).Trim());
                 Process objProcess = Process.GetProcessById(intPid);
                 return objProcess.HasExited ? null : objProcess;
             }
@@ -138,6 +136,9 @@ namespace EvnoLor
                 {
                     return true;
                 }
+                // A lock file left by a process that ended without its stop (killed, crashed) keeps
+                // mono-service from starting: the service does not run, so it goes.
+                File.Delete(LockFile(strServiceName));
                 ProcessStartInfo psi = new ProcessStartInfo("/bin/sh", "-c \"" + strImagePath.Replace("\"", "\\\"") + "\"");
                 psi.UseShellExecute = false;
                 Process.Start(psi);

@@ -573,7 +573,7 @@ namespace Tests
             frmContactInformation contact = null;
             try
             {
-                BelreRixServer.Answer<frmMsg_InstallModule>(f => (offer = f) != null, DialogResult.OK);
+                BelreRixServer.Answer<frmMsg_InstallModule>(f => (offer = f) != null, DialogResult.Cancel);
                 main.mnuPM_Click(pm, EventArgs.Empty);
                 Assert.Equal("enPowerManager", offer.strModuleName);
                 BelreRixServer.Answer<frmContactInformation>(f => (contact = f) != null, DialogResult.OK);
@@ -637,12 +637,12 @@ namespace Tests
                 {
                     k.SetValue("Items", "PM|AP|BR|BC");
                 }
-                foreach (string module in new[] { "AccessPatrol", "BrowseControl", "BrowseReporter", "PowerManager" })
+                foreach (string module in new[] { "AccessPatrol", "BrowseControl", "BrowseReporter", "enPowerManager" })
                 {
                     using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
                     {
                         k.SetValue("Installed", "1");
-                        k.SetValue("Version", "5.4.200.0");
+                        k.SetValue("Product_Version", "5.4.200.0");
                     }
                 }
                 CWPluginManager plugins = main.m_PluginManager;
@@ -993,6 +993,49 @@ namespace Tests
             string[] uninstall = client.Expect("CWRE", "UNI");
             Assert.NotNull(uninstall);
             Assert.Equal("1", uninstall[3]);
+        }
+
+        /// <summary>The tree's Client Service item: its Stop Service and Uninstall Service.</summary>
+        [Fact]
+        public void ClientServiceItemsStopAndUninstallTheClientsService()
+        {
+            ConnectClient("PC-009-CSV");
+            Assert.Equal(2, main.mnuclientService.DropDownItems.Count);
+            BelreRixServer.Answer<Form>(f => f.Text == "BelreRix", DialogResult.Yes);
+            main.mnuclientStopService.PerformClick();
+            Assert.NotNull(client.Expect("CWRE", "STP"));
+            BelreRixServer.Answer<frmMsgChk>(f => true, DialogResult.Yes);
+            main.mnuclientUninstallService.PerformClick();
+            Assert.NotNull(client.Expect("CWRE", "UNI"));
+        }
+
+        /// <summary>
+        /// A module not installed (PowerManager's panel) offers its install from its header;
+        /// accepted, the server writes the module's keys (IPL), and the console's next start
+        /// counts it installed (its key, Items, its version) and still unlicensed.
+        /// </summary>
+        [Fact]
+        public void TheInstallOfferInstallsTheModuleThroughTheServer()
+        {
+            var keys = new CreatedKeys(@"SOFTWARE\Wow6432Node\BelreRix\obneTix", @"SOFTWARE\Wow6432Node\BelreRix\Plugin");
+            FlowLayoutPanel pm = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().First(p => (string)p.Tag == "4");
+            var registration = new clsRegistration();
+            try
+            {
+                Assert.False(registration.CheckSolutionInRegistry(3));
+                BelreRixServer.Answer<frmMsg_InstallModule>(f => f.strModuleName == "enPowerManager", DialogResult.OK);
+                main.mnuPM_Click(pm, EventArgs.Empty);
+                Assert.True(BelreRixServer.PumpUntil(() => registration.CheckSolutionInRegistry(3)), "no keys written");
+                Assert.Contains("PM", main.m_PluginManager.CheckPlugins().Cast<string>());
+                registration.SetSolutionUpgrade();
+                Assert.True(main.CheckSolutionInRegistryForCount(3));
+                Assert.Equal(0, registration.RegistrationCheck(3));
+            }
+            finally
+            {
+                main.SendMessage_Temp("41");
+                keys.Dispose();
+            }
         }
 
         /// <summary>

@@ -328,12 +328,12 @@ namespace Tests
                 {
                     k.SetValue("Items", "PM|AP|BR|BC");
                 }
-                foreach (string module in new[] { "AccessPatrol", "PowerManager" })
+                foreach (string module in new[] { "AccessPatrol", "enPowerManager" })
                 {
                     using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
                     {
                         k.SetValue("Installed", "1");
-                        k.SetValue("Version", "5.4.200.0");
+                        k.SetValue("Product_Version", "5.4.200.0");
                     }
                 }
                 BelreRix.CWPluginManager plugins = main.m_PluginManager;

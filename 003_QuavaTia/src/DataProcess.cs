@@ -138,6 +138,7 @@ namespace QuavaTia
 						case "GSI": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + "GSI" + Strings.Chr(11) + strEndpoint + Strings.Chr(11), Config.g_strCWmsg); break;
 						case "STP": case "RES": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 5)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + strCommand + Strings.Chr(11), Config.g_strCWmsg); break;
 						case "PAC": ConsoleVersion(state.m_sktWorkSocket, strEndpoint, getDataAt(strData, 3)); break;
+						case "IPL": new clsInstallPlugins().InstallPlugin(strData, ref skt); break;
 						default: Unknown("CON", strData); break;
 					}
 					break;

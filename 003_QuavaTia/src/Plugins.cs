@@ -124,6 +124,17 @@ namespace QuavaTia
                 // SolutionUpgrade
                 pReg.setPluginRegistryEntry("SolutionUpgrade", "0", pstrSubkey);
 
+                // The console loads a module's plug-in only while its code is in the installer's
+                // list of modules (obneTix Items, e.g. PM|AP|BR|BC), read in the same view.
+                using (Microsoft.Win32.RegistryKey objItems = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(clsRegistry.Is64Bit() ? "SOFTWARE\\Wow6432Node\\BelreRix\\obneTix" : "SOFTWARE\\BelreRix\\obneTix"))
+                {
+                    string strItems = Convert.ToString(objItems.GetValue("Items"));
+                    if (Array.IndexOf(strItems.Split('|'), strPluginName) < 0)
+                    {
+                        objItems.SetValue("Items", strItems == "" ? strPluginName : strItems + "|" + strPluginName);
+                    }
+                }
+
                 retVal = true;
 
             }

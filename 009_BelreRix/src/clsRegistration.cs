@@ -15,7 +15,7 @@ namespace BelreRix
     /// </summary>
     public class clsRegistration : registration
     {
-        private static readonly string[] m_arrSolutionKeys = { "AccessPatrol", "BrowseControl", "BrowseReporter", "PowerManager" };
+        private static readonly string[] m_arrSolutionKeys = { "AccessPatrol", "BrowseControl", "BrowseReporter", "enPowerManager" };
 
         private static void LogError(Exception ex)
         {
@@ -161,7 +161,7 @@ namespace BelreRix
         {
             using (RegistryKey key = OpenSolutionKey(intSolution, false))
             {
-                return key != null && key.GetValue("Version") != null ? key.GetValue("Version").ToString() : "";
+                return key != null && key.GetValue("Product_Version") != null ? key.GetValue("Product_Version").ToString() : "";
             }
         }
 
@@ -243,9 +243,9 @@ namespace BelreRix
                 {
                     using (RegistryKey key = OpenSolutionKey(i, true))
                     {
-                        if (key != null && key.GetValue("Version") != null)
+                        if (key != null && key.GetValue("Product_Version") != null)
                         {
-                            int intState = General.CompareVersions(strConsole, key.GetValue("Version").ToString(), 3) > 0 ? (int)Config.SolutionUpgrade.BuyUpdate : (int)Config.SolutionUpgrade.NotUpgraded;
+                            int intState = General.CompareVersions(strConsole, key.GetValue("Product_Version").ToString(), 3) > 0 ? (int)Config.SolutionUpgrade.BuyUpdate : (int)Config.SolutionUpgrade.NotUpgraded;
                             key.SetValue("SolutionUpgrade", intState.ToString());
                         }
                     }

@@ -561,7 +561,12 @@ namespace BelreRix
                     {
                         frmMsg_InstallModule objInstallModule = new frmMsg_InstallModule();
                         objInstallModule.strModuleName = strModuleName;
-                        objInstallModule.ShowDialog();
+                        // Accepted, the server installs the module (IPL: field 3 is its number,
+                        // 0 AccessPatrol ... 3 enPowerManager, as the names here).
+                        if (objInstallModule.ShowDialog() == DialogResult.OK)
+                        {
+                            socketConsole.Send(Config.g_sktConsole, Config.g_Chr + "CWRE" + Config.g_Chr + "IPL" + Config.g_Chr + (int)Enum.Parse(typeof(Config.AddinsListing), strModuleName) + Config.g_Chr);
+                        }
                     }
                     else {
                         System.Windows.Forms.MessageBox.Show("Cannot install new module on remote console.", "BelreRix", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);

@@ -95,6 +95,8 @@ namespace BelreRix
             this.mnuViewUploadLogs = new System.Windows.Forms.ToolStripMenuItem();
             this.mnucClientSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuclientService = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuclientStopService = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuclientUninstallService = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuclientSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuvwCollapse = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuvwExpand = new System.Windows.Forms.ToolStripMenuItem();
@@ -311,6 +313,11 @@ namespace BelreRix
             this.mnucClientSettings.Text = "C Client Settings";
             this.mnuclientService.Name = "mnuclientService";
             this.mnuclientService.Text = "Client Service";
+            this.mnuclientService.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuclientStopService, this.mnuclientUninstallService });
+            this.mnuclientStopService.Name = "mnuclientStopService";
+            this.mnuclientStopService.Text = "Stop Service";
+            this.mnuclientUninstallService.Name = "mnuclientUninstallService";
+            this.mnuclientUninstallService.Text = "Uninstall Service";
             this.mnuclientSettings.Name = "mnuclientSettings";
             this.mnuclientSettings.Text = "Client Settings";
             this.mnuvwCollapse.Name = "mnuvwCollapse";
@@ -648,6 +655,8 @@ namespace BelreRix
             this.mnuViewUploadLogs.Click += new System.EventHandler(this.mnuViewUploadLogs_Click);
             this.mnucClientSettings.Click += new System.EventHandler(this.mnucClientSettings_Click);
             this.mnuclientSettings.Click += new System.EventHandler(this.mnuclientSettings_Click);
+            this.mnuclientStopService.Click += new System.EventHandler(this.mnuStopService_Click_1);
+            this.mnuclientUninstallService.Click += new System.EventHandler(this.mnuUninstallService_Click_1);
             this.mnuvwCollapse.Click += new System.EventHandler(this.mnuvwCollapse_Click);
             this.serverSettingsToolStripMenuItem.Click += new System.EventHandler(this.serverSettingsToolStripMenuItem_Click);
             this.statusConnectedClients.Click += new System.EventHandler(this.statusConnectedClients_Click);
@@ -782,6 +791,8 @@ namespace BelreRix
         internal System.Windows.Forms.ToolStripMenuItem mnuViewUploadLogs;
         internal System.Windows.Forms.ToolStripMenuItem mnucClientSettings;
         internal System.Windows.Forms.ToolStripMenuItem mnuclientService;
+        internal System.Windows.Forms.ToolStripMenuItem mnuclientStopService;
+        internal System.Windows.Forms.ToolStripMenuItem mnuclientUninstallService;
         internal System.Windows.Forms.ToolStripMenuItem mnuclientSettings;
         internal System.Windows.Forms.ToolStripMenuItem mnuvwCollapse;
         internal System.Windows.Forms.ToolStripMenuItem mnuvwExpand;

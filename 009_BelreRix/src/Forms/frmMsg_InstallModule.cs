@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace BelreRix
 {
-    /// <summary>BelreRix: a plain notice.</summary>
+    /// <summary>BelreRix: the offer to install a module that is not installed (OK installs it).</summary>
     public class frmMsg_InstallModule : Form
     {
         internal Label lblMessage;
@@ -13,7 +13,8 @@ namespace BelreRix
         {
             DialogLayout.Message(this, "BelreRix", "");
             lblMessage = (Label)Controls["lblMessage"];
-            Load += delegate { lblMessage.Text = "The module " + strModuleName + " is not installed on the server. Install it on the server to use it."; };
+            CancelButton = DialogLayout.Button(this, "btnCancel", "Cancel", DialogResult.Cancel, 242, 95);
+            Load += delegate { lblMessage.Text = "The module " + strModuleName + " is not installed. Press OK to install it on the server; it shows at the console's next start."; };
         }
     }
 }

@@ -345,9 +345,9 @@ namespace Tests
                     Assert.True(index >= 0, dll);
                     Assert.True(plugins.AddinInfoArray[index].FrameworkAddin != null || plugins.AddinInfoArray[index].FrameworkAddinNew != null, dll);
                 }
-                // AccessPatrol's panel carries tag 0, PowerManager's 3.
-                Assert.Contains(main.flpMainPanel.Controls.OfType<FlowLayoutPanel>(), p => (string)p.Tag == "0");
+                // AccessPatrol's panel carries tag 3, PowerManager's 4 (the console's panel numbers: BrowseControl 1, BrowseReporter 2).
                 Assert.Contains(main.flpMainPanel.Controls.OfType<FlowLayoutPanel>(), p => (string)p.Tag == "3");
+                Assert.Contains(main.flpMainPanel.Controls.OfType<FlowLayoutPanel>(), p => (string)p.Tag == "4");
             }
             finally
             {

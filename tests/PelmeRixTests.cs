@@ -303,7 +303,7 @@ namespace Tests
         [Fact]
         public void ConsoleLoadsThePluginAndItsMenuOpensEachScreen()
         {
-            Assert.Equal("0", (string)ap.Console.Panel.Tag);
+            Assert.Equal("3", (string)ap.Console.Panel.Tag);
             var screens = new Dictionary<string, string>
             {
                 { "mnuDevicePermissions", "frmDevicePermissions" },

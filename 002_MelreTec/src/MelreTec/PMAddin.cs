@@ -27,7 +27,7 @@ namespace MelreTec
             try
             {
                 objInterfaceApplication = refInterfaceApplication;
-                refInterfaceApplication.AddCommandsInfo(CreatePanel(), CreateToolStrip(), "3");
+                refInterfaceApplication.AddCommandsInfo(CreatePanel(), CreateToolStrip(), "4");
             }
             catch (Exception exp)
             {
@@ -121,7 +121,7 @@ namespace MelreTec
 
         public ToolStrip CreateToolStrip()
         {
-            return BelreRix.AddinCommands.CreateToolStrip("PM", "3", AddScreens);
+            return BelreRix.AddinCommands.CreateToolStrip("PM", "4", AddScreens);
         }
 
         public FlowLayoutPanel CreatePanel()
@@ -130,7 +130,7 @@ namespace MelreTec
             lblPM.Name = "lblPM";
             lblPM.Text = "PowerManager";
             lblPM.AutoSize = true;
-            return BelreRix.AddinCommands.CreatePanel("PM", "3", lblPM, AddScreens);
+            return BelreRix.AddinCommands.CreatePanel("PM", "4", lblPM, AddScreens);
         }
 
         #endregion

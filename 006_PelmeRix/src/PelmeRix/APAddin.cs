@@ -31,7 +31,7 @@ namespace PelmeRix
             try
             {
                 objInterfaceApplication = refInterfaceApplication;
-                refInterfaceApplication.AddCommandsInfo(CreatePanel(), CreateToolStrip(), "0");
+                refInterfaceApplication.AddCommandsInfo(CreatePanel(), CreateToolStrip(), "3");
             }
             catch (Exception exp)
             {
@@ -116,7 +116,7 @@ namespace PelmeRix
 
         public ToolStrip CreateToolStrip()
         {
-            return BelreRix.AddinCommands.CreateToolStrip("AP", "0", AddScreens);
+            return BelreRix.AddinCommands.CreateToolStrip("AP", "3", AddScreens);
         }
 
         public FlowLayoutPanel CreatePanel()
@@ -125,7 +125,7 @@ namespace PelmeRix
             lblAP.Name = "lblAP";
             lblAP.Text = "AccessPatrol";
             lblAP.AutoSize = true;
-            return BelreRix.AddinCommands.CreatePanel("AP", "0", lblAP, AddScreens);
+            return BelreRix.AddinCommands.CreatePanel("AP", "3", lblAP, AddScreens);
         }
 
         #endregion

@@ -328,12 +328,12 @@ namespace Tests
                 {
                     k.SetValue("Items", "PM|AP|BR|BC");
                 }
-                foreach (string module in new[] { "AccessPatrol", "PowerManager" })
+                foreach (string module in new[] { "AccessPatrol", "enPowerManager" })
                 {
                     using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
                     {
                         k.SetValue("Installed", "1");
-                        k.SetValue("Version", "5.4.200.0");
+                        k.SetValue("Product_Version", "5.4.200.0");
                     }
                 }
                 BelreRix.CWPluginManager plugins = main.m_PluginManager;
@@ -345,9 +345,9 @@ namespace Tests
                     Assert.True(index >= 0, dll);
                     Assert.True(plugins.AddinInfoArray[index].FrameworkAddin != null || plugins.AddinInfoArray[index].FrameworkAddinNew != null, dll);
                 }
-                // AccessPatrol's panel carries tag 0, PowerManager's 3.
-                Assert.Contains(main.flpMainPanel.Controls.OfType<FlowLayoutPanel>(), p => (string)p.Tag == "0");
+                // AccessPatrol's panel carries tag 3, PowerManager's 4 (the console's panel numbers: BrowseControl 1, BrowseReporter 2).
                 Assert.Contains(main.flpMainPanel.Controls.OfType<FlowLayoutPanel>(), p => (string)p.Tag == "3");
+                Assert.Contains(main.flpMainPanel.Controls.OfType<FlowLayoutPanel>(), p => (string)p.Tag == "4");
             }
             finally
             {

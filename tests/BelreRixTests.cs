@@ -546,19 +546,6 @@ namespace Tests
         }
 
         /// <summary>
-        /// A module's item clicked before the module is installed shows the contact page of the
-        /// About window.
-        /// </summary>
-        [Fact]
-        public void ContactInformationShowsTheContactPage()
-        {
-            string shown = null;
-            BelreRixServer.Answer<frmContactInformation>(f => (shown = f.TabAbout.SelectedTab.Text + ": " + f.txtNAAddress.Text) != null, DialogResult.OK);
-            main.DisplayContactInfo("None");
-            Assert.StartsWith("Contact Us: BelreRix", shown);
-        }
-
-        /// <summary>
         /// A module that is not installed (none is without a licence) has its panel in a slot of
         /// the products panel: its header opens the panel and offers the install, and its items,
         /// while it is open, show Contact Information.
@@ -576,15 +563,173 @@ namespace Tests
                 BelreRixServer.Answer<frmMsg_InstallModule>(f => (offer = f) != null, DialogResult.OK);
                 main.mnuPM_Click(pm, EventArgs.Empty);
                 Assert.Equal("enPowerManager", offer.strModuleName);
-                BelreRixServer.Answer<frmContactInformation>(f => (contact = f) != null, DialogResult.OK);
+                string shown = null;
+                BelreRixServer.Answer<frmContactInformation>(f => (shown = (contact = f).TabAbout.SelectedTab.Text + ": " + f.txtNAAddress.Text) != null, DialogResult.OK);
                 BelreRixPluginTests.Item(pm, "mnuShutdown").PerformClick();
-                Assert.NotNull(contact);
+                Assert.StartsWith("Contact Us: BelreRix", shown);
             }
             finally
             {
                 main.SendMessage_Temp("41");
                 offer?.Dispose();
                 contact?.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Help, Check for Updates: a patch the server holds (its PatchVersion) newer than the
+        /// console's Product_Version is offered with its version; the console's own is not.
+        /// </summary>
+        [Fact]
+        public void CheckForUpdatesOffersTheServersNewerPatch()
+        {
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ServerKey))
+            {
+                try
+                {
+                    k.SetValue("PatchVersion", "5.4.201.0");
+                    string offered = null;
+                    Thread answer = BelreRixServer.Answer<frmVersionNotification>(f => (offered = f.lblVersionName.Text).StartsWith("Version "), DialogResult.Cancel);
+                    main.mnuCheckUpdates.PerformClick();
+                    answer.Join();
+                    Assert.Equal("Version 5.4.201.0", offered);
+
+                    k.SetValue("PatchVersion", "5.4.200.0");
+                    bool none = false;
+                    answer = BelreRixServer.Answer<frmNoNewVersionNotify>(f => none = true, DialogResult.OK);
+                    main.mnuCheckUpdates.PerformClick();
+                    answer.Join();
+                    Assert.True(none);
+                }
+                finally
+                {
+                    k.DeleteValue("PatchVersion", false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The Users tab: the users the server recorded show in their group, and Manage, New Group
+        /// adds a users group there.
+        /// </summary>
+        [Fact]
+        public void UsersTreeShowsTheUsersAndTakesNewGroups()
+        {
+            BelreRixConsole.Execute("UPDATE OR INSERT INTO USER_TABLE (USER_ID, GROUP_ID, USER_NAME) VALUES (9019, 2, 'user009') MATCHING (USER_ID)");
+            TreeNode group = null;
+            try
+            {
+                main.tabCW.SelectedIndex = 1;
+                main.mnuManageRefresh.PerformClick();
+                TreeNode root = main.treUser.Nodes[0];
+                Assert.NotNull(Child(root, "user009"));
+                main.treUser.SelectedNode = root;
+                main.ActiveControl = main.treUser;
+                main.mnuManageNewGroup.PerformClick();
+                group = main.treUser.Nodes[0].Nodes.Cast<TreeNode>().Last(n => n.Text.StartsWith("NewGroup("));
+                Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT GROUP_TYPE FROM GROUP_TABLE WHERE GROUP_ID = @p0", Convert.ToInt32(group.Tag))));
+            }
+            finally
+            {
+                if (group != null)
+                {
+                    frmMain.objNode.deleteGroup(group.Tag.ToString(), group.Text, 1);
+                }
+                BelreRixConsole.Execute("DELETE FROM USER_TABLE WHERE USER_ID = 9019");
+                main.tabCW.SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>Manage, Move Computers: the computers of the source group go to the target.</summary>
+        [Fact]
+        public void MoveComputersMovesTheSourceGroupsComputersToTheTarget()
+        {
+            TreeNode root = main.trePC.Nodes[0];
+            var groups = new System.Collections.Generic.List<string>();
+            foreach (string name in new[] { "Move from 009", "Move to 009" })
+            {
+                frmMain.objNode.insertNewGroup(root, true, 0);
+                groups.Add(root.Nodes.Cast<TreeNode>().Last(n => n.Text.StartsWith("NewGroup(")).Tag.ToString());
+                Assert.True(frmMain.objNode.editGroupName(name, groups.Last(), 0));
+            }
+            BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-MOV'");
+            BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_PUT_NEW('PC-009-MOV', '00-11-22-33-44-29', '127.0.0.29', '5.4.200', 0, '')");
+            BelreRixConsole.Execute("UPDATE COMPUTER_TABLE SET GROUP_ID = @p0 WHERE COMPUTER_NAME = 'PC-009-MOV'", Convert.ToInt32(groups[0]));
+            try
+            {
+                main.tabCW.SelectedIndex = 0;
+                Reload();
+                BelreRixServer.Answer<frmMoveComputers>(f =>
+                {
+                    f.cboSource.SelectedIndex = f.cboSource.FindStringExact("Move from 009");
+                    f.cboTarget.SelectedIndex = f.cboTarget.FindStringExact("Move to 009");
+                    Find<Button>(f, "btnMove").PerformClick();
+                    return true;
+                }, DialogResult.OK);
+                main.mnuMoveComputersUsers.PerformClick();
+                Assert.Equal(groups[1], Convert.ToString(BelreRixConsole.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-MOV'")));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-MOV'");
+                foreach (string id in groups)
+                {
+                    frmMain.objNode.deleteGroup(id, "", 0);
+                }
+                Reload();
+            }
+        }
+
+        /// <summary>
+        /// Tools, Operators, Import: the names of a text file are listed, and those checked become
+        /// operators.
+        /// </summary>
+        [Fact]
+        public void DomainOperatorsAreImportedFromAFile()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "operators009.txt");
+            System.IO.File.WriteAllText(file, "dom009a,dom009b\n");
+            BelreRixConsole.Execute("DELETE FROM OPERATOR_TABLE WHERE OPERATOR_NAME IN ('dom009a', 'dom009b')");
+            try
+            {
+                string told = null;
+                bool importing = false;
+                BelreRixServer.Answer<frmDomainOperators>(f =>
+                {
+                    ListView users = Find<ListView>(f, "lvwUsers");
+                    if (!importing)
+                    {
+                        importing = true;
+                        Find<RadioButton>(f, "rbtnImportTxt").Checked = true;
+                        Find<TextBox>(f, "txtBrowse").Text = file;
+                        Find<Button>(f, "btnImportUsers").PerformClick();
+                    }
+                    if (!users.Enabled || users.Items.Count < 2)
+                    {
+                        return false;
+                    }
+                    foreach (ListViewItem item in users.Items)
+                    {
+                        item.Checked = true;
+                    }
+                    AnswerMessage(m => told = m);
+                    Find<Button>(f, "btnAdd").PerformClick();
+                    return true;
+                }, DialogResult.OK, 40000);
+                BelreRixServer.Answer<frmUsers>(f =>
+                {
+                    LinkLabel import = Find<LinkLabel>(f, "lnkImport");
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(import, new object[] { new LinkLabelLinkClickedEventArgs(import.Links[0]) });
+                    return true;
+                }, DialogResult.OK, 60000);
+                main.OperatorsMenuItem.PerformClick();
+                Assert.Equal("Users are successfully added to Operator List.", told);
+                Assert.Equal(2, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM OPERATOR_TABLE WHERE OPERATOR_NAME IN ('dom009a', 'dom009b')")));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM OPERATOR_TABLE WHERE OPERATOR_NAME IN ('dom009a', 'dom009b')");
+                System.IO.File.Delete(file);
             }
         }
 
@@ -725,33 +870,6 @@ namespace Tests
                 }
             }
             return null;
-        }
-    }
-
-    public class BelreRixUpdateTests
-    {
-        [Fact]
-        public void UpdateCheckReportsAServerPatchNewerThanTheConsole()
-        {
-            using (new CreatedKeys(BelreRixConsole.ConsoleKey, BelreRixConsole.ServerKey))
-            {
-            using (RegistryKey c = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ConsoleKey))
-            {
-                c.SetValue("Product_Version", "5.4.200.0");
-            }
-            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ServerKey))
-            {
-                registry.setRegistryPath();
-                k.SetValue("PatchVersion", "5.4.200.0");
-                var same = new clsPatchUpdate();
-                Assert.False(same.CheckPatchUpgrade());
-                k.SetValue("PatchVersion", "5.4.201.0");
-                var newer = new clsPatchUpdate();
-                Assert.True(newer.CheckPatchUpgrade());
-                Assert.Equal("5.4.201.0", newer.newVersion);
-                k.DeleteValue("PatchVersion");
-            }
-            }
         }
     }
 }
@@ -944,12 +1062,34 @@ namespace Tests
             return node;
         }
 
+        /// <summary>
+        /// The connect dialog Program.Main shows when the console cannot reach the server: a port
+        /// nobody listens on is refused and said so; the server's port connects, and both stay in
+        /// the console's key.
+        /// </summary>
         [Fact]
-        public void ConnectsAndShowsAComputerThatConnects()
+        public void ConnectDialogConnectsToTheServerAndPortGiven()
         {
-            Assert.True(console.Connected);
-            TreeNode node = ConnectClient("PC-009-CON");
-            Assert.Equal("PC-009-CON", node.Text);
+            string refused = null, port = null;
+            DialogResult connected = DialogResult.None;
+            BelreRixServer.Answer<frmServerConnect>(f =>
+            {
+                f.txtPort.Text = "8999";
+                f.btnConnect.PerformClick();
+                refused = f.lblMessage.Text;
+                port = registry.serverPort;
+                f.txtPort.Text = "8990";
+                f.btnConnect.PerformClick();
+                connected = f.DialogResult;
+                return true;
+            }, DialogResult.Cancel, 60000);
+            Config.g_frmConsole = new frmServerConnect();
+            Config.g_frmConsole.ShowDialog();
+            Assert.Equal("Unable to connect to localhost:8999.", refused);
+            Assert.Equal("8999", port);
+            Assert.Equal(DialogResult.OK, connected);
+            Assert.Equal("8990", registry.serverPort);
+            Assert.True(Config.g_sktConsole.Connected);
         }
 
         [Fact]

@@ -21,6 +21,9 @@ namespace Tests
         // The helper runs as a 64-bit process, which reads the Wow6432Node key.
         public const string RegPath = @"SOFTWARE\Wow6432Node\BelreRix\miraLix";
         public const string Url = "http://localhost/cwWebService/garmeZo1.svc";
+        public static readonly string LogFile = Path.Combine(Programs.BuildDir, "Logs", "CWHelperService.log");
+        // Where this run's lines begin in the log, which keeps the lines of earlier runs.
+        public static long LogStart;
         readonly Process helper;
         // The key makes other programs read the 64-bit (Wow6432Node) view: it goes again after.
         readonly bool keyWasThere;
@@ -42,6 +45,7 @@ namespace Tests
                 k.SetValue("cwServerStatus", "1");
             }
             CwDb.Execute("UPDATE SETTINGS_TABLE SET WEBSERVICE_PORT = 80, ENABLE_SCHEDULE_RESTART = 0");
+            LogStart = LogLength();
 
             helper = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Programs.BuildDir, "CWHelperService.exe") + "\" /console") { UseShellExecute = false, WorkingDirectory = Programs.BuildDir });
             for (int i = 0; i < 60; i++)
@@ -68,6 +72,21 @@ namespace Tests
             GarmeZo.IService1 channel = new ChannelFactory<GarmeZo.IService1>(binding, new EndpointAddress(Url)).CreateChannel();
             Transaction.Current = ambient;
             return channel;
+        }
+
+        public static long LogLength()
+        {
+            return File.Exists(LogFile) ? new FileInfo(LogFile).Length : 0;
+        }
+
+        /// <summary>The log's lines written since the given length.</summary>
+        public static string LogSince(long start)
+        {
+            using (var stream = new FileStream(LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                stream.Seek(start, SeekOrigin.Begin);
+                return new StreamReader(stream).ReadToEnd();
+            }
         }
 
         public static Process[] Servers()
@@ -195,7 +214,7 @@ namespace Tests
             GarmeZo.CompositeType answer = HelperServiceFixture.Client().GetDataUsingDataContract(new GarmeZo.CompositeType { BoolValue = true, StringValue = "helper " });
             Assert.Equal("helper Suffix", answer.StringValue);
             Assert.Equal("1", Reg("WebServiceStatus"));
-            Assert.Contains("Web Service URL: " + HelperServiceFixture.Url, File.ReadAllText(Path.Combine(Programs.BuildDir, "Logs", "CWHelperService.log")));
+            Assert.Contains("Web Service URL: " + HelperServiceFixture.Url, HelperServiceFixture.LogSince(HelperServiceFixture.LogStart));
         }
 
         [Fact]
@@ -204,13 +223,14 @@ namespace Tests
             Process first = WaitForServer(0, 45);
             Assert.NotNull(first);
 
+            long start = HelperServiceFixture.LogLength();
             if (!first.HasExited)
             {
                 first.Kill();
             }
             first.WaitForExit();
             Assert.NotNull(WaitForServer(first.Id, 45));
-            Assert.Contains("Server not running, starting miraLix.", File.ReadAllText(Path.Combine(Programs.BuildDir, "Logs", "CWHelperService.log")));
+            Assert.Contains("Server not running, starting miraLix.", HelperServiceFixture.LogSince(start));
         }
 
         [Fact]

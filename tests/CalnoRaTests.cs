@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using CalnoRa;
 using Microsoft.Win32;
@@ -165,16 +166,39 @@ namespace Tests
             }
         }
 
+        /// <summary>The Server page's Save settings stores the name and port in the console's key.</summary>
         [Fact]
-        public void ServerSettings_PortGoesToTheConsoleKey()
+        public void ServerSettings_SaveStoresTheServerAndPortInTheConsoleKey()
         {
             registry.setRegistryPath();
-            Assert.True(registry.setRegistryEntry("Server", "localhost"));
-            registry.setServerPort("8995");
+            registry.setRegistryEntry("ServerUpgrade", "0");
+            string strServer, strPort;
             using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(Config.g_strRegistryPath))
             {
-                Assert.Equal("8995", rk.GetValue("Port"));
-                Assert.Equal("localhost", rk.GetValue("Server"));
+                strServer = Convert.ToString(rk.GetValue("Server"));
+                strPort = Convert.ToString(rk.GetValue("Port"));
+            }
+            frmServerManager objForm = new frmServerManager();
+            Func<string, Control> field = name => (Control)typeof(frmServerManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objForm);
+            objForm.Show();
+            try
+            {
+                ((TabControl)field("tabJobs")).SelectedTab = (TabPage)field("tabServer");
+                field("txtServer").Text = "cwserver009";
+                field("txtPort").Text = "8995";
+                ((Button)field("btnSaveSettings")).PerformClick();
+                Assert.Equal("Server settings saved.", field("lblProgress").Text);
+                using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(Config.g_strRegistryPath))
+                {
+                    Assert.Equal("8995", rk.GetValue("Port"));
+                    Assert.Equal("cwserver009", rk.GetValue("Server"));
+                }
+            }
+            finally
+            {
+                objForm.Close();
+                registry.setRegistryEntry("Server", strServer);
+                registry.setRegistryEntry("Port", strPort);
             }
         }
 

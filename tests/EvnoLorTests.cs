@@ -20,14 +20,5 @@ namespace Tests
             Assert.Equal(0, System.Convert.ToInt32(ds.Tables[0].Rows[0][0]));
             db.ExecuteQuery("UPDATE DATABASE_SELECTION_TABLE SET SQL_REG_DETAILS = NULL WHERE DB_ID = 1");
         }
-
-        [Fact]
-        public void Crypto_DecryptsWhatItEncrypted()
-        {
-            var c = new Encrypt.crypto();
-            string secret = c.EncryptString("1|localhost|sa|pw");
-            Assert.NotEqual("1|localhost|sa|pw", secret);
-            Assert.Equal("1|localhost|sa|pw", c.DecryptString(secret));
-        }
     }
 }

@@ -120,11 +120,14 @@ namespace Tests
         public void MigrationPreparesTheFirebirdSideAndStopsAtTheUnreachableTarget()
         {
             SeedSource();
+            // A row from before: the migration makes its id map anew, empty, with its procedures.
+            Sql("INSERT INTO MIGRATIONTABLE (FB_CUID) VALUES (9001)");
             frmMigrate form = RunWindow("btnMigrate");
             try
             {
                 Assert.Equal("Unable to connect to the SQL Server database.", Status(form));
-                Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = 'MIGRATIONTABLE'")));
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM MIGRATIONTABLE")));
+                Assert.Equal(4, Convert.ToInt32(Sql("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME IN ('SET_PROFILE_OBJECT_MIGRATION', 'SET_PROFILE_DETAILS_MIGRATION', 'SET_ALERT_DETAILS_MIGRATION', 'SET_ALERT_OBJECT_MIGRATION')")));
             }
             finally
             {

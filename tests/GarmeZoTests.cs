@@ -80,17 +80,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ProcessUpload_SavesUrlTracking()
-        {
-            CwDb.Execute("DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9012");
-            string answer = Service().ProcessUpload(Upload("UPL", 2, 1,
-                "0", "http://news.example/page", "news", "news.example", "2026-12-13 09:05:00", "120", "1", "90", "7", "0", "0"));
-
-            Assert.Equal("Process_Upload_Success", answer);
-            Assert.Equal("news.example", CwDb.Scalar("SELECT DOMAIN_URL FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9012 AND URL = 'http://news.example/page'"));
-        }
-
-        [Fact]
         public void ProcessUpload_SavesApplicationTracking()
         {
             CwDb.Execute("DELETE FROM APP_LOG_TABLE WHERE COMP_USER_ID = 9012");

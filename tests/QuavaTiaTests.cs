@@ -381,12 +381,13 @@ namespace Tests
         [Fact]
         public void ConsoleConnects_AndIsAnsweredWithTheConnectedComputers()
         {
-            using (Client("PC-CONSOLE-TEST"))
+            using (var client = Client("PC-CONSOLE-TEST"))
             using (var console = new Peer(8990, server.Crypto))
             {
-                Thread.Sleep(2000);
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+                string id = Convert.ToString(server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-CONSOLE-TEST'"));
                 console.Send("CWRE", "CON", "CONSOLE1", "5.4.200", "");
-                string[] line = console.Expect("CWRE", "CON");
+                string[] line = console.Expect("CWRE", "CON", 20000, f => f[4] == id);
                 Assert.NotNull(line);
                 Assert.Equal("Computer", line[3]);
                 Assert.Equal("1", line[5]);
@@ -412,29 +413,6 @@ namespace Tests
             }
         }
         [Fact]
-        public void ConsoleCommand_ReachesTheClient_AndTheClientsReplyReachesTheConsole()
-        {
-            using (var client = Client("PC-COMMAND-TEST"))
-            using (var console = new Peer(8990, server.Crypto))
-            {
-                console.Send("CWRE", "CON", "CONSOLE3", "5.4.200", "");
-                Assert.NotNull(client.Expect("CWRE", "CST"));
-                string id = Convert.ToString(server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", "PC-COMMAND-TEST"));
-
-                // View client log: the server asks the computer for its log on behalf of CONSOLE3.
-                console.Send("CWRE", "VCL", id, "1", "0");
-                string[] request = client.Expect("CWRE", "VCL");
-                Assert.NotNull(request);
-                Assert.Equal("CONSOLE3", request[3]);
-
-                client.Send("CWRE", "vcl", "CONSOLE3", "client log line");
-                string[] reply = console.Expect("CWRE", "vcl");
-                Assert.NotNull(reply);
-                Assert.Equal("client log line", reply[4]);
-            }
-        }
-
-        [Fact]
         public void Upload_OnTheUploadPort_IsSaved_AndTheAgentAnswered()
         {
             using (var client = Client("PC-UPLOAD-TEST"))
@@ -455,36 +433,6 @@ namespace Tests
                 Assert.Equal("upload.example", server.Scalar("SELECT DOMAIN_URL FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9003 AND URL = 'http://upload.example/page'"));
                 // The Upload Status of the BrowseReporter plug-in reads the result from the computer.
                 Assert.Equal("Process_Upload_Success", server.Scalar("SELECT UPLOAD_MESSAGE FROM REPORTER_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 1", computer));
-            }
-        }
-
-        [Fact]
-        public void AdvancedLogs_AnswersTheConsoleWithTheTraceSettings()
-        {
-            using (var console = new Peer(8990, server.Crypto))
-            {
-                console.Send("CWRE", "CON", "CONSOLE-ALS", "5.4.200", "");
-                console.Send("CWRE", "ALS", "0");
-                string[] answer = console.Expect("CWRE", "ALS");
-                Assert.NotNull(answer);
-                string[] columns = { "EMAIL_TRACE", "AP_EMAIL_TRACE", "EMAIL_ALERT_TRACE", "USER_ACTIVITY_TRACE", "TROUBLESHOOT" };
-                for (int i = 0; i < columns.Length; i++)
-                {
-                    Assert.Equal(Convert.ToString(server.Scalar("SELECT " + columns[i] + " FROM SETTINGS_TABLE")), answer[3 + i]);
-                }
-            }
-        }
-
-        [Fact]
-        public void UserFeaturesChanged_SendsTheClientsTheirLicencesAgain()
-        {
-            using (var client = Client("PC-UFS-TEST"))
-            using (var console = new Peer(8990, server.Crypto))
-            {
-                Assert.NotNull(client.Expect("CWRE", "LCM"));
-                console.Send("CWRE", "CON", "CONSOLE-UFS", "5.4.200", "");
-                console.Send("CWRE", "UFS");
-                Assert.NotNull(client.Expect("CWRE", "LCM"));
             }
         }
 

@@ -202,22 +202,6 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void FindsANewerPatchForTheInstalledVersion()
-        {
-            updates = "<Updates><Release Version=\"5.4.200\"/><Patch CWVersion=\"5.4.200\" Version=\"5.4.200.2\" File=\"" + PatchName + "\"/></Updates>";
-            frmMain form = StartUpdater();
-            try
-            {
-                WaitFor(() => InFront(form, "pnlSecond"));
-                Assert.Equal("New updates are found", Find(form, "lblStatusFirst").Text);
-            }
-            finally
-            {
-                Close(form);
-            }
-        }
-
         [Theory]
         [InlineData("<Updates><Release Version=\"5.4.200\"/><Patch CWVersion=\"5.4.200\" Version=\"5.4.200.0\" File=\"p.exe\"/></Updates>", "No updates were found")]
         [InlineData("<Updates><Release Version=\"5.4.200\"/><Patch CWVersion=\"5.3.0\" Version=\"5.3.0.9\" File=\"p.exe\"/></Updates>", "No updates were found")]
@@ -266,6 +250,7 @@ namespace Tests
             try
             {
                 WaitFor(() => InFront(form, "pnlSecond"));
+                Assert.Equal("New updates are found", Find(form, "lblStatusFirst").Text);
                 Click(form, "btnOK");
                 WaitFor(() => Find(form, "lblDownloadInfo").Text.EndsWith("% completed."));
                 WaitFor(() => Find(form, "lnkInstall").Visible);

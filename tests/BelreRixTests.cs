@@ -16,7 +16,6 @@ namespace Tests
     /// </summary>
     public class BelreRixConsole : IDisposable
     {
-        public const string ConnectionString = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Dialect=3;Charset=NONE;Pooling=false";
         public const string ConsoleKey = @"SOFTWARE\Wow6432Node\BelreRix\cwConsole";
         public const string ServerKey = @"SOFTWARE\Wow6432Node\BelreRix\miraLix";
 
@@ -103,30 +102,12 @@ namespace Tests
 
         public static int Execute(string sql, params object[] values)
         {
-            using (var con = new FbConnection(ConnectionString))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                con.Open();
-                return cmd.ExecuteNonQuery();
-            }
+            return CwDb.Execute(sql, values);
         }
 
         public static object Scalar(string sql, params object[] values)
         {
-            using (var con = new FbConnection(ConnectionString))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
+            return CwDb.Scalar(sql, values);
         }
 
         public virtual void Dispose()
@@ -330,7 +311,7 @@ namespace Tests
             }, DialogResult.OK);
             main.mnuBackupScheduler.PerformClick();
             Assert.Equal(Config.g_cSTRMSGTITLE, told);
-            using (var con = new FbConnection(BelreRixConsole.ConnectionString))
+            using (var con = new FbConnection(CwDb.ConnectionString))
             using (var cmd = new FbCommand("SELECT ENABLE_SCH, DAILY_WEEKLY_MONTHLY, WEEKDAYS_MONTHS, BACKUP_PATH FROM SETTINGS_GET_BACKUP_SCH", con))
             {
                 con.Open();

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.ServiceModel;
 using System.Threading;
 using System.Transactions;
-using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Win32;
 using Xunit;
 
@@ -118,31 +117,6 @@ namespace Tests
     [CollectionDefinition("CWHelperService")]
     public class HelperServiceCollection : ICollectionFixture<HelperServiceFixture>
     {
-    }
-
-    /// <summary>
-    /// Parameterised statements on the local Firebird database.
-    /// </summary>
-    static class CwDb
-    {
-        public static object Scalar(string sql, params object[] values)
-        {
-            using (FbConnection con = new FbConnection(EvnoLor.setConnection.connectionString))
-            using (FbCommand cmd = new FbCommand(sql, con))
-            {
-                con.Open();
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        public static void Execute(string sql, params object[] values)
-        {
-            Scalar(sql, values);
-        }
     }
 
     [Collection("CWHelperService")]

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using FBtoSQL;
-using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Win32;
 using Xunit;
 
@@ -16,7 +15,6 @@ namespace Tests
     /// </summary>
     public class FBtoSQLTests : IDisposable
     {
-        const string Firebird = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Pooling=false";
         static readonly string[] Names = { "DBType", "SQLAuthentication", "SQLDBName", "cwSQLServer" };
         readonly RegistryKey key;
         readonly object[] saved;
@@ -48,16 +46,7 @@ namespace Tests
 
         static object Sql(string sql, params object[] values)
         {
-            using (var con = new FbConnection(Firebird))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
+            return CwDb.Scalar(sql, values);
         }
 
         static void SeedSource()

@@ -9,7 +9,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
-using FirebirdSql.Data.FirebirdClient;
 using Xunit;
 
 namespace Tests
@@ -20,7 +19,6 @@ namespace Tests
     /// </summary>
     public class QuavaTiaServer : IDisposable
     {
-        public const string ConnectionString = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Dialect=3;Charset=NONE;Pooling=false";
         public readonly Encrypt.crypto Crypto = new Encrypt.crypto();
         public readonly string LogDir = Path.Combine(Programs.BuildDir, "Log");
         // Of this run only: other runs of these tests on the machine clear their own.
@@ -156,18 +154,7 @@ namespace Tests
 
         public void Execute(string sql, params object[] args)
         {
-            using (var con = new FbConnection(ConnectionString))
-            {
-                con.Open();
-                using (var cmd = new FbCommand(sql, con))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    cmd.ExecuteNonQuery();
-                }
-            }
+            CwDb.Execute(sql, args);
         }
 
         private static bool PortOpen(int port)
@@ -181,18 +168,7 @@ namespace Tests
 
         public object Scalar(string sql, params object[] args)
         {
-            using (var con = new FbConnection(ConnectionString))
-            {
-                con.Open();
-                using (var cmd = new FbCommand(sql, con))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    return cmd.ExecuteScalar();
-                }
-            }
+            return CwDb.Scalar(sql, args);
         }
 
         public void Dispose()

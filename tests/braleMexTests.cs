@@ -281,13 +281,7 @@ namespace Tests
                 Click(form, "btnOK");
                 WaitFor(() => Find(form, "lblDownloadInfo").Text.EndsWith("% completed."));
                 // The cancel link asks first; the test answers Yes.
-                var answer = new Thread(() =>
-                {
-                    Form box = null;
-                    WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form)) != null);
-                    box.Invoke(new Action(() => box.DialogResult = DialogResult.Yes));
-                });
-                answer.Start();
+                Thread answer = BelreRixServer.Answer<Form>(f => f != form, DialogResult.Yes);
                 Click(form, "lnkCancel");
                 answer.Join();
                 WaitFor(() => Find(form, "lblDownloadInfo").Text == "Download cancelled!.");

@@ -395,7 +395,7 @@ namespace Tests
                         Find<TextBox>(f, "txtOldPassword").Text = attempt[0];
                         Find<TextBox>(f, "txtNewPassword").Text = attempt[1];
                         Find<TextBox>(f, "txtConfirm").Text = attempt[2];
-                        BelreRixServer.Answer<Form>(m => (told = m.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(m) as string) != null, DialogResult.OK);
+                        AnswerMessage(m => told = m);
                         Find<Button>(f, "btnOK").PerformClick();
                         return true;
                     }, DialogResult.Cancel);
@@ -625,12 +625,11 @@ namespace Tests
         [Fact]
         public void MoveComputersMovesTheSourceGroupsComputersToTheTarget()
         {
-            TreeNode root = main.trePC.Nodes[0];
             var groups = new System.Collections.Generic.List<string>();
             foreach (string name in new[] { "Move from 009", "Move to 009" })
             {
-                frmMain.objNode.insertNewGroup(root, true, 0);
-                groups.Add(root.Nodes.Cast<TreeNode>().Last(n => n.Text.StartsWith("NewGroup(")).Tag.ToString());
+                frmMain.objNode.insertNewGroup(main.trePC.Nodes[0], true, 0);
+                groups.Add(main.trePC.Nodes[0].Nodes.Cast<TreeNode>().Last(n => n.Text.StartsWith("NewGroup(")).Tag.ToString());
                 Assert.True(frmMain.objNode.editGroupName(name, groups.Last(), 0));
             }
             BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-MOV'");
@@ -638,7 +637,6 @@ namespace Tests
             BelreRixConsole.Execute("UPDATE COMPUTER_TABLE SET GROUP_ID = @p0 WHERE COMPUTER_NAME = 'PC-009-MOV'", Convert.ToInt32(groups[0]));
             try
             {
-                main.tabCW.SelectedIndex = 0;
                 Reload();
                 BelreRixServer.Answer<frmMoveComputers>(f =>
                 {
@@ -653,24 +651,19 @@ namespace Tests
             finally
             {
                 BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-MOV'");
-                foreach (string id in groups)
-                {
-                    frmMain.objNode.deleteGroup(id, "", 0);
-                }
+                groups.ForEach(id => frmMain.objNode.deleteGroup(id, "", 0));
                 Reload();
             }
         }
 
-        /// <summary>
-        /// Tools, Operators, Import: the names of a text file are listed, and those checked become
-        /// operators.
-        /// </summary>
+        /// <summary>Tools, Operators, Import: the names a text file lists, checked, become operators.</summary>
         [Fact]
         public void DomainOperatorsAreImportedFromAFile()
         {
-            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "operators009.txt");
+            string file = System.IO.Path.GetTempFileName();
             System.IO.File.WriteAllText(file, "dom009a,dom009b\n");
-            BelreRixConsole.Execute("DELETE FROM OPERATOR_TABLE WHERE OPERATOR_NAME IN ('dom009a', 'dom009b')");
+            const string Imported = "SELECT COUNT(*) FROM OPERATOR_TABLE WHERE OPERATOR_NAME IN ('dom009a', 'dom009b')";
+            BelreRixConsole.Execute(Imported.Replace("SELECT COUNT(*)", "DELETE"));
             try
             {
                 string told = null;
@@ -689,10 +682,7 @@ namespace Tests
                     {
                         return false;
                     }
-                    foreach (ListViewItem item in users.Items)
-                    {
-                        item.Checked = true;
-                    }
+                    users.Items.Cast<ListViewItem>().ToList().ForEach(i => i.Checked = true);
                     AnswerMessage(m => told = m);
                     Find<Button>(f, "btnAdd").PerformClick();
                     return true;
@@ -705,11 +695,11 @@ namespace Tests
                 }, DialogResult.OK, 60000);
                 main.OperatorsMenuItem.PerformClick();
                 Assert.Equal("Users are successfully added to Operator List.", told);
-                Assert.Equal(2, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM OPERATOR_TABLE WHERE OPERATOR_NAME IN ('dom009a', 'dom009b')")));
+                Assert.Equal(2, Convert.ToInt32(BelreRixConsole.Scalar(Imported)));
             }
             finally
             {
-                BelreRixConsole.Execute("DELETE FROM OPERATOR_TABLE WHERE OPERATOR_NAME IN ('dom009a', 'dom009b')");
+                BelreRixConsole.Execute(Imported.Replace("SELECT COUNT(*)", "DELETE"));
                 System.IO.File.Delete(file);
             }
         }
@@ -869,47 +859,18 @@ namespace Tests
 
         public BelreRixServer()
         {
-            string company = System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(Programs.BuildDir, "cwConsole.exe")).GetCustomAttributes(typeof(System.Reflection.AssemblyCompanyAttribute), false).Cast<System.Reflection.AssemblyCompanyAttribute>().First().Company;
-            var key = new System.Collections.ArrayList(company.Trim().ToCharArray());
-            key.Sort();
+            var key = Programs.WireKey("cwConsole.exe");
             typeof(BelreRix.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Config.g_objCrypto, key);
             typeof(Encrypt.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Crypto, key.Clone());
 
-            var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(Programs.BuildDir, "miraLix.exe") + "\" /console")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = Programs.BuildDir
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            server = System.Diagnostics.Process.Start(psi);
-            for (int i = 0; i < 120 && !server.HasExited && !PortOpen(8990); i++)
-            {
-                Thread.Sleep(500);
-            }
+            server = Programs.StartServer();
             // The console's messages to its window are handled by the test's message pump; the
             // start-up notices of the timer are not wanted here.
             Config.g_frmMain.tmrCheckingTimer.Stop();
             // The console's window is up, as Program.Main shows it: the server's replies that
             // open a window (system information) open it on the console's thread.
             Config.g_frmMain.Show();
-            Connected = socketConsole.consoleConnect();
-        }
-
-        public readonly bool Connected;
-
-        private static bool PortOpen(int port)
-        {
-            try
-            {
-                using (var c = new System.Net.Sockets.TcpClient("127.0.0.1", port))
-                {
-                    return true;
-                }
-            }
-            catch (System.Net.Sockets.SocketException)
-            {
-                return false;
-            }
+            socketConsole.consoleConnect();
         }
 
         /// <summary>Pumps the window's messages until the condition holds or the time is up.</summary>
@@ -1302,16 +1263,15 @@ namespace Tests
         }
 
         /// <summary>
-        /// The client, category and upload logs a computer sends back through the server are
-        /// shown in their windows, one block of text (field 4 "0") or one line a field.
+        /// The category and upload logs a computer sends back through the server are shown in
+        /// their windows, one line a field or one block of text (field 4 "0"); the client log's
+        /// round trip is BelreRixServerTests'.
         /// </summary>
         [Fact]
-        public void ClientCategoryAndUploadLogsAreShownAsTheServerSendsThem()
+        public void CategoryAndUploadLogsAreShownAsTheServerSendsThem()
         {
             Config.g_cLOCALCULTURE = Thread.CurrentThread.CurrentCulture;
             socketConsole.getCultureInfo();
-            Config.g_ViewClientLog = new frmViewClientLog();
-            Assert.Contains("client log 009", Shown(Config.g_ViewClientLog, "\vCWRE\vvcl\vCONSOLE\v0\vclient log 009\v"));
             Config.g_ViewCategoryLog = new frmViewCategoryLog();
             string category = Shown(Config.g_ViewCategoryLog, "\vCWBC\vvfl\vCONSOLE\v1\vsite-a.example Blocked\vsite-b.example Allowed\v\v");
             Assert.Contains("site-a.example Blocked\nsite-b.example Allowed", category);

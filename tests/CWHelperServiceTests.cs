@@ -44,7 +44,7 @@ namespace Tests
                 k.SetValue("cwServerStatus", "1");
             }
             CwDb.Execute("UPDATE SETTINGS_TABLE SET WEBSERVICE_PORT = 80, ENABLE_SCHEDULE_RESTART = 0");
-            LogStart = LogLength();
+            LogStart = File.Exists(LogFile) ? new FileInfo(LogFile).Length : 0;
 
             helper = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Programs.BuildDir, "CWHelperService.exe") + "\" /console") { UseShellExecute = false, WorkingDirectory = Programs.BuildDir });
             for (int i = 0; i < 60; i++)
@@ -71,11 +71,6 @@ namespace Tests
             GarmeZo.IService1 channel = new ChannelFactory<GarmeZo.IService1>(binding, new EndpointAddress(Url)).CreateChannel();
             Transaction.Current = ambient;
             return channel;
-        }
-
-        public static long LogLength()
-        {
-            return File.Exists(LogFile) ? new FileInfo(LogFile).Length : 0;
         }
 
         /// <summary>The log's lines written since the given length.</summary>
@@ -122,14 +117,6 @@ namespace Tests
     [Collection("CWHelperService")]
     public class CWHelperServiceTests
     {
-        static string Reg(string name)
-        {
-            using (RegistryKey k = Registry.LocalMachine.OpenSubKey(HelperServiceFixture.RegPath))
-            {
-                return Convert.ToString(k.GetValue(name));
-            }
-        }
-
         static Process WaitForServer(int notPid, int seconds)
         {
             // Polled often: on a database below the program's version the server ends within
@@ -187,7 +174,7 @@ namespace Tests
         {
             GarmeZo.CompositeType answer = HelperServiceFixture.Client().GetDataUsingDataContract(new GarmeZo.CompositeType { BoolValue = true, StringValue = "helper " });
             Assert.Equal("helper Suffix", answer.StringValue);
-            Assert.Equal("1", Reg("WebServiceStatus"));
+            Assert.Equal("1", Registry.LocalMachine.OpenSubKey(HelperServiceFixture.RegPath).GetValue("WebServiceStatus"));
             Assert.Contains("Web Service URL: " + HelperServiceFixture.Url, HelperServiceFixture.LogSince(HelperServiceFixture.LogStart));
         }
 
@@ -197,7 +184,7 @@ namespace Tests
             Process first = WaitForServer(0, 45);
             Assert.NotNull(first);
 
-            long start = HelperServiceFixture.LogLength();
+            long start = new FileInfo(HelperServiceFixture.LogFile).Length;
             if (!first.HasExited)
             {
                 first.Kill();

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using FBtoSQL;
@@ -62,16 +61,6 @@ namespace Tests
             return form.Controls.Find("lblStatus", true)[0].Text;
         }
 
-        static void WaitFor(Func<bool> condition)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!condition() && sw.ElapsedMilliseconds < 120000)
-            {
-                Thread.Sleep(100);
-            }
-            Assert.True(condition());
-        }
-
         /// <summary>
         /// Shows the tool's window as Program.Main does, sets the options and presses the given
         /// buttons; returns the window once Migrate is enabled again.
@@ -95,7 +84,7 @@ namespace Tests
                     ((Button)form.Controls.Find(b, true)[0]).PerformClick();
                 }
             }));
-            WaitFor(() => (bool)form.Invoke(new Func<bool>(() => form.Controls.Find("btnMigrate", true)[0].Enabled)));
+            Assert.True(BelreRixServer.PumpUntil(() => (bool)form.Invoke(new Func<bool>(() => form.Controls.Find("btnMigrate", true)[0].Enabled)), 120000));
             Thread.Sleep(400);
             return form;
         }

@@ -1,6 +1,10 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
 
 namespace Tests
 {
@@ -30,6 +34,43 @@ namespace Tests
                 }
                 return output;
             }
+        }
+
+        /// <summary>
+        /// The miraLix server started the README way (mono miraLix.exe /console); back once its
+        /// console port (8990) listens or the process ended.
+        /// </summary>
+        public static Process StartServer()
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(BuildDir, "miraLix.exe") + "\" /console")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = BuildDir
+            };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            Process server = Process.Start(psi);
+            for (int i = 0; i < 120 && !server.HasExited && !Listens(8990); i++)
+            {
+                Thread.Sleep(500);
+            }
+            return server;
+        }
+
+        private static bool Listens(int port)
+        {
+            try
+            {
+                using (new TcpClient("127.0.0.1", port)) { return true; }
+            }
+            catch (SocketException) { return false; }
+        }
+
+        /// <summary>The key of the wire text's crypto: the program's company name, its characters sorted.</summary>
+        public static ArrayList WireKey(string exe)
+        {
+            var key = new ArrayList(Assembly.LoadFrom(Path.Combine(BuildDir, exe)).GetCustomAttribute<AssemblyCompanyAttribute>().Company.Trim().ToCharArray());
+            key.Sort();
+            return key;
         }
     }
 }

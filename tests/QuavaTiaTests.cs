@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Globalization;
@@ -35,27 +34,13 @@ namespace Tests
         public QuavaTiaServer()
         {
             // The wire text is encrypted with the key of the server program's company name.
-            string company = Assembly.LoadFrom(Path.Combine(Programs.BuildDir, "miraLix.exe")).GetCustomAttribute<AssemblyCompanyAttribute>().Company;
-            var key = new ArrayList(company.Trim().ToCharArray());
-            key.Reverse();
-            key.Sort();
-            typeof(Encrypt.crypto).GetField("arrPr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Crypto, key);
+            typeof(Encrypt.crypto).GetField("arrPr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Crypto, Programs.WireKey("miraLix.exe"));
 
             DateTime t = DateTime.Now.AddMinutes(2);
             ScheduleTime = new DateTime(t.Year, t.Month, t.Day, t.Hour, t.Minute, 0);
             Schedule();
 
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Programs.BuildDir, "miraLix.exe") + "\" /console")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = Programs.BuildDir
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            server = Process.Start(psi);
-            for (int i = 0; i < 120 && !server.HasExited && !PortOpen(8990); i++)
-            {
-                Thread.Sleep(500);
-            }
+            server = Programs.StartServer();
             if (!server.HasExited)
             {
                 Try("power", SchedulePower);
@@ -90,6 +75,8 @@ namespace Tests
             });
             Try("delete", () =>
             {
+                // The rows of earlier runs go first: the new one stays, and is counted once.
+                Execute("DELETE FROM URL_LOG_TABLE WHERE URL IN ('http://old.example/', 'http://new.example/')");
                     Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://old.example/', 'old.example', DATEADD(-100 DAY TO CURRENT_TIMESTAMP))");
                 Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://new.example/', 'new.example', CURRENT_TIMESTAMP)");
                 Execute("EXECUTE PROCEDURE SET_DB_SCH(0, '1000', 30, @p0, 1)", ScheduleTime.ToString("hh:mm tt", CultureInfo.GetCultureInfo("en-US")));
@@ -155,15 +142,6 @@ namespace Tests
         public void Execute(string sql, params object[] args)
         {
             CwDb.Execute(sql, args);
-        }
-
-        private static bool PortOpen(int port)
-        {
-            try
-            {
-                using (var c = new TcpClient("127.0.0.1", port)) { return true; }
-            }
-            catch (SocketException) { return false; }
         }
 
         public object Scalar(string sql, params object[] args)

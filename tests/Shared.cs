@@ -1,3 +1,4 @@
+using System;
 using FirebirdSql.Data.FirebirdClient;
 
 namespace Tests
@@ -14,19 +15,15 @@ namespace Tests
 
         public static object Scalar(string sql, params object[] values)
         {
-            using (var con = new FbConnection(ConnectionString))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
+            return Run(sql, values, cmd => cmd.ExecuteScalar());
         }
 
         public static int Execute(string sql, params object[] values)
+        {
+            return (int)Run(sql, values, cmd => cmd.ExecuteNonQuery());
+        }
+
+        private static object Run(string sql, object[] values, Func<FbCommand, object> run)
         {
             using (var con = new FbConnection(ConnectionString))
             using (var cmd = new FbCommand(sql, con))
@@ -36,7 +33,7 @@ namespace Tests
                     cmd.Parameters.AddWithValue("@p" + i, values[i]);
                 }
                 con.Open();
-                return cmd.ExecuteNonQuery();
+                return run(cmd);
             }
         }
     }

@@ -16,7 +16,6 @@ namespace Tests
     /// </summary>
     public class BelreRixConsole : IDisposable
     {
-        public const string ConnectionString = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Dialect=3;Charset=NONE;Pooling=false";
         public const string ConsoleKey = @"SOFTWARE\Wow6432Node\BelreRix\cwConsole";
         public const string ServerKey = @"SOFTWARE\Wow6432Node\BelreRix\miraLix";
 
@@ -103,30 +102,12 @@ namespace Tests
 
         public static int Execute(string sql, params object[] values)
         {
-            using (var con = new FbConnection(ConnectionString))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                con.Open();
-                return cmd.ExecuteNonQuery();
-            }
+            return CwDb.Execute(sql, values);
         }
 
         public static object Scalar(string sql, params object[] values)
         {
-            using (var con = new FbConnection(ConnectionString))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
+            return CwDb.Scalar(sql, values);
         }
 
         public virtual void Dispose()
@@ -330,7 +311,7 @@ namespace Tests
             }, DialogResult.OK);
             main.mnuBackupScheduler.PerformClick();
             Assert.Equal(Config.g_cSTRMSGTITLE, told);
-            using (var con = new FbConnection(BelreRixConsole.ConnectionString))
+            using (var con = new FbConnection(CwDb.ConnectionString))
             using (var cmd = new FbCommand("SELECT ENABLE_SCH, DAILY_WEEKLY_MONTHLY, WEEKDAYS_MONTHS, BACKUP_PATH FROM SETTINGS_GET_BACKUP_SCH", con))
             {
                 con.Open();
@@ -414,7 +395,7 @@ namespace Tests
                         Find<TextBox>(f, "txtOldPassword").Text = attempt[0];
                         Find<TextBox>(f, "txtNewPassword").Text = attempt[1];
                         Find<TextBox>(f, "txtConfirm").Text = attempt[2];
-                        BelreRixServer.Answer<Form>(m => (told = m.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(m) as string) != null, DialogResult.OK);
+                        AnswerMessage(m => told = m);
                         Find<Button>(f, "btnOK").PerformClick();
                         return true;
                     }, DialogResult.Cancel);
@@ -546,19 +527,6 @@ namespace Tests
         }
 
         /// <summary>
-        /// A module's item clicked before the module is installed shows the contact page of the
-        /// About window.
-        /// </summary>
-        [Fact]
-        public void ContactInformationShowsTheContactPage()
-        {
-            string shown = null;
-            BelreRixServer.Answer<frmContactInformation>(f => (shown = f.TabAbout.SelectedTab.Text + ": " + f.txtNAAddress.Text) != null, DialogResult.OK);
-            main.DisplayContactInfo("None");
-            Assert.StartsWith("Contact Us: BelreRix", shown);
-        }
-
-        /// <summary>
         /// A module that is not installed (none is without a licence) has its panel in a slot of
         /// the products panel: its header opens the panel and offers the install, and its items,
         /// while it is open, show Contact Information.
@@ -576,15 +544,163 @@ namespace Tests
                 BelreRixServer.Answer<frmMsg_InstallModule>(f => (offer = f) != null, DialogResult.Cancel);
                 main.mnuPM_Click(pm, EventArgs.Empty);
                 Assert.Equal("enPowerManager", offer.strModuleName);
-                BelreRixServer.Answer<frmContactInformation>(f => (contact = f) != null, DialogResult.OK);
+                string shown = null;
+                BelreRixServer.Answer<frmContactInformation>(f => (shown = (contact = f).TabAbout.SelectedTab.Text + ": " + f.txtNAAddress.Text) != null, DialogResult.OK);
                 BelreRixPluginTests.Item(pm, "mnuShutdown").PerformClick();
-                Assert.NotNull(contact);
+                Assert.StartsWith("Contact Us: BelreRix", shown);
             }
             finally
             {
                 main.SendMessage_Temp("41");
                 offer?.Dispose();
                 contact?.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Help, Check for Updates: a patch the server holds (its PatchVersion) newer than the
+        /// console's Product_Version is offered with its version; the console's own is not.
+        /// </summary>
+        [Fact]
+        public void CheckForUpdatesOffersTheServersNewerPatch()
+        {
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ServerKey))
+            {
+                try
+                {
+                    k.SetValue("PatchVersion", "5.4.201.0");
+                    string offered = null;
+                    Thread answer = BelreRixServer.Answer<frmVersionNotification>(f => (offered = f.lblVersionName.Text).StartsWith("Version "), DialogResult.Cancel);
+                    main.mnuCheckUpdates.PerformClick();
+                    answer.Join();
+                    Assert.Equal("Version 5.4.201.0", offered);
+
+                    k.SetValue("PatchVersion", "5.4.200.0");
+                    bool none = false;
+                    answer = BelreRixServer.Answer<frmNoNewVersionNotify>(f => none = true, DialogResult.OK);
+                    main.mnuCheckUpdates.PerformClick();
+                    answer.Join();
+                    Assert.True(none);
+                }
+                finally
+                {
+                    k.DeleteValue("PatchVersion", false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The Users tab: the users the server recorded show in their group, and Manage, New Group
+        /// adds a users group there.
+        /// </summary>
+        [Fact]
+        public void UsersTreeShowsTheUsersAndTakesNewGroups()
+        {
+            BelreRixConsole.Execute("UPDATE OR INSERT INTO USER_TABLE (USER_ID, GROUP_ID, USER_NAME) VALUES (9019, 2, 'user009') MATCHING (USER_ID)");
+            TreeNode group = null;
+            try
+            {
+                main.tabCW.SelectedIndex = 1;
+                main.mnuManageRefresh.PerformClick();
+                TreeNode root = main.treUser.Nodes[0];
+                Assert.NotNull(Child(root, "user009"));
+                main.treUser.SelectedNode = root;
+                main.ActiveControl = main.treUser;
+                main.mnuManageNewGroup.PerformClick();
+                group = main.treUser.Nodes[0].Nodes.Cast<TreeNode>().Last(n => n.Text.StartsWith("NewGroup("));
+                Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT GROUP_TYPE FROM GROUP_TABLE WHERE GROUP_ID = @p0", Convert.ToInt32(group.Tag))));
+            }
+            finally
+            {
+                if (group != null)
+                {
+                    frmMain.objNode.deleteGroup(group.Tag.ToString(), group.Text, 1);
+                }
+                BelreRixConsole.Execute("DELETE FROM USER_TABLE WHERE USER_ID = 9019");
+                main.tabCW.SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>Manage, Move Computers: the computers of the source group go to the target.</summary>
+        [Fact]
+        public void MoveComputersMovesTheSourceGroupsComputersToTheTarget()
+        {
+            var groups = new System.Collections.Generic.List<string>();
+            foreach (string name in new[] { "Move from 009", "Move to 009" })
+            {
+                frmMain.objNode.insertNewGroup(main.trePC.Nodes[0], true, 0);
+                groups.Add(main.trePC.Nodes[0].Nodes.Cast<TreeNode>().Last(n => n.Text.StartsWith("NewGroup(")).Tag.ToString());
+                Assert.True(frmMain.objNode.editGroupName(name, groups.Last(), 0));
+            }
+            BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-MOV'");
+            BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_PUT_NEW('PC-009-MOV', '00-11-22-33-44-29', '127.0.0.29', '5.4.200', 0, '')");
+            BelreRixConsole.Execute("UPDATE COMPUTER_TABLE SET GROUP_ID = @p0 WHERE COMPUTER_NAME = 'PC-009-MOV'", Convert.ToInt32(groups[0]));
+            try
+            {
+                Reload();
+                BelreRixServer.Answer<frmMoveComputers>(f =>
+                {
+                    f.cboSource.SelectedIndex = f.cboSource.FindStringExact("Move from 009");
+                    f.cboTarget.SelectedIndex = f.cboTarget.FindStringExact("Move to 009");
+                    Find<Button>(f, "btnMove").PerformClick();
+                    return true;
+                }, DialogResult.OK);
+                main.mnuMoveComputersUsers.PerformClick();
+                Assert.Equal(groups[1], Convert.ToString(BelreRixConsole.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-MOV'")));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-MOV'");
+                groups.ForEach(id => frmMain.objNode.deleteGroup(id, "", 0));
+                Reload();
+            }
+        }
+
+        /// <summary>Tools, Operators, Import: the names a text file lists, checked, become operators.</summary>
+        [Fact]
+        public void DomainOperatorsAreImportedFromAFile()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "dom009a,dom009b\n");
+            const string Imported = "SELECT COUNT(*) FROM OPERATOR_TABLE WHERE OPERATOR_NAME IN ('dom009a', 'dom009b')";
+            BelreRixConsole.Execute(Imported.Replace("SELECT COUNT(*)", "DELETE"));
+            try
+            {
+                string told = null;
+                bool importing = false;
+                BelreRixServer.Answer<frmDomainOperators>(f =>
+                {
+                    ListView users = Find<ListView>(f, "lvwUsers");
+                    if (!importing)
+                    {
+                        importing = true;
+                        Find<RadioButton>(f, "rbtnImportTxt").Checked = true;
+                        Find<TextBox>(f, "txtBrowse").Text = file;
+                        Find<Button>(f, "btnImportUsers").PerformClick();
+                    }
+                    if (!users.Enabled || users.Items.Count < 2)
+                    {
+                        return false;
+                    }
+                    users.Items.Cast<ListViewItem>().ToList().ForEach(i => i.Checked = true);
+                    AnswerMessage(m => told = m);
+                    Find<Button>(f, "btnAdd").PerformClick();
+                    return true;
+                }, DialogResult.OK, 40000);
+                BelreRixServer.Answer<frmUsers>(f =>
+                {
+                    LinkLabel import = Find<LinkLabel>(f, "lnkImport");
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(import, new object[] { new LinkLabelLinkClickedEventArgs(import.Links[0]) });
+                    return true;
+                }, DialogResult.OK, 60000);
+                main.OperatorsMenuItem.PerformClick();
+                Assert.Equal("Users are successfully added to Operator List.", told);
+                Assert.Equal(2, Convert.ToInt32(BelreRixConsole.Scalar(Imported)));
+            }
+            finally
+            {
+                BelreRixConsole.Execute(Imported.Replace("SELECT COUNT(*)", "DELETE"));
+                System.IO.File.Delete(file);
             }
         }
 
@@ -727,33 +843,6 @@ namespace Tests
             return null;
         }
     }
-
-    public class BelreRixUpdateTests
-    {
-        [Fact]
-        public void UpdateCheckReportsAServerPatchNewerThanTheConsole()
-        {
-            using (new CreatedKeys(BelreRixConsole.ConsoleKey, BelreRixConsole.ServerKey))
-            {
-            using (RegistryKey c = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ConsoleKey))
-            {
-                c.SetValue("Product_Version", "5.4.200.0");
-            }
-            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ServerKey))
-            {
-                registry.setRegistryPath();
-                k.SetValue("PatchVersion", "5.4.200.0");
-                var same = new clsPatchUpdate();
-                Assert.False(same.CheckPatchUpgrade());
-                k.SetValue("PatchVersion", "5.4.201.0");
-                var newer = new clsPatchUpdate();
-                Assert.True(newer.CheckPatchUpgrade());
-                Assert.Equal("5.4.201.0", newer.newVersion);
-                k.DeleteValue("PatchVersion");
-            }
-            }
-        }
-    }
 }
 
 namespace Tests
@@ -770,47 +859,18 @@ namespace Tests
 
         public BelreRixServer()
         {
-            string company = System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(Programs.BuildDir, "cwConsole.exe")).GetCustomAttributes(typeof(System.Reflection.AssemblyCompanyAttribute), false).Cast<System.Reflection.AssemblyCompanyAttribute>().First().Company;
-            var key = new System.Collections.ArrayList(company.Trim().ToCharArray());
-            key.Sort();
+            var key = Programs.WireKey("cwConsole.exe");
             typeof(BelreRix.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Config.g_objCrypto, key);
             typeof(Encrypt.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Crypto, key.Clone());
 
-            var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(Programs.BuildDir, "miraLix.exe") + "\" /console")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = Programs.BuildDir
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            server = System.Diagnostics.Process.Start(psi);
-            for (int i = 0; i < 120 && !server.HasExited && !PortOpen(8990); i++)
-            {
-                Thread.Sleep(500);
-            }
+            server = Programs.StartServer();
             // The console's messages to its window are handled by the test's message pump; the
             // start-up notices of the timer are not wanted here.
             Config.g_frmMain.tmrCheckingTimer.Stop();
             // The console's window is up, as Program.Main shows it: the server's replies that
             // open a window (system information) open it on the console's thread.
             Config.g_frmMain.Show();
-            Connected = socketConsole.consoleConnect();
-        }
-
-        public readonly bool Connected;
-
-        private static bool PortOpen(int port)
-        {
-            try
-            {
-                using (var c = new System.Net.Sockets.TcpClient("127.0.0.1", port))
-                {
-                    return true;
-                }
-            }
-            catch (System.Net.Sockets.SocketException)
-            {
-                return false;
-            }
+            socketConsole.consoleConnect();
         }
 
         /// <summary>Pumps the window's messages until the condition holds or the time is up.</summary>
@@ -944,12 +1004,34 @@ namespace Tests
             return node;
         }
 
+        /// <summary>
+        /// The connect dialog Program.Main shows when the console cannot reach the server: a port
+        /// nobody listens on is refused and said so; the server's port connects, and both stay in
+        /// the console's key.
+        /// </summary>
         [Fact]
-        public void ConnectsAndShowsAComputerThatConnects()
+        public void ConnectDialogConnectsToTheServerAndPortGiven()
         {
-            Assert.True(console.Connected);
-            TreeNode node = ConnectClient("PC-009-CON");
-            Assert.Equal("PC-009-CON", node.Text);
+            string refused = null, port = null;
+            DialogResult connected = DialogResult.None;
+            BelreRixServer.Answer<frmServerConnect>(f =>
+            {
+                f.txtPort.Text = "8999";
+                f.btnConnect.PerformClick();
+                refused = f.lblMessage.Text;
+                port = registry.serverPort;
+                f.txtPort.Text = "8990";
+                f.btnConnect.PerformClick();
+                connected = f.DialogResult;
+                return true;
+            }, DialogResult.Cancel, 60000);
+            Config.g_frmConsole = new frmServerConnect();
+            Config.g_frmConsole.ShowDialog();
+            Assert.Equal("Unable to connect to localhost:8999.", refused);
+            Assert.Equal("8999", port);
+            Assert.Equal(DialogResult.OK, connected);
+            Assert.Equal("8990", registry.serverPort);
+            Assert.True(Config.g_sktConsole.Connected);
         }
 
         [Fact]
@@ -1236,16 +1318,15 @@ namespace Tests
         }
 
         /// <summary>
-        /// The client, category and upload logs a computer sends back through the server are
-        /// shown in their windows, one block of text (field 4 "0") or one line a field.
+        /// The category and upload logs a computer sends back through the server are shown in
+        /// their windows, one line a field or one block of text (field 4 "0"); the client log's
+        /// round trip is BelreRixServerTests'.
         /// </summary>
         [Fact]
-        public void ClientCategoryAndUploadLogsAreShownAsTheServerSendsThem()
+        public void CategoryAndUploadLogsAreShownAsTheServerSendsThem()
         {
             Config.g_cLOCALCULTURE = Thread.CurrentThread.CurrentCulture;
             socketConsole.getCultureInfo();
-            Config.g_ViewClientLog = new frmViewClientLog();
-            Assert.Contains("client log 009", Shown(Config.g_ViewClientLog, "\vCWRE\vvcl\vCONSOLE\v0\vclient log 009\v"));
             Config.g_ViewCategoryLog = new frmViewCategoryLog();
             string category = Shown(Config.g_ViewCategoryLog, "\vCWBC\vvfl\vCONSOLE\v1\vsite-a.example Blocked\vsite-b.example Allowed\v\v");
             Assert.Contains("site-a.example Blocked\nsite-b.example Allowed", category);

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.ServiceModel;
 using System.Threading;
 using System.Transactions;
-using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Win32;
 using Xunit;
 
@@ -22,6 +21,9 @@ namespace Tests
         // The helper runs as a 64-bit process, which reads the Wow6432Node key.
         public const string RegPath = @"SOFTWARE\Wow6432Node\BelreRix\miraLix";
         public const string Url = "http://localhost/cwWebService/garmeZo1.svc";
+        public static readonly string LogFile = Path.Combine(Programs.BuildDir, "Logs", "CWHelperService.log");
+        // Where this run's lines begin in the log, which keeps the lines of earlier runs.
+        public static long LogStart;
         // The key makes other programs read the 64-bit (Wow6432Node) view: it goes again after.
         readonly bool keyWasThere;
 
@@ -42,6 +44,7 @@ namespace Tests
                 k.SetValue("cwServerStatus", "1");
             }
             CwDb.Execute("UPDATE SETTINGS_TABLE SET WEBSERVICE_PORT = 80, ENABLE_SCHEDULE_RESTART = 0");
+            LogStart = File.Exists(LogFile) ? new FileInfo(LogFile).Length : 0;
 
             Programs.StartService("miraLixHelper", "CWHelperService.exe");
             for (int i = 0; i < 60; i++)
@@ -68,6 +71,16 @@ namespace Tests
             GarmeZo.IService1 channel = new ChannelFactory<GarmeZo.IService1>(binding, new EndpointAddress(Url)).CreateChannel();
             Transaction.Current = ambient;
             return channel;
+        }
+
+        /// <summary>The log's lines written since the given length.</summary>
+        public static string LogSince(long start)
+        {
+            using (var stream = new FileStream(LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                stream.Seek(start, SeekOrigin.Begin);
+                return new StreamReader(stream).ReadToEnd();
+            }
         }
 
         /// <summary>
@@ -104,42 +117,9 @@ namespace Tests
     {
     }
 
-    /// <summary>
-    /// Parameterised statements on the local Firebird database.
-    /// </summary>
-    static class CwDb
-    {
-        public static object Scalar(string sql, params object[] values)
-        {
-            using (FbConnection con = new FbConnection(EvnoLor.setConnection.connectionString))
-            using (FbCommand cmd = new FbCommand(sql, con))
-            {
-                con.Open();
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        public static void Execute(string sql, params object[] values)
-        {
-            Scalar(sql, values);
-        }
-    }
-
     [Collection("CWHelperService")]
     public class CWHelperServiceTests
     {
-        static string Reg(string name)
-        {
-            using (RegistryKey k = Registry.LocalMachine.OpenSubKey(HelperServiceFixture.RegPath))
-            {
-                return Convert.ToString(k.GetValue(name));
-            }
-        }
-
         static Process WaitForServer(int notPid, int seconds)
         {
             // Polled often: on a database below the program's version the server ends within
@@ -193,8 +173,8 @@ namespace Tests
         {
             GarmeZo.CompositeType answer = HelperServiceFixture.Client().GetDataUsingDataContract(new GarmeZo.CompositeType { BoolValue = true, StringValue = "helper " });
             Assert.Equal("helper Suffix", answer.StringValue);
-            Assert.Equal("1", Reg("WebServiceStatus"));
-            Assert.Contains("Web Service URL: " + HelperServiceFixture.Url, File.ReadAllText(Path.Combine(Programs.BuildDir, "Logs", "CWHelperService.log")));
+            Assert.Equal("1", Registry.LocalMachine.OpenSubKey(HelperServiceFixture.RegPath).GetValue("WebServiceStatus"));
+            Assert.Contains("Web Service URL: " + HelperServiceFixture.Url, HelperServiceFixture.LogSince(HelperServiceFixture.LogStart));
         }
 
         [Fact]
@@ -203,13 +183,14 @@ namespace Tests
             Process first = WaitForServer(0, 45);
             Assert.NotNull(first);
 
+            long start = new FileInfo(HelperServiceFixture.LogFile).Length;
             if (!first.HasExited)
             {
                 first.Kill();
             }
             first.WaitForExit();
             Assert.NotNull(WaitForServer(first.Id, 45));
-            Assert.Contains("Server not running, starting miraLix.", File.ReadAllText(Path.Combine(Programs.BuildDir, "Logs", "CWHelperService.log")));
+            Assert.Contains("Server not running, starting miraLix.", HelperServiceFixture.LogSince(start));
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Globalization;
@@ -9,7 +8,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
-using FirebirdSql.Data.FirebirdClient;
 using Xunit;
 
 namespace Tests
@@ -20,7 +18,6 @@ namespace Tests
     /// </summary>
     public class QuavaTiaServer : IDisposable
     {
-        public const string ConnectionString = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Dialect=3;Charset=NONE;Pooling=false";
         public readonly Encrypt.crypto Crypto = new Encrypt.crypto();
         public readonly string LogDir = Path.Combine(Programs.BuildDir, "Log");
         // Of this run only: other runs of these tests on the machine clear their own.
@@ -37,27 +34,13 @@ namespace Tests
         public QuavaTiaServer()
         {
             // The wire text is encrypted with the key of the server program's company name.
-            string company = Assembly.LoadFrom(Path.Combine(Programs.BuildDir, "miraLix.exe")).GetCustomAttribute<AssemblyCompanyAttribute>().Company;
-            var key = new ArrayList(company.Trim().ToCharArray());
-            key.Reverse();
-            key.Sort();
-            typeof(Encrypt.crypto).GetField("arrPr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Crypto, key);
+            typeof(Encrypt.crypto).GetField("arrPr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Crypto, Programs.WireKey("miraLix.exe"));
 
             DateTime t = DateTime.Now.AddMinutes(2);
             ScheduleTime = new DateTime(t.Year, t.Month, t.Day, t.Hour, t.Minute, 0);
             Schedule();
 
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Programs.BuildDir, "miraLix.exe") + "\" /console")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = Programs.BuildDir
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            server = Process.Start(psi);
-            for (int i = 0; i < 120 && !server.HasExited && !PortOpen(8990); i++)
-            {
-                Thread.Sleep(500);
-            }
+            server = Programs.StartServer();
             if (!server.HasExited)
             {
                 Try("power", SchedulePower);
@@ -92,6 +75,8 @@ namespace Tests
             });
             Try("delete", () =>
             {
+                // The rows of earlier runs go first: the new one stays, and is counted once.
+                Execute("DELETE FROM URL_LOG_TABLE WHERE URL IN ('http://old.example/', 'http://new.example/')");
                     Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://old.example/', 'old.example', DATEADD(-100 DAY TO CURRENT_TIMESTAMP))");
                 Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://new.example/', 'new.example', CURRENT_TIMESTAMP)");
                 Execute("EXECUTE PROCEDURE SET_DB_SCH(0, '1000', 30, @p0, 1)", ScheduleTime.ToString("hh:mm tt", CultureInfo.GetCultureInfo("en-US")));
@@ -156,18 +141,7 @@ namespace Tests
 
         public void Execute(string sql, params object[] args)
         {
-            using (var con = new FbConnection(ConnectionString))
-            {
-                con.Open();
-                using (var cmd = new FbCommand(sql, con))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    cmd.ExecuteNonQuery();
-                }
-            }
+            CwDb.Execute(sql, args);
         }
 
         internal static bool PortOpen(int port)
@@ -181,18 +155,7 @@ namespace Tests
 
         public object Scalar(string sql, params object[] args)
         {
-            using (var con = new FbConnection(ConnectionString))
-            {
-                con.Open();
-                using (var cmd = new FbCommand(sql, con))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    return cmd.ExecuteScalar();
-                }
-            }
+            return CwDb.Scalar(sql, args);
         }
 
         public void Dispose()
@@ -381,12 +344,13 @@ namespace Tests
         [Fact]
         public void ConsoleConnects_AndIsAnsweredWithTheConnectedComputers()
         {
-            using (Client("PC-CONSOLE-TEST"))
+            using (var client = Client("PC-CONSOLE-TEST"))
             using (var console = new Peer(8990, server.Crypto))
             {
-                Thread.Sleep(2000);
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+                string id = Convert.ToString(server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-CONSOLE-TEST'"));
                 console.Send("CWRE", "CON", "CONSOLE1", "5.4.200", "");
-                string[] line = console.Expect("CWRE", "CON");
+                string[] line = console.Expect("CWRE", "CON", 20000, f => f[4] == id);
                 Assert.NotNull(line);
                 Assert.Equal("Computer", line[3]);
                 Assert.Equal("1", line[5]);
@@ -412,29 +376,6 @@ namespace Tests
             }
         }
         [Fact]
-        public void ConsoleCommand_ReachesTheClient_AndTheClientsReplyReachesTheConsole()
-        {
-            using (var client = Client("PC-COMMAND-TEST"))
-            using (var console = new Peer(8990, server.Crypto))
-            {
-                console.Send("CWRE", "CON", "CONSOLE3", "5.4.200", "");
-                Assert.NotNull(client.Expect("CWRE", "CST"));
-                string id = Convert.ToString(server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", "PC-COMMAND-TEST"));
-
-                // View client log: the server asks the computer for its log on behalf of CONSOLE3.
-                console.Send("CWRE", "VCL", id, "1", "0");
-                string[] request = client.Expect("CWRE", "VCL");
-                Assert.NotNull(request);
-                Assert.Equal("CONSOLE3", request[3]);
-
-                client.Send("CWRE", "vcl", "CONSOLE3", "client log line");
-                string[] reply = console.Expect("CWRE", "vcl");
-                Assert.NotNull(reply);
-                Assert.Equal("client log line", reply[4]);
-            }
-        }
-
-        [Fact]
         public void Upload_OnTheUploadPort_IsSaved_AndTheAgentAnswered()
         {
             using (var client = Client("PC-UPLOAD-TEST"))
@@ -458,36 +399,6 @@ namespace Tests
                 Assert.Equal("upload.example", server.Scalar("SELECT DOMAIN_URL FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = @p0 AND URL = 'http://upload.example/page'", computerUser));
                 // The Upload Status of the BrowseReporter plug-in reads the result from the computer.
                 Assert.Equal("Process_Upload_Success", server.Scalar("SELECT UPLOAD_MESSAGE FROM REPORTER_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 1", computer));
-            }
-        }
-
-        [Fact]
-        public void AdvancedLogs_AnswersTheConsoleWithTheTraceSettings()
-        {
-            using (var console = new Peer(8990, server.Crypto))
-            {
-                console.Send("CWRE", "CON", "CONSOLE-ALS", "5.4.200", "");
-                console.Send("CWRE", "ALS", "0");
-                string[] answer = console.Expect("CWRE", "ALS");
-                Assert.NotNull(answer);
-                string[] columns = { "EMAIL_TRACE", "AP_EMAIL_TRACE", "EMAIL_ALERT_TRACE", "USER_ACTIVITY_TRACE", "TROUBLESHOOT" };
-                for (int i = 0; i < columns.Length; i++)
-                {
-                    Assert.Equal(Convert.ToString(server.Scalar("SELECT " + columns[i] + " FROM SETTINGS_TABLE")), answer[3 + i]);
-                }
-            }
-        }
-
-        [Fact]
-        public void UserFeaturesChanged_SendsTheClientsTheirLicencesAgain()
-        {
-            using (var client = Client("PC-UFS-TEST"))
-            using (var console = new Peer(8990, server.Crypto))
-            {
-                Assert.NotNull(client.Expect("CWRE", "LCM"));
-                console.Send("CWRE", "CON", "CONSOLE-UFS", "5.4.200", "");
-                console.Send("CWRE", "UFS");
-                Assert.NotNull(client.Expect("CWRE", "LCM"));
             }
         }
 

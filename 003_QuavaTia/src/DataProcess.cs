@@ -161,6 +161,7 @@ namespace QuavaTia
 						case "VBL": objBC.ProcessBlockedURLData(strData, strEndpoint); break;
 						case "HFS": objBC.processHTTPSFilterSettings(strData); break;
 						case "HAS": objBC.ProcessHTTPSAdvancedSettings(strData); break;
+						case "BRL": objBC.ProcessByPassSettings(strData); break;
 						case "GSI": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + "GSI" + Strings.Chr(11) + strEndpoint + Strings.Chr(11), Config.g_strCWmsg); break;
 						default: Unknown("CON", strData); break;
 					}
@@ -169,6 +170,11 @@ namespace QuavaTia
 					switch (strCommand)
 					{
 						case "TSH": new galteRen.brFunc().processTrackSchedule(strData); break;
+						// Upload Status's request and abort, and the report options, name no computer:
+						// every connected client is sent them.
+						case "UST": case "ABT": case "BRO": SendToAllClients(strComputer => sendToClient(strComputer, strData, Config.g_strBRmsg)); break;
+						case "UOP": case "UCL": SendToOtherConsoles(strEndpoint, strData); break;
+						case "VUL": objFunc.processClientLog(strData, strEndpoint); break;
 						default: Unknown("CON", strData); break;
 					}
 					break;
@@ -176,6 +182,7 @@ namespace QuavaTia
 					switch (strCommand)
 					{
 						case "AES": new apFunc().setNextAPEmailScheduleTime(); break;
+						case "DAL": SendToGroup(getDataAt(strData, 3), strData, Config.g_strAPmsg); break;
 						default: Unknown("CON", strData); break;
 					}
 					break;
@@ -214,6 +221,37 @@ namespace QuavaTia
 			foreach (Clt objClt in Config.g_clientCollection)
 			{
 				objSend(objClt.Name);
+			}
+		}
+
+		/// <summary>
+		/// A plug-in's notice for a group goes, as it came, to the group's connected computers.
+		/// </summary>
+		private void SendToGroup(string strGroupID, string strData, string strModule)
+		{
+			foreach (DataRow dr in Config.g_objCompUser.GetAllGroupComputerNames(strGroupID.Trim()).Rows)
+			{
+				sendToClient(Convert.ToString(dr["COMPUTERNAME"]), strData, strModule);
+			}
+		}
+
+		/// <summary>
+		/// A console's upload window opened (UOP) or closed (UCL): the other consoles are told, so
+		/// that theirs waits.
+		/// </summary>
+		private void SendToOtherConsoles(string strConsoleName, string strData)
+		{
+			System.Collections.ArrayList arrConsoles = null;
+			lock (Config.g_consoleCollection)
+			{
+				arrConsoles = new System.Collections.ArrayList(Config.g_consoleCollection);
+			}
+			foreach (Clt objConsole in arrConsoles)
+			{
+				if (objConsole.Name != strConsoleName)
+				{
+					Config.g_dTS.Send(objConsole.Item, strData, objConsole.Name);
+				}
 			}
 		}
 
@@ -264,6 +302,11 @@ namespace QuavaTia
 				case Config.g_strBCmsg + " CLD": objBC.processCategoryFilterMessage(ref state, strData); break;
 				case Config.g_strBCmsg + " vfl": objBC.processCategoryLogFile(skt, strData); break;
 				case Config.g_strBCmsg + " vbl": objBC.processBlockedURLLogFile(skt, strData); break;
+				case Config.g_strBRmsg + " vul": objFunc.processClientLogFile(skt, strData); break;
+				// A client's upload progress (its computer ID in field 3) and a device AccessPatrol
+				// blocked go to every console.
+				case Config.g_strBRmsg + " upl":
+				case Config.g_strAPmsg + " bdl": Config.g_dTS.refreshAllConsole(strData); break;
 				default: Unknown("CLT", strData); break;
 			}
 		}

@@ -818,9 +818,10 @@ namespace QuavaTia
 				intComputerID = Convert.ToInt32(strComputerID);
 				strAction = Microsoft.VisualBasic.Strings.Trim(Config.g_objData.getDataAt(strData, 4));
 				intLogType = Convert.ToInt32(Config.g_objData.getDataAt(strData, 5));
-				// The relayed message carries the "VCL" tag, the requesting endpoint, the action
-				// and the log type, each delimited by Chr(11).
-				strMessage = Microsoft.VisualBasic.Strings.Chr(11) + Config.g_strCWmsg + Microsoft.VisualBasic.Strings.Chr(11) + "VCL" + Microsoft.VisualBasic.Strings.Chr(11) + strEndpoint + Microsoft.VisualBasic.Strings.Chr(11) + strAction + Microsoft.VisualBasic.Strings.Chr(11) + intLogType + Microsoft.VisualBasic.Strings.Chr(11);
+				// The relayed message carries the request's module and tag (CWRE VCL for the client
+				// log, GALTEREN VUL for the upload log), the requesting endpoint, the action and
+				// the log type, each delimited by Chr(11).
+				strMessage = Microsoft.VisualBasic.Strings.Chr(11) + Config.g_objData.getDataAt(strData, 1) + Microsoft.VisualBasic.Strings.Chr(11) + Config.g_objData.getDataAt(strData, 2) + Microsoft.VisualBasic.Strings.Chr(11) + strEndpoint + Microsoft.VisualBasic.Strings.Chr(11) + strAction + Microsoft.VisualBasic.Strings.Chr(11) + intLogType + Microsoft.VisualBasic.Strings.Chr(11);
 				// ID 0 never looks up a name. The message is sent only when the computer is found
 				// connected under a non-empty name.
 				if (intComputerID != 0)

@@ -660,9 +660,9 @@ namespace QuavaTia.cwBC
 
 		/// <summary>
 		/// Builds the "BYE" bypass packet: header fields, then the count of bypass executables,
-		/// then each name.
+		/// then each name; "BRL" the browser (filtering) list packet the same way.
 		/// </summary>
-		public string getByPassSettingsDetails(string GroupId, string strGroupType, string strUserName)
+		public string getByPassSettingsDetails(string GroupId, string strGroupType, string strUserName, string strCommand = "BYE")
 		{
 			string bypass_settings = "";
 			var strString = "";
@@ -671,8 +671,8 @@ namespace QuavaTia.cwBC
 
 			try
 			{
-				bypass_settings = (Strings.Chr(11)).ToString() + "CWBC" + (Strings.Chr(11)).ToString() + "BYE" + (Strings.Chr(11)).ToString() + strGroupType + (Strings.Chr(11)).ToString() + strUserName + (Strings.Chr(11)).ToString();
-				dddtblbypass = getBypassEXEs(GroupId);
+				bypass_settings = (Strings.Chr(11)).ToString() + "CWBC" + (Strings.Chr(11)).ToString() + strCommand + (Strings.Chr(11)).ToString() + strGroupType + (Strings.Chr(11)).ToString() + strUserName + (Strings.Chr(11)).ToString();
+				dddtblbypass = getBypassEXEs(GroupId, strCommand == "BRL" ? "GROUP_BROWSERLIST_GET_EXE_NAMES" : "GROUP_BYPASS_GET_EXE_NAMES_BC");
 				useSoecialExe = 0;
 
 				for (int index = 0; index < dddtblbypass.Rows.Count; index++)
@@ -1056,7 +1056,7 @@ namespace QuavaTia.cwBC
 			return hostTable;
 		}
 
-		public DataTable getBypassEXEs(string strGroupTag)
+		public DataTable getBypassEXEs(string strGroupTag, string strProcedure = "GROUP_BYPASS_GET_EXE_NAMES_BC")
 		{
 			cwDB objSql;
 			obviTor colPara;
@@ -1067,7 +1067,7 @@ namespace QuavaTia.cwBC
 				objSql = new cwDB();
 				colPara = new obviTor();
 				colPara.InsertParam("@GROUP_ID", strGroupTag);
-				objTable = objSql.SearchStoredProcedureDataTable("GROUP_BYPASS_GET_EXE_NAMES_BC", colPara);
+				objTable = objSql.SearchStoredProcedureDataTable(strProcedure, colPara);
 			}
 			catch (Exception eMain)
 			{
@@ -2285,12 +2285,14 @@ namespace QuavaTia.cwBC
 				intGroupId = System.Convert.ToInt32(category);
 				intMode = System.Convert.ToInt32(Config.g_objData.getDataAt(strData, 5));
 				var username = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
+				// BYE (bypass list) or BRL (browser list): the same fields, its own list.
+				var strCommand = Strings.Trim(Config.g_objData.getDataAt(strData, 2));
 
 				if (intObjectId != 0)
 				{
 					if (intGroupId != 0)
 					{
-						dataToSend = getByPassSettingsDetails(System.Convert.ToString(intObjectId), System.Convert.ToString(intMode), username);
+						dataToSend = getByPassSettingsDetails(System.Convert.ToString(intObjectId), System.Convert.ToString(intMode), username, strCommand);
 						if (intMode == 1)
 						{
 							whole = Config.g_objCompUser.GetConnectedComputerNamesofUser(intGroupId);
@@ -2322,7 +2324,7 @@ namespace QuavaTia.cwBC
 							group = Config.g_objCompUser.GetGroupUserNames(System.Convert.ToString(intObjectId));
 							for (int index = 0; index < group.Rows.Count; index++)
 							{
-								dataToSend = getByPassSettingsDetails(System.Convert.ToString(intObjectId), System.Convert.ToString(intMode), System.Convert.ToString(group.Rows[index]["USER_NAME"]));
+								dataToSend = getByPassSettingsDetails(System.Convert.ToString(intObjectId), System.Convert.ToString(intMode), System.Convert.ToString(group.Rows[index]["USER_NAME"]), strCommand);
 								whole = Config.g_objCompUser.GetGroupConnectedComputerNames((group.Rows[index]["USER_ID"]).ToString());
 								for (int innerIndex = 0; innerIndex < whole.Rows.Count; innerIndex++)
 								{
@@ -2337,7 +2339,7 @@ namespace QuavaTia.cwBC
 						}
 						else
 						{
-							dataToSend = getByPassSettingsDetails(System.Convert.ToString(intObjectId), System.Convert.ToString(intMode), username);
+							dataToSend = getByPassSettingsDetails(System.Convert.ToString(intObjectId), System.Convert.ToString(intMode), username, strCommand);
 							whole = Config.g_objCompUser.GetAllGroupComputerNames(System.Convert.ToString(intObjectId));
 							for (int index = 0; index < whole.Rows.Count; index++)
 							{

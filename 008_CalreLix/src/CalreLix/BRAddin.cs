@@ -167,14 +167,20 @@ namespace CalreLix
         /// <summary>
         /// The console hands on the upload window notices of the other consoles: "UOP" when one
         /// opens its upload window, "UCL" when it closes it. frmUploadStatus reads the state on
-        /// load.
+        /// load. A client's upload progress (upl) comes as computer ID, status and a count: the
+        /// open upload window shows the status on the computer's row.
         /// </summary>
         public void ConsoleData(String strData)
         {
+            int intComputerID;
             try
             {
                 string[] strFields = strData.Split(Convert.ToChar(Config.g_Chr));
-                if (strFields.Length > 2 && strFields[2] == "UOP")
+                if (strFields.Length > 3 && int.TryParse(strFields[1], out intComputerID) && Config.g_frmUploadStatus != null)
+                {
+                    Config.g_frmUploadStatus.ShowUploadStatus(intComputerID, strFields[2]);
+                }
+                else if (strFields.Length > 2 && strFields[2] == "UOP")
                 {
                     Config.isUploadWndOpen = true;
                     Config.UploadWndStatusRequestMode = "GOT";

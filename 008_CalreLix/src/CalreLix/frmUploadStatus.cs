@@ -331,6 +331,27 @@ namespace CalreLix
                 lvwComps = null;
             }
         }
+        /// <summary>
+        /// A client's upload progress, handed on by the console: the computer's row shows the
+        /// status and its time, so the check timer counts the row finished once it no longer
+        /// says "Please wait".
+        /// </summary>
+        public void ShowUploadStatus(int intComputerID, string strStatus)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<int, string>(ShowUploadStatus), intComputerID, strStatus);
+                return;
+            }
+            foreach (ListViewItem item in lvwComputers.Items)
+            {
+                if (Convert.ToInt32(item.Tag) == intComputerID)
+                {
+                    item.SubItems[1].Text = strStatus;
+                    item.SubItems[2].Text = DateTime.Now.ToString();
+                }
+            }
+        }
         public int setGroupId { set { m_intGroupId = value; } }
         public int setComputerId { set { m_intComputerId = value; } }
         public int setUserId { set { m_intUserId = value; } }

@@ -177,6 +177,47 @@ namespace Tests
     }
 
     /// <summary>
+    /// The modules installed as the installer records them (obneTix Items, the modules' Plugin
+    /// keys), with the build's add-ins in Addins\ beside the program, where CWPluginManager looks.
+    /// </summary>
+    public sealed class InstalledPlugIns : IDisposable
+    {
+        private readonly CreatedKeys keys = new CreatedKeys(@"SOFTWARE\Wow6432Node\BelreRix\obneTix", @"SOFTWARE\Wow6432Node\BelreRix\Plugin");
+        private readonly string addins = System.IO.Path.Combine(Application.StartupPath, "Addins");
+        private readonly bool linked;
+
+        public InstalledPlugIns()
+        {
+            linked = !System.IO.Directory.Exists(addins);
+            if (linked)
+            {
+                System.Diagnostics.Process.Start("ln", "-s \"" + System.IO.Path.Combine(Programs.BuildDir, "Addins") + "\" \"" + addins + "\"").WaitForExit();
+            }
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\obneTix"))
+            {
+                k.SetValue("Items", "PM|AP|BR|BC");
+            }
+            foreach (string module in new[] { "AccessPatrol", "BrowseControl", "BrowseReporter", "PowerManager" })
+            {
+                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
+                {
+                    k.SetValue("Installed", "1");
+                    k.SetValue("Version", "5.4.200.0");
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            keys.Dispose();
+            if (linked)
+            {
+                System.IO.File.Delete(addins);
+            }
+        }
+    }
+
+    /// <summary>
     /// A test of the console in its fixture (other parts' tests name it); it runs always: the
     /// database create-db.sh makes holds what the console reads.
     /// </summary>
@@ -624,27 +665,8 @@ namespace Tests
         [Fact]
         public void EachPlugInIsFoundCreatedAndJoinedAndItsMenuOpensItsScreen()
         {
-            string addins = System.IO.Path.Combine(Application.StartupPath, "Addins");
-            bool linked = !System.IO.Directory.Exists(addins);
-            if (linked)
+            using (new InstalledPlugIns())
             {
-                System.Diagnostics.Process.Start("ln", "-s \"" + System.IO.Path.Combine(Programs.BuildDir, "Addins") + "\" \"" + addins + "\"").WaitForExit();
-            }
-            var keys = new CreatedKeys(@"SOFTWARE\Wow6432Node\BelreRix\obneTix", @"SOFTWARE\Wow6432Node\BelreRix\Plugin");
-            try
-            {
-                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\obneTix"))
-                {
-                    k.SetValue("Items", "PM|AP|BR|BC");
-                }
-                foreach (string module in new[] { "AccessPatrol", "BrowseControl", "BrowseReporter", "PowerManager" })
-                {
-                    using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
-                    {
-                        k.SetValue("Installed", "1");
-                        k.SetValue("Version", "5.4.200.0");
-                    }
-                }
                 CWPluginManager plugins = main.m_PluginManager;
                 Assert.Equal(0, plugins.CheckBCPluggin());
 
@@ -670,14 +692,6 @@ namespace Tests
                 BelreRixServer.Answer<Form>(f => (opened = f.GetType().Name) == "frmURLScheduler", DialogResult.Cancel);
                 Item(br, "mnuTrackingScheduler").PerformClick();
                 Assert.Equal("frmURLScheduler", opened);
-            }
-            finally
-            {
-                keys.Dispose();
-                if (linked)
-                {
-                    System.IO.File.Delete(addins);
-                }
             }
         }
 
@@ -1113,6 +1127,135 @@ namespace Tests
             clientSide.Join();
             Assert.NotNull(request);
             Assert.Contains("client log line 009", shown);
+        }
+
+        /// <summary>
+        /// Tools, View Upload Logs: the request the menu sends for the selected computer reaches
+        /// the client, and its log comes back into the window. (The menu itself stays greyed
+        /// until BrowseReporter is chosen in a registered install; its two steps are taken here.)
+        /// </summary>
+        [Fact]
+        public void UploadLogIsAskedForAndShown()
+        {
+            TreeNode node = ConnectClient("PC-009-VUL");
+            string shown = null;
+            BelreRixServer.Answer<frmViewUploadLog>(f => (shown = f.Controls.Find("rtxtClientLog", true)[0].Text).Contains("upload log line 009"), DialogResult.OK);
+            string[] request = null;
+            var clientSide = new Thread(() =>
+            {
+                request = client.Expect("GALTEREN", "VUL");
+                // The client answers once the window is up, as a client's reading of its log
+                // takes longer than the window's opening.
+                if (request != null && SpinWait.SpinUntil(() => Config.g_ViewUploadLog != null && Config.g_ViewUploadLog.Visible, 10000))
+                {
+                    client.Send("GALTEREN", "vul", request[3], "0", "upload log line 009");
+                }
+            });
+            clientSide.Start();
+            socketConsole.Send(Config.g_sktConsole, socketConsole.getViewUploadLogData(node.Tag.ToString(), 1, Config.g_intLineCount));
+            Config.g_ViewUploadLog = new frmViewUploadLog();
+            Config.g_ViewUploadLog.ShowDialog();
+            clientSide.Join();
+            Assert.NotNull(request);
+            Assert.Contains("upload log line 009", shown);
+        }
+
+        /// <summary>
+        /// BrowseReporter's Upload Status, opened from its panel in the console: its request
+        /// (UST) reaches the connected client, another console hears that the window is open
+        /// (UOP), and the client's upload progress (upl, its computer ID and status) shows on the
+        /// computer's row.
+        /// </summary>
+        [Fact]
+        public void UploadStatusAsksTheClientAndShowsItsProgress()
+        {
+            ConnectClient("PC-009-UST");
+            string id = Convert.ToString(BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-UST'"));
+            // The window lists the connected computers that have a reporter row.
+            BelreRixConsole.Execute("UPDATE COMPUTER_TABLE SET CONNECTION_STATUS = 0 WHERE COMPUTER_ID <> @p0", Convert.ToInt32(id));
+            using (new InstalledPlugIns())
+            using (var other = new Peer(8990, console.Crypto))
+            {
+                other.Send("CWRE", "CON", "CONSOLE-009-UOP", "5.4.200", "");
+                Assert.True(main.m_PluginManager.LoadPlugins());
+                Assert.True(main.m_PluginManager.LoadAddAddinAssemblyInfo("Addins"));
+                FlowLayoutPanel br = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "2");
+                string[] request = null;
+                var clientSide = new Thread(() =>
+                {
+                    // The window asks when it is made and again when it loads its rows.
+                    request = client.Expect("GALTEREN", "UST");
+                    if (request != null && client.Expect("GALTEREN", "UST") != null)
+                    {
+                        client.Send("GALTEREN", "upl", id, "Data upload is completed.", "0");
+                    }
+                });
+                clientSide.Start();
+                string status = null;
+                BelreRixServer.Answer<Form>(f => f.Name == "frmUploadStatus" && (status = ((ListView)f.Controls.Find("lvwComputers", true)[0]).Items.Cast<ListViewItem>().Single(i => Convert.ToString(i.Tag) == id).SubItems[1].Text) == "Data upload is completed.", DialogResult.OK);
+                BelreRixPluginTests.Item(br, "mnuUploadStatus").PerformClick();
+                clientSide.Join();
+                Assert.NotNull(request);
+                Assert.Equal("Data upload is completed.", status);
+                Assert.NotNull(other.Expect("GALTEREN", "UOP"));
+            }
+        }
+
+        /// <summary>
+        /// BrowseReporter's report options, sent through the console as the report does once it
+        /// turned category tracking on, reach the connected clients.
+        /// </summary>
+        [Fact]
+        public void ReportOptionsReachTheClients()
+        {
+            ConnectClient("PC-009-BRO");
+            object before = BelreRixConsole.Scalar("SELECT ENABLE_CATEGORY_FILTERING FROM SETTINGS_TABLE");
+            try
+            {
+                BelreRixConsole.Execute("EXECUTE PROCEDURE SETTINGS_SET_ENABLE_CAT_FILTER(1)");
+                main.SendToConsole("\vGALTEREN\vBRO\v");
+                Assert.NotNull(client.Expect("GALTEREN", "BRO"));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET ENABLE_CATEGORY_FILTERING = @p0", before);
+            }
+        }
+
+        /// <summary>
+        /// AccessPatrol's Allowed List applied for a group (DAL: group, flag), sent through the
+        /// console as the plug-in sends it, reaches the group's computers.
+        /// </summary>
+        [Fact]
+        public void AllowedListReachesTheGroupsComputers()
+        {
+            string group = Convert.ToString(ConnectClient("PC-009-DAL").Parent.Tag);
+            main.SendToConsole("\vBRIDAVEL\vDAL\v" + group + "\v0\v");
+            string[] allowed = client.Expect("BRIDAVEL", "DAL");
+            Assert.NotNull(allowed);
+            Assert.Equal(group, allowed[3]);
+        }
+
+        /// <summary>
+        /// BrowseControl's Browser List of a group, stored as its screen stores it and applied
+        /// (BRL as VeldeRel builds it), reaches the group's computers with the list.
+        /// </summary>
+        [Fact]
+        public void BrowserListIsSentToTheGroupsComputers()
+        {
+            int group = Convert.ToInt32(ConnectClient("PC-009-BRL").Parent.Tag);
+            try
+            {
+                BelreRixConsole.Execute("EXECUTE PROCEDURE GROUP_BROWSERLIST_PUT_EXE('Browser009.exe', 'browser 009', @p0)", group);
+                main.SendToConsole(VeldeRel.BCDataProcess.getBrowserListData(Convert.ToString(group), "0", 0, ""));
+                string[] list = client.Expect("CWBC", "BRL");
+                Assert.NotNull(list);
+                Assert.Contains("Browser009.exe", list.Skip(6));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM GROUP_BROWSERLIST_TABLE WHERE GROUP_ID = @p0 AND EXE_NAME = 'Browser009.exe'", group);
+            }
         }
     }
 }

@@ -163,7 +163,7 @@ namespace Tests
     /// </summary>
     public sealed class InstalledPlugIns : IDisposable
     {
-        private readonly CreatedKeys keys = new CreatedKeys(@"SOFTWARE\Wow6432Node\BelreRix\obneTix", @"SOFTWARE\Wow6432Node\BelreRix\Plugin");
+        private readonly CreatedKeys keys = new CreatedKeys(new[] { "obneTix", "Plugin", @"Plugin\AccessPatrol", @"Plugin\BrowseControl", @"Plugin\BrowseReporter", @"Plugin\enPowerManager" }.Select(k => @"SOFTWARE\Wow6432Node\BelreRix\" + k).ToArray());
         private readonly string addins = System.IO.Path.Combine(Application.StartupPath, "Addins");
         private readonly bool linked;
 
@@ -1125,7 +1125,7 @@ namespace Tests
         [Fact]
         public void TheInstallOfferInstallsTheModuleThroughTheServer()
         {
-            var keys = new CreatedKeys(@"SOFTWARE\Wow6432Node\BelreRix\obneTix", @"SOFTWARE\Wow6432Node\BelreRix\Plugin");
+            var keys = new CreatedKeys(@"SOFTWARE\Wow6432Node\BelreRix\obneTix", @"SOFTWARE\Wow6432Node\BelreRix\Plugin", @"SOFTWARE\Wow6432Node\BelreRix\Plugin\enPowerManager");
             FlowLayoutPanel pm = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().First(p => (string)p.Tag == "4");
             var registration = new clsRegistration();
             try

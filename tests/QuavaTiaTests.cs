@@ -96,6 +96,18 @@ namespace Tests
                 Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://new.example/', 'new.example', CURRENT_TIMESTAMP)");
                 Execute("EXECUTE PROCEDURE SET_DB_SCH(0, '1000', 30, @p0, 1)", ScheduleTime.ToString("hh:mm tt", CultureInfo.GetCultureInfo("en-US")));
             });
+            Try("registration", () =>
+            {
+                // The tests' own registration rows, there before the server's daily licence check
+                // (its first minute): 10 days last accessed 3 days ago; 10 days last accessed 3 days
+                // ahead (the clock behind it); PowerManager at 0 days. The stop dates are later.
+                Func<DateTime, string> accessed = d => Crypto.EncryptString(d.ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.GetCultureInfo("en-US")));
+                string insert = "INSERT INTO REGISTRATION_TABLE (SOLUTION, DAYS_MORE, LAST_ACCESSED, STOP_DATE) VALUES (@p0, @p1, @p2, @p3)";
+                Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION IN (3, 90, 91)");
+                Execute(insert, 90, Crypto.EncryptString("10"), accessed(DateTime.Now.AddDays(-3)), DBNull.Value);
+                Execute(insert, 91, Crypto.EncryptString("10"), accessed(DateTime.Now.AddDays(3)), DateTime.Today.AddDays(30));
+                Execute(insert, 3, Crypto.EncryptString("0"), accessed(DateTime.Now.AddDays(-3)), DateTime.Today.AddDays(30));
+            });
         }
 
         private void Try(string job, Action schedule)
@@ -206,6 +218,7 @@ namespace Tests
                 server.Kill();
             }
             Smtp.Dispose();
+            Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION IN (3, 90, 91)");
             if (Directory.Exists(BackupDir))
             {
                 Directory.Delete(BackupDir, true);
@@ -552,6 +565,41 @@ namespace Tests
                 Assert.Equal(new[] { "0", "0", "0", "0", "0" }, new[] { lcm[3], lcm[4], lcm[5], lcm[6], lcm[7] });
             }
         }
+        /// <summary>A registration row's decrypted value, once the daily check has counted it.</summary>
+        private string CheckedRegistration(int solution, string column)
+        {
+            Assert.Null(server.ScheduleError("registration"));
+            Func<string, string> read = c => server.Crypto.DecryptString(Convert.ToString(server.Scalar("SELECT " + c + " FROM REGISTRATION_TABLE WHERE SOLUTION = @p0", solution)));
+            DateTime accessed;
+            Assert.True(server.WaitForSchedule(() => DateTime.TryParse(read("LAST_ACCESSED"), CultureInfo.GetCultureInfo("en-US"), DateTimeStyles.None, out accessed) && accessed.Date == DateTime.Today), "solution " + solution + " not checked");
+            return read(column);
+        }
+
+        [Fact]
+        public void DailyLicenceCheck_CountsTheDaysDownFromTheLastAccess()
+        {
+            Assert.Equal("7", CheckedRegistration(90, "DAYS_MORE"));
+        }
+
+        [Fact]
+        public void DailyLicenceCheck_ClockBehindTheLastAccess_CostsOneDay_AndNoDaysComeBack()
+        {
+            Assert.Equal("9", CheckedRegistration(91, "DAYS_MORE"));
+            Assert.Equal("0", server.Crypto.DecryptString(Convert.ToString(server.Scalar("SELECT DAYS_MORE FROM REGISTRATION_TABLE WHERE SOLUTION = 3"))));
+            using (var client = Client("PC-EXPIRED-TEST"))
+            using (var console = new Peer(8990, server.Crypto))
+            {
+                Assert.NotNull(client.Expect("CWRE", "LCM"));
+                // PowerManager given to the computer, as Manage Computers does; its row has 0 days.
+                server.Execute("EXECUTE PROCEDURE COMPUTER_FEATURES_SET_ALL(@p0, 0, 0, 0, 1)", server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-EXPIRED-TEST'"));
+                console.Send("CWRE", "CON", "CONSOLE-EXPIRED", "5.4.200", "");
+                console.Send("CWRE", "UFS");
+                string[] lcm = client.Expect("CWRE", "LCM");
+                Assert.NotNull(lcm);
+                Assert.Equal("0", lcm[6]);
+            }
+        }
+
         [Fact]
         public void ScheduledReport_IsMailedToTheLocalSmtpServer_AsAnExpiredEvaluation()
         {

@@ -20,16 +20,21 @@ namespace QuavaTia
 	{
 		#region Licence
 		/// <summary>
-		/// Brings the days left of every registered solution to today: a registration whose stop
-		/// date has passed has 0 days. A permanent registration (9999 days) is left alone. With no
-		/// registration at all the install is unregistered and nothing changes.
+		/// Counts the days left of every registered solution down as the console's rule does
+		/// (BelreRix registration.EvaluateReg): the whole days from the row's last access are taken
+		/// off, a clock behind the last access costs one day instead of adding days back, and the
+		/// count and the new last access are stored encrypted. A permanent registration (9999 days)
+		/// is left alone. With no registration at all the install is unregistered and nothing changes.
 		/// </summary>
 		public void CheckRegistration()
 		{
 			cwReg.registration objReg = new cwReg.registration();
 			DataTable objDT = null;
-			DateTime dtStop;
+			cwDB objDB = null;
+			obviTor objParam = null;
+			DateTime dtLast;
 			int intDaysLeft = 0;
+			int intOld = 0;
 			try
 			{
 				objDT = objReg.getReg();
@@ -39,14 +44,25 @@ namespace QuavaTia
 				}
 				foreach (DataRow dr in objDT.Rows)
 				{
-					if (Config.g_objCrypto.DecryptString(Convert.ToString(dr["DAYS_MORE"])) == "9999" || dr["STOP_DATE"] == DBNull.Value)
+					if (!int.TryParse(Config.g_objCrypto.DecryptString(Convert.ToString(dr["DAYS_MORE"])), out intDaysLeft) || intDaysLeft == 9999 || intDaysLeft <= 0)
 					{
 						continue;
 					}
-					dtStop = Convert.ToDateTime(dr["STOP_DATE"]);
-					intDaysLeft = Math.Max(0, (dtStop.Date - DateTime.Today).Days);
-					objReg.UpdateStopDate(intDaysLeft, dtStop);
-					clsLogToFile.WriteFile("Registration: " + intDaysLeft + " days left until " + Strings.Format(dtStop, "MM/dd/yyyy") + ".", clsLogToFile.LOGTYPE.bcLogInfo, true);
+					// No readable last access counts as now: no days are taken off this time.
+					if (!DateTime.TryParse(Config.g_objCrypto.DecryptString(Convert.ToString(dr["LAST_ACCESSED"])), out dtLast))
+					{
+						dtLast = DateTime.Now;
+					}
+					intOld = (DateTime.Today - dtLast.Date).Days;
+					intDaysLeft = Math.Max(0, intOld < 0 ? intDaysLeft - 1 : intDaysLeft - intOld);
+					objDB = new cwDB();
+					objParam = new obviTor();
+					objParam.InsertParam("@LAST_ACCESSED", Config.g_objCrypto.EncryptString(Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm:ss tt")));
+					objParam.InsertParam("@DAYS_MORE", Config.g_objCrypto.EncryptString(Convert.ToString(intDaysLeft)));
+					objParam.InsertParam("@SOLUTION", Convert.ToString(dr["SOLUTION_OUT"]));
+					objParam.InsertParam("@STOP_DATE", dr["STOP_DATE"] == DBNull.Value ? null : Strings.Format(Convert.ToDateTime(dr["STOP_DATE"]), "MM/dd/yyyy HH:mm:ss"));
+					objDB.ExecuteStoredProcedure("REGISTRATION_SET_DAYS_MORE", objParam);
+					clsLogToFile.WriteFile("Registration: solution " + Convert.ToString(dr["SOLUTION_OUT"]) + " has " + intDaysLeft + " days left.", clsLogToFile.LOGTYPE.bcLogInfo, true);
 				}
 			}
 			catch (Exception ex)
@@ -133,7 +149,8 @@ namespace QuavaTia
 
 		/// <summary>
 		/// A system date earlier than the last day the server ran means the clock was turned back;
-		/// it is logged, and the registration days are not counted back up.
+		/// it is logged. The registration days are not counted back up for it: CheckRegistration,
+		/// run before, takes one day off a registration last accessed later than now.
 		/// </summary>
 		public void checkApplicationCurrentDateElapsedStatus()
 		{

@@ -45,7 +45,7 @@ namespace BelreRix
     {
         public const int NO_SOLUTION_OPENED = -1;
         public const int NO_SOLUTIONS_AVAILABLE = -2;
-        public const int SOLUTION_REGISTERED = -100;
+        public const int SOLUTION_REGISTERED = 9999;
     }
 
     /// <summary>The image numbers of a computer's socket state in the trees and lists.</summary>

@@ -31,12 +31,13 @@ BEGIN
   DO SUSPEND;
 END^
 
-/* cwReg.registration.UpdateStopDate: the daily check stores the days left of the registrations
-   ending on that stop date (given as "MM/dd/yyyy hh:mm:ss tt"). */
+/* cwReg.registration.UpdateStopDate: stores the days left of the registrations ending on that
+   stop date (given as "MM/dd/yyyy hh:mm:ss tt"). LAST_ACCESSED, which every writer stores
+   encrypted, is left as it is: the callers give none. */
 CREATE OR ALTER PROCEDURE REGISTRATION_SET_STOP (STOP_DATE VARCHAR(50), DAYS_MORE VARCHAR(255))
 AS
 BEGIN
-  UPDATE REGISTRATION_TABLE SET DAYS_MORE = :DAYS_MORE, LAST_ACCESSED = CURRENT_TIMESTAMP
+  UPDATE REGISTRATION_TABLE SET DAYS_MORE = :DAYS_MORE
   WHERE CAST(STOP_DATE AS DATE) = CAST(SUBSTRING(:STOP_DATE FROM 1 FOR POSITION(' ' IN :STOP_DATE || ' ') - 1) AS DATE);
 END^
 

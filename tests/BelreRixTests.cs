@@ -662,6 +662,15 @@ namespace Tests
                 FlowLayoutPanel bc = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "1");
                 FlowLayoutPanel br = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "2");
                 Assert.Contains(main.flpToolStripPanel.Controls.OfType<ToolStrip>(), t => (string)t.Tag == "1");
+                // Each plug-in's panel lists its items one under the other.
+                foreach (string module in new[] { "AP", "BC", "BR", "PM" })
+                {
+                    ToolStripItemCollection items = All(main.flpMainPanel.Controls["flp" + module]).OfType<MenuStrip>().Single(m => m.Name == "mnuItemStrip" + module).Items;
+                    for (int i = 1; i < items.Count; i++)
+                    {
+                        Assert.True(items[i - 1].Bounds.Height > 0 && items[i].Bounds.Top >= items[i - 1].Bounds.Bottom, module + ": " + items[i].Text + " at " + items[i].Bounds + ", " + items[i - 1].Text + " at " + items[i - 1].Bounds);
+                    }
+                }
 
                 string opened = null;
                 BelreRixServer.Answer<Form>(f => (opened = f.GetType().Name) == "frmHTTPSSettings", DialogResult.Cancel);

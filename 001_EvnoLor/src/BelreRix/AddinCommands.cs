@@ -61,7 +61,6 @@ namespace BelreRix
             objMenuStrip.Name = "mnuItemStrip" + strModule;
             objMenuStrip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
             objMenuStrip.BackColor = Color.Transparent;
-            objMenuStrip.Dock = DockStyle.None;
             addItems(objMenuStrip, true);
             objFlowPanel.Controls.Add(objMenuStrip);
             return objFlowPanel;

@@ -133,6 +133,18 @@ namespace Tests
         }
 
         [Fact]
+        public void TheGroupTablesAreMigratedAfterTheGroups()
+        {
+            Action[] steps = null;
+            braleMexTests.uiWork.Add(() => { using (var form = new frmMigrate()) steps = form.MigrationSteps(); });
+            WaitFor(() => steps != null);
+            string[] names = Array.ConvertAll(steps, s => s.Method.DeclaringType.Name + "." + s.Method.Name);
+            int i = Array.IndexOf(names, "clsGroupTable.InsertGroupTables");
+            Assert.True(i > 0);
+            Assert.Equal("clsGroupTable.UpdateTriggerTables", names[i - 1]);
+        }
+
+        [Fact]
         public void StopEndsTheMigrationBeforeTheNextStep()
         {
             SeedSource();

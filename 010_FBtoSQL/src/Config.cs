@@ -41,10 +41,6 @@ namespace FBtoSQL
         public static string g_stroldDBPath = Application.StartupPath; //CWNPFB.CWD present in the server installed path
 
 
-        /// <summary>
-        /// This is already the full file path, yet WarnDB_Migration appends the file name to it
-        /// again.
-        /// </summary>
         public static string g_stroldDB = g_stroldDBPath + @"\CWNPFB.CWD";
 
 

@@ -36,8 +36,8 @@ namespace FBtoSQL
         {
             Config.g_blnMigrateAPTrackingData = chkAPTrackingData.Checked;
             Config.g_blnMigrateBRTrackingData = chkBRTrackingData.Checked;
-            Config.g_blnURL = chkURL.Checked;
-            Config.g_blnURLBandwidth = chkURLBandwidth.Checked;
+            Config.g_blnURL = chkBRTrackingData.Checked && chkURL.Checked;
+            Config.g_blnURLBandwidth = chkBRTrackingData.Checked && chkURLBandwidth.Checked;
             Config.blnMigrateLogTables = chkAPTrackingData.Checked || chkBRTrackingData.Checked;
             Config.g_dtpStartDate = dtpStartDate.Value;
             Config.g_dtpEndDate = dtpEndDate.Value;
@@ -81,16 +81,15 @@ namespace FBtoSQL
         }
 
         /// <summary>
-        /// The migration steps in the order the classes rely on: the Firebird id map first, then
-        /// groups before the computers and users that join them, then the settings tables.
+        /// The migration steps in the order the classes rely on: groups before the computers and
+        /// users that join them and the group tables that name them, then the settings tables.
         /// </summary>
-        private void MigrateTables()
+        internal Action[] MigrationSteps()
         {
-            GeneralMethods objGen = new GeneralMethods();
             clsBelrerix objBelrerix = new clsBelrerix();
             clsGroupTable objGroup = new clsGroupTable();
             clsComputersUsers objComputersUsers = new clsComputersUsers();
-            Action[] arrSteps = new Action[]
+            return new Action[]
             {
                 () => objGroup.InsertIntoGroupTable(),
                 () => objComputersUsers.InsertIntoComputerTable(),
@@ -102,17 +101,26 @@ namespace FBtoSQL
                 () => objComputersUsers.InsertIntoComputerUserTable(),
                 objComputersUsers.UpdateUserLoginStatus,
                 objGroup.UpdateTriggerTables,
+                objGroup.InsertGroupTables,
                 objBelrerix.InsertBelrerixGeneralTables,
                 new clsBrowseControl().InsertDetails,
                 new clsPowerManager().InsertDetails,
                 () => { if (Config.blnMigrateLogTables) new TrackingDataMigration().Migrate_BR_TrackingData(); }
             };
-            objBelrerix.Create_MigrationTable();
+        }
+
+        /// <summary>
+        /// The Firebird id map first, then the steps while the run goes on.
+        /// </summary>
+        private void MigrateTables()
+        {
+            GeneralMethods objGen = new GeneralMethods();
+            new clsBelrerix().Create_MigrationTable();
             if (Config.g_blnContinueMigrate && !TargetReady())
             {
                 return;
             }
-            foreach (Action objStep in arrSteps)
+            foreach (Action objStep in MigrationSteps())
             {
                 if (!Config.g_blnContinueMigrate || !Config.g_blnResult)
                 {

@@ -21,12 +21,15 @@ namespace FBtoSQL.MigrateTables
         public void Migrate_BR_TrackingData()
         {
             GeneralMethods objGeneral = new GeneralMethods();
-            FillApplicationTable();
-            FillApplicationTable_CurrTable();
-            objGeneral.UpdateUI_Text("Migrating APP_LOG_TABLE....    ");
-            BatchCallAPP_LOG_TABLE();
-            objGeneral.UpdateUI_Text("Migrating APP_LOG_TABLE_CURR....    ");
-            APP_LOG_TABLE_CURR();
+            if (Config.g_blnMigrateAPTrackingData)
+            {
+                FillApplicationTable();
+                FillApplicationTable_CurrTable();
+                objGeneral.UpdateUI_Text("Migrating APP_LOG_TABLE....    ");
+                BatchCallAPP_LOG_TABLE();
+                objGeneral.UpdateUI_Text("Migrating APP_LOG_TABLE_CURR....    ");
+                APP_LOG_TABLE_CURR();
+            }
             if (Config.g_blnURLBandwidth || Config.g_blnURL)
             {
                 objGeneral.UpdateUI_Text("Creating Domain master table....    ");

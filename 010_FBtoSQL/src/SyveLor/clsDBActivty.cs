@@ -413,10 +413,10 @@ namespace SyveLor
             {
                 GeneralMethods objGM = new GeneralMethods();
                 string strOldDBPath = objGM.getServerPath;
-                // The path joins g_stroldDB, which already ends in \CWNPFB.CWD, with a second
-                // "\CWNPFB.CWD". If the file is missing, no estimate is shown and the method
-                // returns true without asking the user.
-                FileInfo fi = new FileInfo(Config.g_stroldDB + "\\CWNPFB.CWD");
+                // The database file the migration reads (its folder's CWNPFB.CWD, or the one the
+                // Firebird alias names). If the file is missing, no estimate is shown and the
+                // method returns true without asking the user.
+                FileInfo fi = Config.g_fiOldDBFile;
 
                 string strTimeMessage = "";
                 blnMigrationIntg = IsTrackingDataChecked ? true : false;

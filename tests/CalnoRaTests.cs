@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using CalnoRa;
 using Microsoft.Win32;
@@ -193,6 +194,31 @@ namespace Tests
             Assert.NotEqual("", new clsDataProcess().GetCurrentVerion());
             // The server service is not installed here: stopping it finds nothing running.
             Assert.True(objForm.StopMiraLix());
+        }
+
+        /// <summary>
+        /// -invokeCWSM n, as Program.Main runs it: one instance parses the arguments, a fresh one
+        /// is shown, on page n.
+        /// </summary>
+        [Fact]
+        public void InvokeCWSM_OpensTheShownWindowOnThePageAsked()
+        {
+            Config.strArguments = new[] { "-invokeCWSM", "3" };
+            try
+            {
+                registry.setRegistryPath();
+                Config.g_frmServerManager = new frmServerManager();
+                Assert.False(Config.g_frmServerManager.ExecuteCommandLine());
+                using (frmServerManager objShown = new frmServerManager())
+                {
+                    objShown.Show();
+                    Assert.Equal(3, objShown.Controls.OfType<TabControl>().Single().SelectedIndex);
+                }
+            }
+            finally
+            {
+                Config.strArguments = null;
+            }
         }
 
         [Fact]

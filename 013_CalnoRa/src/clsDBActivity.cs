@@ -167,8 +167,9 @@ namespace CalnoRa
                 else
                 {
                     // When the active database itself is selected, nothing is copied and the call
-                    // counts as success.
-                    if (strSourceDBPath != Application.StartupPath + "\\CWNPFB.CWD")
+                    // counts as success. The chosen path is built as the active one is (folder,
+                    // "\\", name), so a dialog's "/" path matches it under Mono.
+                    if (Path.GetDirectoryName(strSourceDBPath) + "\\" + Path.GetFileName(strSourceDBPath) != Application.StartupPath + "\\CWNPFB.CWD")
                     {
                         Config.g_lblProgress_Text = "Copying selected backup file to miraLix folder....";
                         clsLogToFile.WriteFile("Manual Upgrade: " + Config.g_lblProgress_Text, clsLogToFile.LOGTYPE.LogInfo, true);

@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 
 namespace CalnoRa
 {
@@ -23,7 +24,8 @@ namespace CalnoRa
 
         private clsDBActivity objDBActivity;
         private clsSQLExecuteScript objSQLExecuteScript;
-        private int intStartPage = 0;
+        // Read by the window Program shows after another instance parsed the arguments.
+        private static int intStartPage = 0;
 
         public frmServerManager()
         {
@@ -82,7 +84,6 @@ namespace CalnoRa
                     else if (strArgs[i].Equals("-invokeCWSM", StringComparison.OrdinalIgnoreCase) && i + 1 < strArgs.Length)
                     {
                         int.TryParse(strArgs[i + 1], out intStartPage);
-                        Config.g_Help = intStartPage;
                         i++;
                     }
                 }
@@ -210,8 +211,12 @@ namespace CalnoRa
             objSQLExecuteScript = new clsSQLExecuteScript();
             lblDBPath.Text = objDBActivity.GetDBPath();
             lblVersion.Text = "Database version " + Config.g_strVersion + ", program version " + Application.ProductVersion;
-            txtServer.Text = Config.strServerName;
-            txtPort.Text = Config.strServerPort;
+            // The values btnSaveSettings_Click stores in registry.cs's key (Config.g_strRegistryPath).
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(Config.g_strRegistryPath))
+            {
+                txtServer.Text = Convert.ToString(rk?.GetValue("Server") ?? Config.strServerName);
+                txtPort.Text = Convert.ToString(rk?.GetValue("Port") ?? Config.strServerPort);
+            }
             if (intStartPage >= 0 && intStartPage < tabJobs.TabCount)
             {
                 tabJobs.SelectedIndex = intStartPage;
@@ -344,8 +349,10 @@ namespace CalnoRa
         private void btnCreateSQLDB_Click(object sender, EventArgs e)
         {
             Config.g_InstallerMsg = 1;
-            Config.g_AuthMode = 0;
+            Config.g_AuthMode = chkSQLAuthentication.Checked ? 1 : 0;
             Config.g_strServerName = cmbSQLInstances.Text;
+            Config.g_strLogin = txtSQLLogin.Text;
+            Config.g_strPW = txtSQLPassword.Text;
             Config.g_sqlDBName = txtSQLDBName.Text.Trim();
             ShowResult(objSQLExecuteScript.createDBRequest(0), "SQL Server database created.");
         }
@@ -358,8 +365,16 @@ namespace CalnoRa
                 if (dlg.ShowDialog(this) != DialogResult.OK)
                     return;
                 Config.g_sqlDBName = txtSQLDBName.Text.Trim();
-                new clsSQLDBattach().attachDBRemote(objSQLExecuteScript._getmasterConnectionString(objSQLExecuteScript._connectionString()), dlg.FileName);
-                ShowResult(frmSQLinstallMessage.dbAttach, "SQL Server database attached.");
+                try
+                {
+                    new clsSQLDBattach().attachDBRemote(objSQLExecuteScript._getmasterConnectionString(objSQLExecuteScript._connectionString()), dlg.FileName);
+                    ShowResult(frmSQLinstallMessage.dbAttach, "SQL Server database attached.");
+                }
+                catch (Exception ex)
+                {
+                    clsLogToFile.WriteFile(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
+                    MessageBox.Show("Unable to attach the SQL Server database: " + ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 

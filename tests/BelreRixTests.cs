@@ -1139,6 +1139,10 @@ namespace Tests
             var registration = new clsRegistration();
             try
             {
+                // Mono writes a key changed shortly before an earlier test deleted it back a few
+                // seconds later (its registry flushes on a timer): PowerManager starts uninstalled.
+                Thread.Sleep(5000);
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\enPowerManager", false);
                 Assert.False(registration.CheckSolutionInRegistry(3));
                 BelreRixServer.Answer<frmMsg_InstallModule>(f => f.strModuleName == "enPowerManager", DialogResult.OK);
                 main.mnuPM_Click(pm, EventArgs.Empty);

@@ -533,9 +533,12 @@ namespace Tests
                 server.Execute("DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID IN (SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0)", name);
                 server.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", name);
             }
-            // A BrowseReporter registration of this test (PowerManager's is the fixture's, at 0 days) with one licence more than are in use.
-            int used = Convert.ToInt32(server.Scalar("SELECT COUNT(*) FROM COMPUTER_FEATURES WHERE EBR = '1'"));
-            server.Execute("INSERT INTO REGISTRATION_TABLE (SOLUTION, NO_OF_LICENCES, DAYS_MORE, MODE_OF_LICENCE, VERSION) VALUES (2, @p0, @p1, '0', '5')",
+            // The PowerManager registration (the fixture's row) given 30 days and one licence more
+            // than are in use, and put back after: deleting a registration row clears its module's
+            // settings and logs (CLEAR_SOLUTION_SETTINGS).
+            int used = Convert.ToInt32(server.Scalar("SELECT COUNT(*) FROM COMPUTER_FEATURES WHERE EPM = '1'"));
+            object days = server.Scalar("SELECT DAYS_MORE FROM REGISTRATION_TABLE WHERE SOLUTION = 3");
+            server.Execute("UPDATE REGISTRATION_TABLE SET NO_OF_LICENCES = @p0, DAYS_MORE = @p1, MODE_OF_LICENCE = '0', VERSION = '5' WHERE SOLUTION = 3",
                 server.Crypto.EncryptString(Convert.ToString(used + 1)), server.Crypto.EncryptString("30"));
             try
             {
@@ -543,19 +546,19 @@ namespace Tests
                 {
                     string[] lcm = first.Expect("CWRE", "LCM");
                     Assert.NotNull(lcm);
-                    Assert.Equal("1", lcm[5]);
+                    Assert.Equal("1", lcm[6]);
                     using (var second = Client("PC-LICENCE-B"))
                     {
                         lcm = second.Expect("CWRE", "LCM");
                         Assert.NotNull(lcm);
-                        Assert.Equal("0", lcm[5]);
-                        Assert.Equal("1", Convert.ToString(server.Scalar("SELECT INC_BR FROM COMPUTER_FEATURES F JOIN COMPUTER_TABLE C ON C.COMPUTER_ID = F.COMPUTER_ID WHERE C.COMPUTER_NAME = 'PC-LICENCE-B'")));
+                        Assert.Equal("0", lcm[6]);
+                        Assert.Equal("1", Convert.ToString(server.Scalar("SELECT INC_PM FROM COMPUTER_FEATURES F JOIN COMPUTER_TABLE C ON C.COMPUTER_ID = F.COMPUTER_ID WHERE C.COMPUTER_NAME = 'PC-LICENCE-B'")));
                     }
                 }
             }
             finally
             {
-                server.Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION = 2");
+                server.Execute("UPDATE REGISTRATION_TABLE SET DAYS_MORE = @p0 WHERE SOLUTION = 3", days);
             }
         }
 

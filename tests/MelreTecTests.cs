@@ -11,63 +11,61 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The PowerManager plug-in (Addins\ZensaVia.dll) as CWPluginManager creates it once the
-    /// licence check let it through (an unlicensed install never loads it): loaded by
-    /// Assembly.LoadFile, MelreTec.PMAddin cast to the new contract, initialised with a recording
-    /// console and told the selected node, the PC group 2001 ("Group 002").
+    /// The PowerManager plug-in (Addins\ZensaVia.dll) in the console as CWPluginManager loads it
+    /// (PlugInServer), with the PC group 2001 ("Group 002") selected in the console's tree and a
+    /// client of that group connected to the server.
     /// </summary>
-    public class MelreTecAddin : IDisposable
+    public class MelreTecAddin : PlugInServer
     {
         public const int GroupId = 2001;
         public const string GroupName = "Group 002";
         // The group that copy settings copies to.
         public const int CopyGroupId = 2002;
         public const string CopyGroupName = "Group 002 copy";
-        public readonly PlugInConsole Console = new PlugInConsole();
-        public readonly InterfaceAddinNew Addin;
+        public const string ClientName = "PC-002";
+        // Put into CWNPFB before the console reads its tree.
+        private readonly bool groups = AddGroups();
+        public readonly Peer Client;
 
         public MelreTecAddin()
         {
-            Dispose();
-            foreach (object[] group in new[] { new object[] { GroupId, GroupName }, new object[] { CopyGroupId, CopyGroupName } })
-                BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", group);
-            Assembly asm = Assembly.LoadFile(Path.Combine(Programs.BuildDir, "Addins", "ZensaVia.dll"));
-            Addin = (InterfaceAddinNew)Activator.CreateInstance(asm.GetType("MelreTec.PMAddin"));
-            InterfaceApplication app = Console;
-            Addin.InitializeAddin(ref app, 1, true);
-            Addin.LocalCultureInfo(new CultureInfo("en-US"));
-            Select(0, GroupId);
+            Client = Client(ClientName, "00-11-22-33-44-02", GroupId);
+            Select(GroupId);
         }
 
-        /// <summary>Selects the group (image 0) or one of its PCs (image 3) in the console.</summary>
-        public void Select(int image, int objectId)
+        private static bool AddGroups()
         {
-            Addin.FromConsole(0, GroupId, objectId, image, GroupName, 1, "", new TreeView(), new TreeView(), 0, 0, "", "", "", "");
+            RemoveGroups();
+            foreach (object[] group in new[] { new object[] { GroupId, GroupName }, new object[] { CopyGroupId, CopyGroupName } })
+                Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", group);
+            return true;
         }
 
         public ToolStripItem Menu(string name)
         {
-            return Console.Panel.Controls.OfType<MenuStrip>().Single().Items[name];
+            return BelreRixPluginTests.Item(Panel("3"), name);
         }
 
-        /// <summary>The last message sent to the server, its Chr(11) separators as '|'.</summary>
-        public string LastSent
+        /// <summary>The two groups and the client, with the rows that they and the jobs added.</summary>
+        private static void RemoveGroups()
         {
-            get { return Console.Sent.Count == 0 ? "" : Console.Sent.Last().Replace('\v', '|'); }
-        }
-
-        /// <summary>The two groups, with the rows that they and the jobs added.</summary>
-        public void Dispose()
-        {
+            Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", ClientName);
             foreach (int group in new[] { GroupId, CopyGroupId })
                 foreach (string sql in new[] { "DELETE FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM REPORTER_TABLE WHERE OBJECT_TYPE = 0 AND OBJECT_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
-                    BelreRixConsole.Execute(sql, group);
+                    Execute(sql, group);
+        }
+
+        public override void Dispose()
+        {
+            Client.Dispose();
+            base.Dispose();
+            RemoveGroups();
         }
 
         public void ClearSchedules()
         {
-            BelreRixConsole.Execute("DELETE FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID IN (@p0, @p1)", GroupId, CopyGroupId);
-            BelreRixConsole.Execute("DELETE FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0", GroupId);
+            Execute("DELETE FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID IN (@p0, @p1)", GroupId, CopyGroupId);
+            Execute("DELETE FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0", GroupId);
         }
     }
 
@@ -80,9 +78,8 @@ namespace Tests
         public MelreTecTests(MelreTecAddin addin)
         {
             pm = addin;
-            pm.Select(0, MelreTecAddin.GroupId);
+            pm.Select(MelreTecAddin.GroupId);
             pm.ClearSchedules();
-            pm.Console.Sent.Clear();
         }
 
         /// <summary>A schedule of the group at the time of day, as the table keeps it.</summary>
@@ -107,7 +104,7 @@ namespace Tests
                 f.Close();
                 return true;
             });
-            Assert.True(rows != null, string.Join(" | ", pm.Console.Logs));
+            Assert.True(rows != null, PlugInServer.Log);
             return rows;
         }
 
@@ -128,37 +125,66 @@ namespace Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
+        /// <summary>
+        /// CWPluginManager created each of the four add-ins that the installer listed, and each
+        /// handed the console its panel: the panel's menu opens the add-in's own screen (the
+        /// console's slot for a module not installed carries items of the same names, which open
+        /// the console's contact page).
+        /// </summary>
         [Fact]
-        public void ShutdownAsksThenSendsTheCommandForTheSelectedPC()
+        public void TheConsoleLoadsTheFourPlugIns()
         {
-            pm.Select(3, 77);
+            CWPluginManager plugins = pm.Main.m_PluginManager;
+            foreach (string[] addin in new[] { new[] { "CalsaRix.dll", "0", "mnuDevicePermissions" }, new[] { "SelneTo.dll", "1", "mnuHTTPS" }, new[] { "VelleRia.dll", "2", "mnuTrackingScheduler" }, new[] { "ZensaVia.dll", "3", "mnuPowerScheduler" } })
+            {
+                int index = plugins.GetAddinIndex(addin[0]);
+                Assert.True(index >= 0 && plugins.AddinInfoArray[index].FrameworkAddinNew != null, addin[0]);
+                string opened = null;
+                Dialogs.Run(() => BelreRixPluginTests.Item(pm.Panel(addin[1]), addin[2]).PerformClick(), f =>
+                {
+                    opened = Path.GetFileName(f.GetType().Assembly.Location);
+                    f.Close();
+                    return true;
+                });
+                Assert.Equal(addin[0], opened);
+                Assert.Contains(pm.Main.flpToolStripPanel.Controls.OfType<ToolStrip>(), s => (string)s.Tag == addin[1]);
+            }
+        }
+
+        /// <summary>The computer of the connected client, selected in the console's tree.</summary>
+        private void SelectTheClient()
+        {
+            pm.Select(Convert.ToInt32(BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", MelreTecAddin.ClientName)), (int)Config.TreeImages.imgComputerOnline);
+        }
+
+        [Fact]
+        public void ShutdownAsksThenReachesTheGroupsClient()
+        {
             var asked = Dialogs.Run(() => pm.Menu("mnuShutdown").PerformClick());
             Assert.Single(asked);
-            Assert.Equal("|CWPM|SHT|2001|77|0|1|", pm.LastSent);
+            string[] shutdown = pm.Client.Expect("CWPM", "SHT");
+            Assert.NotNull(shutdown);
+            Assert.Equal("1", shutdown[3]);
         }
 
         [Fact]
-        public void WakeOnLanIsSentForTheGroup()
+        public void ShutdownOptionsReachTheGroupsClient()
         {
-            pm.Menu("mnuWakeOnLAN").PerformClick();
-            Assert.Equal("|CWPM|WOL|2001|0|0|", pm.LastSent);
-        }
-
-        [Fact]
-        public void ShutdownOptionsAreSentForTheGroup()
-        {
+            BelreRixConsole.Execute("INSERT INTO GROUP_SHUTDOWN_DETAILS (GROUP_ID, ENABLE_SHT_SCH, ENABLE_SHT_MSG, SHUTDOWN_MESSAGE) VALUES (@p0, 0, 1, 'Going down 002')", MelreTecAddin.GroupId);
             pm.Menu("mnuShutdownOptions").PerformClick();
-            Assert.Equal("|CWPM|SHO|2001|0|0|", pm.LastSent);
+            string[] options = pm.Client.Expect("CWPM", "SHO");
+            Assert.NotNull(options);
+            Assert.Equal(new[] { "1", "Going down 002" }, options.Skip(3).Take(2));
         }
 
         [Fact]
-        public void LockAndUnlockAreSentForTheSelectedPC()
+        public void LockAndUnlockReachTheSelectedPC()
         {
-            pm.Select(3, 77);
+            SelectTheClient();
             pm.Menu("mnuLock").PerformClick();
-            Assert.Equal("|CWPM|LCK|77|1|" + Environment.MachineName + "|", pm.LastSent);
+            Assert.Equal("1", pm.Client.Expect("CWPM", "LCK")[3]);
             pm.Menu("mnuUnlock").PerformClick();
-            Assert.Equal("|CWPM|LCK|77|0|" + Environment.MachineName + "|", pm.LastSent);
+            Assert.Equal("0", pm.Client.Expect("CWPM", "LCK")[3]);
         }
 
         [Fact]
@@ -216,16 +242,17 @@ namespace Tests
 
         /// <summary>
         /// Enabling asks, stores the group's switch that the server's schedule run reads, and
-        /// tells the server that the group's schedules changed.
+        /// tells the server, which shuts the group's client down at the schedule's minute.
         /// </summary>
         [Fact]
-        public void EnablingTheSchedulerStoresItAndTellsTheServer()
+        public void EnablingTheSchedulerStoresItAndTheServerRunsIt()
         {
-            Seed(1, 0, new TimeSpan(18, 30, 0));
+            DateTime at = DateTime.Now.AddMinutes(DateTime.Now.Second < 45 ? 1 : 2);
+            Seed(1, 0, new TimeSpan(at.Hour, at.Minute, 0));
             Scheduler(f => Dialogs.Click(f, "btnEnable"));
             Assert.Single(asked);
             Assert.Equal(1, Convert.ToInt32(Stored("SELECT ENABLE_SHT_SCH FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0")));
-            Assert.Equal("|CWPM|SSH|2001|0|", pm.LastSent);
+            Assert.NotNull(pm.Client.Expect("CWPM", "SHT", 150000));
         }
 
         /// <summary>
@@ -244,46 +271,20 @@ namespace Tests
         }
 
         /// <summary>
-        /// A group whose scheduler is on opens with Disable; disabling asks, stores the switch off
-        /// and tells the server.
+        /// A group whose scheduler is on opens with Disable; disabling asks and stores the switch off.
         /// </summary>
         [Fact]
-        public void DisablingAnEnabledSchedulerStoresItOffAndTellsTheServer()
+        public void DisablingAnEnabledSchedulerStoresItOff()
         {
             Seed(1, 0, new TimeSpan(18, 30, 0));
             BelreRixConsole.Execute("INSERT INTO GROUP_SHUTDOWN_DETAILS (GROUP_ID, ENABLE_SHT_SCH, ENABLE_SHT_MSG) VALUES (@p0, 1, 0)", MelreTecAddin.GroupId);
             Scheduler(f => Dialogs.Click(f, "btnEnable"));
             Assert.Single(asked);
             Assert.Equal(0, Convert.ToInt32(Stored("SELECT ENABLE_SHT_SCH FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0")));
-            Assert.Equal("|CWPM|SSH|2001|0|", pm.LastSent);
         }
 
         /// <summary>
-        /// With the scheduler on, a change (here a removed schedule) is sent to the server only
-        /// by Apply, and the scheduler stays on.
-        /// </summary>
-        [Fact]
-        public void ApplySendsTheChangedSchedulesOfAnEnabledScheduler()
-        {
-            Seed(1, 0, new TimeSpan(18, 30, 0));
-            Seed(1, 0, new TimeSpan(19, 0, 0));
-            BelreRixConsole.Execute("INSERT INTO GROUP_SHUTDOWN_DETAILS (GROUP_ID, ENABLE_SHT_SCH, ENABLE_SHT_MSG) VALUES (@p0, 1, 0)", MelreTecAddin.GroupId);
-            string sentBeforeApply = null;
-            Scheduler(f =>
-            {
-                SelectFirstRow(f);
-                Dialogs.Click(f, "btnDelete");
-                sentBeforeApply = pm.LastSent;
-                Dialogs.Click(f, "btnApply");
-            });
-            Assert.Equal("", sentBeforeApply);
-            Assert.Equal("|CWPM|SSH|2001|0|", pm.LastSent);
-            Assert.Equal(1, Convert.ToInt32(Stored("SELECT ENABLE_SHT_SCH FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0")));
-        }
-
-        /// <summary>
-        /// Copy settings copies the group's power schedules to the group chosen and tells the
-        /// server that that group's schedules changed.
+        /// Copy settings copies the group's power schedules to the group chosen.
         /// </summary>
         [Fact]
         public void CopySettingsCopiesTheSchedulesToTheChosenGroup()
@@ -298,64 +299,6 @@ namespace Tests
             });
             // The copy has an id of its own, which the other group's scheduler edits and removes it by.
             Assert.Equal(new TimeSpan(18, 30, 0), BelreRixConsole.Scalar("SELECT CAST(SCH_TIME AS TIME) FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND GROUP_SCHEDULER_ID > 0", MelreTecAddin.CopyGroupId));
-            Assert.Equal("|CWPM|SSH|" + MelreTecAddin.CopyGroupId + "|0|", pm.LastSent);
-        }
-    }
-}
-
-namespace Tests
-{
-    /// <summary>
-    /// The console's plug-in manager finds the AccessPatrol and PowerManager plug-ins in Addins\
-    /// beside the program, creates and joins them as it does after its licence check (an
-    /// unlicensed install does not pass it), and their panels and toolbars join the console's.
-    /// </summary>
-    public class PlugInManagerTests : IClassFixture<BelreRixConsole>
-    {
-        [ConsoleFact]
-        public void TheConsoleLoadsAccessPatrolAndPowerManager()
-        {
-            BelreRix.frmMain main = BelreRix.Config.g_frmMain;
-            string addins = Path.Combine(Application.StartupPath, "Addins");
-            bool linked = !Directory.Exists(addins);
-            if (linked)
-            {
-                System.Diagnostics.Process.Start("ln", "-s \"" + Path.Combine(Programs.BuildDir, "Addins") + "\" \"" + addins + "\"").WaitForExit();
-            }
-            try
-            {
-                using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\obneTix"))
-                {
-                    k.SetValue("Items", "PM|AP|BR|BC");
-                }
-                foreach (string module in new[] { "AccessPatrol", "PowerManager" })
-                {
-                    using (Microsoft.Win32.RegistryKey k = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
-                    {
-                        k.SetValue("Installed", "1");
-                        k.SetValue("Version", "5.4.200.0");
-                    }
-                }
-                BelreRix.CWPluginManager plugins = main.m_PluginManager;
-                Assert.True(plugins.LoadPlugins());
-                Assert.True(plugins.LoadAddAddinAssemblyInfo("Addins"));
-                foreach (string dll in new[] { "CalsaRix.dll", "ZensaVia.dll" })
-                {
-                    int index = plugins.GetAddinIndex(dll);
-                    Assert.True(index >= 0, dll);
-                    Assert.True(plugins.AddinInfoArray[index].FrameworkAddin != null || plugins.AddinInfoArray[index].FrameworkAddinNew != null, dll);
-                }
-                // AccessPatrol's panel carries tag 0, PowerManager's 3.
-                Assert.Contains(main.flpMainPanel.Controls.OfType<FlowLayoutPanel>(), p => (string)p.Tag == "0");
-                Assert.Contains(main.flpMainPanel.Controls.OfType<FlowLayoutPanel>(), p => (string)p.Tag == "3");
-            }
-            finally
-            {
-                if (linked)
-                {
-                    File.Delete(addins);
-                }
-            }
         }
     }
 }

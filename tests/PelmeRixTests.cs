@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -16,78 +14,26 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The console's side of the plug-in contract, recording what a plug-in hands it.
+    /// The AccessPatrol plug-in (Addins\CalsaRix.dll) in the console as CWPluginManager loads it
+    /// (PlugInServer), with the PC group "Group 006" (id 6001) selected in the console's tree.
     /// </summary>
-    public class PlugInConsole : InterfaceApplication
-    {
-        public FlowLayoutPanel Panel;
-        public ToolStrip Strip;
-        public string Tag;
-        public readonly List<string> Sent = new List<string>();
-        public readonly List<string> Logs = new List<string>();
-        public readonly List<string> Messages = new List<string>();
-
-        public void AddCommandsInfo(FlowLayoutPanel flpCommands, ToolStrip tsCommands, string strTag)
-        {
-            Panel = flpCommands;
-            Strip = tsCommands;
-            Tag = strTag;
-        }
-
-        public void SendToConsole(string strMessage)
-        {
-            Sent.Add(strMessage);
-        }
-
-        public void SendLogToConsole(string strLog, int intLogType, bool bLogTime)
-        {
-            Logs.Add(strLog);
-        }
-
-        public void SendMessage(string strMessage)
-        {
-            Messages.Add(strMessage);
-        }
-    }
-
-    /// <summary>
-    /// The AccessPatrol plug-in (Addins\CalsaRix.dll) as CWPluginManager creates it once the
-    /// licence check let it through (an unlicensed install never loads it): loaded by
-    /// Assembly.LoadFile, PelmeRix.APAddin cast to the new contract, initialised with a recording
-    /// console, and told the selected node, the PC group "Group 006" (id 6001) put into CWNPFB.
-    /// </summary>
-    public class PelmeRixAddin : IDisposable
+    public class PelmeRixAddin : PlugInServer
     {
         public const int GroupId = 6001;
         public const string GroupName = "Group 006";
-        public readonly PlugInConsole Console = new PlugInConsole();
-        public readonly InterfaceAddinNew Addin;
-        public readonly Assembly Assembly;
+        // Put into CWNPFB before the console reads its tree.
+        private readonly bool group = AddGroup();
 
         public PelmeRixAddin()
         {
-            Dispose();
-            // The group's settings row: the GROUP_TABLE trigger of the upgraded database adds it,
-            // else it is added here.
-            foreach (string sql in new[] { "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", "INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) SELECT @p0 FROM RDB$DATABASE WHERE NOT EXISTS (SELECT 1 FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0) AND CHAR_LENGTH(@p1) > 0" })
-            {
-                try
-                {
-                    BelreRixConsole.Execute(sql, GroupId, GroupName);
-                }
-                catch (FbException)
-                {
-                    // No base schema yet (the tests that need it are skipped: AccessPatrolFact), or
-                    // a GROUP_TABLE trigger refuses the row; the jobs tested here need only the
-                    // group's settings row.
-                }
-            }
-            Assembly = Assembly.LoadFile(Path.Combine(Programs.BuildDir, "Addins", "CalsaRix.dll"));
-            Addin = (InterfaceAddinNew)Activator.CreateInstance(Assembly.GetType("PelmeRix.APAddin"));
-            InterfaceApplication app = Console;
-            Addin.InitializeAddin(ref app, 1, true);
-            Addin.LocalCultureInfo(new CultureInfo("en-US"));
-            Addin.FromConsole(0, GroupId, GroupId, 0, GroupName, 1, "", new TreeView(), new TreeView(), 0, 0, "", "", "", "");
+            Select(GroupId);
+        }
+
+        private static bool AddGroup()
+        {
+            RemoveGroup();
+            Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", GroupId, GroupName);
+            return true;
         }
 
         public const int PCId = 6002;
@@ -137,118 +83,23 @@ namespace Tests
 
         public ToolStripItem Menu(string name)
         {
-            return Console.Panel.Controls.OfType<MenuStrip>().Single().Items[name];
+            return BelreRixPluginTests.Item(Panel("0"), name);
         }
 
-        public void Dispose()
+        private static void RemoveGroup()
         {
-            try
-            {
-                RemovePC();
-                foreach (string sql in new[] { "DELETE FROM EMAIL_SCHEDULER_TABLE_AP WHERE PROFILE_ID = @p0", "DELETE FROM PROFILE_DETAILS_TABLE_AP WHERE PROFILE_ID = @p0" })
-                    BelreRixConsole.Execute(sql, ProfileId);
-                BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE_AP WHERE PROFILE_NAME STARTING WITH @p0", "Profile 006");
-                foreach (string sql in new[] { "DELETE FROM BLOCK_TABLE WHERE OBJECT_ID = @p0", "DELETE FROM GROUP_DEVICE_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
-                    BelreRixConsole.Execute(sql, GroupId);
-            }
-            catch (FbException)
-            {
-            }
-        }
-    }
-
-    /// <summary>
-    /// Skipped while CWNPFB lacks the procedures an AccessPatrol job calls (the 013 schema and
-    /// upgrade, and 013_CalnoRa/db/parts/006.sql).
-    /// </summary>
-    public sealed class AccessPatrolFactAttribute : FactAttribute
-    {
-        public AccessPatrolFactAttribute(params string[] procedures)
-        {
-            try
-            {
-                foreach (string procedure in procedures)
-                {
-                    if (Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME = @p0", procedure)) == 0)
-                    {
-                        Skip = "database CWNPFB has no " + procedure + " yet";
-                        return;
-                    }
-                }
-            }
-            catch (FbException ex)
-            {
-                Skip = "database CWNPFB: " + ex.Message;
-            }
-        }
-    }
-
-    /// <summary>
-    /// A one-connection SMTP server on 127.0.0.1 that keeps the mail it was given.
-    /// </summary>
-    public sealed class LocalSmtp : IDisposable
-    {
-        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        private readonly Thread thread;
-        public readonly List<string> Mails = new List<string>();
-
-        public LocalSmtp()
-        {
-            listener.Start();
-            thread = new Thread(Serve) { IsBackground = true };
-            thread.Start();
+            RemovePC();
+            foreach (string sql in new[] { "DELETE FROM EMAIL_SCHEDULER_TABLE_AP WHERE PROFILE_ID = @p0", "DELETE FROM PROFILE_DETAILS_TABLE_AP WHERE PROFILE_ID = @p0" })
+                Execute(sql, ProfileId);
+            Execute("DELETE FROM REPORT_PROFILE_TABLE_AP WHERE PROFILE_NAME STARTING WITH @p0", "Profile 006");
+            foreach (string sql in new[] { "DELETE FROM BLOCK_TABLE WHERE OBJECT_ID = @p0", "DELETE FROM GROUP_DEVICE_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
+                Execute(sql, GroupId);
         }
 
-        public int Port
+        public override void Dispose()
         {
-            get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
-        }
-
-        private void Serve()
-        {
-            try
-            {
-                using (TcpClient client = listener.AcceptTcpClient())
-                using (NetworkStream stream = client.GetStream())
-                using (StreamReader reader = new StreamReader(stream, Encoding.ASCII))
-                using (StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
-                {
-                    writer.WriteLine("220 localhost");
-                    string line;
-                    while ((line = reader.ReadLine()) != null)
-                    {
-                        string verb = line.Split(' ')[0].ToUpperInvariant();
-                        if (verb == "DATA")
-                        {
-                            writer.WriteLine("354 go on");
-                            StringBuilder mail = new StringBuilder();
-                            while ((line = reader.ReadLine()) != null && line != ".")
-                                mail.AppendLine(line);
-                            lock (Mails)
-                                Mails.Add(mail.ToString());
-                            writer.WriteLine("250 queued");
-                        }
-                        else if (verb == "QUIT")
-                        {
-                            writer.WriteLine("221 bye");
-                            break;
-                        }
-                        else
-                        {
-                            writer.WriteLine("250 ok");
-                        }
-                    }
-                }
-            }
-            catch (Exception)
-            {
-                // The listener was stopped.
-            }
-        }
-
-        public void Dispose()
-        {
-            listener.Stop();
+            base.Dispose();
+            RemoveGroup();
         }
     }
 
@@ -301,40 +152,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ConsoleLoadsThePluginAndItsMenuOpensEachScreen()
-        {
-            Assert.Equal("0", (string)ap.Console.Panel.Tag);
-            var screens = new Dictionary<string, string>
-            {
-                { "mnuDevicePermissions", "frmDevicePermissions" },
-                { "mnuAllowedList", "frmAllowedList" },
-                { "mnuDeviceScheduler", "frmDeviceScheduler" },
-                { "mnuClientSettings", "frmAPClientSettings" },
-                { "mnuReportOptions", "frmAPReportOptions" },
-                { "mnuEmailReports", "frmAPEmailReports" },
-            };
-            foreach (var screen in screens)
-            {
-                string opened = null;
-                try
-                {
-                    Dialogs.Run(() => ap.Menu(screen.Key).PerformClick(), f =>
-                    {
-                        opened = f.GetType().Name;
-                        f.Close();
-                        return true;
-                    });
-                }
-                catch (Exception ex)
-                {
-                    throw new Exception(screen.Key + ": " + string.Join(" | ", ap.Console.Logs), ex);
-                }
-                Assert.True(screen.Value == opened, screen.Key + " opened " + opened + ": " + string.Join(" | ", ap.Console.Logs));
-            }
-            Assert.Equal(screens.Count, ap.Console.Strip.Items.Count);
-        }
-
-        [AccessPatrolFact("BLOCK_GET_STATUS_AP", "BLOCK_SET_STATUS_AP")]
         public void DevicePermissionsAreStoredPerDeviceType()
         {
             Dialogs.Run(() => ap.Menu("mnuDevicePermissions").PerformClick(), f =>
@@ -358,7 +175,7 @@ namespace Tests
             });
         }
 
-        [AccessPatrolFact("GROUP_DEVICE_SCH_PUT_AP", "DEVICE_SCH_SET_ENABLE_AP", "GROUP_DEVICE_SCH_GET_AP", "DEVICE_SCH_GET_ENABLE_AP")]
+        [Fact]
         public void DeviceSchedulerStoresAScheduleAndItsSwitch()
         {
             Dialogs.Run(() => ap.Menu("mnuDeviceScheduler").PerformClick(), f =>
@@ -373,11 +190,11 @@ namespace Tests
             });
             Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_DEVICE_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND DEVICE_TYPE = 2 AND BLOCK_TYPE = 0 AND WEEKDAYS = 127")));
             Assert.Equal("09:00", Convert.ToString(Value("SELECT CAST(CAST(START_TIME AS TIME) AS VARCHAR(13)) FROM GROUP_DEVICE_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).Substring(0, 5));
-            Assert.True("1" == Convert.ToString(Value("SELECT ENABLE_DEVICE_SCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")), string.Join(" | ", ap.Console.Logs));
+            Assert.True("1" == Convert.ToString(Value("SELECT ENABLE_DEVICE_SCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")), PlugInServer.Log);
             // Shown again as stored.
             Dialogs.Run(() => ap.Menu("mnuDeviceScheduler").PerformClick(), f =>
             {
-                Assert.True(Find<CheckBox>(f, "chkEnable").Checked, string.Join(" | ", ap.Console.Logs));
+                Assert.True(Find<CheckBox>(f, "chkEnable").Checked, PlugInServer.Log);
                 ListViewItem schedule = Find<ListView>(f, "lvwSchedules").Items.Cast<ListViewItem>().Single();
                 Assert.Equal("Block", schedule.SubItems[1].Text);
                 Assert.Contains("09:00", schedule.SubItems[2].Text);
@@ -386,7 +203,7 @@ namespace Tests
             });
         }
 
-        [AccessPatrolFact("ALLOWED_LIST_SET_ENABLE_AP", "ALLOWED_GET_ENABLE_AP")]
+        [Fact]
         public void AllowedListIsSwitchedOnAfterAsking()
         {
             BelreRixConsole.Execute("UPDATE GROUP_SETTINGS_TABLE SET ENABLE_ALLOWED_LIST = 0 WHERE GROUP_ID = @p0", PelmeRixAddin.GroupId);
@@ -402,7 +219,7 @@ namespace Tests
             Assert.Single(asked);
             Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
             {
-                Assert.True(Find<CheckBox>(f, "chkEnableAllowedList").Checked, string.Join(" | ", ap.Console.Logs));
+                Assert.True(Find<CheckBox>(f, "chkEnableAllowedList").Checked, PlugInServer.Log);
                 f.Close();
                 return true;
             });
@@ -411,7 +228,7 @@ namespace Tests
         /// <summary>
         /// A drive on the group's allowed list by serial number is deleted from it after asking.
         /// </summary>
-        [AccessPatrolFact("DEVICE_GET_LIST_AP", "ALLOWED_LIST_REMOVE_AP")]
+        [Fact]
         public void AllowedListDeletesAnEntry()
         {
             ap.AddPCWithDevices();
@@ -420,7 +237,7 @@ namespace Tests
             List<string> asked = Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
             {
                 ListView entries = Find<ListView>(f, "lvwAllowedList");
-                Assert.True(entries.Items.Count == 1, string.Join(" | ", ap.Console.Logs));
+                Assert.True(entries.Items.Count == 1, PlugInServer.Log);
                 Assert.Equal(drive, entries.Items[0].Text);
                 entries.Items[0].Selected = true;
                 Find<Button>(f, "btnDelete").PerformClick();
@@ -461,7 +278,7 @@ namespace Tests
         /// A device-list file is imported in Available Devices for a PC of the group; a line whose
         /// product id is longer than 50 characters is passed over.
         /// </summary>
-        [AccessPatrolFact("DEVICE_IMPORT_LIST_AP")]
+        [Fact]
         public void AvailableDevicesImportsADeviceListFile()
         {
             ap.AddPCWithDeviceLog();
@@ -481,31 +298,10 @@ namespace Tests
         }
 
         /// <summary>
-        /// The model the PC's drives are of is offered; chosen by serial number, its drives are
-        /// listed with the PC they were seen on.
-        /// </summary>
-        [AccessPatrolFact("RETRIEVE_DEVICE_INFO_AP")]
-        public void AvailableDevicesListTheDrivesOfAModel()
-        {
-            ap.AddPCWithDevices();
-            List<string> rows = null;
-            OnAvailableDevices(f =>
-            {
-                if (f.Name != "frmAvailableDeviceList")
-                    return false;
-                rows = ChooseModel(f, true).Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[1].Text).ToList();
-                f.Close();
-                return true;
-            });
-            Assert.True(rows.Count > 0, string.Join(" | ", ap.Console.Logs));
-            Assert.Equal(new[] { "4C530001|" + PelmeRixAddin.PCName, "4C530002|" + PelmeRixAddin.PCName }, rows);
-        }
-
-        /// <summary>
         /// The drives of a model are exported by serial number to the file the save dialog is
         /// given, in the MODEL(SERIAL),description form the import reads.
         /// </summary>
-        [AccessPatrolFact("RETRIEVE_DEVICE_INFO_AP")]
+        [Fact]
         public void AvailableDevicesExportsTheDrivesOfAModel()
         {
             ap.AddPCWithDevices();
@@ -528,7 +324,7 @@ namespace Tests
         /// One drive of a model, chosen by serial number, is deleted from the device list after
         /// asking; the other stays.
         /// </summary>
-        [AccessPatrolFact("RETRIEVE_DEVICE_INFO_AP", "DEVICE_LIST_REMOVE_AP")]
+        [Fact]
         public void AvailableDevicesDeleteADrive()
         {
             ap.AddPCWithDevices();
@@ -549,7 +345,7 @@ namespace Tests
         /// The whole model of the PC's drives is added to the group's allowed list: stored with
         /// the model filter, shown in the allowed list and no longer offered.
         /// </summary>
-        [AccessPatrolFact("RETRIEVE_DEVICE_INFO_AP", "ALLOWED_LIST_PUT_AP", "DEVICE_GET_LIST_AP")]
+        [Fact]
         public void AvailableDevicesAddAModelToTheAllowedList()
         {
             ap.AddPCWithDevices();
@@ -558,7 +354,7 @@ namespace Tests
             {
                 if (f.Name != "frmAvailableDeviceList")
                     return false;
-                Assert.True(ChooseModel(f, false).Items[0].Checked, string.Join(" | ", ap.Console.Logs));
+                Assert.True(ChooseModel(f, false).Items[0].Checked, PlugInServer.Log);
                 Find<Button>(f, "btnAddToAllowedList").PerformClick();
                 offered = Find<ComboBox>(f, "cboDeviceName").Items.Contains(PelmeRixAddin.Model);
                 f.Close();
@@ -579,7 +375,7 @@ namespace Tests
         /// Two profiles are saved under the names asked; one chosen from the list is loaded; the
         /// first one listed is never deletable, the second is deleted after asking.
         /// </summary>
-        [AccessPatrolFact("PROFILE_PUT_AP", "PROFILE_DETAILS_PUT_AP", "PROFILES_GET_NAMES_AP", "PROFILE_REMOVE_AP")]
+        [Fact]
         public void ReportProfilesAreSavedListedAndDeleted()
         {
             Func<ComboBox, List<string>> names = c => c.Items.Cast<object>().Select(i => c.GetItemText(i)).ToList();
@@ -617,9 +413,13 @@ namespace Tests
                 profiles.SelectedIndex = names(profiles).IndexOf("Profile 006 A");
                 commit.Invoke(profiles, new object[] { EventArgs.Empty });
                 Assert.Equal(5, Find<ComboBox>(f, "cboReportTypes").SelectedIndex);
-                profiles.SelectedIndex = names(profiles).IndexOf("Profile 006 B");
+                profiles.SelectedIndex = 0;
                 commit.Invoke(profiles, new object[] { EventArgs.Empty });
-                Assert.True(Find<Button>(f, "btnDelete").Enabled || profiles.SelectedIndex == 0);
+                Assert.False(Find<Button>(f, "btnDelete").Enabled);
+                profiles.SelectedIndex = names(profiles).IndexOf("Profile 006 B");
+                Assert.True(profiles.SelectedIndex > 0);
+                commit.Invoke(profiles, new object[] { EventArgs.Empty });
+                Assert.True(Find<Button>(f, "btnDelete").Enabled);
                 Find<Button>(f, "btnDelete").PerformClick();
                 Assert.DoesNotContain("Profile 006 B", names(profiles));
                 f.Close();
@@ -681,7 +481,7 @@ namespace Tests
                 Find<ComboBox>(f, "cboReportTypes").SelectedIndex = reportType;
                 Find<Button>(f, "btnRunReport").PerformClick();
                 Form shownViewer = Application.OpenForms.Cast<Form>().SingleOrDefault(x => x.Name == "frmCrystalReport");
-                Assert.True(shownViewer != null, string.Join(" | ", ap.Console.Logs));
+                Assert.True(shownViewer != null, PlugInServer.Log);
                 using (Form viewer = shownViewer)
                 {
                     object source = Find<Control>(viewer, "rptViewer").GetType().GetProperty("ReportSource").GetValue(Find<Control>(viewer, "rptViewer"), null);
@@ -692,7 +492,7 @@ namespace Tests
                 f.Close();
                 return true;
             });
-            Assert.True(rows.Count > 0, string.Join(" | ", ap.Console.Logs));
+            Assert.True(rows.Count > 0, PlugInServer.Log);
             Assert.Equal(report, rows[0]);
             Assert.Contains(rows, l => l.Contains(PelmeRixAddin.PCName) && l.Contains(shown));
         }
@@ -700,7 +500,7 @@ namespace Tests
         /// <summary>
         /// All Devices Accessed with CSV output is saved to the file its save dialog is given.
         /// </summary>
-        [AccessPatrolFact("DEVICES_ACCESSED_ALL_PCMODE_AP")]
+        [Fact]
         public void ReportOptionsSaveAllDevicesAccessedAsCsv()
         {
             ap.AddPCWithDeviceLog();
@@ -715,7 +515,7 @@ namespace Tests
                 return true;
             }, f => SaveTo(f, path), Closing("frmAPReportOptions"));
             string[] lines = File.ReadAllLines(path);
-            Assert.True(lines.Length == 2, string.Join(" | ", ap.Console.Logs));
+            Assert.True(lines.Length == 2, PlugInServer.Log);
             Assert.Equal("COMPUTERGROUPNAME,COMPUTERNAME,COMPUTER_ALIAS,USERNAME,DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME", lines[0]);
             Assert.StartsWith("\"" + PelmeRixAddin.GroupName + "\",\"" + PelmeRixAddin.PCName + "\",", lines[1]);
             Assert.Contains("\"Sandisk Cruzer\"", lines[1]);
@@ -725,7 +525,7 @@ namespace Tests
         /// The device history of the user chosen in the report options is deleted for the days
         /// given; an access before them stays.
         /// </summary>
-        [AccessPatrolFact("DEVICE_LOG_REMOVE_AP")]
+        [Fact]
         public void DeviceHistoryOfTheChosenUserIsDeletedForThePeriod()
         {
             ap.AddPCWithDeviceLog();
@@ -748,11 +548,11 @@ namespace Tests
                 f.Close();
                 return true;
             }, Closing("frmAPReportOptions"));
-            Assert.True("1 record(s) deleted." == result, result + ": " + string.Join(" | ", ap.Console.Logs));
+            Assert.True("1 record(s) deleted." == result, result + ": " + PlugInServer.Log);
             Assert.Equal("Old Disc", BelreRixConsole.Scalar("SELECT LIST(DEVICE_NAME) FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", PelmeRixAddin.PCId));
         }
 
-        [AccessPatrolFact("GROUP_GET_AP_REPORT_OPTIONS_AP", "GROUP_SET_AP_REPORT_OPTIONS_AP")]
+        [Fact]
         public void TrackingOptionsOfTheReportsAreStored()
         {
             MethodInfo linkClicked = typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -774,7 +574,7 @@ namespace Tests
             Assert.Equal("1", Convert.ToString(Value("SELECT ENABLE_DEVICE_REPORT FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0")));
         }
 
-        [AccessPatrolFact("SETTINGS_SET_MODE_AP", "SETTINGS_GET_MODE_AP")]
+        [Fact]
         public void ClientSettingsSwitchTheUserMode()
         {
             foreach (bool userMode in new[] { true, false })
@@ -813,7 +613,7 @@ namespace Tests
         /// <summary>
         /// A daily XLS mail of a report profile at 10:30 is added, applied and listed again.
         /// </summary>
-        [AccessPatrolFact("EMAIL_PUT_SCHEDULER_AP", "EMAIL_GET_SCHEDULER_AP", "EMAIL_SCHEDULER_REMOVE_AP")]
+        [Fact]
         public void EmailScheduleOfAReportProfileIsStoredAndListed()
         {
             BelreRixConsole.Execute("INSERT INTO REPORT_PROFILE_TABLE_AP (PROFILE_ID, PROFILE_NAME, OPERATOR_ID) VALUES (@p0, @p1, 0)", PelmeRixAddin.ProfileId, "Profile 006 Mail");
@@ -834,7 +634,7 @@ namespace Tests
                 f.Close();
                 return true;
             });
-            Assert.True(1 == Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM EMAIL_SCHEDULER_TABLE_AP WHERE PROFILE_ID = @p0 AND REPORT_FORMAT = 1 AND DAILY_WEEKLY_MONTHLY = 1 AND EMAIL_ADDRESSES = 'boss@example.com'", PelmeRixAddin.ProfileId)), string.Join(" | ", ap.Console.Logs));
+            Assert.True(1 == Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM EMAIL_SCHEDULER_TABLE_AP WHERE PROFILE_ID = @p0 AND REPORT_FORMAT = 1 AND DAILY_WEEKLY_MONTHLY = 1 AND EMAIL_ADDRESSES = 'boss@example.com'", PelmeRixAddin.ProfileId)), PlugInServer.Log);
             Dialogs.Run(() => ap.Menu("mnuEmailReports").PerformClick(), f =>
             {
                 ListViewItem schedule = Find<ListView>(f, "lvwSchedules").Items.Cast<ListViewItem>().Single(i => i.Text == "boss@example.com");

@@ -1,0 +1,314 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using BelreRix;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The console as Program.Main sets it up, connected to miraLix (BelreRixServer), on an
+    /// install whose installer listed the four plug-ins (obneTix Items, each module's Plugin key)
+    /// and left them in Addins\ beside the program: CWPluginManager loads them
+    /// (LoadAllAddins(CheckAddinSettings())) and hands them the node selected in the console's
+    /// tree (SendtoPlugins). The install is unlicensed; no licence check is passed here. A derived
+    /// fixture's field initializers run before the console starts, so the groups it puts into
+    /// CWNPFB there are in the console's tree.
+    /// </summary>
+    public class PlugInServer : BelreRixServer
+    {
+        private readonly Installation installation = new Installation();
+
+        private sealed class Installation : IDisposable
+        {
+            private readonly CreatedKeys keys = new CreatedKeys(@"SOFTWARE\Wow6432Node\BelreRix\obneTix", @"SOFTWARE\Wow6432Node\BelreRix\Plugin");
+            private readonly string link = Path.Combine(Application.StartupPath, "Addins");
+            private readonly bool linked;
+
+            public Installation()
+            {
+                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\obneTix"))
+                    k.SetValue("Items", "PM|AP|BR|BC");
+                foreach (string module in new[] { "AccessPatrol", "BrowseControl", "BrowseReporter", "PowerManager" })
+                    using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
+                    {
+                        k.SetValue("Installed", "1");
+                        k.SetValue("Version", "5.4.200.0");
+                    }
+                linked = !Directory.Exists(link);
+                if (linked)
+                    System.Diagnostics.Process.Start("ln", "-s \"" + Path.Combine(Programs.BuildDir, "Addins") + "\" \"" + link + "\"").WaitForExit();
+            }
+
+            public void Dispose()
+            {
+                keys.Dispose();
+                if (linked)
+                    File.Delete(link);
+            }
+        }
+
+        public frmMain Main
+        {
+            get { return Config.g_frmMain; }
+        }
+
+        /// <summary>The panel a plug-in handed the console (AddCommandsInfo), by its tag.</summary>
+        public FlowLayoutPanel Panel(string tag)
+        {
+            return Main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == tag);
+        }
+
+        /// <summary>The node of the computer tree with this id is selected, as a click does.</summary>
+        public TreeNode Select(int id, int image = (int)Config.TreeImages.imgGroup)
+        {
+            TreeNode node = Main.trePC.Nodes.Find(id.ToString(), true).First(n => n.ImageIndex == image);
+            Main.tabCW.SelectedIndex = 0;
+            Main.trePC.SelectedNode = node.Parent;
+            Main.trePC.SelectedNode = node;
+            Main.ActiveControl = Main.trePC;
+            return node;
+        }
+
+        /// <summary>A client computer connects on 8991; it is then one of the group's computers.</summary>
+        public Peer Client(string name, string mac, int groupId)
+        {
+            Peer client = new Peer(8991, Crypto);
+            client.Send("CWRE", "CON", name, mac, "127.0.0.1", "5.4.200", name);
+            Assert.NotNull(client.Expect("CWRE", "CST"));
+            Execute("UPDATE COMPUTER_TABLE SET GROUP_ID = @p0 WHERE COMPUTER_NAME = @p1", groupId, name);
+            return client;
+        }
+
+        /// <summary>The console's log (what the plug-ins logged through it).</summary>
+        public static string Log
+        {
+            get
+            {
+                string path = Path.Combine(Application.StartupPath, "Logs", "CWCon.log");
+                return File.Exists(path) ? File.ReadAllText(path) : "";
+            }
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            installation.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Runs a job's dialog: open() shows it modally (as the menu does); a timer in the dialog's
+    /// message loop hands each new window to the next step and answers message boxes with Yes (or
+    /// OK); one entry is returned for each message box answered.
+    /// </summary>
+    public static class Dialogs
+    {
+        public static List<string> Run(Action open, params Func<Form, bool>[] steps)
+        {
+            var boxes = new List<string>();
+            var shown = new List<Form>();
+            int step = 0;
+            Exception failure = null;
+            bool busy = false;
+            DateTime deadline = DateTime.Now.AddSeconds(60);
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (o, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name.Contains("MessageBox"))
+                    {
+                        Button answer = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")
+                            ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "OK");
+                        if (answer != null && !boxes.Contains(f.GetHashCode().ToString()))
+                        {
+                            boxes.Add(f.GetHashCode().ToString());
+                            answer.PerformClick();
+                        }
+                        return;
+                    }
+                }
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                if (top == null)
+                    return;
+                if (!shown.Contains(top))
+                    shown.Add(top);
+                if (failure == null && DateTime.Now > deadline)
+                    failure = new TimeoutException("the dialog " + top.Name + " did not finish step " + step);
+                // A failed step closes the dialogs so that the job returns.
+                if (failure != null)
+                {
+                    if (!busy)
+                    {
+                        // Closed from the dialog's loop too: a closing question gets answered.
+                        busy = true;
+                        top.BeginInvoke((Action)(() => { top.Close(); busy = false; }));
+                    }
+                    return;
+                }
+                if (busy || step >= steps.Length)
+                    return;
+                // The step runs from the dialog's message loop, not inside this tick, so that the
+                // timer answers a message box that the step's clicks open.
+                busy = true;
+                top.BeginInvoke((Action)(() =>
+                {
+                    try
+                    {
+                        if (steps[step](top))
+                            step++;
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = failure ?? ex;
+                    }
+                    finally
+                    {
+                        busy = false;
+                    }
+                }));
+            };
+            timer.Start();
+            try
+            {
+                open();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+                // The dialogs (some owned by others) are disposed here, not left to the finalizer.
+                foreach (Form f in Enumerable.Reverse(shown))
+                    f.Dispose();
+            }
+            if (failure != null)
+                throw new Exception("dialog step " + step + " failed", failure);
+            Assert.Equal(steps.Length, step);
+            return boxes;
+        }
+
+        /// <summary>
+        /// The form still loads: its loading panel shows. (Under Mono the panel may never show:
+        /// a form's Load runs before the form knows its thread, so a loader that Load starts
+        /// finds no Invoke required of the form and skips the panel.)
+        /// </summary>
+        public static bool Loading(Form form)
+        {
+            return Control<Panel>(form, "PnlLoading").Visible;
+        }
+
+        public static T Control<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        public static void Click(Form form, string name)
+        {
+            Control<Button>(form, name).PerformClick();
+        }
+
+        /// <summary>A step for the dialog of type T: it waits until that dialog is on top, then drives it.</summary>
+        public static Func<Form, bool> On<T>(Action<Form> drive) where T : Form
+        {
+            return f =>
+            {
+                if (!(f is T))
+                    return false;
+                drive(f);
+                return true;
+            };
+        }
+
+        /// <summary>Clicks a link label as the operator does.</summary>
+        public static void ClickLink(Form form, string name)
+        {
+            LinkLabel link = Control<LinkLabel>(form, name);
+            typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+        }
+
+        /// <summary>A click that opens a modal dialog: it runs after the step, so that the next step gets the dialog.</summary>
+        public static void ClickLater(Form form, Action click)
+        {
+            form.BeginInvoke(click);
+        }
+    }
+
+    /// <summary>
+    /// A one-connection SMTP server on 127.0.0.1 that keeps the mail it was given.
+    /// </summary>
+    public sealed class LocalSmtp : IDisposable
+    {
+        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly Thread thread;
+        public readonly List<string> Mails = new List<string>();
+
+        public LocalSmtp()
+        {
+            listener.Start();
+            thread = new Thread(Serve) { IsBackground = true };
+            thread.Start();
+        }
+
+        public int Port
+        {
+            get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
+        }
+
+        private void Serve()
+        {
+            try
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                using (NetworkStream stream = client.GetStream())
+                using (StreamReader reader = new StreamReader(stream, Encoding.ASCII))
+                using (StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    writer.WriteLine("220 localhost");
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
+                    {
+                        string verb = line.Split(' ')[0].ToUpperInvariant();
+                        if (verb == "DATA")
+                        {
+                            writer.WriteLine("354 go on");
+                            StringBuilder mail = new StringBuilder();
+                            while ((line = reader.ReadLine()) != null && line != ".")
+                                mail.AppendLine(line);
+                            lock (Mails)
+                                Mails.Add(mail.ToString());
+                            writer.WriteLine("250 queued");
+                        }
+                        else if (verb == "QUIT")
+                        {
+                            writer.WriteLine("221 bye");
+                            break;
+                        }
+                        else
+                        {
+                            writer.WriteLine("250 ok");
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                // The listener was stopped.
+            }
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+        }
+    }
+
+}

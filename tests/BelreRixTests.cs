@@ -16,7 +16,6 @@ namespace Tests
     /// </summary>
     public class BelreRixConsole : IDisposable
     {
-        public const string ConnectionString = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Dialect=3;Charset=NONE;Pooling=false";
         public const string ConsoleKey = @"SOFTWARE\Wow6432Node\BelreRix\cwConsole";
         public const string ServerKey = @"SOFTWARE\Wow6432Node\BelreRix\miraLix";
 
@@ -103,30 +102,12 @@ namespace Tests
 
         public static int Execute(string sql, params object[] values)
         {
-            using (var con = new FbConnection(ConnectionString))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                con.Open();
-                return cmd.ExecuteNonQuery();
-            }
+            return CwDb.Execute(sql, values);
         }
 
         public static object Scalar(string sql, params object[] values)
         {
-            using (var con = new FbConnection(ConnectionString))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
+            return CwDb.Scalar(sql, values);
         }
 
         public virtual void Dispose()
@@ -172,6 +153,47 @@ namespace Tests
                 {
                     Registry.LocalMachine.DeleteSubKeyTree(path);
                 }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The modules installed as the installer records them (obneTix Items, the modules' Plugin
+    /// keys), with the build's add-ins in Addins\ beside the program, where CWPluginManager looks.
+    /// </summary>
+    public sealed class InstalledPlugIns : IDisposable
+    {
+        private readonly CreatedKeys keys = new CreatedKeys(new[] { "obneTix", "Plugin", @"Plugin\AccessPatrol", @"Plugin\BrowseControl", @"Plugin\BrowseReporter", @"Plugin\enPowerManager" }.Select(k => @"SOFTWARE\Wow6432Node\BelreRix\" + k).ToArray());
+        private readonly string addins = System.IO.Path.Combine(Application.StartupPath, "Addins");
+        private readonly bool linked;
+
+        public InstalledPlugIns()
+        {
+            linked = !System.IO.Directory.Exists(addins);
+            if (linked)
+            {
+                System.Diagnostics.Process.Start("ln", "-s \"" + System.IO.Path.Combine(Programs.BuildDir, "Addins") + "\" \"" + addins + "\"").WaitForExit();
+            }
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\obneTix"))
+            {
+                k.SetValue("Items", "PM|AP|BR|BC");
+            }
+            foreach (string module in new[] { "AccessPatrol", "BrowseControl", "BrowseReporter", "enPowerManager" })
+            {
+                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
+                {
+                    k.SetValue("Installed", "1");
+                    k.SetValue("Product_Version", "5.4.200.0");
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            keys.Dispose();
+            if (linked)
+            {
+                System.IO.File.Delete(addins);
             }
         }
     }
@@ -330,7 +352,7 @@ namespace Tests
             }, DialogResult.OK);
             main.mnuBackupScheduler.PerformClick();
             Assert.Equal(Config.g_cSTRMSGTITLE, told);
-            using (var con = new FbConnection(BelreRixConsole.ConnectionString))
+            using (var con = new FbConnection(CwDb.ConnectionString))
             using (var cmd = new FbCommand("SELECT ENABLE_SCH, DAILY_WEEKLY_MONTHLY, WEEKDAYS_MONTHS, BACKUP_PATH FROM SETTINGS_GET_BACKUP_SCH", con))
             {
                 con.Open();
@@ -414,7 +436,7 @@ namespace Tests
                         Find<TextBox>(f, "txtOldPassword").Text = attempt[0];
                         Find<TextBox>(f, "txtNewPassword").Text = attempt[1];
                         Find<TextBox>(f, "txtConfirm").Text = attempt[2];
-                        BelreRixServer.Answer<Form>(m => (told = m.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(m) as string) != null, DialogResult.OK);
+                        AnswerMessage(m => told = m);
                         Find<Button>(f, "btnOK").PerformClick();
                         return true;
                     }, DialogResult.Cancel);
@@ -546,19 +568,6 @@ namespace Tests
         }
 
         /// <summary>
-        /// A module's item clicked before the module is installed shows the contact page of the
-        /// About window.
-        /// </summary>
-        [Fact]
-        public void ContactInformationShowsTheContactPage()
-        {
-            string shown = null;
-            BelreRixServer.Answer<frmContactInformation>(f => (shown = f.TabAbout.SelectedTab.Text + ": " + f.txtNAAddress.Text) != null, DialogResult.OK);
-            main.DisplayContactInfo("None");
-            Assert.StartsWith("Contact Us: BelreRix", shown);
-        }
-
-        /// <summary>
         /// A module that is not installed (none is without a licence) has its panel in a slot of
         /// the products panel: its header opens the panel and offers the install, and its items,
         /// while it is open, show Contact Information.
@@ -573,18 +582,166 @@ namespace Tests
             frmContactInformation contact = null;
             try
             {
-                BelreRixServer.Answer<frmMsg_InstallModule>(f => (offer = f) != null, DialogResult.OK);
+                BelreRixServer.Answer<frmMsg_InstallModule>(f => (offer = f) != null, DialogResult.Cancel);
                 main.mnuPM_Click(pm, EventArgs.Empty);
                 Assert.Equal("enPowerManager", offer.strModuleName);
-                BelreRixServer.Answer<frmContactInformation>(f => (contact = f) != null, DialogResult.OK);
+                string shown = null;
+                BelreRixServer.Answer<frmContactInformation>(f => (shown = (contact = f).TabAbout.SelectedTab.Text + ": " + f.txtNAAddress.Text) != null, DialogResult.OK);
                 BelreRixPluginTests.Item(pm, "mnuShutdown").PerformClick();
-                Assert.NotNull(contact);
+                Assert.StartsWith("Contact Us: BelreRix", shown);
             }
             finally
             {
                 main.SendMessage_Temp("41");
                 offer?.Dispose();
                 contact?.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Help, Check for Updates: a patch the server holds (its PatchVersion) newer than the
+        /// console's Product_Version is offered with its version; the console's own is not.
+        /// </summary>
+        [Fact]
+        public void CheckForUpdatesOffersTheServersNewerPatch()
+        {
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ServerKey))
+            {
+                try
+                {
+                    k.SetValue("PatchVersion", "5.4.201.0");
+                    string offered = null;
+                    Thread answer = BelreRixServer.Answer<frmVersionNotification>(f => (offered = f.lblVersionName.Text).StartsWith("Version "), DialogResult.Cancel);
+                    main.mnuCheckUpdates.PerformClick();
+                    answer.Join();
+                    Assert.Equal("Version 5.4.201.0", offered);
+
+                    k.SetValue("PatchVersion", "5.4.200.0");
+                    bool none = false;
+                    answer = BelreRixServer.Answer<frmNoNewVersionNotify>(f => none = true, DialogResult.OK);
+                    main.mnuCheckUpdates.PerformClick();
+                    answer.Join();
+                    Assert.True(none);
+                }
+                finally
+                {
+                    k.DeleteValue("PatchVersion", false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The Users tab: the users the server recorded show in their group, and Manage, New Group
+        /// adds a users group there.
+        /// </summary>
+        [Fact]
+        public void UsersTreeShowsTheUsersAndTakesNewGroups()
+        {
+            BelreRixConsole.Execute("UPDATE OR INSERT INTO USER_TABLE (USER_ID, GROUP_ID, USER_NAME) VALUES (9019, 2, 'user009') MATCHING (USER_ID)");
+            TreeNode group = null;
+            try
+            {
+                main.tabCW.SelectedIndex = 1;
+                main.mnuManageRefresh.PerformClick();
+                TreeNode root = main.treUser.Nodes[0];
+                Assert.NotNull(Child(root, "user009"));
+                main.treUser.SelectedNode = root;
+                main.ActiveControl = main.treUser;
+                main.mnuManageNewGroup.PerformClick();
+                group = main.treUser.Nodes[0].Nodes.Cast<TreeNode>().Last(n => n.Text.StartsWith("NewGroup("));
+                Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT GROUP_TYPE FROM GROUP_TABLE WHERE GROUP_ID = @p0", Convert.ToInt32(group.Tag))));
+            }
+            finally
+            {
+                if (group != null)
+                {
+                    frmMain.objNode.deleteGroup(group.Tag.ToString(), group.Text, 1);
+                }
+                BelreRixConsole.Execute("DELETE FROM USER_TABLE WHERE USER_ID = 9019");
+                main.tabCW.SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>Manage, Move Computers: the computers of the source group go to the target.</summary>
+        [Fact]
+        public void MoveComputersMovesTheSourceGroupsComputersToTheTarget()
+        {
+            var groups = new System.Collections.Generic.List<string>();
+            foreach (string name in new[] { "Move from 009", "Move to 009" })
+            {
+                frmMain.objNode.insertNewGroup(main.trePC.Nodes[0], true, 0);
+                groups.Add(main.trePC.Nodes[0].Nodes.Cast<TreeNode>().Last(n => n.Text.StartsWith("NewGroup(")).Tag.ToString());
+                Assert.True(frmMain.objNode.editGroupName(name, groups.Last(), 0));
+            }
+            BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-MOV'");
+            BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_PUT_NEW('PC-009-MOV', '00-11-22-33-44-29', '127.0.0.29', '5.4.200', 0, '')");
+            BelreRixConsole.Execute("UPDATE COMPUTER_TABLE SET GROUP_ID = @p0 WHERE COMPUTER_NAME = 'PC-009-MOV'", Convert.ToInt32(groups[0]));
+            try
+            {
+                Reload();
+                BelreRixServer.Answer<frmMoveComputers>(f =>
+                {
+                    f.cboSource.SelectedIndex = f.cboSource.FindStringExact("Move from 009");
+                    f.cboTarget.SelectedIndex = f.cboTarget.FindStringExact("Move to 009");
+                    Find<Button>(f, "btnMove").PerformClick();
+                    return true;
+                }, DialogResult.OK);
+                main.mnuMoveComputersUsers.PerformClick();
+                Assert.Equal(groups[1], Convert.ToString(BelreRixConsole.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-MOV'")));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-MOV'");
+                groups.ForEach(id => frmMain.objNode.deleteGroup(id, "", 0));
+                Reload();
+            }
+        }
+
+        /// <summary>Tools, Operators, Import: the names a text file lists, checked, become operators.</summary>
+        [Fact]
+        public void DomainOperatorsAreImportedFromAFile()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "dom009a,dom009b\n");
+            const string Imported = "SELECT COUNT(*) FROM OPERATOR_TABLE WHERE OPERATOR_NAME IN ('dom009a', 'dom009b')";
+            BelreRixConsole.Execute(Imported.Replace("SELECT COUNT(*)", "DELETE"));
+            try
+            {
+                string told = null;
+                bool importing = false;
+                BelreRixServer.Answer<frmDomainOperators>(f =>
+                {
+                    ListView users = Find<ListView>(f, "lvwUsers");
+                    if (!importing)
+                    {
+                        importing = true;
+                        Find<RadioButton>(f, "rbtnImportTxt").Checked = true;
+                        Find<TextBox>(f, "txtBrowse").Text = file;
+                        Find<Button>(f, "btnImportUsers").PerformClick();
+                    }
+                    if (!users.Enabled || users.Items.Count < 2)
+                    {
+                        return false;
+                    }
+                    users.Items.Cast<ListViewItem>().ToList().ForEach(i => i.Checked = true);
+                    AnswerMessage(m => told = m);
+                    Find<Button>(f, "btnAdd").PerformClick();
+                    return true;
+                }, DialogResult.OK, 40000);
+                BelreRixServer.Answer<frmUsers>(f =>
+                {
+                    LinkLabel import = Find<LinkLabel>(f, "lnkImport");
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(import, new object[] { new LinkLabelLinkClickedEventArgs(import.Links[0]) });
+                    return true;
+                }, DialogResult.OK, 60000);
+                main.OperatorsMenuItem.PerformClick();
+                Assert.Equal("Users are successfully added to Operator List.", told);
+                Assert.Equal(2, Convert.ToInt32(BelreRixConsole.Scalar(Imported)));
+            }
+            finally
+            {
+                BelreRixConsole.Execute(Imported.Replace("SELECT COUNT(*)", "DELETE"));
+                System.IO.File.Delete(file);
             }
         }
 
@@ -624,27 +781,8 @@ namespace Tests
         [Fact]
         public void EachPlugInIsFoundCreatedAndJoinedAndItsMenuOpensItsScreen()
         {
-            string addins = System.IO.Path.Combine(Application.StartupPath, "Addins");
-            bool linked = !System.IO.Directory.Exists(addins);
-            if (linked)
+            using (new InstalledPlugIns())
             {
-                System.Diagnostics.Process.Start("ln", "-s \"" + System.IO.Path.Combine(Programs.BuildDir, "Addins") + "\" \"" + addins + "\"").WaitForExit();
-            }
-            var keys = new CreatedKeys(@"SOFTWARE\Wow6432Node\BelreRix\obneTix", @"SOFTWARE\Wow6432Node\BelreRix\Plugin");
-            try
-            {
-                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\obneTix"))
-                {
-                    k.SetValue("Items", "PM|AP|BR|BC");
-                }
-                foreach (string module in new[] { "AccessPatrol", "BrowseControl", "BrowseReporter", "PowerManager" })
-                {
-                    using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
-                    {
-                        k.SetValue("Installed", "1");
-                        k.SetValue("Version", "5.4.200.0");
-                    }
-                }
                 CWPluginManager plugins = main.m_PluginManager;
                 Assert.Equal(0, plugins.CheckBCPluggin());
 
@@ -662,6 +800,15 @@ namespace Tests
                 FlowLayoutPanel bc = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "1");
                 FlowLayoutPanel br = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "2");
                 Assert.Contains(main.flpToolStripPanel.Controls.OfType<ToolStrip>(), t => (string)t.Tag == "1");
+                // Each plug-in's panel lists its items one under the other.
+                foreach (string module in new[] { "AP", "BC", "BR", "PM" })
+                {
+                    ToolStripItemCollection items = All(main.flpMainPanel.Controls["flp" + module]).OfType<MenuStrip>().Single(m => m.Name == "mnuItemStrip" + module).Items;
+                    for (int i = 1; i < items.Count; i++)
+                    {
+                        Assert.True(items[i - 1].Bounds.Height > 0 && items[i].Bounds.Top >= items[i - 1].Bounds.Bottom, module + ": " + items[i].Text + " at " + items[i].Bounds + ", " + items[i - 1].Text + " at " + items[i - 1].Bounds);
+                    }
+                }
 
                 string opened = null;
                 BelreRixServer.Answer<Form>(f => (opened = f.GetType().Name) == "frmHTTPSSettings", DialogResult.Cancel);
@@ -670,14 +817,6 @@ namespace Tests
                 BelreRixServer.Answer<Form>(f => (opened = f.GetType().Name) == "frmURLScheduler", DialogResult.Cancel);
                 Item(br, "mnuTrackingScheduler").PerformClick();
                 Assert.Equal("frmURLScheduler", opened);
-            }
-            finally
-            {
-                keys.Dispose();
-                if (linked)
-                {
-                    System.IO.File.Delete(addins);
-                }
             }
         }
 
@@ -727,33 +866,6 @@ namespace Tests
             return null;
         }
     }
-
-    public class BelreRixUpdateTests
-    {
-        [Fact]
-        public void UpdateCheckReportsAServerPatchNewerThanTheConsole()
-        {
-            using (new CreatedKeys(BelreRixConsole.ConsoleKey, BelreRixConsole.ServerKey))
-            {
-            using (RegistryKey c = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ConsoleKey))
-            {
-                c.SetValue("Product_Version", "5.4.200.0");
-            }
-            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(BelreRixConsole.ServerKey))
-            {
-                registry.setRegistryPath();
-                k.SetValue("PatchVersion", "5.4.200.0");
-                var same = new clsPatchUpdate();
-                Assert.False(same.CheckPatchUpgrade());
-                k.SetValue("PatchVersion", "5.4.201.0");
-                var newer = new clsPatchUpdate();
-                Assert.True(newer.CheckPatchUpgrade());
-                Assert.Equal("5.4.201.0", newer.newVersion);
-                k.DeleteValue("PatchVersion");
-            }
-            }
-        }
-    }
 }
 
 namespace Tests
@@ -770,47 +882,18 @@ namespace Tests
 
         public BelreRixServer()
         {
-            string company = System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(Programs.BuildDir, "cwConsole.exe")).GetCustomAttributes(typeof(System.Reflection.AssemblyCompanyAttribute), false).Cast<System.Reflection.AssemblyCompanyAttribute>().First().Company;
-            var key = new System.Collections.ArrayList(company.Trim().ToCharArray());
-            key.Sort();
+            var key = Programs.WireKey("cwConsole.exe");
             typeof(BelreRix.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Config.g_objCrypto, key);
             typeof(Encrypt.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Crypto, key.Clone());
 
-            var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(Programs.BuildDir, "miraLix.exe") + "\" /console")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = Programs.BuildDir
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            server = System.Diagnostics.Process.Start(psi);
-            for (int i = 0; i < 120 && !server.HasExited && !PortOpen(8990); i++)
-            {
-                Thread.Sleep(500);
-            }
+            server = Programs.StartServer();
             // The console's messages to its window are handled by the test's message pump; the
             // start-up notices of the timer are not wanted here.
             Config.g_frmMain.tmrCheckingTimer.Stop();
             // The console's window is up, as Program.Main shows it: the server's replies that
             // open a window (system information) open it on the console's thread.
             Config.g_frmMain.Show();
-            Connected = socketConsole.consoleConnect();
-        }
-
-        public readonly bool Connected;
-
-        private static bool PortOpen(int port)
-        {
-            try
-            {
-                using (var c = new System.Net.Sockets.TcpClient("127.0.0.1", port))
-                {
-                    return true;
-                }
-            }
-            catch (System.Net.Sockets.SocketException)
-            {
-                return false;
-            }
+            socketConsole.consoleConnect();
         }
 
         /// <summary>Pumps the window's messages until the condition holds or the time is up.</summary>
@@ -944,12 +1027,46 @@ namespace Tests
             return node;
         }
 
+        /// <summary>
+        /// The connect dialog Program.Main shows when the console cannot reach the server: a port
+        /// nobody listens on is refused and said so; the server's port connects, and both stay in
+        /// the console's key.
+        /// </summary>
         [Fact]
-        public void ConnectsAndShowsAComputerThatConnects()
+        public void ConnectDialogConnectsToTheServerAndPortGiven()
         {
-            Assert.True(console.Connected);
-            TreeNode node = ConnectClient("PC-009-CON");
-            Assert.Equal("PC-009-CON", node.Text);
+            string refused = null, port = null;
+            DialogResult connected = DialogResult.None;
+            BelreRixServer.Answer<frmServerConnect>(f =>
+            {
+                f.txtPort.Text = "8999";
+                f.btnConnect.PerformClick();
+                refused = f.lblMessage.Text;
+                port = registry.serverPort;
+                f.txtPort.Text = "8990";
+                f.btnConnect.PerformClick();
+                connected = f.DialogResult;
+                return true;
+            }, DialogResult.Cancel, 60000);
+            Config.g_frmConsole = new frmServerConnect();
+            Config.g_frmConsole.ShowDialog();
+            Assert.Equal("Unable to connect to localhost:8999.", refused);
+            Assert.Equal("8999", port);
+            Assert.Equal(DialogResult.OK, connected);
+            Assert.Equal("8990", registry.serverPort);
+            Assert.True(Config.g_sktConsole.Connected);
+        }
+
+        [Fact]
+        public void AUserLoggingOnIsShownOnlineInTheUsersTree()
+        {
+            ConnectClient("PC-009-USR");
+            client.Send("CWRE", "USR", "user009usr", "PC-009-USR", "1", "");
+            TreeNode node = null;
+            // A group may carry the same number: the user is the node shown online.
+            Assert.True(BelreRixServer.PumpUntil(() => (node = main.treUser.Nodes.Find(Convert.ToString(BelreRixConsole.Scalar("SELECT USER_ID FROM USER_TABLE WHERE USER_NAME = 'user009usr'")), true)
+                .FirstOrDefault(n => n.ImageIndex == (int)Config.TreeImages.imgUserOnline)) != null), "user not shown online");
+            Assert.Equal("user009usr", node.Text);
         }
 
         [Fact]
@@ -993,6 +1110,49 @@ namespace Tests
             string[] uninstall = client.Expect("CWRE", "UNI");
             Assert.NotNull(uninstall);
             Assert.Equal("1", uninstall[3]);
+        }
+
+        /// <summary>The tree's Client Service item: its Stop Service and Uninstall Service.</summary>
+        [Fact]
+        public void ClientServiceItemsStopAndUninstallTheClientsService()
+        {
+            ConnectClient("PC-009-CSV");
+            Assert.Equal(2, main.mnuclientService.DropDownItems.Count);
+            BelreRixServer.Answer<Form>(f => f.Text == "BelreRix", DialogResult.Yes);
+            main.mnuclientStopService.PerformClick();
+            Assert.NotNull(client.Expect("CWRE", "STP"));
+            BelreRixServer.Answer<frmMsgChk>(f => true, DialogResult.Yes);
+            main.mnuclientUninstallService.PerformClick();
+            Assert.NotNull(client.Expect("CWRE", "UNI"));
+        }
+
+        /// <summary>
+        /// A module not installed (PowerManager's panel) offers its install from its header;
+        /// accepted, the server writes the module's keys (IPL), and the console's next start
+        /// counts it installed (its key, Items, its version) and still unlicensed.
+        /// </summary>
+        [Fact]
+        public void TheInstallOfferInstallsTheModuleThroughTheServer()
+        {
+            var keys = new CreatedKeys(@"SOFTWARE\Wow6432Node\BelreRix\obneTix", @"SOFTWARE\Wow6432Node\BelreRix\Plugin", @"SOFTWARE\Wow6432Node\BelreRix\Plugin\enPowerManager");
+            FlowLayoutPanel pm = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().First(p => (string)p.Tag == "4");
+            var registration = new clsRegistration();
+            try
+            {
+                Assert.False(registration.CheckSolutionInRegistry(3));
+                BelreRixServer.Answer<frmMsg_InstallModule>(f => f.strModuleName == "enPowerManager", DialogResult.OK);
+                main.mnuPM_Click(pm, EventArgs.Empty);
+                Assert.True(BelreRixServer.PumpUntil(() => registration.CheckSolutionInRegistry(3)), "no keys written");
+                Assert.Contains("PM", main.m_PluginManager.CheckPlugins().Cast<string>());
+                registration.SetSolutionUpgrade();
+                Assert.True(main.CheckSolutionInRegistryForCount(3));
+                Assert.Equal(0, registration.RegistrationCheck(3));
+            }
+            finally
+            {
+                main.SendMessage_Temp("41");
+                keys.Dispose();
+            }
         }
 
         /// <summary>
@@ -1114,6 +1274,135 @@ namespace Tests
             Assert.NotNull(request);
             Assert.Contains("client log line 009", shown);
         }
+
+        /// <summary>
+        /// Tools, View Upload Logs: the request the menu sends for the selected computer reaches
+        /// the client, and its log comes back into the window. (The menu itself stays greyed
+        /// until BrowseReporter is chosen in a registered install; its two steps are taken here.)
+        /// </summary>
+        [Fact]
+        public void UploadLogIsAskedForAndShown()
+        {
+            TreeNode node = ConnectClient("PC-009-VUL");
+            string shown = null;
+            BelreRixServer.Answer<frmViewUploadLog>(f => (shown = f.Controls.Find("rtxtClientLog", true)[0].Text).Contains("upload log line 009"), DialogResult.OK);
+            string[] request = null;
+            var clientSide = new Thread(() =>
+            {
+                request = client.Expect("GALTEREN", "VUL");
+                // The client answers once the window is up, as a client's reading of its log
+                // takes longer than the window's opening.
+                if (request != null && SpinWait.SpinUntil(() => Config.g_ViewUploadLog != null && Config.g_ViewUploadLog.Visible, 10000))
+                {
+                    client.Send("GALTEREN", "vul", request[3], "0", "upload log line 009");
+                }
+            });
+            clientSide.Start();
+            socketConsole.Send(Config.g_sktConsole, socketConsole.getViewUploadLogData(node.Tag.ToString(), 1, Config.g_intLineCount));
+            Config.g_ViewUploadLog = new frmViewUploadLog();
+            Config.g_ViewUploadLog.ShowDialog();
+            clientSide.Join();
+            Assert.NotNull(request);
+            Assert.Contains("upload log line 009", shown);
+        }
+
+        /// <summary>
+        /// BrowseReporter's Upload Status, opened from its panel in the console: its request
+        /// (UST) reaches the connected client, another console hears that the window is open
+        /// (UOP), and the client's upload progress (upl, its computer ID and status) shows on the
+        /// computer's row.
+        /// </summary>
+        [Fact]
+        public void UploadStatusAsksTheClientAndShowsItsProgress()
+        {
+            ConnectClient("PC-009-UST");
+            string id = Convert.ToString(BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-009-UST'"));
+            // The window lists the connected computers that have a reporter row.
+            BelreRixConsole.Execute("UPDATE COMPUTER_TABLE SET CONNECTION_STATUS = 0 WHERE COMPUTER_ID <> @p0", Convert.ToInt32(id));
+            using (new InstalledPlugIns())
+            using (var other = new Peer(8990, console.Crypto))
+            {
+                other.Send("CWRE", "CON", "CONSOLE-009-UOP", "5.4.200", "");
+                Assert.True(main.m_PluginManager.LoadPlugins());
+                Assert.True(main.m_PluginManager.LoadAddAddinAssemblyInfo("Addins"));
+                FlowLayoutPanel br = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "2");
+                string[] request = null;
+                var clientSide = new Thread(() =>
+                {
+                    // The window asks when it is made and again when it loads its rows.
+                    request = client.Expect("GALTEREN", "UST");
+                    if (request != null && client.Expect("GALTEREN", "UST") != null)
+                    {
+                        client.Send("GALTEREN", "upl", id, "Data upload is completed.", "0");
+                    }
+                });
+                clientSide.Start();
+                string status = null;
+                BelreRixServer.Answer<Form>(f => f.Name == "frmUploadStatus" && (status = ((ListView)f.Controls.Find("lvwComputers", true)[0]).Items.Cast<ListViewItem>().Single(i => Convert.ToString(i.Tag) == id).SubItems[1].Text) == "Data upload is completed.", DialogResult.OK);
+                BelreRixPluginTests.Item(br, "mnuUploadStatus").PerformClick();
+                clientSide.Join();
+                Assert.NotNull(request);
+                Assert.Equal("Data upload is completed.", status);
+                Assert.NotNull(other.Expect("GALTEREN", "UOP"));
+            }
+        }
+
+        /// <summary>
+        /// BrowseReporter's report options, sent through the console as the report does once it
+        /// turned category tracking on, reach the connected clients.
+        /// </summary>
+        [Fact]
+        public void ReportOptionsReachTheClients()
+        {
+            ConnectClient("PC-009-BRO");
+            object before = BelreRixConsole.Scalar("SELECT ENABLE_CATEGORY_FILTERING FROM SETTINGS_TABLE");
+            try
+            {
+                BelreRixConsole.Execute("EXECUTE PROCEDURE SETTINGS_SET_ENABLE_CAT_FILTER(1)");
+                main.SendToConsole("\vGALTEREN\vBRO\v");
+                Assert.NotNull(client.Expect("GALTEREN", "BRO"));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET ENABLE_CATEGORY_FILTERING = @p0", before);
+            }
+        }
+
+        /// <summary>
+        /// AccessPatrol's Allowed List applied for a group (DAL: group, flag), sent through the
+        /// console as the plug-in sends it, reaches the group's computers.
+        /// </summary>
+        [Fact]
+        public void AllowedListReachesTheGroupsComputers()
+        {
+            string group = Convert.ToString(ConnectClient("PC-009-DAL").Parent.Tag);
+            main.SendToConsole("\vBRIDAVEL\vDAL\v" + group + "\v0\v");
+            string[] allowed = client.Expect("BRIDAVEL", "DAL");
+            Assert.NotNull(allowed);
+            Assert.Equal(group, allowed[3]);
+        }
+
+        /// <summary>
+        /// BrowseControl's Browser List of a group, stored as its screen stores it and applied
+        /// (BRL as VeldeRel builds it), reaches the group's computers with the list.
+        /// </summary>
+        [Fact]
+        public void BrowserListIsSentToTheGroupsComputers()
+        {
+            int group = Convert.ToInt32(ConnectClient("PC-009-BRL").Parent.Tag);
+            try
+            {
+                BelreRixConsole.Execute("EXECUTE PROCEDURE GROUP_BROWSERLIST_PUT_EXE('Browser009.exe', 'browser 009', @p0)", group);
+                main.SendToConsole(VeldeRel.BCDataProcess.getBrowserListData(Convert.ToString(group), "0", 0, ""));
+                string[] list = client.Expect("CWBC", "BRL");
+                Assert.NotNull(list);
+                Assert.Contains("Browser009.exe", list.Skip(6));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM GROUP_BROWSERLIST_TABLE WHERE GROUP_ID = @p0 AND EXE_NAME = 'Browser009.exe'", group);
+            }
+        }
     }
 }
 
@@ -1181,16 +1470,15 @@ namespace Tests
         }
 
         /// <summary>
-        /// The client, category and upload logs a computer sends back through the server are
-        /// shown in their windows, one block of text (field 4 "0") or one line a field.
+        /// The category and upload logs a computer sends back through the server are shown in
+        /// their windows, one line a field or one block of text (field 4 "0"); the client log's
+        /// round trip is BelreRixServerTests'.
         /// </summary>
         [Fact]
-        public void ClientCategoryAndUploadLogsAreShownAsTheServerSendsThem()
+        public void CategoryAndUploadLogsAreShownAsTheServerSendsThem()
         {
             Config.g_cLOCALCULTURE = Thread.CurrentThread.CurrentCulture;
             socketConsole.getCultureInfo();
-            Config.g_ViewClientLog = new frmViewClientLog();
-            Assert.Contains("client log 009", Shown(Config.g_ViewClientLog, "\vCWRE\vvcl\vCONSOLE\v0\vclient log 009\v"));
             Config.g_ViewCategoryLog = new frmViewCategoryLog();
             string category = Shown(Config.g_ViewCategoryLog, "\vCWBC\vvfl\vCONSOLE\v1\vsite-a.example Blocked\vsite-b.example Allowed\v\v");
             Assert.Contains("site-a.example Blocked\nsite-b.example Allowed", category);

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
+using System.Reflection;
 using System.Windows.Forms;
 using CalnoRa;
 using Microsoft.Win32;
@@ -165,16 +167,39 @@ namespace Tests
             }
         }
 
+        /// <summary>The Server page's Save settings stores the name and port in the console's key.</summary>
         [Fact]
-        public void ServerSettings_PortGoesToTheConsoleKey()
+        public void ServerSettings_SaveStoresTheServerAndPortInTheConsoleKey()
         {
             registry.setRegistryPath();
-            Assert.True(registry.setRegistryEntry("Server", "localhost"));
-            registry.setServerPort("8995");
+            registry.setRegistryEntry("ServerUpgrade", "0");
+            string strServer, strPort;
             using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(Config.g_strRegistryPath))
             {
-                Assert.Equal("8995", rk.GetValue("Port"));
-                Assert.Equal("localhost", rk.GetValue("Server"));
+                strServer = Convert.ToString(rk.GetValue("Server"));
+                strPort = Convert.ToString(rk.GetValue("Port"));
+            }
+            frmServerManager objForm = new frmServerManager();
+            Func<string, Control> field = name => (Control)typeof(frmServerManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objForm);
+            objForm.Show();
+            try
+            {
+                ((TabControl)field("tabJobs")).SelectedTab = (TabPage)field("tabServer");
+                field("txtServer").Text = "cwserver009";
+                field("txtPort").Text = "8995";
+                ((Button)field("btnSaveSettings")).PerformClick();
+                Assert.Equal("Server settings saved.", field("lblProgress").Text);
+                using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(Config.g_strRegistryPath))
+                {
+                    Assert.Equal("8995", rk.GetValue("Port"));
+                    Assert.Equal("cwserver009", rk.GetValue("Server"));
+                }
+            }
+            finally
+            {
+                objForm.Close();
+                registry.setRegistryEntry("Server", strServer);
+                registry.setRegistryEntry("Port", strPort);
             }
         }
 
@@ -191,8 +216,66 @@ namespace Tests
 
             Assert.NotEqual(strBefore, File.ReadAllText(strLock).Trim());
             Assert.NotEqual("", new clsDataProcess().GetCurrentVerion());
-            // The server service is not installed here: stopping it finds nothing running.
+            // The server service is installed (create-db.sh) and not running: nothing to stop.
             Assert.True(objForm.StopMiraLix());
+        }
+
+        [Fact]
+        public void ServiceControl_StopsAndRestartsTheServerAndHelperServicesStartedTheReadmeWay()
+        {
+            Process server = Programs.StartService("miraLix", "miraLix.exe");
+            for (int i = 0; i < 120 && !server.HasExited && !QuavaTiaServer.PortOpen(8990); i++)
+            {
+                Thread.Sleep(500);
+            }
+            // The helper service started the README way, hosting the web service on port 80.
+            using (new HelperServiceFixture())
+            {
+                frmServerManager objForm = new frmServerManager();
+                Assert.True(QuavaTiaServer.PortOpen(8990));
+                Assert.True(QuavaTiaServer.PortOpen(80));
+
+                Assert.True(objForm.StopcwHelperService());
+                Assert.False(QuavaTiaServer.PortOpen(80));
+                Assert.True(objForm.StopMiraLix());
+                Assert.True(server.HasExited);
+                Assert.False(QuavaTiaServer.PortOpen(8990));
+                Assert.False(QuavaTiaServer.PortOpen(8991));
+                Assert.False(QuavaTiaServer.PortOpen(8992));
+
+                objForm.RestartServer();
+                for (int i = 0; i < 120 && !(QuavaTiaServer.PortOpen(8990) && QuavaTiaServer.PortOpen(80)); i++)
+                {
+                    Thread.Sleep(500);
+                }
+                Assert.True(QuavaTiaServer.PortOpen(8990));
+                Assert.True(QuavaTiaServer.PortOpen(8991));
+                Assert.True(QuavaTiaServer.PortOpen(80));
+            }
+        }
+
+        [Fact]
+        public void ServiceControl_StopOfAServiceNotInstalledFailsAndSaysSo()
+        {
+            const string strKey = @"SYSTEM\CurrentControlSet\Services\miraLix";
+            string strImagePath;
+            using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(strKey, true))
+            {
+                strImagePath = Convert.ToString(rk.GetValue("ImagePath"));
+                rk.DeleteValue("ImagePath");
+            }
+            try
+            {
+                Assert.False(new frmServerManager().StopMiraLix());
+                Assert.Contains("miraLix was not found", Config.g_lblProgress_Text);
+            }
+            finally
+            {
+                using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(strKey, true))
+                {
+                    rk.SetValue("ImagePath", strImagePath);
+                }
+            }
         }
 
         [Fact]

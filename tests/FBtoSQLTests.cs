@@ -1,9 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using FBtoSQL;
-using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Win32;
 using Xunit;
 
@@ -16,7 +14,6 @@ namespace Tests
     /// </summary>
     public class FBtoSQLTests : IDisposable
     {
-        const string Firebird = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Pooling=false";
         static readonly string[] Names = { "DBType", "SQLAuthentication", "SQLDBName", "cwSQLServer" };
         readonly RegistryKey key;
         readonly object[] saved;
@@ -48,16 +45,7 @@ namespace Tests
 
         static object Sql(string sql, params object[] values)
         {
-            using (var con = new FbConnection(Firebird))
-            using (var cmd = new FbCommand(sql, con))
-            {
-                for (int i = 0; i < values.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                }
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
+            return CwDb.Scalar(sql, values);
         }
 
         static void SeedSource()
@@ -71,16 +59,6 @@ namespace Tests
         static string Status(Form form)
         {
             return form.Controls.Find("lblStatus", true)[0].Text;
-        }
-
-        static void WaitFor(Func<bool> condition)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!condition() && sw.ElapsedMilliseconds < 120000)
-            {
-                Thread.Sleep(100);
-            }
-            Assert.True(condition());
         }
 
         /// <summary>
@@ -106,7 +84,7 @@ namespace Tests
                     ((Button)form.Controls.Find(b, true)[0]).PerformClick();
                 }
             }));
-            WaitFor(() => (bool)form.Invoke(new Func<bool>(() => form.Controls.Find("btnMigrate", true)[0].Enabled)));
+            Assert.True(BelreRixServer.PumpUntil(() => (bool)form.Invoke(new Func<bool>(() => form.Controls.Find("btnMigrate", true)[0].Enabled)), 120000));
             Thread.Sleep(400);
             return form;
         }
@@ -120,11 +98,14 @@ namespace Tests
         public void MigrationPreparesTheFirebirdSideAndStopsAtTheUnreachableTarget()
         {
             SeedSource();
+            // A row from before: the migration makes its id map anew, empty, with its procedures.
+            Sql("INSERT INTO MIGRATIONTABLE (FB_CUID) VALUES (9001)");
             frmMigrate form = RunWindow("btnMigrate");
             try
             {
                 Assert.Equal("Unable to connect to the SQL Server database.", Status(form));
-                Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM RDB$RELATIONS WHERE RDB$RELATION_NAME = 'MIGRATIONTABLE'")));
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT COUNT(*) FROM MIGRATIONTABLE")));
+                Assert.Equal(4, Convert.ToInt32(Sql("SELECT COUNT(*) FROM RDB$PROCEDURES WHERE RDB$PROCEDURE_NAME IN ('SET_PROFILE_OBJECT_MIGRATION', 'SET_PROFILE_DETAILS_MIGRATION', 'SET_ALERT_DETAILS_MIGRATION', 'SET_ALERT_OBJECT_MIGRATION')")));
             }
             finally
             {

@@ -43,7 +43,7 @@ namespace Tests
 
         public ToolStripItem Menu(string name)
         {
-            return BelreRixPluginTests.Item(Panel("3"), name);
+            return BelreRixPluginTests.Item(Panel("4"), name);
         }
 
         /// <summary>The two groups and the client, with the rows that they and the jobs added.</summary>
@@ -135,7 +135,7 @@ namespace Tests
         public void TheConsoleLoadsTheFourPlugIns()
         {
             CWPluginManager plugins = pm.Main.m_PluginManager;
-            foreach (string[] addin in new[] { new[] { "CalsaRix.dll", "0", "mnuDevicePermissions" }, new[] { "SelneTo.dll", "1", "mnuHTTPS" }, new[] { "VelleRia.dll", "2", "mnuTrackingScheduler" }, new[] { "ZensaVia.dll", "3", "mnuPowerScheduler" } })
+            foreach (string[] addin in new[] { new[] { "CalsaRix.dll", "3", "mnuDevicePermissions" }, new[] { "SelneTo.dll", "1", "mnuHTTPS" }, new[] { "VelleRia.dll", "2", "mnuTrackingScheduler" }, new[] { "ZensaVia.dll", "4", "mnuPowerScheduler" } })
             {
                 int index = plugins.GetAddinIndex(addin[0]);
                 Assert.True(index >= 0 && plugins.AddinInfoArray[index].FrameworkAddinNew != null, addin[0]);

@@ -83,7 +83,7 @@ namespace Tests
 
         public ToolStripItem Menu(string name)
         {
-            return BelreRixPluginTests.Item(Panel("0"), name);
+            return BelreRixPluginTests.Item(Panel("3"), name);
         }
 
         private static void RemoveGroup()

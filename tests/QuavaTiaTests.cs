@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Globalization;
@@ -9,7 +8,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
-using FirebirdSql.Data.FirebirdClient;
 using Xunit;
 
 namespace Tests
@@ -20,7 +18,6 @@ namespace Tests
     /// </summary>
     public class QuavaTiaServer : IDisposable
     {
-        public const string ConnectionString = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Dialect=3;Charset=NONE;Pooling=false";
         public readonly Encrypt.crypto Crypto = new Encrypt.crypto();
         public readonly string LogDir = Path.Combine(Programs.BuildDir, "Log");
         // Of this run only: other runs of these tests on the machine clear their own.
@@ -37,27 +34,13 @@ namespace Tests
         public QuavaTiaServer()
         {
             // The wire text is encrypted with the key of the server program's company name.
-            string company = Assembly.LoadFrom(Path.Combine(Programs.BuildDir, "miraLix.exe")).GetCustomAttribute<AssemblyCompanyAttribute>().Company;
-            var key = new ArrayList(company.Trim().ToCharArray());
-            key.Reverse();
-            key.Sort();
-            typeof(Encrypt.crypto).GetField("arrPr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Crypto, key);
+            typeof(Encrypt.crypto).GetField("arrPr", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Crypto, Programs.WireKey("miraLix.exe"));
 
             DateTime t = DateTime.Now.AddMinutes(2);
             ScheduleTime = new DateTime(t.Year, t.Month, t.Day, t.Hour, t.Minute, 0);
             Schedule();
 
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Programs.BuildDir, "miraLix.exe") + "\" /console")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = Programs.BuildDir
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            server = Process.Start(psi);
-            for (int i = 0; i < 120 && !server.HasExited && !PortOpen(8990); i++)
-            {
-                Thread.Sleep(500);
-            }
+            server = Programs.StartServer();
             if (!server.HasExited)
             {
                 Try("power", SchedulePower);
@@ -92,9 +75,23 @@ namespace Tests
             });
             Try("delete", () =>
             {
+                // The rows of earlier runs go first: the new one stays, and is counted once.
+                Execute("DELETE FROM URL_LOG_TABLE WHERE URL IN ('http://old.example/', 'http://new.example/')");
                     Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://old.example/', 'old.example', DATEADD(-100 DAY TO CURRENT_TIMESTAMP))");
                 Execute("INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME) VALUES (0, 'http://new.example/', 'new.example', CURRENT_TIMESTAMP)");
                 Execute("EXECUTE PROCEDURE SET_DB_SCH(0, '1000', 30, @p0, 1)", ScheduleTime.ToString("hh:mm tt", CultureInfo.GetCultureInfo("en-US")));
+            });
+            Try("registration", () =>
+            {
+                // The tests' own registration rows, there before the server's daily licence check
+                // (its first minute): 10 days last accessed 3 days ago; 10 days last accessed 3 days
+                // ahead (the clock behind it); PowerManager at 0 days. The stop dates are later.
+                Func<DateTime, string> accessed = d => Crypto.EncryptString(d.ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.GetCultureInfo("en-US")));
+                string insert = "INSERT INTO REGISTRATION_TABLE (SOLUTION, DAYS_MORE, LAST_ACCESSED, STOP_DATE) VALUES (@p0, @p1, @p2, @p3)";
+                Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION IN (3, 90, 91)");
+                Execute(insert, 90, Crypto.EncryptString("10"), accessed(DateTime.Now.AddDays(-3)), DBNull.Value);
+                Execute(insert, 91, Crypto.EncryptString("10"), accessed(DateTime.Now.AddDays(3)), DateTime.Today.AddDays(30));
+                Execute(insert, 3, Crypto.EncryptString("0"), accessed(DateTime.Now.AddDays(-3)), DateTime.Today.AddDays(30));
             });
         }
 
@@ -156,21 +153,10 @@ namespace Tests
 
         public void Execute(string sql, params object[] args)
         {
-            using (var con = new FbConnection(ConnectionString))
-            {
-                con.Open();
-                using (var cmd = new FbCommand(sql, con))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    cmd.ExecuteNonQuery();
-                }
-            }
+            CwDb.Execute(sql, args);
         }
 
-        private static bool PortOpen(int port)
+        internal static bool PortOpen(int port)
         {
             try
             {
@@ -181,18 +167,7 @@ namespace Tests
 
         public object Scalar(string sql, params object[] args)
         {
-            using (var con = new FbConnection(ConnectionString))
-            {
-                con.Open();
-                using (var cmd = new FbCommand(sql, con))
-                {
-                    for (int i = 0; i < args.Length; i++)
-                    {
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    }
-                    return cmd.ExecuteScalar();
-                }
-            }
+            return CwDb.Scalar(sql, args);
         }
 
         public void Dispose()
@@ -206,6 +181,7 @@ namespace Tests
                 server.Kill();
             }
             Smtp.Dispose();
+            Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION IN (3, 90, 91)");
             if (Directory.Exists(BackupDir))
             {
                 Directory.Delete(BackupDir, true);
@@ -381,12 +357,13 @@ namespace Tests
         [Fact]
         public void ConsoleConnects_AndIsAnsweredWithTheConnectedComputers()
         {
-            using (Client("PC-CONSOLE-TEST"))
+            using (var client = Client("PC-CONSOLE-TEST"))
             using (var console = new Peer(8990, server.Crypto))
             {
-                Thread.Sleep(2000);
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+                string id = Convert.ToString(server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-CONSOLE-TEST'"));
                 console.Send("CWRE", "CON", "CONSOLE1", "5.4.200", "");
-                string[] line = console.Expect("CWRE", "CON");
+                string[] line = console.Expect("CWRE", "CON", 20000, f => f[4] == id);
                 Assert.NotNull(line);
                 Assert.Equal("Computer", line[3]);
                 Assert.Equal("1", line[5]);
@@ -412,29 +389,6 @@ namespace Tests
             }
         }
         [Fact]
-        public void ConsoleCommand_ReachesTheClient_AndTheClientsReplyReachesTheConsole()
-        {
-            using (var client = Client("PC-COMMAND-TEST"))
-            using (var console = new Peer(8990, server.Crypto))
-            {
-                console.Send("CWRE", "CON", "CONSOLE3", "5.4.200", "");
-                Assert.NotNull(client.Expect("CWRE", "CST"));
-                string id = Convert.ToString(server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", "PC-COMMAND-TEST"));
-
-                // View client log: the server asks the computer for its log on behalf of CONSOLE3.
-                console.Send("CWRE", "VCL", id, "1", "0");
-                string[] request = client.Expect("CWRE", "VCL");
-                Assert.NotNull(request);
-                Assert.Equal("CONSOLE3", request[3]);
-
-                client.Send("CWRE", "vcl", "CONSOLE3", "client log line");
-                string[] reply = console.Expect("CWRE", "vcl");
-                Assert.NotNull(reply);
-                Assert.Equal("client log line", reply[4]);
-            }
-        }
-
-        [Fact]
         public void Upload_OnTheUploadPort_IsSaved_AndTheAgentAnswered()
         {
             using (var client = Client("PC-UPLOAD-TEST"))
@@ -442,49 +396,22 @@ namespace Tests
             {
                 Assert.NotNull(client.Expect("CWRE", "CST"));
                 object computer = server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-UPLOAD-TEST'");
-                // The user the upload names, logged on at the computer.
-                server.Execute("UPDATE OR INSERT INTO USER_TABLE (USER_ID, GROUP_ID, USER_NAME) VALUES (9003, 2, 'upuser') MATCHING (USER_ID)");
-                server.Execute("UPDATE OR INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (9003, @p0, 9003) MATCHING (COMPUTER_USER_ID)", computer);
-                server.Execute("DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9003");
+                // The user the upload names logs on at the computer (after the settings of the
+                // connection and then of the log-on).
+                Assert.NotNull(client.Expect("CWBC", "OST"));
+                client.Send("CWRE", "USR", "upuser", "PC-UPLOAD-TEST", "1", "");
+                Assert.NotNull(client.Expect("CWBC", "OST"));
+                object computerUser = server.Scalar("SELECT CU.COMPUTER_USER_ID FROM COMPUTER_USER_TABLE CU JOIN USER_TABLE U ON U.USER_ID = CU.USER_ID WHERE CU.COMPUTER_ID = @p0 AND U.USER_NAME = 'upuser'", computer);
+                server.Execute("DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", computerUser);
                 upload.Send("CWRE", "CON", "PC-UPLOAD-TEST");
                 // A URL upload in the web service's fields: MAC, UPL, user, computer, type 2,
                 // pending, count, time, first and last id, then the record.
                 upload.SendText(string.Join("\v", "00-11-22-33-44-55", "UPL", "upuser", "PC-UPLOAD-TEST", "2", "0", "1", "2026-12-13 10:00:00", "1", "1",
                     "0", "http://upload.example/page", "upload", "upload.example", "2026-12-13 09:05:00", "120", "1", "90", "7", "0", "0"));
                 Assert.NotNull(upload.Expect("UPL", "Process_Upload_Success"));
-                Assert.Equal("upload.example", server.Scalar("SELECT DOMAIN_URL FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 9003 AND URL = 'http://upload.example/page'"));
+                Assert.Equal("upload.example", server.Scalar("SELECT DOMAIN_URL FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = @p0 AND URL = 'http://upload.example/page'", computerUser));
                 // The Upload Status of the BrowseReporter plug-in reads the result from the computer.
                 Assert.Equal("Process_Upload_Success", server.Scalar("SELECT UPLOAD_MESSAGE FROM REPORTER_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 1", computer));
-            }
-        }
-
-        [Fact]
-        public void AdvancedLogs_AnswersTheConsoleWithTheTraceSettings()
-        {
-            using (var console = new Peer(8990, server.Crypto))
-            {
-                console.Send("CWRE", "CON", "CONSOLE-ALS", "5.4.200", "");
-                console.Send("CWRE", "ALS", "0");
-                string[] answer = console.Expect("CWRE", "ALS");
-                Assert.NotNull(answer);
-                string[] columns = { "EMAIL_TRACE", "AP_EMAIL_TRACE", "EMAIL_ALERT_TRACE", "USER_ACTIVITY_TRACE", "TROUBLESHOOT" };
-                for (int i = 0; i < columns.Length; i++)
-                {
-                    Assert.Equal(Convert.ToString(server.Scalar("SELECT " + columns[i] + " FROM SETTINGS_TABLE")), answer[3 + i]);
-                }
-            }
-        }
-
-        [Fact]
-        public void UserFeaturesChanged_SendsTheClientsTheirLicencesAgain()
-        {
-            using (var client = Client("PC-UFS-TEST"))
-            using (var console = new Peer(8990, server.Crypto))
-            {
-                Assert.NotNull(client.Expect("CWRE", "LCM"));
-                console.Send("CWRE", "CON", "CONSOLE-UFS", "5.4.200", "");
-                console.Send("CWRE", "UFS");
-                Assert.NotNull(client.Expect("CWRE", "LCM"));
             }
         }
 
@@ -522,7 +449,8 @@ namespace Tests
             using (var client = Client("PC-HTTPS-TEST"))
             using (var console = new Peer(8990, server.Crypto))
             {
-                Assert.NotNull(client.Expect("CWRE", "CST"));
+                // The settings the computer is sent when it connects come first.
+                Assert.NotNull(client.Expect("CWBC", "HFS"));
                 object group = server.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-HTTPS-TEST'");
                 object before = server.Scalar("SELECT HTTPS_FILTER_MODE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", group);
                 try
@@ -552,6 +480,149 @@ namespace Tests
                 Assert.Equal(new[] { "0", "0", "0", "0", "0" }, new[] { lcm[3], lcm[4], lcm[5], lcm[6], lcm[7] });
             }
         }
+        /// <summary>A registration row's decrypted value, once the daily check has counted it.</summary>
+        private string CheckedRegistration(int solution, string column)
+        {
+            Assert.Null(server.ScheduleError("registration"));
+            Func<string, string> read = c => server.Crypto.DecryptString(Convert.ToString(server.Scalar("SELECT " + c + " FROM REGISTRATION_TABLE WHERE SOLUTION = @p0", solution)));
+            DateTime accessed;
+            Assert.True(server.WaitForSchedule(() => DateTime.TryParse(read("LAST_ACCESSED"), CultureInfo.GetCultureInfo("en-US"), DateTimeStyles.None, out accessed) && accessed.Date == DateTime.Today), "solution " + solution + " not checked");
+            return read(column);
+        }
+
+        [Fact]
+        public void DailyLicenceCheck_CountsTheDaysDownFromTheLastAccess()
+        {
+            Assert.Equal("7", CheckedRegistration(90, "DAYS_MORE"));
+        }
+
+        [Fact]
+        public void DailyLicenceCheck_ClockBehindTheLastAccess_CostsOneDay_AndNoDaysComeBack()
+        {
+            Assert.Equal("9", CheckedRegistration(91, "DAYS_MORE"));
+            Assert.Equal("0", server.Crypto.DecryptString(Convert.ToString(server.Scalar("SELECT DAYS_MORE FROM REGISTRATION_TABLE WHERE SOLUTION = 3"))));
+            using (var client = Client("PC-EXPIRED-TEST"))
+            using (var console = new Peer(8990, server.Crypto))
+            {
+                Assert.NotNull(client.Expect("CWRE", "LCM"));
+                // PowerManager given to the computer, as Manage Computers does; its row has 0 days.
+                server.Execute("EXECUTE PROCEDURE COMPUTER_FEATURES_SET_ALL(@p0, 0, 0, 0, 1)", server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-EXPIRED-TEST'"));
+                console.Send("CWRE", "CON", "CONSOLE-EXPIRED", "5.4.200", "");
+                console.Send("CWRE", "UFS");
+                string[] lcm = client.Expect("CWRE", "LCM");
+                Assert.NotNull(lcm);
+                Assert.Equal("0", lcm[6]);
+            }
+        }
+
+        [Fact]
+        public void ConnectingClient_IsSentItsBrowseControlAndPowerManagerSettings()
+        {
+            using (var client = Client("PC-SETTINGS-TEST"))
+            {
+                Assert.NotNull(client.Expect("CWBC", "OST"));
+                Assert.NotNull(client.Expect("CWPM", "SHO"));
+            }
+        }
+
+        [Fact]
+        public void NewComputer_GetsALicenceWhileTheRegistrationHasLicencesLeft_AndNonePastTheCount()
+        {
+            foreach (string name in new[] { "PC-LICENCE-A", "PC-LICENCE-B" })
+            {
+                server.Execute("DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID IN (SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0)", name);
+                server.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", name);
+            }
+            // A PowerManager registration of this test with one licence more than are in use.
+            int used = Convert.ToInt32(server.Scalar("SELECT COUNT(*) FROM COMPUTER_FEATURES WHERE EPM = '1'"));
+            server.Execute("INSERT INTO REGISTRATION_TABLE (SOLUTION, NO_OF_LICENCES, DAYS_MORE, MODE_OF_LICENCE, VERSION) VALUES (3, @p0, @p1, '0', '5')",
+                server.Crypto.EncryptString(Convert.ToString(used + 1)), server.Crypto.EncryptString("30"));
+            try
+            {
+                using (var first = Client("PC-LICENCE-A"))
+                {
+                    string[] lcm = first.Expect("CWRE", "LCM");
+                    Assert.NotNull(lcm);
+                    Assert.Equal("1", lcm[6]);
+                    using (var second = Client("PC-LICENCE-B"))
+                    {
+                        lcm = second.Expect("CWRE", "LCM");
+                        Assert.NotNull(lcm);
+                        Assert.Equal("0", lcm[6]);
+                        Assert.Equal("1", Convert.ToString(server.Scalar("SELECT INC_PM FROM COMPUTER_FEATURES F JOIN COMPUTER_TABLE C ON C.COMPUTER_ID = F.COMPUTER_ID WHERE C.COMPUTER_NAME = 'PC-LICENCE-B'")));
+                    }
+                }
+            }
+            finally
+            {
+                server.Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION = 3");
+            }
+        }
+
+        [Fact]
+        public void ComputerNameHeldByAnotherMac_IsReportedToTheConsoleAsADuplicate()
+        {
+            using (var console = new Peer(8990, server.Crypto))
+            using (var client = Client("PC-DUPLICATE-TEST"))
+            {
+                console.Send("CWRE", "CON", "CONSOLE-DCN", "5.4.200", "");
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+                using (var other = new Peer(8991, server.Crypto))
+                {
+                    other.Send("CWRE", "CON", "PC-DUPLICATE-TEST", "00-11-22-33-44-99", "127.0.0.1", "5.4.200", "");
+                    Assert.NotNull(other.Expect("CWRE", "DUP"));
+                    string[] dcn = console.Expect("CWRE", "DCN");
+                    Assert.NotNull(dcn);
+                    Assert.Equal("PC-DUPLICATE-TEST", dcn[3]);
+                }
+            }
+        }
+
+        [Fact]
+        public void ClientIsOfferedTheUpgrade_WhenAutomaticUpgradeIsOnAndAClientPatchIsStored()
+        {
+            object before = server.Scalar("SELECT AUTO_UPGRADE FROM SETTINGS_TABLE");
+            server.Execute("DELETE FROM COMPUTER_PATCH_TABLE WHERE COMPUTER_ID IN (SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-UPGRADE-TEST')");
+            // As Tools, Automatic Upgrade stores it, and a patch for the clients as its set-up records it.
+            server.Execute("UPDATE SETTINGS_TABLE SET AUTO_UPGRADE = 1, CLIENT_PATCH_PATH = '/srv/client/cwPatch.exe'");
+            server.Execute("EXECUTE PROCEDURE PATCH_HISTORY_PUT(1, '5.4.200', '5.4.200.2', 1, 0)");
+            try
+            {
+                using (var client = Client("PC-UPGRADE-TEST"))
+                {
+                    string[] upgrade = client.Expect("CWRE", "UPG");
+                    Assert.NotNull(upgrade);
+                    Assert.Equal("/srv/client/cwPatch.exe", upgrade[3]);
+                    Assert.Equal(1, Convert.ToInt32(server.Scalar("SELECT SENT_COUNT FROM COMPUTER_PATCH_GET_COUNT('PC-UPGRADE-TEST')")));
+                }
+            }
+            finally
+            {
+                server.Execute("DELETE FROM PATCH_HISTORY_TABLE WHERE NEW_VERSION = '5.4.200.2'");
+                server.Execute("UPDATE SETTINGS_TABLE SET AUTO_UPGRADE = @p0", before);
+            }
+        }
+
+        [Fact]
+        public void UserLogsOnAndOff_IsStoredUnderTheComputer_AndShownToTheConsole()
+        {
+            using (var console = new Peer(8990, server.Crypto))
+            using (var client = Client("PC-LOGON-TEST"))
+            {
+                console.Send("CWRE", "CON", "CONSOLE-USR", "5.4.200", "");
+                Assert.NotNull(client.Expect("CWRE", "CST"));
+                client.Send("CWRE", "USR", "logonuser", "PC-LOGON-TEST", "1", "");
+                string[] line = console.Expect("CWRE", "CON", 20000, f => f[3] == "User");
+                Assert.NotNull(line);
+                Assert.Equal("1", line[5]);
+                Assert.Equal(line[4], Convert.ToString(server.Scalar("SELECT CU.USER_ID FROM COMPUTER_USER_TABLE CU JOIN COMPUTER_TABLE C ON C.COMPUTER_ID = CU.COMPUTER_ID WHERE C.COMPUTER_NAME = 'PC-LOGON-TEST' AND CU.LOGIN_STATUS = 1")));
+                client.Send("CWRE", "USR", "logonuser", "PC-LOGON-TEST", "0", "");
+                line = console.Expect("CWRE", "CON", 20000, f => f[3] == "User");
+                Assert.NotNull(line);
+                Assert.Equal("-1", line[5]);
+            }
+        }
+
         [Fact]
         public void ScheduledReport_IsMailedToTheLocalSmtpServer_AsAnExpiredEvaluation()
         {

@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using BelreRix;
+using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Win32;
 using Xunit;
 
@@ -24,36 +25,7 @@ namespace Tests
     /// </summary>
     public class PlugInServer : BelreRixServer
     {
-        private readonly Installation installation = new Installation();
-
-        private sealed class Installation : IDisposable
-        {
-            private readonly CreatedKeys keys = new CreatedKeys(@"SOFTWARE\Wow6432Node\BelreRix\obneTix", @"SOFTWARE\Wow6432Node\BelreRix\Plugin");
-            private readonly string link = Path.Combine(Application.StartupPath, "Addins");
-            private readonly bool linked;
-
-            public Installation()
-            {
-                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\obneTix"))
-                    k.SetValue("Items", "PM|AP|BR|BC");
-                foreach (string module in new[] { "AccessPatrol", "BrowseControl", "BrowseReporter", "PowerManager" })
-                    using (RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Wow6432Node\BelreRix\Plugin\" + module))
-                    {
-                        k.SetValue("Installed", "1");
-                        k.SetValue("Version", "5.4.200.0");
-                    }
-                linked = !Directory.Exists(link);
-                if (linked)
-                    System.Diagnostics.Process.Start("ln", "-s \"" + Path.Combine(Programs.BuildDir, "Addins") + "\" \"" + link + "\"").WaitForExit();
-            }
-
-            public void Dispose()
-            {
-                keys.Dispose();
-                if (linked)
-                    File.Delete(link);
-            }
-        }
+        private readonly InstalledPlugIns installation = new InstalledPlugIns();
 
         public frmMain Main
         {
@@ -311,4 +283,40 @@ namespace Tests
         }
     }
 
+    #region Shared by the tests of the server, console, services and tools
+
+    /// <summary>
+    /// Parameterised statements (values as @p0, @p1, ...) on the local CWNPFB, each on a
+    /// connection of its own outside any pool.
+    /// </summary>
+    static class CwDb
+    {
+        public const string ConnectionString = "User=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=CWNPFB;DataSource=localhost;Port=3050;Dialect=3;Charset=NONE;Pooling=false";
+
+        public static object Scalar(string sql, params object[] values)
+        {
+            return Run(sql, values, cmd => cmd.ExecuteScalar());
+        }
+
+        public static int Execute(string sql, params object[] values)
+        {
+            return (int)Run(sql, values, cmd => cmd.ExecuteNonQuery());
+        }
+
+        private static object Run(string sql, object[] values, Func<FbCommand, object> run)
+        {
+            using (var con = new FbConnection(ConnectionString))
+            using (var cmd = new FbCommand(sql, con))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                con.Open();
+                return run(cmd);
+            }
+        }
+    }
+
+    #endregion
 }

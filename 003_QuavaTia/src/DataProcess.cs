@@ -138,6 +138,7 @@ namespace QuavaTia
 						case "GSI": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + "GSI" + Strings.Chr(11) + strEndpoint + Strings.Chr(11), Config.g_strCWmsg); break;
 						case "STP": case "RES": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 5)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + strCommand + Strings.Chr(11), Config.g_strCWmsg); break;
 						case "PAC": ConsoleVersion(state.m_sktWorkSocket, strEndpoint, getDataAt(strData, 3)); break;
+						case "IPL": new clsInstallPlugins().InstallPlugin(strData, ref skt); break;
 						default: Unknown("CON", strData); break;
 					}
 					break;
@@ -161,6 +162,7 @@ namespace QuavaTia
 						case "VBL": objBC.ProcessBlockedURLData(strData, strEndpoint); break;
 						case "HFS": objBC.processHTTPSFilterSettings(strData); break;
 						case "HAS": objBC.ProcessHTTPSAdvancedSettings(strData); break;
+						case "BRL": objBC.ProcessByPassSettings(strData); break;
 						case "GSI": sendToClient(Config.g_objCompUser.GetConnectedComputerName(getDataAt(strData, 3)).Trim(), Strings.Chr(11) + Config.g_strCWmsg + Strings.Chr(11) + "GSI" + Strings.Chr(11) + strEndpoint + Strings.Chr(11), Config.g_strCWmsg); break;
 						default: Unknown("CON", strData); break;
 					}
@@ -169,6 +171,11 @@ namespace QuavaTia
 					switch (strCommand)
 					{
 						case "TSH": new galteRen.brFunc().processTrackSchedule(strData); break;
+						// Upload Status's request and abort, and the report options, name no computer:
+						// every connected client is sent them.
+						case "UST": case "ABT": case "BRO": SendToAllClients(strComputer => sendToClient(strComputer, strData, Config.g_strBRmsg)); break;
+						case "UOP": case "UCL": SendToOtherConsoles(strEndpoint, strData); break;
+						case "VUL": objFunc.processClientLog(strData, strEndpoint); break;
 						default: Unknown("CON", strData); break;
 					}
 					break;
@@ -176,6 +183,7 @@ namespace QuavaTia
 					switch (strCommand)
 					{
 						case "AES": new apFunc().setNextAPEmailScheduleTime(); break;
+						case "DAL": SendToGroup(getDataAt(strData, 3), strData, Config.g_strAPmsg); break;
 						default: Unknown("CON", strData); break;
 					}
 					break;
@@ -218,6 +226,37 @@ namespace QuavaTia
 		}
 
 		/// <summary>
+		/// A plug-in's notice for a group goes, as it came, to the group's connected computers.
+		/// </summary>
+		private void SendToGroup(string strGroupID, string strData, string strModule)
+		{
+			foreach (DataRow dr in Config.g_objCompUser.GetAllGroupComputerNames(strGroupID.Trim()).Rows)
+			{
+				sendToClient(Convert.ToString(dr["COMPUTERNAME"]), strData, strModule);
+			}
+		}
+
+		/// <summary>
+		/// A console's upload window opened (UOP) or closed (UCL): the other consoles are told, so
+		/// that theirs waits.
+		/// </summary>
+		private void SendToOtherConsoles(string strConsoleName, string strData)
+		{
+			System.Collections.ArrayList arrConsoles = null;
+			lock (Config.g_consoleCollection)
+			{
+				arrConsoles = new System.Collections.ArrayList(Config.g_consoleCollection);
+			}
+			foreach (Clt objConsole in arrConsoles)
+			{
+				if (objConsole.Name != strConsoleName)
+				{
+					Config.g_dTS.Send(objConsole.Item, strData, objConsole.Name);
+				}
+			}
+		}
+
+		/// <summary>
 		/// A console logs in with CON and its computer name (field 3); it is answered with the
 		/// status line of every connected computer.
 		/// </summary>
@@ -256,6 +295,7 @@ namespace QuavaTia
 			switch (strModule + " " + strCommand)
 			{
 				case Config.g_strCWmsg + " CON": ClientConnected(ref state, strData); break;
+				case Config.g_strCWmsg + " USR": UserLoggedOn(ref state, strData); break;
 				case Config.g_strCWmsg + " UNI": objFunc.processUNI(ref state, ref skt); break;
 				case Config.g_strCWmsg + " gsi": objFunc.processClientGsi(skt, strData); break;
 				case Config.g_strCWmsg + " vcl": objFunc.processClientLogFile(skt, strData); break;
@@ -264,14 +304,23 @@ namespace QuavaTia
 				case Config.g_strBCmsg + " CLD": objBC.processCategoryFilterMessage(ref state, strData); break;
 				case Config.g_strBCmsg + " vfl": objBC.processCategoryLogFile(skt, strData); break;
 				case Config.g_strBCmsg + " vbl": objBC.processBlockedURLLogFile(skt, strData); break;
+				case Config.g_strBRmsg + " vul": objFunc.processClientLogFile(skt, strData); break;
+				// A client's upload progress (its computer ID in field 3) and a device AccessPatrol
+				// blocked go to every console.
+				case Config.g_strBRmsg + " upl":
+				case Config.g_strAPmsg + " bdl": Config.g_dTS.refreshAllConsole(strData); break;
 				default: Unknown("CLT", strData); break;
 			}
 		}
 
 		/// <summary>
 		/// A client registers with CON: computer name, MAC address, IP address, client version and
-		/// alias (fields 3 to 7). The computer is stored as connected, listed, announced to the
-		/// consoles and sent its settings.
+		/// alias (fields 3 to 7). A name that another MAC address holds (COMPUTER_GET_NAMECOUNT,
+		/// while duplicate checking is on) is refused: the client is sent DUP, the consoles DCN
+		/// with the name. Else the computer is stored as connected, a new one gets its licences,
+		/// it is listed, announced to the consoles and sent its settings, its BrowseControl and
+		/// PowerManager settings, and the client upgrade (UPG: patch path, restart) once while
+		/// Automatic Upgrade is on and the last patch stored updates the clients.
 		/// </summary>
 		private void ClientConnected(ref stateObject state, string strData)
 		{
@@ -279,10 +328,18 @@ namespace QuavaTia
 			string strComputerName = getDataAt(strData, 3).Trim();
 			string strIP = getDataAt(strData, 5).Trim();
 			string strComputerID = "";
+			string strChr = Strings.Chr(11).ToString();
 			Clt objClt = null;
 			DataTable objFeatures = null;
+			DataTable objUpgrade = null;
 			cwFunc objFunc = new cwFunc();
 
+			if (objFunc.getDuplicateComputerCount(strComputerName, getDataAt(strData, 4).Trim()) == 0)
+			{
+				Config.g_dTS.Send(state.m_sktWorkSocket, strChr + Config.g_strCWmsg + strChr + "DUP" + strChr, strComputerName);
+				Config.g_dTS.refreshAllConsole(strChr + Config.g_strCWmsg + strChr + "DCN" + strChr + strComputerName + strChr);
+				return;
+			}
 			if (strIP == "")
 			{
 				strIP = ((IPEndPoint)state.m_sktWorkSocket.RemoteEndPoint).Address.ToString();
@@ -294,6 +351,10 @@ namespace QuavaTia
 				Config.g_Htable.Remove(state.m_lngKey);
 			}
 			strComputerID = Config.g_objCompUser.GetComputerID(strComputerName);
+			if (intNewClient == 1 && strComputerID != "")
+			{
+				objFunc.SetNewComputerFeatures(strComputerName, Convert.ToInt32(strComputerID));
+			}
 			objClt = new Clt(strComputerName, state.m_sktWorkSocket);
 			if (strComputerID != "")
 			{
@@ -318,6 +379,38 @@ namespace QuavaTia
 			FillComputerUserTable();
 			Config.g_dTS.refreshAllConsole(getComputerStatus(strComputerID, "1", objClt));
 			objFunc.RefreshCW(strComputerName);
+			new cwBC.bcFunc().RefreshBC(strComputerName, state.m_strUser);
+			new cwPM.pmFunc().RefreshPM(strComputerName, state.m_strUser);
+			objUpgrade = objFunc.getClientHandShakeInfo();
+			if (objUpgrade != null && objUpgrade.Rows.Count > 0 && Convert.ToString(objUpgrade.Rows[0]["AUTO_UPGRADE"]) == "1" && objFunc.getPatchClientUpdate() == 1 && objFunc.getPatchClientSentCount(strComputerName) == 0)
+			{
+				sendToClient(strComputerName, strChr + Config.g_strCWmsg + strChr + "UPG" + strChr + Convert.ToString(objUpgrade.Rows[0]["CLIENT_PATCH_PATH"]).Trim() + strChr + Convert.ToString(objUpgrade.Rows[0]["REBOOT"]) + strChr, Config.g_strCWmsg);
+				objFunc.UpdateComputerPatchDetails(strComputerName);
+			}
+		}
+
+		/// <summary>
+		/// A user logs on or off with USR: user name, computer name, login status (1 log-on, 0
+		/// log-off) and login description (fields 3 to 6, as compUser.updateUserDetails takes
+		/// them), stored in USER_TABLE and COMPUTER_USER_TABLE. The connection keeps its user;
+		/// the consoles are sent the user's line (CON, User, user ID, 1 or -1); at a log-on a
+		/// new user gets its licences and the computer the user's BrowseControl and PowerManager
+		/// settings.
+		/// </summary>
+		private void UserLoggedOn(ref stateObject state, string strData)
+		{
+			string strChr = Strings.Chr(11).ToString();
+			short intStatus = Convert.ToInt16(getDataAt(strData, 5));
+			int intUserID = Config.g_objCompUser.updateUserDetails(getDataAt(strData, 3).Trim(), getDataAt(strData, 4).Trim(), intStatus, getDataAt(strData, 6).Trim());
+			state.m_strUser = intStatus == 1 ? getDataAt(strData, 3).Trim() : "";
+			FillComputerUserTable();
+			Config.g_dTS.refreshAllConsole(strChr + Config.g_strCWmsg + strChr + "CON" + strChr + Config.Mode.User + strChr + intUserID + strChr + (intStatus == 1 ? "1" : "-1") + strChr);
+			if (intStatus == 1)
+			{
+				new cwFunc().SetNewUserFeatures(intUserID);
+				new cwBC.bcFunc().RefreshBC(state.m_strComputerName, state.m_strUser);
+				new cwPM.pmFunc().RefreshPM(state.m_strComputerName, state.m_strUser);
+			}
 		}
 		#endregion
 

@@ -191,7 +191,7 @@ namespace Tests
         public void ThePowerSchedulerListsTheSchedulesOfTheGroup()
         {
             Seed(2, 2 | 8, new TimeSpan(18, 30, 0));
-            Assert.Equal(new[] { "Weekly|Shutdown|6:30 PM|Mon Wed" }, Scheduler(f => { }));
+            Assert.Equal(new[] { "Weekly|Shutdown|18:30|Mon Wed" }, Scheduler(f => { }));
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace Tests
                 Dialogs.Control<DateTimePicker>(f, "dtpTime").Value = DateTime.Today.AddHours(21).AddMinutes(5);
                 Dialogs.Click(f, "btnAddSchedule");
             });
-            Assert.Equal(new[] { "Daily|Shutdown|9:05 PM|" }, rows);
+            Assert.Equal(new[] { "Daily|Shutdown|21:05|" }, rows);
             Assert.Equal(MelreTecAddin.GroupId, Convert.ToInt32(Stored("SELECT GROUP_ID FROM SHUTDOWN_GET_SCHEDULER_PM('21:05') WHERE GROUP_ID = @p0")));
         }
 
@@ -222,7 +222,7 @@ namespace Tests
                 Dialogs.Control<DateTimePicker>(f, "dtpTime").Value = DateTime.Today.AddHours(19).AddMinutes(45);
                 Dialogs.Click(f, "btnAddSchedule");
             });
-            Assert.Equal(new[] { "Daily|Shutdown|7:45 PM|" }, rows);
+            Assert.Equal(new[] { "Daily|Shutdown|19:45|" }, rows);
             Assert.Equal(new TimeSpan(19, 45, 0), Stored("SELECT CAST(SCH_TIME AS TIME) FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0"));
         }
 

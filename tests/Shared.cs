@@ -26,6 +26,17 @@ namespace Tests
     public class PlugInServer : BelreRixServer
     {
         private readonly InstalledPlugIns installation = new InstalledPlugIns();
+        // BrowseControl was set up at an earlier start (frmBCModeChange's OK kept BCInitialize
+        // in the console's key): the first-start mode question is not asked again.
+        private readonly CreatedKeys consoleKey = new CreatedKeys(ConsoleKey);
+        private readonly bool bcInitialized = SetBCInitialized();
+
+        private static bool SetBCInitialized()
+        {
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(ConsoleKey))
+                k.SetValue("BCInitialize", "1");
+            return true;
+        }
 
         public frmMain Main
         {
@@ -72,6 +83,7 @@ namespace Tests
         public override void Dispose()
         {
             base.Dispose();
+            consoleKey.Dispose();
             installation.Dispose();
         }
     }

@@ -11,38 +11,12 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The BrowseReporter plug-in (Addins\VelleRia.dll) in the console as CWPluginManager loads
-    /// it (PlugInServer), with the root group 1 selected in the console's tree and a client of
-    /// that group connected to the server.
+    /// The BrowseReporter plug-in (Addins\VelleRia.dll) as the console loads it: the registration
+    /// check the console makes before loading it is passed over here (an unregistered install
+    /// runs here), so each test begins behind it, with the plug-in created as the console does.
     /// </summary>
-    public class CalreLixAddin : PlugInServer
+    public class CalreLixTests : IDisposable
     {
-        public const string ClientName = "PC-008";
-        public readonly Peer Client;
-
-        public CalreLixAddin()
-        {
-            Client = Client(ClientName, "00-11-22-33-44-08", 1);
-            Select(1, (int)Config.TreeImages.imgRoot);
-        }
-
-        public override void Dispose()
-        {
-            Client.Dispose();
-            base.Dispose();
-            Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", ClientName);
-        }
-    }
-
-    public class CalreLixTests : IClassFixture<CalreLixAddin>, IDisposable
-    {
-        static CalreLixAddin br;
-
-        public CalreLixTests(CalreLixAddin addin)
-        {
-            br = addin;
-        }
-
         /// <summary>
         /// Drops the PCs, user and groups the tests add, with the rows their insert triggers
         /// added, so that other parts' tests find those IDs free.
@@ -73,6 +47,22 @@ namespace Tests
             {
                 BelreRixConsole.Execute(sql);
             }
+        }
+
+        /// <summary>
+        /// Loads the plug-in the way CWPluginManager does (Assembly.LoadFile of
+        /// Addins\VelleRia.dll, CalreLix.BRAddin cast to the new contract), initialises it and
+        /// selects the PC group 1 in the console tree.
+        /// </summary>
+        static InterfaceAddinNew LoadAddin(PlugInConsole console)
+        {
+            Assembly asm = Assembly.LoadFile(Path.Combine(Programs.BuildDir, "Addins", "VelleRia.dll"));
+            InterfaceAddinNew addin = (InterfaceAddinNew)Activator.CreateInstance(asm.GetType("CalreLix.BRAddin"));
+            InterfaceApplication app = console;
+            addin.InitializeAddin(ref app, 1, true);
+            addin.LocalCultureInfo(new CultureInfo("en-US"));
+            addin.FromConsole(0, 1, 1, 0, "Everyone", 0, "", new TreeView(), new TreeView(), 0, 0, "", "", "", "");
+            return addin;
         }
 
         /// <summary>
@@ -191,15 +181,75 @@ namespace Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
-        static ToolStripItem MenuItem(string name)
+        static ToolStripItem MenuItem(PlugInConsole console, string name)
         {
-            return BelreRixPluginTests.Item(br.Panel("2"), name);
+            return console.Panel.Controls.OfType<MenuStrip>().Single().Items[name];
         }
 
-        static void ClickLink(LinkLabel link)
+        /// <summary>
+        /// An internal class of the plug-in, created as its screens create it.
+        /// </summary>
+        static object Create(string typeName)
+        {
+            Assembly asm = Assembly.LoadFile(Path.Combine(Programs.BuildDir, "Addins", "VelleRia.dll"));
+            return Activator.CreateInstance(asm.GetType(typeName, true), true);
+        }
+
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method).Invoke(target, args);
+        }
+
+        [Fact]
+        public void ConsoleLoadsThePluginAndItsMenuOpensEachScreen()
+        {
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
+
+            Assert.Equal("2", console.Tag);
+            MenuStrip menu = console.Panel.Controls.OfType<MenuStrip>().Single();
+            var screens = new Dictionary<string, string>
+            {
+                { "mnuReportOptions", "frmReportOptions" },
+                { "mnuTrackingScheduler", "frmURLScheduler" },
+                { "mnuUploadStatus", "frmUploadStatus" },
+                { "mnuEmailConfiguration", "frmEmailConfiguration" },
+                { "mnuCopySettings", "frmCopySettings" },
+                { "mnuSetGrade", "frmsetGrade" },
+            };
+            foreach (var screen in screens)
+            {
+                Form form = OpenFromMenu(menu.Items[screen.Key]);
+                Assert.True(form != null, screen.Key + " opened nothing: " + string.Join(" | ", console.Logs));
+                Assert.Equal(screen.Value, form.GetType().Name);
+            }
+            // The toolstrip offers the same screens and the logo upload.
+            Assert.Equal(screens.Count + 1, console.Strip.Items.Count);
+        }
+            static void ClickLink(LinkLabel link)
         {
             typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(null) });
+        }
+
+        [Fact]
+        public void ReportOptionsOpensTheCategoryPickerAndTheGradeSetup()
+        {
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
+
+            List<string> opened = new List<string>();
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
+            {
+                // Category Drill Down: its specific categories are picked for the profile.
+                Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 16;
+                WhenShown("frmSelectCategory", d => { opened.Add(d.Name); d.Dispose(); });
+                ClickLink(Find<LinkLabel>(f, "linkLabel1"));
+                WhenShown("frmsetGrade", d => { opened.Add(d.Name); d.Dispose(); });
+                ClickLink(Find<LinkLabel>(f, "lnkCustomCat"));
+            });
+
+            Assert.Equal(new[] { "frmSelectCategory", "frmsetGrade" }, opened);
         }
 
         [Fact]
@@ -214,9 +264,11 @@ namespace Tests
                 }
             }
             int profileId = Convert.ToInt32(BelreRixConsole.Scalar("SELECT PROFILE_ID FROM PROFILE_PUT_BR('BR categories', 0)"));
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
 
             string chosen = null;
-            OpenFromMenu(MenuItem("mnuReportOptions"), f =>
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
             {
                 // The profile is chosen in the list, as the operator does.
                 ComboBox cboProfiles = Find<ComboBox>(f, "cboProfiles");
@@ -243,9 +295,11 @@ namespace Tests
         public void RenameCategoryGivesACategoryTheNameTheReportsShow()
         {
             BelreRixConsole.Execute("UPDATE CATEGORY_TABLE SET CUSTOM_NAME = CATEGORY_NAME WHERE CUSTOM_NAME = 'BR renamed'");
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
 
             string category = null;
-            OpenFromMenu(MenuItem("mnuReportOptions"), f =>
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
             {
                 WhenShown("frmRenamingCategory", d =>
                 {
@@ -268,8 +322,10 @@ namespace Tests
             BelreRixConsole.Execute("DELETE FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1");
             BelreRixConsole.Execute("DELETE FROM REPORTER_TABLE WHERE OBJECT_ID = 1 AND OBJECT_TYPE = 0");
             BelreRixConsole.Execute("INSERT INTO REPORTER_TABLE (OBJECT_ID, OBJECT_TYPE, ENABLE_TRACK_SCH) VALUES (1, 0, 0)");
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
 
-            Form form = OpenFromMenu(MenuItem("mnuTrackingScheduler"), f =>
+            Form form = OpenFromMenu(MenuItem(console, "mnuTrackingScheduler"), f =>
             {
                 Find<Button>(f, "btnAdd").PerformClick();
                 Find<ComboBox>(f, "cboSchedule").SelectedIndex = 0;
@@ -287,11 +343,8 @@ namespace Tests
             Assert.StartsWith("09:00:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_START AS VARCHAR(20)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")));
             Assert.StartsWith("17:30:00", Convert.ToString(BelreRixConsole.Scalar("SELECT CAST(SCH_STOP AS VARCHAR(20)) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 1")));
             Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT ENABLE_TRACK_SCH FROM REPORTER_TABLE WHERE OBJECT_ID = 1 AND OBJECT_TYPE = 0")));
-            // The group's client is sent the scheduler switch and the schedule.
-            string[] sent = br.Client.Expect("GALTEREN", "TSH");
-            Assert.NotNull(sent);
-            // Switch on, one schedule, daily, URLs, from 9:00 to 17:30.
-            Assert.Equal(new[] { "1", "1", "1", "1", "09:00 AM", "05:30 PM" }, new[] { sent[3], sent[4], sent[5], sent[8], sent[9], sent[10] });
+            // The clients of the group are told to fetch their schedules.
+            Assert.Contains("\u000bGALTEREN\u000bTSH\u000b1\u000b0\u000b", console.Sent);
         }
 
         [Fact]
@@ -312,8 +365,10 @@ namespace Tests
             }
             BelreRixConsole.Execute("INSERT INTO GROUP_TRACK_SCHEDULER_TABLE (GROUP_ID, DAILY_WEEKLY_MONTHLY, WEEKDAYS, MONTHS, SCH_START, SCH_STOP, TRACKING_TYPE) VALUES (9101, 1, 0, 0, @p0, @p1, 3)",
                 new DateTime(1970, 1, 1, 8, 0, 0), new DateTime(1970, 1, 1, 12, 0, 0));
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
 
-            OpenFromMenu(MenuItem("mnuCopySettings"), f =>
+            OpenFromMenu(MenuItem(console, "mnuCopySettings"), f =>
             {
                 Find<ListView>(f, "lvwSource").Items.Cast<ListViewItem>().Single(i => Convert.ToInt32(i.Tag) == 9101).Selected = true;
                 Find<ListView>(f, "lvwSetting").Items[0].Checked = true;
@@ -324,6 +379,29 @@ namespace Tests
 
             Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM GROUP_TRACK_SCHEDULER_TABLE WHERE GROUP_ID = 9102 AND TRACKING_TYPE = 3")));
             Assert.Equal(1, Convert.ToInt32(BelreRixConsole.Scalar("SELECT ENABLE_TRACK_SCH FROM REPORTER_TABLE WHERE OBJECT_ID = 9102 AND OBJECT_TYPE = 0")));
+            // The clients of the destination group are told to fetch their schedules.
+            Assert.Contains("\u000bGALTEREN\u000bTSH\u000b9102\u000b0\u000b", console.Sent);
+        }
+
+        [Fact]
+        public void TrackingUploadAndProxySettingsAreStoredAndReadBack()
+        {
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
+            object options = Create("CalreLix.clsReportOptions");
+
+            Call(options, "UpdateProxySettings", 1, "127.0.0.1", "3128");
+            Call(options, "UpdateUploadFrequency", 45);
+            Call(options, "UpdateEnableURLTracking", 1);
+
+            System.Data.DataTable proxy = (System.Data.DataTable)Call(options, "getProxySettings");
+            Assert.Equal("127.0.0.1", Convert.ToString(proxy.Rows[0]["PROXY_IP"]).Trim());
+            Assert.Equal("3128", Convert.ToString(proxy.Rows[0]["PROXY_PORT"]).Trim());
+            Assert.Equal(45, (int)Call(options, "GetUploadFrequency"));
+            Assert.True((bool)Call(options, "GetURLTrackingStatus"));
+
+            Call(options, "UpdateEnableURLTracking", 0);
+            Assert.False((bool)Call(options, "GetURLTrackingStatus"));
         }
 
         [Fact]
@@ -332,8 +410,10 @@ namespace Tests
             string folder = Path.Combine(Path.GetTempPath(), "br-reports");
             Directory.CreateDirectory(folder);
             BelreRixConsole.Execute("UPDATE EMAIL_SETTINGS_TABLE SET ENABLE_SAVE = 0, SAVE_TO_PATH = NULL WHERE SETTINGS_ID = 1");
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
 
-            OpenFromMenu(MenuItem("mnuEmailConfiguration"), f =>
+            OpenFromMenu(MenuItem(console, "mnuEmailConfiguration"), f =>
             {
                 Find<CheckBox>(f, "chkSaveEmail").Checked = true;
                 Find<TextBox>(f, "txtSavePath").Text = folder;
@@ -341,7 +421,7 @@ namespace Tests
             });
 
             Assert.Equal(folder, Convert.ToString(BelreRixConsole.Scalar("SELECT SAVED_PATH FROM GET_EMAIL_CONFIGURATION(3, 0, 0, 0, '', 0, 0)")).Trim());
-            Assert.Contains("Email configuration: Apply", PlugInServer.Log);
+            Assert.Contains(console.Logs, l => l.Contains("Email configuration: Apply"));
         }
 
         [Fact]
@@ -352,9 +432,11 @@ namespace Tests
             // A new PC comes with its REPORTER_TABLE row (trigger INTERNET_PUT_COMPUTERTABLE).
             BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9001, 'BR-ONLINE', 1)");
             BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9002, 'BR-OFFLINE', 0)");
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
 
             List<string> listed = new List<string>();
-            OpenFromMenu(MenuItem("mnuUploadStatus"), f =>
+            OpenFromMenu(MenuItem(console, "mnuUploadStatus"), f =>
             {
                 foreach (ListViewItem item in Find<ListView>(f, "lvwComputers").Items)
                 {
@@ -364,12 +446,16 @@ namespace Tests
 
             Assert.Contains("BR-ONLINE|Requesting URL upload. Please wait....", listed);
             Assert.DoesNotContain(listed, l => l.StartsWith("BR-OFFLINE"));
+            // The other consoles are told that this one's upload window is open.
+            Assert.Contains("\u000bGALTEREN\u000bUOP\u000b", console.Sent);
         }
 
         [Fact]
         public void TheBrowseReporterTitleTellsAnUnregisteredInstallThatItHasExpired()
         {
-            LinkLabel title = br.Panel("2").Controls.OfType<LinkLabel>().Single();
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
+            LinkLabel title = console.Panel.Controls.OfType<LinkLabel>().Single();
 
             List<string> shown = new List<string>();
             Timer timer = new Timer();
@@ -389,6 +475,7 @@ namespace Tests
 
             // No registration row: no days left, so the notice is shown.
             Assert.Equal(new[] { "BrowseReporter" }, shown);
+            Assert.Contains("2", console.Messages);
         }
 
         /// <summary>
@@ -420,10 +507,12 @@ namespace Tests
         static List<string> RunReport(int reportEntry, string choice = "optAll")
         {
             AddBrowsingPC();
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
 
             List<string> rows = new List<string>();
             List<string> boxes = new List<string>();
-            OpenFromMenu(MenuItem("mnuReportOptions"), f =>
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
             {
                 // A message box the report shows instead (no data, an error) is closed, so the
                 // test fails with what it said and what the report logged.
@@ -456,7 +545,7 @@ namespace Tests
                 rows.AddRange(File.ReadAllLines(path));
                 viewer.Dispose();
             });
-            Assert.True(rows.Count > 0, "no report shown: " + string.Join(" | ", boxes) + PlugInServer.Log);
+            Assert.True(rows.Count > 0, "no report shown: " + string.Join(" | ", boxes.Concat(console.Logs)));
             return rows;
         }
 
@@ -539,13 +628,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ReportOptionsRunsSocialMediaActivitiesForTheChosenPC()
+        {
+            List<string> rows = RunReport(17);
+
+            Assert.Equal("SpcSocialPC.rpt", rows[0]);
+            Assert.Contains(rows, l => l.Contains("BR-REPORT-PC") && l.Contains("news.example.org"));
+            Assert.DoesNotContain(rows, l => l.Contains("www.example.org"));
+        }
+
+        [Fact]
         public void ReportOptionsWritesSitesVisitedAsCsvWhereTheSaveDialogPoints()
         {
             AddBrowsingPC();
             string path = Path.Combine(Path.GetTempPath(), "br-sites.csv");
             File.Delete(path);
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
 
-            OpenFromMenu(MenuItem("mnuReportOptions"), f =>
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
             {
                 Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
                 // The save dialog is answered with the path, then the message naming it.
@@ -572,10 +673,12 @@ namespace Tests
             {
                 logo.Save(path, System.Drawing.Imaging.ImageFormat.Png);
             }
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
             try
             {
                 ChooseFile(path);
-                MenuItem("mnuCustomizedLogo").PerformClick();
+                MenuItem(console, "mnuCustomizedLogo").PerformClick();
 
                 Assert.Equal(File.ReadAllBytes(path), (byte[])BelreRixConsole.Scalar("SELECT CLIENT_LOGO FROM REGISTRATION_TABLE WHERE SOLUTION = 99"));
             }
@@ -589,9 +692,11 @@ namespace Tests
         public void GradeSetupAddsADomainAsProductive()
         {
             BelreRixConsole.Execute("DELETE FROM URL_SET_GRADE WHERE SET_URL = 'www.example.net'");
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
 
             List<string> listed = new List<string>();
-            OpenFromMenu(MenuItem("mnuSetGrade"), f =>
+            OpenFromMenu(MenuItem(console, "mnuSetGrade"), f =>
             {
                 Find<TextBox>(f, "txtURL").Text = "WWW.Example.net ";
                 Find<Button>(f, "btnAdd").PerformClick();
@@ -617,9 +722,11 @@ namespace Tests
             BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE WHERE PROFILE_NAME IN ('BR weekly', 'BR weekly copy')");
             BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 9003");
             BelreRixConsole.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS) VALUES (9003, 'BR-PROFILE-PC', 1)");
+            PlugInConsole console = new PlugInConsole();
+            LoadAddin(console);
 
             List<string> profiles = new List<string>();
-            OpenFromMenu(MenuItem("mnuReportOptions"), f =>
+            OpenFromMenu(MenuItem(console, "mnuReportOptions"), f =>
             {
                 Find<ComboBox>(f, "cboReportTypes").SelectedIndex = 2;
                 ChoosePCsUsers(f, "BR-PROFILE-PC");
@@ -637,7 +744,7 @@ namespace Tests
             });
 
             Assert.Contains("BR weekly", profiles);
-            Assert.DoesNotContain("getObjectType", PlugInServer.Log);
+            Assert.DoesNotContain(console.Logs, l => l.Contains("getObjectType"));
             foreach (string name in new[] { "BR weekly", "BR weekly copy" })
             {
                 // The console's group (1, the root: key type 0) with the chosen PC under it.

@@ -11,54 +11,91 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The BrowseControl plug-in (Addins\SelneTo.dll) in the console as CWPluginManager loads it
-    /// (PlugInServer), with the computer group "Group 007" (id 7001) selected in the console's
-    /// tree and a client of that group connected to the server.
+    /// The console's side of the plug-in contract, recording what a plug-in hands it.
     /// </summary>
-    public class VeldeRelAddin : PlugInServer
+    public class PlugInConsole : InterfaceApplication
+    {
+        public FlowLayoutPanel Panel;
+        public ToolStrip Strip;
+        public string Tag;
+        public readonly List<string> Sent = new List<string>();
+        public readonly List<string> Logs = new List<string>();
+        public readonly List<string> Messages = new List<string>();
+
+        public void AddCommandsInfo(FlowLayoutPanel flpCommands, ToolStrip tsCommands, string strTag)
+        {
+            Panel = flpCommands;
+            Strip = tsCommands;
+            Tag = strTag;
+        }
+
+        public void SendToConsole(string strMessage)
+        {
+            Sent.Add(strMessage);
+        }
+
+        public void SendLogToConsole(string strLog, int intLogType, bool bLogTime)
+        {
+            Logs.Add(strLog);
+        }
+
+        public void SendMessage(string strMessage)
+        {
+            Messages.Add(strMessage);
+        }
+    }
+
+    /// <summary>
+    /// The plug-in as CWPluginManager creates it once the licence check let it through (an
+    /// unlicensed install never loads it): created by reflection as InterfaceAddinNew,
+    /// initialised with a recording console (PlugInConsole, PelmeRixTests.cs), and told the selected node, the computer group
+    /// "Group 007" (id 7001) that the fixture puts into CWNPFB.
+    /// </summary>
+    public class VeldeRelAddin : IDisposable
     {
         public const int GroupId = 7001;
         public const string GroupName = "Group 007";
-        public const string ClientName = "PC-007";
-        // Put into CWNPFB before the console reads its tree.
-        private readonly bool group = AddGroup();
-        public readonly Peer Client;
+        public readonly PlugInConsole Console = new PlugInConsole();
+        public readonly InterfaceAddinNew Addin;
 
         public VeldeRelAddin()
         {
-            Client = Client(ClientName, "00-11-22-33-44-07", GroupId);
-            Select(GroupId);
-        }
-
-        private static bool AddGroup()
-        {
-            RemoveGroup();
-            Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", GroupId, GroupName);
-            Execute("DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", GroupId);
-            Execute("INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) VALUES (@p0)", GroupId);
-            Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", GroupId);
-            Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE) VALUES (@p0, 0, 1)", GroupId);
-            return true;
+            BelreRixConsole.Execute("DELETE FROM GROUP_TABLE WHERE GROUP_ID = " + GroupId);
+            BelreRixConsole.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", GroupId, GroupName);
+            BelreRixConsole.Execute("DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = " + GroupId);
+            BelreRixConsole.Execute("INSERT INTO GROUP_SETTINGS_TABLE (GROUP_ID) VALUES (@p0)", GroupId);
+            BelreRixConsole.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = " + GroupId + " AND OBJECT_TYPE = 0");
+            BelreRixConsole.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE) VALUES (@p0, 0, 1)", GroupId);
+            InterfaceApplication app = Console;
+            Addin = (InterfaceAddinNew)Activator.CreateInstance(typeof(BCAddin));
+            Addin.InitializeAddin(ref app, 0, true);
+            Addin.LocalCultureInfo(System.Globalization.CultureInfo.CurrentCulture);
+            Addin.FromConsole(0, GroupId, GroupId, 0, GroupName, GroupId, GroupName, new TreeView(), new TreeView(), 0, 0, "", "", "", "");
         }
 
         /// <summary>A menu item of the plug-in's panel, found by name.</summary>
         public ToolStripMenuItem Menu(string name)
         {
-            return (ToolStripMenuItem)BelreRixPluginTests.Item(Panel("1"), name);
+            MenuStrip strip = (MenuStrip)Console.Panel.Controls.Find("mnuItemStripBC", true)[0];
+            return strip.Items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(i.DropDownItems.OfType<ToolStripMenuItem>())).First(i => i.Name == name);
         }
 
-        private static void RemoveGroup()
+        /// <summary>The last command sent to the server, its Chr(11) separators as '|'.</summary>
+        public string LastSent
         {
-            Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", ClientName);
-            foreach (string sql in new[] { "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_EXE_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_BLACKLIST_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_BYPASS_EXE_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
-                Execute(sql, GroupId);
+            get { return Console.Sent.Count == 0 ? "" : Console.Sent.Last().Replace('\v', '|'); }
         }
 
-        public override void Dispose()
+        public void Dispose()
         {
-            Client.Dispose();
-            base.Dispose();
-            RemoveGroup();
+            try
+            {
+                foreach (string sql in new[] { "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_EXE_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_BLACKLIST_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_BYPASS_EXE_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
+                    BelreRixConsole.Execute(sql, GroupId);
+            }
+            catch (FbException)
+            {
+            }
         }
     }
 
@@ -69,8 +106,7 @@ namespace Tests
         public VeldeRelTests(VeldeRelAddin addin)
         {
             bc = addin;
-            // What the client was sent before this test.
-            bc.Client.Expect("", "", 0);
+            bc.Console.Sent.Clear();
         }
 
         /// <summary>Opens a job's dialog from its menu item, lets set fill it and saves it with OK.</summary>
@@ -94,7 +130,7 @@ namespace Tests
         {
             bc.Menu("mnuON").PerformClick();
             Assert.Equal("1", Value("SELECT INTERNET_ON FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
-            Assert.NotNull(bc.Client.Expect("CWBC", "ISH"));
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
             bc.Menu("mnuOFF").PerformClick();
             Assert.Equal("0", Value("SELECT INTERNET_ON FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
             // The menu shows the stored state.
@@ -110,8 +146,8 @@ namespace Tests
             List<string> asked = Dialogs.Run(() => bc.Menu("mnuClearInternetSettings").PerformClick());
             Assert.Single(asked);
             Assert.NotEqual("2", Value("SELECT SCHEDULE_TYPE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
-            Assert.NotNull(bc.Client.Expect("CWBC", "ISH"));
-            Assert.Contains("UTY: Internet settings are cleared for: " + VeldeRelAddin.GroupName, PlugInServer.Log);
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
+            Assert.Contains(bc.Console.Logs, l => l == "UTY: Internet settings are cleared for: " + VeldeRelAddin.GroupName);
         }
 
         [Fact]
@@ -119,8 +155,8 @@ namespace Tests
         {
             List<string> asked = Dialogs.Run(() => bc.Menu("mnuApplyInternetSettingsToClients").PerformClick());
             Assert.Single(asked);
-            Assert.NotNull(bc.Client.Expect("CWBC", "ISH"));
-            Assert.Contains("UTY: Internet settings are applied to: " + VeldeRelAddin.GroupName, PlugInServer.Log);
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
+            Assert.Contains(bc.Console.Logs, l => l == "UTY: Internet settings are applied to: " + VeldeRelAddin.GroupName);
         }
 
         [Fact]
@@ -133,7 +169,7 @@ namespace Tests
             });
             Assert.Equal("1", Value("SELECT OFFLINE_INTERNET FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
             Assert.Equal("1", Value("SELECT OFFLINE_APP_BLOCKER FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
-            Assert.NotNull(bc.Client.Expect("CWBC", "OST"));
+            Assert.Equal("|CWBC|OST|7001|0|1|1|", bc.LastSent);
         }
 
         [Fact]
@@ -155,7 +191,7 @@ namespace Tests
             });
             Assert.Equal("1", Value("SELECT OFFLINE_URL_FILTER FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
             Assert.Equal("0", Value("SELECT OFFLINE_APP_BLOCKER FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString().Trim());
-            Assert.NotNull(bc.Client.Expect("CWBC", "OST"));
+            Assert.Equal("|CWBC|OST|7001|0|1|1|0|", bc.LastSent);
         }
 
         [Fact]
@@ -167,7 +203,7 @@ namespace Tests
                 Dialogs.Click(f, "btnAdd");
             });
             Assert.Equal("8080", Value("SELECT PORT_NUMBER FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0").ToString());
-            Assert.NotNull(bc.Client.Expect("CWBC", "BPL"));
+            Assert.Equal("|CWBC|BPL|7001|0|0||", bc.LastSent);
         }
 
         [Fact]
@@ -189,7 +225,7 @@ namespace Tests
             // holds no app blocker state, read as off.
             Assert.Empty(boxes);
             Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_EXE_TABLE G JOIN EXE_TABLE E ON E.EXE_ID = G.EXE_ID WHERE G.GROUP_ID = @p0 AND E.EXE_NAME = 'game007.exe'")));
-            Assert.NotNull(bc.Client.Expect("CWBC", "ABL"));
+            Assert.Equal("|CWBC|ABL|7001|0|0||", bc.LastSent);
         }
 
         [Fact]
@@ -225,7 +261,8 @@ namespace Tests
             });
             Assert.Equal("Advanced", https);
             Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_BLACKLIST_TABLE B JOIN URL_TABLE U ON U.URL_ID = B.URL_ID WHERE B.GROUP_ID = @p0 AND U.URL = 'blocked007.example'")));
-            Assert.NotNull(bc.Client.Expect("CWBC", "URL"));
+            Assert.StartsWith("|CWBC|", bc.LastSent);
+            Assert.Contains("|URL|", bc.LastSent);
         }
 
         [Fact]
@@ -236,7 +273,7 @@ namespace Tests
                 Dialogs.Control<CheckBox>(f, "chkSafeSearch").Checked = true;
             });
             Assert.Equal("1", Value("SELECT SAFE_SEARCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
-            Assert.NotNull(bc.Client.Expect("CWBC", "SFS"));
+            Assert.Equal("|CWBC|SFS|0|7001|0||", bc.LastSent);
         }
 
         [Fact]
@@ -253,7 +290,28 @@ namespace Tests
                 row.Cells["Permission"].Value = 3;
             });
             Assert.Equal("1", Value("SELECT G.FILTER_STATUS FROM GROUP_CATEGORY_TABLE G JOIN FILE_CATEGORY_TABLE F ON F.CATEGORY_ID = G.CATEGORY_ID WHERE G.GROUP_ID = @p0 AND F.CATEGORY_NAME = 'Videos 007'").ToString());
-            Assert.NotNull(bc.Client.Expect("CWBC", "BEL"));
+            Assert.Matches(@"^\|CWBC\|BEL\|7001\|0\|0\|\|[1-9][0-9]*\|$", bc.LastSent);
+        }
+
+        [Fact]
+        public void InternetSchedulerStoresAnAddedSchedule()
+        {
+            BelreRixConsole.Execute("DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            Dialogs.Run(() => bc.Menu("mnuInternetScheduler").PerformClick(), f =>
+            {
+                Dialogs.Click(f, "btnAdd");
+                Dialogs.Control<ComboBox>(f, "cmbSchedule").SelectedItem = "Daily";
+                Dialogs.Control<DateTimePicker>(f, "DTPStart").Value = DateTime.Today.AddHours(9);
+                Dialogs.Control<DateTimePicker>(f, "DTPStop").Value = DateTime.Today.AddHours(17);
+                Dialogs.Control<RadioButton>(f, "rbON").Checked = true;
+                Dialogs.Click(f, "btnAddSchedule");
+                Dialogs.Click(f, "btnCancel");
+                return true;
+            });
+            // One daily (1) internet (SCH_TYPE 1) schedule from 9:00 to 17:00.
+            Assert.Equal("1", Value("SELECT COUNT(*) FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND SCH_TYPE = 1 AND DAILY_WEEKLY_MONTHLY = '1'").ToString());
+            Assert.Equal(new TimeSpan(9, 0, 0), Convert.ToDateTime(Value("SELECT START_TIME FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).TimeOfDay);
+            Assert.Equal(new TimeSpan(17, 0, 0), Convert.ToDateTime(Value("SELECT STOP_TIME FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0")).TimeOfDay);
         }
 
         [Fact]
@@ -279,8 +337,6 @@ namespace Tests
             {
                 Dialogs.Click(f, "btnCancel");
             }));
-            // One daily (1) internet (SCH_TYPE 1) schedule from 9:00 to 17:00.
-            Assert.Equal("1", Value("SELECT COUNT(*) FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND SCH_TYPE = 1 AND DAILY_WEEKLY_MONTHLY = '1' AND CAST(START_TIME AS TIME) = '09:00:00' AND CAST(STOP_TIME AS TIME) = '17:00:00'").ToString());
             Assert.Equal("1", Value("SELECT ENABLE_SCHEDULER_NOTIFICATION FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("5", Value("SELECT SCHEDULER_NOTIFICATION_VALUE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("Internet goes off in 5 minutes", Value("SELECT SCHEDULER_NOTIFICATION_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
@@ -309,7 +365,7 @@ namespace Tests
             // One daily app blocker schedule (SCH_TYPE 2), and the scheduler on.
             Assert.Equal("1", Value("SELECT COUNT(*) FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND SCH_TYPE = 2").ToString());
             Assert.Equal("1", Value("SELECT ENABLE_APP_SCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
-            Assert.NotNull(bc.Client.Expect("CWBC", "ASH"));
+            Assert.StartsWith("|CWBC|ASH|7001|0|0|0|", bc.LastSent);
         }
 
         [Fact]
@@ -328,7 +384,7 @@ namespace Tests
             Assert.True(quota > 0);
             Assert.Equal("1", Value("SELECT QUOTA_ON FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
             Assert.Equal(quota.ToString(), Value("SELECT QUOTA FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
-            Assert.NotNull(bc.Client.Expect("CWBC", "ISH"));
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
         }
 
         [Fact]
@@ -355,6 +411,7 @@ namespace Tests
                     return true;
                 });
                 Assert.Equal("8081", Value("SELECT PORT_NUMBER FROM GROUP_PORT_TABLE WHERE GROUP_ID = @p0 + 1").ToString());
+                Assert.Contains("|CWBC|BPL|" + other + "|0|0||", bc.Console.Sent.Select(m => m.Replace('\v', '|')));
             }
             finally
             {
@@ -379,7 +436,7 @@ namespace Tests
             Assert.Equal("3", Value("SELECT SCHEDULE_TYPE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
             Assert.Equal("1", Value("SELECT TIMER_TYPE FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
             Assert.Equal(new TimeSpan(1, 30, 0), Convert.ToDateTime(Value("SELECT TIMER_PERIOD FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0")).TimeOfDay);
-            Assert.NotNull(bc.Client.Expect("CWBC", "ISH"));
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||0|", bc.LastSent);
         }
 
         [Fact]
@@ -413,7 +470,7 @@ namespace Tests
             }, Dialogs.On<frmQuotaEnable>(f => Dialogs.Click(f, "btnOverride")));
             Assert.Equal(quota.ToString(), Value("SELECT QUOTA FROM INTERNET_TABLE WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0").ToString());
             // The replacing command carries the override flag.
-            Assert.NotNull(bc.Client.Expect("CWBC", "ISH"));
+            Assert.Equal("|CWBC|ISH|7001|0|0|0||1|", bc.LastSent);
         }
 
         [Fact]
@@ -476,7 +533,7 @@ namespace Tests
                 Dialogs.Control<RadioButton>(f, "rbAdvanced").Checked = true;
             });
             Assert.Equal("1", Value("SELECT HTTPS_FILTER_MODE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
-            Assert.NotNull(bc.Client.Expect("CWBC", "HFS"));
+            Assert.StartsWith("|CWBC|HFS|0|7001|0|", bc.LastSent);
         }
 
         [Fact]
@@ -519,7 +576,7 @@ namespace Tests
                 Dialogs.Click(f, "btnOk");
             }));
             Assert.Equal("patcher007.exe", Value("SELECT EXE_NAME FROM GROUP_BYPASS_EXE_TABLE WHERE GROUP_ID = @p0").ToString());
-            Assert.NotNull(bc.Client.Expect("CWBC", "BYE"));
+            Assert.StartsWith("|CWBC|BYE|7001|0|0|", bc.LastSent);
         }
 
         [Fact]
@@ -532,7 +589,7 @@ namespace Tests
             });
             Assert.Equal("Blocked by 007", Value("SELECT URL_FILTER_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
             Assert.Equal("3", Value("SELECT ENABLE_URL_MESSAGE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0").ToString());
-            Assert.NotNull(bc.Client.Expect("CWBC", "DWM"));
+            Assert.StartsWith("|CWBC|DWM|7001|0|0|", bc.LastSent);
         }
 
         /// <summary>
@@ -542,6 +599,7 @@ namespace Tests
         /// </summary>
         void CategoryFilter(Action<Form> open, Func<Form, bool> step)
         {
+            int logged = bc.Console.Logs.Count;
             try
             {
                 Dialogs.Run(() =>
@@ -566,7 +624,7 @@ namespace Tests
             catch (Exception ex)
             {
                 // What the plug-in logged meanwhile (a failed load logs its error).
-                throw new Exception(ex.Message + "; logged: " + PlugInServer.Log, ex);
+                throw new Exception(ex.Message + "; logged: " + string.Join(" | ", bc.Console.Logs.Skip(logged)), ex);
             }
             finally
             {
@@ -594,7 +652,7 @@ namespace Tests
                     return true;
                 });
                 Assert.Equal(1, Convert.ToInt32(Value("SELECT COUNT(*) FROM GROUP_URL_CATEGORY_TABLE_BC WHERE GROUP_ID = @p0")));
-                Assert.NotNull(bc.Client.Expect("CWBC", "CAT"));
+                Assert.StartsWith("|CWBC|CAT|", bc.LastSent);
             }
             finally
             {
@@ -663,7 +721,7 @@ namespace Tests
                 Assert.Equal("1", BelreRixConsole.Scalar("SELECT FIRST 1 ENABLE_PROXY_SETTINGS FROM SETTINGS_TABLE").ToString());
                 Assert.Equal("127.0.0.1", BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_IP FROM SETTINGS_TABLE").ToString());
                 Assert.Equal("3128", BelreRixConsole.Scalar("SELECT FIRST 1 PROXY_PORT FROM SETTINGS_TABLE").ToString());
-                Assert.NotNull(bc.Client.Expect("CWBC", "ADS"));
+                Assert.Equal("|CWBC|ADS|0|", bc.LastSent);
             }
             finally
             {
@@ -687,7 +745,7 @@ namespace Tests
                 Dialogs.Click(f, "btnClose");
             }));
             Assert.Equal("'www.lookup007.example' is in the URL Blocked List.", found);
-            Assert.NotNull(bc.Client.Expect("CWBC", "URL"));
+            Assert.StartsWith("|CWBC|", bc.LastSent);
         }
 
         [Fact]
@@ -712,6 +770,24 @@ namespace Tests
                 Environment.SetEnvironmentVariable("BROWSER", null);
             }
             Assert.Equal("http://userguide.example/downloads/BrowseControlUserGuide.pdf", File.ReadAllText(opened).Trim());
+        }
+    }
+
+    public class VeldeRelConsoleTests : IClassFixture<BelreRixConsole>
+    {
+        [ConsoleFact]
+        public void TheConsoleTakesThePluginsPanelAndToolbar()
+        {
+            // What CWPluginManager does for SelneTo.dll once its licence check passes: the
+            // add-in is created and initialised with the console's frmMain.
+            frmMain main = BelreRix.Config.g_frmMain;
+            InterfaceApplication app = main;
+            var addin = (InterfaceAddinNew)Activator.CreateInstance(typeof(BCAddin));
+            addin.InitializeAddin(ref app, 0, true);
+            Control panel = main.flpMainPanel.Controls.Cast<Control>().Single(c => c.Name == "flpBC");
+            Assert.Equal("1", panel.Tag);
+            Assert.Contains(main.flpToolStripPanel.Controls.Cast<Control>(), c => c.Name == "tlsBC" && (string)c.Tag == "1");
+            Assert.NotEmpty(panel.Controls.Find("mnuItemStripBC", true));
         }
     }
 }

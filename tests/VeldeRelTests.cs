@@ -11,6 +11,41 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
+    /// The console's side of the plug-in contract, recording what a plug-in hands it.
+    /// </summary>
+    public class PlugInConsole : InterfaceApplication
+    {
+        public FlowLayoutPanel Panel;
+        public ToolStrip Strip;
+        public string Tag;
+        public readonly List<string> Sent = new List<string>();
+        public readonly List<string> Logs = new List<string>();
+        public readonly List<string> Messages = new List<string>();
+
+        public void AddCommandsInfo(FlowLayoutPanel flpCommands, ToolStrip tsCommands, string strTag)
+        {
+            Panel = flpCommands;
+            Strip = tsCommands;
+            Tag = strTag;
+        }
+
+        public void SendToConsole(string strMessage)
+        {
+            Sent.Add(strMessage);
+        }
+
+        public void SendLogToConsole(string strLog, int intLogType, bool bLogTime)
+        {
+            Logs.Add(strLog);
+        }
+
+        public void SendMessage(string strMessage)
+        {
+            Messages.Add(strMessage);
+        }
+    }
+
+    /// <summary>
     /// The plug-in as CWPluginManager creates it once the licence check let it through (an
     /// unlicensed install never loads it): created by reflection as InterfaceAddinNew,
     /// initialised with a recording console (PlugInConsole, PelmeRixTests.cs), and told the selected node, the computer group
@@ -61,144 +96,6 @@ namespace Tests
             catch (FbException)
             {
             }
-        }
-    }
-
-    /// <summary>
-    /// Runs a job's dialog: open() shows it modally (as the menu does); a timer in the dialog's
-    /// message loop hands each new window to the next step and answers message boxes with Yes (or
-    /// OK); one entry is returned for each message box answered.
-    /// </summary>
-    public static class Dialogs
-    {
-        public static List<string> Run(Action open, params Func<Form, bool>[] steps)
-        {
-            var boxes = new List<string>();
-            var shown = new List<Form>();
-            int step = 0;
-            Exception failure = null;
-            bool busy = false;
-            DateTime deadline = DateTime.Now.AddSeconds(60);
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (o, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (f.GetType().Name.Contains("MessageBox"))
-                    {
-                        Button answer = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")
-                            ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "OK");
-                        if (answer != null && !boxes.Contains(f.GetHashCode().ToString()))
-                        {
-                            boxes.Add(f.GetHashCode().ToString());
-                            answer.PerformClick();
-                        }
-                        return;
-                    }
-                }
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                if (top == null)
-                    return;
-                if (!shown.Contains(top))
-                    shown.Add(top);
-                if (failure == null && DateTime.Now > deadline)
-                    failure = new TimeoutException("the dialog " + top.Name + " did not finish step " + step);
-                // A failed step closes the dialogs so that the job returns.
-                if (failure != null)
-                {
-                    if (!busy)
-                    {
-                        // Closed from the dialog's loop too: a closing question gets answered.
-                        busy = true;
-                        top.BeginInvoke((Action)(() => { top.Close(); busy = false; }));
-                    }
-                    return;
-                }
-                if (busy || step >= steps.Length)
-                    return;
-                // The step runs from the dialog's message loop, not inside this tick, so that the
-                // timer answers a message box that the step's clicks open.
-                busy = true;
-                top.BeginInvoke((Action)(() =>
-                {
-                    try
-                    {
-                        if (steps[step](top))
-                            step++;
-                    }
-                    catch (Exception ex)
-                    {
-                        failure = failure ?? ex;
-                    }
-                    finally
-                    {
-                        busy = false;
-                    }
-                }));
-            };
-            timer.Start();
-            try
-            {
-                open();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-                // The dialogs (some owned by others) are disposed here, not left to the finalizer.
-                foreach (Form f in Enumerable.Reverse(shown))
-                    f.Dispose();
-            }
-            if (failure != null)
-                throw new Exception("dialog step " + step + " failed", failure);
-            Assert.Equal(steps.Length, step);
-            return boxes;
-        }
-
-        /// <summary>
-        /// The form still loads: its loading panel shows. (Under Mono the panel may never show:
-        /// a form's Load runs before the form knows its thread, so a loader that Load starts
-        /// finds no Invoke required of the form and skips the panel.)
-        /// </summary>
-        public static bool Loading(Form form)
-        {
-            return Control<Panel>(form, "PnlLoading").Visible;
-        }
-
-        public static T Control<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        public static void Click(Form form, string name)
-        {
-            Control<Button>(form, name).PerformClick();
-        }
-
-        /// <summary>A step for the dialog of type T: it waits until that dialog is on top, then drives it.</summary>
-        public static Func<Form, bool> On<T>(Action<Form> drive) where T : Form
-        {
-            return f =>
-            {
-                if (!(f is T))
-                    return false;
-                drive(f);
-                return true;
-            };
-        }
-
-        /// <summary>Clicks a link label as the operator does.</summary>
-        public static void ClickLink(Form form, string name)
-        {
-            LinkLabel link = Control<LinkLabel>(form, name);
-            typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
-        }
-
-        /// <summary>A click that opens a modal dialog: it runs after the step, so that the next step gets the dialog.</summary>
-        public static void ClickLater(Form form, Action click)
-        {
-            form.BeginInvoke(click);
         }
     }
 

@@ -186,7 +186,10 @@ namespace Tests
         /// </summary>
         public static bool Loading(Form form)
         {
-            return Control<Panel>(form, "PnlLoading").Visible;
+            // Under Mono the loading panel may not show while the screen's loader thread
+            // (threadUser) still fills its lists.
+            var loader = form.GetType().GetField("threadUser", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form) as System.Threading.Thread;
+            return Control<Panel>(form, "PnlLoading").Visible || (loader != null && loader.IsAlive);
         }
 
         public static T Control<T>(Form form, string name) where T : Control

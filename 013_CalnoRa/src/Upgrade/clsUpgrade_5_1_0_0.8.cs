@@ -227,8 +227,8 @@ namespace CalnoRa.Upgrade
             " DECLARE VARIABLE MONTHS INTEGER; " + Environment.NewLine +
             " DECLARE VARIABLE ENABLE_UPLOAD_SCH SMALLINT; " + Environment.NewLine +
             " DECLARE VARIABLE ENABLE_TRACK_SCH SMALLINT; " + Environment.NewLine +
-            " DECLARE VARIABLE SCH_START TIMESTAMP; " + Environment.NewLine +
-            " DECLARE VARIABLE SCH_STOP TIMESTAMP; " + Environment.NewLine +
+            " DECLARE VARIABLE SCH_START TIME; " + Environment.NewLine +
+            " DECLARE VARIABLE SCH_STOP TIME; " + Environment.NewLine +
             " DECLARE TRACKING_TYPE INTEGER; " + Environment.NewLine +
             " BEGIN " + Environment.NewLine +
             " RET_VAL = 0; " + Environment.NewLine +

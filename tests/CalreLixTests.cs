@@ -301,17 +301,7 @@ namespace Tests
                 Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
                 Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnRunReport"));
             }));
-            // Mono's save dialog, given the path as typed into its name box.
-            steps.Add(f =>
-            {
-                if (f.GetType().Name != "DialogForm")
-                    return false;
-                string directory = Environment.CurrentDirectory;
-                f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                Environment.CurrentDirectory = directory;
-                return true;
-            });
+            steps.Add(f => Dialogs.SaveTo(f, path));
             steps.Add(Closing("frmReportOptions"));
             Dialogs.Run(() => br.Menu("mnuReportOptions").PerformClick(), steps.ToArray());
             string[] lines = File.ReadAllLines(path);

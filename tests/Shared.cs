@@ -222,6 +222,21 @@ namespace Tests
                 .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
         }
 
+        /// <summary>
+        /// The save dialog a step opened saves to the path given. It makes the file's folder the
+        /// current one (RestoreDirectory is off); that is put back.
+        /// </summary>
+        public static bool SaveTo(Form f, string path)
+        {
+            if (f.GetType().Name != "DialogForm")
+                return false;
+            string directory = Environment.CurrentDirectory;
+            f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            Environment.CurrentDirectory = directory;
+            return true;
+        }
+
         /// <summary>A click that opens a modal dialog: it runs after the step, so that the next step gets the dialog.</summary>
         public static void ClickLater(Form form, Action click)
         {

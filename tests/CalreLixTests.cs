@@ -301,7 +301,7 @@ namespace Tests
                 Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
                 Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnRunReport"));
             }));
-            steps.Add(f => Dialogs.SaveTo(f, path));
+            steps.Add(f => Dialogs.ChooseFile(f, path));
             steps.Add(Closing("frmReportOptions"));
             Dialogs.Run(() => br.Menu("mnuReportOptions").PerformClick(), steps.ToArray());
             string[] lines = File.ReadAllLines(path);
@@ -485,6 +485,29 @@ namespace Tests
             Assert.Contains("www.example.net", listed);
             // A new domain is graded productive (4).
             Assert.Equal(4, Convert.ToInt32(BelreRixConsole.Scalar("SELECT SET_GRADE FROM URL_SET_GRADE WHERE SET_URL = 'www.example.net'")));
+        }
+
+        [Fact]
+        public void AddCustomLogoStoresThePictureTheReportsPrint()
+        {
+            // The logo is kept on the registration rows; an expired row of a solution number no
+            // part uses holds it here (the install has none) and goes again.
+            BelreRixConsole.Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION = 99");
+            BelreRixConsole.Execute("INSERT INTO REGISTRATION_TABLE (SOLUTION, DAYS_MORE) VALUES (99, '0')");
+            string path = Path.Combine(Path.GetTempPath(), "br-logo.png");
+            using (System.Drawing.Bitmap logo = new System.Drawing.Bitmap(4, 2))
+            {
+                logo.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            try
+            {
+                Assert.Single(Dialogs.Run(() => br.Menu("mnuCustomizedLogo").PerformClick(), f => Dialogs.ChooseFile(f, path)));
+                Assert.Equal(File.ReadAllBytes(path), (byte[])BelreRixConsole.Scalar("SELECT CLIENT_LOGO FROM REGISTRATION_TABLE WHERE SOLUTION = 99"));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM REGISTRATION_TABLE WHERE SOLUTION = 99");
+            }
         }
 
         /// <summary>

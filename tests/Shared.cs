@@ -223,16 +223,16 @@ namespace Tests
         }
 
         /// <summary>
-        /// The save dialog a step opened saves to the path given. It makes the file's folder the
-        /// current one (RestoreDirectory is off); that is put back.
+        /// The save or open dialog a step opened takes the path given. It makes the file's folder
+        /// the current one (RestoreDirectory is off); that is put back.
         /// </summary>
-        public static bool SaveTo(Form f, string path)
+        public static bool ChooseFile(Form f, string path)
         {
             if (f.GetType().Name != "DialogForm")
                 return false;
             string directory = Environment.CurrentDirectory;
             f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-            f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
             Environment.CurrentDirectory = directory;
             return true;
         }

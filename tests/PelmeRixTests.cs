@@ -648,7 +648,7 @@ namespace Tests
         [Fact]
         public void TestMailOfTheEmailReportSettingsReachesTheSmtpServer()
         {
-            using (LocalSmtp smtp = new LocalSmtp())
+            using (SmtpCatcher smtp = new SmtpCatcher())
             {
                 Dialogs.Run(() => ap.Menu("mnuEmailReports").PerformClick(), f =>
                 {
@@ -671,9 +671,9 @@ namespace Tests
                     f.Close();
                     return true;
                 });
-                Assert.Single(smtp.Mails);
-                Assert.Contains("Subject: AccessPatrol Test Mail", smtp.Mails[0]);
-                Assert.Contains("reports@example.com", smtp.Mails[0]);
+                string mail = Assert.Single(smtp.Messages);
+                Assert.Contains("Subject: AccessPatrol Test Mail", mail);
+                Assert.Contains("reports@example.com", mail);
             }
         }
     }

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -134,15 +135,15 @@ namespace Tests
         }
 
         /// <summary>
-        /// Waits until the scheduled minute has passed and the condition holds, at most 40
-        /// seconds beyond it.
+        /// Waits until the scheduled minute (ScheduleTime, or the one given) has passed and the
+        /// condition holds, at most 40 seconds beyond it.
         /// </summary>
-        public bool WaitForSchedule(Func<bool> condition)
+        public bool WaitForSchedule(Func<bool> condition, DateTime? time = null)
         {
-            DateTime end = ScheduleTime.AddSeconds(40);
+            DateTime at = time ?? ScheduleTime, end = at.AddSeconds(40);
             while (DateTime.Now < end)
             {
-                if (DateTime.Now >= ScheduleTime && condition())
+                if (DateTime.Now >= at && condition())
                 {
                     return true;
                 }
@@ -186,75 +187,6 @@ namespace Tests
             {
                 Directory.Delete(BackupDir, true);
             }
-        }
-    }
-
-    /// <summary>
-    /// A minimal SMTP server on 127.0.0.1 that keeps each message it is given.
-    /// </summary>
-    public sealed class SmtpCatcher : IDisposable
-    {
-        private readonly TcpListener listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
-        public readonly ConcurrentQueue<string> Messages = new ConcurrentQueue<string>();
-
-        public SmtpCatcher()
-        {
-            listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        public int Port
-        {
-            get { return ((System.Net.IPEndPoint)listener.LocalEndpoint).Port; }
-        }
-
-        private void Serve()
-        {
-            try
-            {
-                while (true)
-                {
-                    using (TcpClient client = listener.AcceptTcpClient())
-                    using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
-                    using (var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
-                    {
-                        writer.WriteLine("220 localhost");
-                        string line;
-                        var message = new StringBuilder();
-                        while ((line = reader.ReadLine()) != null)
-                        {
-                            string verb = line.Split(' ')[0].ToUpperInvariant();
-                            if (verb == "DATA")
-                            {
-                                writer.WriteLine("354 go on");
-                                while ((line = reader.ReadLine()) != null && line != ".")
-                                {
-                                    message.AppendLine(line);
-                                }
-                                Messages.Enqueue(message.ToString());
-                                writer.WriteLine("250 queued");
-                            }
-                            else if (verb == "QUIT")
-                            {
-                                writer.WriteLine("221 bye");
-                                break;
-                            }
-                            else
-                            {
-                                message.AppendLine(line);
-                                writer.WriteLine(verb == "EHLO" ? "250 localhost" : "250 ok");
-                            }
-                        }
-                    }
-                }
-            }
-            catch (SocketException) { }
-            catch (ObjectDisposedException) { }
-        }
-
-        public void Dispose()
-        {
-            listener.Stop();
         }
     }
 
@@ -629,14 +561,61 @@ namespace Tests
         [Fact]
         public void ScheduledReport_IsMailedToTheLocalSmtpServer_AsAnExpiredEvaluation()
         {
-            // Without a registration the licence check turns the scheduled report into the
-            // evaluation-expired notice.
+            // Without an AccessPatrol registration the licence check turns the scheduled report
+            // into the evaluation-expired notice.
             Assert.Null(server.ScheduleError("report"));
             Assert.True(server.WaitForSchedule(() => !server.Smtp.Messages.IsEmpty), "no mail by " + server.ScheduleTime);
             string mail;
             server.Smtp.Messages.TryPeek(out mail);
             Assert.Contains("RCPT TO:<admin@localhost>", mail);
             Assert.Contains("Subject: AccessPatrol Evaluation Expired", mail);
+        }
+
+        /// <summary>
+        /// AccessPatrol registered for 30 days (the fixture's PowerManager row lent to it and put
+        /// back, as the licence test lends it): the report profile mailed at the next minute, as
+        /// the Email Reports screen stores the schedule and tells the server (AES), comes with the
+        /// report of the devices a user of a computer accessed today.
+        /// </summary>
+        [Fact]
+        public void ScheduledReport_OfARegisteredAccessPatrol_IsMailedWithTheDevicesAccessed()
+        {
+            // The fixture's schedule ran first, unregistered.
+            Assert.True(server.WaitForSchedule(() => !server.Smtp.Messages.IsEmpty), "no mail by " + server.ScheduleTime);
+            using (var client = Client("PC-AP-REPORT"))
+            using (var console = new Peer(8990, server.Crypto))
+            {
+                Assert.NotNull(client.Expect("CWBC", "OST"));
+                client.Send("CWRE", "USR", "apuser", "PC-AP-REPORT", "1", "");
+                Assert.NotNull(client.Expect("CWBC", "OST"));
+                object computerUser = server.Scalar("SELECT CU.COMPUTER_USER_ID FROM COMPUTER_USER_TABLE CU JOIN COMPUTER_TABLE C ON C.COMPUTER_ID = CU.COMPUTER_ID WHERE C.COMPUTER_NAME = 'PC-AP-REPORT'");
+                // AccessPatrol given to the computer, as Manage Computers does.
+                server.Execute("EXECUTE PROCEDURE COMPUTER_FEATURES_SET_ALL(@p0, 0, 0, 1, 0)", server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-AP-REPORT'"));
+                server.Execute("DELETE FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", computerUser);
+                server.Execute("INSERT INTO DEVICE_LOG_TABLE (DEVICE_SNO, DEVICE_TYPE, DEVICE_CATEGORY, DEVICE_NAME, ACCESS_TIME, DEVICE_PERMISSION, COMPUTER_USER_ID) VALUES (@p0, 'USB', 'Mass Storage', 'Cruzer 003', CURRENT_TIMESTAMP, 0, @p0)", computerUser);
+                object days = server.Scalar("SELECT DAYS_MORE FROM REGISTRATION_TABLE WHERE SOLUTION = 3");
+                server.Execute("UPDATE REGISTRATION_TABLE SET SOLUTION = 0, DAYS_MORE = @p0 WHERE SOLUTION = 3", server.Crypto.EncryptString("30"));
+                try
+                {
+                    DateTime t = DateTime.Now.AddSeconds(70);
+                    DateTime at = new DateTime(t.Year, t.Month, t.Day, t.Hour, t.Minute, 0);
+                    server.Execute("EXECUTE PROCEDURE EMAIL_PUT_SCHEDULER_AP(0, 'registered@localhost', @p0, 0, 1, 0, @p1)", server.Scalar("SELECT PROFILE_ID FROM PROFILE_PUT_AP(@p0, 0)", "srv003 devices"), at);
+                    console.Send("CWRE", "CON", "CONSOLE-AES", "5.4.200", "");
+                    console.Send("BRIDAVEL", "AES", "1");
+                    string mail = null;
+                    Assert.True(server.WaitForSchedule(() => (mail = server.Smtp.Messages.FirstOrDefault(m => m.Contains("RCPT TO:<registered@localhost>"))) != null, at), "no mail by " + at);
+                    Assert.Contains("Subject: srv003 devices - All Devices Accessed - ", mail);
+                    // The report exported as PDF (the stand-in's tab-separated text), in base64.
+                    Match report = Regex.Match(mail, "filename=\"srv003 devices - All Devices Accessed - [^\"]*\\.pdf\"\\s+([A-Za-z0-9+/=\\s]+)");
+                    Assert.True(report.Success, mail);
+                    Assert.Contains("PC-AP-REPORT\tapuser\tUSB\tMass Storage\tCruzer 003\t", Encoding.ASCII.GetString(Convert.FromBase64String(report.Groups[1].Value)));
+                }
+                finally
+                {
+                    server.Execute("UPDATE REGISTRATION_TABLE SET SOLUTION = 3, DAYS_MORE = @p0 WHERE SOLUTION = 0", days);
+                    server.Execute("DELETE FROM EMAIL_SCHEDULER_TABLE_AP WHERE EMAIL_ADDRESSES = 'registered@localhost'");
+                }
+            }
         }
 
         [Fact]

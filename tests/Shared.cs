@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -230,19 +231,17 @@ namespace Tests
     }
 
     /// <summary>
-    /// A one-connection SMTP server on 127.0.0.1 that keeps the mail it was given.
+    /// A minimal SMTP server on 127.0.0.1 that keeps each message it is given.
     /// </summary>
-    public sealed class LocalSmtp : IDisposable
+    public sealed class SmtpCatcher : IDisposable
     {
         private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        private readonly Thread thread;
-        public readonly List<string> Mails = new List<string>();
+        public readonly ConcurrentQueue<string> Messages = new ConcurrentQueue<string>();
 
-        public LocalSmtp()
+        public SmtpCatcher()
         {
             listener.Start();
-            thread = new Thread(Serve) { IsBackground = true };
-            thread.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
         }
 
         public int Port
@@ -254,42 +253,44 @@ namespace Tests
         {
             try
             {
-                using (TcpClient client = listener.AcceptTcpClient())
-                using (NetworkStream stream = client.GetStream())
-                using (StreamReader reader = new StreamReader(stream, Encoding.ASCII))
-                using (StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
+                while (true)
                 {
-                    writer.WriteLine("220 localhost");
-                    string line;
-                    while ((line = reader.ReadLine()) != null)
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
+                    using (var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
                     {
-                        string verb = line.Split(' ')[0].ToUpperInvariant();
-                        if (verb == "DATA")
+                        writer.WriteLine("220 localhost");
+                        string line;
+                        var message = new StringBuilder();
+                        while ((line = reader.ReadLine()) != null)
                         {
-                            writer.WriteLine("354 go on");
-                            StringBuilder mail = new StringBuilder();
-                            while ((line = reader.ReadLine()) != null && line != ".")
-                                mail.AppendLine(line);
-                            lock (Mails)
-                                Mails.Add(mail.ToString());
-                            writer.WriteLine("250 queued");
-                        }
-                        else if (verb == "QUIT")
-                        {
-                            writer.WriteLine("221 bye");
-                            break;
-                        }
-                        else
-                        {
-                            writer.WriteLine("250 ok");
+                            string verb = line.Split(' ')[0].ToUpperInvariant();
+                            if (verb == "DATA")
+                            {
+                                writer.WriteLine("354 go on");
+                                while ((line = reader.ReadLine()) != null && line != ".")
+                                {
+                                    message.AppendLine(line);
+                                }
+                                Messages.Enqueue(message.ToString());
+                                writer.WriteLine("250 queued");
+                            }
+                            else if (verb == "QUIT")
+                            {
+                                writer.WriteLine("221 bye");
+                                break;
+                            }
+                            else
+                            {
+                                message.AppendLine(line);
+                                writer.WriteLine(verb == "EHLO" ? "250 localhost" : "250 ok");
+                            }
                         }
                     }
                 }
             }
-            catch (Exception)
-            {
-                // The listener was stopped.
-            }
+            catch (SocketException) { }
+            catch (ObjectDisposedException) { }
         }
 
         public void Dispose()

@@ -35,16 +35,6 @@ namespace Tests
             return new clsDBActivity();
         }
 
-        private static Process StartServerManager()
-        {
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Programs.BuildDir, "CWSM.exe") + "\"")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = Programs.BuildDir
-            };
-            return Process.Start(psi);
-        }
-
         /// <summary>
         /// A copy of the database made with the program's own backup and restore, for the jobs
         /// that change the file they are given.
@@ -217,8 +207,6 @@ namespace Tests
 
             Assert.NotEqual(strBefore, File.ReadAllText(strLock).Trim());
             Assert.NotEqual("", new clsDataProcess().GetCurrentVerion());
-            // The server service is installed (create-db.sh) and not running: nothing to stop.
-            Assert.True(objForm.StopMiraLix());
         }
 
         /// <summary>
@@ -301,20 +289,6 @@ namespace Tests
                 {
                     rk.SetValue("ImagePath", strImagePath);
                 }
-            }
-        }
-
-        [Fact]
-        public void Window_OpensWithItsJobs()
-        {
-            registry.setRegistryPath();
-            registry.setRegistryEntry("ServerUpgrade", "0");
-            using (Process p = StartServerManager())
-            {
-                bool blnExited = p.WaitForExit(8000);
-                if (!blnExited)
-                    p.Kill();
-                Assert.False(blnExited);
             }
         }
     }

@@ -204,7 +204,7 @@ namespace Tests
 
         [Theory]
         [InlineData("<Updates><Release Version=\"5.4.200\"/><Patch CWVersion=\"5.4.200\" Version=\"5.4.200.0\" File=\"p.exe\"/></Updates>", "No updates were found")]
-        [InlineData("<Updates><Release Version=\"5.4.200\"/><Patch CWVersion=\"5.3.0\" Version=\"5.3.0.9\" File=\"p.exe\"/></Updates>", "No updates were found")]
+        [InlineData("<Updates><Release Version=\"5.4.200\"/><Patch CWVersion=\"5.4.100\" Version=\"5.4.200.9\" File=\"p.exe\"/></Updates>", "No updates were found")]
         [InlineData(null, "Unable to connect to the remote server")]
         public void TellsWhenThereIsNoPatchOrNoServer(string list, string status)
         {

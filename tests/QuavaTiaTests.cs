@@ -588,15 +588,15 @@ namespace Tests
                 Assert.NotNull(client.Expect("CWBC", "OST"));
                 client.Send("CWRE", "USR", "apuser", "PC-AP-REPORT", "1", "");
                 Assert.NotNull(client.Expect("CWBC", "OST"));
-                object computerUser = server.Scalar("SELECT CU.COMPUTER_USER_ID FROM COMPUTER_USER_TABLE CU JOIN COMPUTER_TABLE C ON C.COMPUTER_ID = CU.COMPUTER_ID WHERE C.COMPUTER_NAME = 'PC-AP-REPORT'");
-                // AccessPatrol given to the computer, as Manage Computers does.
-                server.Execute("EXECUTE PROCEDURE COMPUTER_FEATURES_SET_ALL(@p0, 0, 0, 1, 0)", server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-AP-REPORT'"));
-                server.Execute("DELETE FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", computerUser);
-                server.Execute("INSERT INTO DEVICE_LOG_TABLE (DEVICE_SNO, DEVICE_TYPE, DEVICE_CATEGORY, DEVICE_NAME, ACCESS_TIME, DEVICE_PERMISSION, COMPUTER_USER_ID) VALUES (@p0, 'USB', 'Mass Storage', 'Cruzer 003', CURRENT_TIMESTAMP, 0, @p0)", computerUser);
+                object computer = server.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-AP-REPORT'");
+                object computerUser = server.Scalar("SELECT COMPUTER_USER_ID FROM COMPUTER_USER_TABLE WHERE COMPUTER_ID = @p0", computer);
                 object days = server.Scalar("SELECT DAYS_MORE FROM REGISTRATION_TABLE WHERE SOLUTION = 3");
-                server.Execute("UPDATE REGISTRATION_TABLE SET SOLUTION = 0, DAYS_MORE = @p0 WHERE SOLUTION = 3", server.Crypto.EncryptString("30"));
                 try
                 {
+                    server.Execute("UPDATE REGISTRATION_TABLE SET SOLUTION = 0, DAYS_MORE = @p0 WHERE SOLUTION = 3", server.Crypto.EncryptString("30"));
+                    // AccessPatrol given to the computer, as Manage Computers does.
+                    server.Execute("EXECUTE PROCEDURE COMPUTER_FEATURES_SET_ALL(@p0, 0, 0, 1, 0)", computer);
+                    server.Execute("INSERT INTO DEVICE_LOG_TABLE (DEVICE_SNO, DEVICE_TYPE, DEVICE_CATEGORY, DEVICE_NAME, ACCESS_TIME, DEVICE_PERMISSION, COMPUTER_USER_ID) VALUES (@p0, 'USB', 'Mass Storage', 'Cruzer 003', CURRENT_TIMESTAMP, 0, @p0)", computerUser);
                     DateTime t = DateTime.Now.AddSeconds(70);
                     DateTime at = new DateTime(t.Year, t.Month, t.Day, t.Hour, t.Minute, 0);
                     server.Execute("EXECUTE PROCEDURE EMAIL_PUT_SCHEDULER_AP(0, 'registered@localhost', @p0, 0, 1, 0, @p1)", server.Scalar("SELECT PROFILE_ID FROM PROFILE_PUT_AP(@p0, 0)", "srv003 devices"), at);
@@ -613,6 +613,8 @@ namespace Tests
                 finally
                 {
                     server.Execute("UPDATE REGISTRATION_TABLE SET SOLUTION = 3, DAYS_MORE = @p0 WHERE SOLUTION = 0", days);
+                    server.Execute("EXECUTE PROCEDURE COMPUTER_FEATURES_SET_ALL(@p0, 0, 0, 0, 0)", computer);
+                    server.Execute("DELETE FROM DEVICE_LOG_TABLE WHERE COMPUTER_USER_ID = @p0", computerUser);
                     server.Execute("DELETE FROM EMAIL_SCHEDULER_TABLE_AP WHERE EMAIL_ADDRESSES = 'registered@localhost'");
                 }
             }

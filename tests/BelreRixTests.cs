@@ -762,64 +762,9 @@ namespace Tests
         }
     }
 
-    public class BelreRixPluginTests : IClassFixture<BelreRixConsole>
+    /// <summary>The plug-ins' menu items and controls, as the plug-in tests find them.</summary>
+    public static class BelreRixPluginTests
     {
-        private readonly frmMain main;
-
-        public BelreRixPluginTests(BelreRixConsole console)
-        {
-            main = Config.g_frmMain;
-        }
-
-        /// <summary>
-        /// The add-ins of the build, installed as the installer records them (obneTix Items, the
-        /// modules' Plugin keys), are found in Addins\ beside the program, created and joined as
-        /// CWPluginManager does after its licence check (an unlicensed install does not pass it:
-        /// CheckBCPluggin is 0), hand their panels and toolbars to the console, and their menus
-        /// open their screens.
-        /// </summary>
-        [Fact]
-        public void EachPlugInIsFoundCreatedAndJoinedAndItsMenuOpensItsScreen()
-        {
-            using (new InstalledPlugIns())
-            {
-                CWPluginManager plugins = main.m_PluginManager;
-                Assert.Equal(0, plugins.CheckBCPluggin());
-
-                Assert.True(plugins.LoadPlugins());
-                Assert.True(plugins.LoadAddAddinAssemblyInfo("Addins"));
-                foreach (string dll in new[] { "SelneTo.dll", "VelleRia.dll" })
-                {
-                    int index = plugins.GetAddinIndex(dll);
-                    Assert.True(index >= 0, dll);
-                    Assert.True(plugins.AddinInfoArray[index].FrameworkAddin != null || plugins.AddinInfoArray[index].FrameworkAddinNew != null, dll);
-                }
-                // BrowseControl's panel carries tag 1, BrowseReporter's 2 (FillTempProductPanels);
-                // a plug-in's panel follows the slots that LoadDetails filled for the modules then
-                // not installed.
-                FlowLayoutPanel bc = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "1");
-                FlowLayoutPanel br = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "2");
-                Assert.Contains(main.flpToolStripPanel.Controls.OfType<ToolStrip>(), t => (string)t.Tag == "1");
-                // Each plug-in's panel lists its items one under the other.
-                foreach (string module in new[] { "AP", "BC", "BR", "PM" })
-                {
-                    ToolStripItemCollection items = All(main.flpMainPanel.Controls["flp" + module]).OfType<MenuStrip>().Single(m => m.Name == "mnuItemStrip" + module).Items;
-                    for (int i = 1; i < items.Count; i++)
-                    {
-                        Assert.True(items[i - 1].Bounds.Height > 0 && items[i].Bounds.Top >= items[i - 1].Bounds.Bottom, module + ": " + items[i].Text + " at " + items[i].Bounds + ", " + items[i - 1].Text + " at " + items[i - 1].Bounds);
-                    }
-                }
-
-                string opened = null;
-                BelreRixServer.Answer<Form>(f => (opened = f.GetType().Name) == "frmHTTPSSettings", DialogResult.Cancel);
-                Item(bc, "mnuHTTPS").PerformClick();
-                Assert.Equal("frmHTTPSSettings", opened);
-                BelreRixServer.Answer<Form>(f => (opened = f.GetType().Name) == "frmURLScheduler", DialogResult.Cancel);
-                Item(br, "mnuTrackingScheduler").PerformClick();
-                Assert.Equal("frmURLScheduler", opened);
-            }
-        }
-
         internal static ToolStripItem Item(Control panel, string name)
         {
             foreach (ToolStrip strip in All(panel).OfType<ToolStrip>())
@@ -833,7 +778,7 @@ namespace Tests
             throw new Xunit.Sdk.XunitException("no menu item " + name);
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        internal static System.Collections.Generic.IEnumerable<Control> All(Control parent)
         {
             foreach (Control c in parent.Controls)
             {

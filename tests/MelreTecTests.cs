@@ -127,9 +127,9 @@ namespace Tests
 
         /// <summary>
         /// CWPluginManager created each of the four add-ins that the installer listed, and each
-        /// handed the console its panel: the panel's menu opens the add-in's own screen (the
-        /// console's slot for a module not installed carries items of the same names, which open
-        /// the console's contact page).
+        /// handed the console its panel, whose items stand one under the other: the panel's menu
+        /// opens the add-in's own screen (the console's slot for a module not installed carries
+        /// items of the same names, which open the console's contact page).
         /// </summary>
         [Fact]
         public void TheConsoleLoadsTheFourPlugIns()
@@ -148,6 +148,9 @@ namespace Tests
                 });
                 Assert.Equal(addin[0], opened);
                 Assert.Contains(pm.Main.flpToolStripPanel.Controls.OfType<ToolStrip>(), s => (string)s.Tag == addin[1]);
+                ToolStripItemCollection items = BelreRixPluginTests.All(pm.Panel(addin[1])).OfType<MenuStrip>().Single(m => m.Name.StartsWith("mnuItemStrip")).Items;
+                for (int i = 1; i < items.Count; i++)
+                    Assert.True(items[i - 1].Bounds.Height > 0 && items[i].Bounds.Top >= items[i - 1].Bounds.Bottom, addin[0] + ": " + items[i].Text + " at " + items[i].Bounds + ", " + items[i - 1].Text + " at " + items[i - 1].Bounds);
             }
         }
 

@@ -118,21 +118,6 @@ namespace Tests
         }
 
         /// <summary>
-        /// The save dialog a step opened saves to the path given. It makes the file's folder the
-        /// current one (RestoreDirectory is off); that is put back.
-        /// </summary>
-        private static bool SaveTo(Form f, string path)
-        {
-            if (f.GetType().Name != "DialogForm")
-                return false;
-            string directory = Environment.CurrentDirectory;
-            f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-            f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
-            Environment.CurrentDirectory = directory;
-            return true;
-        }
-
-        /// <summary>
         /// The step that closes the named dialog once it is the one shown.
         /// </summary>
         private static Func<Form, bool> Closing(string name)
@@ -314,7 +299,7 @@ namespace Tests
                 ChooseModel(f, true);
                 f.BeginInvoke((Action)(() => Find<Button>(f, "btnExport").PerformClick()));
                 return true;
-            }, f => SaveTo(f, path), Closing("frmAvailableDeviceList"));
+            }, f => Dialogs.ChooseFile(f, path), Closing("frmAvailableDeviceList"));
             Assert.Single(told);
             string model = PelmeRixAddin.Model;
             Assert.Equal(new[] { model + "(4C530001),CRUZER BLADE", model + "(4C530002),CRUZER BLADE" }, File.ReadAllLines(path));
@@ -513,7 +498,7 @@ namespace Tests
                 Find<ComboBox>(f, "cboOutput").SelectedIndex = 1;
                 f.BeginInvoke((Action)(() => Find<Button>(f, "btnRunReport").PerformClick()));
                 return true;
-            }, f => SaveTo(f, path), Closing("frmAPReportOptions"));
+            }, f => Dialogs.ChooseFile(f, path), Closing("frmAPReportOptions"));
             string[] lines = File.ReadAllLines(path);
             Assert.True(lines.Length == 2, PlugInServer.Log);
             Assert.Equal("COMPUTERGROUPNAME,COMPUTERNAME,COMPUTER_ALIAS,USERNAME,DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME", lines[0]);

@@ -198,14 +198,6 @@ namespace Tests
         }
     }
 
-    /// <summary>
-    /// A test of the console in its fixture (other parts' tests name it); it runs always: the
-    /// database create-db.sh makes holds what the console reads.
-    /// </summary>
-    public sealed class ConsoleFactAttribute : FactAttribute
-    {
-    }
-
     public class BelreRixTests : IClassFixture<BelreRixConsole>
     {
         private readonly frmMain main;

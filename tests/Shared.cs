@@ -108,7 +108,8 @@ namespace Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (f.GetType().Name.Contains("MessageBox"))
+                    // Mono may keep an answered message box in OpenForms, hidden.
+                    if (f.Visible && f.GetType().Name.Contains("MessageBox"))
                     {
                         Button answer = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")
                             ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "OK");

@@ -319,6 +319,12 @@ namespace BelreRix
 		} 
 		public bool LoadAllAddins(bool bLoadAllAddins)
 		{
+			// The plug-ins get the console's culture before they are joined: their screens format
+			// dates and times by it.
+			if (bLoadAllAddins)
+			{
+				m_PluginManager.SendLocalCultureInfoToPlugins(Config.g_cLOCALCULTURE);
+			}
 			// Short-circuit: when bLoadAllAddins is false, the add-in assembly info is never read
 			// and the result is false.
 			return (bLoadAllAddins) && (LoadAddAddinAssemblyInfo());

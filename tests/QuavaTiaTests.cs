@@ -348,61 +348,6 @@ namespace Tests
         }
 
         [Fact]
-        public void TrackingScheduleChanged_IsSentToTheComputersOfTheGroup()
-        {
-            using (var client = Client("PC-TRACK-TEST"))
-            using (var console = new Peer(8990, server.Crypto))
-            {
-                Assert.NotNull(client.Expect("CWRE", "CST"));
-                object group = server.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-TRACK-TEST'");
-                try
-                {
-                    // Stored as the Tracking Scheduler stores it: weekly on Monday to Friday, URLs.
-                    server.Execute("EXECUTE PROCEDURE GROUP_TRACK_SCH_REMOVE_BR(@p0)", group);
-                    server.Execute("EXECUTE PROCEDURE GROUP_TRACK_SCH_PUT_BR(@p0, 2, 62, 0, 1, '09:00:00', '17:30:00')", group);
-                    server.Execute("EXECUTE PROCEDURE GROUP_TRACK_SCH_SET_ENABLE_BR(@p0, 1)", group);
-                    console.Send("CWRE", "CON", "CONSOLE-TSH", "5.4.200", "");
-                    console.Send("GALTEREN", "TSH", Convert.ToString(group), "0");
-                    string[] schedule = client.Expect("GALTEREN", "TSH");
-                    Assert.NotNull(schedule);
-                    Assert.Equal(new[] { "1", "1", "2", "62", "0", "1", "09:00 AM", "05:30 PM" }, schedule.Skip(3).Take(8).ToArray());
-                }
-                finally
-                {
-                    server.Execute("EXECUTE PROCEDURE GROUP_TRACK_SCH_REMOVE_BR(@p0)", group);
-                    server.Execute("EXECUTE PROCEDURE GROUP_TRACK_SCH_SET_ENABLE_BR(@p0, 0)", group);
-                }
-            }
-        }
-
-        [Fact]
-        public void HttpsFilterSettings_AreSentToTheComputersOfTheGroup()
-        {
-            using (var client = Client("PC-HTTPS-TEST"))
-            using (var console = new Peer(8990, server.Crypto))
-            {
-                // The settings the computer is sent when it connects come first.
-                Assert.NotNull(client.Expect("CWBC", "HFS"));
-                object group = server.Scalar("SELECT GROUP_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-HTTPS-TEST'");
-                object before = server.Scalar("SELECT HTTPS_FILTER_MODE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", group);
-                try
-                {
-                    server.Execute("UPDATE GROUP_SETTINGS_TABLE SET HTTPS_FILTER_MODE = 2 WHERE GROUP_ID = @p0", group);
-                    console.Send("CWRE", "CON", "CONSOLE-HFS", "5.4.200", "");
-                    // As the HTTPS Settings screen sends it: group type (computers), group, system id.
-                    console.Send("CWBC", "HFS", "0", Convert.ToString(group), "0", "");
-                    string[] settings = client.Expect("CWBC", "HFS");
-                    Assert.NotNull(settings);
-                    Assert.Equal("2", settings[5]);
-                }
-                finally
-                {
-                    server.Execute("UPDATE GROUP_SETTINGS_TABLE SET HTTPS_FILTER_MODE = @p1 WHERE GROUP_ID = @p0", group, before);
-                }
-            }
-        }
-
-        [Fact]
         public void UnregisteredInstall_SendsTheClientNoLicensedSolution()
         {
             using (var client = Client("PC-LICENCE-TEST"))

@@ -100,6 +100,7 @@ namespace Tests
         {
             var boxes = new List<string>();
             var shown = new List<Form>();
+            var earlier = Application.OpenForms.Cast<Form>().ToList();
             int step = 0;
             Exception failure = null;
             bool busy = false;
@@ -109,8 +110,8 @@ namespace Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    // Mono may keep an answered message box in OpenForms, hidden.
-                    if (f.Visible && f.GetType().Name.Contains("MessageBox"))
+                    // Mono may keep the forms of an earlier run in OpenForms (an answered message box hidden).
+                    if (!earlier.Contains(f) && f.GetType().Name.Contains("MessageBox"))
                     {
                         Button answer = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")
                             ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "OK");
@@ -122,7 +123,7 @@ namespace Tests
                         return;
                     }
                 }
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !earlier.Contains(f));
                 if (top == null)
                     return;
                 if (!shown.Contains(top))

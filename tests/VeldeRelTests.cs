@@ -11,41 +11,6 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The console's side of the plug-in contract, recording what a plug-in hands it.
-    /// </summary>
-    public class PlugInConsole : InterfaceApplication
-    {
-        public FlowLayoutPanel Panel;
-        public ToolStrip Strip;
-        public string Tag;
-        public readonly List<string> Sent = new List<string>();
-        public readonly List<string> Logs = new List<string>();
-        public readonly List<string> Messages = new List<string>();
-
-        public void AddCommandsInfo(FlowLayoutPanel flpCommands, ToolStrip tsCommands, string strTag)
-        {
-            Panel = flpCommands;
-            Strip = tsCommands;
-            Tag = strTag;
-        }
-
-        public void SendToConsole(string strMessage)
-        {
-            Sent.Add(strMessage);
-        }
-
-        public void SendLogToConsole(string strLog, int intLogType, bool bLogTime)
-        {
-            Logs.Add(strLog);
-        }
-
-        public void SendMessage(string strMessage)
-        {
-            Messages.Add(strMessage);
-        }
-    }
-
-    /// <summary>
     /// The BrowseControl plug-in (Addins\SelneTo.dll) in the console as CWPluginManager loads it
     /// (PlugInServer), with the PC group 7001 ("Group 007") selected in the console's tree and a
     /// client of that group connected to the server; group 7002 is the target of copies.

@@ -901,9 +901,7 @@ namespace QuavaTia.cwBC
 
 				for (int index = 0; index < objCatMessage.Rows.Count; index++)
 				{
-					// A new group's message type may never have been set (it copies its parent's
-					// settings, which may hold none): the message (0) then.
-					intCFmessageType = objCatMessage.Rows[index]["CF_MESSAGE_TYPE"] == DBNull.Value ? 0 : System.Convert.ToInt16(objCatMessage.Rows[index]["CF_MESSAGE_TYPE"]);
+					intCFmessageType = System.Convert.ToInt16(objCatMessage.Rows[index]["CF_MESSAGE_TYPE"]);
 					strString = strString + (Strings.Chr(11)).ToString() + System.Convert.ToString(intCFmessageType);
 
 					if (intCFmessageType == 0)
@@ -3077,9 +3075,7 @@ namespace QuavaTia.cwBC
 			
 				for (int index = 0; index < objCatMessage.Rows.Count; index++)
 				{
-					// A new group's message type may never have been set (it copies its parent's
-					// settings, which may hold none): the message (0) then.
-					intCFmessageType = objCatMessage.Rows[index]["CF_MESSAGE_TYPE"] == DBNull.Value ? 0 : System.Convert.ToInt16(objCatMessage.Rows[index]["CF_MESSAGE_TYPE"]);
+					intCFmessageType = System.Convert.ToInt16(objCatMessage.Rows[index]["CF_MESSAGE_TYPE"]);
 					strString = strString + (Strings.Chr(11)).ToString() + intCFmessageType.ToString();
 				
 					if (intCFmessageType == 0)

@@ -1310,20 +1310,6 @@ namespace Tests
         }
 
         /// <summary>
-        /// AccessPatrol's Allowed List applied for a group (DAL: group, flag), sent through the
-        /// console as the plug-in sends it, reaches the group's computers.
-        /// </summary>
-        [Fact]
-        public void AllowedListReachesTheGroupsComputers()
-        {
-            string group = Convert.ToString(ConnectClient("PC-009-DAL").Parent.Tag);
-            main.SendToConsole("\vBRIDAVEL\vDAL\v" + group + "\v0\v");
-            string[] allowed = client.Expect("BRIDAVEL", "DAL");
-            Assert.NotNull(allowed);
-            Assert.Equal(group, allowed[3]);
-        }
-
-        /// <summary>
         /// BrowseControl's Browser List of a group, stored as its screen stores it and applied
         /// (BRL as VeldeRel builds it), reaches the group's computers with the list.
         /// </summary>

@@ -188,20 +188,33 @@ namespace Tests
             });
         }
 
+        /// <summary>
+        /// The allowed list switched on after asking; Apply sends it (DAL) through the server to
+        /// the group's computers.
+        /// </summary>
         [Fact]
         public void AllowedListIsSwitchedOnAfterAsking()
         {
             BelreRixConsole.Execute("UPDATE GROUP_SETTINGS_TABLE SET ENABLE_ALLOWED_LIST = 0 WHERE GROUP_ID = @p0", PelmeRixAddin.GroupId);
             MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            List<string> asked = Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
+            List<string> asked;
+            string[] sent;
+            using (Peer client = ap.Client("PC-006-DAL", "00-11-22-33-44-06", PelmeRixAddin.GroupId))
             {
-                CheckBox enable = Find<CheckBox>(f, "chkEnableAllowedList");
-                Assert.False(enable.Checked);
-                click.Invoke(enable, new object[] { EventArgs.Empty });
-                f.Close();
-                return true;
-            });
+                asked = Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
+                {
+                    CheckBox enable = Find<CheckBox>(f, "chkEnableAllowedList");
+                    Assert.False(enable.Checked);
+                    click.Invoke(enable, new object[] { EventArgs.Empty });
+                    Dialogs.Click(f, "btnApply");
+                    f.Close();
+                    return true;
+                });
+                sent = client.Expect("BRIDAVEL", "DAL");
+            }
+            BelreRixConsole.Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = 'PC-006-DAL'");
             Assert.Single(asked);
+            Assert.Equal(PelmeRixAddin.GroupId.ToString(), sent?[3]);
             Dialogs.Run(() => ap.Menu("mnuAllowedList").PerformClick(), f =>
             {
                 Assert.True(Find<CheckBox>(f, "chkEnableAllowedList").Checked, PlugInServer.Log);

@@ -599,7 +599,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CategoryFilterProxySettingsAreStoredAndReachTheClient()
+        public void CategoryFilterProxySettingsAreStoredForTheServer()
         {
             object[] before = new[] { "ENABLE_PROXY_SETTINGS", "PROXY_IP", "PROXY_PORT" }.Select(c => BelreRixConsole.Scalar("SELECT FIRST 1 " + c + " FROM SETTINGS_TABLE")).ToArray();
             try

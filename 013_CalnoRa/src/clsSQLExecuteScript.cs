@@ -335,8 +335,8 @@ namespace CalnoRa
 
                     // A non-zero g_createSQLStatus forces status 1, so the script runs without
                     // comparing versions. Status 1 means create, -1 means upgrade and 0 means
-                    // current.
-                    sqlCompareStatus = (Config.g_createSQLStatus == 0) ? obj.CompareVersions(obj.GetCurrentVerion(), Application.ProductVersion.ToString(), 4) : 1;
+                    // current; the version compared is the SQL Server database's.
+                    sqlCompareStatus = (Config.g_createSQLStatus == 0) ? obj.CompareVersions(GetSQLDBVersion(), Application.ProductVersion.ToString(), 4) : 1;
                     if (sqlCompareStatus == 1 && obj_clsSQLExecuteScript.processScript(_MasterConnectionString, false)) //For empty DB
                     {
                         registry.isdbFBorSQL("", 7, 1);
@@ -381,6 +381,28 @@ namespace CalnoRa
             return createFlag;
         }
 
+
+        /// <summary>
+        /// The version of the SQL Server database Config.g_setConnectionString names; "" when it
+        /// cannot be read (no such database, or no server), which CompareVersions takes as create.
+        /// </summary>
+        private string GetSQLDBVersion()
+        {
+            try
+            {
+                using (SqlConnection connection = new SqlConnection(Config.g_setConnectionString))
+                using (SqlCommand command = new SqlCommand("SELECT PRESENTVERSION FROM SETTINGS_TABLE WHERE SETTINGS_ID=1", connection))
+                {
+                    connection.Open();
+                    return Convert.ToString(command.ExecuteScalar());
+                }
+            }
+            catch (Exception ex)
+            {
+                clsLogToFile.WriteFile(Marshal.GetHRForException(ex) + ": " + ex.Message, clsLogToFile.LOGTYPE.LogError, true);
+                return "";
+            }
+        }
 
         /// <summary>
         /// To stop BelreRix service     

@@ -131,20 +131,22 @@ namespace CalnoRa
 
         /// <summary>
         /// Starts the server service again, and its helper with it (it may run on a worker
-        /// thread).
+        /// thread). True when the server runs again.
         /// </summary>
-        public void RestartServer()
+        public bool RestartServer()
         {
+            bool blnStarted = false;
             try
             {
                 clsServiceControl.Stop(cSTRSERVERSERVICE, tsServiceTimeout);
-                clsServiceControl.Start(cSTRSERVERSERVICE, tsServiceTimeout);
+                blnStarted = clsServiceControl.Start(cSTRSERVERSERVICE, tsServiceTimeout);
                 clsServiceControl.Start(cSTRHELPERSERVICE, tsServiceTimeout);
             }
             catch (Exception ex)
             {
                 clsLogToFile.WriteFile("RestartServer: " + ex.Message + Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
             }
+            return blnStarted;
         }
 
         /// <summary>
@@ -327,7 +329,8 @@ namespace CalnoRa
 
         private void btnRestartServer_Click(object sender, EventArgs e)
         {
-            new Thread(RestartServer).Start();
+            Config.g_lblProgress_Text = "BelreRix server service is not running.";
+            ShowResult(RestartServer(), "BelreRix server service restarted.");
         }
 
         private void btnStopHelper_Click(object sender, EventArgs e)

@@ -591,8 +591,8 @@ namespace CalnoRa
                 {
                     case 1:
                         sqlConnection = (sqlAuth == 1) ? "cwSQLServer" : "cwSQLWindow";
-                        rkCUEye.SetValue("DBType", 1, Microsoft.Win32.RegistryValueKind.String);
-                        rkCUEye.SetValue("SQLAuthentication", sqlAuth, Microsoft.Win32.RegistryValueKind.String);
+                        rkCUEye.SetValue("DBType", "1", Microsoft.Win32.RegistryValueKind.String);
+                        rkCUEye.SetValue("SQLAuthentication", sqlAuth.ToString(), Microsoft.Win32.RegistryValueKind.String);
                         if (!string.IsNullOrEmpty(strQuery))
                             rkCUEye.SetValue(sqlConnection, strQuery, Microsoft.Win32.RegistryValueKind.String);
                         break;
@@ -607,10 +607,10 @@ namespace CalnoRa
                         retValue = rkCUEye.GetValue("SQLAuthentication");
                         break;
                     case 5:
-                        rkCUEye.SetValue("SQLAuthentication", sqlAuth, Microsoft.Win32.RegistryValueKind.String);
+                        rkCUEye.SetValue("SQLAuthentication", sqlAuth.ToString(), Microsoft.Win32.RegistryValueKind.String);
                         break;
                     case 7:
-                        rkCUEye.SetValue("SQLDBCreated", sqlAuth, Microsoft.Win32.RegistryValueKind.String);
+                        rkCUEye.SetValue("SQLDBCreated", sqlAuth.ToString(), Microsoft.Win32.RegistryValueKind.String);
                         break;
                     case 8:
                         retValue = rkCUEye.GetValue("SQLDBName");

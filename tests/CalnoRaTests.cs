@@ -194,6 +194,45 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The SQL Server page's Create, with no SQL Server on the server it names, stores the
+        /// SQL Server selection and ends in the failure line; the test puts the values back.
+        /// </summary>
+        [Fact]
+        public void CreateSQLServerDatabase_WithNoSQLServerFails()
+        {
+            string[] names = { "DBType", "SQLAuthentication", "SQLDBName", "cwSQLServer", "SQLDBCreated" };
+            RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\BelreRix\miraLix", true)
+                ?? Registry.LocalMachine.CreateSubKey(@"SOFTWARE\BelreRix\miraLix");
+            object[] saved = Array.ConvertAll(names, n => key.GetValue(n));
+            key.SetValue("DBType", "0");
+            registry.setRegistryPath();
+            frmServerManager objForm = new frmServerManager();
+            Func<string, Control> field = name => (Control)typeof(frmServerManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objForm);
+            objForm.Show();
+            try
+            {
+                ((TabControl)field("tabJobs")).SelectedTab = (TabPage)field("tabSQL");
+                field("cmbSQLInstances").Text = "localhost";
+                ((CheckBox)field("chkSQLAuthentication")).Checked = true;
+                field("txtSQLLogin").Text = "sa";
+                field("txtSQLPassword").Text = "pw1";
+                ((Button)field("btnCreateSQLDB")).PerformClick();
+                Assert.StartsWith("Failed: ", field("lblProgress").Text);
+                // What the tried Create leaves: SQL Server selected, its login, not created.
+                Assert.Equal("1 1 CWNPSQL 2", string.Join(" ", new[] { "DBType", "SQLAuthentication", "SQLDBName", "SQLDBCreated" }.Select(n => key.GetValue(n))));
+            }
+            finally
+            {
+                objForm.Close();
+                for (int i = 0; i < names.Length; i++)
+                {
+                    if (saved[i] == null) key.DeleteValue(names[i], false); else key.SetValue(names[i], saved[i]);
+                }
+                key.Close();
+            }
+        }
+
         [Fact]
         public void ServiceControl_RestartsFirebirdThroughItsStandInStart()
         {
@@ -257,7 +296,7 @@ namespace Tests
                 Assert.False(QuavaTiaServer.PortOpen(8991));
                 Assert.False(QuavaTiaServer.PortOpen(8992));
 
-                objForm.RestartServer();
+                Assert.True(objForm.RestartServer());
                 for (int i = 0; i < 120 && !(QuavaTiaServer.PortOpen(8990) && QuavaTiaServer.PortOpen(80)); i++)
                 {
                     Thread.Sleep(500);

@@ -260,7 +260,6 @@ namespace CalnoRa
             clsDataProcess obj = new clsDataProcess();
             SqlConnection _MasterConnectionString = null;
             clsSQLExecuteScript obj_clsSQLExecuteScript = new clsSQLExecuteScript();
-            frmServerManager objfrmServerManager = new frmServerManager();
             int sqlCompareStatus = 0;
             try
             {

@@ -194,16 +194,12 @@ namespace Tests
             }
         }
 
-        /// <summary>
-        /// The SQL Server page's Create, with no SQL Server on the server it names, stores the
-        /// SQL Server selection and ends in the failure line; the test puts the values back.
-        /// </summary>
+        /// <summary>The SQL Server page's Create with no SQL Server stores the selection, then fails.</summary>
         [Fact]
         public void CreateSQLServerDatabase_WithNoSQLServerFails()
         {
-            string[] names = { "DBType", "SQLAuthentication", "SQLDBName", "cwSQLServer", "SQLDBCreated" };
-            RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\BelreRix\miraLix", true)
-                ?? Registry.LocalMachine.CreateSubKey(@"SOFTWARE\BelreRix\miraLix");
+            string[] names = { "DBType", "SQLAuthentication", "SQLDBName", "SQLDBCreated", "cwSQLServer" };
+            RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\BelreRix\miraLix", true) ?? Registry.LocalMachine.CreateSubKey(@"SOFTWARE\BelreRix\miraLix");
             object[] saved = Array.ConvertAll(names, n => key.GetValue(n));
             key.SetValue("DBType", "0");
             registry.setRegistryPath();
@@ -216,11 +212,9 @@ namespace Tests
                 field("cmbSQLInstances").Text = "localhost";
                 ((CheckBox)field("chkSQLAuthentication")).Checked = true;
                 field("txtSQLLogin").Text = "sa";
-                field("txtSQLPassword").Text = "pw1";
                 ((Button)field("btnCreateSQLDB")).PerformClick();
                 Assert.StartsWith("Failed: ", field("lblProgress").Text);
-                // What the tried Create leaves: SQL Server selected, its login, not created.
-                Assert.Equal("1 1 CWNPSQL 2", string.Join(" ", new[] { "DBType", "SQLAuthentication", "SQLDBName", "SQLDBCreated" }.Select(n => key.GetValue(n))));
+                Assert.Equal("1 1 CWNPSQL 2", string.Join(" ", names.Take(4).Select(n => key.GetValue(n))));
             }
             finally
             {
@@ -229,7 +223,6 @@ namespace Tests
                 {
                     if (saved[i] == null) key.DeleteValue(names[i], false); else key.SetValue(names[i], saved[i]);
                 }
-                key.Close();
             }
         }
 

@@ -722,8 +722,7 @@ namespace Tests
                 }, DialogResult.OK, 40000);
                 BelreRixServer.Answer<frmUsers>(f =>
                 {
-                    LinkLabel import = Find<LinkLabel>(f, "lnkImport");
-                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(import, new object[] { new LinkLabelLinkClickedEventArgs(import.Links[0]) });
+                    Dialogs.ClickLink(f, "lnkImport");
                     return true;
                 }, DialogResult.OK, 60000);
                 main.OperatorsMenuItem.PerformClick();
@@ -745,8 +744,7 @@ namespace Tests
             BelreRixServer.Answer<frmUsers>(f =>
             {
                 BelreRixServer.Answer<frmHelp>(h => (shown = h.lblHelpTitle.Text + ": " + h.lblHelp.Text) != null, DialogResult.OK);
-                LinkLabel help = Find<LinkLabel>(f, "lnkHelp");
-                typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(help, new object[] { new LinkLabelLinkClickedEventArgs(help.Links[0]) });
+                Dialogs.ClickLink(f, "lnkHelp");
                 return true;
             }, DialogResult.OK);
             main.OperatorsMenuItem.PerformClick();
@@ -994,16 +992,21 @@ namespace Tests
             Assert.True(Config.g_sktConsole.Connected);
         }
 
+        /// <summary>A user's log-on and log-off show in the Users tree, then in the tab read again.</summary>
         [Fact]
-        public void AUserLoggingOnIsShownOnlineInTheUsersTree()
+        public void AUserLoggingOnAndOffIsShownInTheUsersTab()
         {
             ConnectClient("PC-009-USR");
-            client.Send("CWRE", "USR", "user009usr", "PC-009-USR", "1", "");
-            TreeNode node = null;
-            // A group may carry the same number: the user is the node shown online.
-            Assert.True(BelreRixServer.PumpUntil(() => (node = main.treUser.Nodes.Find(Convert.ToString(BelreRixConsole.Scalar("SELECT USER_ID FROM USER_TABLE WHERE USER_NAME = 'user009usr'")), true)
-                .FirstOrDefault(n => n.ImageIndex == (int)Config.TreeImages.imgUserOnline)) != null), "user not shown online");
-            Assert.Equal("user009usr", node.Text);
+            foreach (string[] state in new[] { new[] { "1", "3 PC-009-USR 1 Active" }, new[] { "0", "4  0 Active" } })
+            {
+                client.Send("CWRE", "USR", "user009usr", "PC-009-USR", state[0], "");
+                Assert.True(BelreRixServer.PumpUntil(() => main.treUser.Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == "user009usr" && n.ImageIndex == state[1][0] - '0')), state[0]);
+                main.tabCW.SelectedIndex = 1;
+                main.mnuManageRefresh.PerformClick();
+                ListViewItem row = main.lvwUser.Items.Cast<ListViewItem>().Single(i => i.Text == "user009usr");
+                Assert.Equal(state[1], row.ImageIndex + " " + row.SubItems[1].Text + " " + main.statusConnectedClients.Text.Trim());
+                main.tabCW.SelectedIndex = 0;
+            }
         }
 
         [Fact]

@@ -522,10 +522,9 @@ namespace Tests
             {
                 Dialogs.Run(() => bc.Menu("mnuCategoryFilter").PerformClick(), f =>
                 {
-                    // The loader's last list step sizes the blocked list's column away from its
-                    // designer width (283); a loader still running when the test closes the form
-                    // ends in an error message on its own thread.
-                    if (!(f is frmCategoryFilter) || Dialogs.Loading(f) || Dialogs.Control<ListView>(f, "lvwBlockedCategory").Columns[0].Width == 283)
+                    // The loader ends by sizing the blocked list's column away from its designer
+                    // width (283), then turning the controls (OK too) back on.
+                    if (!(f is frmCategoryFilter) || Dialogs.Loading(f) || Dialogs.Control<ListView>(f, "lvwBlockedCategory").Columns[0].Width == 283 || !Dialogs.Control<Button>(f, "btnOK").Enabled)
                         return false;
                     Dialogs.ClickLater(f, () => open(f));
                     return true;

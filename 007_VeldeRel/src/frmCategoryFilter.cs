@@ -315,7 +315,6 @@ namespace VeldeRel
 				{
 					for (int i = 0; i < dtbl.Rows.Count; i++)
 					{
-						Application.DoEvents(); //This is done to allow this thread to be aborted when form is closed
 						// Checked on every row so a cancel or close stops filling the list midway;
 						// rows already added stay.
 						if (Config.g_frmCategoryFilter.m_blnCategoryLoad)
@@ -1010,8 +1009,6 @@ namespace VeldeRel
 						}
 					}
 
-					Application.DoEvents();
-
 					//Move Blocked Category List
 					if (Config.g_frmCategoryFilter != null)
 					{
@@ -1596,8 +1593,6 @@ namespace VeldeRel
 				lvwSortDel = new lvwSortDel(lvwSort);
 
 				EnableApplyDel = new EnableApplyButton(EnableApply);
-
-				Application.DoEvents();
 
 				if (Config.g_frmCategoryFilter != null)
 				{

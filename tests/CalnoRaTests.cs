@@ -258,7 +258,7 @@ namespace Tests
                 Assert.False(QuavaTiaServer.PortOpen(8992));
 
                 objForm.RestartServer();
-                for (int i = 0; i < 120 && !(QuavaTiaServer.PortOpen(8990) && QuavaTiaServer.PortOpen(80)); i++)
+                for (int i = 0; i < 120 && !(QuavaTiaServer.PortOpen(8990) && QuavaTiaServer.PortOpen(8991) && QuavaTiaServer.PortOpen(80)); i++)
                 {
                     Thread.Sleep(500);
                 }

@@ -99,7 +99,8 @@ namespace EvnoLor
                     psi.UseShellExecute = false;
                     Process.Start(psi).WaitForExit();
                     DateTime dtEnd = DateTime.Now + tsTimeout;
-                    while (StandInProcess(strServiceName) != null)
+                    // mono-service deletes its lock file before its process has ended.
+                    while (!objProcess.HasExited)
                     {
                         if (DateTime.Now > dtEnd)
                             return false;

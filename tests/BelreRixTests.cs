@@ -1268,18 +1268,20 @@ namespace Tests
                 Assert.True(main.m_PluginManager.LoadAddAddinAssemblyInfo("Addins"));
                 FlowLayoutPanel br = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "2");
                 string[] request = null;
+                string status = null;
+                Thread answer = BelreRixServer.Answer<Form>(f => f.Name == "frmUploadStatus" && (status = ((ListView)f.Controls.Find("lvwComputers", true)[0]).Items.Cast<ListViewItem>().Single(i => Convert.ToString(i.Tag) == id).SubItems[1].Text) == "Data upload is completed.", DialogResult.OK);
                 var clientSide = new Thread(() =>
                 {
-                    // The window asks when it is made and again when it loads its rows.
+                    // The window asks when it is made and again when it loads its rows; the
+                    // client reports its progress until the window (its rows loaded) shows it.
                     request = client.Expect("GALTEREN", "UST");
                     if (request != null && client.Expect("GALTEREN", "UST") != null)
                     {
-                        client.Send("GALTEREN", "upl", id, "Data upload is completed.", "0");
+                        do client.Send("GALTEREN", "upl", id, "Data upload is completed.", "0");
+                        while (!answer.Join(1000));
                     }
                 });
                 clientSide.Start();
-                string status = null;
-                BelreRixServer.Answer<Form>(f => f.Name == "frmUploadStatus" && (status = ((ListView)f.Controls.Find("lvwComputers", true)[0]).Items.Cast<ListViewItem>().Single(i => Convert.ToString(i.Tag) == id).SubItems[1].Text) == "Data upload is completed.", DialogResult.OK);
                 BelreRixPluginTests.Item(br, "mnuUploadStatus").PerformClick();
                 clientSide.Join();
                 Assert.NotNull(request);

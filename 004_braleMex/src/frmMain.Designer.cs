@@ -303,7 +303,7 @@ namespace braleMex
             this.Name = "frmMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "braleMex";
-            this.Load += new System.EventHandler(this.frmMain_Load);
+            this.Shown += new System.EventHandler(this.frmMain_Load);
             this.pnlFirst.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.PicImage)).EndInit();
             this.pnlThird.ResumeLayout(false);

@@ -483,6 +483,8 @@ namespace braleMex
 
             return blRes;
         }
+        // Handles Shown: under Mono the form takes its thread only after Load, so LoadDetails
+        // started in Load could find no Invoke required and skip showing its result.
         private void frmMain_Load(object sender, EventArgs e)
         {
             Thread thrd=null;            

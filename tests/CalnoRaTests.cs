@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using System.Reflection;
 using System.Linq;
 using System.Windows.Forms;
@@ -238,10 +237,7 @@ namespace Tests
         public void ServiceControl_StopsAndRestartsTheServerAndHelperServicesStartedTheReadmeWay()
         {
             Process server = Programs.StartService("miraLix", "miraLix.exe");
-            for (int i = 0; i < 120 && !server.HasExited && !QuavaTiaServer.PortOpen(8990); i++)
-            {
-                Thread.Sleep(500);
-            }
+            Programs.Until(() => server.HasExited || QuavaTiaServer.PortOpen(8990));
             // The helper service started the README way, hosting the web service on port 80.
             using (new HelperServiceFixture())
             {
@@ -253,18 +249,11 @@ namespace Tests
                 Assert.False(QuavaTiaServer.PortOpen(80));
                 Assert.True(objForm.StopMiraLix());
                 Assert.True(server.HasExited);
-                Assert.False(QuavaTiaServer.PortOpen(8990));
-                Assert.False(QuavaTiaServer.PortOpen(8991));
-                Assert.False(QuavaTiaServer.PortOpen(8992));
+                Assert.DoesNotContain(new[] { 8990, 8991, 8992 }, QuavaTiaServer.PortOpen);
 
                 objForm.RestartServer();
-                for (int i = 0; i < 120 && !(QuavaTiaServer.PortOpen(8990) && QuavaTiaServer.PortOpen(8991) && QuavaTiaServer.PortOpen(80)); i++)
-                {
-                    Thread.Sleep(500);
-                }
-                Assert.True(QuavaTiaServer.PortOpen(8990));
-                Assert.True(QuavaTiaServer.PortOpen(8991));
-                Assert.True(QuavaTiaServer.PortOpen(80));
+                // The server's listeners start on threads of their own.
+                Assert.True(Programs.Until(() => new[] { 8990, 8991, 80 }.All(QuavaTiaServer.PortOpen)));
             }
         }
 

@@ -64,11 +64,17 @@ namespace Tests
             };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             Process server = Process.Start(psi);
-            for (int i = 0; i < 120 && !server.HasExited && !Listens(8990); i++)
-            {
-                Thread.Sleep(500);
-            }
+            Until(() => server.HasExited || Listens(8990));
             return server;
+        }
+
+        /// <summary>Polls the condition every 200 ms until it holds or the time is up.</summary>
+        public static bool Until(Func<bool> condition, int timeoutMs = 60000)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(timeoutMs); !condition(); Thread.Sleep(200))
+                if (DateTime.Now > end)
+                    return false;
+            return true;
         }
 
         private static bool Listens(int port)

@@ -183,14 +183,12 @@ namespace Tests
         }
 
         /// <summary>
-        /// The form still loads: its loading panel shows. (Under Mono the panel may never show:
-        /// a form's Load runs before the form knows its thread, so a loader that Load starts
-        /// finds no Invoke required of the form and skips the panel.)
+        /// The form still loads: its loading panel shows or its loader (threadUser) runs. (Under
+        /// Mono the panel may never show: a form's Load runs before the form knows its thread, so
+        /// a loader that Load starts finds no Invoke required of the form and skips the panel.)
         /// </summary>
         public static bool Loading(Form form)
         {
-            // Under Mono the loading panel may not show while the screen's loader thread
-            // (threadUser) still fills its lists.
             var loader = form.GetType().GetField("threadUser", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form) as System.Threading.Thread;
             return Control<Panel>(form, "PnlLoading").Visible || (loader != null && loader.IsAlive);
         }

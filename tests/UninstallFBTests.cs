@@ -1,5 +1,4 @@
 using System.IO;
-using System.Threading;
 using Microsoft.Win32;
 using Xunit;
 
@@ -24,10 +23,7 @@ namespace Tests
             try
             {
                 Programs.Run("UninstallFB.exe", "");
-                for (int i = 0; i < 50 && !File.Exists(marker); i++)
-                {
-                    Thread.Sleep(100);
-                }
+                Programs.Until(() => File.Exists(marker), 5000);
                 Assert.Equal("/SILENT", File.ReadAllText(marker).Trim());
             }
             finally

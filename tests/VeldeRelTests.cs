@@ -649,8 +649,7 @@ namespace Tests
             try
             {
                 bc.Menu("mnuHelp").PerformClick();
-                for (int i = 0; i < 100 && !File.Exists(opened); i++)
-                    System.Threading.Thread.Sleep(200);
+                Programs.Until(() => File.Exists(opened), 20000);
             }
             finally
             {

@@ -98,7 +98,7 @@ namespace Tests
     {
         public static List<string> Run(Action open, params Func<Form, bool>[] steps)
         {
-            var boxes = new List<string>();
+            var answered = new List<Form>();
             var shown = new List<Form>();
             var earlier = Application.OpenForms.Cast<Form>().ToList();
             int step = 0;
@@ -111,13 +111,14 @@ namespace Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     // Mono may keep the forms of an earlier run in OpenForms (an answered message box hidden).
-                    if (!earlier.Contains(f) && f.GetType().Name.Contains("MessageBox"))
+                    if (!earlier.Contains(f) && !answered.Contains(f) && f.GetType().Name.Contains("MessageBox"))
                     {
                         Button answer = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")
                             ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "OK");
-                        if (answer != null && !boxes.Contains(f.GetHashCode().ToString()))
+                        // Answered once its button takes the click (it does once shown).
+                        if (answer != null && answer.CanSelect)
                         {
-                            boxes.Add(f.GetHashCode().ToString());
+                            answered.Add(f);
                             answer.PerformClick();
                         }
                         return;
@@ -179,7 +180,7 @@ namespace Tests
             if (failure != null)
                 throw new Exception("dialog step " + step + " failed", failure);
             Assert.Equal(steps.Length, step);
-            return boxes;
+            return answered.ConvertAll(b => b.Text);
         }
 
         /// <summary>

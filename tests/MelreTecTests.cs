@@ -98,6 +98,9 @@ namespace Tests
             string[] rows = null;
             asked = Dialogs.Run(() => pm.Menu("mnuPowerScheduler").PerformClick(), f =>
             {
+                // A console notice (the fixture closes it) may come first.
+                if (f.Name != "frmPowerScheduler")
+                    return false;
                 step(f);
                 rows = Dialogs.Control<ListView>(f, "lvwSchedules").Items.Cast<ListViewItem>()
                     .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text.Trim()))).ToArray();

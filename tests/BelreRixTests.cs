@@ -1273,7 +1273,7 @@ namespace Tests
                 var clientSide = new Thread(() =>
                 {
                     // The window asks when it is made and again when it loads its rows; the
-                    // client reports its progress until the window (its rows loaded) shows it.
+                    // client reports its progress until the window shows it.
                     request = client.Expect("GALTEREN", "UST");
                     if (request != null && client.Expect("GALTEREN", "UST") != null)
                     {

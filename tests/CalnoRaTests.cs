@@ -116,7 +116,6 @@ namespace Tests
                 Assert.Equal(1, objActivity.CompressDatabase());
                 // gbak backed the file up and restored it over itself.
                 Assert.True(File.GetLastWriteTime(strProgramDB) > dtCopied.AddMinutes(30));
-                Assert.True(File.Exists(strProgramDB));
                 Assert.False(File.Exists(Path.Combine(Application.StartupPath, "CWNPFB.bak")));
                 // The compressed file is a sound database again.
                 objActivity.strSourceDBPath = strProgramDB;

@@ -819,14 +819,14 @@ namespace Tests
 
         public BelreRixServer()
         {
+            // The console's messages to its window are handled by the test's message pump; the
+            // notices of the timer (due 3 s after LoadDetails) are not wanted here.
+            Config.g_frmMain.tmrCheckingTimer.Stop();
             var key = Programs.WireKey("cwConsole.exe");
             typeof(BelreRix.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Config.g_objCrypto, key);
             typeof(Encrypt.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Crypto, key.Clone());
 
             server = Programs.StartServer();
-            // The console's messages to its window are handled by the test's message pump; the
-            // start-up notices of the timer are not wanted here.
-            Config.g_frmMain.tmrCheckingTimer.Stop();
             // The console's window is up, as Program.Main shows it: the server's replies that
             // open a window (system information) open it on the console's thread.
             Config.g_frmMain.Show();

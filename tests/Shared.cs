@@ -111,11 +111,11 @@ namespace Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     // Mono may keep the forms of an earlier run in OpenForms (an answered message box hidden).
-                    if (!earlier.Contains(f) && !answered.Contains(f) && f.GetType().Name.Contains("MessageBox"))
+                    if (!earlier.Contains(f) && !answered.Contains(f) && f.Visible && f.GetType().Name.Contains("MessageBox"))
                     {
                         Button answer = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")
                             ?? f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "OK");
-                        // Answered once its button takes the click (it does once shown).
+                        // Answered once its button takes the click.
                         if (answer != null && answer.CanSelect)
                         {
                             answered.Add(f);

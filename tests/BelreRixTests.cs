@@ -57,12 +57,13 @@ namespace Tests
         /// <summary>
         /// The notices an unlicensed install shows on its own (the licence message and the
         /// maintenance window of LoadDetails and the checking timer, the welcome and client
-        /// installation messages, the database size notice) are modal: while the console lives,
-        /// each is closed as its reader would, with its OK button (or its window's close).
+        /// installation messages, the database size notice, the BrowseControl mode question, whose
+        /// OK keeps the mode stored) are modal: while the console lives, each is closed as its
+        /// reader would, with its OK button (or its window's close).
         /// </summary>
         private void CloseNotices()
         {
-            var notices = new[] { typeof(frmDisplayMessage), typeof(frmMaintainencePeriod), typeof(frmWelcomeScreen), typeof(frmClientInstallMessage), typeof(frmSizeExceedMessage) };
+            var notices = new[] { typeof(frmDisplayMessage), typeof(frmMaintainencePeriod), typeof(frmWelcomeScreen), typeof(frmClientInstallMessage), typeof(frmSizeExceedMessage), typeof(frmBCModeChange) };
             new Thread(() =>
             {
                 while (!disposed)
@@ -819,8 +820,7 @@ namespace Tests
 
         public BelreRixServer()
         {
-            // The console's messages to its window are handled by the test's message pump; the
-            // notices of the timer (due 3 s after LoadDetails) are not wanted here.
+            // The start-up notices of the console's timer are not wanted here.
             Config.g_frmMain.tmrCheckingTimer.Stop();
             var key = Programs.WireKey("cwConsole.exe");
             typeof(BelreRix.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Config.g_objCrypto, key);

@@ -524,7 +524,7 @@ namespace Tests
                 {
                     // The loader ends by sizing the blocked list's column away from its designer
                     // width (283), then turning the controls (OK too) back on.
-                    if (!(f is frmCategoryFilter) || Dialogs.Loading(f) || Dialogs.Control<ListView>(f, "lvwBlockedCategory").Columns[0].Width == 283 || !Dialogs.Control<Button>(f, "btnOK").Enabled)
+                    if (!(f is frmCategoryFilter) || Dialogs.Control<ListView>(f, "lvwBlockedCategory").Columns[0].Width == 283 || !Dialogs.Control<Button>(f, "btnOK").Enabled)
                         return false;
                     Dialogs.ClickLater(f, () => open(f));
                     return true;

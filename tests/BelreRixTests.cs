@@ -57,12 +57,13 @@ namespace Tests
         /// <summary>
         /// The notices an unlicensed install shows on its own (the licence message and the
         /// maintenance window of LoadDetails and the checking timer, the welcome and client
-        /// installation messages, the database size notice) are modal: while the console lives,
-        /// each is closed as its reader would, with its OK button (or its window's close).
+        /// installation messages, the database size notice, the BrowseControl mode question, whose
+        /// OK keeps the mode stored) are modal: while the console lives, each is closed as its
+        /// reader would, with its OK button (or its window's close).
         /// </summary>
         private void CloseNotices()
         {
-            var notices = new[] { typeof(frmDisplayMessage), typeof(frmMaintainencePeriod), typeof(frmWelcomeScreen), typeof(frmClientInstallMessage), typeof(frmSizeExceedMessage) };
+            var notices = new[] { typeof(frmDisplayMessage), typeof(frmMaintainencePeriod), typeof(frmWelcomeScreen), typeof(frmClientInstallMessage), typeof(frmSizeExceedMessage), typeof(frmBCModeChange) };
             new Thread(() =>
             {
                 while (!disposed)
@@ -817,14 +818,13 @@ namespace Tests
 
         public BelreRixServer()
         {
+            // The start-up notices of the console's timer are not wanted here.
+            Config.g_frmMain.tmrCheckingTimer.Stop();
             var key = Programs.WireKey("cwConsole.exe");
             typeof(BelreRix.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Config.g_objCrypto, key);
             typeof(Encrypt.crypto).GetField("arrPr", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Crypto, key.Clone());
 
             server = Programs.StartServer();
-            // The console's messages to its window are handled by the test's message pump; the
-            // start-up notices of the timer are not wanted here.
-            Config.g_frmMain.tmrCheckingTimer.Stop();
             // The console's window is up, as Program.Main shows it: the server's replies that
             // open a window (system information) open it on the console's thread.
             Config.g_frmMain.Show();
@@ -1271,18 +1271,20 @@ namespace Tests
                 Assert.True(main.m_PluginManager.LoadAddAddinAssemblyInfo("Addins"));
                 FlowLayoutPanel br = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "2");
                 string[] request = null;
+                string status = null;
+                Thread answer = BelreRixServer.Answer<Form>(f => f.Name == "frmUploadStatus" && (status = ((ListView)f.Controls.Find("lvwComputers", true)[0]).Items.Cast<ListViewItem>().Single(i => Convert.ToString(i.Tag) == id).SubItems[1].Text) == "Data upload is completed.", DialogResult.OK);
                 var clientSide = new Thread(() =>
                 {
-                    // The window asks when it is made and again when it loads its rows.
+                    // The window asks when it is made and again when it loads its rows; the
+                    // client reports its progress until the window shows it.
                     request = client.Expect("GALTEREN", "UST");
                     if (request != null && client.Expect("GALTEREN", "UST") != null)
                     {
-                        client.Send("GALTEREN", "upl", id, "Data upload is completed.", "0");
+                        do client.Send("GALTEREN", "upl", id, "Data upload is completed.", "0");
+                        while (!answer.Join(1000));
                     }
                 });
                 clientSide.Start();
-                string status = null;
-                BelreRixServer.Answer<Form>(f => f.Name == "frmUploadStatus" && (status = ((ListView)f.Controls.Find("lvwComputers", true)[0]).Items.Cast<ListViewItem>().Single(i => Convert.ToString(i.Tag) == id).SubItems[1].Text) == "Data upload is completed.", DialogResult.OK);
                 BelreRixPluginTests.Item(br, "mnuUploadStatus").PerformClick();
                 clientSide.Join();
                 Assert.NotNull(request);

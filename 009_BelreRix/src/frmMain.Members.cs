@@ -132,8 +132,9 @@ namespace BelreRix
         }
 
         /// <summary>
-        /// A plug-in hands over its product panel and its toolbar: the panel joins the products
-        /// panel, the toolbar the toolbar panel, both tagged with the plug-in's panel tag.
+        /// A plug-in hands over its product panel and its toolbar: the panel takes the first empty
+        /// slot of the products panel, as FillTempProductPanels places the others, the toolbar the
+        /// toolbar panel; the slot and the toolbar are tagged with the plug-in's panel tag.
         /// </summary>
         public void AddCommandsInfo(FlowLayoutPanel flpCommands, ToolStrip tsCommands, string strTag)
         {
@@ -141,8 +142,15 @@ namespace BelreRix
             {
                 if (flpCommands != null)
                 {
-                    flpCommands.Tag = strTag;
-                    flpMainPanel.Controls.Add(flpCommands);
+                    foreach (FlowLayoutPanel pnlMain in flpMainPanel.Controls)
+                    {
+                        if (pnlMain.Controls.Count == 0)
+                        {
+                            pnlMain.Controls.Add(flpCommands);
+                            pnlMain.Tag = strTag;
+                            break;
+                        }
+                    }
                 }
                 if (tsCommands != null)
                 {

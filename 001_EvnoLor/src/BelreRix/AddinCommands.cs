@@ -47,22 +47,45 @@ namespace BelreRix
         }
 
         /// <summary>
-        /// The product panel flp+strModule: the title control over the menu mnuItemStrip+strModule.
+        /// The product panel flp+strModule, in the shape the console reads (BCAddin.CreatePanel's):
+        /// the header tpanelHeader+strModule (icon, the title control, the up/down picture at
+        /// Controls[2]) over the bottom panel whose Controls[0] is the menu mnuItemStrip+strModule.
         /// </summary>
         public static FlowLayoutPanel CreatePanel(string strModule, string strTag, Control ctlTitle, Action<ToolStrip, bool> addItems)
         {
-            FlowLayoutPanel objFlowPanel = new FlowLayoutPanel();
-            objFlowPanel.Name = "flp" + strModule;
-            objFlowPanel.Tag = strTag;
-            objFlowPanel.FlowDirection = FlowDirection.TopDown;
-            objFlowPanel.AutoSize = true;
-            objFlowPanel.Controls.Add(ctlTitle);
+            TableLayoutPanel tlpHeader = new TableLayoutPanel();
+            tlpHeader.Name = "tpanelHeader" + strModule;
+            tlpHeader.Size = new Size(218, 29);
+            tlpHeader.Padding = new Padding(4);
+            tlpHeader.Margin = new Padding(0);
+            tlpHeader.RowCount = 1;
+            tlpHeader.ColumnCount = 3;
+            tlpHeader.Controls.Add(new PictureBox { Name = "pboxIcon" + strModule, Size = new Size(16, 16) }, 0, 0);
+            ctlTitle.Font = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            tlpHeader.Controls.Add(ctlTitle, 1, 0);
+            tlpHeader.Controls.Add(new PictureBox { Name = "pboxUpDown" + strModule, Size = new Size(16, 16) }, 2, 0);
+            tlpHeader.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 11.50F));
+            tlpHeader.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 77.00F));
+            tlpHeader.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 11.50F));
             MenuStrip objMenuStrip = new MenuStrip();
             objMenuStrip.Name = "mnuItemStrip" + strModule;
             objMenuStrip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
             objMenuStrip.BackColor = Color.Transparent;
             addItems(objMenuStrip, true);
-            objFlowPanel.Controls.Add(objMenuStrip);
+            FlowLayoutPanel objBottomFlowPanel = new FlowLayoutPanel();
+            objBottomFlowPanel.Name = "InnerFlowLayoutPanel1";
+            objBottomFlowPanel.FlowDirection = FlowDirection.TopDown;
+            objBottomFlowPanel.AutoSize = true;
+            objBottomFlowPanel.Margin = new Padding(0);
+            objBottomFlowPanel.Controls.Add(objMenuStrip);
+            FlowLayoutPanel objFlowPanel = new FlowLayoutPanel();
+            objFlowPanel.Name = "flp" + strModule;
+            objFlowPanel.Tag = strTag;
+            objFlowPanel.FlowDirection = FlowDirection.TopDown;
+            objFlowPanel.Margin = new Padding(0);
+            objFlowPanel.AutoSize = true;
+            objFlowPanel.Controls.Add(tlpHeader);
+            objFlowPanel.Controls.Add(objBottomFlowPanel);
             return objFlowPanel;
         }
     }

@@ -260,7 +260,7 @@ namespace CalreLix
             lnkBR.AutoSize = true;
             lnkBR.LinkClicked += new LinkLabelLinkClickedEventHandler(this.mnu_Click);
             FlowLayoutPanel objFlowPanel = BelreRix.AddinCommands.CreatePanel("BR", "2", lnkBR, AddScreens);
-            objFlowPanel.Controls["mnuItemStripBR"].Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            objFlowPanel.Controls[1].Controls["mnuItemStripBR"].Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             return objFlowPanel;
         }
 

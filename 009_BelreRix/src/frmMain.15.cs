@@ -314,7 +314,7 @@ namespace BelreRix
         /// <summary>
         /// Sets the icons and lock text on each sub-panel's MenuStrip. The MenuStrip is reached at
         /// Controls[0].Controls[1].Controls[0] of every panel whose Tag is 1 or 4, so changes to
-        /// the panel layout break these casts.
+        /// the panel layout break these casts; PowerManager's lock item is its item mnuLock.
         /// </summary>
         public static void SetTickImage(int intGroupid, int intObjectid, int intImageIndex, int intGroupType, ref System.Windows.Forms.FlowLayoutPanel flpMainPanel)
 		{
@@ -435,16 +435,6 @@ namespace BelreRix
 								row = 0;
 							}
 							if (Cwplugins.CheckPMPluggin() == 1 && Config.intPM == 1) {
-								int lockItemIndex;
-								if (Convert.ToInt32(General.CompareVersions("4.1.0.6", Cwplugins.GetSolutionFileVersion(3), 4)) > 0) {
-									lockItemIndex = 7;
-								}
-								else if (Convert.ToInt32(General.CompareVersions("4.2.0.6", Cwplugins.GetSolutionFileVersion(3), 4)) > 0) {
-									lockItemIndex = 10;
-								}
-								else {
-									lockItemIndex = 12;
-								}
 								string lockText = "Lock Computer";
 								// Only computers are looked up. Groups always show "Lock
 								// Computer".
@@ -454,7 +444,7 @@ namespace BelreRix
 										lockText = "Unlock Computer";
 									}
 								}
-								((MenuStrip)flp.Controls[0].Controls[1].Controls[0]).Items[lockItemIndex].Text = lockText;
+								((MenuStrip)flp.Controls[0].Controls[1].Controls[0]).Items["mnuLock"].Text = lockText;
 							}
 						}
 					}

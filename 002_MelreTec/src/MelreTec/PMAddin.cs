@@ -99,14 +99,17 @@ namespace MelreTec
             {
                 SendMessageToConsole(objData.getShutdownOptionsData(intConsoleGroupId.ToString(), SystemId(), intConsoleGroupType));
             });
-            AddItem(objStrip, blnText, "Lock Computer", "mnuLock", delegate
+            // The panel's one lock item: the console sets its text from the computer's stored
+            // lock state (SetTickImage), and it locks or unlocks by that text.
+            AddItem(objStrip, blnText, "Lock Computer", "mnuLock", delegate (object sender, EventArgs e)
             {
-                SendMessageToConsole(objData.getLockComputerData(SystemId(), 1));
+                SendMessageToConsole(objData.getLockComputerData(SystemId(), ((ToolStripItem)sender).Text == "Unlock Computer" ? 0 : 1));
             });
-            AddItem(objStrip, blnText, "Unlock Computer", "mnuUnlock", delegate
-            {
-                SendMessageToConsole(objData.getLockComputerData(SystemId(), 0));
-            });
+            if (!blnText)
+                AddItem(objStrip, blnText, "Unlock Computer", "mnuUnlock", delegate
+                {
+                    SendMessageToConsole(objData.getLockComputerData(SystemId(), 0));
+                });
             AddItem(objStrip, blnText, "Copy Settings", "mnuCopySettings", delegate
             {
                 using (frmCopySettings frmCopy = new frmCopySettings())

@@ -763,9 +763,15 @@ namespace QuavaTia.cwPM
                 strMessage = Strings.Trim(Config.g_objData.getDataAt(strData, 5));
                 intComputerSideObjId = Convert.ToInt32(strObjectID);
 
-                // Only single-PC locks are handled. An object ID of 0 sends nothing.
+                // Only single-PC locks are handled. An object ID of 0 sends nothing. The lock state
+                // is kept for the computer (object type 1, as getComputerLock reads it).
                 if (intComputerSideObjId != 0)
                 {
+                    obviTor objTable = new obviTor();
+                    objTable.InsertParam("@OBJECT_ID", Convert.ToString(intComputerSideObjId));
+                    objTable.InsertParam("@OBJECT_TYPE", "1");
+                    objTable.InsertParam("@ENABLE_LOCK", Convert.ToString(intLockType));
+                    new cwDB().ExecuteStoredProcedure("POWER_PUT_LOCK", objTable);
                     strCommand = Strings.Chr(11) + "CWPM" + Strings.Chr(11) + "LCK" + Strings.Chr(11) + intLockType + Strings.Chr(11) + strMessage + Strings.Chr(11);
                     strComputerName = Strings.Trim(Config.g_objCompUser.GetConnectedComputerName(Convert.ToString(intComputerSideObjId)));
 

@@ -1264,6 +1264,9 @@ namespace Tests
             using (var other = new Peer(8990, console.Crypto))
             {
                 other.Send("CWRE", "CON", "CONSOLE-009-UOP", "5.4.200", "");
+                // The plug-ins take the slots, as at a start with them installed.
+                foreach (Control slot in main.flpMainPanel.Controls)
+                    slot.Controls.Clear();
                 Assert.True(main.m_PluginManager.LoadPlugins());
                 Assert.True(main.m_PluginManager.LoadAddAddinAssemblyInfo("Addins"));
                 FlowLayoutPanel br = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().Last(p => (string)p.Tag == "2");

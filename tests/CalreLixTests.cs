@@ -518,7 +518,7 @@ namespace Tests
         public void TheBrowseReporterTitleTellsAnUnregisteredInstallThatItHasExpired()
         {
             Assert.Equal(0, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM REGISTRATION_TABLE WHERE SOLUTION = 2")));
-            LinkLabel title = br.Panel("2").Controls.OfType<LinkLabel>().Single();
+            LinkLabel title = BelreRixPluginTests.All(br.Panel("2")).OfType<LinkLabel>().Single();
             List<string> told = Dialogs.Run(() => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(title, new object[] { new LinkLabelLinkClickedEventArgs(title.Links[0]) }));
             Assert.Single(told);

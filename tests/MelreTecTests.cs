@@ -51,7 +51,7 @@ namespace Tests
         {
             Execute("DELETE FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", ClientName);
             foreach (int group in new[] { GroupId, CopyGroupId })
-                foreach (string sql in new[] { "DELETE FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM REPORTER_TABLE WHERE OBJECT_TYPE = 0 AND OBJECT_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
+                foreach (string sql in new[] { "DELETE FROM GROUP_SHT_SCHEDULER_TABLE WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SHUTDOWN_DETAILS WHERE GROUP_ID = @p0", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @p0", "DELETE FROM REPORTER_TABLE WHERE OBJECT_TYPE = 0 AND OBJECT_ID = @p0", "DELETE FROM INTERNET_TABLE WHERE OBJECT_TYPE = 0 AND OBJECT_ID = @p0", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = @p0" })
                     Execute(sql, group);
         }
 
@@ -129,7 +129,9 @@ namespace Tests
         /// CWPluginManager created each of the four add-ins that the installer listed, and each
         /// handed the console its panel, whose items stand one under the other: the panel's menu
         /// opens the add-in's own screen (the console's slot for a module not installed carries
-        /// items of the same names, which open the console's contact page).
+        /// items of the same names, which open the console's contact page). The panel stands in a
+        /// slot tagged with the module, in the shape the console reads (header with the arrow
+        /// picture at [2], bottom panel holding the menu), so a tree selection logs no error.
         /// </summary>
         [Fact]
         public void TheConsoleLoadsTheFourPlugIns()
@@ -148,16 +150,22 @@ namespace Tests
                 });
                 Assert.Equal(addin[0], opened);
                 Assert.Contains(pm.Main.flpToolStripPanel.Controls.OfType<ToolStrip>(), s => (string)s.Tag == addin[1]);
-                ToolStripItemCollection items = BelreRixPluginTests.All(pm.Panel(addin[1])).OfType<MenuStrip>().Single(m => m.Name.StartsWith("mnuItemStrip")).Items;
+                FlowLayoutPanel slot = pm.Panel(addin[1]);
+                Assert.StartsWith("flpPanel", slot.Name);
+                Assert.IsType<PictureBox>(slot.Controls[0].Controls[0].Controls[2]);
+                ToolStripItemCollection items = ((MenuStrip)slot.Controls[0].Controls[1].Controls[0]).Items;
                 for (int i = 1; i < items.Count; i++)
                     Assert.True(items[i - 1].Bounds.Height > 0 && items[i].Bounds.Top >= items[i - 1].Bounds.Bottom, addin[0] + ": " + items[i].Text + " at " + items[i].Bounds + ", " + items[i - 1].Text + " at " + items[i - 1].Bounds);
             }
+            int logged = PlugInServer.Log.Length;
+            pm.Select(MelreTecAddin.GroupId);
+            Assert.DoesNotContain("ERR::", PlugInServer.Log.Substring(logged));
         }
 
         /// <summary>The computer of the connected client, selected in the console's tree.</summary>
-        private void SelectTheClient()
+        private TreeNode SelectTheClient()
         {
-            pm.Select(Convert.ToInt32(BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", MelreTecAddin.ClientName)), (int)Config.TreeImages.imgComputerOnline);
+            return pm.Select(Convert.ToInt32(BelreRixConsole.Scalar("SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", MelreTecAddin.ClientName)), (int)Config.TreeImages.imgComputerOnline);
         }
 
         [Fact]
@@ -180,14 +188,17 @@ namespace Tests
             Assert.Equal(new[] { "1", "Going down 002" }, options.Skip(3).Take(2));
         }
 
+        /// <summary>The server keeps the lock state it sends, which the console reads for the lock item's text.</summary>
         [Fact]
         public void LockAndUnlockReachTheSelectedPC()
         {
-            SelectTheClient();
+            int id = Convert.ToInt32(SelectTheClient().Tag);
             pm.Menu("mnuLock").PerformClick();
             Assert.Equal("1", pm.Client.Expect("CWPM", "LCK")[3]);
-            pm.Menu("mnuUnlock").PerformClick();
+            Assert.Equal(1, new cwGroup().getComputerLock(id, 1));
+            BelreRixPluginTests.Item(pm.Main.flpToolStripPanel, "tlsbtnUnlock").PerformClick();
             Assert.Equal("0", pm.Client.Expect("CWPM", "LCK")[3]);
+            Assert.Equal(0, new cwGroup().getComputerLock(id, 1));
         }
 
         [Fact]

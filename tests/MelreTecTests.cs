@@ -153,6 +153,7 @@ namespace Tests
                 FlowLayoutPanel slot = pm.Panel(addin[1]);
                 Assert.StartsWith("flpPanel", slot.Name);
                 Assert.IsType<PictureBox>(slot.Controls[0].Controls[0].Controls[2]);
+                Assert.True(slot.Controls[0].Controls[1].Top >= slot.Controls[0].Controls[0].Bottom, addin[0]);
                 ToolStripItemCollection items = ((MenuStrip)slot.Controls[0].Controls[1].Controls[0]).Items;
                 for (int i = 1; i < items.Count; i++)
                     Assert.True(items[i - 1].Bounds.Height > 0 && items[i].Bounds.Top >= items[i - 1].Bounds.Bottom, addin[0] + ": " + items[i].Text + " at " + items[i].Bounds + ", " + items[i - 1].Text + " at " + items[i - 1].Bounds);

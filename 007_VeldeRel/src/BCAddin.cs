@@ -766,6 +766,8 @@ namespace VeldeRel
             objFlowPanel.Controls.Add(_tlpMaster);
             
             objFlowPanel.Controls.Add(objBottomFlowPanel);
+            // The menu stays under the header (a wrap put it beside, outside the console's slot).
+            objFlowPanel.WrapContents = false;
             objFlowPanel.AutoSize = true;
             
             // The title is wired last, after the panel is assembled. It shares mnu_Click with the

@@ -20,6 +20,7 @@ namespace BelreRix
             ToolStripItem objItem = blnText ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
             objItem.Text = strText;
             objItem.ToolTipText = strText;
+            objItem.TextAlign = ContentAlignment.MiddleLeft;
             objItem.Name = blnText ? strName : strName.Replace("mnu", "tlsbtn");
             objItem.Click += delegate (object sender, EventArgs e)
             {
@@ -70,6 +71,7 @@ namespace BelreRix
             MenuStrip objMenuStrip = new MenuStrip();
             objMenuStrip.Name = "mnuItemStrip" + strModule;
             objMenuStrip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+            objMenuStrip.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             objMenuStrip.BackColor = Color.Transparent;
             addItems(objMenuStrip, true);
             FlowLayoutPanel objBottomFlowPanel = new FlowLayoutPanel();
@@ -83,6 +85,8 @@ namespace BelreRix
             objFlowPanel.Tag = strTag;
             objFlowPanel.FlowDirection = FlowDirection.TopDown;
             objFlowPanel.Margin = new Padding(0);
+            // The bottom panel stays under the header (a wrap put it beside, outside the slot).
+            objFlowPanel.WrapContents = false;
             objFlowPanel.AutoSize = true;
             objFlowPanel.Controls.Add(tlpHeader);
             objFlowPanel.Controls.Add(objBottomFlowPanel);

@@ -129,9 +129,8 @@ namespace Tests
         /// CWPluginManager created each of the four add-ins that the installer listed, and each
         /// handed the console its panel, whose items stand one under the other: the panel's menu
         /// opens the add-in's own screen (the console's slot for a module not installed carries
-        /// items of the same names, which open the console's contact page). The panel stands in a
-        /// slot tagged with the module, in the shape the console reads (header with the arrow
-        /// picture at [2], bottom panel holding the menu), so a tree selection logs no error.
+        /// items of the same names, which open the console's contact page), in the slot and shape
+        /// the console reads, so a tree selection logs no error.
         /// </summary>
         [Fact]
         public void TheConsoleLoadsTheFourPlugIns()
@@ -189,7 +188,6 @@ namespace Tests
             Assert.Equal(new[] { "1", "Going down 002" }, options.Skip(3).Take(2));
         }
 
-        /// <summary>The server keeps the lock state it sends, which the console reads for the lock item's text.</summary>
         [Fact]
         public void LockAndUnlockReachTheSelectedPC()
         {

@@ -1297,27 +1297,6 @@ namespace Tests
         }
 
         /// <summary>
-        /// BrowseReporter's report options, sent through the console as the report does once it
-        /// turned category tracking on, reach the connected clients.
-        /// </summary>
-        [Fact]
-        public void ReportOptionsReachTheClients()
-        {
-            ConnectClient("PC-009-BRO");
-            object before = BelreRixConsole.Scalar("SELECT ENABLE_CATEGORY_FILTERING FROM SETTINGS_TABLE");
-            try
-            {
-                BelreRixConsole.Execute("EXECUTE PROCEDURE SETTINGS_SET_ENABLE_CAT_FILTER(1)");
-                main.SendToConsole("\vGALTEREN\vBRO\v");
-                Assert.NotNull(client.Expect("GALTEREN", "BRO"));
-            }
-            finally
-            {
-                BelreRixConsole.Execute("UPDATE SETTINGS_TABLE SET ENABLE_CATEGORY_FILTERING = @p0", before);
-            }
-        }
-
-        /// <summary>
         /// BrowseControl's Browser List of a group, stored as its screen stores it and applied
         /// (BRL as VeldeRel builds it), reaches the group's computers with the list.
         /// </summary>

@@ -196,10 +196,7 @@ namespace Tests
         [Fact]
         public void CreateSQLServerDatabase_WithNoSQLServerFails()
         {
-            string[] names = { "DBType", "SQLAuthentication", "SQLDBName", "SQLDBCreated", "cwSQLServer" };
             RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\BelreRix\miraLix", true) ?? Registry.LocalMachine.CreateSubKey(@"SOFTWARE\BelreRix\miraLix");
-            object[] saved = Array.ConvertAll(names, n => key.GetValue(n));
-            key.SetValue("DBType", "0");
             registry.setRegistryPath();
             frmServerManager objForm = new frmServerManager();
             Func<string, Control> field = name => (Control)typeof(frmServerManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objForm);
@@ -212,15 +209,13 @@ namespace Tests
                 field("txtSQLLogin").Text = "sa";
                 ((Button)field("btnCreateSQLDB")).PerformClick();
                 Assert.StartsWith("Failed: ", field("lblProgress").Text);
-                Assert.Equal("1 1 CWNPSQL 2", string.Join(" ", names.Take(4).Select(n => key.GetValue(n))));
+                Assert.Equal("1 1 CWNPSQL 2", string.Join(" ", new[] { "DBType", "SQLAuthentication", "SQLDBName", "SQLDBCreated" }.Select(n => key.GetValue(n))));
             }
             finally
             {
                 objForm.Close();
-                for (int i = 0; i < names.Length; i++)
-                {
-                    if (saved[i] == null) key.DeleteValue(names[i], false); else key.SetValue(names[i], saved[i]);
-                }
+                // No screen takes the install back to Firebird (README, 013): DBType 0 does.
+                key.SetValue("DBType", "0");
             }
         }
 

@@ -21,21 +21,13 @@ namespace Tests
         public const int CopyGroupId = 8002;
         public const string ClientName = "PC-008";
         // Put into CWNPFB before the console reads its tree.
-        private readonly bool groups = AddGroups();
+        private readonly bool groups = AddGroups(RemoveGroups, new object[] { GroupId, "Group 008" }, new object[] { CopyGroupId, "Group 008 copy" });
         public readonly Peer Client;
 
         public CalreLixAddin()
         {
             Client = Client(ClientName, "00-11-22-33-44-08", GroupId);
             Select(GroupId);
-        }
-
-        private static bool AddGroups()
-        {
-            RemoveGroups();
-            foreach (object[] group in new[] { new object[] { GroupId, "Group 008" }, new object[] { CopyGroupId, "Group 008 copy" } })
-                Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", group);
-            return true;
         }
 
         public ToolStripItem Menu(string name)

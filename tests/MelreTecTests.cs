@@ -24,21 +24,13 @@ namespace Tests
         public const string CopyGroupName = "Group 002 copy";
         public const string ClientName = "PC-002";
         // Put into CWNPFB before the console reads its tree.
-        private readonly bool groups = AddGroups();
+        private readonly bool groups = AddGroups(RemoveGroups, new object[] { GroupId, GroupName }, new object[] { CopyGroupId, CopyGroupName });
         public readonly Peer Client;
 
         public MelreTecAddin()
         {
             Client = Client(ClientName, "00-11-22-33-44-02", GroupId);
             Select(GroupId);
-        }
-
-        private static bool AddGroups()
-        {
-            RemoveGroups();
-            foreach (object[] group in new[] { new object[] { GroupId, GroupName }, new object[] { CopyGroupId, CopyGroupName } })
-                Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", group);
-            return true;
         }
 
         public ToolStripItem Menu(string name)

@@ -22,18 +22,11 @@ namespace Tests
         public const int GroupId = 6001;
         public const string GroupName = "Group 006";
         // Put into CWNPFB before the console reads its tree.
-        private readonly bool group = AddGroup();
+        private readonly bool group = AddGroups(RemoveGroup, new object[] { GroupId, GroupName });
 
         public PelmeRixAddin()
         {
             Select(GroupId);
-        }
-
-        private static bool AddGroup()
-        {
-            RemoveGroup();
-            Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", GroupId, GroupName);
-            return true;
         }
 
         public const int PCId = 6002;

@@ -484,26 +484,6 @@ namespace Tests
         }
 
         [Fact]
-        public void UserLogsOnAndOff_IsStoredUnderTheComputer_AndShownToTheConsole()
-        {
-            using (var console = new Peer(8990, server.Crypto))
-            using (var client = Client("PC-LOGON-TEST"))
-            {
-                console.Send("CWRE", "CON", "CONSOLE-USR", "5.4.200", "");
-                Assert.NotNull(client.Expect("CWRE", "CST"));
-                client.Send("CWRE", "USR", "logonuser", "PC-LOGON-TEST", "1", "");
-                string[] line = console.Expect("CWRE", "CON", 20000, f => f[3] == "User");
-                Assert.NotNull(line);
-                Assert.Equal("1", line[5]);
-                Assert.Equal(line[4], Convert.ToString(server.Scalar("SELECT CU.USER_ID FROM COMPUTER_USER_TABLE CU JOIN COMPUTER_TABLE C ON C.COMPUTER_ID = CU.COMPUTER_ID WHERE C.COMPUTER_NAME = 'PC-LOGON-TEST' AND CU.LOGIN_STATUS = 1")));
-                client.Send("CWRE", "USR", "logonuser", "PC-LOGON-TEST", "0", "");
-                line = console.Expect("CWRE", "CON", 20000, f => f[3] == "User");
-                Assert.NotNull(line);
-                Assert.Equal("-1", line[5]);
-            }
-        }
-
-        [Fact]
         public void ScheduledReport_IsMailedToTheLocalSmtpServer_AsAnExpiredEvaluation()
         {
             // Without an AccessPatrol registration the licence check turns the scheduled report

@@ -39,6 +39,15 @@ namespace Tests
             return true;
         }
 
+        /// <summary>Puts a fixture's groups (id, name) under the root group "Computers", after remove.</summary>
+        protected static bool AddGroups(Action remove, params object[][] groups)
+        {
+            remove();
+            foreach (object[] group in groups)
+                Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", group);
+            return true;
+        }
+
         public frmMain Main
         {
             get { return Config.g_frmMain; }

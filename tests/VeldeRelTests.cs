@@ -24,7 +24,7 @@ namespace Tests
         public const string ClientName = "PC-007";
         // Put into CWNPFB before the console reads its tree (GROUP_TABLE's triggers add each
         // group's settings and internet rows).
-        private readonly bool groups = AddGroups();
+        private readonly bool groups = AddGroups(RemoveGroups, new object[] { GroupId, GroupName }, new object[] { OtherId, OtherName }) && AddCategories();
         public readonly Peer Client;
 
         public VeldeRelAddin()
@@ -33,11 +33,8 @@ namespace Tests
             Select(GroupId);
         }
 
-        private static bool AddGroups()
+        private static bool AddCategories()
         {
-            RemoveGroups();
-            foreach (object[] group in new[] { new object[] { GroupId, GroupName }, new object[] { OtherId, OtherName } })
-                Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (@p0, @p1, 0, 1)", group);
             // The URL filter and app blocker file a new entry under a category (the screens read the categories once).
             if (Convert.ToInt32(Scalar("SELECT COUNT(*) FROM EXE_CATEGORY_TABLE")) == 0)
                 Execute("INSERT INTO EXE_CATEGORY_TABLE (EXE_CATEGORY_ID, EXE_CATEGORY_NAME) VALUES (1, 'Games')");

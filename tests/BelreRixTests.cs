@@ -114,6 +114,8 @@ namespace Tests
         public virtual void Dispose()
         {
             disposed = true;
+            // A status tick on the ended window would show an error box nothing answers.
+            Config.g_frmMain.tmrStatus.Stop();
             Config.g_frmMain.Dispose();
             keys.Dispose();
         }

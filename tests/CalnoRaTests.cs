@@ -214,7 +214,7 @@ namespace Tests
             finally
             {
                 objForm.Close();
-                // No screen takes the install back to Firebird (README, 013): DBType 0 does.
+                // No screen takes the install back to Firebird: DBType 0 does.
                 key.SetValue("DBType", "0");
             }
         }

@@ -39,7 +39,7 @@ namespace Tests
             return true;
         }
 
-        /// <summary>Puts a fixture's groups (id, name) under the root group "Computers", after remove.</summary>
+        /// <summary>Puts a fixture's groups (id, name) under the root group, after remove.</summary>
         protected static bool AddGroups(Action remove, params object[][] groups)
         {
             remove();

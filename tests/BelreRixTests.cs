@@ -114,8 +114,6 @@ namespace Tests
         public virtual void Dispose()
         {
             disposed = true;
-            // A status tick on the ended window would show an error box nothing answers.
-            Config.g_frmMain.tmrStatus.Stop();
             Config.g_frmMain.Dispose();
             keys.Dispose();
         }
@@ -921,9 +919,10 @@ namespace Tests
             catch (InvalidOperationException)
             {
             }
-            base.Dispose();
             // No connection again, as before: a send on the closed socket would end the process.
+            // Pumped while the window lives: a status tick on the ended window hung the runner.
             BelreRixServer.PumpUntil(() => !Config.g_sktConsole.Connected, 5000);
+            base.Dispose();
             Config.g_sktConsole = null;
         }
     }

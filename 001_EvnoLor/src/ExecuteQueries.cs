@@ -259,8 +259,11 @@ namespace EvnoLor
             }
             finally
             {
-                objCmdFB.Dispose();
-                objCon.Close();
+                if (returnRdr == null)
+                {
+                    objCmdFB.Dispose();
+                    objCon.Close();
+                }
             }
             return returnRdr;
         }
@@ -531,7 +534,7 @@ namespace EvnoLor
                 {
                     objCmdFB.Parameters.AddWithValue(Convert.ToString(dtDataTable.Rows[iCount][0]), dtDataTable.Rows[iCount][1]);
                 }
-                returnRdr = objCmdFB.ExecuteReader();
+                returnRdr = objCmdFB.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (FormatException ex)
             {
@@ -547,8 +550,11 @@ namespace EvnoLor
             }
             finally
             {
-                objCmdFB.Dispose();
-                objCon.Close();
+                if (returnRdr == null)
+                {
+                    objCmdFB.Dispose();
+                    objCon.Close();
+                }
             }
             return returnRdr;
         }

@@ -1552,7 +1552,7 @@ namespace MelreTec
                 // disabled scheduler nothing is sent.
                 if (lvwSchedules.Items.Count == 0 || btnEnable.Text == "Disable Sched&uler")
                 {
-					if (btnEnable.Text == "Disable Sched&uler")
+					if (lvwSchedules.Items.Count == 0 || btnEnable.Text == "Disable Sched&uler")
 					{
                         if (lvwSchedules.Items.Count == 0)
                             objScheduler.updateShtScheduler(intGroupId, 0);

@@ -88,12 +88,9 @@ namespace QuavaTia
 	        string strValue = "";
 	        string strInstalled = "";
 
-	        // Formatting to MM/dd/yyyy and parsing back drops the time of day, so the stored value
-	        // is midnight today shown in the current culture's default format. Convert.ToDateTime
-	        // parses with the current culture, so on a day-first culture this can swap day and
-	        // month or throw when the day is above 12; any throw here happens before the try and
-	        // escapes the method.
-	        string strDate = Convert.ToDateTime(Strings.Format(DateTime.Now, "MM/dd/yyyy")).ToString();
+	        // Taking the date part drops the time of day, so the stored value
+	        // is midnight today shown in the current culture's default format.
+	        string strDate = DateTime.Now.Date.ToString();
     	    
             try
             {

@@ -377,7 +377,7 @@ namespace QuavaTia.bridaVel
                     strEmailIDs = strTo.Split(Convert.ToChar(","));
                     for (intCnt = 0; intCnt <= strEmailIDs.Length - 1; intCnt++)
                     {
-                        if (strEmailIDs[intCnt].ToString() != "")
+                        if (strEmailIDs[intCnt].ToString().Trim() != "")
                         {
                             objEmail.To.Add(new System.Net.Mail.MailAddress(strEmailIDs[intCnt].ToString().Trim()));
                         }
@@ -874,6 +874,7 @@ namespace QuavaTia.bridaVel
                 // Report files are written to the application startup folder, which m_strFilePath
                 // holds with a trailing backslash.
                 strReportFilePath = m_strFilePath + strReportFilePath;
+                System.Threading.Thread.CurrentThread.CurrentCulture = Config.g_englishCulture;
                 switch (intReportType)
                 {
                     case (int)reportType.USBFileOperations:
@@ -990,7 +991,7 @@ namespace QuavaTia.bridaVel
 
                     for (intCnt = 0; intCnt <= intReportCount; intCnt++)
                     {
-                        if (arrRootChild.Length >= intRootCount)
+                        if (arrRootChild.Length > intRootCount)
                         {
                             for (intStart = intRootCount; intStart <= intEnd; intStart++)
                             {
@@ -1328,8 +1329,15 @@ namespace QuavaTia.bridaVel
                         }
                         else
                         {
-                            // A Type 0 key assigns strResult rather than appending to it.
-                            strResult = GetCondition(strGroupCondition, strPCUsers, 2);
+                            // A Type 0 key is joined to strResult with OR, like the group keys.
+                            if (string.IsNullOrEmpty(strResult.Trim()))
+                            {
+                                strResult = GetCondition(strGroupCondition, strPCUsers, 2);
+                            }
+                            else
+                            {
+                                strResult = strResult + " OR " + GetCondition(strGroupCondition, strPCUsers, 2);
+                            }
                         }
                         strUserPCIds = "";
                         strRChildPCUserIds = "";

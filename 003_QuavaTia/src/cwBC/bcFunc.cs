@@ -151,9 +151,13 @@ namespace QuavaTia.cwBC
 					string strStopTime;
 					int intSchedueCount = 0;
 					intActiveScreen = 2;
-					// For a non-group target the group is taken from the computer record, even
-					// when intObjectId holds a user id in user mode.
-					if (intGroupid == 0)
+					// For a non-group target the group is taken from the user record in user mode,
+					// otherwise from the computer record.
+					if (intGroupid == 0 && Config.g_INTBCMODE == 1)
+					{
+						iGroupValue = Config.g_objCompUser.GetUserGroupId(intObjectId);
+					}
+					else if (intGroupid == 0)
 					{
 						dtsp = Config.g_objCompUser.GetOneSystem(System.Convert.ToString(intObjectId));
 

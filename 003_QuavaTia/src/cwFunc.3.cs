@@ -700,9 +700,9 @@ namespace QuavaTia
 								blnProceedBackup = true;
 							}
 						}else if (monthsList.Contains(DateTime.Now.Month.ToString())) {
-							// Only the month number is compared, not the year. A last run in March
-							// of one year therefore blocks March of the next.
-							if (DateTime.Now.Month.ToString() != ((DateTime)dtLastSCHTime).Month.ToString()) {
+							// Both the month number and the year are compared. A last run in March
+							// of one year does not block March of the next.
+							if (DateTime.Now.Month.ToString() != ((DateTime)dtLastSCHTime).Month.ToString() || DateTime.Now.Year != ((DateTime)dtLastSCHTime).Year) {
 								blnProceedBackup = true;
 							}
 						}

@@ -188,8 +188,12 @@ namespace Tests
         {
             int id = Convert.ToInt32(SelectTheClient().Tag);
             pm.Menu("mnuLock").PerformClick();
-            Assert.Equal("1", pm.Client.Expect("CWPM", "LCK")[3]);
+            // The lock that the client was sent when it connected (0) may still wait before it.
+            Assert.NotNull(pm.Client.Expect("CWPM", "LCK", 20000, f => f[3] == "1"));
             Assert.Equal(1, new cwGroup().getComputerLock(id, 1));
+            // A client that connects again is sent its stored lock.
+            pm.Client.Send("CWRE", "CON", MelreTecAddin.ClientName, "00-11-22-33-44-02", "127.0.0.1", "5.4.200", MelreTecAddin.ClientName);
+            Assert.Equal("1", pm.Client.Expect("CWPM", "LCK")[3]);
             BelreRixPluginTests.Item(pm.Main.flpToolStripPanel, "tlsbtnUnlock").PerformClick();
             Assert.Equal("0", pm.Client.Expect("CWPM", "LCK")[3]);
             Assert.Equal(0, new cwGroup().getComputerLock(id, 1));

@@ -1066,7 +1066,7 @@ namespace QuavaTia.cwPM
                 {
                     sendCustomDataToClient(strComputer, intGroupId, intPcOrUserId, "SHO");
 
-                    // "LCK" matches no case in sendCustomDataToClient, so this call does nothing.
+                    // "LCK" resends the computer's lock settings through ProcessLockComputerSettings.
                     sendCustomDataToClient(strComputer, intGroupId, intPcOrUserId, "LCK");
 
                     sendCustomDataToClient(strComputer, intGroupId, intPcOrUserId, "APP");
@@ -1091,6 +1091,10 @@ namespace QuavaTia.cwPM
                 {
                     case "SHO":
                         ProcessShutdownOptionSettings(intGroupID, intPcOrUserId);
+                        break;
+
+                    case "LCK":
+                        ProcessLockComputerSettings(intPcOrUserId, strComputer);
                         break;
 
                     case "APP":

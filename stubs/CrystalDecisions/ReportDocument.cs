@@ -61,6 +61,12 @@ namespace CrystalDecisions.CrystalReports.Engine
             }
         }
 
+        // Unloads the report: the data it was given goes.
+        public void Close()
+        {
+            database.Tables.Items.Clear();
+        }
+
         // The name the rendering is headed with.
         internal virtual string Title { get { return GetType().Name; } }
     }

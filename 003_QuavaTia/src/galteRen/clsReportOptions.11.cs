@@ -44,7 +44,7 @@ namespace QuavaTia.galteRen
 			DataSet objDataset = new DataSet();
 			cwDB objCWDB;
 			obviTor objObviTor;
-			Reports_.UBOTDAY objCw; ;
+			Reports_.UBOTDAY objCw = null; ;
 
 			string strSpDateQuery;
 			string strDateTitle;
@@ -279,6 +279,11 @@ namespace QuavaTia.galteRen
 				objTxtTimeRange = null;
 				objTxtTimeRangeLabel = null;
 				objDataset = null;
+				if (objCw != null)
+				{
+					objCw.Close();
+					objCw.Dispose();
+				}
 				objCw = null;
 				objFile = null;
 			}
@@ -310,7 +315,7 @@ namespace QuavaTia.galteRen
 			DataSet objDataset = new DataSet();
 			cwDB objCWDB;
 			obviTor objObviTor;
-			Reports_.TOPCBOT objCw;
+			Reports_.TOPCBOT objCw = null;
 
 
 			try
@@ -328,7 +333,7 @@ namespace QuavaTia.galteRen
 
 				if (!string.IsNullOrEmpty(strSpDateQuery))
 				{
-					strCondition = " AND " + strSpDateQuery;
+					strCondition += " AND " + strSpDateQuery;
 				}
 
 				blnWith = true;
@@ -486,6 +491,11 @@ namespace QuavaTia.galteRen
 				objTxtTimeRange = null;
 				objTxtTimeRangeLabel = null;
 				objDataset = null;
+				if (objCw != null)
+				{
+					objCw.Close();
+					objCw.Dispose();
+				}
 				objCw = null;
 				objFile = null;
 			}

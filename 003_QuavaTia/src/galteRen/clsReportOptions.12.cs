@@ -405,7 +405,7 @@ namespace QuavaTia.galteRen
             obviTor objDataTable;
 
             //Declare crystal Report object
-            TOPSBOH objReport;
+            TOPSBOH objReport = null;
 
             #endregion Variable Declarations
 
@@ -680,6 +680,11 @@ namespace QuavaTia.galteRen
                 objDataSet = null;
 
                 //Crystal Report Object
+                if (objReport != null)
+                {
+                    objReport.Close();
+                    objReport.Dispose();
+                }
                 objReport = null;
 
                 //File infor GC

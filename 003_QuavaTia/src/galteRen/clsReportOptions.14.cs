@@ -322,8 +322,9 @@ namespace QuavaTia.galteRen
             }
             finally
             {
-                // Only references are cleared here. The report documents are not closed or
-                // disposed.
+                // The report documents are closed and disposed, then the references are cleared.
+                if (objCRSpecificApp != null) { objCRSpecificApp.Close(); objCRSpecificApp.Dispose(); }
+                if (objCRSpecificUser != null) { objCRSpecificUser.Close(); objCRSpecificUser.Dispose(); }
                 objcwDBSpecificApp = null;
                 objDTTABLE = null;
                 objSection = null;

@@ -140,7 +140,8 @@ namespace QuavaTia.galteRen
 
                 if (blnMode)
                 {
-                    SpcSocialPC objrptSortConfigs = new SpcSocialPC();
+                    using (SpcSocialPC objrptSortConfigs = new SpcSocialPC())
+                    {
                     ds.Locale = Config.g_cLOCALCULTURE;
                     Application.DoEvents();
                     // The locale set on ds above is lost here, since ds is replaced by the DataSet
@@ -223,10 +224,12 @@ namespace QuavaTia.galteRen
                         sendEmail(strEmailAddress, "", ref blnFullUpload, intReportType, strProfileName);
                         return;
                     }
+                    }
                 }
                 else
                 {
-                    SpcSocialUser objrptSortConfigs = new SpcSocialUser();
+                    using (SpcSocialUser objrptSortConfigs = new SpcSocialUser())
+                    {
                     ds.Locale = Config.g_cLOCALCULTURE;
                     // In this branch DoEvents runs after the query rather than before it, so the
                     // UI is not pumped while the procedure runs.
@@ -301,6 +304,7 @@ namespace QuavaTia.galteRen
                     {
                         sendEmail(strEmailAddress, "", ref blnFullUpload, intReportType, strProfileName);
                         return;
+                    }
                     }
                 }
 

@@ -103,8 +103,8 @@ namespace QuavaTia.galteRen
                     if (blnMode)
                     {
                         {
+                            using (var withBlock = new QuavaTia.Reports_.ApplicationSummary_PC())
                             {
-                                var withBlock = new QuavaTia.Reports_.ApplicationSummary_PC();
                                 dsSearch.Locale = Config.g_cLOCALCULTURE;
                                 // Pumps pending window messages before and after the blocking
                                 // stored-procedure call.
@@ -194,8 +194,8 @@ namespace QuavaTia.galteRen
                     }
                     else
                     {
+                        using (var withBlock1 = new QuavaTia.Reports_.ApplicationSummary_User())
                         {
-                            var withBlock1 = new QuavaTia.Reports_.ApplicationSummary_User();
                             dsSearch.Locale = Config.g_cLOCALCULTURE;
                             System.Windows.Forms.Application.DoEvents();
                             dsSearch = (DataSet)_with1.SearchStoredProcedure("APP_SUMMARY_GET_USER_BR", cwParam);
@@ -736,10 +736,9 @@ namespace QuavaTia.galteRen
                         }
                         else
                         {
-                            // A type 0 key assigns strCond rather than appending to it, so it
-                            // replaces anything built for earlier keys. In PC mode it filters on
-                            // GV.USER_ID, in user mode on GV.COMPUTER_ID.
-                            strCond = GetCondition(strI, strParent, 2);
+                            // A type 0 key appends its condition with OR, like the other keys. In
+                            // PC mode it filters on GV.USER_ID, in user mode on GV.COMPUTER_ID.
+                            strCond = string.IsNullOrEmpty(strCond.Trim()) ? GetCondition(strI, strParent, 2) : strCond + " OR " + GetCondition(strI, strParent, 2);
                         }
                         strTemp = "";
                         strParent = "";

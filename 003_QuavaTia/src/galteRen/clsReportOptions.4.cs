@@ -267,7 +267,7 @@ namespace QuavaTia.galteRen
                 else
                 {
                     // The user-mode report object is created only on this branch, and the finally
-                    // block does not clear it.
+                    // block closes and disposes it.
                     objTopNCatSummaryUser = new TopNCategorySummaryUser();
 
                     // Fills the temporary table for user mode; it must run before
@@ -406,6 +406,16 @@ namespace QuavaTia.galteRen
                 txtDateRangeObject = null;
                 dsGetCategorySummary = null;
 
+                if (objTopNCatSummaryPC != null)
+                {
+                    objTopNCatSummaryPC.Close();
+                    objTopNCatSummaryPC.Dispose();
+                }
+                if (objTopNCatSummaryUser != null)
+                {
+                    objTopNCatSummaryUser.Close();
+                    objTopNCatSummaryUser.Dispose();
+                }
                 objTopNCatSummaryPC = null;
 
                 // The temporary table is dropped on every exit path, including the early returns

@@ -34,8 +34,8 @@ namespace QuavaTia.galteRen
             DataSet dstUserList = new DataSet();
             cwDB objcwDB;
             obviTor objobviTor;
-            QuavaTia.Reports_.CategoryBlockedURLsPC objCategoryPC;
-            QuavaTia.Reports_.CategoryBlockedURLsUser objCategoryUser;
+            QuavaTia.Reports_.CategoryBlockedURLsPC objCategoryPC = null;
+            QuavaTia.Reports_.CategoryBlockedURLsUser objCategoryUser = null;
 
             try
             {
@@ -348,8 +348,8 @@ namespace QuavaTia.galteRen
             }
             finally
             {
-                // This only drops references. The report objects and dataset are not disposed
-                // here.
+                // This closes and disposes the report objects and drops references. The dataset
+                // is not disposed here.
                 objcwDB = null;
                 objobviTor = null;
                 objSection = null;
@@ -359,6 +359,16 @@ namespace QuavaTia.galteRen
                 objReportTitle3 = null;
                 dstUserList = null;
                 fileInfo = null;
+                if (objCategoryPC != null)
+                {
+                    objCategoryPC.Close();
+                    objCategoryPC.Dispose();
+                }
+                if (objCategoryUser != null)
+                {
+                    objCategoryUser.Close();
+                    objCategoryUser.Dispose();
+                }
                 objCategoryPC = null;
                 objCategoryUser = null;
             }

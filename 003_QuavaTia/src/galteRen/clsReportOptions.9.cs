@@ -54,8 +54,8 @@ namespace QuavaTia.galteRen
 
             cwDB objDB;
             obviTor objDataTable;
-            QuavaTia.Reports_.BWHSUMCOMP objBWHSUMCOMP;
-            QuavaTia.Reports_.BWHSUMUSER objBWHSUMUSER;
+            QuavaTia.Reports_.BWHSUMCOMP objBWHSUMCOMP = null;
+            QuavaTia.Reports_.BWHSUMUSER objBWHSUMUSER = null;
             try
             {
                 string strSubQuery2 = objclsCustomTime.getDateQuery();
@@ -407,6 +407,16 @@ namespace QuavaTia.galteRen
                 lblTimeRange = null;
 
                 objDataSet = null;
+                if (objBWHSUMCOMP != null)
+                {
+                    objBWHSUMCOMP.Close();
+                    objBWHSUMCOMP.Dispose();
+                }
+                if (objBWHSUMUSER != null)
+                {
+                    objBWHSUMUSER.Close();
+                    objBWHSUMUSER.Dispose();
+                }
                 objBWHSUMCOMP = null;
                 objBWHSUMUSER = null;
                 objFile = null;

@@ -29,7 +29,7 @@ namespace QuavaTia.galteRen
             cwDB Getdetails;
             obviTor FetchDetails;
 
-            QuavaTia.Reports_.TNSBHCWA objcwTopNDomainsbyHits;
+            QuavaTia.Reports_.TNSBHCWA objcwTopNDomainsbyHits = null;
             QuavaTia.Reports_.TNSBHUWA objcwTopNDomainsbyHits1;
 
             try
@@ -349,6 +349,11 @@ namespace QuavaTia.galteRen
                 txtTimerange = null;
                 lblTimeRange = null;
                 dsDomainByHits = null;
+                if (objcwTopNDomainsbyHits != null)
+                {
+                    objcwTopNDomainsbyHits.Close();
+                    objcwTopNDomainsbyHits.Dispose();
+                }
                 objcwTopNDomainsbyHits = null;
                 objcwTopNDomainsbyHits1 = null;
                 fileobj = null;

@@ -543,6 +543,10 @@ namespace QuavaTia
 			try {
 				System.DateTime nextBackupSCHTime = new System.DateTime();
 				nextBackupSCHTime = getBackupScheduleTime();
+				// The start time comes back on today's date; once it has passed, the next run is tomorrow.
+				if (nextBackupSCHTime != DateTime.MinValue && nextBackupSCHTime <= DateTime.Now) {
+					nextBackupSCHTime = nextBackupSCHTime.AddDays(1);
+				}
 				Config.g_BackupSCH_Time = nextBackupSCHTime;
 			} catch (System.FormatException objException) {
 				clsLogToFile.WriteFile("" + Marshal.GetHRForException(objException) + ": " + objException.Message + "\r\n" + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);

@@ -433,7 +433,7 @@ namespace QuavaTia
 					oFunc.ResetAlertTime(); // reset the alert time
 
 					//this is will check for today's System time and Email Schedule time
-					if (DateTime.Compare(Convert.ToDateTime(Strings.Format(Config.g_TimeSet, "MM/dd/yyyy hh:mm tt")), Convert.ToDateTime(Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm tt"))) == 0)
+					if (Config.g_TimeSet != DateTime.MinValue && DateTime.Compare(Convert.ToDateTime(Strings.Format(Config.g_TimeSet, "MM/dd/yyyy hh:mm tt")), Convert.ToDateTime(Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm tt"))) <= 0)
 					{
 						Config.g_strEmailTrace = Config.g_objRegistry.EmailTrace;
 						oBr.processEmailUpload();
@@ -450,7 +450,7 @@ namespace QuavaTia
 				{
 					var oSetTime = Config.g_TimeSet_AP;
 					//this is will check for today's System time and DB Email Schedule time
-					if (DateTime.Compare(Convert.ToDateTime(Strings.Format(Config.g_TimeSet_AP, "MM/dd/yyyy hh:mm tt")), Convert.ToDateTime(Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm tt"))) == 0)
+					if (Config.g_TimeSet_AP != DateTime.MinValue && DateTime.Compare(Convert.ToDateTime(Strings.Format(Config.g_TimeSet_AP, "MM/dd/yyyy hh:mm tt")), Convert.ToDateTime(Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm tt"))) <= 0)
 					{
 						Config.g_strAPEmailTrace = Config.g_objRegistry.APEmailTrace;
 						oAp.ProcessAPEmailUpload();
@@ -465,7 +465,7 @@ namespace QuavaTia
 				try
 				{
 					var oSetTime = Config.g_shtTimeSet;
-					if (DateTime.Compare(Convert.ToDateTime(Strings.Format(Config.g_shtTimeSet, "MM/dd/yyyy hh:mm tt")), Convert.ToDateTime(Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm tt"))) == 0)
+					if (Config.g_shtTimeSet != DateTime.MinValue && DateTime.Compare(Convert.ToDateTime(Strings.Format(Config.g_shtTimeSet, "MM/dd/yyyy hh:mm tt")), Convert.ToDateTime(Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm tt"))) <= 0)
 					{
 						oPm.ProcessShutdownSchedules();
 						oPm.SetNextScheduleTime();
@@ -479,7 +479,7 @@ namespace QuavaTia
 				try
 				{
 					var oSetTime = Config.g_BackupSCH_Time;
-					if (DateTime.Compare(Convert.ToDateTime(Strings.Format(Config.g_BackupSCH_Time, "MM/dd/yyyy hh:mm tt")), Convert.ToDateTime(Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm tt"))) == 0)
+					if (Config.g_BackupSCH_Time != DateTime.MinValue && DateTime.Compare(Convert.ToDateTime(Strings.Format(Config.g_BackupSCH_Time, "MM/dd/yyyy hh:mm tt")), Convert.ToDateTime(Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm tt"))) <= 0)
 					{
 						oFunc.ProcessDatabaseBackups();
 						oFunc.setNextBackupScheduleTime();

@@ -399,10 +399,10 @@ namespace PelmeRix {
 						break;
 					case 4:
 						// Subtracting today's day number gives the last day of the previous month.
-						// Worked example: on 10 April the end is 31 March. AddMonths(-1) clamps
-						// that to 28 February, and adding one day gives 1 March.
+						// Worked example: on 10 April the end is 31 March, and stepping back to day 1 of
+						// that month gives 1 March.
 						dtEndDate = DateAndTime.Now.AddDays(-DateAndTime.Now.Day);
-						dtStartDate = dtEndDate.AddMonths(-1).AddDays(+1);
+						dtStartDate = dtEndDate.AddDays(1 - dtEndDate.Day);
 						strDateTitle = Convert.ToDateTime(dtStartDate).ToString(Config.g_cLOCALCULTURE.DateTimeFormat.ShortDatePattern.ToString()) + "  to  " + Convert.ToDateTime(dtEndDate).ToString(Config.g_cLOCALCULTURE.DateTimeFormat.ShortDatePattern.ToString());
 						strTimeTitle = "";
 						objCustTime.Sunday = "111111111111111111111111";

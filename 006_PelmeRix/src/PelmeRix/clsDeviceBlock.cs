@@ -33,9 +33,10 @@ namespace PelmeRix
             }
             catch (Exception ex)
             {
-                // Any exception is logged as "HRESULT: message" plus the stack trace, and the
-                // method then returns 0, so a failed read looks the same as a stored status of 0.
+                // Any exception is logged as "HRESULT: message" plus the stack trace, and is then
+                // passed on to the caller, so a failed read is not taken as a stored status of 0.
                 APAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(ex).ToString() + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+                throw;
             }
             finally
             {

@@ -11,6 +11,7 @@ namespace PelmeRix
         private EvnoLor.ExecuteQueries objDb;
         private EvnoLor.ExecuteQueries objDB;
         private System.Data.DataTable dt;
+        private int intFillVersion;
         /// <summary>
         /// Maps a node's ImageIndex to a type code. Images 3 and 4 give 3 in mode 0, else 4. Image
         /// 0 gives 0 in mode 0, else 5. Image 1 gives 1. A null node or any other image, including
@@ -58,7 +59,8 @@ namespace PelmeRix
         public bool OnSelectNode(System.Windows.Forms.TreeNode nodTree, ref System.Windows.Forms.ListView lvwBR, int intMode)
         {
             System.Windows.Forms.ListViewItem item = null;
-            dt = new System.Data.DataTable();
+            System.Data.DataTable dt = new System.Data.DataTable();
+            int intVersion = 0;
             string strValue = null;
             int intValue = 0;
             objDB = new EvnoLor.ExecuteQueries();
@@ -98,6 +100,7 @@ namespace PelmeRix
                     if ((dt != null))
                     {
                         lvwBR.Items.Clear();
+                        intVersion = ++intFillVersion;
                         Config.g_intLastNode = 0;
                         Config.g_blnLoad = false;
                         Config.g_blnFill = false;
@@ -110,6 +113,10 @@ namespace PelmeRix
                             // DoEvents lets other UI events, including another node selection, run
                             // while rows are added. The flags are already cleared by then.
                             System.Windows.Forms.Application.DoEvents();
+                            if (intVersion != intFillVersion)
+                            {
+                                break;
+                            }
                         }
                         lvwBR.Update();
                     }
@@ -117,6 +124,7 @@ namespace PelmeRix
                 else if ((!Config.g_blnLoad))
                 {
                     lvwBR.Items.Clear();
+                    intFillVersion++;
                     Config.g_blnFill = false;
                 }
             }
@@ -466,7 +474,12 @@ namespace PelmeRix
                             // Both "()" placeholders in strChildGrps are replaced by the same
                             // child list. Children "4, 9" give "( GV.GROUP_ID IN (4, 9) OR
                             // GV.PARENT_ID IN (4, 9))".
-                            strGroup = strBrackets.Insert(1, strChildGrps.Replace(strBrackets, strBrackets.Insert(1, getChildGroups(Convert.ToString((intDefId))))));
+                            string strChildIds = getChildGroups(Convert.ToString((intDefId)));
+                            if (string.IsNullOrEmpty(strChildIds.Trim()))
+                            {
+                                strChildIds = "0";
+                            }
+                            strGroup = strBrackets.Insert(1, strChildGrps.Replace(strBrackets, strBrackets.Insert(1, strChildIds)));
                             if (string.IsNullOrEmpty(strPCUserCondition.Trim()))
                             {
                                 // In user mode strCond has no leading AND, so GetCondition skips
@@ -484,7 +497,7 @@ namespace PelmeRix
                             // Type 0 filters on the member ids themselves rather than on looked-up
                             // computer-user ids. In PC mode, members 3 and 8 give "( GV.USER_ID IN
                             // (3, 8))".
-                            strPCUserCondition = GetCondition(strPCUser, strConditionGet, 2);
+                            strPCUserCondition = (string.IsNullOrEmpty(strPCUserCondition.Trim()) ? "" : strPCUserCondition + " OR ") + GetCondition(strPCUser, strConditionGet, 2);
                         }
                         strParCond = "";
                         strGroup = "";

@@ -27,22 +27,21 @@ namespace PelmeRix
             Description = "")]
         public static string timeformatHM(object timeinSec)
         {
-            string hourTime = null;
+            string hourTime = "";
             if (timeinSec != null)
             {
                 TimeSpan timeSpan = TimeSpan.FromSeconds(Convert.ToInt32(timeinSec));
 
-                // Seconds are dropped and whole days are ignored, because TimeSpan.Hours only
-                // ranges from 0 to 23. Values under one minute give null rather than an empty
-                // string. For example, 3725 seconds gives "1h 2m ".
+                // Seconds are dropped and whole days are counted into the hours. Values under
+                // one minute give an empty string. For example, 3725 seconds gives "1h 2m ".
                 if (timeSpan.Minutes > 0)
                 {
                     hourTime = timeSpan.Minutes + "m " + hourTime;
                 }
 
-                if (timeSpan.Hours > 0)
+                if ((int)timeSpan.TotalHours > 0)
                 {
-                    hourTime = timeSpan.Hours + "h " + hourTime;
+                    hourTime = (int)timeSpan.TotalHours + "h " + hourTime;
                 }
             }
             else
@@ -63,17 +62,17 @@ namespace PelmeRix
 
                 TimeSpan timeSpan = TimeSpan.FromSeconds(Convert.ToInt64(timeinSec));
 
-                // Days are ignored here too, because Hours wraps at 24. For example, 90000 seconds
-                // gives "1h 0s", and zero minutes are left out.
+                // Days are counted into the hours here too. For example, 90000 seconds
+                // gives "25h 0s", and zero minutes are left out.
                 hourTime = timeSpan.Seconds + "s";
                 if (timeSpan.Minutes > 0)
                 {
                     hourTime = timeSpan.Minutes + "m " + hourTime;
                 }
 
-                if (timeSpan.Hours > 0)
+                if ((long)timeSpan.TotalHours > 0)
                 {
-                    hourTime = timeSpan.Hours + "h " + hourTime;
+                    hourTime = (long)timeSpan.TotalHours + "h " + hourTime;
                 }
 
             }
@@ -498,7 +497,8 @@ namespace PelmeRix
             }
             catch (Exception)
             {
-                img = Image.FromFile(@"E:\ForDev\Telerik Reports\Console\VelleRia\VelleRia\Resources\Earth.png");
+                string fallbackPath = @"E:\ForDev\Telerik Reports\Console\VelleRia\VelleRia\Resources\Earth.png";
+                img = File.Exists(fallbackPath) ? Image.FromFile(fallbackPath) : null;
             }
             return img;
         }

@@ -1410,9 +1410,10 @@ namespace PelmeRix
 					return false;
 				}
 
-				if(txtPort.Text.Trim() != "")
+				int intPort;
+				if(txtPort.Text.Trim() != "" && int.TryParse(txtPort.Text.Trim(), out intPort))
 				{
-					m_intPort =  Convert.ToInt32(txtPort.Text.Trim());				
+					m_intPort =  intPort;				
 				}
 				else
 				{

@@ -501,7 +501,7 @@ namespace PelmeRix
                             if (cboOrderBy.Enabled)
                             {
                                 var intSortedValue = Convert.ToInt32(dtProfileDetails.Rows[i]["SORT_BY"].ToString());
-                                cboOrderBy.SelectedIndex = intSortedValue > 1 ? 2 : intSortedValue;
+                                cboOrderBy.SelectedIndex = intSortedValue > 1 ? 1 : intSortedValue;
                             }
 
                             if (cboSort.Enabled)

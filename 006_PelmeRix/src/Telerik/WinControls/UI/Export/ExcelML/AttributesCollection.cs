@@ -193,7 +193,7 @@ namespace Telerik.WinControls.UI.Export.ExcelML
 
         public void CopyTo(string[] array, int index)
         {
-            table.CopyTo(array, index);
+            table.Values.CopyTo(array, index);
         }
 
         public int Count

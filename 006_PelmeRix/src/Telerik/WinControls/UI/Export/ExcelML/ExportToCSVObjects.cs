@@ -727,7 +727,7 @@ namespace Telerik.WinControls.UI.Export.CSV
 
         protected override void RenderChildElements(StringBuilder sb)
         {
-            foreach (RowElement csvRowElement in _rows)
+            foreach (RowElement csvRowElement in Rows)
             {
                 csvRowElement.Render(sb);
             }

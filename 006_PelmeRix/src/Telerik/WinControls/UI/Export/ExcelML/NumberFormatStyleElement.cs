@@ -124,19 +124,19 @@ namespace Telerik.WinControls.UI.Export.ExcelML
                     }
                 case DisplayFormatType.ShortDateTime:
                     {
-                        return "Currency";
+                        return "m/d/yyyy h:mm";
                     }
                 case DisplayFormatType.LongDateTime:
                     {
-                        return "Long Time";
+                        return "dddd, mmmm dd, yyyy h:mm:ss AM/PM";
                     }
                 case DisplayFormatType.Currency:
                     {
-                        return "Medium Time";
+                        return "Currency";
                     }
                 case DisplayFormatType.LongTime:
                     {
-                        return "Short Time";
+                        return "Long Time";
                     }
                 case DisplayFormatType.MediumTime:
                     {

@@ -302,8 +302,8 @@ namespace Telerik.WinControls.UI.Export
             {
                 // Replaces any extension with fileExtension. For example, out\report.xls becomes
                 // out\report.htm with the default "htm".
-                fileName = System.IO.Path.GetDirectoryName(fileName) + System.IO.Path.DirectorySeparatorChar +
-                   System.IO.Path.GetFileNameWithoutExtension(fileName) + "." + this.fileExtension;
+                fileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fileName) ?? string.Empty,
+                   System.IO.Path.GetFileNameWithoutExtension(fileName) + "." + this.fileExtension);
 
                 HtmlExportElement htmlDocument = new HtmlExportElement(this.tableCaption);
 

@@ -459,8 +459,7 @@ namespace Telerik.WinControls.UI.Export
             string XhtmlEntitiesDtd = GetXhtmlEntitiesDtd();
             // Wraps the rendered table in a full XHTML document with the entity DTD inlined, so
             // named entities such as &nbsp; resolve during LoadXml even though XmlResolver is null
-            // and no external DTD can be fetched. pageTitle goes in unescaped, so a title
-            // containing < or & will fail the parse below.
+            // and no external DTD can be fetched. pageTitle is XML-escaped before it goes in.
             htmlTable = String.Format(
                 @"<?xml version=""1.0"" encoding=""utf-8""?>
                 {0}
@@ -470,7 +469,7 @@ namespace Telerik.WinControls.UI.Export
                     <title>{2}</title>
                 </head>
                     <body>{1}</body>
-                </html>", XhtmlEntitiesDtd, htmlTable, pageTitle);
+                </html>", XhtmlEntitiesDtd, htmlTable, System.Security.SecurityElement.Escape(pageTitle));
             try
             {
                 xmlDoc.LoadXml(htmlTable);

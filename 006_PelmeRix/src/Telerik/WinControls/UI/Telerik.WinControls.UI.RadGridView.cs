@@ -1199,9 +1199,9 @@ namespace Telerik.WinControls.UI
             else
             {
                 this.ownerTemplate.MasterTemplate.CurrentColumn = null;
-                // Clearing IsCurrent is cancelled while a current row exists, so a row always has
-                // a current column.
-                e.Cancel = this.ownerTemplate.MasterTemplate.CurrentRow != null;
+                // Clearing IsCurrent is cancelled only if the master still reports this column as
+                // current.
+                e.Cancel = this.ownerTemplate.MasterTemplate.CurrentColumn == this;
             }
         }
         else if (e.Property == IsVisibleProperty)
@@ -1352,11 +1352,11 @@ namespace Telerik.WinControls.UI
         "ReadOnly", typeof(bool), typeof(GridViewColumn), new RadElementPropertyMetadata(false));
 
     /// <summary>
-    /// The registered default of AllowResize is false, which does not match the DefaultValue(true)
+    /// The registered default of AllowResize is true, which matches the DefaultValue(true)
     /// attribute on the property.
     /// </summary>
     public static RadProperty AllowResizeProperty = RadProperty.Register(
-        "AllowResize", typeof(bool), typeof(GridViewColumn), new RadElementPropertyMetadata(false));
+        "AllowResize", typeof(bool), typeof(GridViewColumn), new RadElementPropertyMetadata(true));
 
     public static RadProperty AllowHideProperty = RadProperty.Register(
         "AllowHide", typeof(bool), typeof(GridViewColumn), new RadElementPropertyMetadata(true));

@@ -1697,7 +1697,7 @@ namespace VeldeRel
                     intObjectType = 0;
 
 
-                if (intConsoleImageIndex == 0 || intConsoleImageIndex == 1)
+                if (intConsoleImageIndex == 0 || intConsoleImageIndex == 1 || intConsoleImageIndex == 2)
                 {
                     objSHset.clearInternetSettings(intConsoleGroupId, 0, intConsoleGroupType);
                     BCAddin.SendMessageToConsole(BCDataProcess.getScheduleData(intConsoleGroupId.ToString(), "0", intConsoleGroupType, intObjectType, strConsoleObjectName, 0));

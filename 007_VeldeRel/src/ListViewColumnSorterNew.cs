@@ -263,11 +263,9 @@ namespace VeldeRel
                 // as case-insensitive text.
                 if (x is string && IsWholeNumber((string)x) && y is string && IsWholeNumber((string)y))
                 {
-                    // An empty string maps to 0. A value past 2147483647 throws OverflowException
-                    // here.
-                    intX = x.ToString() == "" ? 0 : Convert.ToInt32(x);
-                    intY = y.ToString() == "" ? 0 : Convert.ToInt32(y);
-                    cResult = base.Compare(intX, intY);
+                    // An empty string maps to 0. The digits are compared by value without
+                    // conversion, so values of any length compare as numbers.
+                    cResult = CompareWholeNumbers((string)x, (string)y);
                 }
                 else
                 {
@@ -276,8 +274,8 @@ namespace VeldeRel
             }
             catch (Exception objException)
             {
-                // On overflow the error is logged and shown in a message box, and the pair counts
-                // as equal. A sort calls Compare many times, so the box can appear more than once.
+                // An unexpected error is logged and shown in a message box, and the pair counts
+                // as equal.
                 BCAddin.SendLogToConsole(
                    Marshal.GetHRForException(objException) + ": "
                    + objException.Message + Environment.NewLine
@@ -286,6 +284,17 @@ namespace VeldeRel
             }
             return cResult;
         }//Compare
+        /// <summary>
+        /// Compare two all-digit strings by numeric value
+        /// </summary>
+        private int CompareWholeNumbers(string strX, string strY)
+        {
+            string strTrimX = strX.TrimStart('0');
+            string strTrimY = strY.TrimStart('0');
+            if (strTrimX.Length != strTrimY.Length)
+                return strTrimX.Length < strTrimY.Length ? -1 : 1;
+            return Math.Sign(string.CompareOrdinal(strTrimX, strTrimY));
+        }//CompareWholeNumbers
         /// <summary>
         /// Check whether string contain any char except whole number
         /// </summary>

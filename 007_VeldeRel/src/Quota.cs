@@ -1,6 +1,7 @@
 using System;
 using EvnoLor;
 using System.Data;
+using System.Globalization;
 
 namespace VeldeRel
 {
@@ -41,9 +42,9 @@ namespace VeldeRel
               dtparam.InsertParam("@QUOTA", Convert.ToString(intQuota));
               dtparam.InsertParam("@INTERNET_ON", Convert.ToString(intInternetON));
               dtparam.InsertParam("@TEMP_QUOTA", Convert.ToString(intTemp_Quota));
-              // The date goes out through Convert.ToString with the current culture's format, so
-              // the text depends on the machine's regional settings.
-              dtparam.InsertParam("@TEMP_QUOTA_DATE", Convert.ToString(dtTemp_Quota_Date));
+              // The date goes out in the sortable ISO 8601 format with the invariant culture, so
+              // the text does not depend on the machine's regional settings.
+              dtparam.InsertParam("@TEMP_QUOTA_DATE", dtTemp_Quota_Date.ToString("s", CultureInfo.InvariantCulture));
               dtparam.InsertParam("@ADDITIONAL_ADD", Convert.ToString(intAdditional));
 
               objDB.ExecuteStoredProcedure("QUOTA_SET_ALL_BC", dtparam);

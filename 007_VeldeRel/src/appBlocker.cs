@@ -308,6 +308,10 @@ namespace VeldeRel
                              {
                                  count = count + 1;
                              }
+                             else
+                             {
+                                 b = false;
+                             }
                          }
                          else
                          {
@@ -320,9 +324,9 @@ namespace VeldeRel
              }
              catch (Exception ex)
              {
-                 // The exception is logged and not rethrown; b keeps the value it had, so a
-                 // failure partway through can still return true with the group's list only partly
-                 // saved.
+                 // The exception is logged and not rethrown; b is set to false so a failure
+                 // partway through is reported to the caller.
+                 b = false;
                  BCAddin.SendLogToConsole(System.Runtime.InteropServices.Marshal.GetHRForException(ex) + ": " + ex.Message + System.Environment.NewLine + ex.StackTrace, 0, true);
              }
              finally

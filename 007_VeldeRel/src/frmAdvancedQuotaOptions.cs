@@ -419,11 +419,12 @@ namespace VeldeRel
                 intGroup = Convert.ToInt32(this.cmbDefaultSession.SelectedValue);
                 // The default session must be strictly below m_intNewQuotaValue; with a quota
                 // limit of 240, choosing 240 is rejected and 180 is accepted. The save is
-                // abandoned here, and Apply stays disabled from the line above until another field
-                // changes.
+                // abandoned here, and Apply is enabled again because the changes are still
+                // unsaved.
                 if (intGroup >= this.m_intNewQuotaValue)
                 {
                     MessageBox.Show("Default session period should be less than the quota limit.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    this.btnApply.Enabled = true;
                     this.cmbDefaultSession.SelectAll();
                     this.cmbDefaultSession.Focus();
                     return;
@@ -457,9 +458,9 @@ namespace VeldeRel
         {
             try
             {
-                // Apply runs only when there are unsaved changes. The dialog then closes on every
-                // path that does not throw, including after Apply has shown its validation
-                // message.
+                // Apply runs only when there are unsaved changes. The dialog then closes only
+                // when no unsaved changes remain, so it stays open after Apply has shown its
+                // validation message.
                 if (btnApply.Enabled)
                 {
                     this.btnApply_Click(sender, e);
@@ -468,7 +469,6 @@ namespace VeldeRel
                 {
                     Close();
                 }
-                this.Close();
             }
             catch (Exception pe_Exception)
             {

@@ -1265,6 +1265,7 @@ namespace VeldeRel
                         if (strData != null && strData != "")
                         {
                             strDesc = "";
+                            intLastInsertedID = 0;
                             if (strData.IndexOf(",") != -1)
                             {
                                 intCrPos = strData.IndexOf(",", 0);
@@ -1481,8 +1482,7 @@ namespace VeldeRel
             {
                 SFD.Filter = "Text Files|*.txt";
                 SFD.Title = "Save as a Text File";
-                SFD.ShowDialog();
-                if (SFD.FileName != "")
+                if (SFD.ShowDialog() == DialogResult.OK && SFD.FileName != "")
                 {
                     int i = 0;
                     sw = new System.IO.StreamWriter(SFD.FileName);
@@ -1800,8 +1800,8 @@ namespace VeldeRel
                 OFD.Filter = "Executables|*.exe;*.scr;*.com|All files|*.*";
                 OFD.Title = "Select Executable Files";
                 OFD.Multiselect = true;
-                OFD.ShowDialog();
-                // A cancelled dialog leaves FileNames empty, so nothing is added.
+                if (OFD.ShowDialog() != DialogResult.OK) return;
+                // A cancelled dialog adds nothing.
                 foreach (string strFilePath in OFD.FileNames)
                 {
                     if (strFilePath != "")
@@ -2727,7 +2727,7 @@ namespace VeldeRel
                 frm = new frmDisplayWarningMessageAppBlocker();
                 frm.ShowDialog();
                 // The flag is reset after reading, so the next dialog starts at 0. Any other value
-                // turns Apply off.
+                // leaves Apply as it was.
                 if (intUpdateMsg == 1)
                 {
                     btnApply.Enabled = true;
@@ -2735,7 +2735,7 @@ namespace VeldeRel
                 }
                 else
                 {
-                    btnApply.Enabled = false;
+                    intUpdateMsg = 0;
                 }
             }
             catch (Exception ex)

@@ -2167,8 +2167,8 @@ namespace VeldeRel
 
 		/// <summary>
 		/// Returns true when the new schedule and the listed one share no weekday or month bit. A
-		/// listed Daily entry always returns false because it covers every day. A new Daily
-		/// schedule passes mask 0, so against any weekly or monthly entry this returns true.
+		/// listed Daily entry always returns false because it covers every day. Schedules of
+		/// different types always return false, since their days always coincide.
 		/// </summary>
 		public bool IsDayWeekMonthValid(string sScheduleType, string sListScheduleType, int nMonthDayWeek, int nListMonthDayWeek)
 		{
@@ -2176,7 +2176,7 @@ namespace VeldeRel
 			{
 				if (sListScheduleType == "Weekly" | sListScheduleType == "Monthly")
 				{
-					if ((nMonthDayWeek & nListMonthDayWeek) == 0)
+					if (sScheduleType == sListScheduleType && (nMonthDayWeek & nListMonthDayWeek) == 0)
 					{
 						return true;
 					}
@@ -2350,6 +2350,7 @@ namespace VeldeRel
                     // The update uses the focused row's Tag as the schedule id. That row is
                     // refreshed in place only when updateSchedule returns true.
                     intScheduleID = System.Convert.ToInt32(lvwSchedule.FocusedItem.Tag);
+                    shrCustomScheduler = System.Convert.ToInt16(lvwSchedule.FocusedItem.SubItems[4].Tag);
                     if (m_objSch.updateSchedule(intScheduleID, BCAddin.intConsoleGroupId, shrdaily_weekly_monthly, shrWeekDaysNo, shrMonthsNo, strStartTime, strStopTime, m_intSchFor, shrCheck, shrCustomScheduler))
                     {
                         lvwItmSchedule = lvwSchedule.FocusedItem;

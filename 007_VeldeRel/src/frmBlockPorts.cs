@@ -366,9 +366,9 @@ namespace VeldeRel
         /// <param name="e">EventArgs</param>
         private void btnOk_Click(object sender, System.EventArgs e)
         {
-            // btnApply_Click clears Enabled before it saves, so the second check is true after any
-            // apply attempt, including one that raised. A dialog with nothing pending closes at
-            // once.
+            // btnApply_Click clears Enabled before it saves and sets it again after an ordinary
+            // error, so the second check is true after a successful apply. A dialog with nothing
+            // pending closes at once.
             if (this.btnApply.Enabled == true)
             {
                 this.btnApply_Click(sender, e);
@@ -387,8 +387,8 @@ namespace VeldeRel
         {
             try
             {
-                // Apply is disabled first, so a second click cannot start another save. It stays
-                // disabled even if the save raises.
+                // Apply is disabled first, so a second click cannot start another save. It is
+                // enabled again if the save raises an ordinary error.
                 btnApply.Enabled = false;
 
                 m_objSch.applyPorts(this.lvwPorts, this.m_intGroupID);
@@ -414,6 +414,7 @@ namespace VeldeRel
                 {
                     MessageBox.Show(System.Runtime.InteropServices.Marshal.GetHRForException(exp) + ": " + exp.Message,
                         Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    btnApply.Enabled = true;
                 }
             }
             finally
@@ -540,6 +541,7 @@ namespace VeldeRel
 					this.m_lvwColumnSorter.Order = SortOrder.Ascending;
 				}
                 
+				lvwPort.ListViewItemSorter = this.m_lvwColumnSorter;
 				lvwPort.Sort();
 			}
 			catch(Exception exp)

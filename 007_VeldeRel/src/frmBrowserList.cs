@@ -127,12 +127,15 @@ namespace VeldeRel
         [DllImport("user32")]
         private static extern long ShowScrollBar(long hwnd, long wBar, long bShow);
 
+        [DllImport("user32", EntryPoint = "ShowScrollBar")]
+        private static extern bool ShowScrollBarNative(IntPtr hWnd, int wBar, bool bShow);
+
         //Hide Horizontal ScrollBar of ListView
         private void HideHorizontalScrollBar()
         {
             // Passing 0 as the show flag hides the bar that SB_HORZ selects. This runs after the
             // widths are set in Load.
-            ShowScrollBar(lvwApplication.Handle.ToInt64(), SB_HORZ, 0);
+            ShowScrollBarNative(lvwApplication.Handle, (int)SB_HORZ, false);
         }
 
         /// <summary>
@@ -541,10 +544,10 @@ namespace VeldeRel
                 Config.g_UpdateBypassApplication = new frmUpdateBypassApplication();
                 Config.g_UpdateBypassApplication.Owner = this;
 
-                Config.g_UpdateBypassApplication.g_intByePassExeID = intByPassExeID;
+                Config.g_UpdateBypassApplication.g_intByePassExeID = System.Convert.ToInt32(lvwApplication.FocusedItem.Tag);
                 Config.g_UpdateBypassApplication.g_intLstviewIndex = lvwApplication.FocusedItem.Index;
-                Config.g_UpdateBypassApplication.g_strApplicationName = strByePassExeName;
-                Config.g_UpdateBypassApplication.g_strDescription = strByePassDescName;
+                Config.g_UpdateBypassApplication.g_strApplicationName = lvwApplication.FocusedItem.Text;
+                Config.g_UpdateBypassApplication.g_strDescription = lvwApplication.FocusedItem.SubItems[1].Text;
                 Config.g_UpdateBypassApplication.g_alList = alCurrentList;
 
                 Config.g_UpdateBypassApplication.ShowDialog();

@@ -38,14 +38,14 @@ namespace VeldeRel
         }
 
         [DllImport("user32", EntryPoint="ShowScrollBar")]
-        private static extern long ShowScrollBar(long hwnd, long wBar, long bShow);
+        private static extern bool ShowScrollBar(IntPtr hwnd, int wBar, bool bShow);
 
         public int o_groupID { get; set; }
 
         private void HideHorizontalScrollBar()
         {
             // Called after the list is filled so the horizontal bar is hidden for the loaded rows.
-            ShowScrollBar(this.lvwDefault.Handle.ToInt64(), this.SB_HORZ, 0L);
+            ShowScrollBar(this.lvwDefault.Handle, (int) this.SB_HORZ, false);
         }
 
         public DataTable ShowAllEXEs(string strGroupID)

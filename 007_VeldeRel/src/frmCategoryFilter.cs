@@ -1802,7 +1802,7 @@ namespace VeldeRel
 			{
 				objFilter = new urlFiltering();
 
-				if (Config.g_frmCategoryFilter.m_blnCategoryLoad)
+				if (Config.g_frmCategoryFilter != null)
 				{
 					// Click is raised after the box toggles, so Checked already holds the new
 					// state. Answering No puts it back and saves nothing.

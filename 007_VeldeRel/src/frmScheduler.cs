@@ -1474,8 +1474,9 @@ namespace VeldeRel
 		}
 
 		/// <summary>
-		/// Returns true when a listed Weekly or Monthly row and the new schedule share no day or
-		/// month bit, so their times may coincide. A listed Daily row always gives false, leaving
+		/// Returns true when a listed Weekly or Monthly row and a new schedule of the same type share
+		/// no day or month bit, so their times may coincide. Differing types give false. A listed
+		/// Daily row always gives false, leaving
 		/// the decision to the time and touching-end tests. Example: a new Mon|Wed mask against a
 		/// listed Tue mask ANDs to 0 and passes.
 		/// </summary>
@@ -1483,7 +1484,7 @@ namespace VeldeRel
 		{
 			try
 			{
-				if ((sListScheduleType == "Weekly") | (sListScheduleType == "Monthly"))
+				if (((sListScheduleType == "Weekly") | (sListScheduleType == "Monthly")) & (sScheduleType == sListScheduleType))
 				{
 					if ((nMonthDayWeek & nListMonthDayWeek) == 0)
 					{

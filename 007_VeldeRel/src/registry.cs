@@ -150,7 +150,8 @@ namespace VeldeRel {
                     path = (string)mykey.GetValue("FBPort");
                     if (path == null) {
                         path = "3050";
-                        setRegistryEntry("FBPort", path);
+                        using (RegistryKey wkey = Registry.LocalMachine.CreateSubKey(Config.g_RegistryPath.Replace(@"\cwConsole", "")))
+                            wkey.SetValue("FBPort", path);
                     }
                 }
                 catch (Exception){

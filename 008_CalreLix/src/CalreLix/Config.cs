@@ -412,11 +412,13 @@ namespace CalreLix
         /// </summary>
         public static void getTime(int intCol, ref string strStart, ref string strStop)
         {
+            CultureInfo culPrevious = System.Threading.Thread.CurrentThread.CurrentCulture;
             try
             {
+                System.Threading.Thread.CurrentThread.CurrentCulture = Config.g_cENGLISHCULTURE;
                 if (intCol == 0)
                 {
-                    // Convert.ToDateTime parses with the current culture. If it throws
+                    // Convert.ToDateTime parses with the current culture, set to en-US above. If it throws
                     // FormatException, the error is logged, and strStart may already have been
                     // updated while strStop has not.
                     strStart = Strings.Format(Convert.ToDateTime("12:00:00 AM"), "HH:mm:ss");
@@ -542,6 +544,10 @@ namespace CalreLix
             catch (FormatException ex)
             {
                 BRAddin.SendLogToConsole(Convert.ToString(System.Runtime.InteropServices.Marshal.GetHRForException(ex)) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culPrevious;
             }
         }
     }

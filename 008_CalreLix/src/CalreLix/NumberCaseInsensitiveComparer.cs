@@ -3,7 +3,7 @@ using System;
 using System.Windows.Forms;
 namespace CalreLix
 {
-    public class NumberCaseInsensitiveComparer : System.Collections.CaseInsensitiveComparer
+    public class NumberCaseInsensitiveComparer : System.Collections.CaseInsensitiveComparer, System.Collections.IComparer
     {
 
         /// <summary>Compares two objects numerically when both are whole-number strings, otherwise in a case-insensitive manner.</summary>
@@ -13,10 +13,11 @@ namespace CalreLix
             try
             {
                 // IsWholeNumber accepts only digits 0-9, so signed, decimal or space-padded
-                // numbers are compared as text. It also accepts the empty string, which is why ""
-                // is mapped to "0" before conversion.
+                // numbers are compared as text. It also accepts the empty string, which counts as
+                // 0. The digits are compared by value without conversion, so values of any length
+                // compare as numbers.
                 if (x is string && IsWholeNumber((string)x) & y is string && IsWholeNumber((string)y))
-                    returnValue = base.Compare(Convert.ToInt32(x.ToString() == "" ? "0" : x), Convert.ToInt32(y.ToString() == "" ? "0" : y));
+                    returnValue = CompareWholeNumbers((string)x, (string)y);
                 else
                     returnValue = base.Compare(x, y);
             }
@@ -26,9 +27,18 @@ namespace CalreLix
 
                 MessageBox.Show(exp.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            // After an exception, including an Int32 overflow from a very long digit string, 0 is
-            // returned and the pair counts as equal.
+            // After an exception, 0 is returned and the pair counts as equal.
             return returnValue;
+        }
+
+        /// <summary>Compares two all-digit strings by numeric value.</summary>
+        private int CompareWholeNumbers(string strX, string strY)
+        {
+            string strTrimX = strX.TrimStart('0');
+            string strTrimY = strY.TrimStart('0');
+            if (strTrimX.Length != strTrimY.Length)
+                return strTrimX.Length < strTrimY.Length ? -1 : 1;
+            return Math.Sign(string.CompareOrdinal(strTrimX, strTrimY));
         }
 
         private bool IsWholeNumber(string strNumber)

@@ -134,20 +134,20 @@ namespace CalreLix
                         else if (Config.g_rptStatus == 2 || Config.g_rptStatus == 3 || Config.g_rptStatus == 4 || Config.g_rptStatus == 5)
                         {
                             // g_chkdbFBorSQL == 1 selects SQL Server DATEPART syntax, and anything
-                            // else selects Firebird EXTRACT. intDayIndex is written directly as
-                            // the weekday number, with 0 = Sunday, matching the switch above.
+                            // else selects Firebird EXTRACT. intDayIndex is 0 = Sunday, matching the
+                            // switch above, and is shifted by one for DATEPART, which counts from 1.
                             string day = (EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? "DATEPART(DW, ALTV.APP_DATE)=" : "EXTRACT(WEEKDAY FROM ALTV.APP_DATE)=";
-                            strCondition = strCondition + day + intDayIndex;
+                            strCondition = strCondition + day + ((EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? intDayIndex + 1 : intDayIndex);
                         }
                         else if (Config.g_blnDeleteFromAppTable)
                         {
                             string day = (EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? "DATEPART(DW, ALT.APP_DATE)=" : "EXTRACT(WEEKDAY FROM ALT.APP_DATE)=";
-                            strCondition = strCondition + day + intDayIndex;
+                            strCondition = strCondition + day + ((EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? intDayIndex + 1 : intDayIndex);
                         }
                         else
                         {
                             string day = (EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? "DATEPART(DW, VISITED_TIME)=" : "EXTRACT(WEEKDAY FROM VISITED_TIME)=";
-                            strCondition = strCondition + day + intDayIndex;
+                            strCondition = strCondition + day + ((EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? intDayIndex + 1 : intDayIndex);
                         }
 
                     }
@@ -160,7 +160,7 @@ namespace CalreLix
                         else if (Config.g_rptStatus == 2 || Config.g_rptStatus == 3 || Config.g_rptStatus == 4 || Config.g_rptStatus == 5)
                         {
                             string day = (EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? "DATEPART(DW, ALTV.APP_DATE)=" : "EXTRACT(WEEKDAY FROM ALTV.APP_DATE)=";
-                            strCondition = strCondition + day + intDayIndex;
+                            strCondition = strCondition + day + ((EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? intDayIndex + 1 : intDayIndex);
                             // The time clause is built against VISITED_TIME and then renamed to
                             // the application table's hour column for app reports.
                             strCondition += FormCustomQuery(strFinalTImespan, intRptType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
@@ -168,13 +168,13 @@ namespace CalreLix
                         else if (Config.g_blnDeleteFromAppTable)
                         {
                             string day = (EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? "DATEPART(DW, ALT.APP_DATE)=" : "EXTRACT(WEEKDAY FROM ALT.APP_DATE)=";
-                            strCondition = strCondition + day + intDayIndex;
+                            strCondition = strCondition + day + ((EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? intDayIndex + 1 : intDayIndex);
                             strCondition += FormCustomQuery(strFinalTImespan, intRptType).Replace("VISITED_TIME", "ALT.APP_HOUR").ToString();
                         }
                         else
                         {
                             string day = (EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? "DATEPART(DW, VISITED_TIME)=" : "EXTRACT(WEEKDAY FROM VISITED_TIME)=";
-                            strCondition = strCondition + day + intDayIndex;
+                            strCondition = strCondition + day + ((EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? intDayIndex + 1 : intDayIndex);
                             strCondition += FormCustomQuery(strFinalTImespan, intRptType);
                         }
                     }
@@ -685,10 +685,10 @@ namespace CalreLix
                     case ((int)4):
 
                         // Subtracting today's day-of-month lands on the last day of the previous
-                        // month. Going back a month and adding one day then gives the 1st of that
+                        // month. Moving back to day 1 of that month then gives the 1st of that
                         // month. For example, from March 15 the range is Feb 1 to Feb 28/29.
                         dtEndDate = DateAndTime.Now.AddDays(-DateAndTime.Now.Day);
-                        dtStartDate = dtEndDate.AddMonths(-1).AddDays(1);
+                        dtStartDate = dtEndDate.AddDays(1 - dtEndDate.Day);
 
                         strDateTitle = Strings.Format(Convert.ToDateTime(dtStartDate), Config.g_cLOCALCULTURE.DateTimeFormat.ShortDatePattern.ToString()) + "  to  " + Strings.Format(Convert.ToDateTime(dtEndDate), Config.g_cLOCALCULTURE.DateTimeFormat.ShortDatePattern.ToString());                        
 

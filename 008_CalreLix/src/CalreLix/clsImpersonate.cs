@@ -83,19 +83,25 @@ namespace CalreLix
            
             // Creating and then deleting the file proves that this account can both write and
             // delete in the folder.
-            System.IO.File.Create(save_path + "\\dorvavikCWStestfile.txt").Close();
-            System.Threading.Thread.Sleep(500);
-            System.IO.File.Delete(save_path + "\\dorvavikCWStestfile.txt");
-            System.Threading.Thread.Sleep(500);
-
-            MessageBox.Show("Test connection succeeded.", "BelreRix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-
-            if (obj_cwImpersonate.iContext != null)
+            try
             {
-                // Returns the thread to its own identity. This must happen before the object is
-                // discarded.
-                obj_cwImpersonate.iContext.Undo();
-                obj_cwImpersonate.iContext = null;
+                System.IO.File.Create(save_path + "\\dorvavikCWStestfile.txt").Close();
+                System.Threading.Thread.Sleep(500);
+                System.IO.File.Delete(save_path + "\\dorvavikCWStestfile.txt");
+                System.Threading.Thread.Sleep(500);
+
+                MessageBox.Show("Test connection succeeded.", "BelreRix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return_result = true;
+            }
+            finally
+            {
+                if (obj_cwImpersonate.iContext != null)
+                {
+                    // Returns the thread to its own identity. This must happen before the object is
+                    // discarded.
+                    obj_cwImpersonate.iContext.Undo();
+                    obj_cwImpersonate.iContext = null;
+                }
             }
 
             if (obj_cwImpersonate != null)

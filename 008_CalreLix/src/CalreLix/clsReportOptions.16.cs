@@ -57,7 +57,7 @@ namespace CalreLix
                     // further conditions.
                     if (intOmitNoURLData == 1)
                     {
-                        strQuery = strUserComp;
+                        strQuery = " AND " + strUserComp;
                     }
                     else
                     {

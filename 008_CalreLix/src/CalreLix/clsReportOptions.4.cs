@@ -177,6 +177,7 @@ namespace CalreLix
                             objParameterFields = objReport.ParameterFields["RowCount"];
 
                             objParameterDiscreteValue.Value = intCount;
+                            objParameterFields.CurrentValues.Add(objParameterDiscreteValue);
                         }
                         // Rows.Count reflects the data bound above. An empty result shows the
                         // no-data message instead of an empty chart.

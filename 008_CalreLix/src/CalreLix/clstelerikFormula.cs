@@ -766,9 +766,9 @@ namespace CalreLix
              System.Drawing.Image image = null;
              try
              {
-                 // Full https addresses are reduced to their host; other input is taken as a bare
-                 // host and given an https scheme and the /favicon.ico path.
-                 if (url.Contains("https:"))
+                 // Full http or https addresses are reduced to their host; other input is taken as
+                 // a bare host and given an https scheme and the /favicon.ico path.
+                 if (url.Contains("https:") || url.Contains("http:"))
                  {
                      Uri myUri = new Uri(url);
                      url = myUri.Host;
@@ -777,14 +777,16 @@ namespace CalreLix
                  url = url + "/favicon.ico";
                  System.Windows.Forms.PictureBox picturebox1 = new System.Windows.Forms.PictureBox();
                  // PictureBox.Load downloads synchronously, so each call blocks the report while
-                 // the icon is fetched; any failure falls back to the image file in the catch.
+                 // the icon is fetched; any failure falls back to the image file in the catch when
+                 // that file exists.
                  picturebox1.Load(url);
                  image = picturebox1.Image;
 
              }
              catch (Exception)
              {
-                 image = Image.FromFile(@"E:\ForTester\Telerik Reports\Console\VelleRia\VelleRia\Resources\Earth.png");
+                 if (File.Exists(@"E:\ForTester\Telerik Reports\Console\VelleRia\VelleRia\Resources\Earth.png"))
+                     image = Image.FromFile(@"E:\ForTester\Telerik Reports\Console\VelleRia\VelleRia\Resources\Earth.png");
              }
 
              return image;

@@ -315,7 +315,11 @@ namespace CalreLix
                 if (madeChange == 1)
                 {
                     if (MessageBox.Show("Would you like to save the changes made?", Config.g_cSTRMSGTITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.Yes)
+                    {
                         btnApply_Click(sender, e);
+                        if (btnApply.Enabled)
+                            return;
+                    }
                 }
                 this.Close();
             }

@@ -55,9 +55,9 @@ namespace CalreLix
                             // reporting box and the buttons.
                             if (this.cboReportTypes.SelectedIndex == 7)
                             {
-                                this.btnSaveAs.Location = new Point(265, 490);//SCR#3933
-                                this.btnRunReport.Location = new Point(358, 490);//SCR#3933
-                                this.btnCancel.Location = new Point(451, 490);//SCR#3933
+                                this.btnSaveAs.Location = new Point(265, 540);//SCR#3933
+                                this.btnRunReport.Location = new Point(358, 540);//SCR#3933
+                                this.btnCancel.Location = new Point(451, 540);//SCR#3933
                                 grpOutput.Location = new Point(8, 480);
                                 grpOutput.Visible = true;
                                 this.Height = 600;// SCR#3933

@@ -434,7 +434,7 @@ namespace CalreLix
                         Config.g_frmMsgBox_Specific = null;
                     }
                 }
-
+                blnClose = true;
             }
         }
 

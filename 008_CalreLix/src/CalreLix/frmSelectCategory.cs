@@ -260,10 +260,10 @@ namespace CalreLix
                 {
                     foreach (ListViewItem lvItem in lvwSpecificCategory.Items)
                     {
-                        // Contains checks the Int32 form of the Tag, but Add stores the Tag
-                        // itself, which is a short, so this check finds only entries stored as
-                        // Int32.
-                        if (!frmReportOptions.g_alCategoryLList.Contains(Convert.ToInt32(lvItem.Tag)))
+                        // Add stores the Tag itself, which is a short, so Contains checks both
+                        // the short and the Int32 form of the Tag.
+                        if (!frmReportOptions.g_alCategoryLList.Contains(lvItem.Tag) &&
+                            !frmReportOptions.g_alCategoryLList.Contains(Convert.ToInt32(lvItem.Tag)))
                         {
                             frmReportOptions.g_alCategoryLList.Add(lvItem.Tag);
                         }

@@ -63,9 +63,11 @@ namespace CalreLix
             if (Config.isUploadWndOpen && Config.UploadWndStatusRequestMode == "GOT")
             {
                 MessageBox.Show("Another BelreRix Console is uploading data from the clients at the moment. Please try to upload again when this operation is completed.", "BelreRix", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                isAllUploadCompleted = true;
                 Config.g_frmUploadStatus.Close();
                 Config.g_frmUploadStatus = null;
                 Config.UploadWndStatusRequestMode = "NR";
+                return;
             }
 
             string strMsg = Config.g_Chr + "GALTEREN" + Config.g_Chr + "UOP" + Config.g_Chr;

@@ -1166,7 +1166,7 @@ namespace CalreLix
         public bool ValidateSmallString(string strString)
         {
             int indx = strString.Trim().Split('.')[0].Length;
-            string strChr = @"`~!@#$%^&*()+=|-_\{}[]:;,/?<>'""";
+            string strChr = @"`~!@#$%^&*()+=|_\{}[]:;,/?<>'""";
             // The domain shape is checked first. Only that failure sets msgStatus, which makes the
             // caller show "Not a valid domain name" instead of the character message. Callers
             // reset msgStatus afterwards.

@@ -107,7 +107,7 @@ namespace Telerik.WinControls.UI
         /// Value indicating whether the user can resize the column.
         /// </summary>
         public static RadProperty AllowResizeProperty = RadProperty.Register(
-            "AllowResize", typeof (bool), typeof(GridViewColumn), new RadElementPropertyMetadata(false));
+            "AllowResize", typeof (bool), typeof(GridViewColumn), new RadElementPropertyMetadata(true));
 
         /// <summary>
         /// Value indicating whether the user can hide the column.

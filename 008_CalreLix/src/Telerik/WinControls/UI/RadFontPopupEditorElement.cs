@@ -473,10 +473,10 @@ namespace Telerik.WinControls.UI
                     this.Text = fontListView.SelectedItem.Text;
                 }
 
-                // SelectedFontChanged is raised only when the name differs from the current
-                // preview font, while PreviewFontChanged is raised on every selection. Neither is
+                // SelectedFontChanged is raised only when the name differs from the previously
+                // selected font, while PreviewFontChanged is raised on every selection. Neither is
                 // raised while BuildDetailItems has this handler detached.
-                if (this.previewFont != fontName)
+                if (this.previousFont != fontName)
                 {
                     this.OnSelctedFontChanged(this, new SelectedFontEventArgs(fontName));
                 }

@@ -106,7 +106,7 @@ namespace Telerik.WinControls.UI
 
         [DefaultValue("Telerik.WinControls.UI.RadDataFilter")]
         [XmlAttribute("ThemeClassName")]
-        public string ThemeClassName;
+        public string ThemeClassName = "Telerik.WinControls.UI.RadDataFilter";
 
         [DefaultValue(20)]
         [XmlAttribute("TreeIndent")]

@@ -771,10 +771,10 @@ namespace BelreRix
 			int j=0;
 			try
 			{
-				// Rebuilding AddinInfoArray on every send drops the instances created earlier.
-				// Each add-in therefore receives this data on a fresh instance made in the loop
-				// below, not on the one initialized at startup.
-				LoadPlugins();
+				// AddinInfoArray is built only when missing, so the instances initialized at
+				// startup are kept and receive this data.
+				if (AddinInfoArray==null)
+					LoadPlugins();
 				strAddinPath=Application.StartupPath;
 				strAddinPath=strAddinPath+@"\"+strAddinAssembly;
 
@@ -798,7 +798,8 @@ namespace BelreRix
 
                         if (SolutionVersionNeedUpgrade(strShortTemp))
                         {
-                            AddinInfoArray[j].FrameworkAddinNew = (InterfaceAddinNew)Activator.CreateInstance(AddinInfoArray[j].AddinType);
+                            if (AddinInfoArray[j].FrameworkAddinNew == null)
+                                AddinInfoArray[j].FrameworkAddinNew = (InterfaceAddinNew)Activator.CreateInstance(AddinInfoArray[j].AddinType);
                             // The new interface takes AP and PM permissions from OperatorConfig,
                             // not from the matching parameters. The older interface receives only
                             // the BC and BR permission strings.
@@ -806,7 +807,8 @@ namespace BelreRix
                         }
                         else
                         {
-                            AddinInfoArray[j].FrameworkAddin = (InterfaceAddin)Activator.CreateInstance(AddinInfoArray[j].AddinType);
+                            if (AddinInfoArray[j].FrameworkAddin == null)
+                                AddinInfoArray[j].FrameworkAddin = (InterfaceAddin)Activator.CreateInstance(AddinInfoArray[j].AddinType);
 						    AddinInfoArray[j].FrameworkAddin.FromConsole(intGroupType, intGroupId,intObjectId, intImageIndex,strObjectName, intParentId, strParentName,trePCView,treUserView,intOperatorID,intOperatorRole,strBCOperatorPermissions,strBROperatorPermissions);
                         }
 					}

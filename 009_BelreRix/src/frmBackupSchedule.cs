@@ -142,6 +142,12 @@ namespace BelreRix
 		private static extern uint RegCloseKey(int hKey);
         [DllImport("advapi32.dll", EntryPoint = "RegQueryValueEx")]
 		public static extern int RegQueryValueEx(int hKey, string lpValueName, int lpReserved, ref uint lpType, System.Text.StringBuilder lpData, ref uint lpcbData);
+        [DllImport("Advapi32.dll", EntryPoint = "RegOpenKeyEx")]
+		private static extern uint RegOpenKeyEx(System.UIntPtr hKey, string lpSubKey, uint ulOptions, int samDesired, out System.IntPtr phkResult);
+        [DllImport("Advapi32.dll", EntryPoint = "RegCloseKey")]
+		private static extern uint RegCloseKey(System.IntPtr hKey);
+        [DllImport("advapi32.dll", EntryPoint = "RegQueryValueEx")]
+		private static extern int RegQueryValueEx(System.IntPtr hKey, string lpValueName, int lpReserved, ref uint lpType, System.Text.StringBuilder lpData, ref uint lpcbData);
 		
 
 		//NOTE: The following procedure is required by the Windows Form Designer
@@ -839,7 +845,7 @@ namespace BelreRix
 		/// </summary>
 		public static string GetRegKey64(System.UIntPtr inHive, string inKeyName, BelreRix.frmBackupSchedule.RegSAM in32or64key, string inPropertyName)
 		{
-			int hKey = 0;
+			System.IntPtr hKey = System.IntPtr.Zero;
 			try {
 				uint lRegResult = RegOpenKeyEx(BelreRix.frmBackupSchedule.RegHive.HKEY_LOCAL_MACHINE, inKeyName, 0, (int)(BelreRix.frmBackupSchedule.RegSAM.QueryValue | in32or64key), out hKey);
 				if (lRegResult != 0) {
@@ -856,7 +862,7 @@ namespace BelreRix
 			} finally {
 				// hKey stays 0 when the open failed, so only a key that was really opened gets
 				// closed.
-				if (hKey != 0) {
+				if (hKey != System.IntPtr.Zero) {
 					RegCloseKey(hKey);
 				}
 			}
@@ -1201,6 +1207,7 @@ namespace BelreRix
                 socketConsole.Send(Config.g_sktConsole, socketConsole.getBackupSchedulerDetails(iEnable));
 			} catch (Exception ex) {
                 clsLogToFile.WriteFile(System.Runtime.InteropServices.Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+				btnApply.Enabled = true;
 			}
 		}
 
@@ -1665,7 +1672,8 @@ namespace BelreRix
 		{
 			try {
 				if (System.Windows.Forms.MessageBox.Show("Are you sure you want to backup the database now?", Config.g_cSTRMSGTITLE, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes) {
-					// Run Backup stays disabled until the status panel's OK button is clicked.
+					// Run Backup stays disabled until the status panel's OK button is clicked, or
+					// is enabled again at once when no status panel is shown.
 					btnRunBkp.Enabled = false;
 					BackupDatabase();
 				}
@@ -1751,6 +1759,9 @@ namespace BelreRix
 			} finally {
 				System.Windows.Forms.Application.DoEvents();
 				arrParams = null;
+				if (!pnlStatus.Visible) {
+					btnRunBkp.Enabled = true;
+				}
 			}
 		}
 

@@ -759,6 +759,7 @@ namespace BelreRix
                          intAP == 0 &&
                          intAPLicenceMode == 1)
                     intColIndexToSelect = 3;
+                intColIndexToSelect = getColumnIndex(3);
 
                 if (this.chkPM.Checked)
                 {
@@ -1221,6 +1222,7 @@ namespace BelreRix
                     intColumnIndex = 2;
 
 
+                intColumnIndex = getColumnIndex(2);
                 SelectAllForColumn(intColumnIndex, this.chkBR.Checked);
 
             }

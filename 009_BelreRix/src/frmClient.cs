@@ -912,6 +912,7 @@ namespace BelreRix
             catch (Exception ex)
             {
                 clsLogToFile.WriteFile(Convert.ToString(System.Runtime.InteropServices.Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, System.Globalization.CultureInfo.CurrentCulture), clsLogToFile.LOGTYPE.bcLogError, true);
+                throw;
             }
         }
 

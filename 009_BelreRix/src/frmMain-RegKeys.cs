@@ -407,9 +407,9 @@ namespace BelreRix
         {            
             try
             {
-                // This handler checks the clicked node from the event arguments before it checks
-                // the tree's current selection. The two can differ because the click is raised
-                // before the selection changes.
+                // This handler checks the clicked node from the event arguments, not the tree's
+                // current selection. The two can differ because the click is raised before the
+                // selection changes.
                 if (e.Node != null)
                 {
                     // For nodes with image index 3 or 4, any label edit in progress is cancelled
@@ -431,7 +431,7 @@ namespace BelreRix
                 // The rules below match the computer tree's click handler: the name entry is shown
                 // only for online computers, and Expand and Collapse depend on children, the top
                 // node and the expanded state.
-                if (treUser.SelectedNode.ImageIndex == (int)Config.TreeImages.imgComputerOnline)
+                if (e.Node.ImageIndex == (int)Config.TreeImages.imgComputerOnline)
                 {
                     mnuName.Visible = true;
                     toolStripSeparator31.Visible = true;
@@ -442,14 +442,14 @@ namespace BelreRix
                     toolStripSeparator31.Visible = false;
                 }
 
-                if (treUser.SelectedNode.Nodes.Count == 0)
+                if (e.Node.Nodes.Count == 0)
                 {
                     mnuExpand.Enabled = false;
                     mnuCollapse.Enabled = false;
                 }
-                else if (treUser.SelectedNode != treUser.TopNode)
+                else if (e.Node != treUser.TopNode)
                 {
-                    if (treUser.SelectedNode.IsExpanded)
+                    if (e.Node.IsExpanded)
                     {
                         mnuExpand.Enabled = false;
                         mnuCollapse.Enabled = true;

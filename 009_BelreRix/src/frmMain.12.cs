@@ -709,7 +709,7 @@ namespace BelreRix
                                                 }
                                             }
                                         }
-                                        else if (trePC.SelectedNode.ImageIndex != 5 || trePC.SelectedNode.ImageIndex != 6)
+                                        else if (trePC.SelectedNode.ImageIndex != 5 && trePC.SelectedNode.ImageIndex != 6)
                                         {
                                             mnucClientSettings.Enabled = true;
                                             mnuclientSettings.Enabled = true;

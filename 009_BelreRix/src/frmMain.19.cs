@@ -1072,9 +1072,9 @@ namespace BelreRix
             
             if (tabCW.SelectedIndex == 0)
             {
-                // SelectedNode is used without a null check. Expand and Collapse are disabled for
+                // With no selected node, Expand and Collapse are disabled. Expand and Collapse are disabled for
                 // leaf nodes, and both are enabled for the top node whatever its state.
-                if (trePC.SelectedNode.Nodes.Count > 0)
+                if (trePC.SelectedNode != null && trePC.SelectedNode.Nodes.Count > 0)
                 {
                     if (trePC.SelectedNode == trePC.TopNode)
                     {
@@ -1105,7 +1105,7 @@ namespace BelreRix
             else
             {
 
-                if (treUser.SelectedNode.Nodes.Count > 0)
+                if (treUser.SelectedNode != null && treUser.SelectedNode.Nodes.Count > 0)
                 {
                     if (treUser.SelectedNode == treUser.TopNode)
                     {

@@ -254,11 +254,11 @@ namespace BelreRix
                 }
 
                 // If all passes ran without an early stop, the item is left blue rather than in
-                // whichever colour the last toggle gave it. The assignment is made from this
-                // worker thread, not through Invoke.
+                // whichever colour the last toggle gave it. The assignment runs on the list view's
+                // thread through Invoke.
                 if (blnDone == false)
                 {
-                    itm.ForeColor = System.Drawing.Color.Blue;
+                    Config.g_frmMain.lvwPC.Invoke((System.Windows.Forms.MethodInvoker)delegate { itm.ForeColor = System.Drawing.Color.Blue; });
                 }
 
 

@@ -62,6 +62,8 @@ namespace BelreRix
 						{
 							for (int j = 0; j < intAC.Rows.Count; j++)
 							{
+								Config.g_frmMain.Invoke((MethodInvoker)delegate
+								{
 								// Tab 0 shows computer counts (ON_COUNT_PC / OFF_COUNT_PC). Any
 								// other tab shows user counts.
 								if (intTabIndex == 0)
@@ -83,6 +85,7 @@ namespace BelreRix
 									}
 									Config.g_frmMain.statusDisconnectedClients.Text = string.Concat("  ", intAC.Rows[j]["OFF_COUNT_USER"].ToString(), " Inactive");
 								}
+								});
 							}
 						}
 					}
@@ -724,7 +727,7 @@ namespace BelreRix
 						}
 						else if (intType == 1)
 						{
-							if ((tncs.ImageIndex == 2 ? false : tncs.ImageIndex != 3))
+							if ((tncs.ImageIndex == 3 ? false : tncs.ImageIndex != 4))
 							{
 								tnc.Remove(tncs);
 								treeNode.Nodes.Add(tncs);
@@ -738,8 +741,11 @@ namespace BelreRix
 						}
 					}
 					// A pass that only parked a node still reaches this line with treeNode1 null.
-					tnc.Remove(treeNode1);
-					nodes.Add(treeNode1);
+					if (treeNode1 != null)
+					{
+						tnc.Remove(treeNode1);
+						nodes.Add(treeNode1);
+					}
 				}
 				// For intType 1 the parked nodes are not added back, so they are left out of the
 				// result.

@@ -121,10 +121,9 @@ namespace BelreRix
                             ProcessCWPermissions();
                         }
 
-                        // The node shown at the top of the tree is passed as its own parent. Any
-                        // other node with a parent passes that parent. A node that is neither is
-                        // not forwarded.
-                        if (treUser.TopNode == treUser.SelectedNode)
+                        // A root node is passed as its own parent. Any other node passes its
+                        // parent.
+                        if (treUser.SelectedNode.Parent == null)
                         {
                             obj.SendtoPlugins(1, Convert.ToInt32(treUser.SelectedNode.Tag), Convert.ToInt32(treUser.SelectedNode.Tag), treUser.SelectedNode.ImageIndex, treUser.SelectedNode.Text, Convert.ToInt32(treUser.SelectedNode.Tag), treUser.SelectedNode.Text, trePC, treUser, OperatorConfig.MainOperations.g_intOperatorID, OperatorConfig.MainOperations.g_intOperatorType, OperatorConfig.MainOperations.g_strBCPermissions, OperatorConfig.MainOperations.g_strBRPermissions, OperatorConfig.MainOperations.g_strAPPermissions, OperatorConfig.MainOperations.g_strPMPermissions);
 

@@ -671,7 +671,7 @@ namespace BelreRix
                 {
                     // Runs only when padding was needed, so a string that was already long enough
                     // is not rewritten on every load.
-                    objOp.UpdateOperatorPermissions(m_intOperatorID, strPermissions, -1);
+                    objOp.UpdateOperatorPermissions(m_intOperatorID, strPermissions.Insert(4, "0"), -1);
                 }
 
                 if (strPermissions != "")

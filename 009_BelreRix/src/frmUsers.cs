@@ -1604,7 +1604,10 @@ namespace BelreRix
 				        if (Config.g_frmMain != null && Convert.ToInt32(txtUsername.Tag) == Config.g_INTOPERATOR)
 					        Config.g_frmMain.Text = "BelreRix - " + txtUsername.Text;
 
-					        // txtDesc.Tag holds the row index stored by ListSelect.
+					        // txtDesc.Tag is refreshed to the current row index of the edited operator.
+					        foreach (ListViewItem item in lvwUsers.Items)
+						        if (Convert.ToInt32(item.Tag) == Convert.ToInt32(txtUsername.Tag))
+							        txtDesc.Tag = item.Index;
 					        lvwUsers.Items[Convert.ToInt32(txtDesc.Tag)].Text = txtUsername.Text;
 					        lvwUsers.Items[Convert.ToInt32(txtDesc.Tag)].SubItems[1].Text = txtDesc.Text;
 					        lvwUsers.Items[Convert.ToInt32(txtDesc.Tag)].ImageIndex = intList;
@@ -1860,6 +1863,7 @@ namespace BelreRix
                     else
                     {
                         blnChecked = true;
+                        return;
                     }
 
                     Config.g_objOptions.UpdateEnableStricterPassword(intEnabled);

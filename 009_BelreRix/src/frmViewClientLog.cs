@@ -298,12 +298,12 @@ namespace BelreRix
 				// tab is selected and the chosen item's ImageIndex is 3.
 				if (Config.g_frmMain.tabCW.SelectedIndex == 0)
 				{
-					if (this.ActiveControl.Name == "lvwPC")
+					if (Config.g_frmMain.ActiveControl != null && Config.g_frmMain.ActiveControl.Name == "lvwPC")
 					{
 						if(Config.g_frmMain.lvwPC.FocusedItem != null && Config.g_frmMain.lvwPC.FocusedItem.ImageIndex == 3)
 							socketConsole.Send(Config.g_sktConsole, socketConsole.getViewLogData(Config.g_frmMain.lvwPC.FocusedItem.Tag.ToString(), 0, 0));
 					}
-					else if (this.ActiveControl.Name == "trePC")
+					else if (Config.g_frmMain.ActiveControl != null && Config.g_frmMain.ActiveControl.Name == "trePC")
 					{
 						if(Config.g_frmMain.trePC.SelectedNode!=null && Config.g_frmMain.trePC.SelectedNode.ImageIndex == 3)
 							socketConsole.Send(Config.g_sktConsole, socketConsole.getViewLogData(Config.g_frmMain.trePC.SelectedNode.Tag.ToString(), 0, 0));

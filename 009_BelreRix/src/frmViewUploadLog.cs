@@ -224,8 +224,8 @@ namespace BelreRix
                 dlgSaveFile.RestoreDirectory = true;
                 dlgSaveFile.Title = "Save As";
                 // The default file name comes from the main form's selected tree node. If no node
-                // is selected this throws, and the exception is only logged.
-                dlgSaveFile.FileName = Config.g_frmMain.trePC.SelectedNode.Text + "_galteRenUpload.log";
+                // is selected, only the suffix is used.
+                dlgSaveFile.FileName = (Config.g_frmMain.trePC.SelectedNode != null ? Config.g_frmMain.trePC.SelectedNode.Text : "") + "_galteRenUpload.log";
                 dlgSaveFile.InitialDirectory = "C:/";
 
                 if (dlgSaveFile.ShowDialog() == DialogResult.OK)
@@ -254,14 +254,14 @@ namespace BelreRix
                     // When the first tab is selected, a request with both trailing arguments set
                     // to 0 is sent for the focused list item or the selected tree node. It is only
                     // sent if that item's image index is 3.
-                    if (this.ActiveControl.Name == "lvwPC")
+                    if (Config.g_frmMain.ActiveControl != null && Config.g_frmMain.ActiveControl.Name == "lvwPC")
                     {
                         if (Config.g_frmMain.lvwPC.FocusedItem != null && Config.g_frmMain.lvwPC.FocusedItem.ImageIndex == 3)
                         {
                             socketConsole.Send(Config.g_sktConsole, socketConsole.getViewUploadLogData(Config.g_frmMain.lvwPC.FocusedItem.Tag.ToString(), 0, 0));
                         }
                     }
-                    else if (this.ActiveControl.Name == "trePC")
+                    else if (Config.g_frmMain.ActiveControl != null && Config.g_frmMain.ActiveControl.Name == "trePC")
                     {
                         if (Config.g_frmMain.trePC.SelectedNode != null && Config.g_frmMain.trePC.SelectedNode.ImageIndex == 3)
                         {

@@ -509,8 +509,8 @@ namespace BelreRix
                 objExecuteQueries = new ExecuteQueries();
                 objobviTor = new obviTor();
                 objobviTor.InsertParam("@OPERATOR_ID", Convert.ToString(intOperatorID));
-                // Trim() on a null permission string throws here. The catch below only logs it, so
-                // a null argument saves nothing and the caller is not told.
+                // Trim() on a null permission string throws here. The catch below logs it and
+                // rethrows, so the caller is told that nothing was saved.
                 objobviTor.InsertParam("@OPERATOR_PERMISSIONS_AP", strAPDefaultPermission.Trim());
                 objExecuteQueries.ExecuteStoredProcedure("OPERATOR_SET_AP_DEFAULT", objobviTor);
 
@@ -518,7 +518,7 @@ namespace BelreRix
             catch (Exception ex)
             {
                 clsLogToFile.WriteFile(ex.HResult + ": " + ex.Message + Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
-
+                throw ex;
             }
             finally
             {
@@ -541,7 +541,7 @@ namespace BelreRix
                 objExecuteQueries = new ExecuteQueries();
                 objobviTor = new obviTor();
                 objobviTor.InsertParam("@OPERATOR_ID", Convert.ToString(intOperatorID));
-                // As with the AP default, a null string fails at Trim() and is only logged.
+                // As with the AP default, a null string fails at Trim() and is logged and rethrown.
                 // Surrounding spaces are removed before the value is saved.
                 objobviTor.InsertParam("@OPERATOR_PERMISSIONS_BC", strBCDefaultPermission.Trim());
                 objExecuteQueries.ExecuteStoredProcedure("OPERATOR_SET_BC_DEFAULT", objobviTor);
@@ -550,7 +550,7 @@ namespace BelreRix
             catch (Exception ex)
             {
                 clsLogToFile.WriteFile(ex.HResult + ": " + ex.Message + Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
-
+                throw ex;
             }
             finally
             {
@@ -573,7 +573,7 @@ namespace BelreRix
                 objExecuteQueries = new ExecuteQueries();
                 objobviTor = new obviTor();
                 objobviTor.InsertParam("@OPERATOR_ID", Convert.ToString(intOperatorID));
-                // A null string fails at Trim() and the failure is only logged. Leading and
+                // A null string fails at Trim() and the failure is logged and rethrown. Leading and
                 // trailing spaces never reach the database.
                 objobviTor.InsertParam("@OPERATOR_PERMISSIONS_BR", strBRDefaultPermission.Trim());
                 objExecuteQueries.ExecuteStoredProcedure("OPERATOR_SET_BR_DEFAULT", objobviTor);
@@ -582,7 +582,7 @@ namespace BelreRix
             catch (Exception ex)
             {
                 clsLogToFile.WriteFile(ex.HResult + ": " + ex.Message + Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
-
+                throw ex;
             }
             finally
             {
@@ -605,7 +605,7 @@ namespace BelreRix
                 objExecuteQueries = new ExecuteQueries();
                 objobviTor = new obviTor();
                 objobviTor.InsertParam("@OPERATOR_ID", Convert.ToString(intOperatorID));
-                // A null string fails at Trim() and the failure is only logged. Leading and
+                // A null string fails at Trim() and the failure is logged and rethrown. Leading and
                 // trailing spaces never reach the database.
                 objobviTor.InsertParam("@OPERATOR_PERMISSIONS_PM", strPMDefaultPermission.Trim());
                 objExecuteQueries.ExecuteStoredProcedure("OPERATOR_SET_PM_DEFAULT", objobviTor);
@@ -614,7 +614,7 @@ namespace BelreRix
             catch (Exception ex)
             {
                 clsLogToFile.WriteFile(ex.HResult + ": " + ex.Message + Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
-
+                throw ex;
             }
             finally
             {

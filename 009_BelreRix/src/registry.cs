@@ -58,22 +58,22 @@ namespace BelreRix
         public static bool setRegistryEntry(string strKey, string strValue)
         {
             bool returnValue = false;
-            // FBPort lives one level up, in the product key rather than the cwConsole key. This
-            // call changes the shared Config.g_strRegistryPath for good, so every later call uses
-            // the parent key until setRegistryPath runs again.
+            // FBPort lives one level up, in the product key rather than the cwConsole key. Only
+            // this call uses the parent key; the shared Config.g_strRegistryPath is left as it is.
+            string strEntryPath = Config.g_strRegistryPath;
             if (strKey == "FBPort")
             {
-                Config.g_strRegistryPath = Config.g_strRegistryPath.Replace(@"\cwConsole", "");
+                strEntryPath = strEntryPath.Replace(@"\cwConsole", "");
             }
             RegistryKey rk;
             try
             {
                 // Opens the key writable. A missing key is created, so the first write on a new
                 // install still succeeds.
-                rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Config.g_strRegistryPath, true);
+                rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(strEntryPath, true);
                 if (rk == null)
                 {
-                    rk = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(Config.g_strRegistryPath);
+                    rk = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(strEntryPath);
                     rk.SetValue(strKey, strValue);
                 }
                 else
@@ -364,8 +364,7 @@ namespace BelreRix
                 string strPath = null;
                 try
                 {
-                    // Resets the shared path first, because an earlier FBPort write leaves it
-                    // pointing at the parent key.
+                    // Resets the shared path first.
                     setRegistryPath();
 
                     // FBPort is read from the parent of the cwConsole key.
@@ -375,8 +374,8 @@ namespace BelreRix
 
                     if (strPath == null)
                     {
-                        // Stores the default 3050 when the value is missing. setRegistryEntry then
-                        // cuts the shared path down to the parent key.
+                        // Stores the default 3050 when the value is missing. setRegistryEntry
+                        // writes it to the parent key.
                         strPath = "3050";
                         setRegistryEntry("FBPort", strPath);
                     }

@@ -36,6 +36,7 @@ namespace BelreRix
         #region Global Declarations
         private static Socket sktDB = null;
         public static System.ServiceProcess.ServiceController FBController;
+        private static Decoder m_decoderReceive = Encoding.Unicode.GetDecoder();
         #endregion
         #region Delegates and Events
 
@@ -177,6 +178,7 @@ namespace BelreRix
                     remoteEP = new IPEndPoint(ipAddress, intPortNum);
                 }
 
+                Config.g_evtConnectDone.Reset();
                 sktDB = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 sktDB.BeginConnect(remoteEP, new AsyncCallback(fbConnectCallback) ,sktDB);
 
@@ -399,6 +401,7 @@ namespace BelreRix
                 Thread.CurrentThread.CurrentCulture = Config.g_cENGLISHCULTURE;
                 stateObject objStateReceive = new stateObject();
                 objStateReceive.m_sktServerSocket = Config.g_sktConsole;
+                m_decoderReceive.Reset();
                 Config.g_sktConsole.BeginReceive(objStateReceive.m_buffer, 0, objStateReceive.m_cINTBUFFERSIZE, 0, new AsyncCallback(ReceiveCallback), objStateReceive);                
             }
             catch (SocketException excep)
@@ -410,6 +413,13 @@ namespace BelreRix
             {
                 clsLogToFile.WriteFile(Marshal.GetHRForException(excep) + ": " + excep.Message + Environment.NewLine + excep.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
             }
+        }
+
+        private static string decodeReceived(byte[] buffer, int count)
+        {
+            char[] chars = new char[count / 2 + 2];
+            int intChars = m_decoderReceive.GetChars(buffer, 0, count, chars, 0);
+            return new string(chars, 0, intChars);
         }
 
         /// <summary>
@@ -449,11 +459,11 @@ namespace BelreRix
                                 if (Config.g_blnData)
                                 {
                                     objState1.m_SB.Remove(0, objState1.m_SB.Length);
-                                    objState1.m_SB.Insert(0, Encoding.Unicode.GetString(objState1.m_buffer, 0, intCurByte));
+                                    objState1.m_SB.Insert(0, decodeReceived(objState1.m_buffer, intCurByte));
                                 }
                                 else
                                 {
-                                    objState1.m_SB.Append(Encoding.Unicode.GetString(objState1.m_buffer, 0, intCurByte));
+                                    objState1.m_SB.Append(decodeReceived(objState1.m_buffer, intCurByte));
                                     Config.g_blnData = true;
                                 }
                                 if (objState1.m_SB.Length > 1)
@@ -503,6 +513,7 @@ namespace BelreRix
                                                     objState1.m_SB.Remove(0, objState1.m_SB.Length);
                                                     objState1.m_SB.Insert(0, strTempData);
                                                     Config.g_blnData = false;
+                                                    Config.g_intdataLength = 0;
                                                     Config.g_sktConsole.BeginReceive(objState1.m_buffer, 0, objState1.m_cINTBUFFERSIZE, 0, new AsyncCallback(ReceiveCallback), objState1);
                                                     return;
                                                 }
@@ -539,6 +550,7 @@ namespace BelreRix
                                                     objState1.m_SB.Remove(0, objState1.m_SB.Length);
                                                     objState1.m_SB.Insert(0, strData1);
                                                     Config.g_blnData = false;
+                                                    Config.g_intdataLength = intStringLength;
                                                     Config.g_sktConsole.BeginReceive(objState1.m_buffer, 0, objState1.m_cINTBUFFERSIZE, 0, new AsyncCallback(ReceiveCallback), objState1);
                                                     return;
                                                 }
@@ -1743,11 +1755,6 @@ namespace BelreRix
                     for (int i = 0; i < objData.Rows.Count; i++)
                     {
                         Config.g_frmMain.Text = Config.g_frmMain.Text + " - " + objData.Rows[i]["OPERATOR_NAME"].ToString();
-                        if (System.Convert.ToInt32(objData.Rows[i]["OPERATOR_PERMISSIONS"].ToString()) != 0)
-                        {
-                            Config.g_frmMain.OperatorsMenuItem.Enabled = false;
-                            Config.g_frmMain.OperatorsMenuItem.Visible = false;
-                        }
                         if (OperatorConfig.MainOperations.g_intOperatorID != 0)
                         {
                             if (OperatorConfig.MainOperations.g_intOperatorType == 1)
@@ -1765,6 +1772,11 @@ namespace BelreRix
                         {
                             Config.g_frmMain.OperatorsMenuItem.Enabled = true;
                             Config.g_frmMain.OperatorsMenuItem.Visible = true;
+                        }
+                        if (System.Convert.ToInt32(objData.Rows[i]["OPERATOR_PERMISSIONS"].ToString()) != 0)
+                        {
+                            Config.g_frmMain.OperatorsMenuItem.Enabled = false;
+                            Config.g_frmMain.OperatorsMenuItem.Visible = false;
                         }
                     }
                 }

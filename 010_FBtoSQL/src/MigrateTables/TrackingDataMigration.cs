@@ -181,21 +181,23 @@ namespace FBtoSQL.MigrateTables
                         iCount++;
                         strAPPTableQuery.Append("SELECT '" + strAPP_NAME + "', '" + strAPP_DESC + "'");
                         strAPPTableQuery.Append(Environment.NewLine);
+                    }
 
-                        if (dt.Rows.Count == i1 + 1 || iCount == Config.g_LoopCount)
+                    if ((dt.Rows.Count == i1 + 1 && iCount > 0) || iCount == Config.g_LoopCount)
+                    {
+                        try
                         {
-                            try
-                            {
-                                strAPPTableQuery.Append(" GO ");
-                                objGeneral.ExecuteQuery(strAPPTableQuery.ToString());
-                                objGeneral.UpdateUI_Text("Migrated rows " + iCount.ToString() + " remaining " + (dt.Rows.Count - i1).ToString());
-                                strAPPTableQuery.Length = iCount = 0;
-                                strAPPTableQuery.Append("INSERT INTO APP_MASTER_TABLE (APP_NAME,APP_DESC)");
-                            }
-                            catch (Exception)
-                            {
-                                strAPPTableQuery.Length = 0;
-                            }
+                            strAPPTableQuery.Append(" GO ");
+                            objGeneral.ExecuteQuery(strAPPTableQuery.ToString());
+                            objGeneral.UpdateUI_Text("Migrated rows " + iCount.ToString() + " remaining " + (dt.Rows.Count - i1).ToString());
+                            strAPPTableQuery.Length = iCount = 0;
+                            strAPPTableQuery.Append("INSERT INTO APP_MASTER_TABLE (APP_NAME,APP_DESC)");
+                        }
+                        catch (Exception ex)
+                        {
+                            objGeneral.LogException(ex);
+                            strAPPTableQuery.Length = iCount = 0;
+                            strAPPTableQuery.Append("INSERT INTO APP_MASTER_TABLE (APP_NAME,APP_DESC)");
                         }
                     }
                 }
@@ -625,7 +627,7 @@ namespace FBtoSQL.MigrateTables
             int iBatchCount = 1;
             try
             {
-                for (int i = 0; i < TotalCount; i++)
+                for (int i = 0; i < TotalCount || Convert.ToInt32(sMinID) < Convert.ToInt32(MaxID); i++)
                 {
                     Config.g_isdbFBorSQL = 0;//set the flag to 0 for Firebird
 
@@ -873,7 +875,7 @@ namespace FBtoSQL.MigrateTables
                             catch (Exception ex)
                             {
                                 objGeneral.UpdateUI_Text("Unable to migrate this batch of records. Starting manual insertion of URL's in this batch.... ");
-                                int iNewIndex = (i < Config.g_LoopCount ? 0 : i - Config.g_LoopCount);
+                                int iNewIndex = (i < Config.g_LoopCount ? 0 : i + 1 - Config.g_LoopCount);
                                 InsertURL_LOG_TABLE_MANUAL(dt, iNewIndex);
                                 clsLogToFile.WriteFile("Unable to execute query " + ex.Message + ", StackTrace: " + ex.StackTrace, clsLogToFile.LOGTYPE.LogInfo, true);
                             }
@@ -1103,7 +1105,9 @@ namespace FBtoSQL.MigrateTables
                     catch (Exception ex)
                     {
                         clsLogToFile.WriteFile("Unable to fetch ID for App_Name:" + APP_NAME + " and App_Desc=" + APP_DESC + ". Skipping this record." + Environment.NewLine + ex.Message, clsLogToFile.LOGTYPE.LogError, true);
-                        continue;
+                        if (dt.Rows.Count != i + 1 || iCount == 0)
+                            continue;
+                        APP_ID = "";
                     }
                     START_TIME = objGeneral.getDateTime(dt.Rows[i]["START_TIME"].ToString());
                     END_TIME = objGeneral.getDateTime(dt.Rows[i]["END_TIME"].ToString());
@@ -1175,7 +1179,7 @@ namespace FBtoSQL.MigrateTables
             string DOMAIN_URL = "";
             string URL = "";
             string DOMAIN_ID = "";
-            int iEndVariable = dt.Rows.Count < Config.g_LoopCount ? dt.Rows.Count : Config.g_LoopCount;
+            int iEndVariable = dt.Rows.Count < iStartIndex + Config.g_LoopCount ? dt.Rows.Count : iStartIndex + Config.g_LoopCount;
             string strInsert = "";
             try
             {
@@ -1183,7 +1187,8 @@ namespace FBtoSQL.MigrateTables
                 for (int i = iStartIndex; i < iEndVariable; i++)
                 {
                     URL = objGeneral.checkForSingleQuotes(dt.Rows[i]["URL"].ToString());
-                    DOMAIN_ID = dt.Rows[i]["SQL_DOMAIN_ID"].ToString();
+                    DOMAIN_URL = objGeneral.checkForSingleQuotes(dt.Rows[i]["DOMAIN_URL"].ToString()).Trim();
+                    DOMAIN_ID = dt_URL_DOMAIN_MST_TABLE.Select("DOMAIN_URL ='" + DOMAIN_URL + "'").First()["DOMAIN_ID"].ToString();
                     VISITED_TIME = objGeneral.getDateTime(dt.Rows[i]["VISITED_TIME"].ToString());
                     if (VISITED_TIME.Contains("0001"))
                         VISITED_TIME = "01-01-1990 12:00:00 AM";
@@ -1311,6 +1316,7 @@ namespace FBtoSQL.MigrateTables
                     try
                     {
                         sqlbulkcopy.WriteToServer(dt);
+                        blnStatus = true;
                     }
                     catch (SqlException sqlex)
                     {

@@ -890,7 +890,7 @@ namespace FBtoSQL.MigrateTables
                         dt.Rows[0]["ADDTOGROUP"].ToString(), dt.Rows[0]["ADDTOGROUPUSER"].ToString(), dt.Rows[0]["APP_MOD"].ToString(), dt.Rows[0]["APP_SERVER_MOD"].ToString(),
                         dt.Rows[0]["ENABLE_SECURITY"].ToString(), dt.Rows[0]["ENABLE_UPLOAD_URLS"].ToString(), dt.Rows[0]["ENABLE_EXCLUDE_LST"].ToString(),
                         dt.Rows[0]["AUTO_UPGRADE"].ToString(), dt.Rows[0]["CLIENT_PATH"].ToString(), objGen.CheckStringIsEmpty(dt.Rows[0]["REBOOT"].ToString(), "0"),
-                        dt.Rows[0]["CLIENT_PATCH_PATH"].ToString(), objGen.CheckStringIsEmpty(dt.Rows[0]["ENABLE_STRICT_PASSWORD_OPTION"].ToString(), "0"), objGen.CheckStringIsEmpty(dt.Rows[0]["ENABLE_URL_TRACKING"].ToString(), "0"),
+                        dt.Rows[0]["CLIENT_PATH_64"].ToString(), objGen.CheckStringIsEmpty(dt.Rows[0]["ENABLE_STRICT_PASSWORD_OPTION"].ToString(), "0"), objGen.CheckStringIsEmpty(dt.Rows[0]["ENABLE_URL_TRACKING"].ToString(), "0"),
                         objGen.CheckStringIsEmpty(dt.Rows[0]["ENABLE_BW_TRACKING"].ToString(), "0"), dt.Rows[0]["CLIENT_PATCH_PATH"].ToString(), objGen.CheckStringIsEmpty(dt.Rows[0]["UPLOAD_FREQUENCY"].ToString(), "5"),
                         objGen.CheckStringIsEmpty(dt.Rows[0]["ENABLE_RESTART_CLIENT"].ToString(), "0"), objGen.CheckStringIsEmpty(dt.Rows[0]["DAILY_WEEKLY"].ToString(), "0"), dt.Rows[0]["START_TIME"].ToString(),
                         objGen.CheckStringIsEmpty(dt.Rows[0]["ENABLE_PROXY_SETTINGS"].ToString(), "0"), dt.Rows[0]["PROXY_IP"].ToString(), objGen.CheckStringIsEmpty(dt.Rows[0]["PROXY_PORT"].ToString(), "0"),

@@ -127,9 +127,8 @@ namespace FBtoSQL.MigrateTables
 					// database, and that NULL is then written into GROUP_ID.
 					string strGroupCheck = "SELECT GROUP_ID FROM GROUP_TABLE WHERE UPPER(GROUP_NAME) = UPPER('" + tblGroupTable.Rows[iloopcount]["GROUP_NAME"].ToString().Replace("'", "''") + "')";
 					strComputerCheck = "";
-					// The left side is uppercased but the old name is not, so a name with
-					// lowercase letters matches no row.
-					strComputerCheck = "UPDATE COMPUTER_TABLE SET GROUP_ID = (" + strGroupCheck + ") " + "WHERE UPPER(COMPUTER_NAME) ='" + tblGroupTable.Rows[iloopcount]["COMPUTER_NAME"].ToString().Replace("'", "''") + "'";
+					// Both sides are uppercased, so names match without regard to case.
+					strComputerCheck = "UPDATE COMPUTER_TABLE SET GROUP_ID = (" + strGroupCheck + ") " + "WHERE UPPER(COMPUTER_NAME) = UPPER('" + tblGroupTable.Rows[iloopcount]["COMPUTER_NAME"].ToString().Replace("'", "''") + "')";
 					//Update Computer_table(replace all the groupids in Computer_Table
 					generalmethods.ExecuteQuery(strComputerCheck);
 				}
@@ -686,7 +685,7 @@ namespace FBtoSQL.MigrateTables
 					strQuery = "";
 					for (int iloopcount1 = 0; iloopcount1 <= dtGroupIds.Rows.Count - 1; iloopcount1++)
 					{
-						strQuery = "UPDATE USER_TABLE SET GROUP_ID = " + dtGroupIds.Rows[iloopcount1]["GROUP_ID"].ToString() + " " + "WHERE UPPER(USER_NAME) ='" + tblGroupTable.Rows[iloopcount]["USER_NAME"].ToString().Replace("'", "''") + "'";
+						strQuery = "UPDATE USER_TABLE SET GROUP_ID = " + dtGroupIds.Rows[iloopcount1]["GROUP_ID"].ToString() + " " + "WHERE UPPER(USER_NAME) = UPPER('" + tblGroupTable.Rows[iloopcount]["USER_NAME"].ToString().Replace("'", "''") + "')";
 						generalmethods.ExecuteQuery(strQuery);
 					}
 				}

@@ -317,7 +317,7 @@ public class clsPowerManager
                     // The computer is matched by name, case-insensitively, to get its target ID.
                     // An empty result makes Rows[0] throw, which is logged and ends the loop for
                     // the remaining computers.
-                    strSQL = "SELECT COMPUTER_ID FROM GCOMPUTER_TABLE WHERE UPPER(COMPUTER_NAME)=UPPER('" + dt.Rows[i]["COMPUTER_NAME"].ToString().Replace("'", "''") + "')";
+                    strSQL = "SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE UPPER(COMPUTER_NAME)=UPPER('" + dt.Rows[i]["COMPUTER_NAME"].ToString().Replace("'", "''") + "')";
                     strCOMPUTER_ID= objGeneralMethods.ExecuteQueryDataTable(strSQL).Rows[0][0].ToString();
                     ENABLE_LOCK=objGeneralMethods.CheckStringIsEmpty(dt.Rows[i]["ENABLE_LOCK"].ToString(),"0");
                     objobviTor=new  obviTor();

@@ -216,7 +216,13 @@ namespace SyveLor
                     // First wait of 60 seconds, then a second wait of 120 seconds, about 3 minutes
                     // in total. If the service has not stopped after both, the process ends with
                     // exit code 0 once the user is told.
-                    miraLix.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 60));
+                    try
+                    {
+                        miraLix.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 60));
+                    }
+                    catch (System.ServiceProcess.TimeoutException)
+                    {
+                    }
                     if (miraLix.Status == ServiceControllerStatus.Stopped)
                     {
 
@@ -226,7 +232,13 @@ namespace SyveLor
                     else
                     {
                         clsLogToFile.WriteFile("Server service not stopped after one minute. Increasing wait-time to 2 minutes for stopping.", clsLogToFile.LOGTYPE.LogInfo, true);
-                        miraLix.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 120));
+                        try
+                        {
+                            miraLix.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 120));
+                        }
+                        catch (System.ServiceProcess.TimeoutException)
+                        {
+                        }
                         if (miraLix.Status == ServiceControllerStatus.Stopped)
                         {
 

@@ -301,8 +301,9 @@ namespace CWHelperService
             {
                 if (Config.retVal)
                 {
+                    objProcess.createReport("ExecuteQuery: SPName: " + strStoredProcedureName + Environment.NewLine + "  Error details:" + Marshal.GetHRForException(fex) + ": " + fex.Message + "\r\n" + fex.StackTrace, Config.logFilePath, 2);
                     // When the network drops, the Firebird pool is cleared so later calls do not
-                    // reuse dead connections. No log entry is written in this case.
+                    // reuse dead connections.
                     if (fex.Message.Contains("Unable to complete network request to host"))
                     {
                         FbConnection.ClearPool(objCon);

@@ -307,9 +307,10 @@ namespace CWHelperService
             }
             catch (Exception)
             {
-                // If the failure happened before files was filled, files is null, the recursion
-                // goes on with a higher index, and each call throws again.
-                removeTmpFiles(delnum + 1);
+                // If the failure happened before files was filled, files is null and no retry is
+                // made.
+                if (files != null)
+                    removeTmpFiles(delnum + 1);
             }
         }
         public bool CheckServiceExistsOrNot(String strServiceName)

@@ -118,7 +118,7 @@ namespace CalnoRa
                    "      BEGIN  " + Environment.NewLine +
                    "       DELETE FROM PREVIOUS_PASSWORD_TABLE WHERE SID=:SID;  " + Environment.NewLine +
                    "      END  " + Environment.NewLine +
-                   "     SUSPEND;  " + Environment.NewLine +
+                   "   " + Environment.NewLine +
                    "     END  " + Environment.NewLine +
                    " SUSPEND;  " + Environment.NewLine +
                    " END;";

@@ -214,9 +214,7 @@ namespace CalnoRa.Upgrade
 
         /// <summary>
         /// Returns the text of GET_DB_SCH. An id of 0 streams every schedule row; any other id
-        /// returns at most one row. The trailing SUSPEND runs after both branches, so the 0 case
-        /// ends with one more row holding the values of the last row fetched, or nulls on an empty
-        /// table, and an unknown id returns a single row of nulls.
+        /// returns at most one row. An unknown nonzero id returns a single row of nulls.
         /// </summary>
         public string SPGET_DB_DSCHEDULE()
         {
@@ -237,8 +235,8 @@ namespace CalnoRa.Upgrade
                             " DB_SCHEDULE.DB_SCH_ONTIME, DB_SCHEDULE.DB_SCH_STATUS " +
                             " FROM DB_SCHEDULE WHERE DB_SCHEDULE.DB_SCH_ID = :DB_SCH_ID " +
                             " INTO :SCH_ID,:SCH_TYPE,:SCH_DAYS,:SCH_ONTIME,:SCH_STATUS ; " +
-                            " END " +
                             " SUSPEND; " +
+                            " END " +
                             " END; ";
             return sproc;
         }
@@ -385,9 +383,8 @@ namespace CalnoRa.Upgrade
 
         /// <summary>
         /// Returns the text of GET_COMPUTER_OPRT_MANUPL. It lists computers only when the operator
-        /// has at least one group link and their OPERATOR_PERMISSIONS equals OPERATOR_ROLE;
-        /// otherwise it returns no rows. The group count does not limit which group is listed,
-        /// since the list is filtered only by GROUP_ID.
+        /// is linked to the requested GROUP_ID and their OPERATOR_PERMISSIONS equals OPERATOR_ROLE;
+        /// otherwise it returns no rows.
         /// </summary>
         public string SPGET_COMPUTERS_OPRT_MANUPL()
         {
@@ -399,6 +396,7 @@ namespace CalnoRa.Upgrade
                             " GROUP_EXIST=0;" +
                             " SELECT COUNT(OGT.GROUP_ID) FROM OPERATOR_GROUP_TABLE OGT, OPERATOR_TABLE OT " + Environment.NewLine +
                             " WHERE OGT.OPERATOR_ID = OT.OPERATOR_ID AND OGT.OPERATOR_ID =:OPERATOR_ID  AND OT.OPERATOR_PERMISSIONS = :OPERATOR_ROLE " + Environment.NewLine +
+                            " AND OGT.GROUP_ID = :GROUP_ID " + Environment.NewLine +
                             " INTO :GROUP_EXIST; " + Environment.NewLine +
                             " IF(GROUP_EXIST >0) THEN " + Environment.NewLine +
                             " BEGIN " + Environment.NewLine +

@@ -590,7 +590,7 @@ namespace CalnoRa.Upgrade
                    " BEGIN " +
                    " DELETE FROM OBJECT_DT_TABLE WHERE FEATURE_ID=:FEATURE_ID; " +
                    " END " +
-                   " DELETE FROM OBJECT_TABLE WHERE PROF_ID=:PROF_ID; " +
+                   " DELETE FROM OBJECT_TABLE WHERE PROF_ID=:PROF_ID AND MODULE_TYPE=:MODULE_TYPE; " +
                    " suspend; " +
                    " END ";
             return strSp;
@@ -747,7 +747,7 @@ namespace CalnoRa.Upgrade
                         " DO " +
                         " BEGIN " +
                         " SELECT COUNT(CATEGORY_ID) FROM CUSTOM_CATEGORY_BLKLIST_TABLE" +
-                        " WHERE CATEGORY_ID CONTAINING :CATEGORY_ID AND GROUP_SCHEDULER_ID =:GROUP_SCHEDULER_ID INTO :CATEGORY_COUNT;" +
+                        " WHERE CATEGORY_ID = :CATEGORY_ID AND GROUP_SCHEDULER_ID =:GROUP_SCHEDULER_ID INTO :CATEGORY_COUNT;" +
                         " IF(CATEGORY_COUNT>=1)THEN" +
                         " BEGIN" +
                         " STR_BLOCKED_STATUS='Blocked';" +
@@ -894,7 +894,7 @@ namespace CalnoRa.Upgrade
                            "    COMPUTERGROUPNAME VARCHAR(100),    COMPUTERNAME VARCHAR(63),    USERNAME VARCHAR(192),    COMPUTER_ALIAS VARCHAR(63)," +
                            "    DEVICE_NAME VARCHAR(250),    USB_DRIVE VARCHAR(10),    FILE_NAME VARCHAR(100),    FILE_SIZE VARCHAR(20),    FILE_PATH VARCHAR(255)," +
                            "    FILE_OPERATION VARCHAR(25),    FILE_TYPE VARCHAR(25),    FILE_OLDNAME VARCHAR(100),    FILE_DATE TIMESTAMP,    FILE_TIME TIMESTAMP," +
-                           "    DEVICE_CONNECTED SMALLINT,    ACCESS_TIME TIMESTAMP,    ACCESS_DURATION INTEGER,    DEVICE_APR_ID VARCHAR(83))  AS  " +
+                           "    DEVICE_CONNECTED SMALLINT,    ACCESS_TIME TIMESTAMP,    ACCESS_DURATION INTEGER,    DEVICE_APR_ID VARCHAR(830))  AS  " +
                            "DECLARE VARIABLE STR VARCHAR(32000);  DECLARE VARIABLE STRTIME VARCHAR(10000);  BEGIN        " +
                            "STRTIME = '';       STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS '         " +
                            "|| ' GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, COMPUTER_ALIAS, '         || ' DEVICE_NAME,  " +

@@ -182,6 +182,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "   	BEGIN " +
                         Environment.NewLine + "     	SELECT ALT.APP_ID, ALT.APP_NAME, ALT.START_TIME, ALT.END_TIME, " +
                         Environment.NewLine + "         ALT.ACTIVE_PERIOD, ALT.COMP_USER_ID  FROM APP_LOG_TABLE ALT " +
+                        Environment.NewLine + "         WHERE ALT.APP_ID = :APP_ID " +
                         Environment.NewLine + "         INTO :APPID, :APP_NAME, :START_TIME, :END_TIME,  " +
                         Environment.NewLine + "         :ACTIVE_PERIOD, :COMP_USER_ID ; " +
                         Environment.NewLine + "     END " +
@@ -606,8 +607,8 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + " DECLARE VARIABLE STRTIME VARCHAR(10000); " +
                         Environment.NewLine + " DECLARE VARIABLE APPID INTEGER; " +
                         Environment.NewLine + " DECLARE VARIABLE DELQUERY_APP_CURR VARCHAR(500); " +
-                        Environment.NewLine + " DECLARE VARIABLE STRQUERY2 VARCHAR(2000); " +
-                        Environment.NewLine + " DECLARE VARIABLE STRQRY_COUNT2 VARCHAR(2000); " +
+                        Environment.NewLine + " DECLARE VARIABLE STRQUERY2 VARCHAR(32000); " +
+                        Environment.NewLine + " DECLARE VARIABLE STRQRY_COUNT2 VARCHAR(32000); " +
                         Environment.NewLine + " BEGIN " +
                         Environment.NewLine + "  " +
                         Environment.NewLine + "     RECCOUNT = 0; " +
@@ -766,12 +767,12 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "     STRQRY=DELQUERY || STRQRY|| ')'; " +
                         Environment.NewLine + "     EXECUTE STATEMENT (STRQRY);     " +
                         Environment.NewLine + "  " +
-                        Environment.NewLine + "         IF(RECCOUNT = 0) THEN " +
+                        Environment.NewLine + "         IF(RECCOUNT = 0 AND REMOVEBOTHTABLE = 1) THEN " +
                         Environment.NewLine + "     	BEGIN " +
                         Environment.NewLine + "         	EXECUTE STATEMENT (STRQRY_COUNT2) INTO :RECCOUNT; " +
                         Environment.NewLine + "         END " +
                         Environment.NewLine + "  " +
-                        Environment.NewLine + "     EXECUTE STATEMENT (STRQUERY2);     " +
+                        Environment.NewLine + "     IF(REMOVEBOTHTABLE = 1) THEN EXECUTE STATEMENT (STRQUERY2);     " +
                         Environment.NewLine + "     SUSPEND; " +
                         Environment.NewLine + " END;  ";
 
@@ -970,7 +971,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "             END " +
                         Environment.NewLine + "             IF (APP_COUNT > 0) THEN " +
                         Environment.NewLine + "             BEGIN " +
-                        Environment.NewLine + "                 STR = STR || ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(APP_NAME) LIKE ''%'' || UPPER(ALT.APP_NAME) || ''%'') = 0'; " +
+                        Environment.NewLine + "                 STR = STR || ' AND (SELECT COUNT(*) FROM EX_APP_TABLE WHERE UPPER(ALT.APP_NAME) LIKE ''%'' || UPPER(EX_APP_NAME) || ''%'') = 0'; " +
                         Environment.NewLine + "             END " +
                         Environment.NewLine + "             IF (IDLE_TIME_STATUS = 1) THEN " +
                         Environment.NewLine + "             BEGIN " +

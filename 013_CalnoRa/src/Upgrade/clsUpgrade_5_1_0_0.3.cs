@@ -22,8 +22,8 @@ namespace CalnoRa.Upgrade
             " DECLARE VARIABLE STRTIME VARCHAR(10000); " + Environment.NewLine +
             " DECLARE VARIABLE APPID INTEGER; " + Environment.NewLine +
             " DECLARE VARIABLE DELQUERY_APP_CURR VARCHAR(500); " + Environment.NewLine +
-            " DECLARE VARIABLE STRQUERY2 VARCHAR(2000); " + Environment.NewLine +
-            " DECLARE VARIABLE STRQRY_COUNT2 VARCHAR(2000); DECLARE VARIABLE MODETYPE VARCHAR(200);" + Environment.NewLine +
+            " DECLARE VARIABLE STRQUERY2 VARCHAR(32000); " + Environment.NewLine +
+            " DECLARE VARIABLE STRQRY_COUNT2 VARCHAR(32000); DECLARE VARIABLE MODETYPE VARCHAR(200);" + Environment.NewLine +
             " BEGIN " + Environment.NewLine +
             "  " + Environment.NewLine +
             "     RECCOUNT = 0; " + Environment.NewLine +

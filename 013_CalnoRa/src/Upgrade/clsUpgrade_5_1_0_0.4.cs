@@ -61,7 +61,7 @@ namespace CalnoRa.Upgrade
             str += "       /* EXCLUDE LIST */  " + Environment.NewLine;
             str += "       SELECT COUNT(*) FROM EX_APP_TABLE INTO :APP_COUNT;  " + Environment.NewLine;
             str += "       SELECT ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE INTO :ENABLE_APP_EXCLUDE_LST;  " + Environment.NewLine;
-            str += "       IF (ENABLE_APP_EXCLUDE_LST = 1) THEN  " + Environment.NewLine;
+            str += "       IF (ENABLE_APP_EXCLUDE_LST <> 1) THEN  " + Environment.NewLine;
             str += "       BEGIN  " + Environment.NewLine;
             str += "            APP_COUNT = 0;  " + Environment.NewLine;
             str += "       END  " + Environment.NewLine;
@@ -180,7 +180,7 @@ namespace CalnoRa.Upgrade
             str += "       /* EXCLUDE LIST */  " + Environment.NewLine;
             str += "       SELECT COUNT(*) FROM EX_APP_TABLE INTO :APP_COUNT;  " + Environment.NewLine;
             str += "       SELECT ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE INTO :ENABLE_APP_EXCLUDE_LST;  " + Environment.NewLine;
-            str += "       IF (ENABLE_APP_EXCLUDE_LST = 1) THEN  " + Environment.NewLine;
+            str += "       IF (ENABLE_APP_EXCLUDE_LST <> 1) THEN  " + Environment.NewLine;
             str += "       BEGIN  " + Environment.NewLine;
             str += "            APP_COUNT = 0;  " + Environment.NewLine;
             str += "       END  " + Environment.NewLine;

@@ -95,7 +95,7 @@ namespace CalnoRa.Upgrade
 "                 || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE || ' ) '  " + Environment.NewLine + 
 "                 || :STRCONDITION;  " + Environment.NewLine + 
 "                   " + Environment.NewLine + 
-"                STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine + 
+"                /*STR = STR || ' OR(' || STRTIME || ')';*/  " + Environment.NewLine + 
 "              END  " + Environment.NewLine + 
 "           END  " + Environment.NewLine + 
 "           ELSE  " + Environment.NewLine + 

@@ -226,7 +226,7 @@ namespace CalnoRa.Upgrade
             " DECLARE VARIABLE STRCONDITION VARCHAR(1000); " + Environment.NewLine +
             " BEGIN   " + Environment.NewLine +
             "   \t\t/*Iterating throgh ALERT_DT_TABLE*/  " + Environment.NewLine +
-            "  \tFOR SELECT ALERT_TYPE FROM ALERT_MAIN_TABLE INTO :ALERT_TYPE  " + Environment.NewLine +
+            "  \tFOR SELECT DISTINCT ALERT_TYPE FROM ALERT_MAIN_TABLE INTO :ALERT_TYPE  " + Environment.NewLine +
             "  \t\tDO  " + Environment.NewLine +
             "  \t\t\tBEGIN   " + Environment.NewLine +
             "  \t\t\tIF(ALERT_TYPE =0)THEN  " + Environment.NewLine +

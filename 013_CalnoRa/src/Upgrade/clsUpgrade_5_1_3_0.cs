@@ -993,7 +993,7 @@ namespace CalnoRa.Upgrade
                                                             +System.Environment.NewLine +"         /* EXCLUDE LIST */    "
                                                             +System.Environment.NewLine +"         SELECT COUNT(*) FROM EX_APP_TABLE INTO :APP_COUNT;    "
                                                             +System.Environment.NewLine +"         SELECT ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST;    "
-                                                            +System.Environment.NewLine +"         IF (ENABLE_EXCLUDE_LST = 1) THEN    "
+                                                            +System.Environment.NewLine +"         IF (ENABLE_EXCLUDE_LST = 0) THEN    "
                                                             +System.Environment.NewLine +"         BEGIN    "
                                                             +System.Environment.NewLine +"              APP_COUNT = 0;    "
                                                             +System.Environment.NewLine +"         END    "

@@ -92,7 +92,7 @@ namespace CalnoRa.Upgrade
                                 "      " + Environment.NewLine +
                                 "        IF (APP_COUNT > 0) THEN   " + Environment.NewLine +
                                 "        BEGIN   " + Environment.NewLine +
-                                "            STR = STR || ' AND (SELECT COUNT(*) FROM EX_APP_TABLE WHERE UPPER(EX_APP_NAME) LIKE ''%'' || UPPER(ALTV.APP_NAME) || ''%'') = 0';   " + Environment.NewLine +
+                                "            STR = STR || ' AND (SELECT COUNT(*) FROM EX_APP_TABLE WHERE UPPER(ALTV.APP_NAME) LIKE ''%'' || UPPER(EX_APP_NAME) || ''%'') = 0';   " + Environment.NewLine +
                                 "        END   " + Environment.NewLine +
                                 "      " + Environment.NewLine +
                                 "         /* APP TIMEOUT */   " + Environment.NewLine +

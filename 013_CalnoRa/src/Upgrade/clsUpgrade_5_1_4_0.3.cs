@@ -218,10 +218,10 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + " DECLARE VARIABLE COMPUTERID INTEGER; "+
                         Environment.NewLine + " DECLARE VARIABLE COMPUTERUSERID INTEGER; "+
                         Environment.NewLine + " BEGIN    "+
-                        Environment.NewLine + "           STR= 'SELECT DISTINCT(GV.COMPUTER_ID),GV.GROUP_NAME, GV.COMPUTER_NAME, GV.COMPUTER_ALIAS, GV.COMPUTER_USER_ID FROM GROUP_PC_VIEW_BR GV' "+
+                        Environment.NewLine + "           STR= 'SELECT DISTINCT(GV.COMPUTER_ID),GV.GROUP_NAME, GV.COMPUTER_NAME, GV.COMPUTER_ALIAS FROM GROUP_PC_VIEW_BR GV' "+
                         Environment.NewLine + "              || ' JOIN URL_LOG_TABLE ULT ON GV.COMPUTER_USER_ID=ULT.COMPUTER_USER_ID'; "+
                         Environment.NewLine + "               "+
-                        Environment.NewLine + "              FOR EXECUTE STATEMENT(STR) INTO :COMPUTERID,:COMPUTERGROUPNAME,:COMPUTERNAME,:COMPUTERALIAS,:COMPUTERUSERID "+
+                        Environment.NewLine + "              FOR EXECUTE STATEMENT(STR) INTO :COMPUTERID,:COMPUTERGROUPNAME,:COMPUTERNAME,:COMPUTERALIAS "+
                         Environment.NewLine + "               "+
                         Environment.NewLine + "              DO "+
                         Environment.NewLine + "              BEGIN "+

@@ -102,6 +102,7 @@ namespace CalnoRa.Upgrade
                     "      END " + Environment.NewLine +
                     "     END " + Environment.NewLine +
                     "      " + Environment.NewLine +
+                    "     IF (STRLIKEQUERY = '') THEN EXIT; " + Environment.NewLine +
                     "     STRLIKEQUERY=' AND ' ||'(' ||  STRLIKEQUERY  ||')'; " + Environment.NewLine +
                     "     STR=STR || STRLIKEQUERY  || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;  " + Environment.NewLine +
                     "      " + Environment.NewLine +

@@ -565,6 +565,7 @@ namespace CalnoRa.Upgrade
             CMD_STR = CMD_STR + "        STRQRY = 'SELECT ' || :FIELD_NAME || ' FROM BLOCK_TABLE WHERE OBJECT_ID =' || :OBJECT_ID || ' AND OBJECT_TYPE = '|| :OBJECT_TYPE; " + Environment.NewLine;
             CMD_STR = CMD_STR + "  " + Environment.NewLine;
             CMD_STR = CMD_STR + "        EXECUTE STATEMENT (STRQRY) INTO :BLOCK_STATUS; " + Environment.NewLine;
+            CMD_STR = CMD_STR + "        SUSPEND; " + Environment.NewLine;
             CMD_STR = CMD_STR + "        END " + Environment.NewLine;
             CMD_STR = CMD_STR + "   END " + Environment.NewLine;
             CMD_STR = CMD_STR + "   ELSE " + Environment.NewLine;
@@ -1277,7 +1278,7 @@ namespace CalnoRa.Upgrade
             CMD_STR = CMD_STR + "   " + Environment.NewLine;
             CMD_STR = CMD_STR + "      UPDATE INTERNET_TABLE SET TIMER_STARTTIME = :TIMER_STARTTIME, TIMER_PERIOD = :TIMER_PERIOD, " + Environment.NewLine;
             CMD_STR = CMD_STR + "      PREV_SCHEDULE_TYPE = :PREV_SCHEDULE_TYPE, SCHEDULE_TYPE = :SCHEDULE_TYPE, TIMER_TYPE = :TIMER_TYPE, INTERNET_ON = :ON_INTERNET,QUOTA=:QUOTA,QUOTA_MESSAGE=:QUOTA_MESSAGE,QUOTA_SESSION=:QUOTA_SESSION,QUOTA_ON=:QUOTA_ON,TEMP_QUOTA=:TEMP_QUOTA,USER_NOTIFICATION=:USER_NOTIFICATION, " + Environment.NewLine;
-            CMD_STR = CMD_STR + "      TEMP_QUOTA_DATE=:TEMP_QUOTA_DATE,NOTIFY_TIME=:NOTIFY_TIME  WHERE OBJECT_ID = :DESTINATION; " + Environment.NewLine;
+            CMD_STR = CMD_STR + "      TEMP_QUOTA_DATE=:TEMP_QUOTA_DATE,NOTIFY_TIME=:NOTIFY_TIME  WHERE OBJECT_ID = :DESTINATION AND OBJECT_TYPE=0; " + Environment.NewLine;
             CMD_STR = CMD_STR + "  " + Environment.NewLine;
             // The group-settings switch travels with the internet settings, so the destination
             // follows the same mode as the source.

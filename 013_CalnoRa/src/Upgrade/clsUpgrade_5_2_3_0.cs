@@ -95,7 +95,7 @@ namespace CalnoRa.Upgrade
                 "                STRCOUNT1= (SELECT COUNT(DISTINCT DT.PRODUCT_ID) FROM DEVICELIST_TABLE DT JOIN GROUP_PC_VIEW GV ON GV.COMPUTER_ID=DT.COMPUTER_ID AND GV.GROUP_ID=:GROUPID);  " + Environment.NewLine +
                 "                IF(STRCOUNT1>0) THEN  " + Environment.NewLine +
                 "                BEGIN                    " + Environment.NewLine +
-                "                STRCOUNT= 'SELECT COUNT(DISTINCT DEVICELIST_ID) FROM DEVICELIST_TABLE DT JOIN GROUP_PC_VIEW GV ON '     " + Environment.NewLine +
+                "                STRCOUNT= 'SELECT COUNT(DISTINCT DEVICELIST_ID) FROM DEVICELIST_TABLE DT JOIN GROUP_PC_VIEW GV ON DT.COMPUTER_ID=GV.COMPUTER_ID AND '     " + Environment.NewLine +
                 "                ||:STRGROUP          " + Environment.NewLine +
                 "                || 'AND DT.DEVICE_TYPE IN (1,5) WHERE UPPER(PRODUCT_ID) LIKE ''' ||REPLACE(UPPER(:STRDEVNAME1),'''','''''') || '%''';     " + Environment.NewLine +
                 "                 FOR EXECUTE STATEMENT (STRCOUNT) INTO :CNTR       " + Environment.NewLine +
@@ -211,7 +211,7 @@ namespace CalnoRa.Upgrade
                 + "   IDLE_TIME INTEGER, " + Environment.NewLine
                 + "   OMIT_DATA SMALLINT) " + Environment.NewLine
                 + " RETURNS( " + Environment.NewLine
-                + "   GROUPPARENT VARCHAR(10), " + Environment.NewLine
+                + "   GROUPPARENT VARCHAR(100), " + Environment.NewLine
                 + "   COMPUTERGROUPNAME VARCHAR(100), " + Environment.NewLine
                 + "   COMPUTERNAME VARCHAR(63), " + Environment.NewLine
                 + "   USERNAME VARCHAR(192), " + Environment.NewLine
@@ -298,7 +298,7 @@ namespace CalnoRa.Upgrade
                 + "             IF(DISPLAY_IDLETIME_URLS = 0) THEN " + Environment.NewLine
                 + "             BEGIN " + Environment.NewLine
                 + "                /*STR = STR || ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME;*/ " + Environment.NewLine
-                + "                 STR = STR || ' OR DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME; " + Environment.NewLine
+                + "                 STR = STR || ' AND (VISITED_TIME IS NULL OR DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME || ')'; " + Environment.NewLine
                 + "             END " + Environment.NewLine
                 + "            END " + Environment.NewLine
                 + "        END " + Environment.NewLine
@@ -476,7 +476,7 @@ namespace CalnoRa.Upgrade
                 + "             IF(DISPLAY_IDLETIME_URLS = 0) THEN " + Environment.NewLine
                 + "             BEGIN " + Environment.NewLine
                 + "                /*STR = STR || ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME;*/ " + Environment.NewLine
-                + "                  STR = STR || ' OR DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME; " + Environment.NewLine
+                + "                  STR = STR || ' AND (VISITED_TIME IS NULL OR DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME || ')'; " + Environment.NewLine
                 + "             END " + Environment.NewLine
                 + "            END\t " + Environment.NewLine
                 + "        END " + Environment.NewLine

@@ -670,7 +670,7 @@ namespace CalnoRa.Upgrade
                                :TEMP_QUOTA_DATE,:NOTIFY_TIME;    
                                UPDATE INTERNET_TABLE SET TIMER_STARTTIME = :TIMER_STARTTIME, TIMER_PERIOD = :TIMER_PERIOD,    
                                PREV_SCHEDULE_TYPE = :PREV_SCHEDULE_TYPE, SCHEDULE_TYPE = :SCHEDULE_TYPE, TIMER_TYPE = :TIMER_TYPE, INTERNET_ON = :ON_INTERNET,QUOTA=:QUOTA,QUOTA_MESSAGE=:QUOTA_MESSAGE,QUOTA_SESSION=:QUOTA_SESSION,QUOTA_ON=:QUOTA_ON,TEMP_QUOTA=:TEMP_QUOTA,USER_NOTIFICATION=:USER_NOTIFICATION,    
-                               TEMP_QUOTA_DATE=:TEMP_QUOTA_DATE,NOTIFY_TIME=:NOTIFY_TIME  WHERE OBJECT_ID = :DESTINATION;    
+                               TEMP_QUOTA_DATE=:TEMP_QUOTA_DATE,NOTIFY_TIME=:NOTIFY_TIME  WHERE OBJECT_ID = :DESTINATION AND OBJECT_TYPE=0;    
                                SELECT ENABLE_GROUP_SETTINGS FROM GROUP_TABLE WHERE GROUP_ID=:SOURCE AND GROUP_TYPE=:GROUP_TYPE INTO :ENABLE_GROUP_SETTINGS;    
                                UPDATE GROUP_TABLE SET ENABLE_GROUP_SETTINGS=:ENABLE_GROUP_SETTINGS WHERE GROUP_ID=:DESTINATION AND GROUP_TYPE=:GROUP_TYPE;    
                                 /*SET WARNING MESSAGES*/    
@@ -1166,7 +1166,7 @@ END";
                  || 'ON ULT.COMPUTER_USER_ID='||COMPUTERID     
                  || 'AND ULT.ACTIVE_PERIOD>0 '                 
                  || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''  
-                 || :STRURLTIMEOUT  || :STRSUBCONDITION;  
+                 || :STRRANGE || :STRURLTIMEOUT  || :STRSUBCONDITION;  
                IF (STRTIME <> '') THEN  
               BEGIN  
                    STRSOCIALCAT = STRSOCIALCAT || ' AND(' || STRTIME || ')';  
@@ -1317,7 +1317,7 @@ END";
                   || 'ON ULT.COMPUTER_USER_ID='||:USERID    
                   || 'AND ULT.ACTIVE_PERIOD>0 '                   
                   || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''   
-                  || :STRURLTIMEOUT  || :STRSUBCONDITION;   
+                  || :STRRANGE || :STRURLTIMEOUT  || :STRSUBCONDITION;   
                 IF (STRTIME <> '') THEN   
                BEGIN   
                     STRSOCIALCAT = STRSOCIALCAT || ' AND(' || STRTIME || ')';   

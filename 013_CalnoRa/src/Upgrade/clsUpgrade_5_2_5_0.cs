@@ -44,7 +44,7 @@ namespace CalnoRa.Upgrade
             " DECLARE VARIABLE STRTIME VARCHAR(10000); " + Environment.NewLine +
             " BEGIN          " + Environment.NewLine +
             "  STRTIME = '';   " + Environment.NewLine +
-            "  STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '           " + Environment.NewLine +
+            "  STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS '           " + Environment.NewLine +
             " || ' GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, COMPUTER_ALIAS, '           " + Environment.NewLine +
             " || ' DEVICE_NAME,  USB_DRIVE,FILE_NAME,FILE_SIZE,FILE_PATH, '           " + Environment.NewLine +
             " || ' CASE FILE_OPERATION WHEN 0 THEN ''Created'' WHEN 1 THEN ''Deleted'' WHEN 2 THEN ''Write''           \t\t " + Environment.NewLine +
@@ -591,7 +591,7 @@ namespace CalnoRa.Upgrade
             "                               :TEMP_QUOTA_DATE,:NOTIFY_TIME;    " + Environment.NewLine +
             "                               UPDATE INTERNET_TABLE SET TIMER_STARTTIME = :TIMER_STARTTIME, TIMER_PERIOD = :TIMER_PERIOD,    " + Environment.NewLine +
             "                               PREV_SCHEDULE_TYPE = :PREV_SCHEDULE_TYPE, SCHEDULE_TYPE = :SCHEDULE_TYPE, TIMER_TYPE = :TIMER_TYPE, INTERNET_ON = :ON_INTERNET,QUOTA=:QUOTA,QUOTA_MESSAGE=:QUOTA_MESSAGE,QUOTA_SESSION=:QUOTA_SESSION,QUOTA_ON=:QUOTA_ON,TEMP_QUOTA=:TEMP_QUOTA,USER_NOTIFICATION=:USER_NOTIFICATION,    " + Environment.NewLine +
-            "                               TEMP_QUOTA_DATE=:TEMP_QUOTA_DATE,NOTIFY_TIME=:NOTIFY_TIME  WHERE OBJECT_ID = :DESTINATION;    " + Environment.NewLine +
+            "                               TEMP_QUOTA_DATE=:TEMP_QUOTA_DATE,NOTIFY_TIME=:NOTIFY_TIME  WHERE OBJECT_ID = :DESTINATION AND OBJECT_TYPE=0;    " + Environment.NewLine +
             "                               SELECT ENABLE_GROUP_SETTINGS FROM GROUP_TABLE WHERE GROUP_ID=:SOURCE AND GROUP_TYPE=:GROUP_TYPE INTO :ENABLE_GROUP_SETTINGS;    " + Environment.NewLine +
             "                               UPDATE GROUP_TABLE SET ENABLE_GROUP_SETTINGS=:ENABLE_GROUP_SETTINGS WHERE GROUP_ID=:DESTINATION AND GROUP_TYPE=:GROUP_TYPE;    " + Environment.NewLine +
             "                                /*SET WARNING MESSAGES*/    " + Environment.NewLine +
@@ -1139,7 +1139,7 @@ namespace CalnoRa.Upgrade
             "                 || 'ON ULT.COMPUTER_USER_ID='||COMPUTERID     " + Environment.NewLine +
             "                 || 'AND ULT.ACTIVE_PERIOD>0 '                 " + Environment.NewLine +
             "                 || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''  " + Environment.NewLine +
-            "                 || :STRURLTIMEOUT  || :STRSUBCONDITION;  " + Environment.NewLine +
+            "                 || :STRRANGE || :STRURLTIMEOUT  || :STRSUBCONDITION;  " + Environment.NewLine +
             "               IF (STRTIME <> '') THEN  " + Environment.NewLine +
             "              BEGIN  " + Environment.NewLine +
             "                   STRSOCIALCAT = STRSOCIALCAT || ' AND(' || STRTIME || ')';  " + Environment.NewLine +
@@ -1288,7 +1288,7 @@ namespace CalnoRa.Upgrade
             "                  || 'ON ULT.COMPUTER_USER_ID='||:USERID    " + Environment.NewLine +
             "                  || 'AND ULT.ACTIVE_PERIOD>0 '                   " + Environment.NewLine +
             "                  || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''   " + Environment.NewLine +
-            "                  || :STRURLTIMEOUT  || :STRSUBCONDITION;   " + Environment.NewLine +
+            "                  || :STRRANGE || :STRURLTIMEOUT  || :STRSUBCONDITION;   " + Environment.NewLine +
             "                IF (STRTIME <> '') THEN   " + Environment.NewLine +
             "               BEGIN   " + Environment.NewLine +
             "                    STRSOCIALCAT = STRSOCIALCAT || ' AND(' || STRTIME || ')';   " + Environment.NewLine +
@@ -1416,7 +1416,7 @@ namespace CalnoRa.Upgrade
             "                || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION  ||') ' " + Environment.NewLine +
             "                || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE || ' ) ' " + Environment.NewLine +
             "                || :STRCONDITION; " + Environment.NewLine +
-            "               STR = STR || ' OR(' || STRTIME || ')'; " + Environment.NewLine +
+            "               STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)'; " + Environment.NewLine +
             "             END " + Environment.NewLine +
             "             ELSE " + Environment.NewLine +
             "             BEGIN " + Environment.NewLine +
@@ -1428,7 +1428,7 @@ namespace CalnoRa.Upgrade
             "                || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION  ||') ' " + Environment.NewLine +
             "                || :STRRANGE ||' AND ( '|| :STRTIME ||  ')' || STR_EXCLUDE || ')' " + Environment.NewLine +
             "                || :STRCONDITION; " + Environment.NewLine +
-            "               STR = STR || ' OR(' || STRTIME || ')'; " + Environment.NewLine +
+            "               STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)'; " + Environment.NewLine +
             "             END " + Environment.NewLine +
             "               /*STR = STR || ' AND(' || STRTIME || ')';*/ " + Environment.NewLine +
             "          END " + Environment.NewLine +
@@ -1463,7 +1463,7 @@ namespace CalnoRa.Upgrade
             "             IF(DISPLAY_IDLETIME_URLS = 0) THEN " + Environment.NewLine +
             "             BEGIN " + Environment.NewLine +
             "               /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/ " + Environment.NewLine +
-            "                 STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME; " + Environment.NewLine +
+            "                 STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)'; " + Environment.NewLine +
             "             END " + Environment.NewLine +
             "          END " + Environment.NewLine +
             "        END " + Environment.NewLine +
@@ -1694,7 +1694,7 @@ namespace CalnoRa.Upgrade
             "         IF(DISPLAY_IDLETIME_URLS = 0) THEN " + Environment.NewLine +
             "         BEGIN " + Environment.NewLine +
             "           /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/ " + Environment.NewLine +
-            "            STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME; " + Environment.NewLine +
+            "            STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)'; " + Environment.NewLine +
             "         END " + Environment.NewLine +
             "      END " + Environment.NewLine +
             "      END " + Environment.NewLine +

@@ -594,7 +594,7 @@ namespace CalnoRa.Upgrade
                                :TEMP_QUOTA_DATE,:NOTIFY_TIME;    
                                UPDATE INTERNET_TABLE SET TIMER_STARTTIME = :TIMER_STARTTIME, TIMER_PERIOD = :TIMER_PERIOD,    
                                PREV_SCHEDULE_TYPE = :PREV_SCHEDULE_TYPE, SCHEDULE_TYPE = :SCHEDULE_TYPE, TIMER_TYPE = :TIMER_TYPE, INTERNET_ON = :ON_INTERNET,QUOTA=:QUOTA,QUOTA_MESSAGE=:QUOTA_MESSAGE,QUOTA_SESSION=:QUOTA_SESSION,QUOTA_ON=:QUOTA_ON,TEMP_QUOTA=:TEMP_QUOTA,USER_NOTIFICATION=:USER_NOTIFICATION,    
-                               TEMP_QUOTA_DATE=:TEMP_QUOTA_DATE,NOTIFY_TIME=:NOTIFY_TIME  WHERE OBJECT_ID = :DESTINATION;    
+                               TEMP_QUOTA_DATE=:TEMP_QUOTA_DATE,NOTIFY_TIME=:NOTIFY_TIME  WHERE OBJECT_ID = :DESTINATION AND OBJECT_TYPE=0;    
                                SELECT ENABLE_GROUP_SETTINGS FROM GROUP_TABLE WHERE GROUP_ID=:SOURCE AND GROUP_TYPE=:GROUP_TYPE INTO :ENABLE_GROUP_SETTINGS;    
                                UPDATE GROUP_TABLE SET ENABLE_GROUP_SETTINGS=:ENABLE_GROUP_SETTINGS WHERE GROUP_ID=:DESTINATION AND GROUP_TYPE=:GROUP_TYPE;    
                                 /*SET WARNING MESSAGES*/    
@@ -1122,14 +1122,14 @@ namespace CalnoRa.Upgrade
         /// <returns></returns>
         public string CREATE_SP_VERIFY_EMAILSCHEDULER()
         {
-            // Returns one row with the count from COUNT(EMAIL_ADDRESSES) over schedules whose
-            // address is NULL or empty. COUNT of a column skips NULL values.
+            // Returns one row with the count from COUNT(*) over schedules whose
+            // address is NULL or empty. COUNT(*) includes rows whose address is NULL.
             string strQuery = " CREATE PROCEDURE VERIFY_EMAILSCHEDULER " + Environment.NewLine +
                               " RETURNS( " + Environment.NewLine +
                               "   RETVAL INTEGER) " + Environment.NewLine +
                               " AS " + Environment.NewLine +
                               " BEGIN " + Environment.NewLine +
-                              " FOR SELECT COUNT(EMAIL_ADDRESSES) FROM EMAIL_SCHEDULER_TABLE WHERE EMAIL_ADDRESSES IS NULL OR EMAIL_ADDRESSES='' " + Environment.NewLine +
+                              " FOR SELECT COUNT(*) FROM EMAIL_SCHEDULER_TABLE WHERE EMAIL_ADDRESSES IS NULL OR EMAIL_ADDRESSES='' " + Environment.NewLine +
                               " INTO: RETVAL " + Environment.NewLine +
                               " DO " + Environment.NewLine +
                               " BEGIN " + Environment.NewLine +

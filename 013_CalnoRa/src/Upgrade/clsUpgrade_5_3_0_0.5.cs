@@ -287,16 +287,16 @@ namespace CalnoRa.Upgrade
         /// </summary>
         public string ALTER_PCUSER_GET_COMPUTERUSERID_BR()
         {
-            // All three inputs are SMALLINT, so ids must lie between -32768 and 32767. For
-            // example, passing 40000 fails with a conversion error instead of matching nothing. In
+            // OBJECT_ID and COMPUSERID are INTEGER, so ids above 32767 are accepted; MODE stays
+            // SMALLINT. In
             // MODE 0, OBJECT_ID is the computer id and COMPUSERID is the user id, and both must
             // match. In MODE 1, OBJECT_ID holds the user id and COMPUSERID is ignored, returning
             // every computer link for that user. Any other MODE, including NULL, returns no rows.
-            // The output stays INTEGER while the inputs are SMALLINT, so ids above 32767 can be
-            // returned but not passed back in.
+            // The output and the id inputs are both INTEGER, so any id returned can be passed
+            // back in.
             string sSql = " CREATE OR ALTER PROCEDURE PCUSER_GET_COMPUTERUSERID_BR( " + System.Environment.NewLine +
- "   OBJECT_ID SMALLINT, " + System.Environment.NewLine +
- "   COMPUSERID SMALLINT, " + System.Environment.NewLine +
+ "   OBJECT_ID INTEGER, " + System.Environment.NewLine +
+ "   COMPUSERID INTEGER, " + System.Environment.NewLine +
  "   MODE SMALLINT) " + System.Environment.NewLine +
  " RETURNS( " + System.Environment.NewLine +
  "   COMPUTER_USER_ID INTEGER) " + System.Environment.NewLine +

@@ -126,7 +126,7 @@ namespace CalnoRa.Upgrade
 "             || 'AND ( GV.COMPUTER_USER_ID IN (SELECT COMPUTER_USER_ID FROM GROUP_PC_VIEW GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
 "             || :STRRANGE || 'AND DLT.DEVICE_TYPE<>''''  AND ( '||STRTIME ||')) '  " + Environment.NewLine +
 "             || :STRCONDITION;  " + Environment.NewLine +
-"          STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine +
+"          STR = STR || ' AND((' || STRTIME || ') OR DLT.COMPUTER_USER_ID IS NULL)';  " + Environment.NewLine +
 "          /*STR = STR || ' AND(' || STRTIME || ')';*/  " + Environment.NewLine +
 "       END  " + Environment.NewLine +
 "       ELSE  " + Environment.NewLine +
@@ -238,7 +238,7 @@ namespace CalnoRa.Upgrade
 "             || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
 "             || :STRRANGE  ||' AND DLT.DEVICE_TYPE<>'''' AND ( '|| :STRTIME ||')) '  " + Environment.NewLine +
 "             || :STRCONDITION;  " + Environment.NewLine +
-"           STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine +
+"           STR = STR || ' AND((' || STRTIME || ') OR DLT.COMPUTER_USER_ID IS NULL)';  " + Environment.NewLine +
 "          /*STR = STR || ' AND(' || STRTIME || ')';*/  " + Environment.NewLine +
 "       END  " + Environment.NewLine +
 "       ELSE  " + Environment.NewLine +
@@ -347,7 +347,7 @@ namespace CalnoRa.Upgrade
 "             || 'AND ( GV.COMPUTER_USER_ID IN (SELECT COMPUTER_USER_ID FROM GROUP_PC_VIEW GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
 "             || :STRRANGE  ||'AND DLT.DEVICE_TYPE<>'''' AND ( '|| :STRTIME ||')) '  " + Environment.NewLine +
 "             || :STRCONDITION;  " + Environment.NewLine +
-"           STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine +
+"           STR = STR || ' AND((' || STRTIME || ') OR DLT.COMPUTER_USER_ID IS NULL)';  " + Environment.NewLine +
 "            /*STR = STR || ' AND(' || STRTIME || ')';*/  " + Environment.NewLine +
 "       END  " + Environment.NewLine +
 "       ELSE  " + Environment.NewLine +

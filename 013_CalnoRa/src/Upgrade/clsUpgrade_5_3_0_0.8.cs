@@ -67,7 +67,7 @@ strQuery = " CREATE OR ALTER PROCEDURE DEVICES_ALLOW_BLOCK_PCMODE_AP( " + System
  "             || :STRRANGE ||'AND DLT.DEVICE_TYPE<>'''' AND ( '|| STRTIME ||')) '  " + System.Environment.NewLine +
  "             || :STRCONDITION;  " + System.Environment.NewLine +
         
- "          STR = STR || ' OR(' || STRTIME || ')';  " + System.Environment.NewLine +
+ "          STR = STR || ' AND((' || STRTIME || ') OR DLT.COMPUTER_USER_ID IS NULL)';  " + System.Environment.NewLine +
  "           /* STR = STR || ' AND(' || STRTIME || ')';*/  " + System.Environment.NewLine +
  "       END  " + System.Environment.NewLine +
  "       ELSE  " + System.Environment.NewLine +

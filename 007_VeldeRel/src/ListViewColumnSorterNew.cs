@@ -188,20 +188,21 @@ namespace VeldeRel
             public new int Compare(object x, object y)
             {
                 int cResult = 0;
-                int intX, intY;
                 try
                 {
                     // Both sides must be all digits to compare as numbers. "-5", "1.5" or "1,000"
                     // compare as case-insensitive text instead.
                     if (x is string && IsWholeNumber((string)x) && y is string && IsWholeNumber((string)y))
                     {
-                        // An empty string passes the digit check and maps to 0. Convert.ToInt32
-                        // throws OverflowException past 2147483647, for example on "2147483648".
-                        intX = x.ToString() == "" ? 0 : Convert.ToInt32(x);
-                        intY = y.ToString() == "" ? 0 : Convert.ToInt32(y);
-                        // The boxed ints compare by value, so "9" sorts before "10" and "007"
-                        // equals "7".
-                        cResult = base.Compare(intX, intY);
+                        // An empty string passes the digit check and maps to 0. The digits are
+                        // compared by value without conversion, so "9" sorts before "10", "007"
+                        // equals "7" and values of any length compare as numbers.
+                        string strTrimX = ((string)x).TrimStart('0');
+                        string strTrimY = ((string)y).TrimStart('0');
+                        if (strTrimX.Length != strTrimY.Length)
+                            cResult = strTrimX.Length < strTrimY.Length ? -1 : 1;
+                        else
+                            cResult = Math.Sign(string.CompareOrdinal(strTrimX, strTrimY));
                     }
                     else
                     {
@@ -210,7 +211,7 @@ namespace VeldeRel
                 }
                 catch (Exception)
                 {
-                    // An overflowing value lands here and the pair is compared as
+                    // An unexpected error lands here and the pair is compared as
                     // culture-sensitive, case-sensitive text.
                     cResult = string.Compare((string)x, (string)y);
                 }

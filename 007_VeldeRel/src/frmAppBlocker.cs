@@ -1214,15 +1214,18 @@ namespace VeldeRel
             {
                 BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
                 // Only these two HRESULT values are treated as the group or computer having been
-                // removed from the console. Any other error is shown with its code, and the form
-                // stays open.
+                // removed from the console. Any other error is shown with its code, Apply is
+                // enabled again, and the form stays open.
                 if (Marshal.GetHRForException(ex) == -2147467262 || Marshal.GetHRForException(ex) == -2147024809)
                 {
                     MessageBox.Show("The group/computer you are trying to access is removed. Please refresh the console.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     this.Close();
                 }
                 else
+                {
                     MessageBox.Show(Marshal.GetHRForException(ex) + ": " + ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);	
+                    btnApply.Enabled = true;
+                }
             }
             finally
             {

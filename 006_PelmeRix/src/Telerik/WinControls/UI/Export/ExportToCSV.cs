@@ -190,9 +190,9 @@ namespace Telerik.WinControls.UI.Export
             {
                 // Whatever extension the caller gives is replaced: "C:\out\report.txt" with
                 // FileExtension "csv" becomes "C:\out\report.csv". A bare name such as "report"
-                // has an empty directory part, so the result is "\report.csv".
-                fileName = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar +
-                           Path.GetFileNameWithoutExtension(fileName) + "." + this.fileExtension;
+                // has an empty directory part, so the result is "report.csv".
+                fileName = Path.Combine(Path.GetDirectoryName(fileName) ?? string.Empty,
+                           Path.GetFileNameWithoutExtension(fileName) + "." + this.fileExtension);
 
                 // FileMode.Create overwrites an existing file of that name.
                 FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.Write, 32768, false);

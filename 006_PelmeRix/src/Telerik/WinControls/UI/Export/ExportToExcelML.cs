@@ -1009,8 +1009,8 @@ namespace Telerik.WinControls.UI.Export
             {
                 // The extension from the given name is replaced by FileExtension; a leading dot in
                 // FileExtension is stripped so it is not doubled.
-                fileName = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar +
-                            Path.GetFileNameWithoutExtension(fileName) + "." + this.fileExtension.TrimStart(new char[] { '.' });
+                fileName = Path.Combine(Path.GetDirectoryName(fileName) ?? string.Empty,
+                            Path.GetFileNameWithoutExtension(fileName) + "." + this.fileExtension.TrimStart(new char[] { '.' }));
                 if (this.sheetName == null || this.sheetName == string.Empty)
                 {
                     this.sheetName = "Sheet";

@@ -261,7 +261,7 @@ namespace Telerik.WinControls.UI.Export
             {
                 // Forces the configured extension onto the output path, e.g. "C:\out\report.xls"
                 // becomes "C:\out\report.pdf".
-                fileName = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(fileName) + "." + fileExtension;
+                fileName = Path.Combine(Path.GetDirectoryName(fileName) ?? string.Empty, Path.GetFileNameWithoutExtension(fileName) + "." + fileExtension);
 
                 int visibleColumnsCount = 0;
                 foreach (GridViewColumn column in radGridView.Columns)

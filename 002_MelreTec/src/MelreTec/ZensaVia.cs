@@ -117,19 +117,11 @@ namespace MelreTec
 				try {
 					//if the strings contain numbers, only, convert them to numbers
 					if (x is string && IsWholeNumber((string)x) && y is string && IsWholeNumber((string)y)) {
-						//convert the strings to integers
+						//compare the digits by value without converting them, so numbers of any length sort
 						//do this for the legacy groups
-						int xNum;
-						if (x.ToString() == "")
-							xNum = 0;
-						else
-							xNum = Convert.ToInt32(x);
-						int yNum;
-						if (y.ToString() == "")
-							yNum = 0;
-						else
-							yNum = Convert.ToInt32(y);
-						retval = base.Compare(xNum, yNum);
+						string xNum = ((string)x).TrimStart('0');
+						string yNum = ((string)y).TrimStart('0');
+						retval = xNum.Length != yNum.Length ? xNum.Length.CompareTo(yNum.Length) : Math.Sign(string.CompareOrdinal(xNum, yNum));
 					} else {
 						// otherwise use the default comparison
 						retval = base.Compare(x, y);
@@ -169,20 +161,12 @@ namespace MelreTec
 				
 				//if the strings contain numbers, only, convert them to numbers
 				if (x is string && IsWholeNumber((string)x) && y is string && IsWholeNumber((string)y)) {
-					//convert the strings to integers
+					//compare the digits by value without converting them, so numbers of any length sort
 					//do this for the legacy groups
-					int xNum;
 					// An empty string counts as a whole number, so it sorts as 0.
-					if (x.ToString() == "")
-						xNum = 0;
-					else
-						xNum = Convert.ToInt32(x);
-					int yNum;
-					if (y.ToString() == "")
-						yNum = 0;
-					else
-						yNum = Convert.ToInt32(y);
-					retval = base.Compare(xNum, yNum);
+					string xNum = ((string)x).TrimStart('0');
+					string yNum = ((string)y).TrimStart('0');
+					retval = xNum.Length != yNum.Length ? xNum.Length.CompareTo(yNum.Length) : Math.Sign(string.CompareOrdinal(xNum, yNum));
 				} else {
 					// otherwise use the default comparison
 					retval = base.Compare(x, y);

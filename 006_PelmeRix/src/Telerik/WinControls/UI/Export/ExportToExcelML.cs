@@ -527,15 +527,15 @@ namespace Telerik.WinControls.UI.Export
                 case DisplayFormatType.Standard:
                 case DisplayFormatType.Percent:
                 case DisplayFormatType.Scientific:
-                case DisplayFormatType.ShortDateTime:
+                case DisplayFormatType.Currency:
                     SetDataTypeForCellElement(cellElement, Telerik.WinControls.Export.DataType.Number);
                     break;
                 case DisplayFormatType.GeneralDate:
                 case DisplayFormatType.ShortDate:
                 case DisplayFormatType.MediumDate:
                 case DisplayFormatType.LongDate:
+                case DisplayFormatType.ShortDateTime:
                 case DisplayFormatType.LongDateTime:
-                case DisplayFormatType.Currency:
                 case DisplayFormatType.LongTime:
                     SetDataTypeForCellElement(cellElement, Telerik.WinControls.Export.DataType.DateTime);
                     break;

@@ -311,6 +311,33 @@ namespace Tests
             Assert.Equal("1|5|Internet goes off in 5 minutes", Setting("ENABLE_SCHEDULER_NOTIFICATION || '|' || SCHEDULER_NOTIFICATION_VALUE || '|' || SCHEDULER_NOTIFICATION_MESSAGE"));
         }
 
+        /// <summary>A daily 10:00 to 12:00 schedule falls inside a listed Monday 9:00 to 17:00 one and is refused.</summary>
+        [Fact]
+        public void InternetSchedulerRefusesADailyScheduleOverlappingAWeeklyOne()
+        {
+            BelreRixConsole.Execute("DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            Dialogs.Run(() => bc.Menu("mnuInternetScheduler").PerformClick(), f =>
+            {
+                if (!(f is frmScheduler))
+                    return false;
+                Dialogs.Click(f, "btnAdd");
+                Dialogs.Control<ComboBox>(f, "cmbSchedule").SelectedItem = "Weekly";
+                Dialogs.Control<CheckBox>(f, "chkMon").Checked = true;
+                Dialogs.Control<DateTimePicker>(f, "DTPStart").Value = DateTime.Today.AddHours(9);
+                Dialogs.Control<DateTimePicker>(f, "DTPStop").Value = DateTime.Today.AddHours(17);
+                Dialogs.Click(f, "btnAddSchedule");
+                Dialogs.Control<ComboBox>(f, "cmbSchedule").SelectedItem = "Daily";
+                Dialogs.Control<DateTimePicker>(f, "DTPStart").Value = DateTime.Today.AddHours(10);
+                Dialogs.Control<DateTimePicker>(f, "DTPStop").Value = DateTime.Today.AddHours(12);
+                Dialogs.Click(f, "btnAddSchedule");
+                Dialogs.Click(f, "btnCancel");
+                return true;
+            });
+            // Only the weekly (2) schedule is stored.
+            Assert.Equal("1", Value("SELECT COUNT(*) FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND SCH_TYPE = 1"));
+            Assert.Equal("2", Value("SELECT DAILY_WEEKLY_MONTHLY FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0 AND SCH_TYPE = 1"));
+        }
+
         [Fact]
         public void AppBlockerSchedulerStoresAScheduleSwitchesOnAndReachesTheClient()
         {

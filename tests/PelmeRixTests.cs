@@ -586,6 +586,39 @@ namespace Tests
         }
 
         /// <summary>
+        /// A USB file transfer profile saved sorted by File Operation (SORT_BY 2) with CSV output
+        /// loads with its CSV output.
+        /// </summary>
+        [Fact]
+        public void ReportProfileSortedByFileOperationLoadsItsOutput()
+        {
+            const int profile = 6005;
+            BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE_AP WHERE PROFILE_ID = @p0", profile);
+            BelreRixConsole.Execute("INSERT INTO REPORT_PROFILE_TABLE_AP (PROFILE_ID, PROFILE_NAME, OPERATOR_ID) VALUES (@p0, @p1, 0)", profile, "Profile 006 USB");
+            BelreRixConsole.Execute("INSERT INTO PROFILE_DETAILS_TABLE_AP (PROFILE_ID, REPORT_TYPE, TOP_COUNT, REPORT_MODE, SORT_BY, ORDER_TYPE, REPORT_PERIOD, TIMESPAN, NDAYS, FILE_OPERATIONS, OUTPUT_FORMAT) VALUES (@p0, 0, 10, 0, 2, 0, 0, @p1, 7, 'ALL', 1)", profile, new string('1', 168));
+            MethodInfo commit = typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance);
+            try
+            {
+                Dialogs.Run(() => ap.Menu("mnuReportOptions").PerformClick(), f =>
+                {
+                    if (f.Name != "frmAPReportOptions")
+                        return false;
+                    ComboBox profiles = Find<ComboBox>(f, "cboProfiles");
+                    profiles.SelectedIndex = profiles.Items.Cast<object>().Select(i => profiles.GetItemText(i)).ToList().IndexOf("Profile 006 USB");
+                    commit.Invoke(profiles, new object[] { EventArgs.Empty });
+                    Assert.Equal(0, Find<ComboBox>(f, "cboReportTypes").SelectedIndex);
+                    Assert.Equal(1, Find<ComboBox>(f, "cboOutput").SelectedIndex);
+                    f.Close();
+                    return true;
+                });
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM REPORT_PROFILE_TABLE_AP WHERE PROFILE_ID = @p0", profile);
+            }
+        }
+
+        /// <summary>
         /// The e-mail report settings: the sender's account on an SMTP server on 127.0.0.1.
         /// </summary>
         private static void MailSettings(Form f, int port)
@@ -634,6 +667,26 @@ namespace Tests
                 f.Close();
                 return true;
             });
+        }
+
+        /// <summary>
+        /// A port typed as "25a" is refused with a message: the settings are not stored with
+        /// another port.
+        /// </summary>
+        [Fact]
+        public void EmailReportSettingsRefuseAPortThatIsNotANumber()
+        {
+            BelreRixConsole.Execute("UPDATE EMAIL_SETTINGS_TABLE_AP SET SMTP_SERVER = 'before.example.com', PORT = 26 WHERE SETTINGS_ID = 1");
+            List<string> told = Dialogs.Run(() => ap.Menu("mnuEmailReports").PerformClick(), f =>
+            {
+                MailSettings(f, 25);
+                Find<TextBox>(f, "txtPort").Text = "25a";
+                Find<Button>(f, "btnApply").PerformClick();
+                f.Close();
+                return true;
+            });
+            Assert.Single(told);
+            Assert.Equal("before.example.com|26", Convert.ToString(BelreRixConsole.Scalar("SELECT TRIM(SMTP_SERVER) || '|' || PORT FROM EMAIL_SETTINGS_TABLE_AP WHERE SETTINGS_ID = 1")));
         }
 
         [Fact]

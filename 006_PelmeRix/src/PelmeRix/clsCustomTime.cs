@@ -118,14 +118,14 @@ namespace PelmeRix {
                             // A flag value of 1 selects SQL Server DATEPART syntax. Any other
                             // value uses Firebird EXTRACT.
                             strInterBase = (EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? "DATEPART(DW, ACCESS_TIME)=" : "EXTRACT(WEEKDAY FROM ACCESS_TIME)=";
-                            strQuery += strInterBase + intDayIndex;
+                            strQuery += strInterBase + ((EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? intDayIndex + 1 : intDayIndex);
                         }
                     }  else if (IsDaySelected(strCustTime)) {
                         string strInterBase;
                         strInterBase = (EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? "DATEPART(DW, ACCESS_TIME)=" : "EXTRACT(WEEKDAY FROM ACCESS_TIME)=";
                         // The weekday clause comes first, because FormCustomQuery returns text
                         // that begins with " AND (".
-                        strQuery += strInterBase + intDayIndex;
+                        strQuery += strInterBase + ((EvnoLor.gwConfig.g_chkdbFBorSQL == 1) ? intDayIndex + 1 : intDayIndex);
                        
                         strQuery += FormCustomQuery(strCustTime, intReportType);
                     }

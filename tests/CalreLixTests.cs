@@ -480,6 +480,35 @@ namespace Tests
         }
 
         [Fact]
+        public void GradeSetupAddsADomainWithAHyphen()
+        {
+            BelreRixConsole.Execute("DELETE FROM URL_SET_GRADE WHERE SET_URL = 'www.my-example.net'");
+            List<string> listed = null;
+            Dialogs.Run(() => br.Menu("mnuSetGrade").PerformClick(), f =>
+            {
+                Find<TextBox>(f, "txtURL").Text = "www.my-example.net";
+                Dialogs.Click(f, "btnAdd");
+                listed = Find<DataGridView>(f, "dgvSetURL").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToList();
+                f.Close();
+                return true;
+            });
+            BelreRixConsole.Execute("DELETE FROM URL_SET_GRADE WHERE SET_URL = 'www.my-example.net'");
+            Assert.Contains("www.my-example.net", listed);
+        }
+
+        /// <summary>The last-month period runs from the 1st to the last day of the previous month.</summary>
+        [Fact]
+        public void LastMonthPeriodStartsOnTheFirstOfThePreviousMonth()
+        {
+            Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("CalreLix.clsCustomTime", false)).First(t => t != null);
+            object time = Activator.CreateInstance(type);
+            type.GetMethod("SetTitles").Invoke(time, new object[] { 4, 0 });
+            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(-1);
+            Assert.Equal(first, ((DateTime)type.GetField("dtStartDate").GetValue(time)).Date);
+            Assert.Equal(first.AddMonths(1).AddDays(-1), ((DateTime)type.GetField("dtEndDate").GetValue(time)).Date);
+        }
+
+        [Fact]
         public void AddCustomLogoStoresThePictureTheReportsPrint()
         {
             // The logo is kept on the registration rows; an expired row of a solution number no

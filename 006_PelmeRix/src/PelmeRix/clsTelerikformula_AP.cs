@@ -482,9 +482,9 @@ namespace PelmeRix
             try
             {
 
-                // A full https address is reduced to its host name. Any other input is treated as
-                // a host name as it is, and the favicon is then loaded from the site root.
-                if (url.Contains("https:"))
+                // A full http or https address is reduced to its host name. Any other input is
+                // treated as a host name as it is, and the favicon is then loaded from the site root.
+                if (url.Contains("https:") || url.Contains("http:"))
                 {
                     Uri ui = new Uri(url);
                     url = ui.Host;

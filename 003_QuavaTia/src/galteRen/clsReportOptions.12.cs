@@ -52,7 +52,7 @@ namespace QuavaTia.galteRen
             obviTor objDataTable;
 
             //Declare crystal Report object
-            TOPUBOT objReport;
+            TOPUBOT objReport = null;
 
             #endregion Variable Declarations
 
@@ -347,6 +347,11 @@ namespace QuavaTia.galteRen
                 objDataSet = null;
 
                 //Crystal Report Object
+                if (objReport != null)
+                {
+                    objReport.Close();
+                    objReport.Dispose();
+                }
                 objReport = null;
 
                 //File infor GC

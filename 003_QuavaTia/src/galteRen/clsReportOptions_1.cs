@@ -30,7 +30,7 @@ namespace QuavaTia.galteRen
             obviTor FetchDetails;
 
             QuavaTia.Reports_.TNSBHCWA objcwTopNDomainsbyHits = null;
-            QuavaTia.Reports_.TNSBHUWA objcwTopNDomainsbyHits1;
+            QuavaTia.Reports_.TNSBHUWA objcwTopNDomainsbyHits1 = null;
 
             try
             {
@@ -353,6 +353,11 @@ namespace QuavaTia.galteRen
                 {
                     objcwTopNDomainsbyHits.Close();
                     objcwTopNDomainsbyHits.Dispose();
+                }
+                if (objcwTopNDomainsbyHits1 != null)
+                {
+                    objcwTopNDomainsbyHits1.Close();
+                    objcwTopNDomainsbyHits1.Dispose();
                 }
                 objcwTopNDomainsbyHits = null;
                 objcwTopNDomainsbyHits1 = null;

@@ -297,13 +297,23 @@ namespace QuavaTia.galteRen
             }
             finally
             {
-                // Only the references are cleared here.
+                // The report documents are closed and disposed, and the references cleared.
                 db = null;
                 dtparam = null;
                 reportSection = null;
                 txtTitle = null;
                 txtDateRange = null;
                 dsData = null;
+                if (rptBWHTotSumComp != null)
+                {
+                    rptBWHTotSumComp.Close();
+                    rptBWHTotSumComp.Dispose();
+                }
+                if (rptBWHTotSumUsr != null)
+                {
+                    rptBWHTotSumUsr.Close();
+                    rptBWHTotSumUsr.Dispose();
+                }
                 rptBWHTotSumComp = null;
                 rptBWHTotSumUsr = null;
                 reportFile = null;
@@ -553,6 +563,11 @@ namespace QuavaTia.galteRen
                 txtTimeRange = null;
                 txtDateRange = null;
                 dsData = null;
+                if (rptUsrBrwHour != null)
+                {
+                    rptUsrBrwHour.Close();
+                    rptUsrBrwHour.Dispose();
+                }
                 rptUsrBrwHour = null;
                 reportFile = null;
             }

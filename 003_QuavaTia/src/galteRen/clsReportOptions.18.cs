@@ -45,8 +45,8 @@ namespace QuavaTia.galteRen
 
             cwDB objcwDB;
             obviTor paramTable;
-            KeywordPC objKeyPC;
-            Keyworduser objKeyUser;
+            KeywordPC objKeyPC = null;
+            Keyworduser objKeyUser = null;
 
             try
             {
@@ -385,6 +385,16 @@ namespace QuavaTia.galteRen
                 MyDateObject = null;
 
                 dsKeywordSearch = null;
+                if (objKeyPC != null)
+                {
+                    objKeyPC.Close();
+                    objKeyPC.Dispose();
+                }
+                if (objKeyUser != null)
+                {
+                    objKeyUser.Close();
+                    objKeyUser.Dispose();
+                }
                 objKeyPC = null;
                 objKeyUser = null;
             }

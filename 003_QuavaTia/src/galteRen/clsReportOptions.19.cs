@@ -50,8 +50,8 @@ namespace QuavaTia.galteRen
             obviTor objobviTor;                         // Gardenex
             DataTable dtEmployeeRep = null;                     // Gardenex
 
-            EmployeeproductivityPC cryEmployeeproductivityPC;       // For Emp reports
-            EmployeeproductivityUser cryEmployeeproductivityUser;   // For Emp reports
+            EmployeeproductivityPC cryEmployeeproductivityPC = null;       // For Emp reports
+            EmployeeproductivityUser cryEmployeeproductivityUser = null;   // For Emp reports
 
             string strQueryStingDate;                                  // query for custom query
             string strDateTitle;                                       // custom date for the query
@@ -898,6 +898,16 @@ namespace QuavaTia.galteRen
                 txtDateRange = null;
 
                 dsEmpDetail = null;
+                if (cryEmployeeproductivityPC != null)
+                {
+                    cryEmployeeproductivityPC.Close();
+                    cryEmployeeproductivityPC.Dispose();
+                }
+                if (cryEmployeeproductivityUser != null)
+                {
+                    cryEmployeeproductivityUser.Close();
+                    cryEmployeeproductivityUser.Dispose();
+                }
                 cryEmployeeproductivityPC = null;
                 cryEmployeeproductivityUser = null;
 

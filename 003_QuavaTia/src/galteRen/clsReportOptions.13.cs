@@ -33,7 +33,7 @@ namespace QuavaTia.galteRen
             DataSet m_ds = new DataSet();
             cwDB objDB;
             obviTor objTable;
-            QuavaTia.Reports_.TOPSBOT crystalReport;
+            QuavaTia.Reports_.TOPSBOT crystalReport = null;
             try
             {
 				string strDateRange = objclsCustomTime.getDateQuery();
@@ -198,6 +198,11 @@ namespace QuavaTia.galteRen
                 lblTimeRangeHeader = null;
 
                 m_ds = null;
+                if (crystalReport != null)
+                {
+                    crystalReport.Close();
+                    crystalReport.Dispose();
+                }
                 crystalReport = null;
                 trialFileName = null;
             }
@@ -313,7 +318,8 @@ namespace QuavaTia.galteRen
                 if (blnMode)
                 {
 
-                    QuavaTia.Reports_.ApplicationSummary_PC crystalReport = new QuavaTia.Reports_.ApplicationSummary_PC();
+                    using (QuavaTia.Reports_.ApplicationSummary_PC crystalReport = new QuavaTia.Reports_.ApplicationSummary_PC())
+                    {
                     m_ds.Locale = Config.g_cLOCALCULTURE;
                     System.Windows.Forms.Application.DoEvents();
                     m_ds = objDB.SearchStoredProcedure("APP_SUMMARY_GET_PC_BR", objTable);
@@ -372,10 +378,12 @@ namespace QuavaTia.galteRen
                             }
                         }
                     }
+                    }
                 }
                 else
                 {
-                    QuavaTia.Reports_.ApplicationSummary_User crystalReport = new QuavaTia.Reports_.ApplicationSummary_User();
+                    using (QuavaTia.Reports_.ApplicationSummary_User crystalReport = new QuavaTia.Reports_.ApplicationSummary_User())
+                    {
                     m_ds.Locale = Config.g_cLOCALCULTURE;
                     m_ds = objDB.SearchStoredProcedure("APP_SUMMARY_GET_USER_BR", objTable);
                     strTitle = "Application Usage Summary  (Users)";
@@ -434,6 +442,7 @@ namespace QuavaTia.galteRen
                                 trialFileName.Delete();
                             }
                         }
+                    }
                     }
                 }
             }

@@ -63,7 +63,9 @@ namespace QuavaTia.galteRen
 
                 if (!(string.IsNullOrEmpty(strDateCondition)))
                 {
-                    strWhereCondition = strWhereCondition + " OR " + strDateCondition;
+                    // With no selection the range is ANDed, continuing the procedure's join
+                    // condition.
+                    strWhereCondition = strWhereCondition + (strWhereCondition == "" ? " AND " : " OR ") + strDateCondition;
                     strDateWhereCndn = " AND " + strDateCondition;
                 }
 

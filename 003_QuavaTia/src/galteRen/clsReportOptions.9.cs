@@ -97,7 +97,9 @@ namespace QuavaTia.galteRen
                         // When no-URL rows are kept, the date filter is joined with OR in the main
                         // condition. It is also passed on its own, with a leading AND, as
                         // @STRRANGE.
-                        strQuery = strQuery + " OR " + strSubQuery2;
+                        // With no selection the range is ANDed, continuing the procedure's join
+                        // condition.
+                        strQuery = strQuery + (strQuery == "" ? " AND " : " OR ") + strSubQuery2;
                         strSubQuery = " AND " + strSubQuery2;
                     }
 

@@ -133,7 +133,7 @@ namespace CalnoRa.Upgrade
             "         END"+Environment.NewLine+
            "         ELSE"+Environment.NewLine+
             "         BEGIN"+Environment.NewLine+
-            "          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS'"+Environment.NewLine+
+            "          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS'"+Environment.NewLine+
             "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD '"+Environment.NewLine+
             "            || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  '"+Environment.NewLine+
             "            || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '"+Environment.NewLine+
@@ -148,7 +148,7 @@ namespace CalnoRa.Upgrade
             "        BEGIN"+Environment.NewLine+
             "         IF(STRURLTIMEOUT <>'') THEN"+Environment.NewLine+
             "         BEGIN"+Environment.NewLine+
-            "         STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS'"+Environment.NewLine+
+            "         STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS'"+Environment.NewLine+
             "              || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD '"+Environment.NewLine+
             "              || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  '"+Environment.NewLine+
             "              || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '"+Environment.NewLine+
@@ -158,7 +158,7 @@ namespace CalnoRa.Upgrade
             "         END"+Environment.NewLine+
             "         ELSE"+Environment.NewLine+
             "         BEGIN"+Environment.NewLine+
-            "         STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS'"+Environment.NewLine+
+            "         STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS'"+Environment.NewLine+
             "              || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD '"+Environment.NewLine+
             "              || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  '"+Environment.NewLine+
             "              || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '"+Environment.NewLine+

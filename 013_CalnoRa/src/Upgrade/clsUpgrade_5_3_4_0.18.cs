@@ -26,7 +26,7 @@ namespace CalnoRa.Upgrade
 "   IDLE_TIME INTEGER, " + Environment.NewLine +
 "   OMIT_DATA SMALLINT) " + Environment.NewLine +
 " RETURNS( " + Environment.NewLine +
-"   GROUPPARENT VARCHAR(10), " + Environment.NewLine +
+"   GROUPPARENT VARCHAR(100), " + Environment.NewLine +
 "   COMPUTERGROUPNAME VARCHAR(100), " + Environment.NewLine +
 "   COMPUTERNAME VARCHAR(63), " + Environment.NewLine +
 "   USERNAME VARCHAR(192), " + Environment.NewLine +
@@ -113,7 +113,7 @@ namespace CalnoRa.Upgrade
 "              IF(DISPLAY_IDLETIME_URLS = 0) THEN  " + Environment.NewLine +
 "              BEGIN  " + Environment.NewLine +
 "                 /*STR = STR || ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME;*/  " + Environment.NewLine +
-"                  STR = STR || ' OR DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME;  " + Environment.NewLine +
+"                  STR = STR || ' AND (VISITED_TIME IS NULL OR DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME || ')';  " + Environment.NewLine +
 "              END  " + Environment.NewLine +
 "             END  " + Environment.NewLine +
 "         END  " + Environment.NewLine +

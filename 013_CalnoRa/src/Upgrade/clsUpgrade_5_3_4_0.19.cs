@@ -116,7 +116,7 @@ namespace CalnoRa.Upgrade
     @"              IF(DISPLAY_IDLETIME_URLS = 0) THEN  " + System.Environment.NewLine +
     @"              BEGIN  " + System.Environment.NewLine +
     @"                 /*STR = STR || ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME;*/  " + System.Environment.NewLine +
-    @"                   STR = STR || ' OR DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME;  " + System.Environment.NewLine +
+    @"                   STR = STR || ' AND (VISITED_TIME IS NULL OR DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME || ')';  " + System.Environment.NewLine +
     @"              END  " + System.Environment.NewLine +
     "             END\t  " + System.Environment.NewLine +
     @"         END  " + System.Environment.NewLine +

@@ -326,7 +326,7 @@ namespace CalnoRa.Upgrade
 				@" DECLARE VARIABLE STRTIME VARCHAR(10000); " + Environment.NewLine +
 				@" BEGIN            " + Environment.NewLine +
 				@"    STRTIME = '';     " + Environment.NewLine +
-				@"    STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '             " + Environment.NewLine +
+				@"    STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS '             " + Environment.NewLine +
 				@"   || ' GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, COMPUTER_ALIAS, '             " + Environment.NewLine +
 				@"   || ' DEVICE_NAME,  USB_DRIVE,FILE_NAME,FILE_SIZE,FILE_PATH,DESTINATION_PATH, '             " + Environment.NewLine +
 				@"   || ' CASE FILE_OPERATION WHEN 0 THEN ''Created'' WHEN 1 THEN ''Deleted'' WHEN 2 THEN ''Write'''           		   " + Environment.NewLine +

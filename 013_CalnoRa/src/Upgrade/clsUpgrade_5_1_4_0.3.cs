@@ -170,7 +170,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "                                                                    "+
                         Environment.NewLine + "                                                                   IF((DIFFCNTA-INTCNTR)>0) THEN     "+
                         Environment.NewLine + "                                                                   BEGIN     "+
-                        Environment.NewLine + "                                                                     SESSIONPERIOD=((SESSIONPERIODA+DIFFCNTA)/CNTR);               "+
+                        Environment.NewLine + "                                                                     SESSIONPERIOD=(SESSIONPERIODA/CNTR)+1;               "+
                         Environment.NewLine + "                                                                   END     "+
                         Environment.NewLine + "                                                                   ELSE     "+
                         Environment.NewLine + "                                                                   BEGIN     "+

@@ -142,7 +142,7 @@ namespace CalnoRa.Upgrade
 
 
                                        "            /*STRTOPAPPNAME=  ''%''||:TOPAPPNAME||''%''; */  " + Environment.NewLine +
-                                       "            STRTOPAPPNAME='TEMP '''||REPLACE(:TOPAPPNAME,'''','''''')||'''';  " + Environment.NewLine +
+                                       "            STRTOPAPPNAME=''''||REPLACE(:TOPAPPNAME,'''','''''')||'''';  " + Environment.NewLine +
 
                                        "            STRTOPAPPNAME1= :STRTOPAPPNAME||','|| STRTOPAPPNAME1;     " + Environment.NewLine +
                                        "          END                     " + Environment.NewLine +
@@ -152,7 +152,7 @@ namespace CalnoRa.Upgrade
                                        "       BEGIN  " + Environment.NewLine +
 
                                        "           STRTOPAPPNAME1=LEFT(STRTOPAPPNAME1,CHARACTER_LENGTH(STRTOPAPPNAME1)-1);   " + Environment.NewLine +
-                                       "           STRPROPERTXT=REPLACE(STRTOPAPPNAME1,'TEMP','');  " + Environment.NewLine +
+                                       "           STRPROPERTXT=STRTOPAPPNAME1;  " + Environment.NewLine +
                                        "           STRACTIVETIME = 'SELECT GROUP_NAME , COMPUTER_NAME ,COMPUTER_ALIAS, USER_NAME, ALTV.APP_DATE,ALTV.APP_HOUR,ALTV.APP_NAME,ALTV.APP_DESC,SUM(ALTV.ACTIVE_PERIOD) AS SUMACTTIME '  " + Environment.NewLine +
                                        "                    || ' FROM GROUP_PC_VIEW_BR GV JOIN '|| REPORTPERIOD ||' ON (ALTV.COMP_USER_ID=GV.COMPUTER_USER_ID) '  " + Environment.NewLine +
                                        "                    || ' WHERE UPPER(ALTV.APP_NAME) IN ('||STRPROPERTXT||') '  " + Environment.NewLine +
@@ -303,7 +303,7 @@ namespace CalnoRa.Upgrade
 
 
                                       "            /*STRTOPAPPNAME=  ''%''||:TOPAPPNAME||''%''; */  " + Environment.NewLine +
-                                      "            STRTOPAPPNAME='TEMP '''||REPLACE(:TOPAPPNAME,'''','''''')||'''';  " + Environment.NewLine +
+                                      "            STRTOPAPPNAME=''''||REPLACE(:TOPAPPNAME,'''','''''')||'''';  " + Environment.NewLine +
 
                                       "            STRTOPAPPNAME1= :STRTOPAPPNAME||','|| STRTOPAPPNAME1;     " + Environment.NewLine +
 
@@ -314,7 +314,7 @@ namespace CalnoRa.Upgrade
             StrProce = StrProce + Environment.NewLine +
 
                                       "           STRTOPAPPNAME1=LEFT(STRTOPAPPNAME1,CHARACTER_LENGTH(STRTOPAPPNAME1)-1);   " + Environment.NewLine +
-                                      "           STRPROPERTXT=REPLACE(STRTOPAPPNAME1,'TEMP','');  " + Environment.NewLine +
+                                      "           STRPROPERTXT=STRTOPAPPNAME1;  " + Environment.NewLine +
                                       "           STRACTIVETIME = 'SELECT GROUP_NAME, USER_NAME, COMPUTER_NAME, COMPUTER_ALIAS, ALTV.APP_DATE, ALTV.APP_HOUR,ALTV.APP_NAME,ALTV.APP_DESC,SUM(ALTV.ACTIVE_PERIOD) AS SUMACTTIME '                    " + Environment.NewLine +
                                       "                    || ' FROM GROUP_USER_VIEW_BR GV JOIN '|| REPORTPERIOD ||' ON (ALTV.COMP_USER_ID=GV.COMPUTER_USER_ID) '  " + Environment.NewLine +
                                       "                    || ' WHERE UPPER(ALTV.APP_NAME) IN ('||STRPROPERTXT||') '  " + Environment.NewLine +

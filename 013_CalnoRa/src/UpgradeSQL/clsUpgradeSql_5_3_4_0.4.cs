@@ -235,7 +235,7 @@ namespace CalnoRa.UpgradeSQL
             str += " \t\t\t\t\t\t\t  @TOPAPPNAME,@TOPAPPACTIVETIME  " + Environment.NewLine;
             str += " \t\t\t\t\t         WHILE @@FETCH_STATUS = 0 " + Environment.NewLine;
             str += " \t\t\t\t\t\t\t BEGIN " + Environment.NewLine;
-            str += " \t\t\t\t\t\t\t\t  SET @STRTOPAPPNAME='TEMP '''+ REPLACE(@TOPAPPNAME,'''','''''')+'''';  " + Environment.NewLine;
+            str += " \t\t\t\t\t\t\t\t  SET @STRTOPAPPNAME=''''+REPLACE(@TOPAPPNAME,'''','''''')+'''';  " + Environment.NewLine;
             str += " \t\t\t\t\t\t\t\t  SET @STRTOPAPPNAME1= @STRTOPAPPNAME+','+ @STRTOPAPPNAME1;     " + Environment.NewLine;
             str += " \t\t\t\t\t\t\t\t\t  FETCH NEXT FROM CURTRANS1 " + Environment.NewLine;
             str += " \t\t\t\t\t\t\t\t\t  INTO " + Environment.NewLine;
@@ -246,7 +246,7 @@ namespace CalnoRa.UpgradeSQL
             str += " \t\t\tIF(@STRTOPAPPNAME1<>'')   " + Environment.NewLine;
             str += " \t\t\t\t\tBEGIN  " + Environment.NewLine;
             str += " \t\t\t\t\t\tSET @STRTOPAPPNAME1=LEFT(@STRTOPAPPNAME1,LEN(@STRTOPAPPNAME1)-1);   " + Environment.NewLine;
-            str += " \t\t\t\t\t\tSET @STRPROPERTXT=REPLACE(@STRTOPAPPNAME1,'TEMP','');  " + Environment.NewLine;
+            str += " \t\t\t\t\t\tSET @STRPROPERTXT=@STRTOPAPPNAME1;  " + Environment.NewLine;
             str += " \t\t\t\t\t\tSET @STRACTIVETIME = ' DECLARE CURTRANS2 CURSOR FOR SELECT GROUP_NAME AS COMPUTERGROUPNAME, COMPUTER_NAME AS COMPUTERNAME,' " + Environment.NewLine;
             str += " \t\t\t\t\t\t         +' COMPUTER_ALIAS AS COMPUTERALIAS, USER_NAME AS USERNAME, ALTV.APP_DATE AS APPLDATE,ALTV.APP_HOUR AS APPLHOUR , AMT.APP_NAME AS APPLNAME, AMT.APP_DESC AS APPLDESC,SUM(ALTV.ACTIVE_PERIOD) AS ACTIVETIME '  " + Environment.NewLine;
             str += " \t\t\t\t\t\t\t\t + ' FROM GROUP_PC_VIEW_BR GV JOIN '+ @REPORTPERIOD +' ON (ALTV.COMP_USER_ID=GV.COMPUTER_USER_ID) JOIN APP_MASTER_TABLE AMT ON AMT.APP_ID= ALTV.APP_MASTER_ID '  " + Environment.NewLine;

@@ -130,7 +130,7 @@ namespace CalnoRa.UpgradeSQL
                              " 						FETCH NEXT FROM CURTRANS1 INTO	@TOPAPPNAME, @TOPAPPACTIVETIME  " + Environment.NewLine +
                              " 						 WHILE @@FETCH_STATUS = 0 " + Environment.NewLine +
                              " 							 BEGIN " + Environment.NewLine +
-                             " 								   SET @STRTOPAPPNAME='TEMP '''+REPLACE(@TOPAPPNAME,'''','''''')+'''';  " + Environment.NewLine +
+                             " 								   SET @STRTOPAPPNAME=''''+REPLACE(@TOPAPPNAME,'''','''''')+'''';  " + Environment.NewLine +
                              "                                    SET @STRTOPAPPNAME1= @STRTOPAPPNAME+','+ @STRTOPAPPNAME1;    " + Environment.NewLine +
                              " 								FETCH NEXT FROM CURTRANS1 INTO 	@TOPAPPNAME,@TOPAPPACTIVETIME  " + Environment.NewLine +
                              " 							 END " + Environment.NewLine +
@@ -139,7 +139,7 @@ namespace CalnoRa.UpgradeSQL
                              " 						IF(@STRTOPAPPNAME1<>'')   " + Environment.NewLine +
                              " 							BEGIN  " + Environment.NewLine +
                              " 							  SET @STRTOPAPPNAME1=LEFT(@STRTOPAPPNAME1,LEN(@STRTOPAPPNAME1)-1);   " + Environment.NewLine +
-                             "                               SET @STRPROPERTXT=REPLACE(@STRTOPAPPNAME1,'TEMP','');  " + Environment.NewLine +
+                             "                               SET @STRPROPERTXT=@STRTOPAPPNAME1;  " + Environment.NewLine +
                              " 							  SET @STRACTIVETIME = ' DECLARE CURTRANS2 CURSOR FOR SELECT GROUP_NAME AS USERGROUPNAME, USER_NAME AS USERNAME,COMPUTER_NAME AS COMPUTERNAME, COMPUTER_ALIAS AS COMPUTERALIAS, ALTV.APP_DATE AS APPLDATE, ALTV.APP_HOUR AS APPLHOUR,AMT.APP_NAME AS APPLNAME,AMT.APP_DESC AS APPLDESC,SUM(ALTV.ACTIVE_PERIOD) AS ACTIVETIME '                    " + Environment.NewLine +
                              " 														   + ' FROM GROUP_USER_VIEW_BR GV JOIN '+ @REPORTPERIOD +' ON (ALTV.COMP_USER_ID=GV.COMPUTER_USER_ID) JOIN APP_MASTER_TABLE AMT ON AMT.APP_ID= ALTV.APP_MASTER_ID '  " + Environment.NewLine +
                              " 														   + ' WHERE UPPER(AMT.APP_NAME) IN ('+ @STRPROPERTXT+') '  " + Environment.NewLine +

@@ -707,7 +707,7 @@ namespace FBtoSQL.MigrateTables
 
             try
             {
-                for (int i = 0; i < TotalCount; i++)
+                for (int i = 0; i < TotalCount || Convert.ToInt32(sMinID) < Convert.ToInt32(MaxID); i++)
                 {
                     Config.g_isdbFBorSQL = 0;//set the flag to 0 for Firebird
                     if (Convert.ToInt32(MaxID) <= Convert.ToInt32(sMaxID)) { i = TotalCount; }
@@ -762,7 +762,7 @@ namespace FBtoSQL.MigrateTables
 
             try
             {
-                for (int i = 0; i < TotalCount; i++)
+                for (int i = 0; i < TotalCount || Convert.ToInt32(sMinID) < Convert.ToInt32(MaxID); i++)
                 {
                     Config.g_isdbFBorSQL = 0;//set the flag to 0 for Firebird
 

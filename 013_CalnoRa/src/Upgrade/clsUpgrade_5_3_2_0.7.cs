@@ -179,11 +179,11 @@ namespace CalnoRa.Upgrade
         /// </summary>
         public string ALTER_PCUSER_GET_COMPUTERUSERID_BR()
         {
-            // Both ID parameters are SMALLINT, so only IDs from -32768 to 32767 can be passed. The
-            // output COMPUTER_USER_ID is INTEGER.
+            // Both ID parameters are INTEGER, like the output COMPUTER_USER_ID, so any id can be
+            // passed.
             String strProcedure = " ALTER PROCEDURE PCUSER_GET_COMPUTERUSERID_BR( " +
-                System.Environment.NewLine + "   OBJECT_ID SMALLINT, " +
-                System.Environment.NewLine + "   COMPUSERID SMALLINT, " +
+                System.Environment.NewLine + "   OBJECT_ID INTEGER, " +
+                System.Environment.NewLine + "   COMPUSERID INTEGER, " +
                 System.Environment.NewLine + "   MODE SMALLINT) " +
                 System.Environment.NewLine + " RETURNS( " +
                 System.Environment.NewLine + "   COMPUTER_USER_ID INTEGER) " +

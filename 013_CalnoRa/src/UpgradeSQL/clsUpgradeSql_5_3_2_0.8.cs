@@ -171,13 +171,14 @@ namespace CalnoRa.UpgradeSQL
 
         public string ALTER_PCUSER_GET_COMPUTERUSERID_BR()
         {
-            // All three parameters are SMALLINT, so IDs above 32767 cannot be passed in. A pair
-            // with no row in COMPUTER_USER_TABLE gives an empty result set rather than an error.
+            // The two id parameters are INTEGER (MODE stays SMALLINT), so ids above 32767 can be
+            // passed in. A pair with no row in COMPUTER_USER_TABLE gives an empty result set rather
+            // than an error.
             // If the table holds the same pair more than once, every matching COMPUTER_USER_ID is
             // returned, because there is no DISTINCT or TOP.
             string sQuery = " ALTER PROCEDURE [dbo].[PCUSER_GET_COMPUTERUSERID_BR] " + Environment.NewLine +
-                            " @OBJECT_ID SMALLINT, " + Environment.NewLine +
-                            " @COMPUSERID SMALLINT, " + Environment.NewLine +
+                            " @OBJECT_ID INTEGER, " + Environment.NewLine +
+                            " @COMPUSERID INTEGER, " + Environment.NewLine +
                             " @MODE SMALLINT " + Environment.NewLine +
                             "  " + Environment.NewLine +
                             " AS " + Environment.NewLine +

@@ -306,5 +306,43 @@ namespace Tests
                 }
             }
         }
+
+        /// <summary>
+        /// The upgraded PCUSER_GET_COMPUTERUSERID_BR finds the link of a computer and a user whose
+        /// ids lie above 32767.
+        /// </summary>
+        [Fact]
+        public void Upgrade_ComputerUserLookupTakesIdsAbove32767()
+        {
+            CwDb.Execute("DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_ID = 40000 AND USER_ID = 40001");
+            CwDb.Execute("INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID, LOGIN_STATUS) VALUES (@p0, 40000, 40001, 0)", 940001);
+            try
+            {
+                object objLink = CwDb.Scalar("SELECT COMPUTER_USER_ID FROM COMPUTER_USER_TABLE WHERE COMPUTER_ID = 40000 AND USER_ID = 40001");
+                Assert.Equal(objLink, CwDb.Scalar("SELECT COMPUTER_USER_ID FROM PCUSER_GET_COMPUTERUSERID_BR(@p0, @p1, 0)", 40000, 40001));
+            }
+            finally
+            {
+                CwDb.Execute("DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_ID = 40000 AND USER_ID = 40001");
+            }
+        }
+
+        /// <summary>
+        /// The upgraded VERIFY_EMAILSCHEDULER counts a schedule that has no address at all.
+        /// </summary>
+        [Fact]
+        public void Upgrade_EmailScheduleCheckCountsAScheduleWithoutAddress()
+        {
+            int iBefore = Convert.ToInt32(CwDb.Scalar("SELECT RETVAL FROM VERIFY_EMAILSCHEDULER"));
+            CwDb.Execute("INSERT INTO EMAIL_SCHEDULER_TABLE (EMAIL_SCH_ID, PROFILE_ID, EMAIL_ADDRESSES) VALUES (940002, 0, NULL)");
+            try
+            {
+                Assert.Equal(iBefore + 1, Convert.ToInt32(CwDb.Scalar("SELECT RETVAL FROM VERIFY_EMAILSCHEDULER")));
+            }
+            finally
+            {
+                CwDb.Execute("DELETE FROM EMAIL_SCHEDULER_TABLE WHERE EMAIL_SCH_ID = 940002");
+            }
+        }
     }
 }

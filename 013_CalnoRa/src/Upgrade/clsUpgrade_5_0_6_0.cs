@@ -867,7 +867,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "       If Enable_Exclude_list = 1 then do not show excluded applications in report. " +
                         Environment.NewLine + "       If Enable_Exclude_list = 0 then show excluded applications in report.   */ " +
                         Environment.NewLine + "       SELECT ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST; " +
-                        Environment.NewLine + "       IF (ENABLE_EXCLUDE_LST = 1) THEN " +
+                        Environment.NewLine + "       IF (ENABLE_EXCLUDE_LST = 0) THEN " +
                         Environment.NewLine + "       BEGIN " +
                         Environment.NewLine + "            APP_COUNT = 0; " +
                         Environment.NewLine + "       END " +
@@ -1050,7 +1050,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "       If Enable_Exclude_list = 1 then do not show excluded applications in report. " +
                         Environment.NewLine + "       If Enable_Exclude_list = 0 then show excluded applications in report.   */ " +
                         Environment.NewLine + "       SELECT ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST; " +
-                        Environment.NewLine + "       IF (ENABLE_EXCLUDE_LST = 1) THEN " +
+                        Environment.NewLine + "       IF (ENABLE_EXCLUDE_LST = 0) THEN " +
                         Environment.NewLine + "       BEGIN " +
                         Environment.NewLine + "            APP_COUNT = 0; " +
                         Environment.NewLine + "       END " +

@@ -88,7 +88,7 @@ namespace CalnoRa.Upgrade
                                        "         /* EXCLUDE LIST */    " + Environment.NewLine +
                                        "         SELECT COUNT(*) FROM EX_APP_TABLE INTO :APP_COUNT;    " + Environment.NewLine +
                                        "         SELECT ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST;    " + Environment.NewLine +
-                                       "         IF (ENABLE_EXCLUDE_LST = 1) THEN    " + Environment.NewLine +
+                                       "         IF (ENABLE_EXCLUDE_LST = 0) THEN    " + Environment.NewLine +
                                        "         BEGIN    " + Environment.NewLine +
                                        "              APP_COUNT = 0;    " + Environment.NewLine +
                                        "         END    " + Environment.NewLine +
@@ -250,7 +250,7 @@ namespace CalnoRa.Upgrade
                                       "         /* EXCLUDE LIST */    " + Environment.NewLine +
                                       "         SELECT COUNT(*) FROM EX_APP_TABLE INTO :APP_COUNT;    " + Environment.NewLine +
                                       "         SELECT ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST;    " + Environment.NewLine +
-                                      "         IF (ENABLE_EXCLUDE_LST = 1) THEN    " + Environment.NewLine +
+                                      "         IF (ENABLE_EXCLUDE_LST = 0) THEN    " + Environment.NewLine +
                                       "         BEGIN    " + Environment.NewLine +
                                       "              APP_COUNT = 0;    " + Environment.NewLine +
                                       "         END    " + Environment.NewLine +

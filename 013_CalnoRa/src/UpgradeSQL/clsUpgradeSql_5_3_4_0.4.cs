@@ -64,7 +64,7 @@ namespace CalnoRa.UpgradeSQL
             str += "         /* EXCLUDE LIST */    " + Environment.NewLine;
             str += "         SELECT @APP_COUNT=COUNT(*) FROM EX_APP_TABLE ;    " + Environment.NewLine;
             str += "         SELECT @ENABLE_EXCLUDE_LST=ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE ;    " + Environment.NewLine;
-            str += "         IF (@ENABLE_EXCLUDE_LST = 1)     " + Environment.NewLine;
+            str += "         IF (@ENABLE_EXCLUDE_LST = 0)     " + Environment.NewLine;
             str += "         BEGIN    " + Environment.NewLine;
             str += "              SET @APP_COUNT = 0;    " + Environment.NewLine;
             str += "         END    " + Environment.NewLine;
@@ -181,7 +181,7 @@ namespace CalnoRa.UpgradeSQL
             str += "         /* EXCLUDE LIST */    " + Environment.NewLine;
             str += "         SELECT @APP_COUNT=COUNT(*) FROM EX_APP_TABLE;    " + Environment.NewLine;
             str += "         SELECT @ENABLE_EXCLUDE_LST=ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE;    " + Environment.NewLine;
-            str += "         IF (@ENABLE_EXCLUDE_LST = 1)     " + Environment.NewLine;
+            str += "         IF (@ENABLE_EXCLUDE_LST = 0)     " + Environment.NewLine;
             str += "           BEGIN    " + Environment.NewLine;
             str += "                SET @APP_COUNT = 0;    " + Environment.NewLine;
             str += "           END    " + Environment.NewLine;

@@ -84,7 +84,7 @@ namespace CalnoRa.UpgradeSQL
                              "         /* EXCLUDE LIST */    " + Environment.NewLine +
                              "         SELECT @APP_COUNT=COUNT(*) FROM EX_APP_TABLE;    " + Environment.NewLine +
                              "         SELECT @ENABLE_EXCLUDE_LST=ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE;    " + Environment.NewLine +
-                             "         IF (@ENABLE_EXCLUDE_LST = 1)     " + Environment.NewLine +
+                             "         IF (@ENABLE_EXCLUDE_LST = 0)     " + Environment.NewLine +
                              "           BEGIN    " + Environment.NewLine +
                              "                SET @APP_COUNT = 0;    " + Environment.NewLine +
                              "           END    " + Environment.NewLine +

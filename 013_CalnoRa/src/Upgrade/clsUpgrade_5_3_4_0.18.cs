@@ -93,7 +93,7 @@ namespace CalnoRa.Upgrade
 "                   || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
 "                   || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') '  " + Environment.NewLine +
 "                   || :STRCONDITION;  " + Environment.NewLine +
-"                 STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine +
+"                 STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';  " + Environment.NewLine +
 "                  /*STR = STR || ' AND(' || STRTIME || ')';*/  " + Environment.NewLine +
 "             END  " + Environment.NewLine +
 "             ELSE  " + Environment.NewLine +

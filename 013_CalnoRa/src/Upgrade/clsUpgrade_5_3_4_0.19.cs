@@ -96,7 +96,7 @@ namespace CalnoRa.Upgrade
     @"                   || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + System.Environment.NewLine +
     @"                   || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') '  " + System.Environment.NewLine +
     @"                   || :STRCONDITION;  " + System.Environment.NewLine +
-    @"                STR = STR || ' OR(' || STRTIME || ')';  " + System.Environment.NewLine +
+    @"                STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';  " + System.Environment.NewLine +
     @"                 /* STR = STR || ' AND(' || STRTIME || ')';*/  " + System.Environment.NewLine +
     @"             END  " + System.Environment.NewLine +
     @"             ELSE  " + System.Environment.NewLine +

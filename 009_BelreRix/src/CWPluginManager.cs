@@ -840,7 +840,8 @@ namespace BelreRix
             int j=0;
             try
             {
-                LoadPlugins();
+                if (AddinInfoArray==null)
+                    LoadPlugins();
                 strAddinPath=Application.StartupPath;
                 strAddinPath=strAddinPath+@"\"+strAddinAssembly;
 
@@ -864,12 +865,14 @@ namespace BelreRix
 
                         if (SolutionVersionNeedUpgrade(strShortTemp))
                         {
-                            AddinInfoArray[j].FrameworkAddinNew = (InterfaceAddinNew)Activator.CreateInstance(AddinInfoArray[j].AddinType);
+                            if (AddinInfoArray[j].FrameworkAddinNew == null)
+                                AddinInfoArray[j].FrameworkAddinNew = (InterfaceAddinNew)Activator.CreateInstance(AddinInfoArray[j].AddinType);
                             AddinInfoArray[j].FrameworkAddinNew.ConsoleData(strData);
                         }
                         else
                         {
-                            AddinInfoArray[j].FrameworkAddin = (InterfaceAddin)Activator.CreateInstance(AddinInfoArray[j].AddinType);
+                            if (AddinInfoArray[j].FrameworkAddin == null)
+                                AddinInfoArray[j].FrameworkAddin = (InterfaceAddin)Activator.CreateInstance(AddinInfoArray[j].AddinType);
                             AddinInfoArray[j].FrameworkAddin.ConsoleData(strData);
                         }
                     }
@@ -901,7 +904,8 @@ namespace BelreRix
             int j=0;
             try
             {
-                LoadPlugins();
+                if (AddinInfoArray==null)
+                    LoadPlugins();
                 strAddinPath=Application.StartupPath;
                 strAddinPath=strAddinPath+@"\"+strAddinAssembly;
 
@@ -925,12 +929,14 @@ namespace BelreRix
 
                         if (SolutionVersionNeedUpgrade(strShortTemp))
                         {
-                            AddinInfoArray[j].FrameworkAddinNew = (InterfaceAddinNew)Activator.CreateInstance(AddinInfoArray[j].AddinType);
+                            if (AddinInfoArray[j].FrameworkAddinNew == null)
+                                AddinInfoArray[j].FrameworkAddinNew = (InterfaceAddinNew)Activator.CreateInstance(AddinInfoArray[j].AddinType);
                             AddinInfoArray[j].FrameworkAddinNew.LocalCultureInfo(g_LocalCulture);
                         }
                         else
                         {
-                            AddinInfoArray[j].FrameworkAddin = (InterfaceAddin)Activator.CreateInstance(AddinInfoArray[j].AddinType);
+                            if (AddinInfoArray[j].FrameworkAddin == null)
+                                AddinInfoArray[j].FrameworkAddin = (InterfaceAddin)Activator.CreateInstance(AddinInfoArray[j].AddinType);
                             AddinInfoArray[j].FrameworkAddin.LocalCultureInfo(g_LocalCulture);
                         }
                     }

@@ -329,9 +329,9 @@ namespace BelreRix
         {          
             try
             {
-                if (trePC.SelectedNode != null)
+                if (e.Node != null)
                 {
-                    if (trePC.SelectedNode.ImageIndex == (int)Config.TreeImages.imgComputerOffline || trePC.SelectedNode.ImageIndex == (int)Config.TreeImages.imgUserOffline)
+                    if (e.Node.ImageIndex == (int)Config.TreeImages.imgComputerOffline || e.Node.ImageIndex == (int)Config.TreeImages.imgUserOffline)
                     {
                         return;
                     }
@@ -339,7 +339,7 @@ namespace BelreRix
                 
                 // The computer-name menu entry and its separator are shown only for an online
                 // computer node.
-                if (trePC.SelectedNode.ImageIndex == (int)Config.TreeImages.imgComputerOnline)
+                if (e.Node.ImageIndex == (int)Config.TreeImages.imgComputerOnline)
                 {
                     mnuName.Visible = true;
                     toolStripSeparator31.Visible = true;
@@ -351,14 +351,14 @@ namespace BelreRix
                 }
 
                 // A node with no children disables both Expand and Collapse.
-                if (trePC.SelectedNode.Nodes.Count == 0)
+                if (e.Node.Nodes.Count == 0)
                 {
                     mnuExpand.Enabled = false;
                     mnuCollapse.Enabled = false;
                 }
-                else if (trePC.SelectedNode != trePC.TopNode)
+                else if (e.Node != trePC.TopNode)
                 {
-                    if (trePC.SelectedNode.IsExpanded)
+                    if (e.Node.IsExpanded)
                     {
                         mnuExpand.Enabled = false;
                         mnuCollapse.Enabled = true;

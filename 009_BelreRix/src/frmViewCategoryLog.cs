@@ -484,9 +484,8 @@ namespace BelreRix
                 dlgSaveFile.AddExtension = true;
                 dlgSaveFile.RestoreDirectory = true;
                 dlgSaveFile.Title = "Save As";
-                // Throws when no tree node is selected. The exception is caught and logged, and no
-                // dialog is shown.
-                dlgSaveFile.FileName = Config.g_frmMain.trePC.SelectedNode.Text + "_cwCat.log";
+                // If no tree node is selected, only the suffix is used.
+                dlgSaveFile.FileName = (Config.g_frmMain.trePC.SelectedNode != null ? Config.g_frmMain.trePC.SelectedNode.Text : "") + "_cwCat.log";
                 dlgSaveFile.InitialDirectory = @"C:/";
                 if (dlgSaveFile.ShowDialog() == DialogResult.OK)
                 {

@@ -269,8 +269,8 @@ namespace BelreRix
 				objSaveFileDialog.RestoreDirectory = true;
 				objSaveFileDialog.Title = "Save As";
                 // The suggested name is the selected tree node's text plus "_cwClient.log". With
-                // no node selected, the exception is logged and no dialog appears.
-                objSaveFileDialog.FileName = Config.g_frmMain.trePC.SelectedNode.Text + "_cwClient.log";
+                // no node selected, only the suffix is used.
+                objSaveFileDialog.FileName = (Config.g_frmMain.trePC.SelectedNode != null ? Config.g_frmMain.trePC.SelectedNode.Text : "") + "_cwClient.log";
 				objSaveFileDialog.InitialDirectory = "C:/";
 
 				if (objSaveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)

@@ -508,6 +508,48 @@ namespace Tests
         }
 
         /// <summary>
+        /// The database port missing from the product key: its default 3050 is stored there, and
+        /// the console's own settings are still read from the console key.
+        /// </summary>
+        [Fact]
+        public void TheDefaultDatabasePortLeavesTheConsoleKeyInUse()
+        {
+            string product = BelreRixConsole.ConsoleKey.Replace(@"\cwConsole", "");
+            object old, server;
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(product))
+            {
+                old = k.GetValue("FBPort");
+                server = k.GetValue("Server");
+                k.DeleteValue("FBPort", false);
+            }
+            try
+            {
+                Assert.Equal("3050", registry.fbPort);
+                Assert.Equal("localhost", registry.serverName);
+                Assert.Equal("3050", Registry.LocalMachine.OpenSubKey(product).GetValue("FBPort"));
+            }
+            finally
+            {
+                registry.setRegistryPath();
+                using (RegistryKey k = Registry.LocalMachine.CreateSubKey(product))
+                {
+                    if (server == null)
+                    {
+                        k.DeleteValue("Server", false);
+                    }
+                    if (old != null)
+                    {
+                        k.SetValue("FBPort", old);
+                    }
+                    else
+                    {
+                        k.DeleteValue("FBPort", false);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// File, Database Selection: SQL Server with its login is stored for the programs' next
         /// start (the login encrypted, the server's DatabaseType), and Firebird again.
         /// </summary>

@@ -562,7 +562,7 @@ namespace QuavaTia.galteRen
                 objEmail = new MailMessage();
                 objEmail.To.Clear();
                 objEmail.Headers.Clear();
-                // Recipients are separated by commas, and entries that are empty before trimming
+                // Recipients are separated by commas, and entries that are empty after trimming
                 // are skipped. A malformed address throws, ends in the outer catch, and no mail is
                 // sent.
                 if (strTo.Contains(","))
@@ -570,7 +570,7 @@ namespace QuavaTia.galteRen
                     strArrayTo = strTo.Split(Convert.ToChar(","));
                     for (i = 0; i <= strArrayTo.Length - 1; i++)
                     {
-                        if (strArrayTo[i].ToString() !="")
+                        if (strArrayTo[i].ToString().Trim() !="")
                         {
                             objEmail.To.Add(new MailAddress(strArrayTo[i].ToString().Trim()));
                         }

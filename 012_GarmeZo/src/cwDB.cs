@@ -247,10 +247,10 @@ namespace GarmeZo
             return obj;
         }
         /// <summary>
-        /// Firebird only. CommandBehavior.CloseConnection ties the connection to the reader, but
-        /// dbClose in finally runs before the caller receives dr, so the reader comes back with its
-        /// connection already handled. If dbOpen or the command constructor throws, cmd is still
-        /// null when finally disposes it.
+        /// Firebird only. CommandBehavior.CloseConnection ties the connection to the reader, so the
+        /// caller closes the reader to release it; only when no reader is returned does finally
+        /// dispose and close. If dbOpen or the command constructor throws, cmd is still null when
+        /// finally disposes it.
         /// </summary>
         public FbDataReader ExecuteReader(String strQry) 
         {
@@ -271,9 +271,12 @@ namespace GarmeZo
             }
             finally
             {
-                cmd.Dispose();
-                cmd = null;
-                this.dbClose();
+                if (dr == null)
+                {
+                    cmd.Dispose();
+                    cmd = null;
+                    this.dbClose();
+                }
             }
             return dr;
         }
@@ -494,8 +497,8 @@ namespace GarmeZo
         }
 
         /// <summary>
-        /// Returns a Firebird reader opened with CloseConnection. dbClose in finally runs before
-        /// the caller reads. Any error returns null.
+        /// Returns a Firebird reader opened with CloseConnection; the caller closes it to release
+        /// the connection. Any error returns null.
         /// </summary>
         public FbDataReader SearchStoredProcedureReader(string strStoredProcedureName, DataTable dtDataTable)
         {
@@ -527,7 +530,8 @@ namespace GarmeZo
             finally
             {
                 cmd = null;
-                this.dbClose();
+                if (dr == null)
+                    this.dbClose();
             }
             return dr;
         }

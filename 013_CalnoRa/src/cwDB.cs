@@ -178,7 +178,8 @@ namespace CalnoRa
             }
             finally
             {
-                objcommand.Dispose();
+                if (objDataReader == null)
+                    objcommand.Dispose();
                 objcommand = null;
             }
 

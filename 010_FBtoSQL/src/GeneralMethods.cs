@@ -643,7 +643,8 @@ namespace FBtoSQL
             }
             finally
             {
-                objDotNetCmd.Dispose();
+                if (FbDataReader == null)
+                    objDotNetCmd.Dispose();
                 objDotNetCmd = null;
             }
             return FbDataReader;

@@ -67,6 +67,15 @@ namespace Tests
         }
 
         [Fact]
+        public void GetBlackWhite_Bulk_GivesTheHttpsExclusionListWhole()
+        {
+            CwDb.Execute("UPDATE OR INSERT INTO HTTPS_EXCLUSION_LIST_BC (ID, EXCLUSION_LIST) VALUES (901201, 'excluded.example') MATCHING (ID)");
+            string[] all = Service().GetBlackWhite_Bulk("0", 2, Group);
+            Assert.Contains("excluded.example", all);
+            Assert.DoesNotContain("white-one.example", all);
+        }
+
+        [Fact]
         public void ProcessUpload_SavesBandwidthTracking()
         {
             CwDb.Execute("DELETE FROM BW_LOG_TABLE WHERE COMPUTER_USER_ID = 9012");

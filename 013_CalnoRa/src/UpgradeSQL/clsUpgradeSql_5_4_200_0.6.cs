@@ -65,7 +65,7 @@ namespace CalnoRa.UpgradeSQL
                         " ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS FROM GROUP_PC_VIEW GV  ' + @STROMITDATA + " + Environment.NewLine +
                         " ' ON DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID AND ( GV.COMPUTER_USER_ID IN " + Environment.NewLine +
                         " ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW GV  '+@STRSUBCONDITION +')' + @STRRANGE  +' AND DLT.DEVICE_TYPE<>'''' AND ( '+ @STRTIME +')) ' " + Environment.NewLine +
-                        " + @STRCONDITION+' OR(' + @STRTIME + ')'; " + Environment.NewLine +
+                        " + @STRCONDITION+' AND((' + @STRTIME + ') OR DLT.COMPUTER_USER_ID IS NULL)'; " + Environment.NewLine +
                         " END " + Environment.NewLine +
                         " ELSE " + Environment.NewLine +
                         " BEGIN " + Environment.NewLine +
@@ -130,7 +130,7 @@ namespace CalnoRa.UpgradeSQL
                                         " + 'AND ( GV.COMPUTER_USER_ID IN (SELECT COMPUTER_USER_ID FROM GROUP_PC_VIEW GV  '+ @STRSUBCONDITION +') ' " + Environment.NewLine +
                                         " + @STRRANGE +' AND DLT.DEVICE_TYPE<>'''' AND ( '+ @STRTIME +')) '+ @STRCONDITION; " + Environment.NewLine +
                                         "  " + Environment.NewLine +
-                                        " SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine +
+                                        " SET @STR = @STR + ' AND((' + @STRTIME + ') OR DLT.COMPUTER_USER_ID IS NULL)'; " + Environment.NewLine +
                                         "  " + Environment.NewLine +
                                         " END " + Environment.NewLine +
                                         " ELSE " + Environment.NewLine +
@@ -189,7 +189,7 @@ namespace CalnoRa.UpgradeSQL
                                         " + 'AND ( GV.COMPUTER_USER_ID IN (SELECT COMPUTER_USER_ID FROM GROUP_PC_VIEW GV  '+ @STRSUBCONDITION +') ' " + Environment.NewLine +
                                         " + @STRRANGE  +' AND DLT.DEVICE_TYPE<>'''' AND ( '+ @STRTIME +')) ' + @STRCONDITION; " + Environment.NewLine +
                                         "  " + Environment.NewLine +
-                                        " SET @STR = @STR + ' OR(' + @STRTIME +')'; " + Environment.NewLine +
+                                        " SET @STR = @STR + ' AND((' + @STRTIME +') OR DLT.COMPUTER_USER_ID IS NULL)'; " + Environment.NewLine +
                                         " /*STR = STR || ' AND(' || STRTIME || ')';*/ " + Environment.NewLine +
                                         " END " + Environment.NewLine +
                                         " ELSE " + Environment.NewLine +

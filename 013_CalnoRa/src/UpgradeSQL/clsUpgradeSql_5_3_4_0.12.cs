@@ -85,7 +85,7 @@ namespace CalnoRa.UpgradeSQL
                                                     " \t\t\t\t\t\tBEGIN " + Environment.NewLine +
                                                     " \t\t\t\t\t\t   IF(@STRURLTIMEOUT <>'')  " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t BEGIN " + Environment.NewLine +
-                                                    " \t\t\t\t\t\t\t\t  SET @STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS ' " + Environment.NewLine +
+                                                    " \t\t\t\t\t\t\t\t  SET @STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t + 'GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME, COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, UMT.URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD, ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t+ @STRCASEDISPLAYIDLETIME + ' AS DISPLAY_IDLE_TIME FROM  URL_LOG_TABLE ULT ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t+' INNER JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID = ULT.URL_MST_ID '  " + Environment.NewLine +
@@ -97,7 +97,7 @@ namespace CalnoRa.UpgradeSQL
                                                     " \t\t\t\t\t\t\t END " + Environment.NewLine +
                                                     " \t\t\t\t\t\t  ELSE " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t BEGIN " + Environment.NewLine +
-                                                    " \t\t\t\t\t\t\t\t SET @STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS ' " + Environment.NewLine +
+                                                    " \t\t\t\t\t\t\t\t SET @STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t + 'GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME, COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, UMT.URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD, ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t+ @STRCASEDISPLAYIDLETIME + ' AS DISPLAY_IDLE_TIME  FROM  URL_LOG_TABLE ULT ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t+' INNER JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID = ULT.URL_MST_ID '  " + Environment.NewLine +
@@ -112,7 +112,7 @@ namespace CalnoRa.UpgradeSQL
                                                     " \t\t\t\t\t\tBEGIN " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\tIF(@STRURLTIMEOUT <>'')  " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t BEGIN " + Environment.NewLine +
-                                                    " \t\t\t\t\t\t\t\t SET @STR = ' SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS ' " + Environment.NewLine +
+                                                    " \t\t\t\t\t\t\t\t SET @STR = ' SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t  + 'GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME, COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, UMT.URL AS URL , VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD, ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t  + @STRCASEDISPLAYIDLETIME +' AS DISPLAY_IDLE_TIME FROM  URL_LOG_TABLE ULT ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t+' INNER JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID = ULT.URL_MST_ID '  " + Environment.NewLine +
@@ -123,7 +123,7 @@ namespace CalnoRa.UpgradeSQL
                                                     " \t\t\t\t\t\t\t\t END " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t ELSE " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t BEGIN " + Environment.NewLine +
-                                                    " \t\t\t\t\t\t\t\t SET @STR = ' SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS ' " + Environment.NewLine +
+                                                    " \t\t\t\t\t\t\t\t SET @STR = ' SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t  + 'GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME, COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, UMT.URL AS URL , VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD, ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t  + @STRCASEDISPLAYIDLETIME + ' AS DISPLAY_IDLE_TIME FROM  URL_LOG_TABLE ULT ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t+' INNER JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID = ULT.URL_MST_ID '  " + Environment.NewLine +
@@ -146,7 +146,7 @@ namespace CalnoRa.UpgradeSQL
                                                     "        ELSE IF(@OMIT_DATA=1)  " + Environment.NewLine +
                                                     " \t\t\tBEGIN " + Environment.NewLine +
                                                     " \t\t    /*OMIT USERS WITH NO DATA*/ " + Environment.NewLine +
-                                                    " \t\t\t   SET @STR = ' SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                                                    " \t\t\t   SET @STR = ' SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                                                     " \t\t\t\t+ 'GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME, COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, UMT.URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD, ' " + Environment.NewLine +
                                                     " \t\t\t\t+ @STRCASEDISPLAYIDLETIME + ' AS DISPLAY_IDLE_TIME FROM GROUP_PC_VIEW_BR GV , URL_LOG_TABLE ULT, URL_MASTER_TABLE UMT  ' " + Environment.NewLine +
                                                     " \t\t\t\t+ ' WHERE UMT.URL_ID = ULT.URL_MST_ID AND ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '+ @STRCONDITION; " + Environment.NewLine +

@@ -28,7 +28,7 @@ namespace CalnoRa.UpgradeSQL
             strSQL = strSQL + " BEGIN " + Environment.NewLine;
             strSQL = strSQL + " SET @STRTIME = ''; " + Environment.NewLine;
 
-            strSQL = strSQL + " SET @STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine;
+            strSQL = strSQL + " SET @STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine;
             strSQL = strSQL + " + ' GROUPPARENT, GROUP_NAME AS [COMPUTERGROUPNAME], COMPUTER_NAME AS [COMPUTERNAME], USER_NAME AS [USERNAME], COMPUTER_ALIAS, DEVICE_NAME,  USB_DRIVE,FILE_NAME,FILE_SIZE,FILE_PATH,DESTINATION_PATH, ' " + Environment.NewLine;
             strSQL = strSQL + " + ' CASE FILE_OPERATION WHEN 0 THEN ''Created'' WHEN 1 THEN ''Deleted'' WHEN 2 THEN ''Write'' WHEN 3 THEN ''Renamed-old file'' WHEN 4 THEN ''Renamed-new file'' WHEN 5 THEN ''Saved as''  WHEN 6 THEN ''Copied'' END AS FILE_OPERATION,' " + Environment.NewLine;
             strSQL = strSQL + " + ' CASE FILE_TYPE WHEN 0 THEN ''File'' WHEN 1 THEN ''Folder'' END AS FILE_TYPE, ' " + Environment.NewLine;

@@ -105,7 +105,7 @@ namespace CalnoRa.UpgradeSQL
                                              "                + ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION  +') ' " + Environment.NewLine +
                                              "                + @STRRANGE +' AND( '+ @STRTIME +')' + @STRURLTIMEOUT + @STR_EXCLUDE + ' ) ' " + Environment.NewLine +
                                              "                + @STRCONDITION; " + Environment.NewLine +
-                                             "              SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine +
+                                             "              SET @STR = @STR + ' AND((' + @STRTIME + ') OR VISITED_TIME IS NULL)'; " + Environment.NewLine +
                                              "             END " + Environment.NewLine +
                                              "             ELSE " + Environment.NewLine +
                                              "             BEGIN " + Environment.NewLine +
@@ -119,7 +119,7 @@ namespace CalnoRa.UpgradeSQL
                                              "                + 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION  +') ' " + Environment.NewLine +
                                              "                + @STRRANGE +' AND ( '+ @STRTIME +  ')' + @STR_EXCLUDE + ')' " + Environment.NewLine +
                                              "                + @STRCONDITION; " + Environment.NewLine +
-                                             "               SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine +
+                                             "               SET @STR = @STR + ' AND((' + @STRTIME + ') OR VISITED_TIME IS NULL)'; " + Environment.NewLine +
                                              "             END " + Environment.NewLine +
                                              "               /*STR = STR || ' AND(' || STRTIME || ')';*/ " + Environment.NewLine +
                                              "          END " + Environment.NewLine +
@@ -158,7 +158,7 @@ namespace CalnoRa.UpgradeSQL
                                              "             IF(@DISPLAY_IDLETIME_URLS = 0)  " + Environment.NewLine +
                                              "             BEGIN " + Environment.NewLine +
                                              "               /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/ " + Environment.NewLine +
-                                             "                 SET @STR = @STR + ' OR SESSION_PERIOD < ' + CAST(@IDLE_TIME AS NVARCHAR(10)); " + Environment.NewLine +
+                                             "                 SET @STR = @STR + ' AND (SESSION_PERIOD < ' + CAST(@IDLE_TIME AS NVARCHAR(10)) + ' OR SESSION_PERIOD IS NULL)'; " + Environment.NewLine +
                                              "             END " + Environment.NewLine +
                                              "          END " + Environment.NewLine +
                                              "        END " + Environment.NewLine +

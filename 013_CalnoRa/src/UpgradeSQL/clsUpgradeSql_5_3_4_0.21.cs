@@ -14,8 +14,8 @@ namespace CalnoRa.UpgradeSQL
 " DECLARE  @STRTIME VARCHAR(MAX)= '' ; " + System.Environment.NewLine +
 " DECLARE  @ENABLE_EXCLUDE_LST SMALLINT =0; " + System.Environment.NewLine +
 " DECLARE  @STR_EXCLUDE VARCHAR(MAX) = '' ; " + System.Environment.NewLine +
-" DECLARE @TTL TABLE (GROUPPARENT NVARCHAR(10), COMPUTERGROUPNAME NVARCHAR(100),COMPUTERNAME NVARCHAR(63),USERNAME NVARCHAR(192),URL NVARCHAR(257), SENT_BYTES BIGINT,RECEIVE_BYTES BIGINT,COMPUTER_ALIAS NVARCHAR(63), CATEGORY NVARCHAR(257)); " + System.Environment.NewLine +
-" DECLARE  @GROUPPARENT NVARCHAR(10); " + System.Environment.NewLine +
+" DECLARE @TTL TABLE (GROUPPARENT NVARCHAR(100), COMPUTERGROUPNAME NVARCHAR(100),COMPUTERNAME NVARCHAR(63),USERNAME NVARCHAR(192),URL NVARCHAR(257), SENT_BYTES BIGINT,RECEIVE_BYTES BIGINT,COMPUTER_ALIAS NVARCHAR(63), CATEGORY NVARCHAR(257)); " + System.Environment.NewLine +
+" DECLARE  @GROUPPARENT NVARCHAR(100); " + System.Environment.NewLine +
 " DECLARE  @COMPUTERGROUPNAME NVARCHAR(100); " + System.Environment.NewLine +
 " DECLARE  @COMPUTERNAME NVARCHAR(63); " + System.Environment.NewLine +
 " DECLARE  @USERNAME NVARCHAR(192); " + System.Environment.NewLine +
@@ -59,7 +59,7 @@ namespace CalnoRa.UpgradeSQL
 " \t\t\t\t + ' LEFT JOIN  BW_URL_MAST_TABLE BWMT ON BWMT.BW_ID = ULT.BW_MAST_ID ' " + System.Environment.NewLine +
 " \t\t\t\t + 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') ' " + System.Environment.NewLine +
 "                  + 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '+ @STRSUBCONDITION +') ' " + System.Environment.NewLine +
-"                  + @STRRANGE  +' AND ( '+ @STRTIME + ')' + @STR_EXCLUDE + ') '+ @STRCONDITION +' OR(' + @STRTIME + ')'; " + System.Environment.NewLine +
+"                  + @STRRANGE  +' AND ( '+ @STRTIME + ')' + @STR_EXCLUDE + ') '+ @STRCONDITION +' AND((' + @STRTIME + ') OR VISITED_TIME IS NULL)'; " + System.Environment.NewLine +
 "            END " + System.Environment.NewLine +
 "            ELSE " + System.Environment.NewLine +
 "            BEGIN " + System.Environment.NewLine +
@@ -76,7 +76,7 @@ namespace CalnoRa.UpgradeSQL
 "            BEGIN " + System.Environment.NewLine +
 "             IF(@DISPLAY_IDLETIME_URLS = 0) " + System.Environment.NewLine +
 "             BEGIN                " + System.Environment.NewLine +
-"                  SET  @STR = @STR + ' OR DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' + CAST(@IDLE_TIME AS NVARCHAR(10)); " + System.Environment.NewLine +
+"                  SET  @STR = @STR + ' AND (VISITED_TIME IS NULL OR DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' + CAST(@IDLE_TIME AS NVARCHAR(10)) + ')'; " + System.Environment.NewLine +
 "             END " + System.Environment.NewLine +
 "            END " + System.Environment.NewLine +
 "        END " + System.Environment.NewLine +

@@ -64,7 +64,7 @@ namespace CalnoRa.UpgradeSQL
                                                " + ' LEFT JOIN  BW_URL_MAST_TABLE BWMT ON BWMT.BW_ID = ULT.BW_MAST_ID ' " + System.Environment.NewLine +
                                                " + 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') ' " + System.Environment.NewLine +
                                                " + ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION +') ' " + System.Environment.NewLine +
-                                               " + @STRRANGE  +' AND ( '+ @STRTIME + ')' + @STR_EXCLUDE + ') ' + @STRCONDITION+ ' OR(' + @STRTIME + ')'; " + System.Environment.NewLine +
+                                               " + @STRRANGE  +' AND ( '+ @STRTIME + ')' + @STR_EXCLUDE + ') ' + @STRCONDITION+ ' AND((' + @STRTIME + ') OR VISITED_TIME IS NULL)'; " + System.Environment.NewLine +
                                                " END " + System.Environment.NewLine +
                                                " ELSE " + System.Environment.NewLine +
                                                " BEGIN " + System.Environment.NewLine +
@@ -83,7 +83,7 @@ namespace CalnoRa.UpgradeSQL
                                                " IF(@DISPLAY_IDLETIME_URLS = 0) " + System.Environment.NewLine +
                                                " BEGIN " + System.Environment.NewLine +
                                                " /*STR = STR + ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' + IDLE_TIME;*/ " + System.Environment.NewLine +
-                                               " SET @STR = @STR + ' OR DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' + CAST(@IDLE_TIME AS NVARCHAR(10)); " + System.Environment.NewLine +
+                                               " SET @STR = @STR + ' AND (VISITED_TIME IS NULL OR DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' + CAST(@IDLE_TIME AS NVARCHAR(10)) + ')'; " + System.Environment.NewLine +
                                                " END " + System.Environment.NewLine +
                                                " END " + System.Environment.NewLine +
                                                " END " + System.Environment.NewLine +

@@ -91,7 +91,7 @@ namespace CalnoRa.Upgrade
                     "           BEGIN  " + Environment.NewLine +
                     "              IF(STRURLTIMEOUT <>'') THEN  " + Environment.NewLine +
                     "              BEGIN  " + Environment.NewLine +
-                    "              STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+                    "              STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
                     "                 || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  DOMAIN_URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '  " + Environment.NewLine +
                     "                 || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '  " + Environment.NewLine +
                     "                 || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
@@ -103,7 +103,7 @@ namespace CalnoRa.Upgrade
                     "              END  " + Environment.NewLine +
                     "              ELSE  " + Environment.NewLine +
                     "              BEGIN  " + Environment.NewLine +
-                    "              STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+                    "              STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
                     "                 || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  DOMAIN_URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '  " + Environment.NewLine +
                     "                 || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '  " + Environment.NewLine +
                     "                 || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
@@ -119,7 +119,7 @@ namespace CalnoRa.Upgrade
                     "           BEGIN  " + Environment.NewLine +
                     "              IF(STRURLTIMEOUT <>'') THEN  " + Environment.NewLine +
                     "              BEGIN  " + Environment.NewLine +
-                    "              STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+                    "              STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
                     "                 || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  DOMAIN_URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '  " + Environment.NewLine +
                     "                 || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '  " + Environment.NewLine +
                     "                 || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
@@ -130,7 +130,7 @@ namespace CalnoRa.Upgrade
                     "              END  " + Environment.NewLine +
                     "              ELSE  " + Environment.NewLine +
                     "              BEGIN  " + Environment.NewLine +
-                    "              STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+                    "              STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
                     "                 || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  DOMAIN_URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '  " + Environment.NewLine +
                     "                 || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '  " + Environment.NewLine +
                     "                 || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
@@ -153,7 +153,7 @@ namespace CalnoRa.Upgrade
                     "       ELSE IF(OMIT_DATA=1) THEN  " + Environment.NewLine +
                     "         BEGIN  " + Environment.NewLine +
                     "         /*OMIT USERS WITH NO DATA*/  " + Environment.NewLine +
-                    "             STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+                    "             STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
                     "               || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  DOMAIN_URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '  " + Environment.NewLine +
                     "               || 'FROM GROUP_USER_VIEW_BR GV, URL_LOG_TABLE ULT '  " + Environment.NewLine +
                     "               || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +

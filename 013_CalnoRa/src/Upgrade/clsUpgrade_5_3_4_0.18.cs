@@ -85,7 +85,7 @@ namespace CalnoRa.Upgrade
 "             END  " + Environment.NewLine +
 "             IF (STRTIME <> '') THEN  " + Environment.NewLine +
 "             BEGIN  " + Environment.NewLine +
-"                 STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+"                 STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 "                   || ' GROUPPARENT, GV.GROUP_NAME,COMPUTER_NAME, USER_NAME, URL,CATEGORY_IDS,SUM(SENT_BYTES), SUM(RECEIVED_BYTES), COMPUTER_ALIAS '  " + Environment.NewLine +
 "                   || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + Environment.NewLine +
 "                   || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
@@ -98,7 +98,7 @@ namespace CalnoRa.Upgrade
 "             END  " + Environment.NewLine +
 "             ELSE  " + Environment.NewLine +
 "             BEGIN  " + Environment.NewLine +
-"                 STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+"                 STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 "                   || ' GROUPPARENT, GV.GROUP_NAME,COMPUTER_NAME, USER_NAME, URL,CATEGORY_IDS, SUM(SENT_BYTES), SUM(RECEIVED_BYTES), COMPUTER_ALIAS '  " + Environment.NewLine +
 "                   || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + Environment.NewLine +
 "                   || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
@@ -120,7 +120,7 @@ namespace CalnoRa.Upgrade
 "         ELSE IF(OMIT_DATA=1) THEN  " + Environment.NewLine +
 "         BEGIN  " + Environment.NewLine +
 "         /*OMIT USERS WITH NO DATA*/  " + Environment.NewLine +
-"           STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+"           STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 "             || ' GROUPPARENT, GV.GROUP_NAME,COMPUTER_NAME, USER_NAME, URL, CATEGORY_IDS,SUM(SENT_BYTES), SUM(RECEIVED_BYTES), COMPUTER_ALIAS '  " + Environment.NewLine +
 "             || 'FROM GROUP_PC_VIEW_BR GV , BW_LOG_TABLE ULT '  " + Environment.NewLine +
 "             || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
@@ -143,7 +143,7 @@ namespace CalnoRa.Upgrade
 "              END  " + Environment.NewLine +
 "             END  " + Environment.NewLine +
 "         END  " + Environment.NewLine +
-"       STR = STR || '  GROUP BY GROUPPARENT,GROUP_NAME,COMPUTER_NAME,USER_NAME,URL,CATEGORY_IDS,COMPUTER_ALIAS ';  " + Environment.NewLine +
+"       STR = STR || '  GROUP BY GROUPPARENT,GROUP_NAME,COMPUTER_NAME,USER_NAME,URL,CATEGORY_IDS,COMPUTER_ALIAS,GV.PARENT_ID ';  " + Environment.NewLine +
 "       STR = STR || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;  " + Environment.NewLine +
 "      FOR EXECUTE STATEMENT (STR) INTO :GROUPPARENT,  " + Environment.NewLine +
 "      :COMPUTERGROUPNAME,  " + Environment.NewLine +

@@ -88,7 +88,7 @@ namespace CalnoRa.Upgrade
     @"             END  " + System.Environment.NewLine +
     @"             IF (STRTIME <> '') THEN  " + System.Environment.NewLine +
     @"             BEGIN  " + System.Environment.NewLine +
-    @"                STR = 'SELECT DISTINCT GROUP_ID,(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + System.Environment.NewLine +
+    @"                STR = 'SELECT DISTINCT GROUP_ID,(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + System.Environment.NewLine +
     @"                   || ' GROUPPARENT,GROUP_NAME, USER_NAME, COMPUTER_NAME, URL,CATEGORY_IDS,  SUM(SENT_BYTES),  SUM(RECEIVED_BYTES), COMPUTER_ALIAS '  " + System.Environment.NewLine +
     @"                   || ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + System.Environment.NewLine +
     @"                   || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine +
@@ -101,7 +101,7 @@ namespace CalnoRa.Upgrade
     @"             END  " + System.Environment.NewLine +
     @"             ELSE  " + System.Environment.NewLine +
     @"             BEGIN  " + System.Environment.NewLine +
-    @"                STR = 'SELECT DISTINCT GROUP_ID,(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + System.Environment.NewLine +
+    @"                STR = 'SELECT DISTINCT GROUP_ID,(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + System.Environment.NewLine +
     @"                   || ' GROUPPARENT,GROUP_NAME, USER_NAME, COMPUTER_NAME, URL,CATEGORY_IDS, SUM(SENT_BYTES),  SUM(RECEIVED_BYTES), COMPUTER_ALIAS '  " + System.Environment.NewLine +
     @"                   || ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + System.Environment.NewLine +
     @"                   || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine +
@@ -123,7 +123,7 @@ namespace CalnoRa.Upgrade
     @"           ELSE IF(OMIT_DATA=1) THEN  " + System.Environment.NewLine +
     @"         BEGIN  " + System.Environment.NewLine +
     @"         /*OMIT USERS WITH NO DATA*/  " + System.Environment.NewLine +
-    @"           STR = 'SELECT DISTINCT GROUP_ID,(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + System.Environment.NewLine +
+    @"           STR = 'SELECT DISTINCT GROUP_ID,(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + System.Environment.NewLine +
     @"             || ' GROUPPARENT,GROUP_NAME, USER_NAME, COMPUTER_NAME, URL, CATEGORY_IDS, SUM(SENT_BYTES),  SUM(RECEIVED_BYTES), COMPUTER_ALIAS '  " + System.Environment.NewLine +
     @"             || ' FROM GROUP_USER_VIEW_BR GV, BW_LOG_TABLE ULT '  " + System.Environment.NewLine +
     @"             || ' WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine +
@@ -146,7 +146,7 @@ namespace CalnoRa.Upgrade
     @"            END  " + System.Environment.NewLine +
     @"           END    " + System.Environment.NewLine +
     @"         END  " + System.Environment.NewLine +
-    @"       STR = STR || '  GROUP BY GROUP_ID,GROUPPARENT,GROUP_NAME,USER_NAME,COMPUTER_NAME,URL,CATEGORY_IDS,COMPUTER_ALIAS ';  " + System.Environment.NewLine +
+    @"       STR = STR || '  GROUP BY GROUP_ID,GROUPPARENT,GROUP_NAME,USER_NAME,COMPUTER_NAME,URL,CATEGORY_IDS,COMPUTER_ALIAS,GV.PARENT_ID ';  " + System.Environment.NewLine +
     @"       STR = STR || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;  " + System.Environment.NewLine +
     @"       FOR EXECUTE STATEMENT (STR)  " + System.Environment.NewLine +
     @"         INTO :USERGROUPID,  " + System.Environment.NewLine +

@@ -118,7 +118,7 @@ namespace CalnoRa.Upgrade
 "       STRTIME = IIF(STRSUNDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSUNDAY || ')', STRTIME);  " + Environment.NewLine +
 "       IF (STRTIME <> '') THEN  " + Environment.NewLine +
 "       BEGIN  " + Environment.NewLine +
-"          STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+"          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 "             || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS '  " + Environment.NewLine +
 "             || 'FROM GROUP_PC_VIEW GV '  " + Environment.NewLine +
 "             || :STROMITDATA  " + Environment.NewLine +
@@ -131,7 +131,7 @@ namespace CalnoRa.Upgrade
 "       END  " + Environment.NewLine +
 "       ELSE  " + Environment.NewLine +
 "       BEGIN  " + Environment.NewLine +
-"          STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+"          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 "             || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS '  " + Environment.NewLine +
 "             || 'FROM GROUP_PC_VIEW GV '  " + Environment.NewLine +
 "             || :STROMITDATA  " + Environment.NewLine +
@@ -230,7 +230,7 @@ namespace CalnoRa.Upgrade
 "       STRTIME = IIF(STRSUNDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSUNDAY || ')', STRTIME);  " + Environment.NewLine +
 "       IF (STRTIME <> '') THEN  " + Environment.NewLine +
 "       BEGIN  " + Environment.NewLine +
-"          STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+"          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 "             || 'GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME, ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS '  " + Environment.NewLine +
 "             || 'FROM GROUP_PC_VIEW GV '  " + Environment.NewLine +
 "             || :STROMITDATA  " + Environment.NewLine +
@@ -243,7 +243,7 @@ namespace CalnoRa.Upgrade
 "       END  " + Environment.NewLine +
 "       ELSE  " + Environment.NewLine +
 "       BEGIN  " + Environment.NewLine +
-"          STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+"          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 "             || 'GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME, ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS '  " + Environment.NewLine +
 "             || 'FROM GROUP_PC_VIEW GV '  " + Environment.NewLine +
 "             || :STROMITDATA  " + Environment.NewLine +
@@ -339,7 +339,7 @@ namespace CalnoRa.Upgrade
 "       STRTIME = IIF(STRSUNDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSUNDAY || ')', STRTIME);  " + Environment.NewLine +
 "       IF (STRTIME <> '') THEN  " + Environment.NewLine +
 "       BEGIN  " + Environment.NewLine +
-"          STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+"          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 "             || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS '  " + Environment.NewLine +
 "             || 'FROM GROUP_PC_VIEW GV '  " + Environment.NewLine +
 "             || :STROMITDATA  " + Environment.NewLine +
@@ -352,7 +352,7 @@ namespace CalnoRa.Upgrade
 "       END  " + Environment.NewLine +
 "       ELSE  " + Environment.NewLine +
 "       BEGIN  " + Environment.NewLine +
-"          STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+"          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 "             || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS '  " + Environment.NewLine +
 "             || 'FROM GROUP_PC_VIEW GV '  " + Environment.NewLine +
 "             || :STROMITDATA  " + Environment.NewLine +

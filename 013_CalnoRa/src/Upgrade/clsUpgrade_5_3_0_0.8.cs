@@ -58,7 +58,7 @@ strQuery = " CREATE OR ALTER PROCEDURE DEVICES_ALLOW_BLOCK_PCMODE_AP( " + System
  "       STRTIME = IIF(STRSUNDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRSUNDAY || ')', STRTIME);  " + System.Environment.NewLine +
  "       IF (STRTIME <> '') THEN  " + System.Environment.NewLine +
  "       BEGIN  " + System.Environment.NewLine +
- "          STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + System.Environment.NewLine +
+ "          STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + System.Environment.NewLine +
  "             || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,DEVICE_PERMISSION,COMPUTER_ALIAS '  " + System.Environment.NewLine +
  "             || 'FROM GROUP_PC_VIEW GV '  " + System.Environment.NewLine +
  "             || :STROMITDATA  " + System.Environment.NewLine +
@@ -72,7 +72,7 @@ strQuery = " CREATE OR ALTER PROCEDURE DEVICES_ALLOW_BLOCK_PCMODE_AP( " + System
  "       END  " + System.Environment.NewLine +
  "       ELSE  " + System.Environment.NewLine +
  "       BEGIN  " + System.Environment.NewLine +
- "          STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + System.Environment.NewLine +
+ "          STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + System.Environment.NewLine +
  "             || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,DEVICE_PERMISSION,COMPUTER_ALIAS '  " + System.Environment.NewLine +
  "             || 'FROM GROUP_PC_VIEW GV '  " + System.Environment.NewLine +
  "             || :STROMITDATA  " + System.Environment.NewLine +

@@ -96,7 +96,7 @@ namespace CalnoRa.UpgradeSQL
                 "        BEGIN " + Environment.NewLine +
                 "         IF(@STRURLTIMEOUT <>'')  " + Environment.NewLine +
                 "         BEGIN " + Environment.NewLine +
-                "           SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                "           SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                 "            + ' GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME , COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS  BLOCK_STATUS' " + Environment.NewLine +
                 "            + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  ' " + Environment.NewLine +
                 "            + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
@@ -110,7 +110,7 @@ namespace CalnoRa.UpgradeSQL
                 "         END " + Environment.NewLine +
                 "         ELSE " + Environment.NewLine +
                 "         BEGIN " + Environment.NewLine +
-                "    SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                "    SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                 "            + ' GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME , COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS  BLOCK_STATUS' " + Environment.NewLine +
                 "            + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  ' " + Environment.NewLine +
                 "            + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
@@ -128,7 +128,7 @@ namespace CalnoRa.UpgradeSQL
                 "        BEGIN " + Environment.NewLine +
                 "         IF(@STRURLTIMEOUT <>'')  " + Environment.NewLine +
                 "         BEGIN " + Environment.NewLine +
-                "    SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                "    SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                 "            + ' GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME , COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS  BLOCK_STATUS' " + Environment.NewLine +
                 "            + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  ' " + Environment.NewLine +
                 "            + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
@@ -141,7 +141,7 @@ namespace CalnoRa.UpgradeSQL
                 "         END " + Environment.NewLine +
                 "         ELSE " + Environment.NewLine +
                 "         BEGIN " + Environment.NewLine +
-                "    SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                "    SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                 "              + ' GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME , COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS  BLOCK_STATUS' " + Environment.NewLine +
                 "              + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  ' " + Environment.NewLine +
                 "              + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
@@ -166,7 +166,7 @@ namespace CalnoRa.UpgradeSQL
                 "       ELSE IF(@OMIT_DATA=1)  " + Environment.NewLine +
                 "      BEGIN " + Environment.NewLine +
                 "      /*OMIT USERS WITH NO DATA*/ " + Environment.NewLine +
-                "    SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                "    SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                 "            + ' GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME , COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS  BLOCK_STATUS' " + Environment.NewLine +
                 "            + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  ' " + Environment.NewLine +
                 "            + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +

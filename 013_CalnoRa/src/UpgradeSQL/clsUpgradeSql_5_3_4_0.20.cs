@@ -95,7 +95,7 @@ namespace CalnoRa.UpgradeSQL
                                              "          BEGIN " + Environment.NewLine +
                                              "             IF(@STRURLTIMEOUT <>'')  " + Environment.NewLine +
                                              "             BEGIN " + Environment.NewLine +
-                                             "             SET @STR = ' DECLARE  CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                                             "             SET @STR = ' DECLARE  CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                                              "                + ' GROUPPARENT, GV.GROUP_NAME AS USERGROUPNAME,USER_NAME AS USERNAME, COMPUTER_NAME AS COMPUTERNAME,  DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD,COMPUTER_ALIAS AS COMPUTER_ALIAS ,ACTIVE_PERIOD AS ACTIVEPERIOD, CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS BLOCK_STATUS ' " + Environment.NewLine +
                                              "                + ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT ' " + Environment.NewLine +
                                              "                + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
@@ -109,7 +109,7 @@ namespace CalnoRa.UpgradeSQL
                                              "             END " + Environment.NewLine +
                                              "             ELSE " + Environment.NewLine +
                                              "             BEGIN " + Environment.NewLine +
-                                             "              SET @STR = ' DECLARE  CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                                             "              SET @STR = ' DECLARE  CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                                              "                + ' GROUPPARENT, GV.GROUP_NAME AS USERGROUPNAME,USER_NAME AS USERNAME, COMPUTER_NAME AS COMPUTERNAME,  DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD,COMPUTER_ALIAS AS COMPUTER_ALIAS ,ACTIVE_PERIOD AS ACTIVEPERIOD, CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS BLOCK_STATUS ' " + Environment.NewLine +
                                              "                + ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT ' " + Environment.NewLine +
                                              "                + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
@@ -127,7 +127,7 @@ namespace CalnoRa.UpgradeSQL
                                              "          BEGIN " + Environment.NewLine +
                                              "             IF(@STRURLTIMEOUT <>'')  " + Environment.NewLine +
                                              "             BEGIN " + Environment.NewLine +
-                                             "             SET @STR = ' DECLARE  CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                                             "             SET @STR = ' DECLARE  CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                                              "                + ' GROUPPARENT, GV.GROUP_NAME AS USERGROUPNAME,USER_NAME AS USERNAME, COMPUTER_NAME AS COMPUTERNAME,  DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD,COMPUTER_ALIAS AS COMPUTER_ALIAS ,ACTIVE_PERIOD AS ACTIVEPERIOD, CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS BLOCK_STATUS ' " + Environment.NewLine +
                                              "                + ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT ' " + Environment.NewLine +
                                              "                + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
@@ -140,7 +140,7 @@ namespace CalnoRa.UpgradeSQL
                                              "             END " + Environment.NewLine +
                                              "             ELSE " + Environment.NewLine +
                                              "             BEGIN " + Environment.NewLine +
-                                             "          SET @STR = ' DECLARE  CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                                             "          SET @STR = ' DECLARE  CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                                              "                + ' GROUPPARENT, GV.GROUP_NAME AS USERGROUPNAME,USER_NAME AS USERNAME, COMPUTER_NAME AS COMPUTERNAME,  DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD,COMPUTER_ALIAS AS COMPUTER_ALIAS ,ACTIVE_PERIOD AS ACTIVEPERIOD, CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS BLOCK_STATUS ' " + Environment.NewLine +
                                              "                + ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT ' " + Environment.NewLine +
                                              "                + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
@@ -165,7 +165,7 @@ namespace CalnoRa.UpgradeSQL
                                              "      ELSE IF(@OMIT_DATA=1)  " + Environment.NewLine +
                                              "        BEGIN " + Environment.NewLine +
                                              "        /*OMIT USERS WITH NO DATA*/ " + Environment.NewLine +
-                                             "             SET @STR = ' DECLARE  CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                                             "             SET @STR = ' DECLARE  CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                                              "                + ' GROUPPARENT, GV.GROUP_NAME AS USERGROUPNAME,USER_NAME AS USERNAME, COMPUTER_NAME AS COMPUTERNAME,  DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD,COMPUTER_ALIAS AS COMPUTER_ALIAS ,ACTIVE_PERIOD AS ACTIVEPERIOD, CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS BLOCK_STATUS ' " + Environment.NewLine +
                                              "                + ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT ' " + Environment.NewLine +
                                              "                + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +

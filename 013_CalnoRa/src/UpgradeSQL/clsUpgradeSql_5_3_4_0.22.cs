@@ -58,7 +58,7 @@ namespace CalnoRa.UpgradeSQL
                                                " END " + System.Environment.NewLine +
                                                " IF (@STRTIME <> '') " + System.Environment.NewLine +
                                                " BEGIN " + System.Environment.NewLine +
-                                               " SET @STR = 'DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(GROUP_ID) AS USERGROUPID,(SELECT GV.GROUP_NAME FROM GROUP_USER_VIEW_BR GV WHERE GROUP_ID=PARENT_ID) AS GROUPPARENT, ' " + System.Environment.NewLine +
+                                               " SET @STR = 'DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(GROUP_ID) AS USERGROUPID,(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS GROUPPARENT, ' " + System.Environment.NewLine +
                                                " + ' GROUP_NAME AS USERGROUPNAME, USER_NAME AS USERNAME,COMPUTER_NAME AS COMPUTERNAME, BWMT.BW_URL AS URL,CATEGORY_IDS, SUM(SENT_BYTES) AS SENT_BYTES ,  SUM(RECEIVED_BYTES) AS RECEIVE_BYTES ,COMPUTER_ALIAS AS COMPUTER_ALIAS ' " + System.Environment.NewLine +
                                                " + ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + System.Environment.NewLine +
                                                " + ' LEFT JOIN  BW_URL_MAST_TABLE BWMT ON BWMT.BW_ID = ULT.BW_MAST_ID ' " + System.Environment.NewLine +
@@ -68,7 +68,7 @@ namespace CalnoRa.UpgradeSQL
                                                " END " + System.Environment.NewLine +
                                                " ELSE " + System.Environment.NewLine +
                                                " BEGIN " + System.Environment.NewLine +
-                                               " SET @STR = 'DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(GROUP_ID) AS USERGROUPID,(SELECT GV.GROUP_NAME FROM GROUP_USER_VIEW_BR GV WHERE GROUP_ID=PARENT_ID) AS GROUPPARENT, ' " + System.Environment.NewLine +
+                                               " SET @STR = 'DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(GROUP_ID) AS USERGROUPID,(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS GROUPPARENT, ' " + System.Environment.NewLine +
                                                " + ' GROUP_NAME AS USERGROUPNAME, USER_NAME AS USERNAME,COMPUTER_NAME AS COMPUTERNAME, BWMT.BW_URL AS URL , CATEGORY_IDS, SUM(SENT_BYTES) AS SENT_BYTES ,  SUM(RECEIVED_BYTES) AS RECEIVE_BYTES,COMPUTER_ALIAS AS COMPUTER_ALIAS  ' " + System.Environment.NewLine +
                                                " + 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT ' " + System.Environment.NewLine +
                                                " + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + System.Environment.NewLine +
@@ -90,7 +90,7 @@ namespace CalnoRa.UpgradeSQL
                                                " ELSE IF(@OMIT_DATA=1) " + System.Environment.NewLine +
                                                " BEGIN " + System.Environment.NewLine +
                                                " /*OMIT USERS WITH NO DATA*/ " + System.Environment.NewLine +
-                                               " SET @STR = 'DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(GROUP_ID) AS USERGROUPID,(SELECT GV.GROUP_NAME FROM GROUP_USER_VIEW_BR GV WHERE GROUP_ID=PARENT_ID) AS GROUPPARENT, ' " + System.Environment.NewLine +
+                                               " SET @STR = 'DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(GROUP_ID) AS USERGROUPID,(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS GROUPPARENT, ' " + System.Environment.NewLine +
                                                " + ' GROUP_NAME AS USERGROUPNAME, USER_NAME AS USERNAME,COMPUTER_NAME AS COMPUTERNAME, BWMT.BW_URL AS URL, CATEGORY_IDS,SUM(SENT_BYTES) AS SENT_BYTES ,SUM(RECEIVED_BYTES) AS RECEIVE_BYTES ,COMPUTER_ALIAS AS COMPUTER_ALIAS ' " + System.Environment.NewLine +
                                                " + 'FROM GROUP_USER_VIEW_BR GV, BW_LOG_TABLE ULT  INNER JOIN  BW_URL_MAST_TABLE BWMT ON BWMT.BW_ID = ULT.BW_MAST_ID ' " + System.Environment.NewLine +
                                                " + ' WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + System.Environment.NewLine +
@@ -113,7 +113,7 @@ namespace CalnoRa.UpgradeSQL
                                                " END " + System.Environment.NewLine +
                                                " END " + System.Environment.NewLine +
                                                " END " + System.Environment.NewLine +
-                                               " SET @STR = @STR+ '  GROUP BY GROUP_ID,GV.GROUP_NAME,GROUP_NAME,USER_NAME,COMPUTER_NAME,BWMT.BW_URL,COMPUTER_ALIAS,CATEGORY_IDS ORDER BY  ' + CAST(@INTSORT AS NVARCHAR(10)) + ' ' + CAST(@STRSORT AS NVARCHAR(10)); " + System.Environment.NewLine +
+                                               " SET @STR = @STR+ '  GROUP BY GROUP_ID,GV.GROUP_NAME,GROUP_NAME,USER_NAME,COMPUTER_NAME,BWMT.BW_URL,COMPUTER_ALIAS,CATEGORY_IDS,GV.PARENT_ID ORDER BY  ' + CAST(@INTSORT AS NVARCHAR(10)) + ' ' + CAST(@STRSORT AS NVARCHAR(10)); " + System.Environment.NewLine +
                                                " EXECUTE  (@STR); " + System.Environment.NewLine +
                                                " OPEN CURTRANS " + System.Environment.NewLine +
                                                " FETCH NEXT FROM CURTRANS INTO @USERGROUPID ,@GROUPPARENT, @USERGROUPNAME, @USERNAME, @COMPUTERNAME,@URL,@CATEGORY_IDS, @SENT_BYTES, @RECEIVE_BYTES,@COMPUTER_ALIAS " + System.Environment.NewLine +

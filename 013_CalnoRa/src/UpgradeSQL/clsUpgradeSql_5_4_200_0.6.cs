@@ -60,7 +60,7 @@ namespace CalnoRa.UpgradeSQL
                         "  " + Environment.NewLine +
                         " IF (@STRTIME <> '') " + Environment.NewLine +
                         " BEGIN " + Environment.NewLine +
-                        " SET @STR = N'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS GROUPPARENT, GROUP_NAME AS [COMPUTERGROUPNAME], " + Environment.NewLine +
+                        " SET @STR = N'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS GROUPPARENT, GROUP_NAME AS [COMPUTERGROUPNAME], " + Environment.NewLine +
                         " COMPUTER_NAME AS [COMPUTERNAME], USER_NAME AS [USERNAME], DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME, ACCESS_TIME AS ACCESS_DATE, " + Environment.NewLine +
                         " ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS FROM GROUP_PC_VIEW GV  ' + @STROMITDATA + " + Environment.NewLine +
                         " ' ON DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID AND ( GV.COMPUTER_USER_ID IN " + Environment.NewLine +
@@ -69,7 +69,7 @@ namespace CalnoRa.UpgradeSQL
                         " END " + Environment.NewLine +
                         " ELSE " + Environment.NewLine +
                         " BEGIN " + Environment.NewLine +
-                        " SET @STR = N'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS GROUPPARENT, GROUP_NAME AS [COMPUTERGROUPNAME], COMPUTER_NAME AS [COMPUTERNAME], " + Environment.NewLine +
+                        " SET @STR = N'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS GROUPPARENT, GROUP_NAME AS [COMPUTERGROUPNAME], COMPUTER_NAME AS [COMPUTERNAME], " + Environment.NewLine +
                         " USER_NAME AS [USERNAME], DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME, ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS " + Environment.NewLine +
                         " FROM GROUP_PC_VIEW GV  '+ @STROMITDATA +' ON DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID " + Environment.NewLine +
                         " AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW GV  '+ @STRSUBCONDITION +') '+@STRRANGE +') AND DLT.DEVICE_TYPE<>''''' " + Environment.NewLine +
@@ -123,7 +123,7 @@ namespace CalnoRa.UpgradeSQL
                                         "  " + Environment.NewLine +
                                         " IF (@STRTIME <> '') " + Environment.NewLine +
                                         " BEGIN " + Environment.NewLine +
-                                        " SET @STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS [GROUPPARENT], '+ " + Environment.NewLine +
+                                        " SET @STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS [GROUPPARENT], '+ " + Environment.NewLine +
                                         " + 'GV.GROUP_NAME AS [COMPUTERGROUPNAME], COMPUTER_NAME AS [COMPUTERNAME], USER_NAME AS [USERNAME], '+ " + Environment.NewLine +
                                         " + 'DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,DEVICE_PERMISSION,COMPUTER_ALIAS ' " + Environment.NewLine +
                                         " + 'FROM GROUP_PC_VIEW GV '+ @STROMITDATA +' ON DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID  ' " + Environment.NewLine +
@@ -135,7 +135,7 @@ namespace CalnoRa.UpgradeSQL
                                         " END " + Environment.NewLine +
                                         " ELSE " + Environment.NewLine +
                                         " BEGIN " + Environment.NewLine +
-                                        " SET @STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS GROUPPARENT, ' " + Environment.NewLine +
+                                        " SET @STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS GROUPPARENT, ' " + Environment.NewLine +
                                         " + 'GV.GROUP_NAME AS [COMPUTERGROUPNAME], COMPUTER_NAME AS [COMPUTERNAME], USER_NAME AS [USERNAME], '+ " + Environment.NewLine +
                                         " + 'DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,DEVICE_PERMISSION,COMPUTER_ALIAS ' " + Environment.NewLine +
                                         " + 'FROM GROUP_PC_VIEW GV '+ @STROMITDATA " + Environment.NewLine +
@@ -182,7 +182,7 @@ namespace CalnoRa.UpgradeSQL
                                         "  " + Environment.NewLine +
                                         " IF (@STRTIME <> '') " + Environment.NewLine +
                                         " BEGIN " + Environment.NewLine +
-                                        " SET @STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS [GROUPPARENT],'" + Environment.NewLine +
+                                        " SET @STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS [GROUPPARENT],'" + Environment.NewLine +
                                         " + 'GV.GROUP_NAME AS [COMPUTERGROUPNAME], COMPUTER_NAME AS [COMPUTERNAME], USER_NAME AS [USERNAME], ' " + Environment.NewLine +
                                         " + 'DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS ' " + Environment.NewLine +
                                         " + 'FROM GROUP_PC_VIEW GV '+ @STROMITDATA + ' ON DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID AND DLT.DEVICE_PERMISSION=1 ' " + Environment.NewLine +
@@ -194,7 +194,7 @@ namespace CalnoRa.UpgradeSQL
                                         " END " + Environment.NewLine +
                                         " ELSE " + Environment.NewLine +
                                         " BEGIN " + Environment.NewLine +
-                                        " SET @STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS [GROUPPARENT], ' " + Environment.NewLine +
+                                        " SET @STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS [GROUPPARENT], ' " + Environment.NewLine +
                                         " + 'GV.GROUP_NAME AS [COMPUTERGROUPNAME], COMPUTER_NAME AS [COMPUTERNAME], USER_NAME AS [USERNAME], ' " + Environment.NewLine +
                                         " + 'DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS ' " + Environment.NewLine +
                                         " + 'FROM GROUP_PC_VIEW GV '+ @STROMITDATA + ' ON DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID AND DLT.DEVICE_PERMISSION=1 ' " + Environment.NewLine +

@@ -93,7 +93,7 @@ namespace CalnoRa.UpgradeSQL
                                                     " \t\t\t\t\t\t\t\t\t+ 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT '+ @STRSUBCONDITION +') ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t+ @STRRANGE +' AND( '+ @STRTIME +')' + @STRURLTIMEOUT + @STR_EXCLUDE +' ) ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t+ @STRCONDITION;  " + Environment.NewLine +
-                                                    " \t\t\t\t\t\t\t\t  SET @STR = @STR + ' OR (' + @STRTIME + ')';     " + Environment.NewLine +
+                                                    " \t\t\t\t\t\t\t\t  SET @STR = @STR + ' AND((' + @STRTIME + ') OR VISITED_TIME IS NULL)';     " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t END " + Environment.NewLine +
                                                     " \t\t\t\t\t\t  ELSE " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t BEGIN " + Environment.NewLine +
@@ -105,7 +105,7 @@ namespace CalnoRa.UpgradeSQL
                                                     " \t\t\t\t\t\t\t\t\t+ 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT  '+ @STRSUBCONDITION +') ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t+ @STRRANGE +' AND( '+ @STRTIME + ') '+ @STR_EXCLUDE + ') ' " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t\t\t+ @STRCONDITION; " + Environment.NewLine +
-                                                    " \t\t\t\t\t\t\t\t  SET @STR = @STR + ' OR (' + @STRTIME + ')';     " + Environment.NewLine +
+                                                    " \t\t\t\t\t\t\t\t  SET @STR = @STR + ' AND((' + @STRTIME + ') OR VISITED_TIME IS NULL)';     " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t END " + Environment.NewLine +
                                                     " \t\t\t\t\t\tEND " + Environment.NewLine +
                                                     " \t\t\t\t   ELSE " + Environment.NewLine +
@@ -139,7 +139,7 @@ namespace CalnoRa.UpgradeSQL
                                                     " \t\t\t\t\t   IF(@DISPLAY_IDLETIME_URLS = 0)  " + Environment.NewLine +
                                                     " \t\t\t\t\t\t   BEGIN " + Environment.NewLine +
                                                     " \t\t\t\t\t\t\t /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/ " + Environment.NewLine +
-                                                    " \t\t\t\t\t\t\t  SET @STR = @STR + ' OR SESSION_PERIOD < ' + CAST(@IDLE_TIME AS NVARCHAR(100)); " + Environment.NewLine +
+                                                    " \t\t\t\t\t\t\t  SET @STR = @STR + ' AND (SESSION_PERIOD < ' + CAST(@IDLE_TIME AS NVARCHAR(100)) + ' OR SESSION_PERIOD IS NULL)'; " + Environment.NewLine +
                                                     " \t\t\t\t\t\t   END " + Environment.NewLine +
                                                     " \t\t\t\t\tEND " + Environment.NewLine +
                                                     " \t\t  END/*EOF @OMIT_DATA=0*/ " + Environment.NewLine +

@@ -701,64 +701,12 @@ namespace BelreRix
         /// </summary>
         private void chkPM_CheckedChanged(object sender, System.EventArgs e)
         {
-            // Defaults to 4, the index PM takes when all three other module columns are shown.
+            // PM's column is found by its header tag (3).
             int intColIndexToSelect = 4;
             try
             {
                 cwLicenceComputers licence = new cwLicenceComputers();
 
-                    if (intAP == 1 &&
-                        intAPLicenceMode == 1 &&
-                        intBC == 1 &&
-                        intBCLicenceMode == 1 &&
-                        intBR == 1 &&
-                        intBRLicenceMode == 1)
-                        intColIndexToSelect = 4;
-                    else if (intAP == 0 &&
-                             intAPLicenceMode == 1 &&
-                             intBC == 0 &&
-                             intBCLicenceMode == 1 &&
-                             intBR == 0 &&
-                             intBRLicenceMode == 1)
-                        intColIndexToSelect = 1;
-                    else if (intAP == 1 &&
-                             intAPLicenceMode == 1 ||
-                             intBC == 0 &&
-                             intBCLicenceMode == 1 &&
-                             intBR == 0 &&
-                             intBRLicenceMode == 1 ||
-                             intBC == 1 &&
-                             intBCLicenceMode == 1 ||
-                             intAP == 0 &&
-                             intAPLicenceMode == 1 &&
-                             intBR == 0 &&
-                             intBRLicenceMode == 1 ||
-                             intBR == 1 &&
-                             intBRLicenceMode == 1 ||
-                             intAP == 0 &&
-                             intAPLicenceMode == 1 &&
-                             intBC == 0 &&
-                             intBCLicenceMode == 1)
-                    intColIndexToSelect = 2;
-                else if (intAP == 1 &&
-                         intAPLicenceMode == 1 &&
-                         intBC == 1 &&
-                         intBCLicenceMode == 1 ||
-                         intBR == 0 &&
-                         intBRLicenceMode == 1 ||
-                         intAP == 1 &&
-                         intAPLicenceMode == 1 &&
-                         intBR == 1 &&
-                         intBRLicenceMode == 1 ||
-                         intBC == 0 &&
-                         intBCLicenceMode == 1 ||
-                         intBC == 1 &&
-                         intBCLicenceMode == 1 &&
-                         intBR == 1 &&
-                         intBRLicenceMode == 1 ||
-                         intAP == 0 &&
-                         intAPLicenceMode == 1)
-                    intColIndexToSelect = 3;
                 intColIndexToSelect = getColumnIndex(3);
 
                 if (this.chkPM.Checked)
@@ -1197,31 +1145,6 @@ namespace BelreRix
 
             try
             {
-                if (intAP == 1 &&
-                    intAPLicenceMode == 1 &&
-                    intBC == 1 &&
-                    intBCLicenceMode == 1)
-                    intColumnIndex = 3;
-                else if (intAP == 0 &&
-                         intAPLicenceMode == 1 &&
-                         intBC == 0 &&
-                         intBCLicenceMode == 1)
-                    intColumnIndex = 1;
-                else if (intAPLicenceMode == 0 && intBCLicenceMode == 0)
-                    intColumnIndex = 1;
-                else if (intAP == 0 &&
-                         intAPLicenceMode == 1 ||
-                         intBC == 1 &&
-                         intBCLicenceMode == 1 ||
-                         intBC == 0 &&
-                         intAPLicenceMode == 1 ||
-                         intAP == 1 &&
-                         intAPLicenceMode == 1)
-                    intColumnIndex = 2;
-                else if (intAPLicenceMode == 0 && intBCLicenceMode == 1)
-                    intColumnIndex = 2;
-
-
                 intColumnIndex = getColumnIndex(2);
                 SelectAllForColumn(intColumnIndex, this.chkBR.Checked);
 

@@ -197,12 +197,7 @@ namespace VeldeRel
                         // An empty string passes the digit check and maps to 0. The digits are
                         // compared by value without conversion, so "9" sorts before "10", "007"
                         // equals "7" and values of any length compare as numbers.
-                        string strTrimX = ((string)x).TrimStart('0');
-                        string strTrimY = ((string)y).TrimStart('0');
-                        if (strTrimX.Length != strTrimY.Length)
-                            cResult = strTrimX.Length < strTrimY.Length ? -1 : 1;
-                        else
-                            cResult = Math.Sign(string.CompareOrdinal(strTrimX, strTrimY));
+                        cResult = NumberCaseInsensitiveComparer1.CompareWholeNumbers((string)x, (string)y);
                     }
                     else
                     {
@@ -288,7 +283,7 @@ namespace VeldeRel
         /// <summary>
         /// Compare two all-digit strings by numeric value
         /// </summary>
-        private int CompareWholeNumbers(string strX, string strY)
+        internal static int CompareWholeNumbers(string strX, string strY)
         {
             string strTrimX = strX.TrimStart('0');
             string strTrimY = strY.TrimStart('0');

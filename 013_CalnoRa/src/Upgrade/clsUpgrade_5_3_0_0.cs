@@ -476,7 +476,7 @@ namespace CalnoRa.Upgrade
                        + "         \t\t\t\t' AND COMPUTER_USER_ID='||:COMPUTER_USER_ID||' AND CAST(VISITED_TIME AS DATE)="
                        + "CURRENT_DATE ORDER BY URL_LOG_ID DESC) SELECT FIRST 1 URL FROM URL_TEMP'; " + Environment.NewLine
                        + "          EXECUTE STATEMENT(:STRCATEGORYURL) INTO :URL_NAME;                " + Environment.NewLine
-                       + "          DETAILS_NAME=DETAILS_NAME||','||URL_NAME; " + Environment.NewLine
+                       + "          DETAILS_NAME=SUBSTRING(DETAILS_NAME||','||URL_NAME FROM 1 FOR 500); " + Environment.NewLine
                        + "    END    " + Environment.NewLine
                        + "   SUSPEND;    " + Environment.NewLine
                        + "  END  " + Environment.NewLine

@@ -100,14 +100,14 @@ namespace CalnoRa.Upgrade
                          @"                  STRCOUNT1= (SELECT COUNT(DISTINCT DT.PRODUCT_ID) FROM DEVICELIST_TABLE DT JOIN GROUP_PC_VIEW GV ON GV.COMPUTER_ID=DT.COMPUTER_ID AND GV.GROUP_ID=:GROUPID);    " + Environment.NewLine +
                          @"                  IF(STRCOUNT1>0) THEN    " + Environment.NewLine +
                          @"                  BEGIN                      " + Environment.NewLine +
-                         @"                  STRCOUNT= 'SELECT COUNT(DISTINCT DEVICELIST_ID) FROM DEVICELIST_TABLE DT JOIN GROUP_PC_VIEW GV ON '       " + Environment.NewLine +
+                         @"                  STRCOUNT= 'SELECT COUNT(DISTINCT DEVICELIST_ID) FROM DEVICELIST_TABLE DT JOIN GROUP_PC_VIEW GV ON GV.COMPUTER_ID=DT.COMPUTER_ID AND '       " + Environment.NewLine +
                          @"                  ||:STRGROUP            " + Environment.NewLine +
-                         @"                  || 'AND DT.DEVICE_TYPE IN (1,5) WHERE UPPER(PRODUCT_ID) LIKE ''' ||UPPER(:STRDEVNAME1) || '%''';       " + Environment.NewLine +
+                         @"                  || ' AND DT.DEVICE_TYPE IN (1,5) WHERE UPPER(PRODUCT_ID) LIKE ''' ||UPPER(:STRDEVNAME1) || '%''';       " + Environment.NewLine +
                          @"                   FOR EXECUTE STATEMENT (STRCOUNT) INTO :CNTR         " + Environment.NewLine +
                          @"                   DO       " + Environment.NewLine +
                          @"                   BEGIN       " + Environment.NewLine +
                          @"                  STRDEVNAME= 'SELECT DISTINCT ((SELECT COUNT(DAT.DEVICELIST_ID) FROM DEVICE_ALLOWEDLIST_TABLE DAT WHERE DAT.GROUP_ID= '||:GROUPID           " + Environment.NewLine +
-                         @"                   || 'AND DAT.DEVICELIST_ID IN( SELECT DISTINCT DEVICELIST_ID FROM DEVICELIST_TABLE DT JOIN GROUP_PC_VIEW GV ON '||:STRGROUP            " + Environment.NewLine +
+                         @"                   || 'AND DAT.DEVICELIST_ID IN( SELECT DISTINCT DEVICELIST_ID FROM DEVICELIST_TABLE DT JOIN GROUP_PC_VIEW GV ON GV.COMPUTER_ID=DT.COMPUTER_ID AND '||:STRGROUP            " + Environment.NewLine +
                          @"                   || ' AND DT.DEVICE_TYPE IN (1,5) WHERE UPPER(PRODUCT_ID) LIKE ''' ||UPPER(:STRDEVNAME1) || '%'')) '         " + Environment.NewLine +
                          @"                   || ' -( CASE WHEN ' || :CNTR ||'  >0 THEN ' || :CNTR ||' ELSE 1 END )) FROM RDB$DATABASE ';       " + Environment.NewLine +
                          @"                     FOR EXECUTE STATEMENT (STRDEVNAME) INTO :RETCOUNT       " + Environment.NewLine +
@@ -135,7 +135,7 @@ namespace CalnoRa.Upgrade
                          @"                 IF(SELTYPE=8) THEN           " + Environment.NewLine +
                          @"                 BEGIN      " + Environment.NewLine +
                          @"                  DELETE FROM DEVICELIST_TABLE DT WHERE DT.COMPUTER_ID IN ( SELECT  COMPUTER_ID  FROM GROUP_PC_VIEW WHERE GROUP_ID=:GROUPID)           " + Environment.NewLine +
-                         @"                 AND UPPER(DT.PRODUCT_ID) LIKE '' ||UPPER(:STRDEVICE) || '%' AND DT.DEVICE_TYPE IN (1,5) ;      " + Environment.NewLine +
+                         @"                 AND (UPPER(DT.PRODUCT_ID) = UPPER(:STRDEVICE) OR UPPER(DT.PRODUCT_ID) LIKE UPPER(:STRDEVICE) || '(%') AND DT.DEVICE_TYPE IN (1,5) ;      " + Environment.NewLine +
                          "                 END  \t\t\t     " + Environment.NewLine +
                          @"                 IF(SELTYPE=9) THEN           " + Environment.NewLine +
                          @"                 BEGIN     " + Environment.NewLine +

@@ -230,11 +230,11 @@ namespace CalnoRa.Upgrade
             " 	   ELSE " + Environment.NewLine +
             " 		 BEGIN " + Environment.NewLine +
             " 			 FOR SELECT DISTINCT CT.COMPUTER_ID,CT.COMPUTER_NAME, CT.CONNECTION_STATUS  " + Environment.NewLine +
-            " 			 FROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF " + Environment.NewLine +
+            " 			 FROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,USER_FEATURES UF " + Environment.NewLine +
             " 			 WHERE UT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID))  " + Environment.NewLine +
             " 			   AND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID  " + Environment.NewLine +
             " 			   AND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID " + Environment.NewLine +
-            " 			   AND CF.EBR=1  " + Environment.NewLine +
+            " 			   AND CF.EBR=1 AND UF.USER_ID=CUT.USER_ID AND UF.EBR=1  " + Environment.NewLine +
             " 			 INTO :PCUSER_ID,:PCUSER_NAME, :LOGIN_STATUS " + Environment.NewLine +
             " 			 DO " + Environment.NewLine +
             " 			   BEGIN " + Environment.NewLine +

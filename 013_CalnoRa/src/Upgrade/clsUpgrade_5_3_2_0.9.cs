@@ -52,7 +52,7 @@ namespace CalnoRa.Upgrade
                             "         IF(ENABLE_DEVICE_SCH IS NULL) THEN " + Environment.NewLine +
                             "          BEGIN " + Environment.NewLine +
                             "             ENABLE_DEVICE_SCH=0; " + Environment.NewLine +
-                            "             UPDATE GROUP_SETTINGS_TABLE SET ENABLE_DEVICE_SCH=0 WHERE GROUP_ID = :GROUP_ID;  " + Environment.NewLine +
+                            "             UPDATE GROUP_SETTINGS_TABLE SET ENABLE_DEVICE_SCH=0 WHERE GROUP_ID = (SELECT CT.GROUP_ID FROM COMPUTER_TABLE CT WHERE CT.COMPUTER_ID=:COMPUTER_ID);  " + Environment.NewLine +
                             "          END   " + Environment.NewLine +
                             " SUSPEND;  " + Environment.NewLine +
                             " END " + Environment.NewLine +

@@ -438,13 +438,13 @@ namespace CalnoRa.Upgrade
                          "  ELSE IF(PRODUCT_COUNT > 0 AND ACTIVE_STATUS = 1) THEN  " + Environment.NewLine +
                          "  BEGIN  " + Environment.NewLine +
                          "  DELETE FROM DEVICE_ALLOWEDLIST_TABLE WHERE DEVICELIST_ID IN  " + Environment.NewLine +
-                         "  (SELECT DEVICELIST_ID FROM DEVICELIST_TABLE  WHERE LOWER(PRODUCT_ID) LIKE ''||:DEVICE_NAME ||''); " + Environment.NewLine +
+                         "  (SELECT DEVICELIST_ID FROM DEVICELIST_TABLE  WHERE LOWER(PRODUCT_ID) LIKE ''||:DEVICE_NAME ||'') AND GROUP_ID = :GROUP_ID; " + Environment.NewLine +
                          "  INSERT INTO DEVICE_ALLOWEDLIST_TABLE (  " + Environment.NewLine +
                          "  DEVICELIST_ID, ACTIVE_STATUS, GROUP_ID, FILTER_STATUS)  " + Environment.NewLine +
                          "  VALUES (  " + Environment.NewLine +
                          "  :DEVICE_LIST_ID, :ACTIVE_STATUS, :GROUP_ID,:FILTER_STATUS);  " + Environment.NewLine +
                          "  END  " + Environment.NewLine +
-                         "  ELSE IF (PRODUCT_COUNT = 0 AND ACTIVE_STATUS = 0) THEN  " + Environment.NewLine +
+                         "  ELSE IF (ACTIVE_STATUS = 0) THEN  " + Environment.NewLine +
                          "  BEGIN  " + Environment.NewLine +
                          "  DELETE FROM DEVICE_ALLOWEDLIST_TABLE WHERE DEVICELIST_ID = :DEVICE_LIST_ID AND GROUP_ID = :GROUP_ID;  " + Environment.NewLine +
                          "  RET_VAL = 0;  " + Environment.NewLine +
@@ -520,8 +520,8 @@ namespace CalnoRa.Upgrade
                  "     ELSE IF(SELMODE=1) THEN  /*VENDOR MODE */ " + Environment.NewLine +
                  "     BEGIN   " + Environment.NewLine +
                  "     DELETE FROM DEVICE_ALLOWEDLIST_TABLE WHERE DEVICELIST_ID IN   " + Environment.NewLine +
-                 "     (SELECT DEVICELIST_ID FROM DEVICELIST_TABLE WHERE DEVICE_TYPE IN (1,5) AND UPPER(PRODUCT_ID) LIKE ''  || UPPER(:VENDOR_NAME) || ''  OR UPPER(PRODUCT_ID) LIKE ''  || UPPER(:VENDOR_NAME) || '(%');  " + Environment.NewLine +
-                 "     DELETE FROM DEVICELIST_TABLE WHERE DEVICE_TYPE IN (1,5) AND UPPER(PRODUCT_ID) LIKE ''  || UPPER(:VENDOR_NAME) || ''  OR  UPPER(PRODUCT_ID) LIKE ''  || UPPER(:VENDOR_NAME) || '(%' ; " + Environment.NewLine +
+                 "     (SELECT DEVICELIST_ID FROM DEVICELIST_TABLE WHERE DEVICE_TYPE IN (1,5) AND (UPPER(PRODUCT_ID) LIKE ''  || UPPER(:VENDOR_NAME) || ''  OR UPPER(PRODUCT_ID) LIKE ''  || UPPER(:VENDOR_NAME) || '(%'));  " + Environment.NewLine +
+                 "     DELETE FROM DEVICELIST_TABLE WHERE DEVICE_TYPE IN (1,5) AND (UPPER(PRODUCT_ID) LIKE ''  || UPPER(:VENDOR_NAME) || ''  OR  UPPER(PRODUCT_ID) LIKE ''  || UPPER(:VENDOR_NAME) || '(%') ; " + Environment.NewLine +
                  "     END   " + Environment.NewLine +
                  "    END;";
 
@@ -540,8 +540,8 @@ namespace CalnoRa.Upgrade
                          " FOR SELECT DISTINCT COMPUTER_ID FROM DEVICELIST_TABLE INTO :COMP_ID " + Environment.NewLine +
                          " DO " + Environment.NewLine +
                          " BEGIN " + Environment.NewLine +
-                         " UPDATE DEVICELIST_TABLE SET USER_ID=(SELECT FIRST 1 USER_ID FROM COMPUTER_USER_TABLE CUT " + Environment.NewLine +
-                         " JOIN COMPUTER_TABLE CT ON CUT.COMPUTER_ID=CT.COMPUTER_ID AND CT.COMPUTER_ID=:COMP_ID) WHERE COMPUTER_ID=:COMP_ID; " + Environment.NewLine +
+                         " UPDATE DEVICELIST_TABLE SET USER_ID=COALESCE((SELECT FIRST 1 CUT.USER_ID FROM COMPUTER_USER_TABLE CUT " + Environment.NewLine +
+                         " JOIN COMPUTER_TABLE CT ON CUT.COMPUTER_ID=CT.COMPUTER_ID AND CT.COMPUTER_ID=:COMP_ID), USER_ID) WHERE COMPUTER_ID=:COMP_ID; " + Environment.NewLine +
                          " END " + Environment.NewLine +
                          " END ";
 

@@ -97,7 +97,7 @@ namespace CalnoRa.Upgrade
            "                  || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '   " + Environment.NewLine +
            "                  || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) '   " + Environment.NewLine +
            "                  || :STRCONDITION;   " + Environment.NewLine +
-           "                 STR = STR || ' OR(' || STRTIME || ')';   " + Environment.NewLine +
+           "                 STR = STR || ' AND(ULT.COMPUTER_USER_ID IS NULL OR (' || STRTIME || '))';   " + Environment.NewLine +
            "               END   " + Environment.NewLine +
            "               ELSE   " + Environment.NewLine +
            "               BEGIN   " + Environment.NewLine +
@@ -108,7 +108,7 @@ namespace CalnoRa.Upgrade
            "                  || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '   " + Environment.NewLine +
            "                  || :STRRANGE ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') '   " + Environment.NewLine +
            "                  || :STRCONDITION;   " + Environment.NewLine +
-           "                 STR = STR || ' OR(' || STRTIME || ')';   " + Environment.NewLine +
+           "                 STR = STR || ' AND(ULT.COMPUTER_USER_ID IS NULL OR (' || STRTIME || '))';   " + Environment.NewLine +
            "               END   " + Environment.NewLine +
            "                 /*STR = STR || ' AND(' || STRTIME || ')';*/   " + Environment.NewLine +
            "            END   " + Environment.NewLine +
@@ -141,7 +141,7 @@ namespace CalnoRa.Upgrade
            "             IF(DISPLAY_IDLETIME_URLS = 0) THEN   " + Environment.NewLine +
            "             BEGIN   " + Environment.NewLine +
            "               /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/   " + Environment.NewLine +
-           "                 STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;   " + Environment.NewLine +
+           "                 STR = STR || ' AND (ULT.COMPUTER_USER_ID IS NULL OR SESSION_PERIOD < ' || :IDLE_TIME || ')';   " + Environment.NewLine +
            "             END   " + Environment.NewLine +
            "            END\t   " + Environment.NewLine +
            "          END   " + Environment.NewLine +
@@ -276,7 +276,7 @@ namespace CalnoRa.Upgrade
        "        STRLIKEQUERY=STRLIKEQUERY || ' OR DOMAIN_URL LIKE '||'''' ||'%'|| REPLACE(:STEMP_URL, '''', '''''')|| '%'||'''' ;  " + System.Environment.NewLine +
        "       END  " + System.Environment.NewLine +
        "      END  " + System.Environment.NewLine +
-       "      STRLIKEQUERY=' AND ' ||'(' ||  STRLIKEQUERY  ||')';  " + System.Environment.NewLine +
+       "      STRLIKEQUERY=IIF(STRLIKEQUERY <> '', ' AND ' ||'(' ||  STRLIKEQUERY  ||')', ' AND 1=0');  " + System.Environment.NewLine +
        "      STR=STR || STRLIKEQUERY  || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;  " + System.Environment.NewLine +
        "      FOR EXECUTE STATEMENT (STR) INTO :GROUPPARENT,  " + System.Environment.NewLine +
        "      :COMPUTERGROUPNAME,  " + System.Environment.NewLine +

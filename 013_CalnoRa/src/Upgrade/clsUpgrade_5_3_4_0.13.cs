@@ -97,7 +97,7 @@ namespace CalnoRa.Upgrade
             "        STRLIKEQUERY=STRLIKEQUERY || ' OR DOMAIN_URL LIKE '||'''' ||'%'|| REPLACE(:STEMP_URL, '''', '''''')|| '%'||'''' ;  " + Environment.NewLine +
             "       END  " + Environment.NewLine +
             "      END  " + Environment.NewLine +
-            "      STRLIKEQUERY=' AND ' ||'(' ||  STRLIKEQUERY  ||')';  " + Environment.NewLine +
+            "      STRLIKEQUERY=IIF(STRLIKEQUERY <> '', ' AND ' ||'(' ||  STRLIKEQUERY  ||')', ' AND 1=0');  " + Environment.NewLine +
             "      STR=STR || STRLIKEQUERY  || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || IIF(UPPER(TRIM(:STRSORT)) = 'DESC', 'DESC', 'ASC');   " + Environment.NewLine +
             "      FOR EXECUTE STATEMENT (STR) INTO :GROUPPARENT,  " + Environment.NewLine +
             "      :USERGROUPNAME,  " + Environment.NewLine +

@@ -98,7 +98,7 @@ namespace CalnoRa.Upgrade
                   || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION  ||') '   
                   || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE || ' ) '   
                   || :STRCONDITION;   
-                 STR = STR || ' OR(' || STRTIME || ')';   
+                 STR = STR || ' AND(' || STRTIME || ' OR ULT.COMPUTER_USER_ID IS NULL)';   
                END   
                ELSE   
                BEGIN   
@@ -110,7 +110,7 @@ namespace CalnoRa.Upgrade
                   || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION  ||') '   
                   || :STRRANGE ||' AND ( '|| :STRTIME ||  ')' || STR_EXCLUDE || ')'   
                   || :STRCONDITION;   
-                 STR = STR || ' OR(' || STRTIME || ')';   
+                 STR = STR || ' AND(' || STRTIME || ' OR ULT.COMPUTER_USER_ID IS NULL)';   
                END   
                  /*STR = STR || ' AND(' || STRTIME || ')';*/   
             END   
@@ -145,7 +145,7 @@ namespace CalnoRa.Upgrade
                IF(DISPLAY_IDLETIME_URLS = 0) THEN   
                BEGIN   
                  /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/   
-                   STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;   
+                   STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR ULT.COMPUTER_USER_ID IS NULL)';   
                END   
             END   
           END   

@@ -26,7 +26,7 @@ BEGIN
 END^
 
 /* The device list: DEVICE_IMPORT_LIST_AP and DEVICE_PUT_LIST_AP insert without DEVICELIST_ID and
-   return GEN_ID(DEVICELIST_ID_GEN, 0) as the new row's id; the allowed list and Available Devices
+   return the new row's id (RETURNING); the allowed list and Available Devices
    key their rows by it. */
 CREATE OR ALTER TRIGGER DEVICELIST_TABLE_BI FOR DEVICELIST_TABLE
 ACTIVE BEFORE INSERT POSITION 0

@@ -18,8 +18,8 @@ namespace CalnoRa.Upgrade
         /// </summary>
         public string ALTER_STORED_PROCEDURE_DEVICE_IMPORT_LIST_AP()
         {
-          // GEN_ID with a step of 0 reads the current value of DEVICELIST_ID_GEN without advancing
-          // it. RET_VAL is the new row's id only if that generator supplied it.
+          // RET_VAL is read back from the inserted row through RETURNING, so it is always the new
+          // row's id.
           string query = 
               " ALTER PROCEDURE DEVICE_IMPORT_LIST_AP( " +
 	          Environment.NewLine+ "   GROUP_ID INTEGER, " +
@@ -48,8 +48,8 @@ namespace CalnoRa.Upgrade
                      Environment.NewLine + "           IF(COMPUTER_ID IS NOT NULL) THEN   " +
                      Environment.NewLine + "            BEGIN  "+
 					Environment.NewLine+ "       \t\tINSERT INTO DEVICELIST_TABLE(COMPUTER_ID,PRODUCT_ID, PRODUCT_DESC, DEVICE_TYPE,LAST_CONNECTED)    " +
-					Environment.NewLine+ "       \t\tVALUES(:COMPUTER_ID,:PRODUCT_ID,:PRODUCT_DESC, :DEVICE_TYPE,:LAST_CONNECTED);    " +
-					Environment.NewLine+ "              RET_VAL=(SELECT GEN_ID( DEVICELIST_ID_GEN,0) FROM RDB$DATABASE);    " +
+					Environment.NewLine+ "       \t\tVALUES(:COMPUTER_ID,:PRODUCT_ID,:PRODUCT_DESC, :DEVICE_TYPE,:LAST_CONNECTED)    " +
+					Environment.NewLine+ "              RETURNING DEVICELIST_ID INTO :RET_VAL;    " +
                     Environment.NewLine + "          END  "+
 					Environment.NewLine+ "      \t END    " +
 					Environment.NewLine+ "       END    " +
@@ -111,7 +111,7 @@ namespace CalnoRa.Upgrade
          /// <summary>
          /// Builds the ALTER for IMPORT_DEVICE_LIST_AP. A known device has its computer and
          /// last-connected time updated, and its id is returned. Otherwise a row is inserted and
-         /// the generator's current value is returned.
+         /// the inserted row's id is returned.
          /// </summary>
          public string ALTER_STORED_PROCEDURE_IMPORT_DEVICE_LIST_AP() { 
                     // DEVICELISTID starts at 0, and a SELECT INTO that finds no row leaves it
@@ -139,8 +139,8 @@ namespace CalnoRa.Upgrade
 					Environment.NewLine+ "        ELSE IF (DEVICELISTID = 0 OR DEVICELISTID IS NULL) THEN      " +
 					Environment.NewLine+ "        BEGIN      " +
 					Environment.NewLine+ "         \tINSERT INTO DEVICELIST_TABLE(COMPUTER_ID,PRODUCT_ID, PRODUCT_DESC, DEVICE_TYPE,LAST_CONNECTED)      " +
-					Environment.NewLine+ "         \tVALUES(:COMPUTER_ID,:PRODUCT_ID,:PRODUCT_DESC, :DEVICE_TYPE,:LAST_CONNECTED);   " +
-					Environment.NewLine+ "            RET_VAL=(SELECT GEN_ID( DEVICELIST_ID_GEN,0) FROM RDB$DATABASE);       " +
+					Environment.NewLine+ "         \tVALUES(:COMPUTER_ID,:PRODUCT_ID,:PRODUCT_DESC, :DEVICE_TYPE,:LAST_CONNECTED)   " +
+					Environment.NewLine+ "            RETURNING DEVICELIST_ID INTO :RET_VAL;       " +
 					Environment.NewLine+ "        END          " +
 					Environment.NewLine+ "       END; ";
                     return query;

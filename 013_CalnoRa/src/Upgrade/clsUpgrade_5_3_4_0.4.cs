@@ -284,7 +284,7 @@ namespace CalnoRa.Upgrade
                                       "          STRTIME=' ';  " + Environment.NewLine +
                                       "          END     " + Environment.NewLine +
 
-                                      "           STR = 'SELECT  USER_ID '  " + Environment.NewLine +
+                                      "           STR = 'SELECT DISTINCT(USER_ID) '  " + Environment.NewLine +
                                       "  \t     || ' FROM GROUP_USER_VIEW_BR GV WHERE GV.COMPUTER_USER_ID >0  ' || :STRCONDITION1  " + Environment.NewLine +
                                       "               || ' ORDER BY 1';  " + Environment.NewLine +
                                       "      FOR EXECUTE STATEMENT (STR) INTO :USERID  " + Environment.NewLine +

@@ -128,7 +128,7 @@ namespace CalnoRa.Upgrade
 							@"                  || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||:COMPUTERID      " + Environment.NewLine +
 							@"                  || 'AND ULT.ACTIVE_PERIOD>0 '                  " + Environment.NewLine +
 							@"                  || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''   " + Environment.NewLine +
-							@"                  || :STRURLTIMEOUT  || :STRSUBCONDITION;   " + Environment.NewLine +
+							@"                  || :STRRANGE || :STRURLTIMEOUT  || :STRSUBCONDITION;   " + Environment.NewLine +
 							@"                IF (STRTIME <> '') THEN   " + Environment.NewLine +
 							@"               BEGIN   " + Environment.NewLine +
 							@"                    STRSOCIALCAT = STRSOCIALCAT || ' AND(' || STRTIME || ')';   " + Environment.NewLine +

@@ -154,7 +154,7 @@ namespace CalnoRa.Upgrade
                                     " \t\t\t   || :STRRANGE ||'  AND DLT.DEVICE_TYPE<>'''' AND ( '|| :STRTIME ||')) ' " + Environment.NewLine +
                                     " \t\t\t   || :STRCONDITION; " + Environment.NewLine +
                                     "  " + Environment.NewLine +
-                                    " \t\t\tSTR = STR || ' OR(' || STRTIME || ')'; " + Environment.NewLine +
+                                    " \t\t\tSTR = STR || ' AND((' || STRTIME || ') OR DLT.COMPUTER_USER_ID IS NULL)'; " + Environment.NewLine +
                                     " \t\t END " + Environment.NewLine +
                                     "      ELSE " + Environment.NewLine +
                                     " \t\t BEGIN " + Environment.NewLine +
@@ -250,7 +250,7 @@ namespace CalnoRa.Upgrade
                                     "            || :STRRANGE ||' AND DLT.DEVICE_TYPE<>'''' AND ( '|| STRTIME ||')) ' " + Environment.NewLine +
                                     "            || :STRCONDITION; " + Environment.NewLine +
                                     "             " + Environment.NewLine +
-                                    "         STR = STR || ' OR(' || STRTIME || ')'; " + Environment.NewLine +
+                                    "         STR = STR || ' AND((' || STRTIME || ') OR DLT.COMPUTER_USER_ID IS NULL)'; " + Environment.NewLine +
                                     "      END " + Environment.NewLine +
                                     "      ELSE " + Environment.NewLine +
                                     "      BEGIN " + Environment.NewLine +

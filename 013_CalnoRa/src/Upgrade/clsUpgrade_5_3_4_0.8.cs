@@ -224,6 +224,10 @@ return strSQLCmd;
             " DECLARE VARIABLE STROMITDATA VARCHAR(2000); " + Environment.NewLine +
             " BEGIN " + Environment.NewLine +
             "      STRTIME = ''; " + Environment.NewLine +
+            "    IF(STRRANGE IS NULL) THEN  " + Environment.NewLine +
+            "       BEGIN  " + Environment.NewLine +
+            "       STRRANGE='';  " + Environment.NewLine +
+            "       END  " + Environment.NewLine +
             "  " + Environment.NewLine +
             "      STROMITDATA=' LEFT JOIN DEVICE_LOG_TABLE DLT ';  " + Environment.NewLine +
 "       IF(OMIT_DATA>0) THEN  " + Environment.NewLine +

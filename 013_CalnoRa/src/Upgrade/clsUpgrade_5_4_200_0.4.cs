@@ -169,7 +169,7 @@ namespace CalnoRa.Upgrade
             " 	   		/*USER_COUNT=0*/ " + Environment.NewLine +
             " 	   		BEGIN " + Environment.NewLine +
             " 			   STR = ' SELECT DISTINCT UT.USER_ID,USER_NAME,USER_KEY, " + Environment.NewLine +
-            " 				GROUPNAME, LOGIN_COUNT,LOGIN_DESCRIPTION FROM USERS_GET_IMPORTED_BC ('||:GROUP_ID||' ) UT,USER_FEATURES UF " + Environment.NewLine +
+            " 				GROUPNAME, LOGIN_COUNT,LOGIN_DESCRIPTION FROM USERS_GET_IMPORTED_AP ('||:GROUP_ID||' ) UT,USER_FEATURES UF " + Environment.NewLine +
             " 				WHERE UT.USER_ID=UF.USER_ID AND UF.EAP=1 '||STR_SORTED ; " + Environment.NewLine +
             " 				FOR EXECUTE STATEMENT(STR)  " + Environment.NewLine +
             " 				INTO :USER_ID,:USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION " + Environment.NewLine +
@@ -213,7 +213,7 @@ namespace CalnoRa.Upgrade
             " 		  BEGIN " + Environment.NewLine +
             " 			  STR = ' SELECT DISTINCT  UT.USER_ID,UT.USER_NAME, UT.USER_KEY, " + Environment.NewLine +
             " 				 (SELECT GROUP_NAME FROM GROUP_TABLE " + Environment.NewLine +
-            " 				 WHERE GROUP_ID = :GROUP_ID AND GROUP_TYPE=1) ,  UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION " + Environment.NewLine +
+            " 				 WHERE GROUP_ID = '||:GROUP_ID||' AND GROUP_TYPE=1) ,  UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION " + Environment.NewLine +
             " 				  FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF,USER_FEATURES UF " + Environment.NewLine +
             " 				  WHERE   UT.GROUP_ID = '||:GROUP_ID || " + Environment.NewLine +
             " 				  ' AND ((UT.USER_ID=CUT.USER_ID AND UT.USER_ID=UF.USER_ID AND UF.EAP=1) " + Environment.NewLine +

@@ -127,7 +127,7 @@ namespace CalnoRa.Upgrade
               " \t\t\t  /*USER_COUNT=0*/  " + Environment.NewLine +
               " \t\t\t  BEGIN  " + Environment.NewLine +
               " \t\t\t\t STR = ' SELECT DISTINCT UT.USER_ID,USER_NAME,USER_KEY,  " + Environment.NewLine +
-              " \t\t\t\t  GROUPNAME, LOGIN_COUNT,LOGIN_DESCRIPTION FROM USERS_GET_IMPORTED_BC ('||:GROUP_ID||' ) UT,USER_FEATURES UF  " + Environment.NewLine +
+              " \t\t\t\t  GROUPNAME, LOGIN_COUNT,LOGIN_DESCRIPTION FROM USERS_GET_IMPORTED_AP ('||:GROUP_ID||' ) UT,USER_FEATURES UF  " + Environment.NewLine +
               " \t\t\t\t  WHERE UT.USER_ID=UF.USER_ID AND UF.EAP=1 '||STR_SORTED ;  " + Environment.NewLine +
               " \t\t\t\t  FOR EXECUTE STATEMENT(STR)   " + Environment.NewLine +
               " \t\t\t\t  INTO :USER_ID,:USER_NAME, :USER_KEY, :GROUPNAME, :LOGIN_COUNT, :LOGIN_DESCRIPTION  " + Environment.NewLine +
@@ -171,7 +171,7 @@ namespace CalnoRa.Upgrade
               " \t\t\tBEGIN  " + Environment.NewLine +
               " \t\t\t\tSTR = ' SELECT DISTINCT  UT.USER_ID,UT.USER_NAME, UT.USER_KEY,  " + Environment.NewLine +
               " \t\t\t\t   (SELECT GROUP_NAME FROM GROUP_TABLE  " + Environment.NewLine +
-              " \t\t\t\t   WHERE GROUP_ID = :GROUP_ID AND GROUP_TYPE=1) ,  UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  " + Environment.NewLine +
+              " \t\t\t\t   WHERE GROUP_ID = '||:GROUP_ID||' AND GROUP_TYPE=1) ,  UT.LOGIN_COUNT,UT.LOGIN_DESCRIPTION  " + Environment.NewLine +
               " \t\t\t\t\tFROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF,USER_FEATURES UF  " + Environment.NewLine +
               " \t\t\t\t\tWHERE   UT.GROUP_ID = '||:GROUP_ID ||  " + Environment.NewLine +
               " \t\t\t\t\t' AND ((UT.USER_ID=CUT.USER_ID AND UT.USER_ID=UF.USER_ID AND UF.EAP=1)  " + Environment.NewLine +

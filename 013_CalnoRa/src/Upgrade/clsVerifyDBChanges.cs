@@ -586,14 +586,25 @@ namespace CalnoRa.Upgrade
         }
             catch (Exception ex)
             {
-                // No rollback happens in this method. The column changes are either committed
-                // above or left to the open transaction, and the procedure statements after the
-                // commit are not undone.
+                // Column changes not yet committed are rolled back here, and the procedure
+                // statements after the commit are not undone.
                 clsLogToFile.WriteFile("CheckClsUpgrade_5.1.0.0. :" + System.Runtime.InteropServices.Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
+                if (objFireTrans != null)
+                {
+                    objFireTrans.Rollback();
+                    objFireTrans = null;
+                }
                 // Signals failure to the caller. The steps that succeeded before the exception
                 // stay applied.
                 blnValue = false;
 
+            }
+            finally
+            {
+                if (objSQLCon != null)
+                {
+                    objSQLCon.Close();
+                }
             }
             return blnValue;
         }//public bool CheckclsUpgrade_5_1_0_0() ends
@@ -663,6 +674,13 @@ namespace CalnoRa.Upgrade
                     objFireTrans = null;
                 }
                 blnValue = false;
+            }
+            finally
+            {
+                if (objSQLCon != null)
+                {
+                    objSQLCon.Close();
+                }
             }
             return blnValue;
         }//public bool CheckClsUpgrade_5_1_1_0() ends
@@ -1048,6 +1066,13 @@ namespace CalnoRa.Upgrade
                 // Reports failure. Procedure replacements and seeded rows completed before the
                 // error remain.
                 blnValue = false;
+            }
+            finally
+            {
+                if (objSQLCon != null)
+                {
+                    objSQLCon.Close();
+                }
             }
             return blnValue;
         }//public bool CheckClsUpgrade_5_1_2_0() ends

@@ -262,7 +262,7 @@ namespace CalnoRa.UpgradeSQL
             }
             finally
             {
-                sqlConn.Close();                
+                if (sqlConn != null) sqlConn.Close();
                 sqlConn = null;
                 sqlCmd = null;
                 cwdbObj = null;
@@ -414,7 +414,7 @@ namespace CalnoRa.UpgradeSQL
             }
             finally
             {
-                sqlConn.Close();
+                if (sqlConn != null) sqlConn.Close();
                 sqlConn = null;
                 sqlCmd = null;
                 cwdbObj = null;
@@ -668,7 +668,7 @@ namespace CalnoRa.UpgradeSQL
             }
             finally
             {
-                sqlConn.Close();
+                if (sqlConn != null) sqlConn.Close();
                 sqlConn = null;
                 sqlCmd = null;
                 cwdbObj = null;
@@ -922,7 +922,7 @@ namespace CalnoRa.UpgradeSQL
             }
             finally
             {
-                sqlConn.Close();                
+                if (sqlConn != null) sqlConn.Close();
                 sqlConn = null;
                 sqlCmd = null;
                 cwdbObj = null;
@@ -997,7 +997,7 @@ namespace CalnoRa.UpgradeSQL
             }
             finally
             {
-                sqlConn.Close();                
+                if (sqlConn != null) sqlConn.Close();
                 sqlConn = null;
                 sqlCmd = null;
                 cwdbObj = null;
@@ -1160,7 +1160,7 @@ namespace CalnoRa.UpgradeSQL
             }
             finally
             {
-                sqlConn.Close();
+                if (sqlConn != null) sqlConn.Close();
                 sqlConn = null;
                 sqlCmd = null;
                 cwdbObj = null;

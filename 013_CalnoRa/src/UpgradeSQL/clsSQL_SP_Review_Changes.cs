@@ -211,6 +211,7 @@ namespace CalnoRa.UpgradeSQL
             strQuery = strQuery + " \t\tFROM ALERT_DT_TABLE  " + Environment.NewLine;
             strQuery = strQuery + " \t\tWHERE DETAILS_ID=@DETAILS_ID AND ALERT_ID=@ALERT_ID " + Environment.NewLine;
             strQuery = strQuery + " \tEND " + Environment.NewLine;
+            strQuery = strQuery + " \tSELECT @ALERT_NAME AS [ALERT_NAME], @DOMAIN_NAME AS [DOMAIN_NAME], @EMAIL AS [EMAIL]; " + Environment.NewLine;
             strQuery = strQuery + " END ";
 
             return strQuery;
@@ -443,6 +444,7 @@ namespace CalnoRa.UpgradeSQL
             strQuery = strQuery + " BEGIN " + Environment.NewLine;
             strQuery = strQuery + " SET @STATUS=1; " + Environment.NewLine;
             strQuery = strQuery + " END " + Environment.NewLine;
+            strQuery = strQuery + " SELECT @STATUS as [@STATUS]; " + Environment.NewLine;
             strQuery = strQuery + " END;";
             return strQuery;
         }

@@ -127,7 +127,7 @@ namespace CalnoRa.UpgradeSQL
                 " + 'AND ULT.CATEGORY_IDS LIKE ''%68%''' " + System.Environment.NewLine +
                 " + 'JOIN DOMAIN_TABLE DT ON DT.DOMAIN_ID=ULT.DOMAIN_ID ' " + System.Environment.NewLine +
                 " + ' INNER JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID = ULT.URL_MST_ID ' " + System.Environment.NewLine +
-                " + @STRURLTIMEOUT  + @STRSUBCONDITION; " + System.Environment.NewLine +
+                " + @STRRANGE + @STRURLTIMEOUT  + @STRSUBCONDITION; " + System.Environment.NewLine +
                 " IF (@STRTIME <> '') " + System.Environment.NewLine +
                 " BEGIN " + System.Environment.NewLine +
                 " SET @STRSOCIALCAT = @STRSOCIALCAT + ' AND(' + @STRTIME + ')'; " + System.Environment.NewLine +

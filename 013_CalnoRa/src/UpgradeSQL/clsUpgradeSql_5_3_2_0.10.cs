@@ -48,12 +48,11 @@ namespace CalnoRa.UpgradeSQL
                                 " \t\t\t\t\t\tELSE " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\tBEGIN " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tINSERT INTO @TTL EXECUTE GET_CHILDREN @GROUP_ID ; " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\tSELECT * FROM @TTL; " + System.Environment.NewLine +
                                 "  " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tSELECT DISTINCT UT.USER_ID as PCUSER_ID,UT.USER_NAME AS PCUSER_NAME, UT.LOGIN_COUNT AS [LOGIN_STATUS]  " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT, COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\tWHERE CT.GROUP_ID IN (@GROUP_ID_IP) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\t\tAND OT.GROUP_ID=@GROUP_ID AND CT.COMPUTER_ID = CUT.COMPUTER_ID  " + System.Environment.NewLine +
+                                " \t\t\t\t\t\t\t\tWHERE CT.GROUP_ID IN (SELECT GROUP_ID FROM @TTL) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " + System.Environment.NewLine +
+                                " \t\t\t\t\t\t\t\t\tAND CT.COMPUTER_ID = CUT.COMPUTER_ID  " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\t\tAND CUT.USER_ID=UT.USER_ID AND CUT.COMPUTER_ID=CF.COMPUTER_ID  AND CF.EAP=1 \t\t " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\t\tAND  ( CT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=@OPERATOR_ID) " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\tEND " + System.Environment.NewLine +
@@ -73,12 +72,11 @@ namespace CalnoRa.UpgradeSQL
                                 " \t\t\t\t\t\tELSE " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\tBEGIN " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tINSERT INTO @TTL EXECUTE GET_CHILDREN @GROUP_ID ; " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\tSELECT * FROM @TTL; " + System.Environment.NewLine +
                                 "  " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tSELECT DISTINCT UT.USER_ID AS PCUSER_ID,UT.USER_NAME AS PCUSER_NAME, UT.LOGIN_COUNT AS [LOGIN_STATUS]  " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF, USER_FEATURES UF,OPERATOR_GROUP_TABLE OT " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\tWHERE CT.GROUP_ID IN (@GROUP_ID_IP) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID) " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\t\tAND OT.GROUP_ID=@GROUP_ID AND CT.COMPUTER_ID = CUT.COMPUTER_ID AND CUT.USER_ID=UT.USER_ID " + System.Environment.NewLine +
+                                " \t\t\t\t\t\t\t\tWHERE CT.GROUP_ID IN (SELECT GROUP_ID FROM @TTL) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID) " + System.Environment.NewLine +
+                                " \t\t\t\t\t\t\t\t\tAND CT.COMPUTER_ID = CUT.COMPUTER_ID AND CUT.USER_ID=UT.USER_ID " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\t\tAND CUT.COMPUTER_ID=CF.COMPUTER_ID AND CF.EAP=1 AND UF.USER_ID=CUT.USER_ID AND UT.USER_ID= UF.USER_ID AND UF.EAP=1 " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\t\tAND ( CT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=@OPERATOR_ID) " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\tEND " + System.Environment.NewLine +
@@ -101,12 +99,11 @@ namespace CalnoRa.UpgradeSQL
                                 " \t\t\t\t\t\tELSE " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\tBEGIN " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tINSERT INTO @TTL EXECUTE GET_CHILDREN @GROUP_ID ; " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\tSELECT * FROM @TTL; " + System.Environment.NewLine +
                                 "  " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tSELECT DISTINCT CT.COMPUTER_ID AS PCUSER_ID,CT.COMPUTER_NAME AS PCUSER_NAME, CT.CONNECTION_STATUS  AS [LOGIN_STATUS]  " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\tWHERE UT.GROUP_ID IN (@GROUP_ID_IP) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\t\tAND OT.GROUP_ID=@GROUP_ID AND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID  " + System.Environment.NewLine +
+                                " \t\t\t\t\t\t\t\tWHERE UT.GROUP_ID IN (SELECT GROUP_ID FROM @TTL) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " + System.Environment.NewLine +
+                                " \t\t\t\t\t\t\t\t\tAND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID  " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\t\tAND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID AND CF.EAP=1 " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\t\tAND (UT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=@OPERATOR_ID) " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\tEND " + System.Environment.NewLine +
@@ -125,12 +122,11 @@ namespace CalnoRa.UpgradeSQL
                                 " \t\t\t\t\t\t\tBEGIN " + System.Environment.NewLine +
                                 " \t\t\t\t\t " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tINSERT INTO @TTL EXECUTE GET_CHILDREN @GROUP_ID ; " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\tSELECT * FROM @TTL; " + System.Environment.NewLine +
                                 "  " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tSELECT DISTINCT CT.COMPUTER_ID AS PCUSER_ID,CT.COMPUTER_NAME AS PCUSER_NAME, CT.CONNECTION_STATUS  AS [LOGIN_STATUS]  " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\tWHERE UT.GROUP_ID IN (@GROUP_ID_IP) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\t\tAND OT.GROUP_ID=@GROUP_ID AND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID " + System.Environment.NewLine +
+                                " \t\t\t\t\t\t\t\tWHERE UT.GROUP_ID IN (SELECT GROUP_ID FROM @TTL) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " + System.Environment.NewLine +
+                                " \t\t\t\t\t\t\t\t\tAND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\t\tAND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID AND CF.EAP=1 " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\t\tAND (UT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=@OPERATOR_ID) " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\tEND " + System.Environment.NewLine +
@@ -180,7 +176,7 @@ namespace CalnoRa.UpgradeSQL
             String strQry = " ALTER PROCEDURE [dbo].[AUTO_DEL_SCH] " + System.Environment.NewLine +
                             "   @SCH_TIME VARCHAR(20) = '' " + System.Environment.NewLine +
                             " AS " + System.Environment.NewLine +
-                            " DECLARE  @DELFROMDAY BIGINT = '0'; " + System.Environment.NewLine +
+                            " DECLARE  @DELFROMDAY INTEGER = '0'; " + System.Environment.NewLine +
                             " DECLARE  @SCHTYPE VARCHAR(200) = 'BOTH'; " + System.Environment.NewLine +
                             " DECLARE @RETVAL INTEGER =0; " + System.Environment.NewLine +
                             " BEGIN     " + System.Environment.NewLine +

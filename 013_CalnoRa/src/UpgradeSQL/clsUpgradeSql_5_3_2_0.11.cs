@@ -26,7 +26,7 @@ namespace CalnoRa.UpgradeSQL
                         " 	SET NOCOUNT ON; " + Environment.NewLine +
                         "  " + Environment.NewLine +
                         " 	DECLARE @COMPUTER_NAMES NVARCHAR(200); " + Environment.NewLine +
-                        " 	DECLARE @IPADDRESSES NVARCHAR(20); " + Environment.NewLine +
+                        " 	DECLARE @IPADDRESSES NVARCHAR(MAX); " + Environment.NewLine +
                         " 	DECLARE @LICENCE_MODE INTEGER; " + Environment.NewLine +
                         " 	DECLARE @USER_COUNT INTEGER; " + Environment.NewLine +
                         " 	DECLARE @STR NVARCHAR(MAX); " + Environment.NewLine +
@@ -40,7 +40,7 @@ namespace CalnoRa.UpgradeSQL
                         " 	DECLARE @USER_KEY NVARCHAR(50); " + Environment.NewLine +
                         " 	DECLARE @GROUPNAME NVARCHAR(100); " + Environment.NewLine +
                         " 	DECLARE @LOGIN_DESCRIPTION NVARCHAR(100); " + Environment.NewLine +
-                        " 	DECLARE @TTL TABLE( USER_ID INTEGER,  USER_NAME NVARCHAR(63), USER_KEY NVARCHAR(50), GROUPNAME NVARCHAR(100), LOGIN_COUNT INTEGER,  LOGIN_DESCRIPTION VARCHAR(100), COMPUTER_NAMES NVARCHAR(100), IPADDRESS NVARCHAR(20)); " + Environment.NewLine +
+                        " 	DECLARE @TTL TABLE( USER_ID INTEGER,  USER_NAME NVARCHAR(63), USER_KEY NVARCHAR(50), GROUPNAME NVARCHAR(100), LOGIN_COUNT INTEGER,  LOGIN_DESCRIPTION VARCHAR(100), COMPUTER_NAMES NVARCHAR(200), IPADDRESS NVARCHAR(MAX)); " + Environment.NewLine +
                         "  " + Environment.NewLine +
                         "  " + Environment.NewLine +
                         "  /* SORTED ALPHABETICALLY */ " + Environment.NewLine +
@@ -169,7 +169,7 @@ namespace CalnoRa.UpgradeSQL
                         " 					/*********************************************************TERMINAL SERVER*****************************************************************************************************/ " + Environment.NewLine +
                         " 					ELSE " + Environment.NewLine +
                         " 						BEGIN " + Environment.NewLine +
-                        " 								IF @USER_COUNT>0  " + Environment.NewLine +
+                        " 								IF @TEMP_USER_COUNT = 0  " + Environment.NewLine +
                         " 									BEGIN " + Environment.NewLine +
                         " 										DECLARE curUserDescription CURSOR  " + Environment.NewLine +
                         " 										FOR SELECT DISTINCT UT.USER_ID AS USER_ID ,UT.USER_NAME AS [USER_NAME], UT.USER_KEY AS USER_KEY , GT.GROUP_NAME AS GROUPNAME ,UT.LOGIN_COUNT AS LOGIN_COUNT,UT.LOGIN_DESCRIPTION  AS LOGIN_DESCRIPTION   " + Environment.NewLine +
@@ -404,7 +404,7 @@ namespace CalnoRa.UpgradeSQL
                         " 					IF @USER_COUNT > 0  " + Environment.NewLine +
                         " 						BEGIN " + Environment.NewLine +
                         " 							DECLARE curUserDescription CURSOR  " + Environment.NewLine +
-                        " 							FOR SELECT UT.USER_ID AS USER_ID ,UT.USER_NAME AS [USER_NAME], UT.USER_KEY AS USER_KEY, GT.GROUP_NAME AS GROUPNAME ,UT.LOGIN_COUNT AS LOGIN_COUNT ,UT.LOGIN_DESCRIPTION AS LOGIN_DESCRIPTION    " + Environment.NewLine +
+                        " 							FOR SELECT DISTINCT UT.USER_ID AS USER_ID ,UT.USER_NAME AS [USER_NAME], UT.USER_KEY AS USER_KEY, GT.GROUP_NAME AS GROUPNAME ,UT.LOGIN_COUNT AS LOGIN_COUNT ,UT.LOGIN_DESCRIPTION AS LOGIN_DESCRIPTION    " + Environment.NewLine +
                         " 								FROM  USER_TABLE UT   " + Environment.NewLine +
                         " 									INNER JOIN COMPUTER_USER_TABLE CUT ON CUT.USER_ID  = UT.USER_ID   " + Environment.NewLine +
                         " 									INNER JOIN GROUP_TABLE GT ON GT.GROUP_ID = UT.GROUP_ID    " + Environment.NewLine +
@@ -495,7 +495,7 @@ namespace CalnoRa.UpgradeSQL
                         " 									 " + Environment.NewLine +
                         " 													FOR SELECT TOP 10 C.COMPUTER_NAME, C.IP_ADDRESS FROM COMPUTER_TABLE C  " + Environment.NewLine +
                         " 														INNER JOIN COMPUTER_USER_TABLE CU ON C.COMPUTER_ID = CU.COMPUTER_ID  " + Environment.NewLine +
-                        " 														INNER JOIN USER_TABLE U ON CU.USER_ID = U.USER_ID  WHERE CU.LOGIN_STATUS = 1  " + Environment.NewLine +
+                        " 														INNER JOIN USER_TABLE U ON CU.USER_ID = U.USER_ID  WHERE CU.LOGIN_STATUS = 1 AND U.USER_ID = @USER_ID  " + Environment.NewLine +
                         " 											 " + Environment.NewLine +
                         " 															OPEN curGetComputerInfo;													 " + Environment.NewLine +
                         " 																FETCH NEXT FROM curGetComputerInfo INTO @COMPUTER_NAME,@IPADDRESS; " + Environment.NewLine +

@@ -110,7 +110,7 @@ namespace CalnoRa.UpgradeSQL
                                 " @ACCESS_DURATION INTEGER, " + Environment.NewLine +
                                 " @DEVICE_PERMISSION SMALLINT, " + Environment.NewLine +
                                 " @DEVICE_CONNECTED SMALLINT, " + Environment.NewLine +
-                                " @DEVICE_APR_ID NVARCHAR(83) " + Environment.NewLine +
+                                " @DEVICE_APR_ID NVARCHAR(830) " + Environment.NewLine +
                                 " AS " + Environment.NewLine +
                                 " DECLARE  @DEVICE_COUNT INTEGER; " + Environment.NewLine +
                                 " DECLARE  @COMPUTER_USER_ID INTEGER; " + Environment.NewLine +

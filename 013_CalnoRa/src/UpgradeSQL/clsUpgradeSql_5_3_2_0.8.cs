@@ -47,7 +47,7 @@ namespace CalnoRa.UpgradeSQL
                  " \t\t\t\t\t\t\t\t\tSELECT DISTINCT UT.USER_ID AS PCUSER_ID,UT.USER_NAME AS PCUSER_NAME, UT.LOGIN_COUNT AS [LOGIN_STATUS]  " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT, COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\tWHERE CT.GROUP_ID IN (@GROUP_ID_IP) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " + Environment.NewLine +
-                 " \t\t\t\t\t\t\t\t\t\tAND OT.GROUP_ID=@GROUP_ID AND CT.COMPUTER_ID = CUT.COMPUTER_ID AND CUT.USER_ID=UT.USER_ID  " + Environment.NewLine +
+                 " \t\t\t\t\t\t\t\t\t\tAND OT.GROUP_ID=@GROUP_ID_IP AND CT.COMPUTER_ID = CUT.COMPUTER_ID AND CUT.USER_ID=UT.USER_ID  " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\t\tAND CUT.COMPUTER_ID=CF.COMPUTER_ID AND CF.EBR=1\tAND (CT.GROUP_ID= OT.GROUP_ID  AND OT.OPERATOR_ID=@OPERATOR_ID) " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\t\t/*AND UT.GROUP_ID IN(SELECT GROUP_ID FROM OPERATOR_GROUP_TABLE WHERE OPERATOR_ID=:OPERATOR_ID)*/\t\t\t\t\t\t " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\tFETCH NEXT FROM CURSOR1 INTO @GROUP_ID_IP " + Environment.NewLine +
@@ -79,7 +79,7 @@ namespace CalnoRa.UpgradeSQL
                  " \t\t\t\t\t\t\t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,  " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\t\t\t\tUSER_FEATURES UF,OPERATOR_GROUP_TABLE OT " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\t\tWHERE CT.GROUP_ID IN (@GROUP_ID_IP) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " + Environment.NewLine +
-                 " \t\t\t\t\t\t\t\t\t\t\tAND OT.GROUP_ID=@GROUP_ID AND CT.COMPUTER_ID = CUT.COMPUTER_ID AND CUT.USER_ID=UT.USER_ID  " + Environment.NewLine +
+                 " \t\t\t\t\t\t\t\t\t\t\tAND OT.GROUP_ID=@GROUP_ID_IP AND CT.COMPUTER_ID = CUT.COMPUTER_ID AND CUT.USER_ID=UT.USER_ID  " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\t\t\tAND CUT.COMPUTER_ID=CF.COMPUTER_ID AND CF.EBR=1 AND UF.USER_ID=CUT.USER_ID  " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\t\t\tAND UT.USER_ID= UF.USER_ID AND UF.EBR=1 AND (CT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=@OPERATOR_ID) " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\t\tFETCH NEXT FROM CURSOR1 INTO @GROUP_ID_IP " + Environment.NewLine +
@@ -115,7 +115,7 @@ namespace CalnoRa.UpgradeSQL
                  " \t\t\t\t\t\t\t\t\tSELECT DISTINCT CT.COMPUTER_ID AS PCUSER_ID,CT.COMPUTER_NAME AS PCUSER_NAME, CT.CONNECTION_STATUS  AS [LOGIN_STATUS]  " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\tWHERE UT.GROUP_ID IN (@GROUP_ID_IP) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID) " + Environment.NewLine +
-                 " \t\t\t\t\t\t\t\t\tAND OT.GROUP_ID=@GROUP_ID AND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID  " + Environment.NewLine +
+                 " \t\t\t\t\t\t\t\t\tAND OT.GROUP_ID=@GROUP_ID_IP AND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID  " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\tAND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID AND CF.EBR=1  " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\tAND (UT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=@OPERATOR_ID) " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\t/*AND CT.GROUP_ID IN(SELECT GROUP_ID FROM OPERATOR_GROUP_TABLE WHERE OPERATOR_ID=:OPERATOR_ID)*/\t\t\t\t\t\t\t\t\t " + Environment.NewLine +
@@ -147,10 +147,10 @@ namespace CalnoRa.UpgradeSQL
                  " \t\t\t\t\t\t\tWHILE(@@FETCH_STATUS<>-1) " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\tBEGIN " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\tSELECT DISTINCT CT.COMPUTER_ID AS PCUSER_ID,CT.COMPUTER_NAME AS PCUSER_NAME, CT.CONNECTION_STATUS  AS [LOGIN_STATUS]  " + Environment.NewLine +
-                 " \t\t\t\t\t\t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT  " + Environment.NewLine +
+                 " \t\t\t\t\t\t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,USER_FEATURES UF,OPERATOR_GROUP_TABLE OT  " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\tWHERE UT.GROUP_ID IN (@GROUP_ID_IP) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " + Environment.NewLine +
-                 " \t\t\t\t\t\t\t\t\t\tAND OT.GROUP_ID=@GROUP_ID AND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID  " + Environment.NewLine +
-                 " \t\t\t\t\t\t\t\t\t\tAND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID AND CF.EBR=1  " + Environment.NewLine +
+                 " \t\t\t\t\t\t\t\t\t\tAND OT.GROUP_ID=@GROUP_ID_IP AND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID  " + Environment.NewLine +
+                 " \t\t\t\t\t\t\t\t\t\tAND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID AND CF.EBR=1 AND UF.USER_ID=CUT.USER_ID AND UF.EBR=1  " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\t\t\tAND (UT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=@OPERATOR_ID) " + Environment.NewLine +
                  "  " + Environment.NewLine +
                  " \t\t\t\t\t\t\t\tFETCH NEXT FROM CURSOR1 INTO @GROUP_ID_IP " + Environment.NewLine +

@@ -112,7 +112,6 @@ namespace CalnoRa.UpgradeSQL
                                 " 			BEGIN " + Environment.NewLine +
                                 " 				/* EXECUTE GET_CHILDREN @GROUP_ID ,@GROUP_ID_IP OUTPUT,@GROUP_COUNT OUTPUT;*/ " + Environment.NewLine +
                                 " 				INSERT INTO @TTL EXECUTE GET_CHILDREN @GROUP_ID ; " + Environment.NewLine +
-                                " 				INSERT INTO @TTL EXECUTE GET_CHILDREN @GROUP_ID ; " + Environment.NewLine +
                                 " 				DECLARE CURSOR1 CURSOR FOR SELECT GROUP_ID , GROUP_COUNT FROM @TTL; " + Environment.NewLine +
                                 " 				OPEN CURSOR1 " + Environment.NewLine +
                                 " 				FETCH NEXT FROM CURSOR1 INTO @GROUP_ID_IP , @GROUP_COUNT_IP " + Environment.NewLine +

@@ -181,7 +181,7 @@ namespace CalnoRa.UpgradeSQL
                         + "  BEGIN " + Environment.NewLine
                         + "   SET @DEVICE_NAME=LOWER(@DEVICENAME) + '(%' ; " + Environment.NewLine
                         + "  DELETE FROM DEVICE_ALLOWEDLIST_TABLE WHERE DEVICELIST_ID IN  " + Environment.NewLine
-                        + "  (SELECT DEVICELIST_ID FROM DEVICELIST_TABLE  WHERE LOWER(PRODUCT_ID) LIKE ''+ @DEVICE_NAME +'') AND FILTER_STATUS=1; " + Environment.NewLine
+                        + "  (SELECT DEVICELIST_ID FROM DEVICELIST_TABLE  WHERE LOWER(PRODUCT_ID) LIKE ''+ @DEVICE_NAME +'') AND FILTER_STATUS=1 AND GROUP_ID = @GROUP_ID; " + Environment.NewLine
                         + "  SET @PRODUCT_COUNT= (SELECT COUNT(*) FROM DEVICE_ALLOWEDLIST_TABLE DAT JOIN DEVICELIST_TABLE DT ON  DAT.DEVICELIST_ID= DT.DEVICELIST_ID AND DAT.DEVICELIST_ID = @DEVICE_LIST_ID AND DAT.GROUP_ID = @GROUP_ID ); " + Environment.NewLine
                         + "  END " + Environment.NewLine
                         + "  IF (@PRODUCT_COUNT = 0 AND @ACTIVE_STATUS = 1)   " + Environment.NewLine
@@ -194,13 +194,13 @@ namespace CalnoRa.UpgradeSQL
                         + "  ELSE IF(@PRODUCT_COUNT > 0 AND @ACTIVE_STATUS = 1)   " + Environment.NewLine
                         + "  BEGIN  " + Environment.NewLine
                         + "  DELETE FROM DEVICE_ALLOWEDLIST_TABLE WHERE DEVICELIST_ID IN  " + Environment.NewLine
-                        + "  (SELECT DEVICELIST_ID FROM DEVICELIST_TABLE  WHERE LOWER(PRODUCT_ID) LIKE ''+ @DEVICE_NAME +''); " + Environment.NewLine
+                        + "  (SELECT DEVICELIST_ID FROM DEVICELIST_TABLE  WHERE LOWER(PRODUCT_ID) LIKE ''+ @DEVICE_NAME +'') AND GROUP_ID = @GROUP_ID; " + Environment.NewLine
                         + "  INSERT INTO DEVICE_ALLOWEDLIST_TABLE (  " + Environment.NewLine
                         + "  DEVICELIST_ID, ACTIVE_STATUS, GROUP_ID, FILTER_STATUS)  " + Environment.NewLine
                         + "  VALUES (  " + Environment.NewLine
                         + "  @DEVICE_LIST_ID, @ACTIVE_STATUS, @GROUP_ID,@FILTER_STATUS);  " + Environment.NewLine
                         + "  END  " + Environment.NewLine
-                        + "  ELSE IF (@PRODUCT_COUNT = 0 AND @ACTIVE_STATUS = 0)   " + Environment.NewLine
+                        + "  ELSE IF (@ACTIVE_STATUS = 0)   " + Environment.NewLine
                         + "  BEGIN  " + Environment.NewLine
                         + "  DELETE FROM DEVICE_ALLOWEDLIST_TABLE WHERE DEVICELIST_ID = @DEVICE_LIST_ID AND GROUP_ID = @GROUP_ID;  " + Environment.NewLine
                         + "  SET @RET_VAL = 0;  " + Environment.NewLine

@@ -82,8 +82,8 @@ namespace CalnoRa.UpgradeSQL
  "    ELSE IF(@SELMODE=1)  " + Environment.NewLine +
  "    BEGIN  " + Environment.NewLine +
  "     DELETE FROM DEVICE_ALLOWEDLIST_TABLE WHERE DEVICELIST_ID IN  " + Environment.NewLine +
- "    (SELECT DEVICELIST_ID FROM DEVICELIST_TABLE WHERE DEVICE_TYPE IN (1,5)" + " AND UPPER(PRODUCT_ID) LIKE ''"  + "  + UPPER(@VENDOR_NAME) + '" + "'" +"  OR " + " UPPER(PRODUCT_ID) LIKE ''" + "  + UPPER(@VENDOR_NAME) + '" + "(%'" + " ); " + Environment.NewLine +
- "     DELETE FROM DEVICELIST_TABLE WHERE DEVICE_TYPE IN (1,5) AND UPPER(PRODUCT_ID) LIKE ''"  + "  + UPPER(@VENDOR_NAME) + '" + "'  OR "+" UPPER(PRODUCT_ID) LIKE ''" + "  + UPPER(@VENDOR_NAME) + '" +"(%'" + " ;  " + Environment.NewLine +
+ "    (SELECT DEVICELIST_ID FROM DEVICELIST_TABLE WHERE DEVICE_TYPE IN (1,5)" + " AND (UPPER(PRODUCT_ID) LIKE ''"  + "  + UPPER(@VENDOR_NAME) + '" + "'" +"  OR " + " UPPER(PRODUCT_ID) LIKE ''" + "  + UPPER(@VENDOR_NAME) + '" + "(%')" + " ); " + Environment.NewLine +
+ "     DELETE FROM DEVICELIST_TABLE WHERE DEVICE_TYPE IN (1,5) AND (UPPER(PRODUCT_ID) LIKE ''"  + "  + UPPER(@VENDOR_NAME) + '" + "'  OR "+" UPPER(PRODUCT_ID) LIKE ''" + "  + UPPER(@VENDOR_NAME) + '" +"(%')" + " ;  " + Environment.NewLine +
  "    END  " + Environment.NewLine +
  "   END "; 
             return query;

@@ -104,8 +104,8 @@ namespace CalnoRa.UpgradeSQL
             " \t\t\t\t\t   EXECUTE (@STRQRY);   " + Environment.NewLine +
             " \t\t\t\t  END   " + Environment.NewLine +
             "                      " + Environment.NewLine +
-            " \t\t\t\t   SELECT USB, CD, FLOPPY, TAPE,  EXT_HARD_DRIVES, FIXEDDISK, FIREWIRE, SD, MMC, BLUETOOTH,   " + Environment.NewLine +
-            " \t\t\t\t\t\tINFRARED, WIFI, SERIAL, PARALLEL, IMAGING, PORTABLE, PRINTER, COM_PORT, SOUND, ETHERNET, ALL_USB   " + Environment.NewLine +
+            " \t\t\t\t   SELECT @USB=USB, @CD=CD, @FLOPPY=FLOPPY, @TAPE=TAPE,  @EXT_HARD_DRIVES=EXT_HARD_DRIVES, @FIXEDDISK=FIXEDDISK, @FIREWIRE=FIREWIRE, @SD=SD, @MMC=MMC, @BLUETOOTH=BLUETOOTH,   " + Environment.NewLine +
+            " \t\t\t\t\t\t@INFRARED=INFRARED, @WIFI=WIFI, @SERIAL=SERIAL, @PARALLEL=PARALLEL, @IMAGING=IMAGING, @PORTABLE=PORTABLE, @PRINTER=PRINTER, @COM_PORT=COM_PORT, @SOUND=SOUND, @ETHERNET=ETHERNET, @ALL_USB=ALL_USB   " + Environment.NewLine +
             " \t\t\t\t   FROM BLOCK_TABLE WHERE OBJECT_ID = @OBJECT_ID AND OBJECT_TYPE=@OBJECT_TYPE ;  " + Environment.NewLine +
             " \t\t\t  " + Environment.NewLine +
             " \t\t\t\t\tUPDATE GROUP_TABLE  SET  ENABLE_GROUP_SETTINGS = 1  WHERE  GROUP_ID = @OBJECT_ID;  " + Environment.NewLine +
@@ -129,7 +129,7 @@ namespace CalnoRa.UpgradeSQL
             " \t\t\t\t\t\t\t\t\tINFRARED = @INFRARED, WIFI = @WIFI, SERIAL = @SERIAL,   " + Environment.NewLine +
             " \t\t\t\t\t\t\t\t\tPARALLEL = @PARALLEL, COM_PORT = @COM_PORT, IMAGING = @IMAGING,   " + Environment.NewLine +
             " \t\t\t\t\t\t\t\t\tPORTABLE = @PORTABLE, PRINTER = @PRINTER, SOUND = @SOUND,ETHERNET=@ETHERNET   " + Environment.NewLine +
-            " \t\t\t\t\t\t\tWHERE OBJECT_TYPE=1 AND  OBJECT_ID IN (SELECT USER_ID FROM USER_TABLE WHERE GROUP_ID = @OBJECT_ID);  \t                                            \t                                            " + Environment.NewLine +
+            " \t\t\t\t\t\t\tWHERE OBJECT_TYPE=2 AND  OBJECT_ID IN (SELECT USER_ID FROM USER_TABLE WHERE GROUP_ID = @OBJECT_ID);  \t                                            \t                                            " + Environment.NewLine +
             " \t\t\t\t\t\t\tUPDATE USER_TABLE SET ENABLE_USER_SETTINGS = 0 WHERE GROUP_ID= @OBJECT_ID;  \t\t\t\t\t\t\t\t\t\t\t\t " + Environment.NewLine +
             " \t\t\t\t\t\tEND                                         " + Environment.NewLine +
             " \t\t\t END   " + Environment.NewLine +

@@ -245,10 +245,10 @@ namespace CalnoRa.UpgradeSQL
                                 " \t\t-- Insert statements for procedure here " + Environment.NewLine +
                                 " \t\tIF(@COMPUTER_ID = 0) " + Environment.NewLine +
                                 " \t\t\tBEGIN " + Environment.NewLine +
-                                " \t\t\t\tSELECT @ENABLE_ALLOWED_LIST = GST.ENABLE_ALLOWED_LIST FROM GROUP_SETTINGS_TABLE GST WHERE GST.GROUP_ID = @GROUP_ID " + Environment.NewLine +
+                                " \t\t\t\tSELECT @ENABLE_ALLOWED_LIST = ISNULL(GST.ENABLE_ALLOWED_LIST, 0) FROM GROUP_SETTINGS_TABLE GST WHERE GST.GROUP_ID = @GROUP_ID " + Environment.NewLine +
                                 " \t\t\tEND " + Environment.NewLine +
                                 "  " + Environment.NewLine +
-                                " \t\tIF(@ENABLE_ALLOWED_LIST = 0) " + Environment.NewLine +
+                                " \t\tIF(@COMPUTER_ID = 0 AND @ENABLE_ALLOWED_LIST = 0) " + Environment.NewLine +
                                 " \t\t\tBEGIN " + Environment.NewLine +
                                 " \t\t\t\tUPDATE GROUP_SETTINGS_TABLE SET ENABLE_ALLOWED_LIST =0 WHERE GROUP_ID = @GROUP_ID " + Environment.NewLine +
                                 " \t\t\tEND " + Environment.NewLine +
@@ -273,7 +273,7 @@ namespace CalnoRa.UpgradeSQL
                                 "  " + Environment.NewLine +
                                 " \t\tIF(@ENABLE_ALLOWED_LIST = 0) " + Environment.NewLine +
                                 " \t\t\tBEGIN " + Environment.NewLine +
-                                " \t\t\t\tUPDATE GROUP_SETTINGS_TABLE SET ENABLE_ALLOWED_LIST =0 WHERE GROUP_ID = @GROUP_ID " + Environment.NewLine +
+                                " \t\t\t\tUPDATE GROUP_SETTINGS_TABLE SET ENABLE_ALLOWED_LIST =0 WHERE GROUP_ID = @GP_ID " + Environment.NewLine +
                                 " \t\t\tEND\t\t " + Environment.NewLine +
                                 " \tEND " + Environment.NewLine +
                                 "  " + Environment.NewLine +

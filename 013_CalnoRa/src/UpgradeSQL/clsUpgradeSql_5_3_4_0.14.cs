@@ -80,7 +80,7 @@ namespace CalnoRa.UpgradeSQL
                 + " + ' AND ULT.COMPUTER_USER_ID=COMPUTERUSERID.COMPUTER_USER_ID ' " + Environment.NewLine
                 + " +  @STRRANGE +' AND( '+ @STRTIME +')' + @STRURLTIMEOUT + @STR_EXCLUDE  " + Environment.NewLine
                 + " +  @STRCONDITION; " + Environment.NewLine
-                + " SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine
+                + " SET @STR = @STR + ' AND(' + @STRTIME + ')'; " + Environment.NewLine
                 + " END " + Environment.NewLine
                 + " ELSE " + Environment.NewLine
                 + " BEGIN " + Environment.NewLine
@@ -91,7 +91,7 @@ namespace CalnoRa.UpgradeSQL
                 + " + ' AND ULT.COMPUTER_USER_ID=COMPUTERUSERID.COMPUTER_USER_ID ' " + Environment.NewLine
                 + " + @STRRANGE +' AND ( '+ @STRTIME + ')' + @STR_EXCLUDE   " + Environment.NewLine
                 + " + @STRCONDITION; " + Environment.NewLine
-                + " SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine
+                + " SET @STR = @STR + ' AND(' + @STRTIME + ')'; " + Environment.NewLine
                 + " END " + Environment.NewLine
                 + " END " + Environment.NewLine
                 + " ELSE " + Environment.NewLine
@@ -121,7 +121,7 @@ namespace CalnoRa.UpgradeSQL
                 + " BEGIN " + Environment.NewLine
                 + " IF(@DISPLAY_IDLETIME_URLS = 0) " + Environment.NewLine
                 + " BEGIN " + Environment.NewLine
-                + " SET @STR = @STR + ' OR SESSION_PERIOD < ' + CAST(@IDLE_TIME AS NVARCHAR(10)); " + Environment.NewLine
+                + " SET @STR = @STR + ' AND SESSION_PERIOD < ' + CAST(@IDLE_TIME AS NVARCHAR(10)); " + Environment.NewLine
                 + " END " + Environment.NewLine
                 + " END " + Environment.NewLine
                 + " END " + Environment.NewLine

@@ -80,7 +80,7 @@ namespace CalnoRa.UpgradeSQL
                             " + ' AND ULT.COMPUTER_USER_ID= USERID.COMPUTER_USER_ID ' " + Environment.NewLine +
                             " + @STRRANGE +' AND( '+@STRTIME +')' + @STRURLTIMEOUT + @STR_EXCLUDE " + Environment.NewLine +
                             " + @STRCONDITION; " + Environment.NewLine +
-                            " SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine +
+                            " SET @STR = @STR + ' AND(' + @STRTIME + ')'; " + Environment.NewLine +
                             " END " + Environment.NewLine +
                             " ELSE " + Environment.NewLine +
                             " BEGIN " + Environment.NewLine +
@@ -91,7 +91,7 @@ namespace CalnoRa.UpgradeSQL
                             " + ' AND ULT.COMPUTER_USER_ID= USERID.COMPUTER_USER_ID ' " + Environment.NewLine +
                             " + @STRRANGE +' AND ( '+ @STRTIME + ')' + @STR_EXCLUDE " + Environment.NewLine +
                             " + @STRCONDITION; " + Environment.NewLine +
-                            " SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine +
+                            " SET @STR = @STR + ' AND(' + @STRTIME + ')'; " + Environment.NewLine +
                             " END " + Environment.NewLine +
                             " /*STR = STR || ' AND(' || STRTIME || ')';*/ " + Environment.NewLine +
                             " END " + Environment.NewLine +
@@ -123,7 +123,7 @@ namespace CalnoRa.UpgradeSQL
                             " IF(@DISPLAY_IDLETIME_URLS = 0) " + Environment.NewLine +
                             " BEGIN " + Environment.NewLine +
                             " /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/ " + Environment.NewLine +
-                            " SET @STR = @STR + ' OR SESSION_PERIOD < ' + CAST(@IDLE_TIME AS NVARCHAR(10)); " + Environment.NewLine +
+                            " SET @STR = @STR + ' AND SESSION_PERIOD < ' + CAST(@IDLE_TIME AS NVARCHAR(10)); " + Environment.NewLine +
                             " END " + Environment.NewLine +
                             " END " + Environment.NewLine +
                             " END " + Environment.NewLine +
@@ -254,7 +254,7 @@ namespace CalnoRa.UpgradeSQL
                 " End -- End of Fetch " + Environment.NewLine +
                 " Close curP " + Environment.NewLine +
                 " Deallocate curP " + Environment.NewLine +
-                " SET @STRLIKEQUERY=' AND ' +'(' +  @STRLIKEQUERY  +')'; " + Environment.NewLine +
+                " SET @STRLIKEQUERY=CASE WHEN @STRLIKEQUERY <> '' THEN ' AND ' +'(' +  @STRLIKEQUERY  +')' ELSE ' AND 1=0' END; " + Environment.NewLine +
                 " SET @STR=@STR + @STRLIKEQUERY  + ' ORDER BY 1, 2, 3, 4, ' + CAST(@INTSORT AS NVARCHAR(10)) + ' ' +(CASE WHEN UPPER(LTRIM(RTRIM(@STRSORT)))='DESC' THEN 'DESC' ELSE 'ASC' END); " + Environment.NewLine +
                 " EXECUTE  (@STR) " + Environment.NewLine +
                 " END ";

@@ -87,7 +87,7 @@ namespace CalnoRa.UpgradeSQL
                   " End -- End of Fetch " + System.Environment.NewLine +
                   " Close curP " + System.Environment.NewLine +
                   " Deallocate curP " + System.Environment.NewLine +
-                  " SET @STRLIKEQUERY=' AND ' +'(' +  @STRLIKEQUERY  +')'; " + System.Environment.NewLine +
+                  " SET @STRLIKEQUERY=CASE WHEN @STRLIKEQUERY <> '' THEN ' AND ' +'(' +  @STRLIKEQUERY  +')' ELSE ' AND 1=0' END; " + System.Environment.NewLine +
                   " SET @STR=@STR + @STRLIKEQUERY  + ' ORDER BY 1, 2, 3, 4, ' + CAST(@INTSORT AS NVARCHAR(10)) + ' ' + CAST(@STRSORT AS NVARCHAR(10)); " + System.Environment.NewLine +
                   " EXECUTE  (@STR) " + System.Environment.NewLine +
                   " END; ";

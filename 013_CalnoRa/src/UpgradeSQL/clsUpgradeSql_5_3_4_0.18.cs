@@ -106,7 +106,7 @@ namespace CalnoRa.UpgradeSQL
                 "  		+ 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION  +') ' " + Environment.NewLine +
                 "  		+ @STRRANGE +' AND( '+ @STRTIME +')' + @STRURLTIMEOUT + @STR_EXCLUDE + ' ) ' " + Environment.NewLine +
                 "  		+ @STRCONDITION; " + Environment.NewLine +
-                "  		SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine +
+                "  		SET @STR = @STR + ' AND(' + @STRTIME + ')'; " + Environment.NewLine +
                 "  		END " + Environment.NewLine +
                 "  		ELSE " + Environment.NewLine +
                 "  		BEGIN " + Environment.NewLine +
@@ -120,7 +120,7 @@ namespace CalnoRa.UpgradeSQL
                 "  		+ 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION  +') ' " + Environment.NewLine +
                 "  		+ @STRRANGE +' AND ( '+ @STRTIME +  ')' + @STR_EXCLUDE + ')' " + Environment.NewLine +
                 "  		+ @STRCONDITION; " + Environment.NewLine +
-                "  		SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine +
+                "  		SET @STR = @STR + ' AND(' + @STRTIME + ')'; " + Environment.NewLine +
                 "  		END " + Environment.NewLine +
                 "  		/*STR = STR || ' AND(' || STRTIME || ')';*/ " + Environment.NewLine +
                 "  	END " + Environment.NewLine +
@@ -159,7 +159,7 @@ namespace CalnoRa.UpgradeSQL
                 "  		IF(@DISPLAY_IDLETIME_URLS = 0) " + Environment.NewLine +
                 "  		BEGIN " + Environment.NewLine +
                 "  		/*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/ " + Environment.NewLine +
-                "  		SET @STR = @STR + ' OR SESSION_PERIOD < ' + CAST(@IDLE_TIME AS nvarchar(10)); " + Environment.NewLine +
+                "  		SET @STR = @STR + ' AND SESSION_PERIOD < ' + CAST(@IDLE_TIME AS nvarchar(10)); " + Environment.NewLine +
                 "  		END " + Environment.NewLine +
                 "  	END " + Environment.NewLine +
                 "  	END " + Environment.NewLine +

@@ -237,7 +237,7 @@ namespace CalnoRa.UpgradeSQL
  " PREV_SCHEDULE_TYPE = @PREV_SCHEDULE_TYPE, SCHEDULE_TYPE = @SCHEDULE_TYPE, TIMER_TYPE = @TIMER_TYPE, INTERNET_ON = @ON_INTERNET, " + System.Environment.NewLine +
  " QUOTA=@QUOTA,QUOTA_MESSAGE=@QUOTA_MESSAGE,QUOTA_SESSION=@QUOTA_SESSION,QUOTA_ON=@QUOTA_ON,TEMP_QUOTA=@TEMP_QUOTA, " + System.Environment.NewLine +
  " USER_NOTIFICATION=@USER_NOTIFICATION,TEMP_QUOTA_DATE=@TEMP_QUOTA_DATE,NOTIFY_TIME=@NOTIFY_TIME " + System.Environment.NewLine +
- " WHERE OBJECT_ID = @DESTINATION; " + System.Environment.NewLine +
+ " WHERE OBJECT_ID = @DESTINATION AND OBJECT_TYPE=0; " + System.Environment.NewLine +
   System.Environment.NewLine +
  " FETCH NEXT FROM CURSORINTERNETTABLE INTO @TIMER_STARTTIME,@TIMER_PERIOD,@PREV_SCHEDULE_TYPE,@SCHEDULE_TYPE, @TIMER_TYPE, " + System.Environment.NewLine +
  " @ON_INTERNET,@QUOTA,@QUOTA_MESSAGE,@QUOTA_SESSION,@QUOTA_ON,@TEMP_QUOTA,@USER_NOTIFICATION,@TEMP_QUOTA_DATE,@NOTIFY_TIME " + System.Environment.NewLine +
@@ -563,8 +563,8 @@ namespace CalnoRa.UpgradeSQL
   System.Environment.NewLine +
  " SELECT @SAFE_SEARCH= SAFE_SEARCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @SOURCE; " + System.Environment.NewLine +
  " UPDATE GROUP_SETTINGS_TABLE SET  SAFE_SEARCH=@SAFE_SEARCH WHERE GROUP_ID=@DESTINATION; " + System.Environment.NewLine +
- " END " + System.Environment.NewLine +
  " SET @RET_VAL = 1; " + System.Environment.NewLine +
+ " END " + System.Environment.NewLine +
  " END " + System.Environment.NewLine +
   System.Environment.NewLine +
  " SELECT @RET_VAL AS [RET_VAL]; " + System.Environment.NewLine +

@@ -8,7 +8,7 @@ namespace CalnoRa.UpgradeSQL
         public string ALTER_CATEGORY_URL_BLOCK_USER_BR()
         {
             string ORACLE_PROCEDURES_ALTER = @" ALTER PROCEDURE [dbo].[CATEGORY_URL_BLOCK_USER_BR] " + Environment.NewLine +
-                                             "   @STRCONDITION nvarchar(4000), " + Environment.NewLine +
+                                             "   @STRCONDITION nvarchar(MAX), " + Environment.NewLine +
                                              "   @STRSUBCONDITION VARCHAR(MAX), " + Environment.NewLine +
                                              "   @STRRANGE VARCHAR(2000), " + Environment.NewLine +
                                              "   @INTSORT INTEGER, " + Environment.NewLine +
@@ -26,7 +26,7 @@ namespace CalnoRa.UpgradeSQL
                                              "   @OMIT_DATA SMALLINT " + Environment.NewLine +
                                              " AS " + Environment.NewLine +
                                              " DECLARE  @URL_COUNT INTEGER; " + Environment.NewLine +
-                                             " DECLARE  @STR nvarchar(4000); " + Environment.NewLine +
+                                             " DECLARE  @STR nvarchar(MAX); " + Environment.NewLine +
                                              " DECLARE  @STRTIME VARCHAR(MAX); " + Environment.NewLine +
                                              " DECLARE  @STRURLTIMEOUT VARCHAR(1000); " + Environment.NewLine +
                                              " DECLARE  @ENABLE_EXCLUDE_LST SMALLINT; " + Environment.NewLine +

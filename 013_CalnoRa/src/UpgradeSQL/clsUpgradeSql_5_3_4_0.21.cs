@@ -32,7 +32,7 @@ namespace CalnoRa.UpgradeSQL
 " BEGIN " + System.Environment.NewLine +
 "      /* EXCLUDE LIST */ " + System.Environment.NewLine +
 "      SELECT @URL_COUNT=COUNT(*) FROM EXCLUDE_TABLE; " + System.Environment.NewLine +
-"      SELECT @ENABLE_EXCLUDE_LST=@ENABLE_EXCLUDE_LST FROM SETTINGS_TABLE ; " + System.Environment.NewLine +
+"      SELECT @ENABLE_EXCLUDE_LST=ENABLE_EXCLUDE_LST FROM SETTINGS_TABLE ; " + System.Environment.NewLine +
 "      IF (@ENABLE_EXCLUDE_LST = 0) " + System.Environment.NewLine +
 "      BEGIN " + System.Environment.NewLine +
 "           SET  @URL_COUNT = 0; " + System.Environment.NewLine +

@@ -101,7 +101,7 @@ namespace CalnoRa.UpgradeSQL
                                         @" 						WHILE @@FETCH_STATUS = 0 " + Environment.NewLine +
                                         @" 							BEGIN " + Environment.NewLine +
                                         @"  " + Environment.NewLine +
-                                        @" 								EXEC @APP_MASTER_ID= PUT_DATA_APPL_MASTER_TABLE @APP_NAME, @APP_DESC; " + Environment.NewLine +
+                                        @" 								EXEC @APP_MASTER_ID= PUT_DATA_APPL_MASTER_TABLE @APP_LOG_NAME, @APP_LOG_DESC; " + Environment.NewLine +
                                         @"  " + Environment.NewLine +
                                         @" 								INSERT INTO APP_LOG_TABLE_CURR (APP_MASTER_ID,APP_DATE, APP_HOUR, ACTIVE_PERIOD,COMP_USER_ID,BLOCKED_STATUS) " + Environment.NewLine +
                                         @" 								VALUES(@APP_MASTER_ID, @APP_DATE, @APP_LOG_HOUR,@APP_LOG_ACTIVE_PERIOD,@CUID,@APP_LOG_BLOCKEDSTATUS); " + Environment.NewLine +

@@ -123,7 +123,7 @@ namespace CalnoRa.UpgradeSQL
                " + 'AND ULT.CATEGORY_IDS LIKE ''%68%'' ' " + Environment.NewLine +
                " + 'JOIN DOMAIN_TABLE DT ON DT.DOMAIN_ID=ULT.DOMAIN_ID ' " + Environment.NewLine +
                " + ' INNER JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID = ULT.URL_MST_ID ' " + Environment.NewLine +
-               " + @STRURLTIMEOUT  + @STRSUBCONDITION; " + Environment.NewLine +
+               " + @STRRANGE + @STRURLTIMEOUT  + @STRSUBCONDITION; " + Environment.NewLine +
                " IF (@STRTIME <> '') " + Environment.NewLine +
                " BEGIN " + Environment.NewLine +
                " SET @STRSOCIALCAT = @STRSOCIALCAT + ' AND(' + @STRTIME + ')'; " + Environment.NewLine +

@@ -129,7 +129,7 @@ namespace CalnoRa.UpgradeSQL
                                 + ' AND ULT.CATEGORY_IDS LIKE ''%68%''' 
                                 + ' JOIN DOMAIN_TABLE DT ON DT.DOMAIN_ID=ULT.DOMAIN_ID ' 
                                 + ' INNER JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID = ULT.URL_MST_ID ' 
-                                + @STRURLTIMEOUT  + @STRSUBCONDITION; 
+                                + @STRRANGE + @STRURLTIMEOUT  + @STRSUBCONDITION; 
                                 IF (@STRTIME <> '') 
                                 BEGIN 
                                 SET @STRSOCIALCAT = @STRSOCIALCAT + ' AND(' + @STRTIME + ')'; 

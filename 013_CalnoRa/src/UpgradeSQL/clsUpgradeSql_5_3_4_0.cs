@@ -150,6 +150,15 @@ namespace CalnoRa.UpgradeSQL
      EXEC sp_configure 'xp_cmdshell', 0;  
      RECONFIGURE;  
           SELECT ERROR_MESSAGE() as ErrorMessage;      
+          IF(@SELTYPE=1)  
+          BEGIN  
+          BEGIN TRY  
+          SET @STR= ' USE [MASTER] ALTER DATABASE ' + QUOTENAME(@DBNAME) + ' SET ONLINE ';  
+          EXECUTE (@STR);  
+          END TRY  
+          BEGIN CATCH  
+          END CATCH  
+          END  
       END CATCH    
       END;    ";
             return strSql;

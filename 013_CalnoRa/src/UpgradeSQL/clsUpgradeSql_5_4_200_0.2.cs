@@ -206,7 +206,7 @@ namespace CalnoRa.UpgradeSQL
           " 								PREV_SCHEDULE_TYPE = @PREV_SCHEDULE_TYPE, SCHEDULE_TYPE = @SCHEDULE_TYPE, TIMER_TYPE = @TIMER_TYPE, INTERNET_ON = @ON_INTERNET, " + Environment.NewLine +
           " 								QUOTA=@QUOTA,QUOTA_MESSAGE=@QUOTA_MESSAGE,QUOTA_SESSION=@QUOTA_SESSION,QUOTA_ON=@QUOTA_ON,TEMP_QUOTA=@TEMP_QUOTA, " + Environment.NewLine +
           " 								USER_NOTIFICATION=@USER_NOTIFICATION,TEMP_QUOTA_DATE=@TEMP_QUOTA_DATE,NOTIFY_TIME=@NOTIFY_TIME " + Environment.NewLine +
-          " 						WHERE OBJECT_ID = @DESTINATION; " + Environment.NewLine +
+          " 						WHERE OBJECT_ID = @DESTINATION AND OBJECT_TYPE=0; " + Environment.NewLine +
           " 						FETCH NEXT FROM CURSORINTERNETTABLE INTO @TIMER_STARTTIME,@TIMER_PERIOD,@PREV_SCHEDULE_TYPE,@SCHEDULE_TYPE, @TIMER_TYPE, " + Environment.NewLine +
           " 								@ON_INTERNET,@QUOTA,@QUOTA_MESSAGE,@QUOTA_SESSION,@QUOTA_ON,@TEMP_QUOTA,@USER_NOTIFICATION,@TEMP_QUOTA_DATE,@NOTIFY_TIME " + Environment.NewLine +
           " 					END " + Environment.NewLine +
@@ -478,7 +478,7 @@ namespace CalnoRa.UpgradeSQL
           " 				SELECT @SAFE_SEARCH= SAFE_SEARCH FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = @SOURCE; " + Environment.NewLine +
           " 				UPDATE GROUP_SETTINGS_TABLE SET  SAFE_SEARCH=@SAFE_SEARCH WHERE GROUP_ID=@DESTINATION; " + Environment.NewLine +
           " 		END " + Environment.NewLine +
-          " 	SET @RET_VAL = 1; " + Environment.NewLine +
+          " 	IF (@SETTING NOT IN (1,2,3,4,6,7,8)) SET @RET_VAL = 1; " + Environment.NewLine +
           " 	END " + Environment.NewLine +
           " 	SELECT @RET_VAL AS [RET_VAL]; " + Environment.NewLine +
           " END ";

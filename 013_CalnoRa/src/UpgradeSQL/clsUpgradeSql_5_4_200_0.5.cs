@@ -145,7 +145,7 @@ namespace CalnoRa.UpgradeSQL
                               " INNER JOIN COMPUTER_USER_TABLE CUT ON CUT.USER_ID = UT.USER_ID " + Environment.NewLine +
                               " INNER JOIN  USER_FEATURES UF  ON UF.USER_ID = CUT.USER_ID " + Environment.NewLine +
                               " INNER JOIN COMPUTER_FEATURES CF ON CF.COMPUTER_ID=CUT.COMPUTER_ID " + Environment.NewLine +
-                              " WHERE (UF.EPM=1  AND CF.EPM=1 ) " + Environment.NewLine +
+                              " WHERE (UF.EPM=1  AND CF.EPM=1 ) AND UT.GROUP_ID=@GROUP_ID " + Environment.NewLine +
                               "  " + Environment.NewLine +
                               " IF @LICENCE_MODE=0 " + Environment.NewLine +
                               " BEGIN " + Environment.NewLine +
@@ -181,7 +181,7 @@ namespace CalnoRa.UpgradeSQL
                               " IF @USER_COUNT > 0 " + Environment.NewLine +
                               " BEGIN " + Environment.NewLine +
                               " DECLARE curUserDescription CURSOR " + Environment.NewLine +
-                              " FOR SELECT UT.USER_ID AS USER_ID ,UT.USER_NAME AS [USER_NAME], UT.USER_KEY AS USER_KEY, GT.GROUP_NAME AS GROUPNAME ,UT.LOGIN_COUNT AS LOGIN_COUNT ,UT.LOGIN_DESCRIPTION AS LOGIN_DESCRIPTION " + Environment.NewLine +
+                              " FOR SELECT DISTINCT UT.USER_ID AS USER_ID ,UT.USER_NAME AS [USER_NAME], UT.USER_KEY AS USER_KEY, GT.GROUP_NAME AS GROUPNAME ,UT.LOGIN_COUNT AS LOGIN_COUNT ,UT.LOGIN_DESCRIPTION AS LOGIN_DESCRIPTION " + Environment.NewLine +
                               " FROM  USER_TABLE UT " + Environment.NewLine +
                               " INNER JOIN COMPUTER_USER_TABLE CUT ON CUT.USER_ID  = UT.USER_ID " + Environment.NewLine +
                               " INNER JOIN GROUP_TABLE GT ON GT.GROUP_ID = UT.GROUP_ID " + Environment.NewLine +

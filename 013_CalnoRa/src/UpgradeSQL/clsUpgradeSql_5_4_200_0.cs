@@ -96,7 +96,7 @@ namespace CalnoRa.UpgradeSQL
                        "                 DECLARE @PORT_RANGE VARCHAR(50);   " + Environment.NewLine +
                        "               \t/* gets the port settings of a group */    " + Environment.NewLine +
                        "                    SELECT GPT.PORT_NUMBER AS [PORT_NUMBER], GPT.PORT_TYPE AS [PORT_TYPE],    " + Environment.NewLine +
-                       "               \t\tGPT.FILTER_TYPE AS [FILTER_TYPE],GPT.PORT_RANGE AS [FILTER_TYPE]      " + Environment.NewLine +
+                       "               \t\tGPT.FILTER_TYPE AS [FILTER_TYPE],GPT.PORT_RANGE AS [PORT_RANGE]      " + Environment.NewLine +
                        "                    FROM GROUP_PORT_TABLE GPT WHERE GPT.GROUP_ID=@GROUP_ID;  " + Environment.NewLine +
                        "               END;  ";
             return str;
@@ -119,7 +119,7 @@ namespace CalnoRa.UpgradeSQL
         public string DROP_PORT_END_RANGE_GROUP_PORT_TABLE()
         {
            string str = "  ALTER TABLE GROUP_PORT_TABLE  " + Environment.NewLine +
-                        " DROP PORT_END_RANGE ";            
+                        " DROP COLUMN PORT_END_RANGE ";            
             return str;
         }
       

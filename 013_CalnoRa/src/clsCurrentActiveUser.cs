@@ -20,6 +20,8 @@ namespace CalnoRa
     {
         public static Encrypt.crypto objcrypto = new Encrypt.crypto();
 
+        private static SqlConnection sqlConnection = null;
+
         public static string currentactiveUser(int currentProcessID)
         {
             string currentUserName = null;
@@ -267,17 +269,18 @@ namespace CalnoRa
         {
             bool bResult = false;          
 
-            SqlConnection sqlConnection = new SqlConnection(Config.g_setConnectionString);
+            // The connection is kept in a static field between the open and close calls.
 
                     
             try 
             {
                 if (intVal == 1)
                 {
-                    if (sqlConnection.State == System.Data.ConnectionState.Open)
+                    if (sqlConnection != null)
                     {
                         sqlConnection.Close();
                     }
+                    sqlConnection = new SqlConnection(Config.g_setConnectionString);
                     sqlConnection.Open();
                 }
                 else

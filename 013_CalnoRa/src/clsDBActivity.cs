@@ -353,6 +353,7 @@ namespace CalnoRa
             int _finalpath = 0;
             int blnSucessStatus = -1;
             bool blnServiceRestart = true;
+            bool blnCompressDone = true;
             frmServerManager _frm = new frmServerManager();
             object _service = false;         
             try
@@ -438,11 +439,13 @@ namespace CalnoRa
                         else
                         {
                             clsLogToFile.WriteFile("Unable to restore database.....", clsLogToFile.LOGTYPE.LogInfo, true);
+                            blnCompressDone = false;
                         }
                     }
                     else
                     {
                         clsLogToFile.WriteFile("Unable to take backup of database.....", clsLogToFile.LOGTYPE.LogInfo, true);
+                        blnCompressDone = false;
                     }
                 }
                 else
@@ -468,7 +471,7 @@ namespace CalnoRa
                     Config.g_intProgressBarValue = 100;
                     UpdateCWSMUI("Compress");
                 }
-                blnSucessStatus = 1;
+                blnSucessStatus = blnCompressDone ? 1 : -1;
                 return blnSucessStatus;
             }
             catch (Exception ex)

@@ -58,6 +58,7 @@ namespace CalnoRa
                     // Everything from here on runs after the commit. A failure below cannot undo
                     // the version change or the stripped source.
                     trans.Commit();
+                    trans = null;
 
                     // This applies to every row, not only SETTINGS_ID=1, so every settings row
                     // shows the welcome screen again.
@@ -141,6 +142,7 @@ namespace CalnoRa
                     objCmd.ExecuteNonQuery();
                     // Statements after this point are outside the rolled-back unit.
                     trans.Commit();
+                    trans = null;
 
                     sSQL = "UPDATE SETTINGS_TABLE SET SHOW_WELCOME_SCREEN =1;";
                     objCmd.CommandText = sSQL;
@@ -255,6 +257,7 @@ namespace CalnoRa
                     // The logo column and procedures must be committed before the default logo is
                     // inserted below.
                     trans.Commit();
+                    trans = null;
 
                     // A return of -1 is only logged as a warning. The upgrade carries on, and the
                     // version stays at 4.4.6.0.
@@ -335,6 +338,7 @@ namespace CalnoRa
                     objCmd.CommandText = sSQL;
                     objCmd.ExecuteNonQuery();
                     trans.Commit();
+                    trans = null;
 
                     sSQL = "UPDATE SETTINGS_TABLE SET SHOW_WELCOME_SCREEN =1;";
                     objCmd.CommandText = sSQL;
@@ -581,6 +585,7 @@ namespace CalnoRa
                     // The welcome screen, tracking and patch statements below run after this
                     // commit.
                     trans.Commit();
+                    trans = null;
 
                     sSQL = "UPDATE SETTINGS_TABLE SET SHOW_WELCOME_SCREEN =1;";
                     objCmd.CommandText = sSQL;

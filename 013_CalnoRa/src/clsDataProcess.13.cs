@@ -199,6 +199,8 @@ namespace CalnoRa
                     // The statements after this point are not covered by the rollback in the catch
                     // block.
                     obFbTransaction.Commit();
+                    obFbTransaction = null;
+                    obFbCommand.Transaction = null;
 
                     cSQL = "UPDATE SETTINGS_TABLE SET SHOW_WELCOME_SCREEN =1;";
                     obFbCommand.CommandText = cSQL;
@@ -292,6 +294,8 @@ namespace CalnoRa
                     obFbCommand.ExecuteNonQuery();
 
                     obFbTransaction.Commit();
+                    obFbTransaction = null;
+                    obFbCommand.Transaction = null;
 
                     // The foreign key is added after both related tables exist.
                     obFbCommand.CommandText = obUpgrage506.ADD_CONSTRAINT_FK();
@@ -561,6 +565,8 @@ namespace CalnoRa
                     // The defaults reset and the patch deletion below run outside the rolled-back
                     // part, so a failure there still leaves the version at 5.0.7.0.
                     obFbTransaction.Commit();
+                    obFbTransaction = null;
+                    obFbCommand.Transaction = null;
 
                     cSQL = "UPDATE SETTINGS_TABLE SET SHOW_WELCOME_SCREEN =1;";
                     obFbCommand.CommandText = cSQL;

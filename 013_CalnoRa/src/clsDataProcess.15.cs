@@ -52,6 +52,7 @@ namespace CalnoRa
 					// made it is committed. So the commit has to come before the statements that
 					// fill and read the lookup column.
 					loTrans.Commit();
+					loTrans = null;
 
 					// Everything from here on runs after the commit. A rollback in the catch block
 					// cannot undo these statements.

@@ -571,6 +571,7 @@ namespace CalnoRa
                     oCommand.ExecuteNonQuery();
 
                     oTransaction.Commit();
+                    oTransaction = null;
 
 
                     // The three client-settings procedures are altered after the table change has

@@ -584,12 +584,15 @@ namespace CalnoRa
                     cmd.ExecuteNonQuery();
 
                     transaction.Commit();
+                    transaction = con.BeginTransaction();
+                    cmd.Transaction = transaction;
                     // Sets all three failure columns to 1 on every group row, with no WHERE
                     // clause. The columns are added earlier in this method, so this statement must
                     // follow those ALTERs.
                     query = "UPDATE GROUP_SETTINGS_TABLE SET FIRST_FAILURE=1, SECOND_FAILURE=1, SUBSEQUENT_FAILURE=1;";
                     cmd.CommandText = query;
                     cmd.ExecuteNonQuery();
+                    transaction.Commit();
 
                 }
             }

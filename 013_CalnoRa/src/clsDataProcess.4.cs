@@ -647,6 +647,7 @@ namespace CalnoRa
                     fcom.ExecuteNonQuery();
 
                     fst.Commit();
+                    fst = null;
 
                     // The default rows below are added only after the commit, so the tables and
                     // triggers they rely on already exist. This first insert relies on the new
@@ -686,8 +687,8 @@ namespace CalnoRa
             }
             catch (Exception ex)
             {
-                // The rollback is attempted only when a transaction was started. Errors raised
-                // before that point are only logged.
+                // The rollback is attempted only when a transaction was started and not yet
+                // committed. Errors raised outside that span are only logged.
                 if (fst != null)
                     fst.Rollback();
                 // The error is logged and not rethrown, so the caller gets no exception whether

@@ -24,7 +24,7 @@ namespace CalnoRa
 				cwConnection.Open();
 				if (strversion == "4.1.0.7") {
 					// This transaction is assigned to the command once and reused by every
-					// statement that follows.
+					// statement up to the commit.
 					cwTransaction = cwConnection.BeginTransaction();
 					cwCommand = new FirebirdSql.Data.FirebirdClient.FbCommand();
 					cwCommand.Connection = cwConnection;
@@ -706,6 +706,8 @@ namespace CalnoRa
 					// Everything up to this point becomes permanent here. Exceptions thrown before
 					// this line are rolled back in the catch block.
 					cwTransaction.Commit();
+					cwTransaction = null;
+					cwCommand.Transaction = null;
 
 					sqlString = "UPDATE INTERNET_TABLE SET QUOTA=0,QUOTA_MESSAGE='Your Internet quota limit has been reached.',QUOTA_SESSION=60,QUOTA_ON=0,TEMP_QUOTA=0,USER_NOTIFICATION=1,NOTIFY_TIME=600;";
 					cwCommand.CommandText = sqlString;

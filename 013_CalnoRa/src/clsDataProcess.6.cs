@@ -237,6 +237,8 @@ namespace CalnoRa
                     // the exception is only logged, and a rerun will not repeat these steps
                     // because the version check no longer matches.
                     dbTransaction.Commit();
+                    dbTransaction = dbCon.BeginTransaction();
+                    dbCommand.Transaction = dbTransaction;
 
                     //Update the Specified URL type for each policy created
                     sqlStatement = "UPDATE PROFILE_DETAILS_TABLE SET SPECIFIC_URL_TYPE=1;";
@@ -250,6 +252,9 @@ namespace CalnoRa
                     sqlStatement = "UPDATE GROUP_PORT_TABLE SET FILTER_TYPE=5 WHERE PORT_TYPE='HTTPS';";
                     dbCommand.CommandText = sqlStatement;
                     dbCommand.ExecuteNonQuery();
+
+                    dbTransaction.Commit();
+                    dbTransaction = null;
 
                     // AddPorts is given neither this connection nor this transaction, so its work
                     // is not covered by the rollback in the catch block.

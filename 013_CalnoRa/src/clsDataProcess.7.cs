@@ -249,6 +249,8 @@ namespace CalnoRa
                     cmd.ExecuteNonQuery();
 
                     _Trans.Commit();
+                    _Trans = null;
+                    cmd.Transaction = null;
                     sSQL = "UPDATE PROFILE_DETAILS_TABLE  SET SORT_BY=1,ORDER_TYPE=1 WHERE PROFILE_ID=1;";
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
@@ -262,7 +264,7 @@ namespace CalnoRa
             catch (Exception ex)
             {
                 // _Trans is non-null only after the version check passed and the transaction was
-                // started.
+                // started, until it is committed.
                 if (_Trans != null)
                     _Trans.Rollback();
                 // The log line starts with the HRESULT derived from the exception, followed by the

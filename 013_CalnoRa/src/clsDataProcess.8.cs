@@ -170,6 +170,7 @@ namespace CalnoRa
                     // the schema or the version already committed, and because the version no
                     // longer matches, running the step again will not retry these statements.
                     myTransaction.Commit();
+                    myTransaction = null;
 
 
                     #region PATCH_HISTORY_TABLE Reset...
@@ -190,7 +191,7 @@ namespace CalnoRa
             }
             catch (Exception Ex)
             {
-                // Only a transaction that was started is rolled back. When the version does not
+                // Only a transaction that was started and not yet committed is rolled back. When the version does not
                 // match, no transaction is ever begun.
                 if (myTransaction != null)
                     myTransaction.Rollback();
@@ -348,6 +349,7 @@ namespace CalnoRa
                     #endregion
 
                     myTransaction.Commit();
+                    myTransaction = null;
 
                     #region CATEGORY_TABLE Insert & Update...
                     // Category codes 109 to 111 are added here, and the next step continues at
@@ -448,6 +450,7 @@ namespace CalnoRa
                     #endregion
 
                     myTransaction.Commit();
+                    myTransaction = null;
 
                     #region CATEGORY_TABLE Insert & Update...
                     this.Add_Category_Table("112", "Money spam");
@@ -537,6 +540,7 @@ namespace CalnoRa
                     #endregion
 
                     myTransaction.Commit();
+                    myTransaction = null;
 
                     #region COMPUTER_PATCH_TABLE Reset...
                     // This runs after the commit, so a failure here still leaves the version at

@@ -227,6 +227,7 @@ namespace CalnoRa
                     // Everything after this point is outside the committed unit. The rollback in
                     // the catch block does not undo it.
                     transaction.Commit();
+                    transaction = null;
                     //------------------- Finalizing -------------------
 
 
@@ -264,7 +265,7 @@ namespace CalnoRa
             catch (Exception ex)
             {
                 // The transaction is only non-null once the version check has passed and the
-                // transaction has been started.
+                // transaction has been started, and until it has been committed.
                 if (transaction != null)
                     transaction.Rollback();
                 // Logs the HRESULT derived from the exception, then the message and the stack
@@ -441,6 +442,7 @@ namespace CalnoRa
                     // The statements after the commit run outside the transaction, so a failure in
                     // them is logged but not rolled back.
                     transaction.Commit();
+                    transaction = null;
 
                     // Turns proxy settings off by default for every settings row.
                     strCommand = "UPDATE SETTINGS_TABLE SET ENABLE_PROXY_SETTINGS=0;";
@@ -526,6 +528,7 @@ namespace CalnoRa
                     cmnd.ExecuteNonQuery();
 
                     transaction.Commit();
+                    transaction = null;
                     //------------------- Finalizing -------------------
 
 
@@ -646,6 +649,7 @@ namespace CalnoRa
                     // Everything below runs after the commit and is not undone by the rollback in
                     // the catch block.
                     transaction.Commit();
+                    transaction = null;
                     //------------------- Finalizing -------------------
 
 

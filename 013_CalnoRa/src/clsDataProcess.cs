@@ -173,7 +173,7 @@ namespace CalnoRa
                     objService.ServiceName = "miraLix";    
                     if (objService.Status == ServiceControllerStatus.Running)
                     {
-                        TimeSpan timeout = TimeSpan.FromMilliseconds(30);
+                        TimeSpan timeout = TimeSpan.FromSeconds(60);
                         objService.Stop();
                         objService.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
                         Thread.Sleep(10);

@@ -366,6 +366,8 @@ namespace CalnoRa
                     objFbCommand.ExecuteNonQuery();
 
                     objFbTransaction.Commit();
+                    objFbTransaction = null;
+                    objFbCommand.Transaction = null;
 
                     //CATEGORIES TABLE
                     Fill_Category_Table("1", "Abortion and pregnancy");

@@ -423,7 +423,9 @@ namespace CalnoRa
                 {
                     clsLogToFile.WriteFile("Service not stopped even after 2mins. m_ServiceController", clsLogToFile.LOGTYPE.LogInfo, true);
                     m_ServiceController.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromMilliseconds(20 * 60 * 1000)); //20Mins outer loop                   
-                    m_ServiceController.Stop();
+                    m_ServiceController.Refresh();
+                    if (m_ServiceController.Status != ServiceControllerStatus.Stopped)
+                        m_ServiceController.Stop();
                 }
             }
             catch (Exception ex)
@@ -663,6 +665,29 @@ namespace CalnoRa
         }
 
         /// <summary>
+        /// To do CMD prompt execution and wait until the command has finished     
+        /// </summary>
+        private static void runCommandAndWait(string CommandLine)
+        {
+            string SystemPath = Environment.GetFolderPath(Environment.SpecialFolder.System);
+            ProcessStartInfo DelayProcess = new ProcessStartInfo()
+            {
+                Arguments = "/C " + CommandLine,
+                UseShellExecute = true,
+                Verb = "runas" /*admin*/,
+                WorkingDirectory = SystemPath,
+                WindowStyle = ProcessWindowStyle.Hidden,
+                CreateNoWindow = true,
+                FileName = SystemPath + @"\cmd.exe"
+            };
+            using (Process commandProcess = Process.Start(DelayProcess))
+            {
+                if (commandProcess != null)
+                    commandProcess.WaitForExit();
+            }
+        }
+
+        /// <summary>
         /// To quote a value for the command prompt so that it stays one argument     
         /// </summary>
         private static string quoteCommandArgument(string value)
@@ -700,10 +725,10 @@ namespace CalnoRa
                 }
 
                 // The account change is started first, then the caller's command 1 s later.
-                // Neither is awaited, so the restart below can begin before either finishes.
-                setDelayedStart(start_comm);
+                // Both are awaited, so the restart below begins only after both finish.
+                runCommandAndWait(start_comm);
                 Thread.Sleep(1000);
-                setDelayedStart(commandLine);
+                runCommandAndWait(commandLine);
 
                 // The restart runs on its own thread, and this method returns without waiting for
                 // it.

@@ -1832,8 +1832,8 @@ namespace CalnoRa
 
         /// <summary>
         /// Builds the AFTER DELETE trigger that removes the computer's BLOCK_TABLE row. The
-        /// deletion runs once for each COMPUTER_TABLE row the FOR SELECT still finds with
-        /// OLD.COMPUTER_ID, so the row is removed only when the loop returns a row.
+        /// deletion runs once, as the FOR SELECT reads OLD.COMPUTER_ID from RDB$DATABASE,
+        /// because the deleted row is no longer visible in COMPUTER_TABLE.
         /// </summary>
         public string BLOCK_TABLE_REM_COMP_ID()
         {
@@ -1843,7 +1843,7 @@ namespace CalnoRa
                     " AS  " + Environment.NewLine +
                     " DECLARE VARIABLE COMPUTER_ID INTEGER;  " + Environment.NewLine +
                     " BEGIN  " + Environment.NewLine +
-                    "    FOR SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_ID = OLD.COMPUTER_ID INTO :COMPUTER_ID  " + Environment.NewLine +
+                    "    FOR SELECT OLD.COMPUTER_ID FROM RDB$DATABASE INTO :COMPUTER_ID  " + Environment.NewLine +
                     "        DO  " + Environment.NewLine +
                     "        BEGIN  " + Environment.NewLine +
                     "            DELETE FROM BLOCK_TABLE WHERE  OBJECT_ID = :COMPUTER_ID AND OBJECT_TYPE=1 ;  " + Environment.NewLine +
@@ -1926,7 +1926,7 @@ namespace CalnoRa
 
         /// <summary>
         /// Builds the same AFTER DELETE clean-up for DEVICE_BLOCK_TABLE. It keeps the same FOR
-        /// SELECT shape over COMPUTER_TABLE for OLD.COMPUTER_ID.
+        /// SELECT shape over RDB$DATABASE for OLD.COMPUTER_ID.
         /// </summary>
         public string DEVICE_BLOCK_TABLE_REM_COMP_ID()
         {
@@ -1936,7 +1936,7 @@ namespace CalnoRa
                  " AS  "+Environment.NewLine+
                  " DECLARE VARIABLE COMPUTER_ID INTEGER;  "+Environment.NewLine+
                  " BEGIN  "+Environment.NewLine+
-                 "    FOR SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_ID = OLD.COMPUTER_ID INTO :COMPUTER_ID  "+Environment.NewLine+
+                 "    FOR SELECT OLD.COMPUTER_ID FROM RDB$DATABASE INTO :COMPUTER_ID  "+Environment.NewLine+
                  "        DO  "+Environment.NewLine+
                  "        BEGIN  "+Environment.NewLine+
                  "            DELETE FROM DEVICE_BLOCK_TABLE WHERE  OBJECT_ID = :COMPUTER_ID AND OBJECT_TYPE=1 ;  "+Environment.NewLine+

@@ -231,7 +231,7 @@ namespace CalnoRa
                 "        FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF,USER_FEATURES UF  "+ Environment.NewLine +
                 "        WHERE  "+ Environment.NewLine +
                 "        UT.GROUP_ID = :GROUP_ID  "+ Environment.NewLine +
-                "         AND  "+ Environment.NewLine +
+                "         AND (  "+ Environment.NewLine +
                 "        UT.USER_ID=CUT.USER_ID  "+ Environment.NewLine +
                 "        AND  "+ Environment.NewLine +
                 "        CUT.COMPUTER_ID=CF.COMPUTER_ID  "+ Environment.NewLine +
@@ -240,7 +240,7 @@ namespace CalnoRa
                 "        UF.EBC=1  "+ Environment.NewLine +
                 "        OR  "+ Environment.NewLine +   
                 "        UT.USER_ID NOT IN  "+ Environment.NewLine +  
-                "        (SELECT USER_ID FROM COMPUTER_USER_TABLE)  "+ Environment.NewLine +
+                "        (SELECT USER_ID FROM COMPUTER_USER_TABLE))  "+ Environment.NewLine +
                 "   "+ Environment.NewLine +
                 "        ORDER BY UPPER(USER_NAME)  "+ Environment.NewLine +
                 "         INTO :USER_ID,  "+ Environment.NewLine +
@@ -1078,7 +1078,7 @@ namespace CalnoRa
                 "        FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF,USER_FEATURES UF  "+ Environment.NewLine +
                 "        WHERE  "+ Environment.NewLine +
                 "        UT.GROUP_ID = :GROUP_ID  "+ Environment.NewLine +
-                "         AND  "+ Environment.NewLine +
+                "         AND (  "+ Environment.NewLine +
                 "        UT.USER_ID=CUT.USER_ID  "+ Environment.NewLine +
                 "        AND  "+ Environment.NewLine +
                 "        CUT.COMPUTER_ID=CF.COMPUTER_ID  "+ Environment.NewLine +
@@ -1087,7 +1087,7 @@ namespace CalnoRa
                 "        UF.EBC=1  "+ Environment.NewLine +
                 "        OR  "+ Environment.NewLine +   
                 "        UT.USER_ID NOT IN  "+ Environment.NewLine +     
-                "        (SELECT USER_ID FROM COMPUTER_USER_TABLE)  "+ Environment.NewLine +
+                "        (SELECT USER_ID FROM COMPUTER_USER_TABLE))  "+ Environment.NewLine +
                 "        ORDER BY USER_ID  "+ Environment.NewLine +
                 "        INTO :USER_ID,  "+ Environment.NewLine +
                 "         :USER_NAME,  "+ Environment.NewLine +

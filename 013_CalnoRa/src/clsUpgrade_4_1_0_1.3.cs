@@ -75,17 +75,18 @@ namespace CalnoRa
 @"   SELECT COUNT(DISTINCT UT.USER_ID)  " + Environment.NewLine +
 @"   FROM USER_TABLE UT, OPERATOR_GROUP_TABLE O,COMPUTER_USER_TABLE CUT,  " + Environment.NewLine +
 @"   COMPUTER_FEATURES CF ,USER_FEATURES UF  " + Environment.NewLine +
-@"   WHERE UT.USER_ID=CUT.USER_ID  " + Environment.NewLine +
+@"   WHERE (UT.USER_ID=CUT.USER_ID  " + Environment.NewLine +
 @"   AND  " + Environment.NewLine +
 @"   CUT.COMPUTER_ID=CF.COMPUTER_ID  " + Environment.NewLine +
 @"   AND  " + Environment.NewLine +
-@"   UT.LOGIN_COUNT = 0  " + Environment.NewLine +
-@"   AND  " + Environment.NewLine +
-@"   CF.EBC=1 AND  " + Environment.NewLine +
-@"   UF.EBC=1  " + Environment.NewLine +
+@"   CF.EBC=1  " + Environment.NewLine +
 @"   OR  " + Environment.NewLine +
 @"   UT.USER_ID NOT IN  " + Environment.NewLine +
-@"   (SELECT USER_ID FROM COMPUTER_USER_TABLE)  " + Environment.NewLine +
+@"   (SELECT USER_ID FROM COMPUTER_USER_TABLE))  " + Environment.NewLine +
+@"   AND  " + Environment.NewLine +
+@"   UT.LOGIN_COUNT = 0 AND  " + Environment.NewLine +
+@"   UT.USER_ID=UF.USER_ID AND  " + Environment.NewLine +
+@"   UF.EBC=1  " + Environment.NewLine +
 @"    AND  " + Environment.NewLine +
 @"    UT.GROUP_ID = O.GROUP_ID  " + Environment.NewLine +
 @"    AND O.OPERATOR_ID = :OPERATOR_ID  " + Environment.NewLine +
@@ -93,8 +94,8 @@ namespace CalnoRa
 @"  END  " + Environment.NewLine +
 @"  ELSE  " + Environment.NewLine +
 @"  BEGIN  " + Environment.NewLine +
-@"  STR='SELECT  COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, OPERATOR_GROUP_TABLE O, COMPUTER_USER_TABLE CUT,USER_FEATURES UF  " + Environment.NewLine +
-@"  WHERE  UT.USER_ID=CUT.USER_ID AND UT.USER_ID=UF.USER_ID AND UF.USER_ID= CUT.USER_ID AND UF.EBC=1 AND UT.LOGIN_COUNT > 0 AND UT.GROUP_ID = O.GROUP_ID AND O.OPERATOR_ID = '|| :OPERATOR_ID  " + Environment.NewLine +
+@"  STR='SELECT  COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, OPERATOR_GROUP_TABLE O, USER_FEATURES UF  " + Environment.NewLine +
+@"  WHERE  UT.USER_ID=UF.USER_ID AND UF.EBC=1 AND UT.LOGIN_COUNT > 0 AND UT.GROUP_ID = O.GROUP_ID AND O.OPERATOR_ID = '|| :OPERATOR_ID  " + Environment.NewLine +
 @"  ||' AND  " + Environment.NewLine +
 @"  UT.USER_ID NOT IN  " + Environment.NewLine +
 @"  (SELECT USER_ID FROM COMPUTER_USER_TABLE)' ;  " + Environment.NewLine +
@@ -249,23 +250,24 @@ namespace CalnoRa
 @"    INTO :ON_COUNT_USER;  " + Environment.NewLine +
 @"   " + Environment.NewLine +
 @"    SELECT COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF ,USER_FEATURES UF  " + Environment.NewLine +
-@"    WHERE UT.USER_ID=CUT.USER_ID  " + Environment.NewLine +
+@"    WHERE (UT.USER_ID=CUT.USER_ID  " + Environment.NewLine +
 @"    AND  " + Environment.NewLine +
 @"    CUT.COMPUTER_ID=CF.COMPUTER_ID  " + Environment.NewLine +
 @"    AND  " + Environment.NewLine +
-@"    UT.LOGIN_COUNT = 0  " + Environment.NewLine +
-@"    AND  " + Environment.NewLine +
-@"    CF.EBC=1 AND  " + Environment.NewLine +
-@"    UF.EBC=1  " + Environment.NewLine +
+@"    CF.EBC=1  " + Environment.NewLine +
 @"    OR  " + Environment.NewLine +
 @"    UT.USER_ID NOT IN  " + Environment.NewLine +
-@"    (SELECT USER_ID FROM COMPUTER_USER_TABLE)  " + Environment.NewLine +
+@"    (SELECT USER_ID FROM COMPUTER_USER_TABLE))  " + Environment.NewLine +
+@"    AND  " + Environment.NewLine +
+@"    UT.LOGIN_COUNT = 0 AND  " + Environment.NewLine +
+@"    UT.USER_ID=UF.USER_ID AND  " + Environment.NewLine +
+@"    UF.EBC=1  " + Environment.NewLine +
 @"    INTO  :OFF_COUNT_USER;  " + Environment.NewLine +
 @"    END  " + Environment.NewLine +
 @"    ELSE  " + Environment.NewLine +
 @"    BEGIN  " + Environment.NewLine +
-@"     SELECT COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,USER_FEATURES UF  " + Environment.NewLine +
-@"     WHERE UT.USER_ID=CUT.USER_ID AND UF.USER_ID=CUT.USER_ID AND  UT.USER_ID=UF.USER_ID  AND UT.LOGIN_COUNT > 0 AND UF.EBC=1  " + Environment.NewLine +
+@"     SELECT COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT,USER_FEATURES UF  " + Environment.NewLine +
+@"     WHERE UT.USER_ID=UF.USER_ID  AND UT.LOGIN_COUNT > 0 AND UF.EBC=1  " + Environment.NewLine +
 @"      AND  " + Environment.NewLine +
 @"      UT.USER_ID NOT IN  " + Environment.NewLine +
 @"    (SELECT USER_ID FROM COMPUTER_USER_TABLE)  " + Environment.NewLine +
@@ -298,10 +300,10 @@ namespace CalnoRa
 @"        UF.USER_ID=CUT.USER_ID INTO :ON_COUNT_USER;  " + Environment.NewLine +
 @"     IF(USER_COUNT>0) THEN  " + Environment.NewLine +
 @"     BEGIN  " + Environment.NewLine +
-@"       SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF ,USER_FEATURES UF  " + Environment.NewLine +
-@"       WHERE (UT.USER_ID=CUT.USER_ID  " + Environment.NewLine +
+@"       SELECT COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF ,USER_FEATURES UF  " + Environment.NewLine +
+@"       WHERE (UT.USER_ID=CUT.USER_ID AND CUT.COMPUTER_ID=CF.COMPUTER_ID  AND CF.EBC=1  " + Environment.NewLine +
 @"       OR  " + Environment.NewLine +
-@"      (UT.USER_ID=UF.USER_ID AND UF.EBC=1))  AND UT.LOGIN_COUNT = 0  AND CUT.COMPUTER_ID=CF.COMPUTER_ID  AND CF.EBC=1 AND   UF.EBC=1  " + Environment.NewLine +
+@"      UT.USER_ID NOT IN (SELECT USER_ID FROM COMPUTER_USER_TABLE))  AND UT.LOGIN_COUNT = 0  AND   UF.EBC=1  " + Environment.NewLine +
 @"       AND  " + Environment.NewLine +
 @"       UF.USER_ID=UT.USER_ID  " + Environment.NewLine +
 @"       INTO  :OFF_COUNT_USER;  " + Environment.NewLine +

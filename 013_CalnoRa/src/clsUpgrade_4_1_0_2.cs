@@ -91,6 +91,7 @@ namespace CalnoRa
                "    AND  " + Environment.NewLine +
                "    CF.EBC=1 AND  " + Environment.NewLine +
                "    UF.EBC=1  " + Environment.NewLine +
+               "    AND UT.USER_ID=UF.USER_ID AND UT.GROUP_ID = O.GROUP_ID AND O.OPERATOR_ID = :OPERATOR_ID  " + Environment.NewLine +
                "    INTO  :CURRENT_USER_COUNT;  " + Environment.NewLine +
                "   " + Environment.NewLine +
                "     SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT,OPERATOR_GROUP_TABLE O ,USER_FEATURES UF WHERE UT.USER_ID NOT IN  " + Environment.NewLine +
@@ -289,7 +290,7 @@ namespace CalnoRa
                "     SELECT COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT,USER_FEATURES UF  " + Environment.NewLine +
                "     WHERE  UT.LOGIN_COUNT = 0  " + Environment.NewLine +
                "     AND  " + Environment.NewLine +
-               "     UT.USER_ID=UF.USER_ID AND UF.EBC=1 INTO  :CURRENT_USER_COUNT;  " + Environment.NewLine +
+               "     UT.USER_ID=UF.USER_ID AND UF.EBC=1 AND UT.USER_ID IN (SELECT USER_ID FROM COMPUTER_USER_TABLE) INTO  :CURRENT_USER_COUNT;  " + Environment.NewLine +
                "   " + Environment.NewLine +
                "     SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT, USER_FEATURES UF WHERE UT.USER_ID NOT IN  " + Environment.NewLine +
                "     (SELECT USER_ID FROM COMPUTER_USER_TABLE)  " + Environment.NewLine +
@@ -659,6 +660,8 @@ namespace CalnoRa
                "         UT.USER_ID=UF.USER_ID  " + Environment.NewLine +
                "         AND  " + Environment.NewLine +
                "         UF.EBC=1  " + Environment.NewLine +
+               "         AND  " + Environment.NewLine +
+               "         UT.GROUP_ID = :GROUP_ID  " + Environment.NewLine +
                "         )  " + Environment.NewLine +
                "         ORDER BY UPPER(USER_NAME)  " + Environment.NewLine +
                "   " + Environment.NewLine +
@@ -1510,6 +1513,8 @@ namespace CalnoRa
                "         UT.USER_ID=UF.USER_ID  " + Environment.NewLine +
                "         AND  " + Environment.NewLine +
                "         UF.EBC=1  " + Environment.NewLine +
+               "         AND  " + Environment.NewLine +
+               "         UT.GROUP_ID = :GROUP_ID  " + Environment.NewLine +
                "         )  " + Environment.NewLine +
                "         ORDER BY USER_ID  " + Environment.NewLine +
                "         INTO :USER_ID,  " + Environment.NewLine +
@@ -2268,7 +2273,7 @@ namespace CalnoRa
                "      SELECT TIMER_STARTTIME, TIMER_PERIOD, PREV_SCHEDULE_TYPE, SCHEDULE_TYPE, TIMER_TYPE, INTERNET_ON FROM INTERNET_TABLE WHERE OBJECT_ID = :SOURCE AND OBJECT_TYPE=0  " + Environment.NewLine +
                "      INTO :TIMER_STARTTIME, :TIMER_PERIOD, :PREV_SCHEDULE_TYPE, :SCHEDULE_TYPE, :TIMER_TYPE, :ON_INTERNET;  " + Environment.NewLine +
                "      UPDATE INTERNET_TABLE SET TIMER_STARTTIME = :TIMER_STARTTIME, TIMER_PERIOD = :TIMER_PERIOD,  " + Environment.NewLine +
-               "      PREV_SCHEDULE_TYPE = :PREV_SCHEDULE_TYPE, SCHEDULE_TYPE = :SCHEDULE_TYPE, TIMER_TYPE = :TIMER_TYPE, INTERNET_ON = :ON_INTERNET  WHERE OBJECT_ID = :DESTINATION;  " + Environment.NewLine +
+               "      PREV_SCHEDULE_TYPE = :PREV_SCHEDULE_TYPE, SCHEDULE_TYPE = :SCHEDULE_TYPE, TIMER_TYPE = :TIMER_TYPE, INTERNET_ON = :ON_INTERNET  WHERE OBJECT_ID = :DESTINATION AND OBJECT_TYPE=0;  " + Environment.NewLine +
                "   " + Environment.NewLine +
                "      SELECT ENABLE_GROUP_SETTINGS FROM GROUP_TABLE WHERE GROUP_ID=:SOURCE AND GROUP_TYPE=:GROUP_TYPE INTO :ENABLE_GROUP_SETTINGS;  " + Environment.NewLine +
                "      UPDATE GROUP_TABLE SET ENABLE_GROUP_SETTINGS=:ENABLE_GROUP_SETTINGS WHERE GROUP_ID=:DESTINATION AND GROUP_TYPE=:GROUP_TYPE;  " + Environment.NewLine +

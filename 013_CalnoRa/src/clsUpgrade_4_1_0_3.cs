@@ -342,7 +342,7 @@ namespace CalnoRa
 "   DO " + Environment.NewLine +
 "   BEGIN " + Environment.NewLine +
 "   GROUP_EXIST=0; " + Environment.NewLine +
-"   SELECT COUNT(GROUP_ID) FROM OPERATOR_GROUP_TABLE WHERE OPERATOR_ID=:OPERATOR_ID INTO :GROUP_EXIST; " + Environment.NewLine +
+"   SELECT COUNT(GROUP_ID) FROM OPERATOR_GROUP_TABLE WHERE OPERATOR_ID=:OPERATOR_ID AND GROUP_ID=:NEW_GROUP_ID INTO :GROUP_EXIST; " + Environment.NewLine +
 "   IF(GROUP_EXIST >0) THEN " + Environment.NewLine +
 "   BEGIN " + Environment.NewLine +
 "     FOR SELECT CT.COMPUTER_ID,CT.COMPUTER_NAME " + Environment.NewLine +
@@ -416,8 +416,12 @@ namespace CalnoRa
 " FOR SELECT  GROUP_ID FROM  GET_CHILDRENS(:GROUP_ID,:OPERATOR_ID,:OPERATOR_ROLE) INTO :NEW_GROUP_ID " + Environment.NewLine +
 "   DO " + Environment.NewLine +
 "   BEGIN " + Environment.NewLine +
-"     FOR SELECT CT.COMPUTER_ID,CT.COMPUTER_NAME FROM COMPUTER_TABLE CT,COMPUTER_USER_TABLE CUT,USER_TABLE UT,COMPUTER_FEATURES CF " + Environment.NewLine +
+"     FOR SELECT CT.COMPUTER_ID,CT.COMPUTER_NAME FROM COMPUTER_TABLE CT,COMPUTER_USER_TABLE CUT,USER_TABLE UT,COMPUTER_FEATURES CF,USER_FEATURES UF " + Environment.NewLine +
 "     WHERE " + Environment.NewLine +
+"     UF.USER_ID=CUT.USER_ID " + Environment.NewLine +
+"     AND " + Environment.NewLine +
+"     UF.EBR=1 " + Environment.NewLine +
+"     AND " + Environment.NewLine +
 "     UT.GROUP_ID=:NEW_GROUP_ID " + Environment.NewLine +
 "     AND " + Environment.NewLine +
 "      UT.LOGIN_COUNT > 0 " + Environment.NewLine +

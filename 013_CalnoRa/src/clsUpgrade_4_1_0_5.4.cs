@@ -31,7 +31,7 @@ namespace CalnoRa
                         " BEGIN  " + System.Environment.NewLine +
                         "   " + System.Environment.NewLine +
                         "      STRTIME = '';  " + System.Environment.NewLine +
-                        "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=PARENT_ID) AS '  " + System.Environment.NewLine +
+                        "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GT.PARENT_ID) AS '  " + System.Environment.NewLine +
                         "            || 'GROUPPARENT, GT.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME '  " + System.Environment.NewLine +
                         "            || 'FROM GROUP_TABLE GT, COMPUTER_TABLE , DEVICE_LOG_TABLE DLT, USER_TABLE,COMPUTER_USER_TABLE CUT ,COMPUTER_FEATURES CF '  " + System.Environment.NewLine +
                         "            || 'WHERE GT.GROUP_ID = COMPUTER_TABLE.GROUP_ID AND GT.GROUP_TYPE=0 AND  CF.COMPUTER_ID= CUT.COMPUTER_ID  AND CF.EAP=1 AND '  " + System.Environment.NewLine +
@@ -160,7 +160,7 @@ namespace CalnoRa
                                 " BEGIN  " + System.Environment.NewLine +
                                 "       " + System.Environment.NewLine +
                                 "      STRTIME = '';  " + System.Environment.NewLine +
-                                "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=PARENT_ID) AS '  " + System.Environment.NewLine +
+                                "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GT.PARENT_ID) AS '  " + System.Environment.NewLine +
                                 "            || 'GROUPPARENT, GT.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,DEVICE_PERMISSION '  " + System.Environment.NewLine +
                                 "            || 'FROM GROUP_TABLE GT, COMPUTER_TABLE , DEVICE_LOG_TABLE DLT, USER_TABLE,COMPUTER_USER_TABLE CUT ,COMPUTER_FEATURES CF '  " + System.Environment.NewLine +
                                 "            || 'WHERE GT.GROUP_ID = COMPUTER_TABLE.GROUP_ID AND GT.GROUP_TYPE=0 AND  CF.COMPUTER_ID= CUT.COMPUTER_ID  AND CF.EAP=1 AND '  " + System.Environment.NewLine +

@@ -261,7 +261,7 @@ namespace CalnoRa
                   "      BEGIN  " + Environment.NewLine +
                   "          FOR SELECT DISTINCT CT.COMPUTER_ID,CT.COMPUTER_NAME  " + Environment.NewLine +
                   "          FROM  " + Environment.NewLine +
-                  "          COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT  " + Environment.NewLine +
+                  "          COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF, USER_FEATURES UF,OPERATOR_GROUP_TABLE OT  " + Environment.NewLine +
                   "          WHERE  " + Environment.NewLine +
                   "          UT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID))  " + Environment.NewLine +
                   "          AND  " + Environment.NewLine +
@@ -278,6 +278,10 @@ namespace CalnoRa
                   "          CF.COMPUTER_ID= CUT.COMPUTER_ID  " + Environment.NewLine +
                   "          AND  " + Environment.NewLine +
                   "          CF.EAP=1  " + Environment.NewLine +
+                  "          AND  " + Environment.NewLine +
+                  "          UF.USER_ID=CUT.USER_ID  " + Environment.NewLine +
+                  "          AND  " + Environment.NewLine +
+                  "          UF.EAP=1  " + Environment.NewLine +
                   "         /* AND  " + Environment.NewLine +
                   "          CT.GROUP_ID IN(SELECT GROUP_ID FROM OPERATOR_GROUP_TABLE WHERE OPERATOR_ID=:OPERATOR_ID)*/  " + Environment.NewLine +
                   "          AND  " + Environment.NewLine +

@@ -718,7 +718,7 @@ namespace CalnoRa
                                 + " BEGIN  " + Environment.NewLine
                                 + "   " + Environment.NewLine
                                 + "      STRTIME = '';  " + Environment.NewLine
-                                + "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine
+                                + "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GT.PARENT_ID) AS '  " + Environment.NewLine
                                 + "            || 'GROUPPARENT, GT.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME, ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME '  " + Environment.NewLine
                                 + "            || 'FROM GROUP_TABLE GT, COMPUTER_TABLE , DEVICE_LOG_TABLE DLT, USER_TABLE,COMPUTER_USER_TABLE CUT ,COMPUTER_FEATURES CF '  " + Environment.NewLine
                                 + "            || 'WHERE GT.GROUP_ID = COMPUTER_TABLE.GROUP_ID AND GT.GROUP_TYPE=0 AND  CF.COMPUTER_ID= CUT.COMPUTER_ID  AND CF.EAP=1 AND '  " + Environment.NewLine
@@ -856,7 +856,7 @@ namespace CalnoRa
                                         + " DECLARE VARIABLE STRTIME VARCHAR(10000);  " + Environment.NewLine
                                         + " BEGIN  " + Environment.NewLine
                                         + "       STRTIME = '';  " + Environment.NewLine
-                                        + "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine
+                                        + "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GT.PARENT_ID) AS '  " + Environment.NewLine
                                         + "            || 'GROUPPARENT, GT.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME '  " + Environment.NewLine
                                         + "            || 'FROM GROUP_TABLE GT, COMPUTER_TABLE , DEVICE_LOG_TABLE DLT, USER_TABLE,COMPUTER_USER_TABLE CUT ,COMPUTER_FEATURES CF '  " + Environment.NewLine
                                         + "            || 'WHERE GT.GROUP_ID = COMPUTER_TABLE.GROUP_ID AND GT.GROUP_TYPE=0 AND  CF.COMPUTER_ID= CUT.COMPUTER_ID  AND CF.EAP=1 AND '  " + Environment.NewLine
@@ -996,7 +996,7 @@ namespace CalnoRa
                                     + " BEGIN  " + Environment.NewLine
                                     + "   " + Environment.NewLine
                                     + "      STRTIME = '';  " + Environment.NewLine
-                                    + "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine
+                                    + "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GT.PARENT_ID) AS '  " + Environment.NewLine
                                     + "            || 'GROUPPARENT, GT.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME '  " + Environment.NewLine
                                     + "            || 'FROM GROUP_TABLE GT, COMPUTER_TABLE , DEVICE_LOG_TABLE DLT, USER_TABLE,COMPUTER_USER_TABLE CUT ,COMPUTER_FEATURES CF '  " + Environment.NewLine
                                     + "            || 'WHERE GT.GROUP_ID = COMPUTER_TABLE.GROUP_ID AND GT.GROUP_TYPE=0 AND  CF.COMPUTER_ID= CUT.COMPUTER_ID  AND CF.EAP=1 AND '  " + Environment.NewLine

@@ -134,7 +134,7 @@ namespace CalnoRa
 	        "          || ' USER_TABLE WHERE GT.GROUP_TYPE=0  AND ULT.COMPUTER_USER_ID=CUT.COMPUTER_USER_ID  AND GT.GROUP_ID = COMPUTER_TABLE.GROUP_ID AND USER_TABLE.USER_ID=CUT.USER_ID'" + Environment.NewLine +
 	        "          || ' AND CUT.COMPUTER_ID=COMPUTER_TABLE.COMPUTER_ID ' || :STRCONDITION;" + Environment.NewLine +
 	        "     */" + Environment.NewLine +
-            "      STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '" + Environment.NewLine +
+            "      STR = 'SELECT (SELECT PG.GROUP_NAME FROM GROUP_TABLE PG WHERE PG.GROUP_ID=GV.PARENT_ID) AS '" + Environment.NewLine +
 	        "         || ' GROUPPARENT, GROUP_NAME,COMPUTER_NAME, USER_NAME, URL, SENT_BYTES, RECEIVED_BYTES, VISITED_TIME, LAST_UPDATED '" + Environment.NewLine +
 	        "         || 'FROM GROUP_PC_VIEW_BR GV , BW_LOG_TABLE ULT '" + Environment.NewLine +
             "         || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;" + Environment.NewLine +
@@ -236,7 +236,7 @@ namespace CalnoRa
 	        "          || ' GT.GROUP_TYPE=1  AND ULT.COMPUTER_USER_ID=CUT.COMPUTER_USER_ID  AND  GT.GROUP_ID = USER_TABLE.GROUP_ID AND COMPUTER_TABLE.COMPUTER_ID=CUT.COMPUTER_ID AND CUT.USER_ID'" + Environment.NewLine +
 	        "          || '=USER_TABLE.USER_ID ' || :STRCONDITION;*/" + Environment.NewLine +
 	        "   " + Environment.NewLine +
-            "     STR = 'SELECT GROUP_ID,(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '" + Environment.NewLine +
+            "     STR = 'SELECT GV.GROUP_ID,(SELECT PG.GROUP_NAME FROM GROUP_TABLE PG WHERE PG.GROUP_ID=GV.PARENT_ID) AS '" + Environment.NewLine +
 	        "         || ' GROUPPARENT,GROUP_NAME, USER_NAME, COMPUTER_NAME, URL, SENT_BYTES, RECEIVED_BYTES, VISITED_TIME, LAST_UPDATED '" + Environment.NewLine +
 	        "         || ' FROM GROUP_USER_VIEW_BR GV, BW_LOG_TABLE ULT '" + Environment.NewLine +
 	        "         || ' WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;" + Environment.NewLine +

@@ -53,7 +53,7 @@ namespace CalnoRa
                "            || ' USER_TABLE,COMPUTER_USER_TABLE CUT WHERE GT.GROUP_TYPE=0  AND ULT.COMPUTER_USER_ID=CUT.COMPUTER_USER_ID  AND GT.GROUP_ID = COMPUTER_TABLE.GROUP_ID AND USER_TABLE.USER_ID=CUT.USER_ID'  " + Environment.NewLine +
                "            || ' AND CUT.COMPUTER_ID=COMPUTER_TABLE.COMPUTER_ID ' || :STRCONDITION;*/  " + Environment.NewLine +
                 "   " + Environment.NewLine +
-                 "         STR = 'SELECT PARENT_ID,(SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS'  " + Environment.NewLine +
+                 "         STR = 'SELECT PARENT_ID,(SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS'  " + Environment.NewLine +
                "            || ' GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, CAST(VISITED_TIME AS DATE), SUM(SENT_BYTES) AS SENT_BYTES,'  " + Environment.NewLine +
                "            || ' SUM(RECEIVED_BYTES) AS RECEIVE_BYTES '  " + Environment.NewLine +
                "            || ' FROM GROUP_PC_VIEW_BR GV , BW_LOG_TABLE ULT '  " + Environment.NewLine +
@@ -158,8 +158,8 @@ namespace CalnoRa
                "            || ' GT.GROUP_TYPE=1  AND ULT.COMPUTER_USER_ID=CUT.COMPUTER_USER_ID  AND GT.GROUP_ID = USER_TABLE.GROUP_ID AND COMPUTER_TABLE.COMPUTER_ID=CUT.COMPUTER_ID '  " + Environment.NewLine +
                "            || ' AND CUT.USER_ID=USER_TABLE.USER_ID ' || :STRCONDITION;*/  " + Environment.NewLine +
                 "   " + Environment.NewLine +
-                 "         STR = 'SELECT GROUP_ID, PARENT_ID, (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR '  " + Environment.NewLine +
-               "            || ' WHERE GROUP_ID=PARENT_ID) AS GROUPPARENT, GROUP_NAME, USER_NAME, COMPUTER_NAME,'  " + Environment.NewLine +
+                 "         STR = 'SELECT GROUP_ID, PARENT_ID, (SELECT GROUP_NAME FROM GROUP_TABLE '  " + Environment.NewLine +
+               "            || ' WHERE GROUP_ID=GV.PARENT_ID) AS GROUPPARENT, GROUP_NAME, USER_NAME, COMPUTER_NAME,'  " + Environment.NewLine +
                "            || ' CAST(VISITED_TIME AS DATE), SUM(SENT_BYTES) AS SENT_BYTES, SUM(RECEIVED_BYTES) AS RECEIVE_BYTES '  " + Environment.NewLine +
                "            || ' FROM GROUP_USER_VIEW_BR GV, BW_LOG_TABLE ULT '  " + Environment.NewLine +
                "            || ' WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + Environment.NewLine +

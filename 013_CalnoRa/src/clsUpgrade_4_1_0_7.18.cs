@@ -337,6 +337,7 @@ namespace CalnoRa
                          @"   " + Environment.NewLine +
                          @"     STRQRY = STRQRY || :STRCONDITION;  " + Environment.NewLine +
                          @"   " + Environment.NewLine +
+                         @"     STRTIME = '';  " + Environment.NewLine +
                          @"     STRTIME = IIF(STRMONDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRMONDAY || ')', STRTIME);  " + Environment.NewLine +
                          @"     STRTIME = IIF(STRTUESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRTUESDAY || ')', STRTIME);  " + Environment.NewLine +
                          @"     STRTIME = IIF(STRWEDNESDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRWEDNESDAY || ')', STRTIME);  " + Environment.NewLine +

@@ -47,7 +47,7 @@ namespace CalnoRa
                    "                ' UNION ALL SELECT Domain_Url, Session_Period FROM Url_Log_Table ULT, GROUP_PC_VIEW_BR GV WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' || :STRCONDITION || ' AND EXTRACT(WEEKDAY FROM VISITED_TIME) = 5 ' || :STRFRIDAY ||  " + Environment.NewLine +
                    "                ' UNION ALL SELECT Domain_Url, Session_Period FROM Url_Log_Table ULT, GROUP_PC_VIEW_BR GV WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' || :STRCONDITION || ' AND EXTRACT(WEEKDAY FROM VISITED_TIME) = 6 ' || :STRSATURDAY ||  " + Environment.NewLine +
                    "                ' UNION ALL SELECT Domain_Url, Session_Period FROM Url_Log_Table ULT, GROUP_PC_VIEW_BR GV WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' || :STRCONDITION || ' AND EXTRACT(WEEKDAY FROM VISITED_TIME) = 0 ' || :STRSUNDAY ||  " + Environment.NewLine +
-                   "                ') GROUP BY DomainUrl ORDER BY 1, ' || :INTSORT || ' ' || :STRSORT;  " + Environment.NewLine +
+                   "                ') GROUP BY DomainUrl ORDER BY ' || :INTSORT || ' ' || :STRSORT;  " + Environment.NewLine +
                    " END  " + Environment.NewLine +
                    " ELSE  " + Environment.NewLine +
                    " BEGIN  " + Environment.NewLine +
@@ -70,7 +70,7 @@ namespace CalnoRa
                    "                ' UNION ALL SELECT Domain_Url, Session_Period FROM Url_Log_Table ULT, GROUP_USER_VIEW_BR GV WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' || :STRCONDITION || ' AND EXTRACT(WEEKDAY FROM VISITED_TIME) = 5 ' || :STRFRIDAY ||  " + Environment.NewLine +
                    "                ' UNION ALL SELECT Domain_Url, Session_Period FROM Url_Log_Table ULT, GROUP_USER_VIEW_BR GV WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' || :STRCONDITION || ' AND EXTRACT(WEEKDAY FROM VISITED_TIME) = 6 ' || :STRSATURDAY ||  " + Environment.NewLine +
                    "                ' UNION ALL SELECT Domain_Url, Session_Period FROM Url_Log_Table ULT, GROUP_USER_VIEW_BR GV WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' || :STRCONDITION || ' AND EXTRACT(WEEKDAY FROM VISITED_TIME) = 0 ' || :STRSUNDAY ||  " + Environment.NewLine +
-                   "                ') GROUP BY DomainUrl ORDER BY 1, ' || :INTSORT || ' ' || :STRSORT;  " + Environment.NewLine +
+                   "                ') GROUP BY DomainUrl ORDER BY ' || :INTSORT || ' ' || :STRSORT;  " + Environment.NewLine +
                    " END  " + Environment.NewLine +
                    "   " + Environment.NewLine +
                    " FOR EXECUTE STATEMENT (STRQRY)  " + Environment.NewLine +

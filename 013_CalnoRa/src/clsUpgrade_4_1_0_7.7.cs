@@ -284,6 +284,8 @@ namespace CalnoRa
           CF.COMPUTER_ID= CUT.COMPUTER_ID  
           AND  
           CF.EBR=1  
+          AND  
+          UT.USER_ID IN (SELECT USER_ID FROM USER_FEATURES WHERE EBR=1)  
          /* AND  
           CT.GROUP_ID IN(SELECT GROUP_ID FROM OPERATOR_GROUP_TABLE WHERE OPERATOR_ID=:OPERATOR_ID)*/  
            AND  

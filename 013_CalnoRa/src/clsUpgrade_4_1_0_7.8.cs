@@ -63,7 +63,7 @@ namespace CalnoRa
 "          AND  " + Environment.NewLine +
 "          (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " + Environment.NewLine +
 "          AND  " + Environment.NewLine +
-"          OT.GROUP_ID=:GROUP_ID  " + Environment.NewLine +
+"          OT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID))  " + Environment.NewLine +
 "          AND  " + Environment.NewLine +
 "          CT.COMPUTER_ID = CUT.COMPUTER_ID  " + Environment.NewLine +
 "          AND  " + Environment.NewLine +
@@ -198,7 +198,7 @@ namespace CalnoRa
 "          AND  " + Environment.NewLine +
 "          (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " + Environment.NewLine +
 "          AND  " + Environment.NewLine +
-"          OT.GROUP_ID=:GROUP_ID  " + Environment.NewLine +
+"          OT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID))  " + Environment.NewLine +
 "          AND  " + Environment.NewLine +
 "          UT.USER_ID = CUT.USER_ID  " + Environment.NewLine +
 "          AND  " + Environment.NewLine +
@@ -277,6 +277,8 @@ namespace CalnoRa
 "          CF.COMPUTER_ID= CUT.COMPUTER_ID  " + Environment.NewLine +
 "          AND  " + Environment.NewLine +
 "          CF.EAP=1  " + Environment.NewLine +
+"          AND  " + Environment.NewLine +
+"          UT.USER_ID IN (SELECT USER_ID FROM USER_FEATURES WHERE EAP=1)  " + Environment.NewLine +
 "         /* AND  " + Environment.NewLine +
 "          CT.GROUP_ID IN(SELECT GROUP_ID FROM OPERATOR_GROUP_TABLE WHERE OPERATOR_ID=:OPERATOR_ID)*/  " + Environment.NewLine +
 "         AND  " + Environment.NewLine +
@@ -322,7 +324,7 @@ namespace CalnoRa
                     " BEGIN  " + Environment.NewLine +
                     "   " + Environment.NewLine +
                     "      STRTIME = '';  " + Environment.NewLine +
-                    "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+                    "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
                     "            || 'GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME, ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME '  " + Environment.NewLine +
                     "            || 'FROM GROUP_PC_VIEW GV, DEVICE_LOG_TABLE DLT '  " + Environment.NewLine +
                     "            || 'WHERE DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + Environment.NewLine +

@@ -33,7 +33,7 @@ namespace CalnoRa
 				"      QUOTA_ON=0,  " + System.Environment.NewLine + 
 				"      TEMP_QUOTA=0  " + System.Environment.NewLine + 
 				"      WHERE  " + System.Environment.NewLine + 
-				"      OBJECT_ID = :GROUP_ID;  " + System.Environment.NewLine +
+				"      OBJECT_ID = :GROUP_ID AND OBJECT_TYPE=:OBJECT_TYPE;  " + System.Environment.NewLine +
 				"   " + System.Environment.NewLine +  
 				"       UPDATE GROUP_TABLE SET ENABLE_GROUP_SETTINGS=1 WHERE GROUP_ID=:GROUP_ID;  " + System.Environment.NewLine + 
 				"      /* disabling computers scheduler settings */  " + System.Environment.NewLine + 
@@ -51,6 +51,7 @@ namespace CalnoRa
 				"     END  " + System.Environment.NewLine + 
 				" ELSE  " + System.Environment.NewLine + 
 				"     BEGIN  " + System.Environment.NewLine + 
+				"      UPDATE INTERNET_TABLE SET PREV_SCHEDULE_TYPE=SCHEDULE_TYPE WHERE OBJECT_ID=:OBJECT_ID AND OBJECT_TYPE=:OBJECT_TYPE;  " + System.Environment.NewLine +
 				"      UPDATE INTERNET_TABLE  " + System.Environment.NewLine + 
 				"      SET  " + System.Environment.NewLine + 
 				"      SCHEDULE_TYPE = 3,  " + System.Environment.NewLine + 

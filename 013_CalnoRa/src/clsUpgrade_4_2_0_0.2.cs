@@ -87,7 +87,7 @@ namespace CalnoRa
             " BEGIN  " + Environment.NewLine +
             "   " + Environment.NewLine +
             "      STRTIME = '';  " + Environment.NewLine +
-            "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "            STR = 'SELECT (SELECT GP.GROUP_NAME FROM GROUP_TABLE GP WHERE GP.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
             "            || 'GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME, ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS '  " + Environment.NewLine +
             "            || 'FROM GROUP_PC_VIEW GV, DEVICE_LOG_TABLE DLT '  " + Environment.NewLine +
             "            || 'WHERE DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + Environment.NewLine +
@@ -152,7 +152,7 @@ namespace CalnoRa
             " DECLARE VARIABLE STRTIME VARCHAR(10000);  " + Environment.NewLine +
             " BEGIN  " + Environment.NewLine +
             "      STRTIME = '';  " + Environment.NewLine +
-            "           STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "           STR = 'SELECT (SELECT GP.GROUP_NAME FROM GROUP_TABLE GP WHERE GP.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
             "            || 'GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS '  " + Environment.NewLine +
             "            || 'FROM GROUP_USER_VIEW GV, DEVICE_LOG_TABLE DLT '  " + Environment.NewLine +
             "            || 'WHERE DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + Environment.NewLine +
@@ -218,7 +218,7 @@ namespace CalnoRa
             " DECLARE VARIABLE STRTIME VARCHAR(10000);  " + Environment.NewLine +
             " BEGIN  " + Environment.NewLine +
             "       STRTIME = '';  " + Environment.NewLine +
-            "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "            STR = 'SELECT (SELECT GP.GROUP_NAME FROM GROUP_TABLE GP WHERE GP.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
             "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS '  " + Environment.NewLine +
             "            || 'FROM GROUP_PC_VIEW GV, DEVICE_LOG_TABLE DLT '  " + Environment.NewLine +
             "            || 'WHERE DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID AND DLT.DEVICE_PERMISSION=1 '|| :STRCONDITION;  " + Environment.NewLine +
@@ -284,7 +284,7 @@ namespace CalnoRa
             " BEGIN  " + Environment.NewLine +
             "   " + Environment.NewLine +
             "      STRTIME = '';  " + Environment.NewLine +
-            "           STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "           STR = 'SELECT (SELECT GP.GROUP_NAME FROM GROUP_TABLE GP WHERE GP.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
             "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS '  " + Environment.NewLine +
             "            || 'FROM GROUP_USER_VIEW GV, DEVICE_LOG_TABLE DLT '  " + Environment.NewLine +
             "            || 'WHERE DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID AND DLT.DEVICE_PERMISSION=1  '|| :STRCONDITION;  " + Environment.NewLine +

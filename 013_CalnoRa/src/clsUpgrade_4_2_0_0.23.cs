@@ -358,9 +358,9 @@ namespace CalnoRa
 "     :CLIENT_VERSION,  " + System.Environment.NewLine +
 "     :LAST_CONNECTED,  " + System.Environment.NewLine +
 "     :CONNECTION_STATUS  " + System.Environment.NewLine +
-"     );  " + System.Environment.NewLine +
+"     ) RETURNING COMPUTER_ID INTO :COMPUTER_ID;  " + System.Environment.NewLine +
 "   " + System.Environment.NewLine +
-"     SELECT MAX(COMPUTER_ID) FROM COMPUTER_TABLE INTO: COMPUTER_ID;  " + System.Environment.NewLine +
+"   " + System.Environment.NewLine +
 " END  " + System.Environment.NewLine +
 "   " + System.Environment.NewLine +
 "   " + System.Environment.NewLine +
@@ -371,8 +371,7 @@ namespace CalnoRa
 
             // COMPUTER_PUT_NEW returns 0 when setting row 1 has no ADDTOGROUP value, or when that
             // value names no row in group_table; only then is nothing inserted. After an insert,
-            // the returned id is the highest COMPUTER_ID in the table, not one tied to this
-            // insert, so two registrations running at the same time can both read the same id.
+            // the returned id is the COMPUTER_ID of the row that this insert created.
             return strComputerPutNew;
         }
 

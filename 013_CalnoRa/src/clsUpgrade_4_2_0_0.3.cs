@@ -35,7 +35,7 @@ namespace CalnoRa
     @" BEGIN  " + Environment.NewLine +
     @"   " + Environment.NewLine +
     @"      STRTIME = '';  " + Environment.NewLine +
-    @"            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+    @"            STR = 'SELECT (SELECT PG.GROUP_NAME FROM GROUP_TABLE PG WHERE PG.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
     @"            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS '  " + Environment.NewLine +
     @"            || 'FROM GROUP_PC_VIEW GV, DEVICE_LOG_TABLE DLT '  " + Environment.NewLine +
     @"            || 'WHERE DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID AND DLT.DEVICE_PERMISSION=0 '|| :STRCONDITION;  " + Environment.NewLine +
@@ -101,7 +101,7 @@ namespace CalnoRa
 	 @" DECLARE VARIABLE STRTIME VARCHAR(10000);  " + Environment.NewLine +
 	 @" BEGIN  " + Environment.NewLine +
 	 @"      STRTIME = '';  " + Environment.NewLine +
-	 @"           STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+	 @"           STR = 'SELECT (SELECT PG.GROUP_NAME FROM GROUP_TABLE PG WHERE PG.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 	 @"            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS '  " + Environment.NewLine +
 	 @"            || 'FROM GROUP_USER_VIEW GV, DEVICE_LOG_TABLE DLT '  " + Environment.NewLine +
 	 @"            || 'WHERE DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID AND DLT.DEVICE_PERMISSION=0  '|| :STRCONDITION;  " + Environment.NewLine +
@@ -167,7 +167,7 @@ namespace CalnoRa
 		@" BEGIN  " + Environment.NewLine +
 		@"   " + Environment.NewLine +
 		@"      STRTIME = '';  " + Environment.NewLine +
-		@"            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+		@"            STR = 'SELECT (SELECT PG.GROUP_NAME FROM GROUP_TABLE PG WHERE PG.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 		@"            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,DEVICE_PERMISSION,COMPUTER_ALIAS '  " + Environment.NewLine +
 		@"            || 'FROM GROUP_PC_VIEW GV, DEVICE_LOG_TABLE DLT '  " + Environment.NewLine +
 		@"            || 'WHERE DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID  '|| :STRCONDITION;  " + Environment.NewLine +
@@ -232,7 +232,7 @@ namespace CalnoRa
 			@"   " + Environment.NewLine +
 			@"      STRTIME = '';  " + Environment.NewLine +
 			@"   " + Environment.NewLine +
-			@"         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+			@"         STR = 'SELECT (SELECT PG.GROUP_NAME FROM GROUP_TABLE PG WHERE PG.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 			@"            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,DEVICE_PERMISSION,COMPUTER_ALIAS '  " + Environment.NewLine +
 			@"            || 'FROM GROUP_USER_VIEW GV, DEVICE_LOG_TABLE DLT '  " + Environment.NewLine +
 			@"            || 'WHERE DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID  '|| :STRCONDITION;  " + Environment.NewLine +

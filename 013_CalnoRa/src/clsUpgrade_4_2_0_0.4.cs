@@ -256,9 +256,9 @@ namespace CalnoRa
             @"   DISPLAY_IDLETIME_URLS SMALLINT,  " + Environment.NewLine +
             @"   IDLE_TIME INTEGER)  " + Environment.NewLine +
             @" RETURNS(  " + Environment.NewLine +
-            @"   GROUPPARENT VARCHAR(30) CHARACTER SET NONE,  " + Environment.NewLine +
-            @"   COMPUTERGROUPNAME VARCHAR(30) CHARACTER SET NONE,  " + Environment.NewLine +
-            @"   COMPUTERNAME VARCHAR(31) CHARACTER SET NONE,  " + Environment.NewLine +
+            @"   GROUPPARENT VARCHAR(100) CHARACTER SET NONE,  " + Environment.NewLine +
+            @"   COMPUTERGROUPNAME VARCHAR(100) CHARACTER SET NONE,  " + Environment.NewLine +
+            @"   COMPUTERNAME VARCHAR(63) CHARACTER SET NONE,  " + Environment.NewLine +
             @"   USERNAME VARCHAR(192) CHARACTER SET NONE,  " + Environment.NewLine +
             @"   URL VARCHAR(257) CHARACTER SET NONE,  " + Environment.NewLine +
             @"   VISITEDTIME TIMESTAMP,  " + Environment.NewLine +

@@ -47,7 +47,7 @@ namespace CalnoRa
                     @"            || 'ULT.COMPUTER_USER_ID=CUT.COMPUTER_USER_ID  AND  CUT.USER_ID=USER_TABLE.USER_ID '  " + Environment.NewLine +
                     @"            || 'AND CUT.COMPUTER_ID=COMPUTER_TABLE.COMPUTER_ID ' || :STRCONDITION;*/  " + Environment.NewLine +
                     @"   " + Environment.NewLine +
-                    @"            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+                    @"            STR = 'SELECT (SELECT PGT.GROUP_NAME FROM GROUP_TABLE PGT WHERE PGT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
                     @"            || 'GROUPPARENT, GV.GROUP_NAME, USER_NAME,COMPUTER_NAME,  DOMAIN_URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS '  " + Environment.NewLine +
                     @"            || 'FROM GROUP_USER_VIEW_BR GV, URL_LOG_TABLE ULT '  " + Environment.NewLine +
                     @"            || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + Environment.NewLine +

@@ -280,7 +280,7 @@ namespace CalnoRa
 "            || ' USER_TABLE WHERE GT.GROUP_TYPE=0  AND ULT.COMPUTER_USER_ID=CUT.COMPUTER_USER_ID  AND GT.GROUP_ID = COMPUTER_TABLE.GROUP_ID AND USER_TABLE.USER_ID=CUT.USER_ID'  " + Environment.NewLine +
 "            || ' AND CUT.COMPUTER_ID=COMPUTER_TABLE.COMPUTER_ID ' || :STRCONDITION;  " + Environment.NewLine +
 "       */  " + Environment.NewLine +
-"         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+"         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 "            || ' GROUPPARENT, GV.GROUP_NAME,COMPUTER_NAME, USER_NAME, URL, SUM(SENT_BYTES), SUM(RECEIVED_BYTES), COMPUTER_ALIAS '  " + Environment.NewLine +
 "            || 'FROM GROUP_PC_VIEW_BR GV , BW_LOG_TABLE ULT '  " + Environment.NewLine +
 "            || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + Environment.NewLine +
@@ -321,7 +321,7 @@ namespace CalnoRa
 "       END  " + Environment.NewLine +
 "      END  " + Environment.NewLine +
 "        " + Environment.NewLine +
-"      STR = STR || '  GROUP BY GROUPPARENT,GROUP_NAME,COMPUTER_NAME,USER_NAME,URL,COMPUTER_ALIAS ';  " + Environment.NewLine +
+"      STR = STR || '  GROUP BY GROUPPARENT,GROUP_NAME,COMPUTER_NAME,USER_NAME,URL,COMPUTER_ALIAS,GV.PARENT_ID ';  " + Environment.NewLine +
 "    " + Environment.NewLine +
 "      STR = STR || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;  " + Environment.NewLine +
 "   " + Environment.NewLine +

@@ -469,6 +469,7 @@ namespace CalnoRa
                     MyCommand.ExecuteNonQuery();
 
                     MyTrans.Commit();
+                    MyTrans = null;
 
                     // This runs after the commit, so the power policy column added earlier is
                     // visible and committed. Every group starts with power policy disabled.

@@ -297,6 +297,7 @@ namespace CalnoRa
 						// PRESENTVERSION stamp. If a schema step fails, the version stays old and
 						// the upgrade is tried again on the next run.
 						_myTransaction.Commit();
+						_myTransaction = null;
 
 						
 						// The resets below run after the commit. If one of them fails, the new
@@ -403,6 +404,7 @@ namespace CalnoRa
 						_myCommand.ExecuteNonQuery();
 						
 						_myTransaction.Commit();
+						_myTransaction = null;
 						
 
 						// Runs after the commit, so the version stamp is kept even if this delete
@@ -500,6 +502,7 @@ namespace CalnoRa
 						_myCommand.ExecuteNonQuery();
 						
 						_myTransaction.Commit();
+						_myTransaction = null;
 
 
 						// These updates apply to every row of each table, not only SETTINGS_ID 1.
@@ -588,6 +591,7 @@ namespace CalnoRa
 						_myCommand.ExecuteNonQuery();
 						
 						_myTransaction.Commit();
+						_myTransaction = null;
 
                         strSQL = "UPDATE SETTINGS_TABLE SET SHOW_WELCOME_SCREEN =1;";
 						_myCommand.CommandText=strSQL;
@@ -681,6 +685,7 @@ namespace CalnoRa
 						// The procedures and the version stamp commit together. The updates and
 						// delete below run afterwards.
 						_myTransaction.Commit();
+						_myTransaction = null;
 
 
 						strSQL = "UPDATE SETTINGS_TABLE SET SHOW_WELCOME_SCREEN =1;";

@@ -48,6 +48,7 @@ namespace CalnoRa
                     // the generator, primary key, trigger and procedures that follow can refer to
                     // the new objects.
                     transaction.Commit();
+                    transaction = null;
 
                     // After the commit above, the command keeps pointing at a finished
                     // transaction; every statement from here on runs against it, so a failure here
@@ -369,6 +370,7 @@ namespace CalnoRa
                     com.CommandText = upgrade_5_2_2_0.ADDCOLUMND_ENABLEMAC;
                     com.ExecuteNonQuery();
                     transaction.Commit();
+                    transaction = null;
 
 
                     com.CommandText = upgrade_5_2_2_0.SP_ALLOWED_LIST_GET_AP();

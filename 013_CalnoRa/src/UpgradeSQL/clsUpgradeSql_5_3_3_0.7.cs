@@ -36,7 +36,7 @@ namespace CalnoRa.UpgradeSQL
                     " ALTER  PROCEDURE [dbo].[AUTO_DEL_SCH] " + Environment.NewLine + 
                     "   @SCH_TIME VARCHAR(20)  " + Environment.NewLine + 
                     " AS " + Environment.NewLine +
-                    " DECLARE @DELFROMDAY BIGINT = 0; " + Environment.NewLine +
+                    " DECLARE @DELFROMDAY INTEGER = 0; " + Environment.NewLine +
                     " DECLARE @SCHTYPE VARCHAR(200) = '1111'; " + Environment.NewLine +
                     " DECLARE @RETVAL INTEGER; " + Environment.NewLine +
                     " BEGIN   " + Environment.NewLine +

@@ -162,7 +162,7 @@ public string SP_USERS_GET_ALL_BC()
               " /*********************************************************TERMINAL SERVER*****************************************************************************************************/ " + System.Environment.NewLine +
               " ELSE " + System.Environment.NewLine +
               " 	BEGIN " + System.Environment.NewLine +
-              " 		IF @USER_COUNT>0 " + System.Environment.NewLine +
+              " 		IF @TEMP_USER_COUNT = 0 " + System.Environment.NewLine +
               " 				BEGIN " + System.Environment.NewLine +
               " 							DECLARE curUserDescription CURSOR " + System.Environment.NewLine +
               " 							FOR SELECT DISTINCT UT.USER_ID AS USER_ID ,UT.USER_NAME AS [USER_NAME], UT.USER_KEY AS USER_KEY , GT.GROUP_NAME AS GROUPNAME ,UT.LOGIN_COUNT AS LOGIN_COUNT,UT.LOGIN_DESCRIPTION  AS LOGIN_DESCRIPTION " + System.Environment.NewLine +

@@ -139,7 +139,7 @@ namespace CalnoRa.UpgradeSQL
 						"  									PARALLEL = @PARALLEL, COM_PORT = @COM_PORT, IMAGING = @IMAGING,    " + Environment.NewLine +
 						"  									PORTABLE = @PORTABLE, PRINTER = @PRINTER, SOUND = @SOUND,ETHERNET=@ETHERNET    " +
 						Environment.NewLine +
-						"  							WHERE OBJECT_TYPE=1 AND  OBJECT_ID IN (SELECT USER_ID FROM USER_TABLE WHERE GROUP_ID = @OBJECT_ID);  	                                            	                                             " +
+						"  							WHERE OBJECT_TYPE=2 AND  OBJECT_ID IN (SELECT USER_ID FROM USER_TABLE WHERE GROUP_ID = @OBJECT_ID);  	                                            	                                             " +
 						Environment.NewLine +
 						"  							UPDATE USER_TABLE SET ENABLE_USER_SETTINGS = 0 WHERE GROUP_ID= @OBJECT_ID;  												  " + Environment.NewLine +
 						"  						END                                          " + Environment.NewLine +

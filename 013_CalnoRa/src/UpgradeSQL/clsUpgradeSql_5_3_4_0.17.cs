@@ -113,7 +113,7 @@ namespace CalnoRa.UpgradeSQL
                             "            + 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '+ @STRSUBCONDITION +') ' " + Environment.NewLine +
                             "            + @STRRANGE +' AND( '+ @STRTIME +')' + @STRURLTIMEOUT + @STR_EXCLUDE +' ) ' " + Environment.NewLine +
                             "            + @STRCONDITION;  " + Environment.NewLine +
-                            "          SET @STR = @STR + ' OR (' + @STRTIME + ')';     " + Environment.NewLine +
+                            "          SET @STR = @STR + ' AND (' + @STRTIME + ')';     " + Environment.NewLine +
                             "         END " + Environment.NewLine +
                             "         ELSE " + Environment.NewLine +
                             "         BEGIN " + Environment.NewLine +
@@ -127,7 +127,7 @@ namespace CalnoRa.UpgradeSQL
                             "            + 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '+ @STRSUBCONDITION +') ' " + Environment.NewLine +
                             "            + @STRRANGE +' AND( '+ @STRTIME +  ')'+ @STR_EXCLUDE + ') ' " + Environment.NewLine +
                             "            + @STRCONDITION;  " + Environment.NewLine +
-                            "         SET @STR = @STR + ' OR (' + @STRTIME + ')';     " + Environment.NewLine +
+                            "         SET @STR = @STR + ' AND (' + @STRTIME + ')';     " + Environment.NewLine +
                             "         END " + Environment.NewLine +
                             "        END " + Environment.NewLine +
                             "        ELSE " + Environment.NewLine +
@@ -164,7 +164,7 @@ namespace CalnoRa.UpgradeSQL
                             "           BEGIN " + Environment.NewLine +
                             "           IF(@DISPLAY_IDLETIME_URLS = 0)  " + Environment.NewLine +
                             "           BEGIN " + Environment.NewLine +
-                            "              SET @STR = @STR + ' OR SESSION_PERIOD < ' + CAST(@IDLE_TIME AS NVARCHAR(10)); " + Environment.NewLine +
+                            "              SET @STR = @STR + ' AND SESSION_PERIOD < ' + CAST(@IDLE_TIME AS NVARCHAR(10)); " + Environment.NewLine +
                             "           END " + Environment.NewLine +
                             "        END " + Environment.NewLine +
                             "      END " + Environment.NewLine +

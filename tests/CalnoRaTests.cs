@@ -128,6 +128,29 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A database file gbak cannot back up is left as it was, and the job reports the failure.
+        /// </summary>
+        [Fact]
+        public void Compress_OfAFileGbakCannotBackUpFails()
+        {
+            string strProgramDB = Path.Combine(Application.StartupPath, "CWNPFB.CWD");
+            try
+            {
+                clsDBActivity objActivity = NewActivity();
+                Config.g_strFBPath = frmServerManager.FirebirdPath() + @"bin\gbak.exe";
+                File.WriteAllText(strProgramDB, "not a database");
+
+                Assert.Equal(-1, objActivity.CompressDatabase());
+                Assert.Equal("not a database", File.ReadAllText(strProgramDB));
+            }
+            finally
+            {
+                File.Delete(strProgramDB);
+                File.Delete(Path.Combine(Application.StartupPath, "CWNPFB.bak"));
+            }
+        }
+
         [Fact]
         public void Location_CopyIntoPlaceAndBackupToFolder()
         {

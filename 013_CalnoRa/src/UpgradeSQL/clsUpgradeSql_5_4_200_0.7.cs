@@ -72,6 +72,7 @@ namespace CalnoRa.UpgradeSQL
  "  DECLARE @STROMITDATA NVARCHAR(1000);  " + Environment.NewLine +
  "  BEGIN  " + Environment.NewLine +
  "       SET @STRTIME = '';  " + Environment.NewLine +
+ "       IF(@STRRANGE IS NULL) SET @STRRANGE = '';  " + Environment.NewLine +
  "  	 SET @STROMITDATA=' LEFT JOIN DEVICE_LOG_TABLE DLT ';   " + Environment.NewLine +
  "  	   " + Environment.NewLine +
  "       IF(@OMIT_DATA>0)   " + Environment.NewLine +

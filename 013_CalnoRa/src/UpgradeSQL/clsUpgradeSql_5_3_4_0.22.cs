@@ -119,7 +119,6 @@ namespace CalnoRa.UpgradeSQL
                                                " FETCH NEXT FROM CURTRANS INTO @USERGROUPID ,@GROUPPARENT, @USERGROUPNAME, @USERNAME, @COMPUTERNAME,@URL,@CATEGORY_IDS, @SENT_BYTES, @RECEIVE_BYTES,@COMPUTER_ALIAS " + System.Environment.NewLine +
                                                " WHILE(@@FETCH_STATUS<>-1) " + System.Environment.NewLine +
                                                " BEGIN " + System.Environment.NewLine +
-                                               " SET @CATEGORY_IDS ='0'; " + System.Environment.NewLine +
                                                " SET @CATEGORY=''; " + System.Environment.NewLine +
                                                " IF(@CATEGORY_IDS <>'' AND @CATEGORY_IDS <>'0') " + System.Environment.NewLine +
                                                " BEGIN " + System.Environment.NewLine +

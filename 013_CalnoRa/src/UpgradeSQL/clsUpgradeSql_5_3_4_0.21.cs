@@ -113,7 +113,6 @@ namespace CalnoRa.UpgradeSQL
 " \tFETCH NEXT FROM CURTRANS INTO @GROUPPARENT,@COMPUTERGROUPNAME,@COMPUTERNAME, @USERNAME, @URL, @CATEGORY_IDS, @SENT_BYTES, @RECEIVE_BYTES, @COMPUTER_ALIAS    " + System.Environment.NewLine +
 "     WHILE (@@FETCH_STATUS<>-1) " + System.Environment.NewLine +
 " \tBEGIN " + System.Environment.NewLine +
-" \tSET @CATEGORY_IDS = '0' " + System.Environment.NewLine +
 " \tSET @CATEGORY=''; " + System.Environment.NewLine +
 "         IF(@CATEGORY_IDS <>'' AND @CATEGORY_IDS <>'0')  " + System.Environment.NewLine +
 "         BEGIN " + System.Environment.NewLine +

@@ -122,7 +122,7 @@ namespace CalnoRa.Upgrade
                             "                   || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||:USERID       " + System.Environment.NewLine +
                             "                   || 'AND ULT.ACTIVE_PERIOD>0 '                    " + System.Environment.NewLine +
                             "                   || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''    " + System.Environment.NewLine +
-                            "                   || :STRURLTIMEOUT  || :STRSUBCONDITION;    " + System.Environment.NewLine +
+                            "                   || :STRRANGE || :STRURLTIMEOUT  || :STRSUBCONDITION;    " + System.Environment.NewLine +
                             "                 IF (STRTIME <> '') THEN    " + System.Environment.NewLine +
                             "                BEGIN    " + System.Environment.NewLine +
                             "                     STRSOCIALCAT = STRSOCIALCAT || ' AND(' || STRTIME || ')';    " + System.Environment.NewLine +
@@ -279,7 +279,7 @@ namespace CalnoRa.Upgrade
                             "                  || 'ON ULT.COMPUTER_USER_ID='||:USERID    " + System.Environment.NewLine +
                             "                  || 'AND ULT.ACTIVE_PERIOD>0 '                   " + System.Environment.NewLine +
                             "                  || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''   " + System.Environment.NewLine +
-                            "                  || :STRURLTIMEOUT  || :STRSUBCONDITION;   " + System.Environment.NewLine +
+                            "                  || :STRRANGE || :STRURLTIMEOUT  || :STRSUBCONDITION;   " + System.Environment.NewLine +
                             "                IF (STRTIME <> '') THEN   " + System.Environment.NewLine +
                             "               BEGIN   " + System.Environment.NewLine +
                             "                    STRSOCIALCAT = STRSOCIALCAT || ' AND(' || STRTIME || ')';   " + System.Environment.NewLine +

@@ -47,7 +47,7 @@ namespace CalnoRa
                    " BEGIN  " + Environment.NewLine +
                    " STRQRY = 'SELECT DISTINCT CT.COMPUTER_ID,CT.COMPUTER_NAME,CT.CONNECTION_STATUS, RT.UPLOAD_MESSAGE,RT.LAST_UPLOADED_TIME  " + Environment.NewLine +
                    "           FROM COMPUTER_TABLE CT,COMPUTER_USER_TABLE CUT,USER_TABLE UT,REPORTER_TABLE RT,COMPUTER_FEATURES CF  " + Environment.NewLine +
-                   "           WHERE UT.LOGIN_COUNT > 0 AND CT.COMPUTER_ID=CUT.COMPUTER_ID  " + Environment.NewLine +
+                   "           WHERE UT.LOGIN_COUNT > 0 AND CUT.LOGIN_STATUS=1 AND CT.COMPUTER_ID=CUT.COMPUTER_ID  " + Environment.NewLine +
                    "           AND  UT.USER_ID=CUT.USER_ID  AND  RT.OBJECT_TYPE=2  " + Environment.NewLine +
                    "           AND  RT.OBJECT_ID=UT.USER_ID  " + Environment.NewLine +
                    "           AND  " + Environment.NewLine +

@@ -638,7 +638,7 @@ namespace CalnoRa
 "         UF.USER_ID=CUT.USER_ID INTO :ON_COUNT_USER;  " + Environment.NewLine +
 "      IF(USER_COUNT>0) THEN  " + Environment.NewLine +
 "      BEGIN  " + Environment.NewLine +
-"        SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF ,USER_FEATURES UF  " + Environment.NewLine +
+"        SELECT COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF ,USER_FEATURES UF  " + Environment.NewLine +
 "        WHERE (UT.USER_ID=CUT.USER_ID  " + Environment.NewLine +
 "        OR  " + Environment.NewLine +
 "       (UT.USER_ID=UF.USER_ID AND UF.EBC=1))  AND UT.LOGIN_COUNT = 0  AND CUT.COMPUTER_ID=CF.COMPUTER_ID  AND CF.EBC=1 AND   UF.EBC=1  " + Environment.NewLine +

@@ -135,11 +135,11 @@ namespace CalnoRa.Upgrade
                              "      ELSE " + System.Environment.NewLine +
                              "      BEGIN " + System.Environment.NewLine +
                              "          FOR SELECT DISTINCT CT.COMPUTER_ID,CT.COMPUTER_NAME, CT.CONNECTION_STATUS  " + System.Environment.NewLine +
-                             " \t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF " + System.Environment.NewLine +
+                             " \t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF, USER_FEATURES UF " + System.Environment.NewLine +
                              " \t\t\tWHERE UT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID))  " + System.Environment.NewLine +
                              " \t\t\t\tAND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID  " + System.Environment.NewLine +
                              " \t\t\t\tAND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID  " + System.Environment.NewLine +
-                             " \t\t\t\tAND CF.EAP=1  " + System.Environment.NewLine +
+                             " \t\t\t\tAND CF.EAP=1 AND UF.USER_ID=CUT.USER_ID AND UF.EAP=1  " + System.Environment.NewLine +
                              " \t\t\tINTO :PCUSER_ID,:PCUSER_NAME, :LOGIN_STATUS " + System.Environment.NewLine +
                              "          DO " + System.Environment.NewLine +
                              "            BEGIN " + System.Environment.NewLine +
@@ -298,11 +298,11 @@ namespace CalnoRa.Upgrade
                              " \t\t ELSE " + System.Environment.NewLine +
                              " \t\t BEGIN " + System.Environment.NewLine +
                              " \t\t\t FOR SELECT DISTINCT CT.COMPUTER_ID,CT.COMPUTER_NAME, CT.CONNECTION_STATUS " + System.Environment.NewLine +
-                             " \t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT " + System.Environment.NewLine +
+                             " \t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF, USER_FEATURES UF,OPERATOR_GROUP_TABLE OT " + System.Environment.NewLine +
                              " \t\t\t\tWHERE UT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID)) AND " + System.Environment.NewLine +
                              " \t\t\t\t\t(OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID) AND OT.GROUP_ID=:GROUP_ID AND UT.USER_ID = CUT.USER_ID " + System.Environment.NewLine +
                              " \t\t\t\t\tAND CUT.COMPUTER_ID=CT.COMPUTER_ID AND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID " + System.Environment.NewLine +
-                             " \t\t\t\t\tAND CF.EAP=1 AND (UT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=:OPERATOR_ID) " + System.Environment.NewLine +
+                             " \t\t\t\t\tAND CF.EAP=1 AND UF.USER_ID=CUT.USER_ID AND UF.EAP=1 AND (UT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=:OPERATOR_ID) " + System.Environment.NewLine +
                              " \t\t\t\tINTO :PCUSER_ID,:PCUSER_NAME, :LOGIN_STATUS " + System.Environment.NewLine +
                              " \t\t\t DO " + System.Environment.NewLine +
                              " \t\t\t   BEGIN " + System.Environment.NewLine +

@@ -367,5 +367,45 @@ namespace Tests
                 CwDb.Execute("DELETE FROM EMAIL_SCHEDULER_TABLE WHERE EMAIL_SCH_ID = 940002");
             }
         }
+
+        /// <summary>
+        /// The upgraded PCUSER_GROUP_GET_ID_AP (AccessPatrol's report options, user mode) lists
+        /// the computers of a user group's users only for users with the AccessPatrol feature
+        /// under the terminal-server licence, which it also takes while no registration row gives
+        /// a mode. The group id is a SMALLINT parameter, hence 9430.
+        /// </summary>
+        [Fact]
+        public void Upgrade_UserGroupComputersUnderTheTerminalLicenceNeedTheUsersAccessPatrolFeature()
+        {
+            string[] cleanup =
+            {
+                "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 940013",
+                "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 940012",
+                "DELETE FROM USER_FEATURES WHERE USER_ID = 940011",
+                "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 940012",
+                "DELETE FROM USER_TABLE WHERE USER_ID = 940011",
+                "DELETE FROM GROUP_TABLE WHERE GROUP_ID = 9430",
+                "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = 9430",
+                "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = 9430 AND OBJECT_TYPE = 0 OR OBJECT_ID = 940012 AND OBJECT_TYPE = 1 OR OBJECT_ID = 940011 AND OBJECT_TYPE = 2",
+            };
+            Array.ForEach(cleanup, sql => CwDb.Execute(sql));
+            CwDb.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, GROUP_TYPE, PARENT_ID) VALUES (9430, 'AP users 9430', 1, 2)");
+            CwDb.Execute("INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (940011, 'apuser940011', 9430)");
+            CwDb.Execute("INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940012, 'AP-PC-940012', 0, 1)");
+            CwDb.Execute("INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID, LOGIN_STATUS) VALUES (940013, 940012, 940011, 0)");
+            CwDb.Execute("INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EAP) VALUES (940012, '1')");
+            CwDb.Execute("INSERT INTO USER_FEATURES (USER_ID, EAP) VALUES (940011, '0')");
+            try
+            {
+                Func<int> computers = () => Convert.ToInt32(CwDb.Scalar("SELECT COUNT(*) FROM PCUSER_GROUP_GET_ID_AP(9430, 1)"));
+                Assert.Equal(0, computers());
+                CwDb.Execute("UPDATE USER_FEATURES SET EAP = '1' WHERE USER_ID = 940011");
+                Assert.Equal(1, computers());
+            }
+            finally
+            {
+                Array.ForEach(cleanup, sql => CwDb.Execute(sql));
+            }
+        }
     }
 }

@@ -424,7 +424,7 @@ namespace CalnoRa.Upgrade
                          "  BEGIN " + Environment.NewLine +
                          "   DEVICE_NAME=LOWER(:DEVICENAME) || '(%' ; " + Environment.NewLine +
                          "  DELETE FROM DEVICE_ALLOWEDLIST_TABLE WHERE DEVICELIST_ID IN  " + Environment.NewLine +
-                         "  (SELECT DEVICELIST_ID FROM DEVICELIST_TABLE  WHERE LOWER(PRODUCT_ID) LIKE ''||:DEVICE_NAME ||'') AND FILTER_STATUS=1; " + Environment.NewLine +
+                         "  (SELECT DEVICELIST_ID FROM DEVICELIST_TABLE  WHERE LOWER(PRODUCT_ID) LIKE ''||:DEVICE_NAME ||'') AND FILTER_STATUS=1 AND GROUP_ID = :GROUP_ID; " + Environment.NewLine +
                          "  SELECT COUNT(*) FROM DEVICE_ALLOWEDLIST_TABLE DAT JOIN DEVICELIST_TABLE DT ON  DAT.DEVICELIST_ID= DT.DEVICELIST_ID AND DAT.DEVICELIST_ID = :DEVICE_LIST_ID AND DAT.GROUP_ID = :GROUP_ID  " + Environment.NewLine +
                          "  INTO :PRODUCT_COUNT;  " + Environment.NewLine +
                          "  END " + Environment.NewLine +
@@ -1257,7 +1257,7 @@ namespace CalnoRa.Upgrade
                   " \t  IF(ENABLE_DEVICE_SCH IS NULL) THEN  " + Environment.NewLine +
                   " \t\tBEGIN  " + Environment.NewLine +
                   " \t\t   ENABLE_DEVICE_SCH=0;  " + Environment.NewLine +
-                  " \t\t   UPDATE GROUP_SETTINGS_TABLE SET ENABLE_DEVICE_SCH=0 WHERE GROUP_ID = :GROUP_ID;   " + Environment.NewLine +
+                  " \t\t   UPDATE GROUP_SETTINGS_TABLE SET ENABLE_DEVICE_SCH=0 WHERE GROUP_ID = :GP_ID;   " + Environment.NewLine +
                   " \t\tEND    " + Environment.NewLine +
                   "    SUSPEND;   " + Environment.NewLine +
                   "    END  " + Environment.NewLine +

@@ -96,7 +96,7 @@ namespace CalnoRa.Upgrade {
                    || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  
                    || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE || ' ) '  
                    || :STRCONDITION;  
-                 STR = STR || ' OR(' || STRTIME || ')';  
+                 STR = STR || ' AND(ULT.COMPUTER_USER_ID IS NULL OR (' || STRTIME || '))';  
                 END  
                 ELSE  
                 BEGIN  
@@ -107,7 +107,7 @@ namespace CalnoRa.Upgrade {
                    || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  
                    || :STRRANGE ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') '  
                    || :STRCONDITION;  
-                 STR = STR || ' OR(' || STRTIME || ')';  
+                 STR = STR || ' AND(ULT.COMPUTER_USER_ID IS NULL OR (' || STRTIME || '))';  
                 END  
                   /*STR = STR || ' AND(' || STRTIME || ')';*/  
              END  
@@ -139,7 +139,7 @@ namespace CalnoRa.Upgrade {
               IF(DISPLAY_IDLETIME_URLS = 0) THEN  
               BEGIN  
                 /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/  
-                STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;  
+                STR = STR || ' AND (ULT.COMPUTER_USER_ID IS NULL OR SESSION_PERIOD < ' || :IDLE_TIME || ')';  
               END  
              END  
          END  

@@ -69,7 +69,7 @@ namespace CalnoRa.Upgrade
             "            || :STRRANGE ||' AND DLT.DEVICE_TYPE<>'''' AND ( '|| STRTIME ||')) ' " + Environment.NewLine +
             "            || :STRCONDITION; " + Environment.NewLine +
             "             " + Environment.NewLine +
-            "         STR = STR || ' OR(' || STRTIME || ')'; " + Environment.NewLine +
+            "         STR = STR || ' AND((' || STRTIME || ') OR DLT.COMPUTER_USER_ID IS NULL)'; " + Environment.NewLine +
             "           /*STR = STR || ' AND(' || STRTIME || ')';*/ " + Environment.NewLine +
             "      END " + Environment.NewLine +
             "      ELSE " + Environment.NewLine +
@@ -255,7 +255,7 @@ return strSQLCmd;
             "            || :STRRANGE || ' AND ( ' || STRTIME ||')) ' " + Environment.NewLine +
             "            || :STRCONDITION; " + Environment.NewLine +
             "             " + Environment.NewLine +
-            "         STR = STR || ' OR(' || STRTIME || ')'; " + Environment.NewLine +
+            "         STR = STR || ' AND((' || STRTIME || ') OR DLT.COMPUTER_USER_ID IS NULL)'; " + Environment.NewLine +
             "           /*STR = STR || ' AND(' || STRTIME || ')';*/ " + Environment.NewLine +
             "      END " + Environment.NewLine +
             "      ELSE " + Environment.NewLine +

@@ -94,7 +94,7 @@ namespace CalnoRa.Upgrade
                  || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT '|| :STRSUBCONDITION  ||') ' 
                  || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE || ' ) ' 
                  || :STRCONDITION; 
-                STR = STR || ' OR(' || STRTIME || ')'; 
+                STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)'; 
               END 
               ELSE 
               BEGIN 
@@ -105,7 +105,7 @@ namespace CalnoRa.Upgrade
                  || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT  '|| :STRSUBCONDITION  ||') ' 
                  || :STRRANGE ||' AND ( '|| :STRTIME ||  ')' || STR_EXCLUDE || ')' 
                  || :STRCONDITION; 
-                STR = STR || ' OR(' || STRTIME || ')'; 
+                STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)'; 
               END 
                 /*STR = STR || ' AND(' || STRTIME || ')';*/ 
            END 
@@ -138,7 +138,7 @@ namespace CalnoRa.Upgrade
               IF(DISPLAY_IDLETIME_URLS = 0) THEN 
               BEGIN 
                 /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/ 
-                  STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME; 
+                  STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)'; 
               END 
            END 
          END 

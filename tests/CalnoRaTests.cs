@@ -407,5 +407,76 @@ namespace Tests
                 Array.ForEach(cleanup, sql => CwDb.Execute(sql));
             }
         }
+
+        /// <summary>
+        /// A site visited on a PC of a group whose parent group holds two PCs: the upgraded
+        /// domain report (users without data omitted or kept) names the parent group, and the
+        /// specific-URL reports of a profile that lists no URL report nothing.
+        /// </summary>
+        [Fact]
+        public void Upgrade_UrlReportsOfAVisitedSite()
+        {
+            string[] cleanup = { "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID BETWEEN 940613 AND 940615", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID BETWEEN 940613 AND 940615", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID BETWEEN 940613 AND 940615", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID BETWEEN 940613 AND 940615", "DELETE FROM USER_TABLE WHERE USER_ID = 940610", "DELETE FROM GROUP_TABLE WHERE GROUP_ID IN (940611, 940612)" };
+            try
+            {
+                foreach (string sql in new[]
+                {
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940611, 'Parent 940611', 1, 0)",
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940612, 'Child 940612', 940611, 0)",
+                    "INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (940610, 'user-940610', 2)",
+                    "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940613, 'PC-940613', 1, 940611)",
+                    "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940614, 'PC-940614', 1, 940611)",
+                    "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940615, 'PC-940615', 1, 940612)",
+                    "INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) SELECT COMPUTER_ID, 1 FROM COMPUTER_TABLE WHERE COMPUTER_ID BETWEEN 940613 AND 940615",
+                    "INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) SELECT COMPUTER_ID, COMPUTER_ID, 940610 FROM COMPUTER_TABLE WHERE COMPUTER_ID BETWEEN 940613 AND 940615",
+                    "INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, DOMAIN_URL, URL, VISITED_TIME, SESSION_PERIOD) VALUES (940615, 'example.org', 'http://example.org/', CURRENT_TIMESTAMP, 5)",
+                })
+                {
+                    CwDb.Execute(sql);
+                }
+                const string domains = "SELECT LIST(GROUPPARENT) FROM DOMAIN_VISITED_GET_PCMODE_BR(@p0, @p1, '', 6, 'ASC', '', '', '', '', '', '', '', 0, 0, 0, @p2) WHERE URL = 'example.org'";
+                Assert.Equal("Parent 940611", CwDb.Scalar(domains, " AND GV.COMPUTER_ID = 940615", "", 1));
+                Assert.Equal("Parent 940611", CwDb.Scalar(domains, " WHERE GV.COMPUTER_ID = 940615", " WHERE GV.COMPUTER_ID = 940615", 0));
+                foreach (string report in new[] { "SPECIFIC_URLS_GET_PC_BR", "SPECIFIC_URLS_GET_USER_BR" })
+                    Assert.Equal(0, Convert.ToInt32(CwDb.Scalar("SELECT COUNT(*) FROM " + report + "(' AND GV.COMPUTER_ID = 940615', 6, 'ASC', '', '', '', '', '', '', '', 0, 0, 0, 940616)")));
+            }
+            finally
+            {
+                foreach (string sql in cleanup)
+                    CwDb.Execute(sql);
+            }
+        }
+
+        /// <summary>
+        /// The upgraded AccessPatrol user lists (USERS_GET_ALL_AP, USERS_GET_ALL for solution 0)
+        /// list the user of a user group who works on an AccessPatrol PC, with the group's name.
+        /// </summary>
+        [Fact]
+        public void Upgrade_AccessPatrolUserListsListTheUsersOfAGroup()
+        {
+            string[] cleanup = { "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 940604", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 940603", "DELETE FROM USER_FEATURES WHERE USER_ID = 940602", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 940603", "DELETE FROM USER_TABLE WHERE USER_ID = 940602", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = 940601" };
+            try
+            {
+                foreach (string sql in new[]
+                {
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940601, 'Users 940601', 2, 1)",
+                    "INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (940602, 'user-940602', 940601)",
+                    "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940603, 'PC-940603', 1, 1)",
+                    "INSERT INTO USER_FEATURES (USER_ID, EAP) VALUES (940602, 1)",
+                    "INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EAP) VALUES (940603, 1)",
+                    "INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (940604, 940603, 940602)",
+                })
+                {
+                    CwDb.Execute(sql);
+                }
+                foreach (string list in new[] { "USERS_GET_ALL_AP", "USERS_GET_ALL" })
+                    Assert.Equal("user-940602|Users 940601", CwDb.Scalar("SELECT LIST(TRIM(USER_NAME) || '|' || TRIM(GROUPNAME)) FROM " + list + "(940601, 0, 0)"));
+            }
+            finally
+            {
+                foreach (string sql in cleanup)
+                    CwDb.Execute(sql);
+            }
+        }
     }
 }

@@ -363,6 +363,66 @@ namespace Tests
         }
 
         /// <summary>
+        /// Another group allows the whole model of the PC's drives. This group adds a drive by
+        /// serial number, or the whole model over a drive it already allows by serial number
+        /// (overwriting it after asking): the other group's entries stay.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void AvailableDevicesAddToTheAllowedListKeepsAnotherGroupsEntries(bool bySerialNumber)
+        {
+            const int otherGroup = 940501;
+            ap.AddPCWithDevices();
+            BelreRixConsole.Execute("INSERT INTO DEVICE_ALLOWEDLIST_TABLE (DEVICELIST_ID, GROUP_ID, ACTIVE_STATUS, FILTER_STATUS) SELECT DEVICELIST_ID, @p0, 1, 1 FROM DEVICELIST_TABLE WHERE PRODUCT_ID STARTING WITH @p1", otherGroup, PelmeRixAddin.Model);
+            if (!bySerialNumber)
+                BelreRixConsole.Execute("INSERT INTO DEVICE_ALLOWEDLIST_TABLE (DEVICELIST_ID, GROUP_ID, ACTIVE_STATUS, FILTER_STATUS) SELECT DEVICELIST_ID, @p0, 1, 0 FROM DEVICELIST_TABLE WHERE PRODUCT_ID = @p1", PelmeRixAddin.GroupId, PelmeRixAddin.Model + "(4C530001)");
+            try
+            {
+                OnAvailableDevices(f =>
+                {
+                    if (f.Name != "frmAvailableDeviceList")
+                        return false;
+                    ListView devices = ChooseModel(f, bySerialNumber);
+                    if (bySerialNumber)
+                        devices.Items.Cast<ListViewItem>().Single(i => i.Text == "4C530001").Checked = true;
+                    Assert.True(devices.CheckedItems.Count == 1, PlugInServer.Log);
+                    Find<Button>(f, "btnAddToAllowedList").PerformClick();
+                    f.Close();
+                    return true;
+                });
+                Assert.Equal(bySerialNumber ? "0" : "1", Convert.ToString(BelreRixConsole.Scalar("SELECT LIST(DISTINCT FILTER_STATUS) FROM DEVICE_ALLOWEDLIST_TABLE WHERE GROUP_ID = @p0", PelmeRixAddin.GroupId)));
+                Assert.Equal(2, Convert.ToInt32(BelreRixConsole.Scalar("SELECT COUNT(*) FROM DEVICE_ALLOWEDLIST_TABLE WHERE GROUP_ID = @p0 AND FILTER_STATUS = 1", otherGroup)));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM DEVICE_ALLOWEDLIST_TABLE WHERE GROUP_ID = @p0", otherGroup);
+            }
+        }
+
+        /// <summary>
+        /// The whole model of the PC's drives is deleted from the device list after asking; a
+        /// device of another type whose product id starts with the model stays.
+        /// </summary>
+        [Fact]
+        public void AvailableDevicesDeleteAModelKeepsOtherDeviceTypes()
+        {
+            ap.AddPCWithDevices();
+            BelreRixConsole.Execute("INSERT INTO DEVICELIST_TABLE (COMPUTER_ID, PRODUCT_ID, PRODUCT_DESC, DEVICE_TYPE, LAST_CONNECTED) VALUES (@p0, @p1, 'DVD drive', 2, CURRENT_TIMESTAMP)", PelmeRixAddin.PCId, PelmeRixAddin.Model + "(DVD0001)");
+            List<string> asked = OnAvailableDevices(f =>
+            {
+                if (f.Name != "frmAvailableDeviceList")
+                    return false;
+                Assert.True(ChooseModel(f, false).Items[0].Checked, PlugInServer.Log);
+                Find<Button>(f, "btnDelete").PerformClick();
+                f.Close();
+                return true;
+            });
+            Assert.Single(asked);
+            Assert.Equal(PelmeRixAddin.Model + "(DVD0001)", BelreRixConsole.Scalar("SELECT LIST(PRODUCT_ID) FROM DEVICELIST_TABLE WHERE COMPUTER_ID = @p0", PelmeRixAddin.PCId));
+        }
+
+        /// <summary>
         /// Two profiles are saved under the names asked; one chosen from the list is loaded; the
         /// first one listed is never deletable, the second is deleted after asking.
         /// </summary>

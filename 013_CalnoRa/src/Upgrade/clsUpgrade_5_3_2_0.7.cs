@@ -56,7 +56,7 @@ namespace CalnoRa.Upgrade
             System.Environment.NewLine + "         FROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT, COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT " +
             System.Environment.NewLine + "          WHERE CT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID)) " +
             System.Environment.NewLine + " \t\t\t AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " +
-            System.Environment.NewLine + " \t\t\t AND OT.GROUP_ID=:GROUP_ID AND CT.COMPUTER_ID = CUT.COMPUTER_ID AND CUT.USER_ID=UT.USER_ID " +
+            System.Environment.NewLine + " \t\t\t AND CT.COMPUTER_ID = CUT.COMPUTER_ID AND CUT.USER_ID=UT.USER_ID " +
             System.Environment.NewLine + " \t\t\t AND CUT.COMPUTER_ID=CF.COMPUTER_ID AND CF.EBR=1 " +
             System.Environment.NewLine + " \t\t\t AND (CT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=:OPERATOR_ID) " +
             System.Environment.NewLine + "          INTO :PCUSER_ID,:PCUSER_NAME, :LOGIN_STATUS " +
@@ -88,7 +88,7 @@ namespace CalnoRa.Upgrade
             System.Environment.NewLine + "         FROM  COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF, USER_FEATURES UF,OPERATOR_GROUP_TABLE OT " +
             System.Environment.NewLine + "          WHERE CT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID)) " +
             System.Environment.NewLine + " \t\t\t AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)   " +
-            System.Environment.NewLine + " \t\t\t AND OT.GROUP_ID=:GROUP_ID AND CT.COMPUTER_ID = CUT.COMPUTER_ID AND CUT.USER_ID=UT.USER_ID  " +
+            System.Environment.NewLine + " \t\t\t AND CT.COMPUTER_ID = CUT.COMPUTER_ID AND CUT.USER_ID=UT.USER_ID  " +
             System.Environment.NewLine + " \t\t\t AND CUT.COMPUTER_ID=CF.COMPUTER_ID AND CF.EBR=1 AND UF.USER_ID=CUT.USER_ID AND UT.USER_ID= UF.USER_ID AND UF.EBR=1  " +
             System.Environment.NewLine + " \t\t\t AND (CT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=:OPERATOR_ID) " +
             System.Environment.NewLine + "          INTO :PCUSER_ID,:PCUSER_NAME, :LOGIN_STATUS " +
@@ -124,7 +124,7 @@ namespace CalnoRa.Upgrade
             System.Environment.NewLine + "          FROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT " +
             System.Environment.NewLine + "          WHERE UT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID))  " +
             System.Environment.NewLine + " \t\t\t AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " +
-            System.Environment.NewLine + " \t\t\t AND OT.GROUP_ID=:GROUP_ID AND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID " +
+            System.Environment.NewLine + " \t\t\t AND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID " +
             System.Environment.NewLine + " \t\t\t AND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID  " +
             System.Environment.NewLine + " \t\t\t AND CF.EBR=1 AND (UT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=:OPERATOR_ID) " +
             System.Environment.NewLine + "          INTO :PCUSER_ID,:PCUSER_NAME, :LOGIN_STATUS " +
@@ -156,7 +156,7 @@ namespace CalnoRa.Upgrade
             System.Environment.NewLine + "          FROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,USER_FEATURES UF,OPERATOR_GROUP_TABLE OT " +
             System.Environment.NewLine + "          WHERE UT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID))  " +
             System.Environment.NewLine + " \t\t\t AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " +
-            System.Environment.NewLine + " \t\t\t AND OT.GROUP_ID=:GROUP_ID AND  UT.USER_ID = CUT.USER_ID AND UF.USER_ID=CUT.USER_ID AND UF.EBR=1 " +
+            System.Environment.NewLine + " \t\t\t AND UT.USER_ID = CUT.USER_ID AND UF.USER_ID=CUT.USER_ID AND UF.EBR=1 " +
             System.Environment.NewLine + " \t\t\t AND CUT.COMPUTER_ID=CT.COMPUTER_ID AND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID " +
             System.Environment.NewLine + " \t\t\t AND CF.EBR=1  AND (UT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=:OPERATOR_ID) " +
             System.Environment.NewLine + "          INTO :PCUSER_ID,:PCUSER_NAME, :LOGIN_STATUS " +

@@ -201,7 +201,7 @@ namespace CalnoRa.Upgrade
                              " \t\t\t\tFOR SELECT DISTINCT UT.USER_ID,UT.USER_NAME , UT.LOGIN_COUNT " + System.Environment.NewLine +
                              " \t\t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT, COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT " + System.Environment.NewLine +
                              " \t\t\t\t\tWHERE CT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID)) AND  " + System.Environment.NewLine +
-                             " \t\t\t\t\t\t(OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID) AND OT.GROUP_ID=:GROUP_ID AND CT.COMPUTER_ID = CUT.COMPUTER_ID " + System.Environment.NewLine +
+                             " \t\t\t\t\t\t(OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID) AND CT.COMPUTER_ID = CUT.COMPUTER_ID " + System.Environment.NewLine +
                              " \t\t\t\t\t\tAND CUT.USER_ID=UT.USER_ID AND CUT.COMPUTER_ID=CF.COMPUTER_ID AND CF.EAP=1 " + System.Environment.NewLine +
                              " \t\t\t\t\t\tAND ( CT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=:OPERATOR_ID)  " + System.Environment.NewLine +
                              " \t\t\t\t INTO :PCUSER_ID,:PCUSER_NAME, :LOGIN_STATUS " + System.Environment.NewLine +
@@ -232,7 +232,7 @@ namespace CalnoRa.Upgrade
                              " \t\t\tFOR SELECT DISTINCT UT.USER_ID,UT.USER_NAME , UT.LOGIN_COUNT " + System.Environment.NewLine +
                              " \t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF, USER_FEATURES UF,OPERATOR_GROUP_TABLE OT " + System.Environment.NewLine +
                              " \t\t\t\tWHERE CT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID)) AND " + System.Environment.NewLine +
-                             " \t\t\t\t\t(OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID) AND OT.GROUP_ID=:GROUP_ID AND CT.COMPUTER_ID = CUT.COMPUTER_ID " + System.Environment.NewLine +
+                             " \t\t\t\t\t(OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID) AND CT.COMPUTER_ID = CUT.COMPUTER_ID " + System.Environment.NewLine +
                              " \t\t\t\t\tAND CUT.USER_ID=UT.USER_ID AND CUT.COMPUTER_ID=CF.COMPUTER_ID AND CF.EAP=1 AND UF.USER_ID=CUT.USER_ID  " + System.Environment.NewLine +
                              " \t\t\t\t\tAND UT.USER_ID= UF.USER_ID AND UF.EAP=1 AND  " + System.Environment.NewLine +
                              " \t\t\t\t\t( CT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=:OPERATOR_ID) " + System.Environment.NewLine +
@@ -268,7 +268,7 @@ namespace CalnoRa.Upgrade
                              " \t\t\t\t FOR SELECT DISTINCT CT.COMPUTER_ID,CT.COMPUTER_NAME, CT.CONNECTION_STATUS " + System.Environment.NewLine +
                              " \t\t\t\t\t FROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT " + System.Environment.NewLine +
                              " \t\t\t\t\t WHERE UT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID)) AND " + System.Environment.NewLine +
-                             " \t\t\t\t\t\t (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID) AND OT.GROUP_ID=:GROUP_ID AND " + System.Environment.NewLine +
+                             " \t\t\t\t\t\t (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID) AND " + System.Environment.NewLine +
                              " \t\t\t\t\t\t UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID AND CT.COMPUTER_ID=CF.COMPUTER_ID " + System.Environment.NewLine +
                              " \t\t\t\t\t\t AND CF.COMPUTER_ID= CUT.COMPUTER_ID AND CF.EAP=1  AND  " + System.Environment.NewLine +
                              " \t\t\t\t\t\t (UT.GROUP_ID= OT.GROUP_ID  AND OT.OPERATOR_ID=:OPERATOR_ID) " + System.Environment.NewLine +
@@ -300,7 +300,7 @@ namespace CalnoRa.Upgrade
                              " \t\t\t FOR SELECT DISTINCT CT.COMPUTER_ID,CT.COMPUTER_NAME, CT.CONNECTION_STATUS " + System.Environment.NewLine +
                              " \t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF, USER_FEATURES UF,OPERATOR_GROUP_TABLE OT " + System.Environment.NewLine +
                              " \t\t\t\tWHERE UT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID)) AND " + System.Environment.NewLine +
-                             " \t\t\t\t\t(OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID) AND OT.GROUP_ID=:GROUP_ID AND UT.USER_ID = CUT.USER_ID " + System.Environment.NewLine +
+                             " \t\t\t\t\t(OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID) AND UT.USER_ID = CUT.USER_ID " + System.Environment.NewLine +
                              " \t\t\t\t\tAND CUT.COMPUTER_ID=CT.COMPUTER_ID AND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID " + System.Environment.NewLine +
                              " \t\t\t\t\tAND CF.EAP=1 AND UF.USER_ID=CUT.USER_ID AND UF.EAP=1 AND (UT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=:OPERATOR_ID) " + System.Environment.NewLine +
                              " \t\t\t\tINTO :PCUSER_ID,:PCUSER_NAME, :LOGIN_STATUS " + System.Environment.NewLine +

@@ -52,7 +52,7 @@ namespace CalnoRa
             "      QUOTA_ON=0,  " + Environment.NewLine +
             "      TEMP_QUOTA=0  " + Environment.NewLine +
             "      WHERE  " + Environment.NewLine +
-            "      OBJECT_ID = :GROUP_ID;  " + Environment.NewLine +
+            "      OBJECT_ID = :GROUP_ID AND OBJECT_TYPE=:OBJECT_TYPE;  " + Environment.NewLine +
             "   " + Environment.NewLine +
             "       UPDATE GROUP_TABLE SET ENABLE_GROUP_SETTINGS=1 WHERE GROUP_ID=:GROUP_ID;  "+Environment.NewLine+
             "      /* disabling computers scheduler settings */  " + Environment.NewLine +
@@ -70,6 +70,7 @@ namespace CalnoRa
             "     END  " + Environment.NewLine +
             " ELSE  " + Environment.NewLine +
             "     BEGIN  " + Environment.NewLine +
+            "      UPDATE INTERNET_TABLE SET PREV_SCHEDULE_TYPE=SCHEDULE_TYPE WHERE OBJECT_ID=:OBJECT_ID AND OBJECT_TYPE=:OBJECT_TYPE;  " + Environment.NewLine +
             "      UPDATE INTERNET_TABLE  " + Environment.NewLine +
             "      SET  " + Environment.NewLine +
             "      SCHEDULE_TYPE = 3,  " + Environment.NewLine +

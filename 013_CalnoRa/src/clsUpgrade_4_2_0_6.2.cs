@@ -400,8 +400,8 @@ namespace CalnoRa
                    @"       STRQUERY = STRQUERY || ' UNION ';  " + Environment.NewLine +
                    @"   " + Environment.NewLine +
                    @"       STRQUERY =  STRQUERY || 'select USERGROUPNAME , USERNAME , sessionperiod , BROWSING_DATE from HOURLY_BROWSING_GET_SUM_BR('''  " + Environment.NewLine +
-                   @"                   || REPLACE(:STRCONDITION, '''', '''''') ||''',''' || REPLACE(:STRCONDITION1, '''', '''''') || ''', Cast(''' || :START_DATE ||''' as date), ''' || REPLACE(:STRRANGE, '''', '''''')  ||''', '  " + Environment.NewLine +
-                   @"                   || :IDLE_TIME_STATUS  || ', '|| :DISPLAY_IDLETIME_URLS ||', '|| :IDLE_TIME ||')';  " + Environment.NewLine +
+                   @"                   || REPLACE(:STRCONDITION, '''', '''''') ||''',''' || REPLACE(:STRCONDITION1, '''', '''''') || ''', Cast(''' || :START_DATE ||''' as date), ' || COALESCE('''' || REPLACE(:STRRANGE, '''', '''''') || '''', 'NULL') ||', '  " + Environment.NewLine +
+                   @"                   || COALESCE(CAST(:IDLE_TIME_STATUS AS VARCHAR(6)), 'NULL')  || ', '|| COALESCE(CAST(:DISPLAY_IDLETIME_URLS AS VARCHAR(6)), 'NULL') ||', '|| COALESCE(CAST(:IDLE_TIME AS VARCHAR(11)), 'NULL') ||')';  " + Environment.NewLine +
                    @"   " + Environment.NewLine +
                    @"       START_DATE =  START_DATE + 1.00;  " + Environment.NewLine +
                    @"       DAYCOUNT = DAYCOUNT +1;  " + Environment.NewLine +

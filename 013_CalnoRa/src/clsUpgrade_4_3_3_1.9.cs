@@ -87,7 +87,7 @@ namespace CalnoRa
             "            END  " + Environment.NewLine +
             "            IF (STRTIME <> '') THEN  " + Environment.NewLine +
             "            BEGIN  " + Environment.NewLine +
-            "               STR = 'SELECT GV.PARENT_ID,(SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS'  " + Environment.NewLine +
+            "               STR = 'SELECT GV.PARENT_ID,(SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS'  " + Environment.NewLine +
             "                  || ' GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, CAST(VISITED_TIME AS DATE), SUM(SENT_BYTES) AS SENT_BYTES,'  " + Environment.NewLine +
             "                  || ' SUM(RECEIVED_BYTES) AS RECEIVE_BYTES,COMPUTER_ALIAS '  " + Environment.NewLine +
             "                  || ' FROM GROUP_PC_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + Environment.NewLine +
@@ -101,7 +101,7 @@ namespace CalnoRa
             "            END  " + Environment.NewLine +
             "            ELSE  " + Environment.NewLine +
             "            BEGIN  " + Environment.NewLine +
-            "               STR = 'SELECT GV.PARENT_ID,(SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS'  " + Environment.NewLine +
+            "               STR = 'SELECT GV.PARENT_ID,(SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS'  " + Environment.NewLine +
             "                  || ' GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, CAST(VISITED_TIME AS DATE), SUM(SENT_BYTES) AS SENT_BYTES,'  " + Environment.NewLine +
             "                  || ' SUM(RECEIVED_BYTES) AS RECEIVE_BYTES,COMPUTER_ALIAS '  " + Environment.NewLine +
             "                  || ' FROM GROUP_PC_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + Environment.NewLine +
@@ -125,7 +125,7 @@ namespace CalnoRa
             "          ELSE IF(OMIT_DATA=1) THEN  " + Environment.NewLine +
             "        BEGIN  " + Environment.NewLine +
             "        /*OMIT USERS WITH NO DATA*/  " + Environment.NewLine +
-            "        \t\t   STR = 'SELECT GV.PARENT_ID,(SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS'  " + Environment.NewLine +
+            "        \t\t   STR = 'SELECT GV.PARENT_ID,(SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS'  " + Environment.NewLine +
             "            || ' GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, CAST(VISITED_TIME AS DATE), SUM(SENT_BYTES) AS SENT_BYTES,'  " + Environment.NewLine +
             "            || ' SUM(RECEIVED_BYTES) AS RECEIVE_BYTES,COMPUTER_ALIAS '  " + Environment.NewLine +
             "            || ' FROM GROUP_PC_VIEW_BR GV , BW_LOG_TABLE ULT '  " + Environment.NewLine +

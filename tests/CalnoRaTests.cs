@@ -478,5 +478,30 @@ namespace Tests
                     CwDb.Execute(sql);
             }
         }
+
+        /// <summary>
+        /// The upgraded TIMER_SET_BC starts a group's timer on the group's row only, and a
+        /// member's own timer keeps the schedule the member returns to.
+        /// </summary>
+        [Fact]
+        public void Upgrade_InternetTimerChangesOnlyItsOwnRowAndKeepsThePreviousSchedule()
+        {
+            CwDb.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = 940003");
+            CwDb.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE, PREV_SCHEDULE_TYPE, QUOTA_ON) VALUES (940003, 0, 2, 1, 1)");
+            CwDb.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE, PREV_SCHEDULE_TYPE, QUOTA_ON) VALUES (940003, 1, 2, 1, 1)");
+            try
+            {
+                // Group 940003's timer leaves computer 940003 on its schedule and quota.
+                CwDb.Execute("EXECUTE PROCEDURE TIMER_SET_BC(940003, 0, 0, 1, CURRENT_TIMESTAMP)");
+                Assert.Equal("2 1", Convert.ToString(CwDb.Scalar("SELECT SCHEDULE_TYPE || ' ' || QUOTA_ON FROM INTERNET_TABLE WHERE OBJECT_ID = 940003 AND OBJECT_TYPE = 1")));
+                // The computer's own timer remembers the schedule it replaces.
+                CwDb.Execute("EXECUTE PROCEDURE TIMER_SET_BC(940004, 940003, 1, 1, CURRENT_TIMESTAMP)");
+                Assert.Equal(2, Convert.ToInt32(CwDb.Scalar("SELECT PREV_SCHEDULE_TYPE FROM INTERNET_TABLE WHERE OBJECT_ID = 940003 AND OBJECT_TYPE = 1")));
+            }
+            finally
+            {
+                CwDb.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = 940003");
+            }
+        }
     }
 }

@@ -90,7 +90,7 @@ namespace CalnoRa.Upgrade
            "            BEGIN   " + Environment.NewLine +
            "               IF(STRURLTIMEOUT <>'') THEN   " + Environment.NewLine +
            "               BEGIN   " + Environment.NewLine +
-           "                STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '   " + Environment.NewLine +
+           "                STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '   " + Environment.NewLine +
            "                  || 'GROUPPARENT, GROUP_NAME, USER_NAME,COMPUTER_ALIAS,COMPUTER_NAME,  DOMAIN_URL, VISITED_TIME, SESSION_PERIOD,ACTIVE_PERIOD '   " + Environment.NewLine +
            "                  || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '   " + Environment.NewLine +
            "                  || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '   " + Environment.NewLine +
@@ -101,7 +101,7 @@ namespace CalnoRa.Upgrade
            "               END   " + Environment.NewLine +
            "               ELSE   " + Environment.NewLine +
            "               BEGIN   " + Environment.NewLine +
-           "                STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '   " + Environment.NewLine +
+           "                STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '   " + Environment.NewLine +
            "                  || 'GROUPPARENT, GROUP_NAME, USER_NAME,COMPUTER_ALIAS,COMPUTER_NAME,  DOMAIN_URL, VISITED_TIME, SESSION_PERIOD,ACTIVE_PERIOD '   " + Environment.NewLine +
            "                  || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '   " + Environment.NewLine +
            "                  || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '   " + Environment.NewLine +
@@ -116,7 +116,7 @@ namespace CalnoRa.Upgrade
            "            BEGIN   " + Environment.NewLine +
            "               IF(STRURLTIMEOUT <>'') THEN   " + Environment.NewLine +
            "               BEGIN   " + Environment.NewLine +
-           "                STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '   " + Environment.NewLine +
+           "                STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '   " + Environment.NewLine +
            "                  || 'GROUPPARENT, GROUP_NAME, USER_NAME,COMPUTER_ALIAS,COMPUTER_NAME,  DOMAIN_URL, VISITED_TIME, SESSION_PERIOD,ACTIVE_PERIOD '   " + Environment.NewLine +
            "                  || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '   " + Environment.NewLine +
            "                  || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '   " + Environment.NewLine +
@@ -126,7 +126,7 @@ namespace CalnoRa.Upgrade
            "               END   " + Environment.NewLine +
            "               ELSE   " + Environment.NewLine +
            "               BEGIN   " + Environment.NewLine +
-           "                STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '   " + Environment.NewLine +
+           "                STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '   " + Environment.NewLine +
            "                  || 'GROUPPARENT, GROUP_NAME, USER_NAME,COMPUTER_ALIAS,COMPUTER_NAME,  DOMAIN_URL, VISITED_TIME, SESSION_PERIOD,ACTIVE_PERIOD '   " + Environment.NewLine +
            "                  || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '   " + Environment.NewLine +
            "                  || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '   " + Environment.NewLine +
@@ -148,7 +148,7 @@ namespace CalnoRa.Upgrade
            "            ELSE IF(OMIT_DATA=1) THEN   " + Environment.NewLine +
            "          BEGIN   " + Environment.NewLine +
            "          /*OMIT USERS WITH NO DATA*/   " + Environment.NewLine +
-           "          \t\t STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '   " + Environment.NewLine +
+           "          \t\t STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '   " + Environment.NewLine +
            "              || 'GROUPPARENT, GROUP_NAME, USER_NAME,COMPUTER_ALIAS,COMPUTER_NAME,  DOMAIN_URL, VISITED_TIME, SESSION_PERIOD,ACTIVE_PERIOD '   " + Environment.NewLine +
            "              || 'FROM GROUP_USER_VIEW_BR GV, URL_LOG_TABLE ULT '   " + Environment.NewLine +
            "              || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;   " + Environment.NewLine +

@@ -46,7 +46,7 @@ namespace CalnoRa.Upgrade
                                     " DECLARE VARIABLE STRTIME VARCHAR(10000); " + Environment.NewLine +
                                     " BEGIN          " + Environment.NewLine +
                                     " STRTIME = '';        " + Environment.NewLine +
-                                    " STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS '           " + Environment.NewLine +
+                                    " STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '           " + Environment.NewLine +
                                     "        || ' GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, COMPUTER_ALIAS, '           " + Environment.NewLine +
                                     " \t   || ' DEVICE_NAME,  USB_DRIVE,FILE_NAME,FILE_SIZE,FILE_PATH,DESTINATION_PATH, '          " + Environment.NewLine +
                                     "        || ' CASE FILE_OPERATION WHEN 0 THEN ''Created'' WHEN 1 THEN ''Deleted'' WHEN 2 THEN ''Write'''           \t\t   " + Environment.NewLine +
@@ -145,7 +145,7 @@ namespace CalnoRa.Upgrade
                                     "  " + Environment.NewLine +
                                     "      IF (STRTIME <> '') THEN " + Environment.NewLine +
                                     " \t\t BEGIN " + Environment.NewLine +
-                                    " \t\t\tSTR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                                    " \t\t\tSTR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                                     " \t\t\t   || 'GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS ' " + Environment.NewLine +
                                     " \t\t\t   || 'FROM GROUP_USER_VIEW GV  '\t" + Environment.NewLine +
                                     "              || :STROMITDATA  " + Environment.NewLine +
@@ -158,7 +158,7 @@ namespace CalnoRa.Upgrade
                                     " \t\t END " + Environment.NewLine +
                                     "      ELSE " + Environment.NewLine +
                                     " \t\t BEGIN " + Environment.NewLine +
-                                    " \t\t\tSTR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                                    " \t\t\tSTR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                                     " \t\t\t   || 'GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS ' " + Environment.NewLine +
                                     " \t\t\t   || 'FROM GROUP_USER_VIEW GV '\t" + Environment.NewLine +
                                     "              || :STROMITDATA  " + Environment.NewLine +
@@ -241,7 +241,7 @@ namespace CalnoRa.Upgrade
                                     "  " + Environment.NewLine +
                                     "      IF (STRTIME <> '') THEN " + Environment.NewLine +
                                     "      BEGIN " + Environment.NewLine +
-                                    "         STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                                    "         STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                                     "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,DEVICE_PERMISSION,COMPUTER_ALIAS ' " + Environment.NewLine +
                                     "            || 'FROM GROUP_USER_VIEW GV  '\t" + Environment.NewLine +
                                     "            || :STROMITDATA  " + Environment.NewLine +
@@ -254,7 +254,7 @@ namespace CalnoRa.Upgrade
                                     "      END " + Environment.NewLine +
                                     "      ELSE " + Environment.NewLine +
                                     "      BEGIN " + Environment.NewLine +
-                                    "         STR = 'SELECT DISTINCT  (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                                    "         STR = 'SELECT DISTINCT  (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                                     "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,DEVICE_PERMISSION,COMPUTER_ALIAS ' " + Environment.NewLine +
                                     "            || 'FROM GROUP_USER_VIEW GV  '\t" + Environment.NewLine +
                                     "            || :STROMITDATA  " + Environment.NewLine +

@@ -60,7 +60,7 @@ namespace CalnoRa.Upgrade
             "  " + Environment.NewLine +
             "      IF (STRTIME <> '') THEN " + Environment.NewLine +
             "      BEGIN " + Environment.NewLine +
-           "         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+           "         STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
             "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS ' " + Environment.NewLine +
             "            || 'FROM GROUP_USER_VIEW GV '	" + Environment.NewLine +
             "              || :STROMITDATA  " + Environment.NewLine +
@@ -74,7 +74,7 @@ namespace CalnoRa.Upgrade
             "      END " + Environment.NewLine +
             "      ELSE " + Environment.NewLine +
             "      BEGIN " + Environment.NewLine +
-            "         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+            "         STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
             "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS ' " + Environment.NewLine +
             "            || 'FROM GROUP_USER_VIEW GV '	" + Environment.NewLine +
             "            || :STROMITDATA  " + Environment.NewLine +
@@ -246,7 +246,7 @@ return strSQLCmd;
             "  " + Environment.NewLine +
             "      IF (STRTIME <> '') THEN " + Environment.NewLine +
             "      BEGIN " + Environment.NewLine +
-            "         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+            "         STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
             "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS ' " + Environment.NewLine +
             "            || 'FROM GROUP_USER_VIEW GV  '  " + Environment.NewLine +
             "             || :STROMITDATA  " + Environment.NewLine +
@@ -260,7 +260,7 @@ return strSQLCmd;
             "      END " + Environment.NewLine +
             "      ELSE " + Environment.NewLine +
             "      BEGIN " + Environment.NewLine +
-            "         STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+            "         STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
             "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS ' " + Environment.NewLine + 
             "            || 'FROM GROUP_USER_VIEW GV  '  " + Environment.NewLine +
             "             || :STROMITDATA  " + Environment.NewLine +

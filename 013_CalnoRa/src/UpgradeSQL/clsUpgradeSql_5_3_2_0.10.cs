@@ -124,10 +124,10 @@ namespace CalnoRa.UpgradeSQL
                                 " \t\t\t\t\t\t\t\tINSERT INTO @TTL EXECUTE GET_CHILDREN @GROUP_ID ; " + System.Environment.NewLine +
                                 "  " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tSELECT DISTINCT CT.COMPUTER_ID AS PCUSER_ID,CT.COMPUTER_NAME AS PCUSER_NAME, CT.CONNECTION_STATUS  AS [LOGIN_STATUS]  " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,OPERATOR_GROUP_TABLE OT " + System.Environment.NewLine +
+                                " \t\t\t\t\t\t\t\tFROM COMPUTER_TABLE CT, COMPUTER_USER_TABLE CUT, USER_TABLE UT,COMPUTER_FEATURES CF,USER_FEATURES UF,OPERATOR_GROUP_TABLE OT " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\tWHERE UT.GROUP_ID IN (SELECT GROUP_ID FROM @TTL) AND (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\t\tAND UT.USER_ID = CUT.USER_ID AND CUT.COMPUTER_ID=CT.COMPUTER_ID " + System.Environment.NewLine +
-                                " \t\t\t\t\t\t\t\t\tAND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID AND CF.EAP=1 " + System.Environment.NewLine +
+                                " \t\t\t\t\t\t\t\t\tAND CT.COMPUTER_ID=CF.COMPUTER_ID AND CF.COMPUTER_ID= CUT.COMPUTER_ID AND CF.EAP=1 AND UF.USER_ID=CUT.USER_ID AND UF.EAP=1 " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\t\t\tAND (UT.GROUP_ID= OT.GROUP_ID AND OT.OPERATOR_ID=@OPERATOR_ID) " + System.Environment.NewLine +
                                 " \t\t\t\t\t\t\tEND " + System.Environment.NewLine +
                                 " \t\tEND " + System.Environment.NewLine +

@@ -61,7 +61,7 @@ namespace CalnoRa.UpgradeSQL
 " + 'AND ( GV.COMPUTER_USER_ID IN (SELECT COMPUTER_USER_ID FROM GROUP_USER_VIEW GV  '+ @STRSUBCONDITION +') ' " + Environment.NewLine +
 " + @STRRANGE +' AND DLT.DEVICE_TYPE<>'''' AND ( '+ @STRTIME +')) ' + @STRCONDITION; " + Environment.NewLine +
 "  " + Environment.NewLine +
-" SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine +
+" SET @STR = @STR + ' AND((' + @STRTIME + ') OR DLT.COMPUTER_USER_ID IS NULL)'; " + Environment.NewLine +
 "  " + Environment.NewLine +
 " END " + Environment.NewLine +
 " ELSE " + Environment.NewLine +

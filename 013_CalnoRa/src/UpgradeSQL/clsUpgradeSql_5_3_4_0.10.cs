@@ -79,7 +79,7 @@ namespace CalnoRa.UpgradeSQL
             strSQL = strSQL + " BEGIN " + Environment.NewLine;
             strSQL = strSQL + " SET @STRTIME = ''; " + Environment.NewLine;
 
-            strSQL = strSQL + " SET @STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS GROUPPARENT, ' " + Environment.NewLine;
+            strSQL = strSQL + " SET @STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS GROUPPARENT, ' " + Environment.NewLine;
             strSQL = strSQL + " + ' GROUP_NAME  AS [COMPUTERGROUPNAME], COMPUTER_NAME AS [COMPUTERNAME], USER_NAME AS [USERNAME], COMPUTER_ALIAS, DEVICE_NAME,  USB_DRIVE,FILE_NAME,FILE_SIZE,FILE_PATH,DESTINATION_PATH,  ' " + Environment.NewLine;
             strSQL = strSQL + " + 'CASE FILE_OPERATION WHEN 0 THEN ''Created'' WHEN 1 THEN ''Deleted'' WHEN 2 THEN ''Write'' WHEN 3 THEN ''Renamed-old file'' WHEN 4 THEN ''Renamed-new file'' WHEN 5 THEN ''Saved as''  WHEN 6 THEN ''Copied'' END AS FILE_OPERATION, ' " + Environment.NewLine;
             strSQL = strSQL + " + ' CASE FILE_TYPE  WHEN 0 THEN ''File'' WHEN 1 THEN ''Folder'' END AS FILE_TYPE, ' " + Environment.NewLine;
@@ -174,7 +174,7 @@ namespace CalnoRa.UpgradeSQL
             strSQL = strSQL + "  " + Environment.NewLine;
             strSQL = strSQL + " IF (@STRTIME <> '') " + Environment.NewLine;
             strSQL = strSQL + " BEGIN " + Environment.NewLine;
-            strSQL = strSQL + " SET @STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS [GROUPPARENT], GROUP_NAME AS [COMPUTERGROUPNAME], ' " + Environment.NewLine;
+            strSQL = strSQL + " SET @STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS [GROUPPARENT], GROUP_NAME AS [COMPUTERGROUPNAME], ' " + Environment.NewLine;
             strSQL = strSQL + " + 'COMPUTER_NAME AS [COMPUTERNAME], USER_NAME AS [USERNAME], DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS ' " + Environment.NewLine;
             strSQL = strSQL + " + 'FROM GROUP_USER_VIEW GV  '+ @STROMITDATA + ' ON DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine;
             strSQL = strSQL + " + 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM GROUP_USER_VIEW GV  '+ @STRSUBCONDITION +') ' " + Environment.NewLine;
@@ -186,7 +186,7 @@ namespace CalnoRa.UpgradeSQL
 
             strSQL = strSQL + " ELSE " + Environment.NewLine;
             strSQL = strSQL + " BEGIN " + Environment.NewLine;
-            strSQL = strSQL + " SET @STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS [GROUPPARENT], GROUP_NAME AS [COMPUTERGROUPNAME], ' " + Environment.NewLine;
+            strSQL = strSQL + " SET @STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS [GROUPPARENT], GROUP_NAME AS [COMPUTERGROUPNAME], ' " + Environment.NewLine;
             strSQL = strSQL + " + 'COMPUTER_NAME AS [COMPUTERNAME], USER_NAME AS [USERNAME], DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,ACCESS_TIME AS ACCESS_DATE, ACCESS_TIME  AS ACCESS_TIME,COMPUTER_ALIAS ' " + Environment.NewLine;
             strSQL = strSQL + " + 'FROM GROUP_USER_VIEW GV '+ @STROMITDATA + ' ON DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine;
             strSQL = strSQL + " + 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM GROUP_USER_VIEW GV  '+ @STRSUBCONDITION +') ' " + Environment.NewLine;
@@ -255,7 +255,7 @@ namespace CalnoRa.UpgradeSQL
             strSQL = strSQL + "  " + Environment.NewLine;
             strSQL = strSQL + " IF (@STRTIME <> '') " + Environment.NewLine;
             strSQL = strSQL + " BEGIN " + Environment.NewLine;
-            strSQL = strSQL + " SET @STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS [GROUPPARENT], ' " + Environment.NewLine;
+            strSQL = strSQL + " SET @STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS [GROUPPARENT], ' " + Environment.NewLine;
             strSQL = strSQL + " + 'GV.GROUP_NAME AS [COMPUTERGROUPNAME], COMPUTER_NAME AS [COMPUTERNAME], USER_NAME AS [USERNAME], ' " + Environment.NewLine;
             strSQL = strSQL + " + 'DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,DEVICE_PERMISSION,COMPUTER_ALIAS ' " + Environment.NewLine;
             strSQL = strSQL + " + 'FROM GROUP_USER_VIEW GV  '+ @STROMITDATA + ' ON DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID  ' " + Environment.NewLine;
@@ -268,7 +268,7 @@ namespace CalnoRa.UpgradeSQL
             strSQL = strSQL + " END " + Environment.NewLine;
             strSQL = strSQL + " ELSE " + Environment.NewLine;
             strSQL = strSQL + " BEGIN " + Environment.NewLine;
-            strSQL = strSQL + " SET @STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW WHERE GROUP_ID=PARENT_ID) AS [GROUPPARENT], ' " + Environment.NewLine;
+            strSQL = strSQL + " SET @STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS [GROUPPARENT], ' " + Environment.NewLine;
             strSQL = strSQL + " + 'GV.GROUP_NAME AS [COMPUTERGROUPNAME], COMPUTER_NAME AS [COMPUTERNAME], USER_NAME AS [USERNAME], ' " + Environment.NewLine;
             strSQL = strSQL + " + 'DEVICE_TYPE,DEVICE_CATEGORY,DEVICE_NAME,DEVICE_PERMISSION,COMPUTER_ALIAS ' " + Environment.NewLine;
             strSQL = strSQL + " + 'FROM GROUP_USER_VIEW GV  '+ @STROMITDATA + ' ON DLT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID  ' " + Environment.NewLine;

@@ -22,7 +22,6 @@ namespace CalnoRa.UpgradeSQL
                                 " DECLARE  @MODE_OF_LICENCE SMALLINT; " + System.Environment.NewLine +
                                 " DECLARE  @GROUP_COUNT INTEGER; " + System.Environment.NewLine +
                                 "  " + System.Environment.NewLine +
-                                " DECLARE  @GROUP_ID_IP INTEGER; " + System.Environment.NewLine +
                                 " DECLARE  @GROUP_COUNT_IP INTEGER; " + System.Environment.NewLine +
                                 "  " + System.Environment.NewLine +
                                 " DECLARE @TTL TABLE (GROUP_ID INTEGER, GROUP_COUNT INTEGER); " + System.Environment.NewLine +

@@ -648,27 +648,8 @@ namespace CalnoRa
         /// </summary>
         public static void setDelayedStart(string CommandLine)
         {
-            // UseShellExecute must be true for the "runas" verb to request elevation. The process
-            // is not awaited, so the caller cannot tell when the command has finished.
-            string SystemPath = Environment.GetFolderPath(Environment.SpecialFolder.System);
-            ProcessStartInfo DelayProcess = new ProcessStartInfo()
-            {
-                Arguments = "/C " + CommandLine,
-                UseShellExecute = true,
-                Verb = "runas" /*admin*/,
-                WorkingDirectory = SystemPath,
-                WindowStyle = ProcessWindowStyle.Hidden,
-                CreateNoWindow = true,
-                FileName = SystemPath + @"\cmd.exe"
-            };
-            Process.Start(DelayProcess);
-        }
-
-        /// <summary>
-        /// To do CMD prompt execution and wait until the command has finished     
-        /// </summary>
-        private static void runCommandAndWait(string CommandLine)
-        {
+            // UseShellExecute must be true for the "runas" verb to request elevation. The command
+            // is awaited, so what the caller does next sees its effect.
             string SystemPath = Environment.GetFolderPath(Environment.SpecialFolder.System);
             ProcessStartInfo DelayProcess = new ProcessStartInfo()
             {
@@ -726,9 +707,9 @@ namespace CalnoRa
 
                 // The account change is started first, then the caller's command 1 s later.
                 // Both are awaited, so the restart below begins only after both finish.
-                runCommandAndWait(start_comm);
+                setDelayedStart(start_comm);
                 Thread.Sleep(1000);
-                runCommandAndWait(commandLine);
+                setDelayedStart(commandLine);
 
                 // The restart runs on its own thread, and this method returns without waiting for
                 // it.

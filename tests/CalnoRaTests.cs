@@ -35,6 +35,17 @@ namespace Tests
         }
 
         /// <summary>
+        /// The compress job restarts the server and helper services when it ends, as after a
+        /// compress on an install: they are stopped again, so that no server of this class holds
+        /// the ports the next class's server listens on.
+        /// </summary>
+        private static void StopServicesTheCompressRestarted()
+        {
+            EvnoLor.clsServiceControl.Stop("miraLixHelper", TimeSpan.FromSeconds(60));
+            HelperServiceFixture.StopServers();
+        }
+
+        /// <summary>
         /// A copy of the database made with the program's own backup and restore, for the jobs
         /// that change the file they are given.
         /// </summary>
@@ -123,6 +134,7 @@ namespace Tests
             }
             finally
             {
+                StopServicesTheCompressRestarted();
                 File.Delete(strProgramDB);
                 Directory.Delete(strDir, true);
             }
@@ -146,6 +158,7 @@ namespace Tests
             }
             finally
             {
+                StopServicesTheCompressRestarted();
                 File.Delete(strProgramDB);
                 File.Delete(Path.Combine(Application.StartupPath, "CWNPFB.bak"));
             }

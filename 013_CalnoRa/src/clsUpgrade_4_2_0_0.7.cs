@@ -47,7 +47,7 @@ namespace CalnoRa
                    "            || ' GT.GROUP_TYPE=1  AND ULT.COMPUTER_USER_ID=CUT.COMPUTER_USER_ID  AND  GT.GROUP_ID = USER_TABLE.GROUP_ID AND COMPUTER_TABLE.COMPUTER_ID=CUT.COMPUTER_ID AND CUT.USER_ID'  "+ System.Environment.NewLine + 
                    "            || '=USER_TABLE.USER_ID ' || :STRCONDITION;*/  "+ System.Environment.NewLine +
                    "   " + System.Environment.NewLine +
-                   "        STR = 'SELECT GROUP_ID,(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + System.Environment.NewLine +
+                   "        STR = 'SELECT GROUP_ID,(SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS '  " + System.Environment.NewLine +
                    "            || ' GROUPPARENT,GROUP_NAME, USER_NAME, COMPUTER_NAME, URL,  SUM(SENT_BYTES),  SUM(RECEIVED_BYTES), COMPUTER_ALIAS '  " + System.Environment.NewLine +
                    "            || ' FROM GROUP_USER_VIEW_BR GV, BW_LOG_TABLE ULT '  " + System.Environment.NewLine +
                    "            || ' WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + System.Environment.NewLine + 
@@ -88,7 +88,7 @@ namespace CalnoRa
                    "       END  " + System.Environment.NewLine +
                    "      END  " + System.Environment.NewLine +
                    "   " + System.Environment.NewLine +
-                   "      STR = STR || '  GROUP BY GROUPPARENT,USERGROUPNAME,USER_NAME,COMPUTER_NAME,URL,COMPUTER_ALIAS ';  " + System.Environment.NewLine +
+                   "      STR = STR || '  GROUP BY 1, 2, 3, 4, 5, 6, 9, GV.PARENT_ID ';  " + System.Environment.NewLine +
                    "    " + System.Environment.NewLine +
                    "      STR = STR || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;  " + System.Environment.NewLine +
                    "   " + System.Environment.NewLine +
@@ -153,7 +153,7 @@ namespace CalnoRa
                    "            || ' USER_TABLE,COMPUTER_USER_TABLE CUT WHERE GT.GROUP_TYPE=0  AND ULT.COMPUTER_USER_ID=CUT.COMPUTER_USER_ID  AND GT.GROUP_ID = COMPUTER_TABLE.GROUP_ID AND USER_TABLE.USER_ID=CUT.USER_ID'  " + System.Environment.NewLine +
                    "            || ' AND CUT.COMPUTER_ID=COMPUTER_TABLE.COMPUTER_ID ' || :STRCONDITION;*/  "+ System.Environment.NewLine +
                    "   " + System.Environment.NewLine +
-                   "         STR = 'SELECT GV.PARENT_ID,(SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS'  " + System.Environment.NewLine +
+                   "         STR = 'SELECT GV.PARENT_ID,(SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS'  " + System.Environment.NewLine +
                    "            || ' GROUPPARENT, GROUP_NAME, COMPUTER_NAME, USER_NAME, CAST(VISITED_TIME AS DATE), SUM(SENT_BYTES) AS SENT_BYTES,'  " + System.Environment.NewLine +
                    "            || ' SUM(RECEIVED_BYTES) AS RECEIVE_BYTES,COMPUTER_ALIAS '  " + System.Environment.NewLine +
                    "            || ' FROM GROUP_PC_VIEW_BR GV , BW_LOG_TABLE ULT '  " + System.Environment.NewLine +
@@ -259,8 +259,8 @@ namespace CalnoRa
                    "            || ' GT.GROUP_TYPE=1  AND ULT.COMPUTER_USER_ID=CUT.COMPUTER_USER_ID  AND GT.GROUP_ID = USER_TABLE.GROUP_ID AND COMPUTER_TABLE.COMPUTER_ID=CUT.COMPUTER_ID '  " + System.Environment.NewLine +
                    "            || ' AND CUT.USER_ID=USER_TABLE.USER_ID ' || :STRCONDITION;*/  "+ System.Environment.NewLine +
                    "   " + System.Environment.NewLine +
-                   "         STR = 'SELECT GV.GROUP_ID, GV.PARENT_ID, (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR '  " + System.Environment.NewLine +
-                   "            || ' WHERE GROUP_ID=PARENT_ID) AS GROUPPARENT, GV.GROUP_NAME, USER_NAME, COMPUTER_NAME,'  " + System.Environment.NewLine +
+                   "         STR = 'SELECT GV.GROUP_ID, GV.PARENT_ID, (SELECT GROUP_NAME FROM GROUP_TABLE '  " + System.Environment.NewLine +
+                   "            || ' WHERE GROUP_ID=GV.PARENT_ID) AS GROUPPARENT, GV.GROUP_NAME, USER_NAME, COMPUTER_NAME,'  " + System.Environment.NewLine +
                    "            || ' CAST(VISITED_TIME AS DATE), SUM(SENT_BYTES) AS SENT_BYTES, SUM(RECEIVED_BYTES) AS RECEIVE_BYTES,COMPUTER_ALIAS '  " + System.Environment.NewLine +
                    "            || ' FROM GROUP_USER_VIEW_BR GV, BW_LOG_TABLE ULT '  " + System.Environment.NewLine +
                    "            || ' WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + System.Environment.NewLine +

@@ -274,10 +274,9 @@ namespace CalnoRa
             + "      END  " + Environment.NewLine
             + "      ELSE IF(OPERATOR_ROLE>0) THEN  " + Environment.NewLine
             + "      BEGIN  " + Environment.NewLine
-            + "        STR = 'SELECT FIRST 10 DOMAIN_URL, COUNT(*) AS FREQUENCY FROM URL_LOG_TABLE ULT , '  " + Environment.NewLine
-            + "           || ' OPERATOR_GROUP_TABLE O,GROUP_TOPN_DOMAIN_VIEW_BR GV WHERE SESSION_PERIOD > 0  '  " + Environment.NewLine
-            + "           || ' AND O.GROUP_ID=GV.GROUP_ID AND O.OPERATOR_ID='||OPERATOR_ID ||' '  " + Environment.NewLine
-            + "           || ' AND ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + Environment.NewLine
+            + "        STR = 'SELECT FIRST 10 DOMAIN_URL, COUNT(*) AS FREQUENCY FROM URL_LOG_TABLE ULT WHERE SESSION_PERIOD > 0 '  " + Environment.NewLine
+            + "           || ' AND ULT.COMPUTER_USER_ID IN (SELECT GV.COMPUTER_USER_ID FROM OPERATOR_GROUP_TABLE O,GROUP_TOPN_DOMAIN_VIEW_BR GV '  " + Environment.NewLine
+            + "           || ' WHERE O.GROUP_ID=GV.GROUP_ID AND O.OPERATOR_ID='||OPERATOR_ID ||') '|| :STRCONDITION;  " + Environment.NewLine
             + "      END  " + Environment.NewLine
             + "   " + Environment.NewLine
             + "      /* EXCLUDE LIST */  " + Environment.NewLine
@@ -364,10 +363,9 @@ namespace CalnoRa
             + "      END  " + Environment.NewLine
             + "      ELSE IF(OPERATOR_ROLE>0) THEN  " + Environment.NewLine
             + "      BEGIN  " + Environment.NewLine
-            + "        STR = 'SELECT FIRST 10 DOMAIN_URL, CAST(SUM(SESSION_PERIOD)/60 AS INT) AS SESSIONPERIOD FROM URL_LOG_TABLE ULT , '  " + Environment.NewLine
-            + "           || ' OPERATOR_GROUP_TABLE O,GROUP_TOPN_DOMAIN_VIEW_BR GV WHERE SESSION_PERIOD > 0  '  " + Environment.NewLine
-            + "           || ' AND O.GROUP_ID=GV.GROUP_ID AND O.OPERATOR_ID='||OPERATOR_ID ||' '  " + Environment.NewLine
-            + "           || ' AND ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + Environment.NewLine
+            + "        STR = 'SELECT FIRST 10 DOMAIN_URL, CAST(SUM(SESSION_PERIOD)/60 AS INT) AS SESSIONPERIOD FROM URL_LOG_TABLE ULT WHERE SESSION_PERIOD > 0 '  " + Environment.NewLine
+            + "           || ' AND ULT.COMPUTER_USER_ID IN (SELECT GV.COMPUTER_USER_ID FROM OPERATOR_GROUP_TABLE O,GROUP_TOPN_DOMAIN_VIEW_BR GV '  " + Environment.NewLine
+            + "           || ' WHERE O.GROUP_ID=GV.GROUP_ID AND O.OPERATOR_ID='||OPERATOR_ID ||') '|| :STRCONDITION;  " + Environment.NewLine
             + "      END  " + Environment.NewLine
             + "      /* EXCLUDE LIST */  " + Environment.NewLine
             + "      SELECT COUNT(*) FROM EXCLUDE_TABLE INTO :URL_COUNT;  " + Environment.NewLine

@@ -79,7 +79,7 @@ namespace CalnoRa
 "            || ' GT.GROUP_TYPE=1  AND ULT.COMPUTER_USER_ID=CUT.COMPUTER_USER_ID  AND  GT.GROUP_ID = USER_TABLE.GROUP_ID AND COMPUTER_TABLE.COMPUTER_ID=CUT.COMPUTER_ID AND CUT.USER_ID'  " + Environment.NewLine +
 "            || '=USER_TABLE.USER_ID ' || :STRCONDITION;*/  " + Environment.NewLine +
 "   " + Environment.NewLine +
-"        STR = 'SELECT GROUP_ID,(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+"        STR = 'SELECT GROUP_ID,(SELECT GROUP_NAME FROM GROUP_TABLE PG WHERE PG.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
 "            || ' GROUPPARENT,GROUP_NAME, USER_NAME, COMPUTER_NAME, URL,  SUM(SENT_BYTES),  SUM(RECEIVED_BYTES), COMPUTER_ALIAS '  " + Environment.NewLine +
 "            || ' FROM GROUP_USER_VIEW_BR GV, BW_LOG_TABLE ULT '  " + Environment.NewLine +
 "            || ' WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + Environment.NewLine +
@@ -120,7 +120,7 @@ namespace CalnoRa
 "       END  " + Environment.NewLine +
 "      END  " + Environment.NewLine +
 "   " + Environment.NewLine +
-"      STR = STR || '  GROUP BY GROUP_ID,GROUPPARENT,GROUP_NAME,USER_NAME,COMPUTER_NAME,URL,COMPUTER_ALIAS ';  " + Environment.NewLine +
+"      STR = STR || '  GROUP BY GROUP_ID,GROUPPARENT,GROUP_NAME,USER_NAME,COMPUTER_NAME,URL,COMPUTER_ALIAS,GV.PARENT_ID ';  " + Environment.NewLine +
 "    " + Environment.NewLine +
 "      STR = STR || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;  " + Environment.NewLine +
 "   " + Environment.NewLine +

@@ -123,7 +123,7 @@ namespace CalnoRa
             strQuery = strQuery + "      ENABLE_EXCLUDE_LST = 0;  " + Environment.NewLine;
             strQuery = strQuery + "      STRTIME = '';  " + Environment.NewLine;
             strQuery = strQuery + "   " + Environment.NewLine;
-            strQuery = strQuery + "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine;
+            strQuery = strQuery + "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine;
             strQuery = strQuery + "            || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS '  " + Environment.NewLine;
             strQuery = strQuery + "            || 'FROM GROUP_PC_VIEW_BR GV , URL_LOG_TABLE ULT '  " + Environment.NewLine;
             strQuery = strQuery + "            || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + Environment.NewLine;
@@ -239,7 +239,7 @@ namespace CalnoRa
             strQuery = strQuery + "      URL_COUNT = 0;  " + Environment.NewLine;
             strQuery = strQuery + "      ENABLE_EXCLUDE_LST = 0;  " + Environment.NewLine;
             strQuery = strQuery + "      STRTIME = '';  " + Environment.NewLine;
-            strQuery = strQuery + "             STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine;
+            strQuery = strQuery + "             STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine;
             strQuery = strQuery + "            || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS '  " + Environment.NewLine;
             strQuery = strQuery + "            || 'FROM GROUP_USER_VIEW_BR GV, URL_LOG_TABLE ULT '  " + Environment.NewLine;
             strQuery = strQuery + "            || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + Environment.NewLine;

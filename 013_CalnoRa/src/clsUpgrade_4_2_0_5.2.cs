@@ -202,6 +202,7 @@ namespace CalnoRa {
                     Environment.NewLine + "   " + Environment.NewLine + "     END  " +
                     Environment.NewLine + "   " + Environment.NewLine +
                     "     STRQRY = STRQRY || :STRCONDITION;  " + Environment.NewLine +
+                    "     STRQRY_COUNT = STRQRY_COUNT || :STRCONDITION;  " + Environment.NewLine +
                     "   " + Environment.NewLine +
                     "     STRTIME = IIF(STRMONDAY <> '', IIF(STRTIME <> '', STRTIME || ' OR ', STRTIME) || '(' || :STRMONDAY || ')', STRTIME);  " +
                     Environment.NewLine +
@@ -220,6 +221,8 @@ namespace CalnoRa {
                     "     IF (STRTIME <> '') THEN  " + Environment.NewLine + "     BEGIN  " +
                     Environment.NewLine +
                     "          STRQRY = STRQRY || ' AND(' || STRTIME || ')';  " +
+                    Environment.NewLine +
+                    "          STRQRY_COUNT = STRQRY_COUNT || ' AND(' || STRTIME || ')';  " +
                     Environment.NewLine + "     END  " + Environment.NewLine + "   " +
                     Environment.NewLine +
                     "     /*FOR EXECUTE STATEMENT (STRQRY) INTO :BWHLOGID DO  " +
@@ -289,6 +292,7 @@ namespace CalnoRa {
                  "                || ' ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' ;  " +
                  Environment.NewLine + "   " + Environment.NewLine + "     END  " + Environment.NewLine +
                  "   " + Environment.NewLine + "     STRQRY = STRQRY || :STRCONDITION;  " +
+                 Environment.NewLine + "     STRQRY_COUNT = STRQRY_COUNT || :STRCONDITION;  " +
                  Environment.NewLine + "   " + Environment.NewLine + "     IF (STRMONDAY <> '') THEN  " +
                  Environment.NewLine + "     BEGIN  " + Environment.NewLine +
                  "      STRTIME = :STRMONDAY;  " + Environment.NewLine + "     END  " +
@@ -340,6 +344,7 @@ namespace CalnoRa {
                  Environment.NewLine + "   " + Environment.NewLine +
                  "       IF (STRTIME <> '') THEN  " + Environment.NewLine + "     BEGIN  " +
                  Environment.NewLine + "          STRQRY = STRQRY || ' AND(' || :STRTIME || ')';  " +
+                 Environment.NewLine + "          STRQRY_COUNT = STRQRY_COUNT || ' AND(' || :STRTIME || ')';  " +
                  Environment.NewLine + "     END  " + Environment.NewLine + "   " + Environment.NewLine +
                  "   /*  FOR EXECUTE STATEMENT (STRQRY) INTO :URLLOGID DO  " + Environment.NewLine +
                  "     BEGIN  " + Environment.NewLine +

@@ -23,7 +23,7 @@ namespace CalnoRa
                 +"   DISPLAY_IDLETIME_URLS SMALLINT,  " + System.Environment.NewLine 
                 +"   IDLE_TIME INTEGER)  " + System.Environment.NewLine 
                 +" RETURNS(  " + System.Environment.NewLine 
-                +"   GROUPPARENT VARCHAR(10),  " + System.Environment.NewLine 
+                +"   GROUPPARENT VARCHAR(100),  " + System.Environment.NewLine 
                 +"   COMPUTERGROUPNAME VARCHAR(100),  " + System.Environment.NewLine 
                 +"   COMPUTERNAME VARCHAR(63),  " + System.Environment.NewLine 
                 +"   USERNAME VARCHAR(192),  " + System.Environment.NewLine 
@@ -83,7 +83,7 @@ namespace CalnoRa
                 +"            || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + System.Environment.NewLine 
                 +"            || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine 
                 +"            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + System.Environment.NewLine 
-                +"            || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') '  " + System.Environment.NewLine 
+                +"            || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + System.Environment.NewLine 
                 +"            || :STRCONDITION;  " + System.Environment.NewLine 
                 +"   " + System.Environment.NewLine 
                 +"          STR = STR || ' OR(' || STRTIME || ')';  " + System.Environment.NewLine 
@@ -96,7 +96,7 @@ namespace CalnoRa
                 +"            || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + System.Environment.NewLine 
                 +"            || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine 
                 +"            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + System.Environment.NewLine 
-                +"            || :STRRANGE || STR_EXCLUDE || ') '  " + System.Environment.NewLine 
+                +"            || :STRRANGE || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + System.Environment.NewLine 
                 +"            || :STRCONDITION;  " + System.Environment.NewLine 
                 +"      END  " + System.Environment.NewLine 
                 +"   " + System.Environment.NewLine 
@@ -212,7 +212,7 @@ namespace CalnoRa
                 +"            || ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + System.Environment.NewLine 
                 +"            || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine 
                 +"            || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + System.Environment.NewLine 
-                +"            || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') '  " + System.Environment.NewLine 
+                +"            || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + System.Environment.NewLine 
                 +"            || :STRCONDITION;  " + System.Environment.NewLine 
                 +"              " + System.Environment.NewLine 
                 +"         STR = STR || ' OR(' || STRTIME || ')';  " + System.Environment.NewLine 
@@ -225,7 +225,7 @@ namespace CalnoRa
                 +"            || ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + System.Environment.NewLine 
                 +"            || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine 
                 +"            || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + System.Environment.NewLine 
-                +"            || :STRRANGE || STR_EXCLUDE || ') '  " + System.Environment.NewLine 
+                +"            || :STRRANGE || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + System.Environment.NewLine 
                 +"            || :STRCONDITION;  " + System.Environment.NewLine 
                 +"      END  " + System.Environment.NewLine 
                 +"   " + System.Environment.NewLine 

@@ -156,7 +156,7 @@ namespace CalnoRa
                 + @"      END  " + Environment.NewLine
                 + @"        " + Environment.NewLine
                 + @"     END  " + Environment.NewLine
-                + @"      STRLIKEQUERY=' AND ' ||'(' ||  STRLIKEQUERY  ||')';  " + Environment.NewLine
+                + @"      STRLIKEQUERY=IIF(STRLIKEQUERY <> '', ' AND ' ||'(' ||  STRLIKEQUERY  ||')', ' AND 1=0');  " + Environment.NewLine
                 + @"       " + Environment.NewLine
                 + @"       " + Environment.NewLine
                 + @"       " + Environment.NewLine

@@ -142,7 +142,7 @@ namespace CalnoRa
               "       IF(DISPLAY_IDLETIME_URLS = 0) THEN " + Environment.NewLine +
               "       BEGIN " + Environment.NewLine +
               "         /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/ " + Environment.NewLine +
-              "         STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME; " + Environment.NewLine +
+              "         STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME; " + Environment.NewLine +
               "       END " + Environment.NewLine +
               "      END " + Environment.NewLine +
               "    " + Environment.NewLine +
@@ -162,7 +162,7 @@ namespace CalnoRa
               "        " + Environment.NewLine +
               "     END " + Environment.NewLine +
               "       " + Environment.NewLine +
-              "     STRLIKEQUERY=' AND ' ||'(' ||  STRLIKEQUERY  ||')'; " + Environment.NewLine +
+              "     STRLIKEQUERY=IIF(STRLIKEQUERY <> '', ' AND ' ||'(' ||  STRLIKEQUERY  ||')', ' AND 1=0'); " + Environment.NewLine +
               "       " + Environment.NewLine +
               "       IF (STRTIME <> '') THEN " + Environment.NewLine +
               "      BEGIN " + Environment.NewLine +

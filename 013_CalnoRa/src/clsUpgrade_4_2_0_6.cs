@@ -255,15 +255,15 @@ namespace CalnoRa
 +@" /*COPY ALLOWED LIST DETAILS*/  "+Environment.NewLine 
 +@"  DELETE FROM DEVICE_ALLOWEDLIST_TABLE WHERE  GROUP_ID = :DESTINATION;  "+Environment.NewLine 
 +@"    "+Environment.NewLine 
-+@"  SELECT  DEVICELIST_ID, ACTIVE_STATUS FROM DEVICE_ALLOWEDLIST_TABLE   "+Environment.NewLine 
++@"  FOR SELECT  DEVICELIST_ID, ACTIVE_STATUS FROM DEVICE_ALLOWEDLIST_TABLE   "+Environment.NewLine 
 +@"  WHERE GROUP_ID=:SOURCE   "+Environment.NewLine 
 +@"  INTO   "+Environment.NewLine 
-+@"  :DEVICE_LIST_ID, :ACTIVE_STATUS;  "+Environment.NewLine 
++@"  :DEVICE_LIST_ID, :ACTIVE_STATUS  DO  BEGIN  "+Environment.NewLine 
 +@"    "+Environment.NewLine 
 +@"  INSERT INTO DEVICE_ALLOWEDLIST_TABLE (  "+Environment.NewLine 
 +@"      DEVICELIST_ID, ACTIVE_STATUS, GROUP_ID)  "+Environment.NewLine 
 +@"  VALUES (  "+Environment.NewLine 
-+@"      :DEVICE_LIST_ID, :ACTIVE_STATUS, :DESTINATION);  "+Environment.NewLine 
++@"      :DEVICE_LIST_ID, :ACTIVE_STATUS, :DESTINATION);  END  "+Environment.NewLine 
 +@"        "+Environment.NewLine 
 +@"  SELECT ENABLE_ALLOWED_LIST FROM GROUP_SETTINGS_TABLE  "+Environment.NewLine 
 +@"     WHERE  "+Environment.NewLine 

@@ -69,13 +69,13 @@ namespace CalnoRa
                                   "   " + Environment.NewLine + 
                                   "      IF (STRTIME <> '') THEN  " + Environment.NewLine +
                                   "      BEGIN  " + Environment.NewLine +
-                                  "          STR = 'SELECT GV.GROUP_ID, GV.PARENT_ID, (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR '  " + Environment.NewLine +
-                                  "            || ' WHERE GROUP_ID=PARENT_ID) AS GROUPPARENT, GV.GROUP_NAME, USER_NAME, COMPUTER_NAME,'  " + Environment.NewLine +
+                                  "          STR = 'SELECT GV.GROUP_ID, GV.PARENT_ID, (SELECT GROUP_NAME FROM GROUP_TABLE '  " + Environment.NewLine +
+                                  "            || ' WHERE GROUP_ID=GV.PARENT_ID) AS GROUPPARENT, GV.GROUP_NAME, USER_NAME, COMPUTER_NAME,'  " + Environment.NewLine +
                                   "            || ' COALESCE(SUM(SENT_BYTES),0) AS SENT_BYTES, COALESCE(SUM(RECEIVED_BYTES),0) AS RECEIVE_BYTES,COALESCE(SUM(SENT_BYTES)+SUM(RECEIVED_BYTES),0) AS TOTAL_BYTES,COMPUTER_ALIAS '  " + Environment.NewLine +
                                   "            || ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + Environment.NewLine +
                                   "            || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
                                   "            || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
-                                  "            || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE ||') '  " + Environment.NewLine +
+                                  "            || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') ||') '  " + Environment.NewLine +
                                   "            || :STRCONDITION;  " + Environment.NewLine + 
                                   "              " + Environment.NewLine +
                                   "          STR = STR || ' AND(' || STRTIME || ')';  " + Environment.NewLine +
@@ -83,13 +83,13 @@ namespace CalnoRa
                                   "      END  " + Environment.NewLine +
                                   "      ELSE  " + Environment.NewLine +
                                   "      BEGIN  " + Environment.NewLine +
-                                  "          STR = 'SELECT GV.GROUP_ID, GV.PARENT_ID, (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR '  " + Environment.NewLine +
-                                  "            || ' WHERE GROUP_ID=PARENT_ID) AS GROUPPARENT, GV.GROUP_NAME, USER_NAME, COMPUTER_NAME,'  " + Environment.NewLine +
+                                  "          STR = 'SELECT GV.GROUP_ID, GV.PARENT_ID, (SELECT GROUP_NAME FROM GROUP_TABLE '  " + Environment.NewLine +
+                                  "            || ' WHERE GROUP_ID=GV.PARENT_ID) AS GROUPPARENT, GV.GROUP_NAME, USER_NAME, COMPUTER_NAME,'  " + Environment.NewLine +
                                   "            || ' COALESCE(SUM(SENT_BYTES),0) AS SENT_BYTES, COALESCE(SUM(RECEIVED_BYTES),0) AS RECEIVE_BYTES,COALESCE(SUM(SENT_BYTES)+SUM(RECEIVED_BYTES),0) AS TOTAL_BYTES,COMPUTER_ALIAS '  " + Environment.NewLine +
                                   "            || ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + Environment.NewLine +
                                   "            || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
                                   "            || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
-                                  "            || :STRRANGE || STR_EXCLUDE || ') '  " + Environment.NewLine +
+                                  "            || :STRRANGE || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + Environment.NewLine +
                                   "            || :STRCONDITION;  " + Environment.NewLine +
                                   "      END  " + Environment.NewLine +
                                   "   " + Environment.NewLine +

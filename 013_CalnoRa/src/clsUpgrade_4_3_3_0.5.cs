@@ -110,7 +110,7 @@ namespace CalnoRa
                 "      END  " + Environment.NewLine +
                 "     END  " + Environment.NewLine +
                 "       " + Environment.NewLine +
-                "     STRLIKEQUERY=' AND ' ||'(' ||  STRLIKEQUERY  ||')';  " + Environment.NewLine +
+                "     STRLIKEQUERY=IIF(STRLIKEQUERY <> '', ' AND ' ||'(' ||  STRLIKEQUERY  ||')', ' AND 1=0');  " + Environment.NewLine +
                 "     STR=STR || STRLIKEQUERY  || ' ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;   " + Environment.NewLine +
 
                 "       " + Environment.NewLine +

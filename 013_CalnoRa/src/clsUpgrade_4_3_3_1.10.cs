@@ -93,10 +93,10 @@ namespace CalnoRa
                   || ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  
                   || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  
                   || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  
-                  || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE ||') '  
+                  || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') ||') '  
                   || :STRCONDITION;  
                     
-                STR = STR || ' AND(' || STRTIME || ')';  
+                STR = STR || ' AND(ULT.COMPUTER_USER_ID IS NULL OR ' || STRTIME || ')';  
                  /*STR = STR || ' AND(' || STRTIME || ')';*/  
             END  
             ELSE  
@@ -107,7 +107,7 @@ namespace CalnoRa
                   || ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  
                   || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  
                   || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  
-                  || :STRRANGE || STR_EXCLUDE || ') '  
+                  || :STRRANGE || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  
                   || :STRCONDITION;  
             END  
    

@@ -87,7 +87,7 @@ namespace CalnoRa
               "                  || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + System.Environment.NewLine +
               "                  || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine +
               "                  || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + System.Environment.NewLine +
-              "                  || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') '  " + System.Environment.NewLine +
+              "                  || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + System.Environment.NewLine +
               "                  || :STRCONDITION;  " + System.Environment.NewLine +
               "   " + System.Environment.NewLine +
               "                STR = STR || ' OR(' || STRTIME || ')';  " + System.Environment.NewLine +
@@ -100,7 +100,7 @@ namespace CalnoRa
               "                  || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + System.Environment.NewLine +
               "                  || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine +
               "                  || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + System.Environment.NewLine +
-              "                  || :STRRANGE || STR_EXCLUDE || ') '  " + System.Environment.NewLine +
+              "                  || :STRRANGE || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + System.Environment.NewLine +
               "                  || :STRCONDITION;  " + System.Environment.NewLine +
               "            END   " + System.Environment.NewLine +
               "                         " + System.Environment.NewLine +
@@ -246,7 +246,7 @@ namespace CalnoRa
               "                  || ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + System.Environment.NewLine +
               "                  || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine +
               "                  || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + System.Environment.NewLine +
-              "                  || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') '  " + System.Environment.NewLine +
+              "                  || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + System.Environment.NewLine +
               "                  || :STRCONDITION;  " + System.Environment.NewLine +
               "                    " + System.Environment.NewLine +
               "               STR = STR || ' OR(' || STRTIME || ')';  " + System.Environment.NewLine +
@@ -259,7 +259,7 @@ namespace CalnoRa
               "                  || ' FROM GROUP_USER_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + System.Environment.NewLine +
               "                  || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine +
               "                  || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + System.Environment.NewLine +
-              "                  || :STRRANGE || STR_EXCLUDE || ') '  " + System.Environment.NewLine +
+              "                  || :STRRANGE || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + System.Environment.NewLine +
               "                  || :STRCONDITION;  " + System.Environment.NewLine +
               "            END  " + System.Environment.NewLine +
               "      \t    /* URL TIMEOUT */  " + System.Environment.NewLine +

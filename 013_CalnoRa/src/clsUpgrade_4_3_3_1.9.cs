@@ -93,10 +93,10 @@ namespace CalnoRa
             "                  || ' FROM GROUP_PC_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + Environment.NewLine +
             "                  || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
             "                  || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
-            "                  || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') '  " + Environment.NewLine +
+            "                  || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + Environment.NewLine +
             "                  || :STRCONDITION;  " + Environment.NewLine +
             "                    " + Environment.NewLine +
-            "               STR = STR || ' AND(' || STRTIME || ')';  " + Environment.NewLine +
+            "               STR = STR || ' AND(ULT.COMPUTER_USER_ID IS NULL OR (' || STRTIME || '))';  " + Environment.NewLine +
             "                 /*STR = STR || ' AND(' || STRTIME || ')';*/  " + Environment.NewLine +
             "            END  " + Environment.NewLine +
             "            ELSE  " + Environment.NewLine +
@@ -107,7 +107,7 @@ namespace CalnoRa
             "                  || ' FROM GROUP_PC_VIEW_BR GV LEFT JOIN BW_LOG_TABLE ULT '  " + Environment.NewLine +
             "                  || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
             "                  || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
-            "                  || :STRRANGE || STR_EXCLUDE || ') '  " + Environment.NewLine +
+            "                  || :STRRANGE || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + Environment.NewLine +
             "                  || :STRCONDITION;  " + Environment.NewLine +
             "            END  " + Environment.NewLine +
             "            /* URL TIMEOUT */  " + Environment.NewLine +

@@ -206,8 +206,8 @@ namespace CalnoRa
 "   ELSE  " + Environment.NewLine +
 "   BEGIN  " + Environment.NewLine +
 "   " + Environment.NewLine +
-"   STR='SELECT  COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, OPERATOR_GROUP_TABLE O, COMPUTER_USER_TABLE CUT,USER_FEATURES UF  " + Environment.NewLine +
-"   WHERE  UT.USER_ID=CUT.USER_ID AND UT.USER_ID=UF.USER_ID AND UF.USER_ID= CUT.USER_ID AND UF.EBC=1 AND UT.LOGIN_COUNT > 0 AND UT.GROUP_ID = O.GROUP_ID AND O.OPERATOR_ID = '|| :OPERATOR_ID  " + Environment.NewLine +
+"   STR='SELECT  COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, OPERATOR_GROUP_TABLE O, USER_FEATURES UF  " + Environment.NewLine +
+"   WHERE  UT.USER_ID=UF.USER_ID AND UF.EBC=1 AND UT.LOGIN_COUNT > 0 AND UT.GROUP_ID = O.GROUP_ID AND O.OPERATOR_ID = '|| :OPERATOR_ID  " + Environment.NewLine +
 "   ||' AND  " + Environment.NewLine +
 "   UT.USER_ID NOT IN  " + Environment.NewLine +
 "   (SELECT USER_ID FROM COMPUTER_USER_TABLE)' ;  " + Environment.NewLine +
@@ -397,8 +397,8 @@ namespace CalnoRa
 "   ELSE  " + Environment.NewLine +
 "   BEGIN  " + Environment.NewLine +
 "   " + Environment.NewLine +
-"   STR='SELECT  COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, OPERATOR_GROUP_TABLE O, COMPUTER_USER_TABLE CUT,USER_FEATURES UF  " + Environment.NewLine +
-"   WHERE  UT.USER_ID=CUT.USER_ID AND UT.USER_ID=UF.USER_ID AND UF.USER_ID= CUT.USER_ID AND UF.EBR=1 AND UT.LOGIN_COUNT > 0 AND UT.GROUP_ID = O.GROUP_ID AND O.OPERATOR_ID = '|| :OPERATOR_ID  " + Environment.NewLine +
+"   STR='SELECT  COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, OPERATOR_GROUP_TABLE O, USER_FEATURES UF  " + Environment.NewLine +
+"   WHERE  UT.USER_ID=UF.USER_ID AND UF.EBR=1 AND UT.LOGIN_COUNT > 0 AND UT.GROUP_ID = O.GROUP_ID AND O.OPERATOR_ID = '|| :OPERATOR_ID  " + Environment.NewLine +
 "   ||' AND  " + Environment.NewLine +
 "   UT.USER_ID NOT IN  " + Environment.NewLine +
 "   (SELECT USER_ID FROM COMPUTER_USER_TABLE)' ;  " + Environment.NewLine +
@@ -592,8 +592,8 @@ namespace CalnoRa
 "     END  " + Environment.NewLine +
 "     ELSE  " + Environment.NewLine +
 "     BEGIN  " + Environment.NewLine +
-"      SELECT COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,USER_FEATURES UF  " + Environment.NewLine +
-"      WHERE UT.USER_ID=CUT.USER_ID AND UF.USER_ID=CUT.USER_ID AND  UT.USER_ID=UF.USER_ID  AND UT.LOGIN_COUNT > 0 AND UF.EBC=1  " + Environment.NewLine +
+"      SELECT COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, USER_FEATURES UF  " + Environment.NewLine +
+"      WHERE UT.USER_ID=UF.USER_ID  AND UT.LOGIN_COUNT > 0 AND UF.EBC=1  " + Environment.NewLine +
 "       AND  " + Environment.NewLine +
 "       UT.USER_ID NOT IN  " + Environment.NewLine +
 "     (SELECT USER_ID FROM COMPUTER_USER_TABLE)  " + Environment.NewLine +
@@ -732,8 +732,8 @@ namespace CalnoRa
 "     END  " + Environment.NewLine +
 "     ELSE  " + Environment.NewLine +
 "     BEGIN  " + Environment.NewLine +
-"      SELECT COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,USER_FEATURES UF  " + Environment.NewLine +
-"      WHERE UT.USER_ID=CUT.USER_ID AND UF.USER_ID=CUT.USER_ID AND  UT.USER_ID=UF.USER_ID  AND UT.LOGIN_COUNT > 0 AND UF.EBR=1  " + Environment.NewLine +
+"      SELECT COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, USER_FEATURES UF  " + Environment.NewLine +
+"      WHERE UT.USER_ID=UF.USER_ID  AND UT.LOGIN_COUNT > 0 AND UF.EBR=1  " + Environment.NewLine +
 "       AND  " + Environment.NewLine +
 "       UT.USER_ID NOT IN  " + Environment.NewLine +
 "     (SELECT USER_ID FROM COMPUTER_USER_TABLE)  " + Environment.NewLine +
@@ -795,7 +795,7 @@ namespace CalnoRa
 "         UF.USER_ID=CUT.USER_ID INTO :ON_COUNT_USER;  " + Environment.NewLine +
 "      IF(USER_COUNT>0) THEN  " + Environment.NewLine +
 "      BEGIN  " + Environment.NewLine +
-"        SELECT COUNT(UT.USER_ID) FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF ,USER_FEATURES UF  " + Environment.NewLine +
+"        SELECT COUNT(DISTINCT UT.USER_ID) FROM USER_TABLE UT, COMPUTER_USER_TABLE CUT,COMPUTER_FEATURES CF ,USER_FEATURES UF  " + Environment.NewLine +
 "        WHERE (UT.USER_ID=CUT.USER_ID  " + Environment.NewLine +
 "        OR  " + Environment.NewLine +
 "       (UT.USER_ID=UF.USER_ID AND UF.EBR=1))  AND UT.LOGIN_COUNT = 0  AND CUT.COMPUTER_ID=CF.COMPUTER_ID  AND CF.EBR=1 AND   UF.EBR=1  " + Environment.NewLine +

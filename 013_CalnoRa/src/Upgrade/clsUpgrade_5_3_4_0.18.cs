@@ -91,7 +91,7 @@ namespace CalnoRa.Upgrade
 "                   || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
 "                   || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'  " + Environment.NewLine +
 "                   || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
-"                   || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') '  " + Environment.NewLine +
+"                   || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + Environment.NewLine +
 "                   || :STRCONDITION;  " + Environment.NewLine +
 "                 STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';  " + Environment.NewLine +
 "                  /*STR = STR || ' AND(' || STRTIME || ')';*/  " + Environment.NewLine +
@@ -104,7 +104,7 @@ namespace CalnoRa.Upgrade
 "                   || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + Environment.NewLine +
 "                   || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'  " + Environment.NewLine +
 "                   || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + Environment.NewLine +
-"                   || :STRRANGE || STR_EXCLUDE || ') '  " + Environment.NewLine +
+"                   || :STRRANGE || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + Environment.NewLine +
 "                   || :STRCONDITION;  " + Environment.NewLine +
 "             END   " + Environment.NewLine +
 "              /* URL TIMEOUT */  " + Environment.NewLine +

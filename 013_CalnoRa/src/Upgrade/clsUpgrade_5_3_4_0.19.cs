@@ -94,7 +94,7 @@ namespace CalnoRa.Upgrade
     @"                   || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine +
     @"                   || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'  " + System.Environment.NewLine +
     @"                   || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + System.Environment.NewLine +
-    @"                   || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') '  " + System.Environment.NewLine +
+    @"                   || :STRRANGE  ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + System.Environment.NewLine +
     @"                   || :STRCONDITION;  " + System.Environment.NewLine +
     @"                STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';  " + System.Environment.NewLine +
     @"                 /* STR = STR || ' AND(' || STRTIME || ')';*/  " + System.Environment.NewLine +
@@ -107,7 +107,7 @@ namespace CalnoRa.Upgrade
     @"                   || ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '  " + System.Environment.NewLine +
     @"                   || 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'')'  " + System.Environment.NewLine +
     @"                   || ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  " + System.Environment.NewLine +
-    @"                   || :STRRANGE || STR_EXCLUDE || ') '  " + System.Environment.NewLine +
+    @"                   || :STRRANGE || STR_EXCLUDE || IIF(IDLE_TIME_STATUS = 1 AND DISPLAY_IDLETIME_URLS = 0, ' AND DATEDIFF(SECOND, VISITED_TIME, LAST_UPDATED) < ' || :IDLE_TIME, '') || ') '  " + System.Environment.NewLine +
     @"                   || :STRCONDITION;  " + System.Environment.NewLine +
     @"             END  " + System.Environment.NewLine +
     "       \t    /* URL TIMEOUT */  " + System.Environment.NewLine +

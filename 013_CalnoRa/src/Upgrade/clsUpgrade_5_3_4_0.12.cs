@@ -229,7 +229,7 @@ namespace CalnoRa.Upgrade
        "       URL_COUNT = 0;  " + System.Environment.NewLine +
        "       ENABLE_EXCLUDE_LST = 0;  " + System.Environment.NewLine +
        "       STRTIME = '';  " + System.Environment.NewLine +
-       "             STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + System.Environment.NewLine +
+       "             STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + System.Environment.NewLine +
        "             || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD '  " + System.Environment.NewLine +
        "             || 'FROM GROUP_PC_VIEW_BR GV , URL_LOG_TABLE ULT '  " + System.Environment.NewLine +
        "             || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + System.Environment.NewLine +

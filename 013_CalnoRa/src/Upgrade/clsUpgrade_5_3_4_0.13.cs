@@ -50,7 +50,7 @@ namespace CalnoRa.Upgrade
             "       URL_COUNT = 0;  " + Environment.NewLine +
             "       ENABLE_EXCLUDE_LST = 0;  " + Environment.NewLine +
             "       STRTIME = '';  " + Environment.NewLine +
-            "              STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '  " + Environment.NewLine +
+            "              STR = 'SELECT DISTINCT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS '  " + Environment.NewLine +
             "             || 'GROUPPARENT, GV.GROUP_NAME,USER_NAME, COMPUTER_NAME,  URL, VISITED_TIME, SESSION_PERIOD,COMPUTER_ALIAS,ACTIVE_PERIOD  '  " + Environment.NewLine +
             "             || 'FROM GROUP_USER_VIEW_BR GV, URL_LOG_TABLE ULT '  " + Environment.NewLine +
             "             || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '|| :STRCONDITION;  " + Environment.NewLine +

@@ -200,7 +200,7 @@ namespace CalnoRa.UpgradeSQL
                 " SET @URL_COUNT = 0; " + Environment.NewLine +
                 " SET @ENABLE_EXCLUDE_LST = 0; " + Environment.NewLine +
                 " SET @STRTIME = ''; " + Environment.NewLine +
-                " SET  @STR = 'SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                " SET  @STR = 'SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                 " + 'GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME , COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, UMT.URL AS URL,VISITED_TIME AS VISITEDTIME,SESSION_PERIOD AS SESSIONPERIOD,' " + Environment.NewLine +
                 " + 'CASE  WHEN SESSION_PERIOD>'+ CAST(@IDLE_TIME AS NVARCHAR(10))+' THEN 1 ELSE 0 END AS DISPLAY_IDLE_TIME,COMPUTER_ALIAS AS COMPUTER_ALIAS , ACTIVE_PERIOD AS ACTIVEPERIOD ' " + Environment.NewLine +
                 " + 'FROM GROUP_PC_VIEW_BR GV , URL_LOG_TABLE ULT ' " + Environment.NewLine +

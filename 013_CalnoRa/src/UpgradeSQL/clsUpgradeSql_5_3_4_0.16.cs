@@ -33,7 +33,7 @@ namespace CalnoRa.UpgradeSQL
                   " SET @URL_COUNT = 0; " + System.Environment.NewLine +
                   " SET @ENABLE_EXCLUDE_LST = 0; " + System.Environment.NewLine +
                   " SET @STRTIME = ''; " + System.Environment.NewLine +
-                  " SET @STR = 'SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + System.Environment.NewLine +
+                  " SET @STR = 'SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + System.Environment.NewLine +
                   " + 'GROUPPARENT, GV.GROUP_NAME AS USERGROUPNAME ,USER_NAME AS USERNAME, COMPUTER_NAME AS COMPUTERNAME,UMT.URL AS URL,VISITED_TIME AS VISITEDTIME,SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,' " + System.Environment.NewLine +
                   " + 'CASE  WHEN SESSION_PERIOD>'+ CAST(@IDLE_TIME AS NVARCHAR(10))+' THEN 1 ELSE 0 END AS DISPLAY_IDLE_TIME, ACTIVE_PERIOD AS ACTIVEPERIOD ' " + System.Environment.NewLine +
                   " + 'FROM GROUP_USER_VIEW_BR GV, URL_LOG_TABLE ULT ' " + System.Environment.NewLine +

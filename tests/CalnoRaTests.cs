@@ -423,13 +423,14 @@ namespace Tests
 
         /// <summary>
         /// A site visited on a PC of a group whose parent group holds two PCs: the upgraded
-        /// domain report (users without data omitted or kept) names the parent group, and the
-        /// specific-URL reports of a profile that lists no URL report nothing.
+        /// domain report (users without data omitted or kept) and the PC specific-URL report of a
+        /// profile that lists the site name the parent group, and the specific-URL reports of a
+        /// profile that lists no URL report nothing.
         /// </summary>
         [Fact]
         public void Upgrade_UrlReportsOfAVisitedSite()
         {
-            string[] cleanup = { "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID BETWEEN 940613 AND 940615", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID BETWEEN 940613 AND 940615", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID BETWEEN 940613 AND 940615", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID BETWEEN 940613 AND 940615", "DELETE FROM USER_TABLE WHERE USER_ID = 940610", "DELETE FROM GROUP_TABLE WHERE GROUP_ID IN (940611, 940612)" };
+            string[] cleanup = { "DELETE FROM REPORT_PROFILE_TABLE WHERE PROFILE_ID = 940617", "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID BETWEEN 940613 AND 940615", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID BETWEEN 940613 AND 940615", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID BETWEEN 940613 AND 940615", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID BETWEEN 940613 AND 940615", "DELETE FROM USER_TABLE WHERE USER_ID = 940610", "DELETE FROM GROUP_TABLE WHERE GROUP_ID IN (940611, 940612)", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID IN (940611, 940612)", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID BETWEEN 940610 AND 940615" };
             try
             {
                 foreach (string sql in new[]
@@ -443,6 +444,8 @@ namespace Tests
                     "INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) SELECT COMPUTER_ID, 1 FROM COMPUTER_TABLE WHERE COMPUTER_ID BETWEEN 940613 AND 940615",
                     "INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) SELECT COMPUTER_ID, COMPUTER_ID, 940610 FROM COMPUTER_TABLE WHERE COMPUTER_ID BETWEEN 940613 AND 940615",
                     "INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, DOMAIN_URL, URL, VISITED_TIME, SESSION_PERIOD) VALUES (940615, 'example.org', 'http://example.org/', CURRENT_TIMESTAMP, 5)",
+                    "INSERT INTO REPORT_PROFILE_TABLE (PROFILE_ID, PROFILE_NAME) VALUES (940617, 'Profile 940617')",
+                    "INSERT INTO PROFILE_URL_TABLE (PROFILE_ID, URL) VALUES (940617, 'example.org')",
                 })
                 {
                     CwDb.Execute(sql);
@@ -452,6 +455,83 @@ namespace Tests
                 Assert.Equal("Parent 940611", CwDb.Scalar(domains, " WHERE GV.COMPUTER_ID = 940615", " WHERE GV.COMPUTER_ID = 940615", 0));
                 foreach (string report in new[] { "SPECIFIC_URLS_GET_PC_BR", "SPECIFIC_URLS_GET_USER_BR" })
                     Assert.Equal(0, Convert.ToInt32(CwDb.Scalar("SELECT COUNT(*) FROM " + report + "(' AND GV.COMPUTER_ID = 940615', 6, 'ASC', '', '', '', '', '', '', '', 0, 0, 0, 940616)")));
+                Assert.Equal("Parent 940611", CwDb.Scalar("SELECT LIST(GROUPPARENT) FROM SPECIFIC_URLS_GET_PC_BR(' AND GV.COMPUTER_ID = 940615', 6, 'ASC', '', '', '', '', '', '', '', 0, 0, 0, 940617)"));
+            }
+            finally
+            {
+                foreach (string sql in cleanup)
+                    CwDb.Execute(sql);
+            }
+        }
+
+        /// <summary>
+        /// A PC of a child group with a short and an idle bandwidth session today: the upgraded PC
+        /// bandwidth reports that keep users without data, with idle URLs hidden, count the short
+        /// session alone, and the total report names the parent group.
+        /// </summary>
+        [Fact]
+        public void Upgrade_BandwidthReportsKeepingUsersWithoutDataLeaveOutIdleSessions()
+        {
+            string[] cleanup = { "DELETE FROM BW_LOG_TABLE WHERE COMPUTER_USER_ID = 940623", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 940623", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 940623", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 940623", "DELETE FROM USER_TABLE WHERE USER_ID = 940620", "DELETE FROM GROUP_TABLE WHERE GROUP_ID IN (940621, 940622)", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID IN (940621, 940622)", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID BETWEEN 940620 AND 940623" };
+            try
+            {
+                foreach (string sql in new[]
+                {
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940621, 'Parent 940621', 1, 0)",
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940622, 'Child 940622', 940621, 0)",
+                    "INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (940620, 'user-940620', 2)",
+                    "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940623, 'PC-940623', 1, 940622)",
+                    "INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) VALUES (940623, 1)",
+                    "INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (940623, 940623, 940620)",
+                    "INSERT INTO BW_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, LAST_UPDATED, SENT_BYTES, RECEIVED_BYTES, CATEGORY_IDS) VALUES (940623, 'example.org', 'example.org', CURRENT_DATE + TIME '10:00', CURRENT_DATE + TIME '10:01', 100, 1000, '68')",
+                    "INSERT INTO BW_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, LAST_UPDATED, SENT_BYTES, RECEIVED_BYTES, CATEGORY_IDS) VALUES (940623, 'idle.example.org', 'idle.example.org', CURRENT_DATE + TIME '10:05', CURRENT_DATE + TIME '11:05', 7000, 9000, '68')",
+                })
+                {
+                    CwDb.Execute(sql);
+                }
+                // As BrowseReporter sends them when users without data are kept: the selection OR
+                // the date range, the selection, the date range; idle time on, idle URLs hidden.
+                object[] selection = { " WHERE GV.COMPUTER_USER_ID IN (940623) OR CAST(VISITED_TIME AS DATE) = CURRENT_DATE", " WHERE GV.COMPUTER_USER_ID IN (940623)", " AND CAST(VISITED_TIME AS DATE) = CURRENT_DATE" };
+                const string options = "@p0, @p1, @p2, 3, 'ASC', '', '', '', '', '', '', '', 1, 0, 600";
+                Assert.Equal(100L, Convert.ToInt64(CwDb.Scalar("SELECT SUM(SENT_BYTES) FROM BANDWIDTH_SUM_GET_PC_BR(" + options + ", 0)", selection)));
+                Assert.Equal(100L, Convert.ToInt64(CwDb.Scalar("SELECT SUM(SENT_BYTES) FROM BANDWIDTH_GET_PC_BR(" + options + ", 0)", selection)));
+                Assert.Equal("Parent 940621|100", CwDb.Scalar("SELECT LIST(GROUPPARENT || '|' || SENT_BYTES) FROM BANDWIDTH_TOT_SUM_GET_PC_BR(" + options + ")", selection));
+            }
+            finally
+            {
+                foreach (string sql in cleanup)
+                    CwDb.Execute(sql);
+            }
+        }
+
+        /// <summary>
+        /// An operator assigned both a PC's group and its user's group: the upgraded top ten
+        /// domains by hits and by time count a visit on that PC once.
+        /// </summary>
+        [Fact]
+        public void Upgrade_TopTenDomainsOfAnOperatorCountEachVisitOnce()
+        {
+            string[] cleanup = { "DELETE FROM OPERATOR_GROUP_TABLE WHERE OPERATOR_ID = 940634", "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 940633", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 940633", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 940633", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 940633", "DELETE FROM USER_TABLE WHERE USER_ID = 940630", "DELETE FROM GROUP_TABLE WHERE GROUP_ID IN (940631, 940632)", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID IN (940631, 940632)", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID BETWEEN 940630 AND 940633" };
+            try
+            {
+                foreach (string sql in new[]
+                {
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940631, 'PCs 940631', 1, 0)",
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940632, 'Users 940632', 2, 1)",
+                    "INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (940630, 'user-940630', 940632)",
+                    "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940633, 'PC-940633', 1, 940631)",
+                    "INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) VALUES (940633, 1)",
+                    "INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (940633, 940633, 940630)",
+                    "INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD) VALUES (940633, 'top.example.org', 'top.example.org', CURRENT_TIMESTAMP, 120, 120)",
+                    "INSERT INTO OPERATOR_GROUP_TABLE (OPERATOR_ID, GROUP_ID) VALUES (940634, 940631)",
+                    "INSERT INTO OPERATOR_GROUP_TABLE (OPERATOR_ID, GROUP_ID) VALUES (940634, 940632)",
+                })
+                {
+                    CwDb.Execute(sql);
+                }
+                const string today = "(' AND CAST(VISITED_TIME AS DATE) = CURRENT_DATE', '', '', '', '', '', '', '', 0, 0, 0, 940634, 1)";
+                Assert.Equal("top.example.org|1", CwDb.Scalar("SELECT LIST(DOMAINURL || '|' || FREQUENCY) FROM TOPTEN_DOMAINSBYHIT_GET_BR" + today));
+                Assert.Equal("top.example.org|2", CwDb.Scalar("SELECT LIST(DOMAINURL || '|' || SESSIONPERIOD) FROM TOPTEN_DOMAINSBYTIME_GET_BR" + today));
             }
             finally
             {

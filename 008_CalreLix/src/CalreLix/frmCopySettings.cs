@@ -87,8 +87,6 @@ public partial class frmCopySettings : Form
         }
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
-    // #189635 Copy group settings form - GETAllGroupName
     public DataTable getGroups(int intGroupType)
     {
         DataTable objDT = new DataTable();
@@ -127,8 +125,6 @@ public partial class frmCopySettings : Form
         return objDT;
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
-    // #189637 Modified to use getGroups method.
     private void fillSourceAndDestination()
     {
         DataTable objDt = new DataTable();
@@ -282,8 +278,6 @@ public partial class frmCopySettings : Form
         }
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
-    // #171756 Option to select all settings on the form before copying.   
     private void btnCopy_Click(System.Object sender, System.EventArgs e)
     {
 
@@ -379,7 +373,6 @@ public partial class frmCopySettings : Form
         }
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
     private void lvwSource_SelectedIndexChanged(System.Object sender, System.EventArgs e)
     {
         int i = 0;
@@ -419,8 +412,6 @@ public partial class frmCopySettings : Form
         }
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
-    // #171756 Option to select all items of destination and source.
     private void lvwDest_ItemCheck(System.Object sender, System.Windows.Forms.ItemCheckEventArgs e)
     {
         try
@@ -456,16 +447,12 @@ public partial class frmCopySettings : Form
         }
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
-    // #171238 Copy group settings form - Help icon
     private void lnkHelp_LinkClicked(System.Object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
     {
         System.Drawing.Point point = this.Location;
         func.showHelp(point.X + lnkHelp.Location.X - 2, Location.Y + lnkHelp.Location.Y - 71, this);
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
-    // #171756 Option to select all settings on the form before copying.
     private void btnOK_Click(System.Object sender, System.EventArgs e)
     {
         try
@@ -490,7 +477,6 @@ public partial class frmCopySettings : Form
         }
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
     private void lvwSetting_ItemCheck(System.Object sender, System.Windows.Forms.ItemCheckEventArgs e)
     {
         try
@@ -510,7 +496,6 @@ public partial class frmCopySettings : Form
         }
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
     private void btnCancel_Click(System.Object sender, System.EventArgs e)
     {
         try
@@ -525,7 +510,6 @@ public partial class frmCopySettings : Form
         }
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
     private void frmCopySettings_KeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
     {
         try
@@ -545,7 +529,6 @@ public partial class frmCopySettings : Form
         }
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
     private void ChkAllSettings_KeyUp(System.Object sender, System.Windows.Forms.KeyEventArgs e)
     {
         try
@@ -575,7 +558,6 @@ public partial class frmCopySettings : Form
         }
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
     private void ChkAllSettings_MouseUp(System.Object sender, System.Windows.Forms.MouseEventArgs e)
     {
         try
@@ -599,7 +581,6 @@ public partial class frmCopySettings : Form
         }
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
     private void chKAll_KeyUp(System.Object sender, System.Windows.Forms.KeyEventArgs e)
     {
         try
@@ -627,7 +608,6 @@ public partial class frmCopySettings : Form
         }
     }
 
-    // #170636 Copy group settings form side effect of a user with browse and scheduler in BR.
     private void chKAll_MouseUp(System.Object sender, System.Windows.Forms.MouseEventArgs e)
     {
         try

@@ -24,7 +24,6 @@ namespace CalreLix
 
         private bool blnClose = true;
 
-        //Added for - 92266- CW 6.2 - BR - Custom time range is not saved in profile
         readonly Font myFont = new System.Drawing.Font("Tahoma", 8, FontStyle.Regular, GraphicsUnit.Point, 0);
         readonly Font myFontBold = new System.Drawing.Font("Tahoma", 8, FontStyle.Bold, GraphicsUnit.Point, 0);
         public frmReportOptions()
@@ -711,7 +710,6 @@ namespace CalreLix
                     Config.g_objfrmAdvTime.m_intReportType = Config.cboSelectedIndex;
                     Config.g_objfrmAdvTime.objSelCustomTime = objclsCustomTime;
                     Config.g_objfrmAdvTime.ShowDialog();
-                    //added for PDB 66398  
                     objclsCustomTime.SetTitles((int)clsReportOptions.g_Period.CUSTOM, Config.cboSelectedIndex);
                     // Takes the dialog's possibly changed time range after the dialog closes.
                     objclsCustomTime = Config.g_objfrmAdvTime.objSelCustomTime;

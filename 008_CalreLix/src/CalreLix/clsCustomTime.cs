@@ -92,28 +92,28 @@ namespace CalreLix
                 int intRptType = intReportType;
                 // A day index outside 0–6 leaves the timespan empty, which gives an empty
                 // condition.
-                switch (((int)intDayIndex))
+                switch (intDayIndex)
                 {
-                    case ((int)0):
+                    case 0:
                         strFinalTImespan = objCustTime.Sunday;
                         break;
-                    case ((int)1):
+                    case 1:
                         strFinalTImespan = objCustTime.Monday;
                         
                         break;
-                    case ((int)2):
+                    case 2:
                         strFinalTImespan = objCustTime.Tuesday;
                         break;
-                    case ((int)3):
+                    case 3:
                         strFinalTImespan = objCustTime.Wednesday;
                         break;
-                    case ((int)4):
+                    case 4:
                         strFinalTImespan = objCustTime.Thursday;
                         break;
-                    case ((int)5):
+                    case 5:
                         strFinalTImespan = objCustTime.Friday;
                         break;
-                    case ((int)6):
+                    case 6:
                         strFinalTImespan = objCustTime.Saturday;
                         break;
                 }
@@ -582,10 +582,10 @@ namespace CalreLix
                 rsRange_All = new DataSet();
                 defaultTime = TIMEFORMAT;
 
-                switch (((int)intReportPeriod))
+                switch (intReportPeriod)
                 {
 
-                    case ((int)0):
+                    case 0:
                         // For the whole range the dates stay at MinValue, so getDateQuery adds no
                         // date condition.
                         dtStartDate = System.Convert.ToDateTime(Strings.Format(DateTime.MinValue, "MM/dd/yyyy"));
@@ -637,7 +637,7 @@ namespace CalreLix
 
                         break;
 
-                    case ((int)1):
+                    case 1:
                         dtStartDate = DateAndTime.Now;
                         // Setting the end to MinValue makes getDateQuery use an equality test on
                         // the start date only.
@@ -654,7 +654,7 @@ namespace CalreLix
                         break;
 
 
-                    case ((int)2):
+                    case 2:
 
                         dtStartDate = DateAndTime.Now.AddDays(-1);
                         dtEndDate = dtStartDate;
@@ -667,7 +667,7 @@ namespace CalreLix
                         break;
 
 
-                    case ((int)3):
+                    case 3:
 
                         // Going back six days plus today gives seven calendar days, for example
                         // the 4th through the 10th.
@@ -682,7 +682,7 @@ namespace CalreLix
                         break;
 
 
-                    case ((int)4):
+                    case 4:
 
                         // Subtracting today's day-of-month lands on the last day of the previous
                         // month. Moving back to day 1 of that month then gives the 1st of that
@@ -697,7 +697,7 @@ namespace CalreLix
                         objCustTime.Sunday = objCustTime.Monday = objCustTime.Tuesday = objCustTime.Wednesday = objCustTime.Thursday = objCustTime.Friday = objCustTime.Saturday = defaultTime;
                         break;
 
-                    case ((int)5):
+                    case 5:
 
                         strDateTitleApp = null;
 

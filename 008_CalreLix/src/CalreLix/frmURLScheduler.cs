@@ -749,7 +749,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 
@@ -799,7 +799,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 			finally
 			{
@@ -821,7 +821,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 
@@ -842,7 +842,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 
@@ -873,7 +873,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 
@@ -885,7 +885,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 
@@ -913,7 +913,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 		private void btnClear_Click(System.Object eventSender, System.EventArgs eventArgs)
@@ -948,7 +948,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 			finally
 			{
@@ -983,7 +983,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 			finally
 			{
@@ -1045,7 +1045,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 
@@ -1087,7 +1087,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 
@@ -1136,7 +1136,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 			finally
 			{
@@ -1155,7 +1155,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 
@@ -1214,7 +1214,7 @@ namespace CalreLix
 					{
 						if (btnAddSchedule.Text != "Add &Schedule")
 						{
-                            if (!(item.Selected || IsTimeValid(strStart, strStop, item.SubItems[1].Text, item.SubItems[2].Text) || IsDayWeekMonthValid(strScheduleType, Convert.ToString(item.SubItems[0].Text), (int)intWeekDayNo, Convert.ToInt16(item.Tag))) && btnAddSchedule.Text != "Update Schedule")
+                            if (!(item.Selected || IsTimeValid(strStart, strStop, item.SubItems[1].Text, item.SubItems[2].Text) || IsDayWeekMonthValid(strScheduleType, Convert.ToString(item.SubItems[0].Text), intWeekDayNo, Convert.ToInt16(item.Tag))) && btnAddSchedule.Text != "Update Schedule")
 							{
 								MessageBox.Show("The Schedule time already exists, it overlaps with an existing schedule.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 								return;
@@ -1314,7 +1314,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 				MessageBox.Show(Marshal.GetHRForException(ex) + ": " + ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
@@ -1356,7 +1356,7 @@ namespace CalreLix
 			catch (Exception ex)
 			{
 				IsTimeValidRet = false;
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 				// Parse failures are logged and rethrown. The add handler's catch then shows them
 				// to the user, and nothing is added.
 				throw ex;
@@ -1391,7 +1391,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 				throw ex;
 			}
 		}
@@ -1436,7 +1436,7 @@ namespace CalreLix
 			catch (Exception ex)
 			{
 				//General Error Logging
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 		/// <summary>
@@ -1472,7 +1472,7 @@ namespace CalreLix
 			catch (Exception ex)
 			{
 				//General Error Logging
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 				MessageBox.Show(ex.Message, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
@@ -1491,7 +1491,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 
@@ -1592,7 +1592,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 
@@ -1615,7 +1615,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 			return GetDaily_weeklyRet;
 		}
@@ -1659,7 +1659,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 				throw ex;
 			}
 			return getWeekDaysRet;
@@ -1706,7 +1706,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 				throw ex;
 			}
 			return GetWeekDaysNoRet;
@@ -1793,7 +1793,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 		/// <summary>
@@ -1815,7 +1815,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 		/// <summary>
@@ -1845,21 +1845,21 @@ namespace CalreLix
 					// the same way.
 					if (item.Text == "Daily")
 					{
-						intSchedule = (short)1;
-						intWeekdays = (short)0;
-						intMonthday = (short)0;
+						intSchedule = 1;
+						intWeekdays = 0;
+						intMonthday = 0;
 					}
 					else if (item.Text == "Weekly")
 					{
-						intSchedule = (short)2;
+						intSchedule = 2;
 						intWeekdays = Convert.ToInt16(item.Tag);
-						intMonthday = (short)0;
+						intMonthday = 0;
 					}
 					else
 					{
 						//Monthly
-						intSchedule = (short)3;
-						intWeekdays = (short)0;
+						intSchedule = 3;
+						intWeekdays = 0;
 						intMonthday = Convert.ToInt16(item.Tag);
 					}
 					// Tracking codes written here are Both 3, URLs 1 and anything else 2.
@@ -1883,7 +1883,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 			finally
 			{
@@ -1959,7 +1959,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 			finally
 			{
@@ -1988,7 +1988,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 
@@ -2004,7 +2004,7 @@ namespace CalreLix
 			}
 			catch (Exception ex)
 			{
-				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, (short)0, true);
+				BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace, 0, true);
 			}
 		}
 

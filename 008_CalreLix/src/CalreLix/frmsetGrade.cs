@@ -1010,7 +1010,7 @@ namespace CalreLix
                         {
                             if (dgvSetURL.Rows[i].Cells[0].Selected == true)
                             {
-                                this.dgvSetURL.Rows[i].Cells[1].Value = (int)1;
+                                this.dgvSetURL.Rows[i].Cells[1].Value = 1;
                                 this.dgvSetURL.Rows[i].Cells[2].Value = 0;
                                 this.dgvSetURL.Rows[i].Cells[3].Value = 0;
                                 replaceCatSel(dgvSetURL.Rows[i].Cells[0].Value.ToString(), 1);
@@ -1021,7 +1021,7 @@ namespace CalreLix
                     {
                         for (int i = 0; i < dgvSetURL.Rows.Count; i++)
                         {
-                            this.dgvSetURL.Rows[i].Cells[1].Value = (int)1;
+                            this.dgvSetURL.Rows[i].Cells[1].Value = 1;
                             this.dgvSetURL.Rows[i].Cells[2].Value = 0;
                             this.dgvSetURL.Rows[i].Cells[3].Value = 0;
                             replaceCatSel(dgvSetURL.Rows[i].Cells[0].Value.ToString(), 1);
@@ -1050,7 +1050,7 @@ namespace CalreLix
                         {
                             if (dgvSetURL.Rows[i].Cells[0].Selected == true)
                             {
-                                this.dgvSetURL.Rows[i].Cells[1].Value = (int)0;
+                                this.dgvSetURL.Rows[i].Cells[1].Value = 0;
                                 this.dgvSetURL.Rows[i].Cells[2].Value = 1;
                                 this.dgvSetURL.Rows[i].Cells[3].Value = 0;
                                 replaceCatSel(dgvSetURL.Rows[i].Cells[0].Value.ToString(), 2);
@@ -1061,7 +1061,7 @@ namespace CalreLix
                     {
                         for (int i = 0; i < dgvSetURL.Rows.Count; i++)
                         {
-                            this.dgvSetURL.Rows[i].Cells[1].Value = (int)0;
+                            this.dgvSetURL.Rows[i].Cells[1].Value = 0;
                             this.dgvSetURL.Rows[i].Cells[2].Value = 1;
                             this.dgvSetURL.Rows[i].Cells[3].Value = 0;
                             replaceCatSel(dgvSetURL.Rows[i].Cells[0].Value.ToString(), 2);
@@ -1090,7 +1090,7 @@ namespace CalreLix
                         {
                             if (dgvSetURL.Rows[i].Cells[0].Selected == true)
                             {
-                                this.dgvSetURL.Rows[i].Cells[1].Value = (int)0;
+                                this.dgvSetURL.Rows[i].Cells[1].Value = 0;
                                 this.dgvSetURL.Rows[i].Cells[2].Value = 0;
                                 this.dgvSetURL.Rows[i].Cells[3].Value = 1;
                                 replaceCatSel(dgvSetURL.Rows[i].Cells[0].Value.ToString(), 3);
@@ -1101,7 +1101,7 @@ namespace CalreLix
                     {
                         for (int i = 0; i < dgvSetURL.Rows.Count; i++)
                         {
-                            this.dgvSetURL.Rows[i].Cells[1].Value = (int)0;
+                            this.dgvSetURL.Rows[i].Cells[1].Value = 0;
                             this.dgvSetURL.Rows[i].Cells[2].Value = 0;
                             this.dgvSetURL.Rows[i].Cells[3].Value = 1;
                             replaceCatSel(dgvSetURL.Rows[i].Cells[0].Value.ToString(), 3);

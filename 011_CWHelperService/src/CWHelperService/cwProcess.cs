@@ -186,15 +186,15 @@ namespace CWHelperService
             // An unknown strSource leaves level as null, so the line starts with a space only.
             switch (strSource)
             {
-                case (int)0:
+                case 0:
                     {
                         level = "INF::"; break;
                     }
-                case (int)1:
+                case 1:
                     {
                         level = "WAR::"; break;
                     }
-                case (int)2:
+                case 2:
                     {
                         level = "ERR::"; break;
                     }

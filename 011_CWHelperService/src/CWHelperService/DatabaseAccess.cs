@@ -41,7 +41,7 @@ namespace CWHelperService
             }
             catch (Exception ex)
             {
-                objProcess.createReport(" Open DB: " + ex.Message + " Source: " + ex.StackTrace, Config.logFilePath, 2);
+                objProcess.createReport(" Open DB: " + ex.Message + " Source: " + ex.StackTrace, Config.logFilePath, (int)cwEnum.logSource.ERR);
                 // Returns false but does not throw, so callers go on and fail on the null or
                 // closed connection, and that failure is then not logged.
                 Config.retVal = false;
@@ -86,14 +86,14 @@ namespace CWHelperService
             {
                 if (Config.retVal)
                 {
-                    objProcess.createReport("FormatException: " + ex.Message + "; " + ex.Source, Config.logFilePath, 2);
+                    objProcess.createReport("FormatException: " + ex.Message + "; " + ex.Source, Config.logFilePath, (int)cwEnum.logSource.ERR);
                 }
             }
             catch (Exception ex)
             {
                 if (Config.retVal)
                 {
-                    objProcess.createReport("FillDs: " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, Config.logFilePath, 2);
+                    objProcess.createReport("FillDs: " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, Config.logFilePath, (int)cwEnum.logSource.ERR);
                 }
             }
         }
@@ -135,11 +135,11 @@ namespace CWHelperService
 
             catch (FormatException fex)
             {
-                objProcess.createReport("FormatException: " + fex.Message + "; " + fex.Source, Config.logFilePath, 2);
+                objProcess.createReport("FormatException: " + fex.Message + "; " + fex.Source, Config.logFilePath, (int)cwEnum.logSource.ERR);
             }
             catch (Exception ex)
             {
-                objProcess.createReport("Get_ConnectionString: " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, Config.logFilePath, 2);
+                objProcess.createReport("Get_ConnectionString: " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, Config.logFilePath, (int)cwEnum.logSource.ERR);
             }
             return strConnectionString;
 
@@ -186,14 +186,14 @@ namespace CWHelperService
             {
                 if (Config.retVal)
                 {
-                    objProcess.createReport("FormatException: " + ex.Message + "; " + ex.Source, Config.logFilePath, 2);
+                    objProcess.createReport("FormatException: " + ex.Message + "; " + ex.Source, Config.logFilePath, (int)cwEnum.logSource.ERR);
                 }
             }
             catch (Exception ex)
             {
                 if (Config.retVal)
                 {
-                    objProcess.createReport("ExecuteQuery: " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, Config.logFilePath, 2);
+                    objProcess.createReport("ExecuteQuery: " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, Config.logFilePath, (int)cwEnum.logSource.ERR);
                 }
             }
             finally
@@ -233,14 +233,14 @@ namespace CWHelperService
             {
                 if (Config.retVal)
                 {
-                    objProcess.createReport("FormatException: SPName: " + strQry + Environment.NewLine + ex.Message + "; " + ex.Source, Config.logFilePath, 2);
+                    objProcess.createReport("FormatException: SPName: " + strQry + Environment.NewLine + ex.Message + "; " + ex.Source, Config.logFilePath, (int)cwEnum.logSource.ERR);
                 }
             }
             catch (Exception ex)
             {
                 if (Config.retVal)
                 {
-                    objProcess.createReport("ExecuteQuery: SPName: " + strQry + Environment.NewLine + "Error details:" + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, Config.logFilePath, 2);
+                    objProcess.createReport("ExecuteQuery: SPName: " + strQry + Environment.NewLine + "Error details:" + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, Config.logFilePath, (int)cwEnum.logSource.ERR);
                 }
             }
             finally
@@ -301,7 +301,7 @@ namespace CWHelperService
             {
                 if (Config.retVal)
                 {
-                    objProcess.createReport("ExecuteQuery: SPName: " + strStoredProcedureName + Environment.NewLine + "  Error details:" + Marshal.GetHRForException(fex) + ": " + fex.Message + "\r\n" + fex.StackTrace, Config.logFilePath, 2);
+                    objProcess.createReport("ExecuteQuery: SPName: " + strStoredProcedureName + Environment.NewLine + "  Error details:" + Marshal.GetHRForException(fex) + ": " + fex.Message + "\r\n" + fex.StackTrace, Config.logFilePath, (int)cwEnum.logSource.ERR);
                     // When the network drops, the Firebird pool is cleared so later calls do not
                     // reuse dead connections.
                     if (fex.Message.Contains("Unable to complete network request to host"))
@@ -314,7 +314,7 @@ namespace CWHelperService
             {
                 if (Config.retVal)
                 {
-                    objProcess.createReport("FormatException: " + strStoredProcedureName + Environment.NewLine + ex.Message + ";" + Environment.NewLine + ex.Source + Environment.NewLine + ex.StackTrace, Config.logFilePath, 2);
+                    objProcess.createReport("FormatException: " + strStoredProcedureName + Environment.NewLine + ex.Message + ";" + Environment.NewLine + ex.Source + Environment.NewLine + ex.StackTrace, Config.logFilePath, (int)cwEnum.logSource.ERR);
                     /* Throw an exception if you need to pass back your custom error message */
                     throw ex;
                 }
@@ -323,7 +323,7 @@ namespace CWHelperService
             {
                 if (Config.retVal)
                 {
-                    objProcess.createReport("ExecuteQuery: SPName: " + strStoredProcedureName + Environment.NewLine + "  Error details:" + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, Config.logFilePath, 2);
+                    objProcess.createReport("ExecuteQuery: SPName: " + strStoredProcedureName + Environment.NewLine + "  Error details:" + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, Config.logFilePath, (int)cwEnum.logSource.ERR);
                 }
             }
             finally
@@ -356,7 +356,7 @@ namespace CWHelperService
             }
             catch (Exception ex)
             {
-                objProcess.createReport(ex.Message, Config.logFilePath, 2);
+                objProcess.createReport(ex.Message, Config.logFilePath, (int)cwEnum.logSource.ERR);
             }
         }
 

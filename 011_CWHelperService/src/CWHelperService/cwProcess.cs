@@ -37,7 +37,7 @@ namespace CWHelperService
                     try
                     {
                         /* Restart CW Server Serivice */
-                        createReport("Initiating " + strServiceName + " restart.", CWHelperService.Config.logFilePath, 0);
+                        createReport("Initiating " + strServiceName + " restart.", CWHelperService.Config.logFilePath, (int)cwEnum.logSource.INF);
                         if (svcCtrl == null)
                         {
                             svcCtrl = new ServiceController(strServiceName);
@@ -48,7 +48,7 @@ namespace CWHelperService
                             case ServiceControllerStatus.Stopped:
                                 svcCtrl.Start();
                                 svcCtrl.Refresh();
-                                createReport("Started " + svcdisplayname + ".", Config.logFilePath, 0);
+                                createReport("Started " + svcdisplayname + ".", Config.logFilePath, (int)cwEnum.logSource.INF);
                                 break;
 
                             case ServiceControllerStatus.Running:
@@ -58,13 +58,13 @@ namespace CWHelperService
                                 svcCtrl.Stop();
                                 svcCtrl.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromMilliseconds(1200000));
                                 svcCtrl.Start();
-                                createReport("Restarted " + svcdisplayname + ".", Config.logFilePath, 0);
+                                createReport("Restarted " + svcdisplayname + ".", Config.logFilePath, (int)cwEnum.logSource.INF);
                                 break;
 
                             // Covers states in between. Only StopPending and Stopped lead to a
                             // start; other states are logged as restarted with no action taken.
                             default:
-                                createReport("Retrying " + svcdisplayname + " restart.", Config.logFilePath, 0);
+                                createReport("Retrying " + svcdisplayname + " restart.", Config.logFilePath, (int)cwEnum.logSource.INF);
                                 if (svcCtrl.Status == ServiceControllerStatus.StopPending)
                                 {
                                     svcCtrl.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromMilliseconds(1200000));
@@ -76,7 +76,7 @@ namespace CWHelperService
                                     svcCtrl.Start();
                                     svcCtrl.Refresh();
                                 }
-                                createReport("Restarted " + svcdisplayname + ".", Config.logFilePath, 0);
+                                createReport("Restarted " + svcdisplayname + ".", Config.logFilePath, (int)cwEnum.logSource.INF);
                                 break;
                         }
 
@@ -84,7 +84,7 @@ namespace CWHelperService
                     catch (Exception ex)
                     {
                         retVal = false;
-                        createReport(ex.Message, CWHelperService.Config.logFilePath, 2);
+                        createReport(ex.Message, CWHelperService.Config.logFilePath, (int)cwEnum.logSource.ERR);
                     }
                 }
             }
@@ -100,16 +100,16 @@ namespace CWHelperService
             bool retVal = true;
             try
             {
-                createReport("Initiating " + strServiceName + " restart.", Config.logFilePath, 0);
+                createReport("Initiating " + strServiceName + " restart.", Config.logFilePath, (int)cwEnum.logSource.INF);
                 // Up to 20 minutes for the stop, as on Windows; the start is awaited until the
                 // service has written its lock file.
                 retVal = EvnoLor.clsServiceControl.Stop(strServiceName, TimeSpan.FromMilliseconds(1200000)) && EvnoLor.clsServiceControl.Start(strServiceName, TimeSpan.FromSeconds(60));
-                createReport((retVal ? "Restarted " : "Failed to restart ") + strServiceName + ".", Config.logFilePath, retVal ? 0 : 2);
+                createReport((retVal ? "Restarted " : "Failed to restart ") + strServiceName + ".", Config.logFilePath, retVal ? (int)cwEnum.logSource.INF : (int)cwEnum.logSource.ERR);
             }
             catch (Exception ex)
             {
                 retVal = false;
-                createReport(ex.Message, Config.logFilePath, 2);
+                createReport(ex.Message, Config.logFilePath, (int)cwEnum.logSource.ERR);
             }
             return retVal;
         }
@@ -152,10 +152,10 @@ namespace CWHelperService
                                         CWHelperService.Config.dbName = Convert.ToString(rkey_HKeyLocalMachine.GetValue("SQLDBName")).Trim();
                                     }
                                     break;
-                                case 1:
+                                case (int)cwEnum.regValue.READ_SERVERSTATUS:
                                     registyVal = rkey_HKeyLocalMachine.GetValue("c" + "w" + "S" + "e" + "r" + "v" + "e" + "r" + "S" + "t" + "a" + "t" + "u" + "s");
                                     break;
-                                case 2:
+                                case (int)cwEnum.regValue.WRITE_SERVERSTATUS:
                                     rkey_HKeyLocalMachine.SetValue("c" + "w" + "S" + "e" + "r" + "v" + "e" + "r" + "S" + "t" + "a" + "t" + "u" + "s", "1", Microsoft.Win32.RegistryValueKind.String);
                                     break;
                                 case 3:
@@ -165,7 +165,7 @@ namespace CWHelperService
                         }
                         catch (Exception ex)
                         {
-                            createReport(ex.Message, CWHelperService.Config.logFilePath, 2);
+                            createReport(ex.Message, CWHelperService.Config.logFilePath, (int)cwEnum.logSource.ERR);
                         }
                     }
                 }
@@ -186,15 +186,15 @@ namespace CWHelperService
             // An unknown strSource leaves level as null, so the line starts with a space only.
             switch (strSource)
             {
-                case 0:
+                case (int)cwEnum.logSource.INF:
                     {
                         level = "INF::"; break;
                     }
-                case 1:
+                case (int)cwEnum.logSource.WAR:
                     {
                         level = "WAR::"; break;
                     }
-                case 2:
+                case (int)cwEnum.logSource.ERR:
                     {
                         level = "ERR::"; break;
                     }
@@ -257,7 +257,7 @@ namespace CWHelperService
             }
             catch (Exception ex)
             {
-                createReport(ex.Message, CWHelperService.Config.logFilePath, 2);
+                createReport(ex.Message, CWHelperService.Config.logFilePath, (int)cwEnum.logSource.ERR);
                 miraLixExits = false;
             }
             return miraLixExits;
@@ -353,11 +353,11 @@ namespace CWHelperService
                         CWHelperService.Config.g_strRegistryPath = strLocalMachine;
                     }
                 }
-                objProcess.createReport("RegistryPath set to " + CWHelperService.Config.g_strRegistryPath, CWHelperService.Config.logFilePath, 0);
+                objProcess.createReport("RegistryPath set to " + CWHelperService.Config.g_strRegistryPath, CWHelperService.Config.logFilePath, (int)cwEnum.logSource.INF);
             }
             catch (Exception ex)
             {
-                objProcess.createReport(ex.Message, Config.logFilePath, 2);
+                objProcess.createReport(ex.Message, Config.logFilePath, (int)cwEnum.logSource.ERR);
             }
         }
         //settging Registry value
@@ -376,7 +376,7 @@ namespace CWHelperService
             }
             catch (Exception ex)
             {
-                objProcess.createReport(ex.Message, Config.logFilePath, 2);
+                objProcess.createReport(ex.Message, Config.logFilePath, (int)cwEnum.logSource.ERR);
             }
         }
         //getting Registry value
@@ -398,7 +398,7 @@ namespace CWHelperService
             }
             catch (Exception ex)
             {
-                objProcess.createReport(ex.Message, Config.logFilePath, 2);
+                objProcess.createReport(ex.Message, Config.logFilePath, (int)cwEnum.logSource.ERR);
             }
             return strValue;
         }

@@ -31,7 +31,7 @@ namespace Encrypt
             {
                 // If key setup fails, arrPr stays null and the later Encrypt/Decrypt calls fall
                 // into their catch and return an empty string.
-                objProcess.createReport(ex.Message, CWHelperService.Config.logFilePath, 2);
+                objProcess.createReport(ex.Message, CWHelperService.Config.logFilePath, (int)CWHelperService.cwEnum.logSource.ERR);
             }
         }
         public string EncryptString(string strSource)
@@ -74,7 +74,7 @@ namespace Encrypt
             {
                 // On any failure the partial result is dropped and an empty string is returned.
                 strResult = "";
-                objProcess.createReport(ex.Message, CWHelperService.Config.logFilePath, 2);
+                objProcess.createReport(ex.Message, CWHelperService.Config.logFilePath, (int)CWHelperService.cwEnum.logSource.ERR);
             }
             return strResult;
         }
@@ -117,7 +117,7 @@ namespace Encrypt
             catch (Exception ex)
             {
                 strResult = "";
-                objProcess.createReport(ex.Message, CWHelperService.Config.logFilePath, 2);
+                objProcess.createReport(ex.Message, CWHelperService.Config.logFilePath, (int)CWHelperService.cwEnum.logSource.ERR);
             }
             return strResult;
         }

@@ -698,8 +698,8 @@ namespace BelreRix
                 {
                     if (trePC.SelectedNode.ImageIndex == 3 || trePC.SelectedNode.ImageIndex == 4)
                     {
-                        intClientID = Convert.ToInt32(((TreeNode)trePC.SelectedNode.Parent).Tag);
-                        strSelectedGroup = ((TreeNode)trePC.SelectedNode.Parent).Text;
+                        intClientID = Convert.ToInt32(trePC.SelectedNode.Parent.Tag);
+                        strSelectedGroup = trePC.SelectedNode.Parent.Text;
                     }
                     else
                     {

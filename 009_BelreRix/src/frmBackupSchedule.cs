@@ -857,8 +857,7 @@ namespace BelreRix
                 uint lpcbData = 1024;
                 System.Text.StringBuilder lpData = new System.Text.StringBuilder(1024);
 					RegQueryValueEx(hKey, inPropertyName, 0, ref lpType, lpData, ref lpcbData);
-				string strBuf = lpData.ToString();
-				return strBuf;
+				return lpData.ToString();
 			} finally {
 				// hKey stays 0 when the open failed, so only a key that was really opened gets
 				// closed.

@@ -1408,8 +1408,7 @@ namespace FBtoSQL
             int _MaxID = Convert.ToInt32(MaxID);
             int finalID = Convert.ToInt32(MinID) + Config.g_NextRecordsToFetch;
 
-            string retValue = (Config.g_NextRecordsToFetch > _MaxID || finalID > _MaxID) ? MaxID : finalID.ToString();
-            return retValue;
+            return (Config.g_NextRecordsToFetch > _MaxID || finalID > _MaxID) ? MaxID : finalID.ToString();
         }
 
     }

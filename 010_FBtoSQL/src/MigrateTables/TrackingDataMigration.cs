@@ -1556,8 +1556,7 @@ namespace FBtoSQL.MigrateTables
         {
             Config.g_isdbFBorSQL = Config.g_intDataBaseType;
             GeneralMethods objGeneral = new GeneralMethods();
-            string DomainID = objGeneral.ExecuteQueryDataTable("SELECT DOMAIN_ID FROM DOMAIN_TABLE WHERE UPPER(DOMAIN_URL) =UPPER('" + strDOMAIN_NAME + "')").Rows[0][0].ToString();
-            return DomainID;
+            return objGeneral.ExecuteQueryDataTable("SELECT DOMAIN_ID FROM DOMAIN_TABLE WHERE UPPER(DOMAIN_URL) =UPPER('" + strDOMAIN_NAME + "')").Rows[0][0].ToString();
         }//FetchDOMAIN_ID
 
         /// <summary>
@@ -1569,8 +1568,7 @@ namespace FBtoSQL.MigrateTables
         {
             Config.g_isdbFBorSQL = Config.g_intDataBaseType;
             GeneralMethods objGeneral = new GeneralMethods();
-            string URLID = objGeneral.ExecuteQueryDataTable("SELECT URL_ID FROM URL_MASTER_TABLE WHERE UPPER(URL) =UPPER('" + strURL + "')").Rows[0][0].ToString();
-            return URLID;
+            return objGeneral.ExecuteQueryDataTable("SELECT URL_ID FROM URL_MASTER_TABLE WHERE UPPER(URL) =UPPER('" + strURL + "')").Rows[0][0].ToString();
         }//FetchURL_ID
 
         /// <summary>
@@ -1582,8 +1580,7 @@ namespace FBtoSQL.MigrateTables
         {
             Config.g_isdbFBorSQL = Config.g_intDataBaseType;
             GeneralMethods objGeneral = new GeneralMethods();
-            string iBW_URLID = objGeneral.ExecuteQueryDataTable("SELECT BW_URL_ID FROM BW_URL_MAST_TABLE WHERE UPPER(BW_URL) =UPPER('" + strBW_URL + "')").Rows[0][0].ToString();
-            return iBW_URLID;
+            return objGeneral.ExecuteQueryDataTable("SELECT BW_URL_ID FROM BW_URL_MAST_TABLE WHERE UPPER(BW_URL) =UPPER('" + strBW_URL + "')").Rows[0][0].ToString();
         }//FetchBW_URL_ID
     }
 }

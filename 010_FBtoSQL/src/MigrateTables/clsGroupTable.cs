@@ -63,8 +63,7 @@ namespace FBtoSQL.MigrateTables
 				}
 				catch (Exception ex)
 				{
-					Exception e = ex;
-					gm.LogException(e);
+					gm.LogException(ex);
 					Config.g_cSTRTABLES = "Unable to insert group " + strGroupName;
 					MessageBox.Show("Unable to migrate group table to SQL database. Please contact technical support.", "BelreRix", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					Application.Exit();
@@ -97,8 +96,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e);
+				gm.LogException(ex);
 			}
 		}
 
@@ -119,8 +117,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e);
+				gm.LogException(ex);
 				blnStatus = false;
 			}
 
@@ -175,8 +172,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e);
+							gm.LogException(ex);
 							blnResult = false;
 						}
 
@@ -188,8 +184,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e);
+				gm.LogException(ex);
 				blnResult = false;
 			}
 
@@ -213,8 +208,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e);
+				gm.LogException(ex);
 				blnStatus = false;
 			}
 
@@ -257,8 +251,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e);
+							gm.LogException(ex);
 						}
 
 						i++;
@@ -269,8 +262,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e);
+				gm.LogException(ex);
 				blnResult = false;
 			}
 
@@ -295,8 +287,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e);
+				gm.LogException(ex);
 				blnStatus = false;
 			}
 
@@ -380,8 +371,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e);
+							gm.LogException(ex);
 							retval = -9;
 						}
 
@@ -393,8 +383,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception temp = ex2;
-				MessageBox.Show(temp.Message);
+				MessageBox.Show(ex2.Message);
 				retval = -8;
 			}
 
@@ -419,8 +408,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e);
+				gm.LogException(ex);
 				blnStatus = false;
 			}
 
@@ -484,8 +472,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e);
+							gm.LogException(ex);
 						}
 
 						i++;
@@ -496,8 +483,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception temp = ex2;
-				MessageBox.Show(temp.Message);
+				MessageBox.Show(ex2.Message);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -520,8 +506,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e);
+				gm.LogException(ex);
 				blnStatus = false;
 			}
 
@@ -555,8 +540,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e);
+							gm.LogException(ex);
 						}
 
 						i++;
@@ -568,8 +552,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e = ex2;
-				gm.LogException(e);
+				gm.LogException(ex2);
 				blnResult = false;
 			}
 
@@ -594,8 +577,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e);
+				gm.LogException(ex);
 				blnStatus = false;
 			}
 
@@ -633,8 +615,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e);
+							gm.LogException(ex);
 						}
 
 						i++;
@@ -645,8 +626,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e2 = ex2;
-				gm.LogException(e2);
+				gm.LogException(ex2);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -703,8 +683,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				MessageBox.Show(e.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -722,8 +701,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 
 			return dtbl;
@@ -754,8 +732,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e);
+							gm.LogException(ex);
 						}
 
 						i++;
@@ -764,8 +741,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e2 = ex2;
-				MessageBox.Show(e2.Message);
+				MessageBox.Show(ex2.Message);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -785,8 +761,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 
 			return dtbl;
@@ -814,8 +789,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e, strQuery);
+							gm.LogException(ex, strQuery);
 						}
 
 						i++;
@@ -824,8 +798,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e2 = ex2;
-				gm.LogException(e2, strQuery);
+				gm.LogException(ex2, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -845,8 +818,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -876,8 +848,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e, strQuery);
+							gm.LogException(ex, strQuery);
 							i = dt.Rows.Count;
 						}
 
@@ -887,8 +858,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e2 = ex2;
-				gm.LogException(e2, strQuery);
+				gm.LogException(ex2, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -908,8 +878,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -933,8 +902,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e, strQuery);
+							gm.LogException(ex, strQuery);
 						}
 
 						i++;
@@ -943,8 +911,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e2 = ex2;
-				gm.LogException(e2, strQuery);
+				gm.LogException(ex2, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -964,8 +931,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1003,8 +969,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e, strQuery);
+							gm.LogException(ex, strQuery);
 						}
 
 						i++;
@@ -1013,8 +978,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e2 = ex2;
-				gm.LogException(e2, strQuery);
+				gm.LogException(ex2, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -1034,8 +998,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1076,8 +1039,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e, strQuery);
+							gm.LogException(ex, strQuery);
 						}
 
 						i++;
@@ -1086,8 +1048,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e2 = ex2;
-				MessageBox.Show(e2.Message);
+				MessageBox.Show(ex2.Message);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -1107,8 +1068,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1136,8 +1096,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e, strQuery);
+							gm.LogException(ex, strQuery);
 						}
 
 						i++;
@@ -1146,8 +1105,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e2 = ex2;
-				gm.LogException(e2, strQuery);
+				gm.LogException(ex2, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -1167,8 +1125,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1200,8 +1157,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e, strQuery);
+							gm.LogException(ex, strQuery);
 						}
 
 						i++;
@@ -1210,8 +1166,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e2 = ex2;
-				gm.LogException(e2, strQuery);
+				gm.LogException(ex2, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -1231,8 +1186,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1261,8 +1215,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -1282,8 +1235,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1307,8 +1259,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -1328,8 +1279,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1356,8 +1306,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -1377,8 +1326,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1407,8 +1355,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -1428,8 +1375,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1447,8 +1393,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1476,8 +1421,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e, strQuery);
+							gm.LogException(ex, strQuery);
 						}
 
 						i++;
@@ -1486,8 +1430,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e2 = ex2;
-				gm.LogException(e2, strQuery);
+				gm.LogException(ex2, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -1507,8 +1450,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1538,8 +1480,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e, strQuery);
+							gm.LogException(ex, strQuery);
 						}
 
 						i++;
@@ -1548,8 +1489,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e2 = ex2;
-				gm.LogException(e2, strQuery);
+				gm.LogException(ex2, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -1569,8 +1509,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1606,8 +1545,7 @@ namespace FBtoSQL.MigrateTables
 						}
 						catch (Exception ex)
 						{
-							Exception e = ex;
-							gm.LogException(e);
+							gm.LogException(ex);
 						}
 
 						i++;
@@ -1616,8 +1554,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex2)
 			{
-				Exception e = ex2;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex2, strQuery);
 			}
 
 			Config.g_isdbFBorSQL = 0;
@@ -1638,8 +1575,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1672,8 +1608,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1692,8 +1627,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1726,8 +1660,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1746,8 +1679,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1783,8 +1715,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1803,8 +1734,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1843,8 +1773,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1863,8 +1792,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1903,8 +1831,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e, strQuery);
+				gm.LogException(ex, strQuery);
 			}
 		}
 
@@ -1922,8 +1849,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e);
+				gm.LogException(ex);
 			}
 		}
 
@@ -1956,8 +1882,7 @@ namespace FBtoSQL.MigrateTables
 			}
 			catch (Exception ex)
 			{
-				Exception e = ex;
-				gm.LogException(e);
+				gm.LogException(ex);
 			}
 
 			Config.g_isdbFBorSQL = 0;

@@ -73,8 +73,7 @@ namespace CalnoRa
         {
             // Pooling is turned off, so every call pays the full connect cost and a later Close
             // really ends the session.
-            string Path = Get_ConString() + "DataSource=" + Config.strServerName + ";Port=" + Config.g_cINTDEFAULTDATABASEPORT + ";Dialect=3;Charset=NONE;Role=;Connection lifetime=3600;Pooling=false;Packet Size=8192;ServerType=0";
-            return Path;
+            return Get_ConString() + "DataSource=" + Config.strServerName + ";Port=" + Config.g_cINTDEFAULTDATABASEPORT + ";Dialect=3;Charset=NONE;Role=;Connection lifetime=3600;Pooling=false;Packet Size=8192;ServerType=0";
         }
 
         private string Get_ConString()

@@ -819,8 +819,8 @@ namespace FBtoSQL
             string tmp;
             string yyyy, mm, _h, _mi, dd_seconds;
             dd_seconds = "";
-            DateTime dt1;
-            dt1 = new DateTime();
+            DateTime dtResult;
+            dtResult = new DateTime();
 
             try
             {
@@ -863,7 +863,7 @@ namespace FBtoSQL
 
                 // The calendar of the current thread culture is used to read the year, month and
                 // day numbers.
-                dt1 = new DateTime(Convert.ToInt32(dd), Convert.ToInt32(yyyy), Convert.ToInt32(mm), Convert.ToInt32(_h), Convert.ToInt32(_mi), Convert.ToInt32(dd_seconds), System.Threading.Thread.CurrentThread.CurrentCulture.Calendar);
+                dtResult = new DateTime(Convert.ToInt32(dd), Convert.ToInt32(yyyy), Convert.ToInt32(mm), Convert.ToInt32(_h), Convert.ToInt32(_mi), Convert.ToInt32(dd_seconds), System.Threading.Thread.CurrentThread.CurrentCulture.Calendar);
             }
             catch (Exception ex)
             {
@@ -874,7 +874,7 @@ namespace FBtoSQL
                 dt = null;
                 tm = null;
             }
-            return dt1;
+            return dtResult;
 
         }
 

@@ -485,8 +485,8 @@ namespace SyveLor
                     {
                         intDBFileSize = 10;
                     }
-                    string str1 = "Data migration process may take upto";
-                    string str2 = "to complete.";
+                    string strEstimatePrefix = "Data migration process may take upto";
+                    string strEstimateSuffix = "to complete.";
 
                     // Buckets 0 to 6 give a longer estimate when tracking data is included.
                     // Buckets 7 to 10, the smaller files, use the same time either way.
@@ -531,9 +531,9 @@ namespace SyveLor
                     }
                     // The estimate is also kept in the shared status text, so it stays visible
                     // after the dialog closes.
-                    Config.g_cSTRTABLES = str1 +
+                    Config.g_cSTRTABLES = strEstimatePrefix +
                      strTimeMessage +
-                     str2;
+                     strEstimateSuffix;
                     // Only an explicit No cancels the migration; an exception before this point
                     // also leaves the result at true.
                     if (MessageBox.Show(Config.g_cSTRTABLES + Environment.NewLine + Environment.NewLine + "Are you sure you want to proceed?", "BelreRix", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)

@@ -654,35 +654,35 @@ namespace CalreLix
          [Telerik.Reporting.Expressions.Function(Category = "Custom Functions", Namespace = "checkValifNull")]
          public static int checkValifNull(object strVal)
          {
-             int intVa1 = 0;
+             int intHasValue = 0;
              try
              {
                  if (strVal != null)
                  {
-                     intVa1 = 1;
+                     intHasValue = 1;
                  }
              }
              catch (Exception ex)
              {
                  BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.Data + ", " + System.Environment.NewLine + "\r\n" + ex.StackTrace, 0, true);
              }
-             return intVa1;
+             return intHasValue;
              
          }
 
          [Telerik.Reporting.Expressions.Function(Category = "Custom Functions", Namespace = "NullValidation")]
          public static int checkNull(string data)
          {
-             int intVa1 = 1;
+             int intHasValue = 1;
              try
              {
-                 intVa1 = data == null ? 0:1;                            
+                 intHasValue = data == null ? 0:1;                            
              }
              catch (Exception ex)
              {
                  BRAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.Data + ", " + System.Environment.NewLine + "\r\n" + ex.StackTrace, 0, true);
              }
-             return intVa1;
+             return intHasValue;
          }
 
          [Telerik.Reporting.Expressions.Function(Category = "Custom Functions", Namespace = "categoryType")]

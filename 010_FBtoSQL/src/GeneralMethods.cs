@@ -819,8 +819,8 @@ namespace FBtoSQL
             string tmp;
             string yyyy, mm, _h, _mi, dd_seconds;
             dd_seconds = "";
-            DateTime dt1;
-            dt1 = new DateTime();
+            DateTime dtResult;
+            dtResult = new DateTime();
 
             try
             {
@@ -863,7 +863,7 @@ namespace FBtoSQL
 
                 // The calendar of the current thread culture is used to read the year, month and
                 // day numbers.
-                dt1 = new DateTime(Convert.ToInt32(dd), Convert.ToInt32(yyyy), Convert.ToInt32(mm), Convert.ToInt32(_h), Convert.ToInt32(_mi), Convert.ToInt32(dd_seconds), System.Threading.Thread.CurrentThread.CurrentCulture.Calendar);
+                dtResult = new DateTime(Convert.ToInt32(dd), Convert.ToInt32(yyyy), Convert.ToInt32(mm), Convert.ToInt32(_h), Convert.ToInt32(_mi), Convert.ToInt32(dd_seconds), System.Threading.Thread.CurrentThread.CurrentCulture.Calendar);
             }
             catch (Exception ex)
             {
@@ -874,7 +874,7 @@ namespace FBtoSQL
                 dt = null;
                 tm = null;
             }
-            return dt1;
+            return dtResult;
 
         }
 
@@ -1408,8 +1408,7 @@ namespace FBtoSQL
             int _MaxID = Convert.ToInt32(MaxID);
             int finalID = Convert.ToInt32(MinID) + Config.g_NextRecordsToFetch;
 
-            string retValue = (Config.g_NextRecordsToFetch > _MaxID || finalID > _MaxID) ? MaxID : finalID.ToString();
-            return retValue;
+            return (Config.g_NextRecordsToFetch > _MaxID || finalID > _MaxID) ? MaxID : finalID.ToString();
         }
 
     }

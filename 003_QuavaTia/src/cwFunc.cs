@@ -47,11 +47,11 @@ namespace QuavaTia
 				cwsp = new obviTor();
 				dbHandle.ExecuteStoredProcedure("COMPUTER_SET_DISCONNECT_ALL", cwsp);
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
-				throw exception_0;
+				throw ex;
 			}
 		}
 		
@@ -70,10 +70,10 @@ namespace QuavaTia
 				cwsp.InsertParam("@GROUP_TYPE", Convert.ToString(intComp));
 				dataTables = dbHandle.SearchStoredProcedureDataTable("COMPUTER_SET_UNI_USERS", cwsp);
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
 				dataTables = null;
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
 			}
 			return dataTables;
@@ -90,9 +90,9 @@ namespace QuavaTia
 			{
 				str = ((IPEndPoint)skt.RemoteEndPoint).Address.ToString();
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
 			}
 			return str;
@@ -100,43 +100,43 @@ namespace QuavaTia
 		
 		public void processUNI(ref stateObject state, ref Socket skt)
 		{
-			DataTable computerID = null;
+			DataTable computerIDs = null;
 			DataTable userTable = null;
-			int? nullable;
-			nullable = new int?();
+			int? intComputerID;
+			intComputerID = new int?();
 			object value = null;
-			object str = null;
-			object obj = null;
-			string str1="";
+			object objIPAddress = null;
+			object objNotice = null;
+			string strUserIDs="";
 			Clt item = null;
 			try
 			{
 				if (!string.IsNullOrEmpty(state.m_strComputerName))
 				{
 					value = state.m_strComputerName;
-					computerID = Config.g_objCompUser.GetComputerIDs(state.m_strComputerName);
-					if (computerID.Rows.Count > 0)
+					computerIDs = Config.g_objCompUser.GetComputerIDs(state.m_strComputerName);
+					if (computerIDs.Rows.Count > 0)
 					{
-						for (int i = 0; i < computerID.Rows.Count; i++)
+						for (int i = 0; i < computerIDs.Rows.Count; i++)
 						{
 							// Only the last row's COMPUTER_ID is kept, so when several rows match
 							// the name, the uninstall and notice use the ID from the final row.
-							nullable = new int?(Convert.ToInt32(computerID.Rows[i]["COMPUTER_ID"]));
+							intComputerID = new int?(Convert.ToInt32(computerIDs.Rows[i]["COMPUTER_ID"]));
 						}
-						if (nullable.HasValue)
+						if (intComputerID.HasValue)
 						{
-							userTable = getUNIusers(nullable.Value);
+							userTable = getUNIusers(intComputerID.Value);
 							for (int j = 0; j < userTable.Rows.Count; j++)
 							{
 								// Builds a comma-separated USER_ID list, for example rows 4, 9 and
 								// 12 give "4,9,12"; no users leave it as an empty string.
-								if (!(str1 != ""))
+								if (!(strUserIDs != ""))
 								{
-									str1 = Convert.ToString(userTable.Rows[j]["USER_ID"]);
+									strUserIDs = Convert.ToString(userTable.Rows[j]["USER_ID"]);
 								}
 								else
 								{
-									str1 = string.Concat(str1, ",", Convert.ToString(userTable.Rows[j]["USER_ID"]));
+									strUserIDs = string.Concat(strUserIDs, ",", Convert.ToString(userTable.Rows[j]["USER_ID"]));
 								}
 							}
 							// The client entry is read before it is removed from the collection
@@ -146,7 +146,7 @@ namespace QuavaTia
 							// The notice is a run of fields, each preceded and followed by the
 							// character with code 11; slots 11 to 22 are filled below from the
 							// client's flags and user list before concatenation.
-							object[] chr = new object[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), "CON", Strings.Chr(11).ToString(), Config.Mode.Computer, Strings.Chr(11).ToString(), nullable, Strings.Chr(11).ToString(), "-1", Strings.Chr(11).ToString(), null, null, null, null, null, null, null, null, null, null, null, null };
+							object[] chr = new object[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), "CON", Strings.Chr(11).ToString(), Config.Mode.Computer, Strings.Chr(11).ToString(), intComputerID, Strings.Chr(11).ToString(), "-1", Strings.Chr(11).ToString(), null, null, null, null, null, null, null, null, null, null, null, null };
 							short aPEnabled = item.APEnabled;
 							chr[11] = aPEnabled.ToString();
 							chr[12] = Strings.Chr(11).ToString();
@@ -159,17 +159,17 @@ namespace QuavaTia
 							short pMEnabled = item.PMEnabled;
 							chr[17] = pMEnabled.ToString();
 							chr[18] = Strings.Chr(11).ToString();
-							chr[19] = str1;
+							chr[19] = strUserIDs;
 							chr[20] = Strings.Chr(11).ToString();
 							chr[21] = "0";
 							chr[22] = Strings.Chr(11).ToString();
-							obj = string.Concat(chr);
+							objNotice = string.Concat(chr);
 							// Order matters here: the computer is marked disconnected and the
 							// consoles are told before the database rows are removed and the
 							// computer/user table is refilled.
 							galteRen.clsProcessUpload.DisconnectComputer(Convert.ToString(value));
-							Config.g_dTS.refreshAllConsole(Convert.ToString(obj));
-							uninstallClient(nullable.Value);
+							Config.g_dTS.refreshAllConsole(Convert.ToString(objNotice));
+							uninstallClient(intComputerID.Value);
 							Config.g_objData.FillComputerUserTable();
 						}
 					}
@@ -181,19 +181,19 @@ namespace QuavaTia
 					}
 					// The address is read while the socket is still open; after Close the remote
 					// endpoint can no longer be queried.
-					str = getIPfromSocket(skt);
-					string[] strArrays = new string[] { "UNI: Client disconnected:", Convert.ToString(str), " Count=", null };
+					objIPAddress = getIPfromSocket(skt);
+					string[] strArrays = new string[] { "UNI: Client disconnected:", Convert.ToString(objIPAddress), " Count=", null };
 					strArrays[3] = Convert.ToString(Config.g_clientCollection.Count);
 					clsLogToFile.WriteFile(string.Concat(strArrays), clsLogToFile.LOGTYPE.bcLogInfo, true);
 					skt.Shutdown(SocketShutdown.Both);
 					skt.Close();
 				}
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
-				throw exception_0;
+				throw ex;
 			}
 		}
 		
@@ -208,11 +208,11 @@ namespace QuavaTia
 				cwsp.InsertParam("@GROUP_TYPE", Convert.ToString(intComputerID));
 				dbHandle.ExecuteStoredProcedure("COMPUTER_REMOVE_UNI", cwsp);
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
-				throw exception_0;
+				throw ex;
 			}
 		}
 		
@@ -232,12 +232,12 @@ namespace QuavaTia
 				cwsp.InsertParam("@GROUP_ID", Convert.ToString(Strings.Trim(strGroupIdVal)));
 				dataTables = dbHandle.SearchStoredProcedureDataTable("CLIENTSETTINGS_GET_GROUP", cwsp);
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
 				dataTables = null;
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
-				throw exception_0;
+				throw ex;
 			}
 			return dataTables;
 		}
@@ -288,9 +288,9 @@ namespace QuavaTia
 				// with an empty password the string is logged unchanged.
 				clsLogToFile.WriteFile("CLT: DEBUG: Client Settings Data: " + (string.IsNullOrEmpty(strPassword) ? strReturn : strReturn.Replace(strPassword, "********")), clsLogToFile.LOGTYPE.bcLogInfo, true);
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
 			}
 			return strReturn;
@@ -298,53 +298,53 @@ namespace QuavaTia
 		
 		public void ProcessRedirectClients(string strData)
 		{
-			string str="";
-			string str1="";
-			string str2="";
-			string str3="";
+			string strTargets="";
+			string strPassword="";
+			string strOldPassword="";
+			string strServer="";
 			string[] strArrays = null;
-			string obj1;
-			byte[] numArray;
+			string strPacket;
+			byte[] bytPacket;
 			Socket socket=null;
 			IPEndPoint iPEndPoint=null;
 			DTServer dTServer=null;
 			try
 			{
-				str3 = Strings.Trim(Config.g_objData.getDataAt(strData, 3));
-				str = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
-				str1 = Strings.Trim(Config.g_objData.getDataAt(strData, 5));
-				str2 = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
-				string[] chr = new string[] { Strings.Chr(11).ToString(), "CWRE", Strings.Chr(11).ToString(), "RST", Strings.Chr(11).ToString(), Config.g_objGeneral.getMyversion(), Strings.Chr(11).ToString(), str3, Strings.Chr(11).ToString(), Convert.ToString(Config.g_intListenerClientPort), Strings.Chr(11).ToString(), str1, Strings.Chr(11).ToString(), str2, Strings.Chr(11).ToString() };
-				obj1 = string.Concat(chr);
+				strServer = Strings.Trim(Config.g_objData.getDataAt(strData, 3));
+				strTargets = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
+				strPassword = Strings.Trim(Config.g_objData.getDataAt(strData, 5));
+				strOldPassword = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
+				string[] chr = new string[] { Strings.Chr(11).ToString(), "CWRE", Strings.Chr(11).ToString(), "RST", Strings.Chr(11).ToString(), Config.g_objGeneral.getMyversion(), Strings.Chr(11).ToString(), strServer, Strings.Chr(11).ToString(), Convert.ToString(Config.g_intListenerClientPort), Strings.Chr(11).ToString(), strPassword, Strings.Chr(11).ToString(), strOldPassword, Strings.Chr(11).ToString() };
+				strPacket = string.Concat(chr);
 				// The timestamp uses a 12-hour clock with AM/PM, for example "03/07/2024 02:05:09
 				// PM".
-				obj1 = string.Concat(obj1, Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm:ss tt"), Strings.Chr(11));
+				strPacket = string.Concat(strPacket, Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm:ss tt"), Strings.Chr(11));
 				// The message is encrypted and then formatted before being turned into UTF-16
 				// bytes, so the receiver must undo these steps in reverse order.
-				obj1 = Config.g_objCrypto.EncryptString(Convert.ToString(obj1));
+				strPacket = Config.g_objCrypto.EncryptString(Convert.ToString(strPacket));
 				dTServer = new DTServer();
-				dTServer.getFormattedData(ref obj1);
-				numArray = Encoding.Unicode.GetBytes(Convert.ToString(obj1));
+				dTServer.getFormattedData(ref strPacket);
+				bytPacket = Encoding.Unicode.GetBytes(Convert.ToString(strPacket));
 				socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 				// An empty target list broadcasts to the whole subnet on the listener port;
 				// otherwise the list is space-separated and each non-empty entry gets its own
 				// packet.
-				if (str == "")
+				if (strTargets == "")
 				{
 					iPEndPoint = new IPEndPoint(IPAddress.Broadcast, Config.g_intListenerClientPort);
 					socket.EnableBroadcast = true;
-					socket.SendTo(numArray, iPEndPoint);
+					socket.SendTo(bytPacket, iPEndPoint);
 				}
 				else
 				{
-					strArrays = str.Split(new char[] { ' ' });
+					strArrays = strTargets.Split(new char[] { ' ' });
 					string[] strArrays1 = strArrays;
 					for (int i = 0; i < strArrays1.Length; i++)
 					{
-						string str4 = strArrays1[i];
-						if ((str4 == "" ? false : str4 != null))
+						string strTarget = strArrays1[i];
+						if ((strTarget == "" ? false : strTarget != null))
 						{
-							Config.g_objGeneral.SendUDPPacket(str4.Trim(), numArray, ref socket);
+							Config.g_objGeneral.SendUDPPacket(strTarget.Trim(), bytPacket, ref socket);
 							// Keeps the window message loop running while packets go out one by
 							// one.
 							Application.DoEvents();
@@ -352,9 +352,9 @@ namespace QuavaTia
 					}
 				}
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
 			}
 			// The socket is shut down and closed after the try block so it is released even when a
@@ -369,82 +369,82 @@ namespace QuavaTia
 		
 		public void processCommandUNI(string strData)
 		{
-			string str="";
-			string str1="";
-			string str2="";
-			string str3="";
-			int num = 0;
-			int num1 = 0;
+			string strGroupID="";
+			string strCompUserID="";
+			string strComputerName="";
+			string strMessage="";
+			int intGroupID = 0;
+			int intCompUserID = 0;
 			DataTable computerNamesofUser = null;
-			string str5="";
-			int num2 = -1;
+			string strPacket="";
+			int intFeatureFilter = -1;
 			Clt item=null;
-			int num3 = 0;
+			int intIsUser = 0;
 			try
 			{
-				str5 = "UNI";
-				num3 = Convert.ToInt32(Strings.Trim(Config.g_objData.getDataAt(strData, 3)));
-				str = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
-				str1 = Strings.Trim(Config.g_objData.getDataAt(strData, 5));
-				str3 = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
+				strPacket = "UNI";
+				intIsUser = Convert.ToInt32(Strings.Trim(Config.g_objData.getDataAt(strData, 3)));
+				strGroupID = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
+				strCompUserID = Strings.Trim(Config.g_objData.getDataAt(strData, 5));
+				strMessage = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
 				// Field 7 selects which feature flag a client must have: -1 sends regardless of
 				// flags, 0 APEnabled, 1 BCEnabled, 2 BREnabled, 3 PMEnabled; any other value sends
 				// nothing.
-				num2 = Convert.ToInt32(Config.g_objData.getDataAt(strData, 7));
-				num = Convert.ToInt32(str);
-				num1 = Convert.ToInt32(str1);
-				string[] chr = new string[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), str5, Strings.Chr(11).ToString(), str3, Strings.Chr(11).ToString() };
-				str5 = string.Concat(chr);
+				intFeatureFilter = Convert.ToInt32(Config.g_objData.getDataAt(strData, 7));
+				intGroupID = Convert.ToInt32(strGroupID);
+				intCompUserID = Convert.ToInt32(strCompUserID);
+				string[] chr = new string[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), strPacket, Strings.Chr(11).ToString(), strMessage, Strings.Chr(11).ToString() };
+				strPacket = string.Concat(chr);
 				// A zero computer/user ID targets the whole group given in field 4; field 3 equal
 				// to 1 picks the user-based group lookup.
-				if (num1 == 0)
+				if (intCompUserID == 0)
 				{
-					if (num3 == 1)
+					if (intIsUser == 1)
 					{
-						computerNamesofUser = Config.g_objCompUser.GetGroupComputerNamesofUser(Convert.ToString(num));
+						computerNamesofUser = Config.g_objCompUser.GetGroupComputerNamesofUser(Convert.ToString(intGroupID));
 					}
 					else
 					{
-						computerNamesofUser = Config.g_objCompUser.GetAllGroupComputerNames(Convert.ToString(num));
+						computerNamesofUser = Config.g_objCompUser.GetAllGroupComputerNames(Convert.ToString(intGroupID));
 					}
 					int count = computerNamesofUser.Rows.Count - 1;
 					for (int i = 0; i <= count; i++)
 					{
-						str2 = computerNamesofUser.Rows[i]["COMPUTERNAME"].ToString();
+						strComputerName = computerNamesofUser.Rows[i]["COMPUTERNAME"].ToString();
 						// With -1 the message is sent even if the computer is not in the client
 						// collection; every other filter needs the collection entry to read its
 						// flags.
-						if (num2 == -1)
+						if (intFeatureFilter == -1)
 						{
-							Config.g_objData.sendToClient(str2, str5, "CWRE");
+							Config.g_objData.sendToClient(strComputerName, strPacket, "CWRE");
 						}
-						else if (Config.g_objData.clientInCollection(str2))
+						else if (Config.g_objData.clientInCollection(strComputerName))
 						{
-							item = (Clt)Config.g_clientCollection[Convert.ToString(str2)];
-							if (num2 == 0)
+							item = (Clt)Config.g_clientCollection[Convert.ToString(strComputerName)];
+							if (intFeatureFilter == 0)
 							{
 								if (item.APEnabled == 1)
 								{
-									Config.g_objData.sendToClient(str2, str5, "CWRE");
+									Config.g_objData.sendToClient(strComputerName, strPacket, "CWRE");
 								}
 							}
-							else if (num2 == 1)
+							else if (intFeatureFilter == 1)
 							{
 								if (item.BCEnabled == 1)
 								{
-									Config.g_objData.sendToClient(str2, str5, "CWRE");
+									Config.g_objData.sendToClient(strComputerName, strPacket, "CWRE");
 								}
 							}
-							else if (num2 == 2)
+							else if (intFeatureFilter == 2)
 							{
 								if (item.BREnabled == 1)
 								{
-									Config.g_objData.sendToClient(str2, str5, "CWRE");
+									Config.g_objData.sendToClient(strComputerName, strPacket, "CWRE");
 								}
 							}
-							else if (num2 == 3 && item.PMEnabled == 1)
+							else if (intFeatureFilter == 3 && item.PMEnabled == 1)
 							{
-								Config.g_objData.sendToClient(str2, str5, "CWRE");
+								Config.g_objData.sendToClient(strComputerName, strPacket, "CWRE");
 							}
 						}
 					}
@@ -455,100 +455,100 @@ namespace QuavaTia
 					// With a nonzero ID, field 3 equal to 1 treats it as a user and reaches every
 					// connected computer of that user, skipping blank names; the user branch
 					// applies no feature filter.
-					if (num3 == 1)
+					if (intIsUser == 1)
 					{
-						computerNamesofUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(Convert.ToInt32(num1));
-						int num4 = computerNamesofUser.Rows.Count - 1;
-						for (int j = 0; j <= num4; j++)
+						computerNamesofUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(Convert.ToInt32(intCompUserID));
+						int intLastRow = computerNamesofUser.Rows.Count - 1;
+						for (int j = 0; j <= intLastRow; j++)
 						{
-							str2 = Convert.ToString(computerNamesofUser.Rows[j]["COMPUTER_NAME"]);
-							if (!string.IsNullOrEmpty(str2))
+							strComputerName = Convert.ToString(computerNamesofUser.Rows[j]["COMPUTER_NAME"]);
+							if (!string.IsNullOrEmpty(strComputerName))
 							{
-								Config.g_objData.sendToClient(str2, str5, "CWRE");
+								Config.g_objData.sendToClient(strComputerName, strPacket, "CWRE");
 							}
 						}
 						computerNamesofUser = null;
 					}
 					else
 					{
-						str2 = Strings.Trim(Config.g_objCompUser.GetConnectedComputerName(Convert.ToString(num1)));
-						if (!string.IsNullOrEmpty(str2))
+						strComputerName = Strings.Trim(Config.g_objCompUser.GetConnectedComputerName(Convert.ToString(intCompUserID)));
+						if (!string.IsNullOrEmpty(strComputerName))
 						{
-							if (num2 == -1)
+							if (intFeatureFilter == -1)
 							{
-								Config.g_objData.sendToClient(str2, str5, "CWRE");
+								Config.g_objData.sendToClient(strComputerName, strPacket, "CWRE");
 							}
-							else if (Config.g_objData.clientInCollection(str2))
+							else if (Config.g_objData.clientInCollection(strComputerName))
 							{
-								item = (Clt)Config.g_clientCollection[Convert.ToString(str2)];
-								if (num2 == 0)
+								item = (Clt)Config.g_clientCollection[Convert.ToString(strComputerName)];
+								if (intFeatureFilter == 0)
 								{
 									if (item.APEnabled == 1)
 									{
-										Config.g_objData.sendToClient(str2, str5, "CWRE");
+										Config.g_objData.sendToClient(strComputerName, strPacket, "CWRE");
 									}
 								}
-								else if (num2 == 1)
+								else if (intFeatureFilter == 1)
 								{
 									if (item.BCEnabled == 1)
 									{
-										Config.g_objData.sendToClient(str2, str5, "CWRE");
+										Config.g_objData.sendToClient(strComputerName, strPacket, "CWRE");
 									}
 								}
-								else if (num2 == 2)
+								else if (intFeatureFilter == 2)
 								{
 									if (item.BREnabled == 1)
 									{
-										Config.g_objData.sendToClient(str2, str5, "CWRE");
+										Config.g_objData.sendToClient(strComputerName, strPacket, "CWRE");
 									}
 								}
-								else if (num2 == 3 && item.PMEnabled == 1)
+								else if (intFeatureFilter == 3 && item.PMEnabled == 1)
 								{
-									Config.g_objData.sendToClient(str2, str5, "CWRE");
+									Config.g_objData.sendToClient(strComputerName, strPacket, "CWRE");
 								}
 							}
 						}
 					}
 				}
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
-				throw exception_0;
+				throw ex;
 			}
 		}
 		
 		public void processCommandLMT(string strData)
 		{
-			string str="";
-			string str1="";
-			string str2="";
-			int num = 0;
-			string str4="";
+			string strComputerID="";
+			string strComputerName="";
+			string strMessage="";
+			int intComputerID = 0;
+			string strPacket="";
 			try
 			{
-				str4 = "UNI";
-				str = Strings.Trim(Config.g_objData.getDataAt(strData, 2));
-				str2 = Strings.Trim(Config.g_objData.getDataAt(strData, 3));
-				num = Convert.ToInt32(str);
-				string[] chr = new string[] { Strings.Chr(11).ToString(), str4, Strings.Chr(11).ToString(), str2, Strings.Chr(11).ToString() };
-				str4 = string.Concat(chr);
+				strPacket = "UNI";
+				strComputerID = Strings.Trim(Config.g_objData.getDataAt(strData, 2));
+				strMessage = Strings.Trim(Config.g_objData.getDataAt(strData, 3));
+				intComputerID = Convert.ToInt32(strComputerID);
+				string[] chr = new string[] { Strings.Chr(11).ToString(), strPacket, Strings.Chr(11).ToString(), strMessage, Strings.Chr(11).ToString() };
+				strPacket = string.Concat(chr);
 				// A zero ID sends nothing.
-				if (num != 0)
+				if (intComputerID != 0)
 				{
-					str1 = Strings.Trim(Config.g_objCompUser.GetConnectedComputerName(Convert.ToString(num)));
-					if (!string.IsNullOrEmpty(str1))
+					strComputerName = Strings.Trim(Config.g_objCompUser.GetConnectedComputerName(Convert.ToString(intComputerID)));
+					if (!string.IsNullOrEmpty(strComputerName))
 					{
-						Config.g_objData.sendToClient(str1, str4, "CWRE");
+						Config.g_objData.sendToClient(strComputerName, strPacket, "CWRE");
 					}
 				}
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
-				throw exception_0;
+				throw ex;
 			}
 		}
 		
@@ -565,11 +565,11 @@ namespace QuavaTia
 					Config.g_objData.sendToConsole(str, strData);
 				}
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, Environment.NewLine, exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, Environment.NewLine, ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
-				throw exception_0;
+				throw ex;
 			}
 		}
 		
@@ -596,11 +596,11 @@ namespace QuavaTia
 				SendRegistrationDetailsToClient(strComputer);
 				SendLicDetailsToClient(strComputer);
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
-				throw exception_0;
+				throw ex;
 			}
 		}
 		
@@ -636,77 +636,77 @@ namespace QuavaTia
 		
 		public void processClientSettings(string strData)
 		{
-			string str="";
-			string str1="";
-			string str2="";
-			string str3="";
-			string str4="";
-			int num = 0;
-			int num1 = 0;
-			int num2 = 0;
+			string strGroupID="";
+			string strCompUserID="";
+			string strComputerName="";
+			string strSettings="";
+			string strPassword="";
+			int intGroupID = 0;
+			int intCompUserID = 0;
+			int intIsUser = 0;
 			DataTable computerNamesofUser = null;
 			try
 			{
-				num2 = Convert.ToInt32(Config.g_objData.getDataAt(strData, 3));
-				str = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
-				num = Convert.ToInt32(str);
-				str1 = Strings.Trim(Config.g_objData.getDataAt(strData, 5));
-				num1 = Convert.ToInt32(str1);
-				str4 = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
+				intIsUser = Convert.ToInt32(Config.g_objData.getDataAt(strData, 3));
+				strGroupID = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
+				intGroupID = Convert.ToInt32(strGroupID);
+				strCompUserID = Strings.Trim(Config.g_objData.getDataAt(strData, 5));
+				intCompUserID = Convert.ToInt32(strCompUserID);
+				strPassword = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
 				// A zero group ID sends nothing; the settings string is built once and the same
 				// text goes to every target.
-				if (num != 0)
+				if (intGroupID != 0)
 				{
-					str3 = getClientSettingsDetails(Convert.ToString(num), str4);
-					if (num1 == 0)
+					strSettings = getClientSettingsDetails(Convert.ToString(intGroupID), strPassword);
+					if (intCompUserID == 0)
 					{
-						if (num2 == 1)
+						if (intIsUser == 1)
 						{
-							computerNamesofUser = Config.g_objCompUser.GetGroupComputerNamesofUser(Convert.ToString(num));
+							computerNamesofUser = Config.g_objCompUser.GetGroupComputerNamesofUser(Convert.ToString(intGroupID));
 						}
 						else
 						{
-							computerNamesofUser = Config.g_objCompUser.GetAllGroupComputerNames(Convert.ToString(num));
+							computerNamesofUser = Config.g_objCompUser.GetAllGroupComputerNames(Convert.ToString(intGroupID));
 						}
 						int count = computerNamesofUser.Rows.Count - 1;
 						for (int i = 0; i <= count; i++)
 						{
 							// Group lookups return the column COMPUTERNAME, while the user and
 							// single-computer lookups return COMPUTER_NAME.
-							str2 = computerNamesofUser.Rows[i]["COMPUTERNAME"].ToString();
-							Config.g_objData.sendToClient(str2, str3, "CWRE");
+							strComputerName = computerNamesofUser.Rows[i]["COMPUTERNAME"].ToString();
+							Config.g_objData.sendToClient(strComputerName, strSettings, "CWRE");
 						}
 						computerNamesofUser = null;
 					}
-					else if (num2 == 1)
+					else if (intIsUser == 1)
 					{
-						computerNamesofUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(Convert.ToInt32(num1));
-						int num3 = computerNamesofUser.Rows.Count - 1;
-						for (int j = 0; j <= num3; j++)
+						computerNamesofUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(Convert.ToInt32(intCompUserID));
+						int intLastRow = computerNamesofUser.Rows.Count - 1;
+						for (int j = 0; j <= intLastRow; j++)
 						{
-							str2 = Convert.ToString(computerNamesofUser.Rows[j]["COMPUTER_NAME"]);
-							if (!string.IsNullOrEmpty(str2))
+							strComputerName = Convert.ToString(computerNamesofUser.Rows[j]["COMPUTER_NAME"]);
+							if (!string.IsNullOrEmpty(strComputerName))
 							{
-								Config.g_objData.sendToClient(str2, str3, "CWRE");
+								Config.g_objData.sendToClient(strComputerName, strSettings, "CWRE");
 							}
 						}
 						computerNamesofUser = null;
 					}
 					else
 					{
-						str2 = Strings.Trim(Config.g_objCompUser.GetConnectedComputerName(Convert.ToString(num1)));
-						if (!string.IsNullOrEmpty(str2))
+						strComputerName = Strings.Trim(Config.g_objCompUser.GetConnectedComputerName(Convert.ToString(intCompUserID)));
+						if (!string.IsNullOrEmpty(strComputerName))
 						{
-							Config.g_objData.sendToClient(str2, str3, "CWRE");
+							Config.g_objData.sendToClient(strComputerName, strSettings, "CWRE");
 						}
 					}
 				}
 			}
-			catch (Exception exception_0)
+			catch (Exception ex)
 			{
-				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(exception_0)), ": ", exception_0.Message, "\r\n", exception_0.StackTrace };
+				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
-				throw exception_0;
+				throw ex;
 			}
 		}
 	}

@@ -205,22 +205,22 @@ namespace MelreTec
 		
 		public static string strRegistryPath {
 			get {
-				string str64 = "";
+				string strPath = "";
 				try {
 					// On a 64-bit OS the key is read from the Wow6432Node view.
 					if (EvnoLor.clsRegistryPath.isOS64Bit) {
-						str64 = str64bitRegPath;
+						strPath = str64bitRegPath;
 					} else {
-						str64 = strRegPath;
+						strPath = strRegPath;
 					}
 				} catch (Exception ex) {
-					str64 = "";
+					strPath = "";
 				}
 				
 				// This is the only place that sets Config.g_RegistryPath, and fbPort depends on
 				// it. A failed OS check stores an empty path here.
-				Config.g_RegistryPath = str64;
-				return str64;
+				Config.g_RegistryPath = strPath;
+				return strPath;
 			}
 		}
 		

@@ -301,25 +301,25 @@ namespace Telerik.WinControls.UI.Export
 
             // destPos needs to be bigger than sourcePos, file resizing 
             // operations removed for siplicity 
-            long num = destPos - sourcePos;
+            long distance = destPos - sourcePos;
             // A move towards the start, or no move at all, would break the back-to-front copy
             // order, so only forward moves are accepted.
-            if (num < 1)
+            if (distance < 1)
             {
                 throw new ArgumentOutOfRangeException();
             }
 
-            long num2 = sourcePos + length;
-            long num3 = destPos + length;
+            long readPos = sourcePos + length;
+            long writePos = destPos + length;
 
             // Number of full blocks to move; any remainder is moved afterwards in one smaller
             // block.
-            long num4 = length / bfrSz;
+            long fullBlocks = length / bfrSz;
 
             byte[] buffer = new byte[bfrSz];
             // The cast to int limits the remainder arithmetic to files whose length fits in an
             // int.
-            int num6 = ((int)length) % bfrSz;
+            int remainder = ((int)length) % bfrSz;
             using (FileStream fileStream = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read))
             {
                 using (FileStream fileStream2 = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
@@ -329,36 +329,36 @@ namespace Telerik.WinControls.UI.Export
                         using (BinaryWriter writer = new BinaryWriter(fileStream))
                         {
                             // Forces both streams to be in the right positions to start
-                            reader.BaseStream.Seek(num2, SeekOrigin.Begin);
-                            writer.BaseStream.Seek(num3, SeekOrigin.Begin);
-                            for (long i = 0L; i < num4; i += 1L)
+                            reader.BaseStream.Seek(readPos, SeekOrigin.Begin);
+                            writer.BaseStream.Seek(writePos, SeekOrigin.Begin);
+                            for (long i = 0L; i < fullBlocks; i += 1L)
                             {
                                 // moves bfrSz number of bytes a time 
-                                num2 -= (long)bfrSz;
-                                num3 -= (long)bfrSz;
+                                readPos -= (long)bfrSz;
+                                writePos -= (long)bfrSz;
                                 // The reader's internal buffer is discarded so the raw seek and
                                 // read on the underlying stream see the bytes the writer has just
                                 // written.
                                 reader.DiscardBufferedData();
-                                reader.BaseStream.Seek(num2, SeekOrigin.Begin);
+                                reader.BaseStream.Seek(readPos, SeekOrigin.Begin);
 
                                 reader.BaseStream.Read(buffer, 0, bfrSz);
-                                writer.BaseStream.Seek(num3, SeekOrigin.Begin);
+                                writer.BaseStream.Seek(writePos, SeekOrigin.Begin);
                                 writer.Write(buffer, 0, bfrSz);
                             }
-                            if (num6 > 0)
+                            if (remainder > 0)
                             {
                                 // move remaining bytes 
-                                bfrSz = num6;
+                                bfrSz = remainder;
 
-                                num2 -= (long)bfrSz;
-                                num3 -= (long)bfrSz;
+                                readPos -= (long)bfrSz;
+                                writePos -= (long)bfrSz;
                                 reader.DiscardBufferedData();
-                                reader.BaseStream.Seek(num2, SeekOrigin.Begin);
+                                reader.BaseStream.Seek(readPos, SeekOrigin.Begin);
 
 
                                 reader.BaseStream.Read(buffer, 0, bfrSz);
-                                writer.BaseStream.Seek(num3, SeekOrigin.Begin);
+                                writer.BaseStream.Seek(writePos, SeekOrigin.Begin);
                                 writer.Write(buffer, 0, bfrSz);
                             }
                             writer.Close();
@@ -993,8 +993,8 @@ namespace Telerik.WinControls.UI.Export
             // Current row, scroll positions and paging state are saved so the finally block can
             // restore the grid's appearance after the export.
             GridViewRowInfo info = this.radGridView.CurrentRow;
-            int num = this.radGridView.TableElement.VScrollBar.Value;
-            int num2 = this.radGridView.TableElement.HScrollBar.Value;
+            int vScrollValue = this.radGridView.TableElement.VScrollBar.Value;
+            int hScrollValue = this.radGridView.TableElement.HScrollBar.Value;
             bool enablePaging = this.radGridView.EnablePaging;
             int pageIndex = this.radGridView.MasterTemplate.PageIndex;
             this.radGridView.CurrentRow = null;
@@ -1148,8 +1148,8 @@ namespace Telerik.WinControls.UI.Export
                     this.radGridView.MasterTemplate.MoveToPage(pageIndex);
                 }
                 this.radGridView.TableElement.ResumeLayout(true, true);
-                this.radGridView.TableElement.VScrollBar.Value = num;
-                this.radGridView.TableElement.HScrollBar.Value = num2;
+                this.radGridView.TableElement.VScrollBar.Value = vScrollValue;
+                this.radGridView.TableElement.HScrollBar.Value = hScrollValue;
 
                 eventDispatcher.ResumeEvent(EventDispatcher.CellValidating);
                 eventDispatcher.ResumeEvent(EventDispatcher.CellValidated);

@@ -44,42 +44,42 @@ namespace VeldeRel
         private void btnApply_Click(object sender, EventArgs e)
         {
             clsOffline offline;
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
+            int intOfflineInternet = 0;
+            int intOfflineURLFilter = 0;
+            int intOfflineAppBlocker = 0;
             try
             {
                 offline = new clsOffline();
                 if (this.rbON.Checked)
                 {
-                    num = 1;
+                    intOfflineInternet = 1;
                 }
                 else if (this.rbOFF.Checked)
                 {
-                    num = 0;
+                    intOfflineInternet = 0;
                 }
                 if (this.rbEnableUrlFilter.Checked)
                 {
-                    num2 = 1;
+                    intOfflineURLFilter = 1;
                 }
                 else if (this.rbDisableUrlFilter.Checked)
                 {
-                    num2 = 0;
+                    intOfflineURLFilter = 0;
                 }
                 if (this.rbEnableAppBlocker.Checked)
                 {
-                    num3 = 1;
+                    intOfflineAppBlocker = 1;
                 }
                 else if (this.rbDisableAppBlocker.Checked)
                 {
-                    num3 = 0;
+                    intOfflineAppBlocker = 0;
                 }
                 // The store is updated before the console is told. If this call throws, no message
                 // is sent and Apply stays enabled.
-                offline.UpdateOfflineSettings(this.intGroupId, num, num2, num3);
+                offline.UpdateOfflineSettings(this.intGroupId, intOfflineInternet, intOfflineURLFilter, intOfflineAppBlocker);
                 // Every value is sent as a string, and the console group type travels with the
                 // group id.
-                BCAddin.SendMessageToConsole(BCDataProcess.getOfflineSettingsData(Convert.ToString(this.intGroupId), Convert.ToString(BCAddin.intConsoleGroupType), Convert.ToString(num), Convert.ToString(num2), Convert.ToString(num3)));
+                BCAddin.SendMessageToConsole(BCDataProcess.getOfflineSettingsData(Convert.ToString(this.intGroupId), Convert.ToString(BCAddin.intConsoleGroupType), Convert.ToString(intOfflineInternet), Convert.ToString(intOfflineURLFilter), Convert.ToString(intOfflineAppBlocker)));
                 // Apply is disabled only when both the save and the console message succeed.
                 this.btnApply.Enabled = false;
             }

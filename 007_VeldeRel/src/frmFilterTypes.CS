@@ -468,7 +468,7 @@ namespace VeldeRel
             }
         }
 
-        private void lvwFileExtensions_KeyPress(Object sender, KeyPressEventArgs e) /* This function fixes bug KZNdRKEz6BkyFFyhpEM7iw - Type unavailable in custom category when 'Enter' key is pressed. */
+        private void lvwFileExtensions_KeyPress(Object sender, KeyPressEventArgs e) /* Swallows the Enter key, which would otherwise leave the type unavailable in a custom category. */
         {
             try
             {

@@ -329,7 +329,7 @@ namespace VeldeRel
 
 							if (dtbl.Rows[i]["CATEGORY_ID"].ToString().Trim() != "")
 							{
-								itmx.Tag = (int)Convert.ToInt32(dtbl.Rows[i]["CATEGORY_ID"].ToString());
+								itmx.Tag = Convert.ToInt32(dtbl.Rows[i]["CATEGORY_ID"].ToString());
 							}
 
 							if (itmx != null && Config.g_frmCategoryFilter != null && Config.g_frmCategoryFilter.lvwCategory.InvokeRequired)
@@ -376,7 +376,7 @@ namespace VeldeRel
 
 							if (dtblBlocked.Rows[i]["CATEGORY_ID"].ToString().Trim() != "")
 							{
-								itmx.Tag = (int)Convert.ToInt32(dtblBlocked.Rows[i]["CATEGORY_ID"].ToString());
+								itmx.Tag = Convert.ToInt32(dtblBlocked.Rows[i]["CATEGORY_ID"].ToString());
 							}
 
 							if (itmx != null && Config.g_frmCategoryFilter != null && Config.g_frmCategoryFilter.m_blnCategoryLoad && Config.g_frmCategoryFilter.lvwBlockedCategory.InvokeRequired)
@@ -904,7 +904,7 @@ namespace VeldeRel
 						item.Remove();
 
 						itmx = new ListViewItem(strCategory, 0);
-						itmx.Tag = (int)intCategoryId;
+						itmx.Tag = intCategoryId;
 
 						if (itmx != null)
 						{
@@ -1093,7 +1093,7 @@ namespace VeldeRel
 						item.Remove();
 
 						itmx = new ListViewItem(strCategory, 0);
-						itmx.Tag = (int)intCategoryId;
+						itmx.Tag = intCategoryId;
 
 						if (itmx != null)
 						{
@@ -1653,7 +1653,7 @@ namespace VeldeRel
 						item.Remove();
 
 						itmx = new ListViewItem(strCategory, 0);
-						itmx.Tag = (int)intCategoryId;
+						itmx.Tag = intCategoryId;
 
 						if (itmx != null)
 						{
@@ -1712,7 +1712,7 @@ namespace VeldeRel
 						item.Remove();
 
 						itmx = new ListViewItem(strCategory, 0);
-						itmx.Tag = (int)intCategoryId;
+						itmx.Tag = intCategoryId;
 
 						if (itmx != null)
 						{

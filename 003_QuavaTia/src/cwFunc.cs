@@ -147,17 +147,13 @@ namespace QuavaTia
 							// character with code 11; slots 11 to 22 are filled below from the
 							// client's flags and user list before concatenation.
 							object[] chr = new object[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), "CON", Strings.Chr(11).ToString(), Config.Mode.Computer, Strings.Chr(11).ToString(), intComputerID, Strings.Chr(11).ToString(), "-1", Strings.Chr(11).ToString(), null, null, null, null, null, null, null, null, null, null, null, null };
-							short aPEnabled = item.APEnabled;
-							chr[11] = aPEnabled.ToString();
+							chr[11] = item.APEnabled.ToString();
 							chr[12] = Strings.Chr(11).ToString();
-							short bCEnabled = item.BCEnabled;
-							chr[13] = bCEnabled.ToString();
+							chr[13] = item.BCEnabled.ToString();
 							chr[14] = Strings.Chr(11).ToString();
-							short num = item.BREnabled;
-							chr[15] = num.ToString();
+							chr[15] = item.BREnabled.ToString();
 							chr[16] = Strings.Chr(11).ToString();
-							short pMEnabled = item.PMEnabled;
-							chr[17] = pMEnabled.ToString();
+							chr[17] = item.PMEnabled.ToString();
 							chr[18] = Strings.Chr(11).ToString();
 							chr[19] = strUserIDs;
 							chr[20] = Strings.Chr(11).ToString();

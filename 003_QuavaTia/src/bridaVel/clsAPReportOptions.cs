@@ -831,8 +831,7 @@ namespace QuavaTia.bridaVel
                     strSort = "DESC";
                 }
 
-                int intRT = intReportType;
-                switch (intRT)
+                switch (intReportType)
                 {
                     case (int)reportType.USBFileOperations:
                         strReportHeader = "USB File Transfer History";

@@ -326,7 +326,7 @@ namespace PelmeRix {
 				System.Threading.Thread.CurrentThread.CurrentCulture = Config.g_cENGLISHCULTURE;
 				dsDateRange = new DataSet();
 				switch (intReportPeriod) {
-					case 0:
+					case Show.ALL:
 						// Both dates are reset to unset so getDateQuery adds no date condition for
 						// the whole-log period.
 						dtStartDate = Convert.ToDateTime(DateTime.MinValue.ToString("MM/dd/yyyy"));
@@ -355,7 +355,7 @@ namespace PelmeRix {
 						objCustTime.Friday = "111111111111111111111111";
 						objCustTime.Saturday = "111111111111111111111111";
 						break;
-					case 1:
+					case Show.TODAY:
 						dtStartDate = DateAndTime.Now;
 						// With no end date, getDateQuery builds an equality on this single day.
 						dtEndDate = DateTime.MinValue;
@@ -370,7 +370,7 @@ namespace PelmeRix {
 						objCustTime.Friday = "000000000000000000000000";
 						objCustTime.Saturday = "000000000000000000000000";
 						break;
-					case 2:
+					case Show.YESTERDAY:
 						dtStartDate = DateAndTime.Now.AddDays(-1);
 						dtEndDate = DateTime.MinValue;
 						strDateTitle = Convert.ToDateTime(dtStartDate).ToString(Config.g_cLOCALCULTURE.DateTimeFormat.ShortDatePattern.ToString());
@@ -383,7 +383,7 @@ namespace PelmeRix {
 						objCustTime.Friday = "000000000000000000000000";
 						objCustTime.Saturday = "000000000000000000000000";
 						break;
-					case 3:
+					case Show.LAST_WEEK:
 						// The span covers Config.intNDays days before now up to now.
 						dtStartDate = DateAndTime.Now.AddDays(-Config.intNDays);
 						dtEndDate = DateAndTime.Now;
@@ -397,7 +397,7 @@ namespace PelmeRix {
 						objCustTime.Friday = "111111111111111111111111";
 						objCustTime.Saturday = "111111111111111111111111";
 						break;
-					case 4:
+					case Show.LAST_MONTH:
 						// Subtracting today's day number gives the last day of the previous month.
 						// Worked example: on 10 April the end is 31 March, and stepping back to day 1 of
 						// that month gives 1 March.
@@ -413,7 +413,7 @@ namespace PelmeRix {
 						objCustTime.Friday = "111111111111111111111111";
 						objCustTime.Saturday = "111111111111111111111111";
 						break;
-					case 5:
+					case Show.CUSTOM:
                         // The custom period keeps dtStartDate, dtEndDate and the masks set by the
                         // caller. Type 8 shows only the start date.
                         if (intReportType == 8)

@@ -2269,7 +2269,7 @@ namespace VeldeRel
             bool blnRetInvalidURL = false;
             bool blnInsert = false;
             bool blnTouched = false;
-            int intURLreadCount = 100;
+            int intURLreadCount = m_cINTURLLIMIT;
             string strFile = "";
             string strURL;
             String strValidatedURL;
@@ -2402,7 +2402,7 @@ namespace VeldeRel
                                     if (intURLreadCount == intImportIndex)
                                     {
                                         Config.g_frmURLFilter.lvwWhite.Invoke(ProcessURLDis, new object[] { "Importing URLs... " + intURLreadCount.ToString() });
-                                        intURLreadCount = intImportIndex + 100;
+                                        intURLreadCount = intImportIndex + m_cINTURLLIMIT;
                                     }
                                     if (Config.g_frmURLFilter.m_blnURLload)
                                     {
@@ -2596,7 +2596,7 @@ namespace VeldeRel
             bool blnRetInvalidURL = false;
             bool blnInsert = false;
             bool blnTouched = false;
-            int intURLreadCount = 100;
+            int intURLreadCount = m_cINTURLLIMIT;
             string strFile = "";
             string strURL;
             String strValidatedURL;
@@ -2699,7 +2699,7 @@ namespace VeldeRel
                                     if (intURLreadCount == intImportIndex)
                                     {
                                         Config.g_frmURLFilter.lvwBlack.Invoke(ProcessURLDis, new object[] { "Importing URLs... " + intURLreadCount.ToString() });
-                                        intURLreadCount = intImportIndex + 100;
+                                        intURLreadCount = intImportIndex + m_cINTURLLIMIT;
                                     }
 
                                     strStatus = Config.g_frmURLFilter.m_objURL.insertURL(strValidatedURL.Trim(), Convert.ToInt32(((ComboItem)Config.g_frmURLFilter.cmbCategory.SelectedItem).Value));

@@ -160,7 +160,7 @@ namespace QuavaTia.galteRen
                         return;
                     }
 
-					//Bug ID 81485:Integrate client logo with all PDF and HTML reports
+					//Integrate client logo with all PDF and HTML reports
 					objDataset.Tables.Add(objCWDB.FetchImage("CLIENT_LOGO_GET"));
                     
 					// Data sources are bound by position: table 0 holds the procedure result and
@@ -385,7 +385,7 @@ namespace QuavaTia.galteRen
 					sendEmail(strEmailAddress, "", ref blnFullUpload, intReportType, strProfileName);
 					return;
 				}
-				//Bug ID 81485:Integrate client logo with all PDF and HTML reports
+				//Integrate client logo with all PDF and HTML reports
 				objDataset.Tables.Add(objCWDB.FetchImage("CLIENT_LOGO_GET"));
 				objCw.Database.Tables[0].SetDataSource(objDataset.Tables[0]);
 				objCw.Database.Tables[1].SetDataSource(objDataset.Tables[1]);

@@ -55,12 +55,12 @@ namespace CalreLix
                             // reporting box and the buttons.
                             if (this.cboReportTypes.SelectedIndex == 7)
                             {
-                                this.btnSaveAs.Location = new Point(265, 540);//SCR#3933
-                                this.btnRunReport.Location = new Point(358, 540);//SCR#3933
-                                this.btnCancel.Location = new Point(451, 540);//SCR#3933
+                                this.btnSaveAs.Location = new Point(265, 540);
+                                this.btnRunReport.Location = new Point(358, 540);
+                                this.btnCancel.Location = new Point(451, 540);
                                 grpOutput.Location = new Point(8, 480);
                                 grpOutput.Visible = true;
-                                this.Height = 600;// SCR#3933
+                                this.Height = 600;
                             }
                             else
                             {
@@ -155,8 +155,8 @@ namespace CalreLix
                             this.btnSaveAs.Location = new Point(265, 590);
                             this.btnRunReport.Location = new Point(358, 590);
                             this.btnCancel.Location = new Point(451, 590);
-                            grpOutput.Location = new Point(8, 530);// SCR#3933
-                            grpOutput.Visible = true;// SCR#3933
+                            grpOutput.Location = new Point(8, 530);
+                            grpOutput.Visible = true;
                             break;
                         }
                     case 6:
@@ -577,7 +577,7 @@ namespace CalreLix
             {
                 // Places help relative to the link in screen coordinates: 26 pixels left of the
                 // link and 227 pixels below its row, both offset from the form's own location.
-                func.showHelp(this.Location.X + lnkHelp.Location.X - 26, this.Location.Y + lnkHelp.Location.Y + 227, this);//SCR#6762
+                func.showHelp(this.Location.X + lnkHelp.Location.X - 26, this.Location.Y + lnkHelp.Location.Y + 227, this);
             }
             catch (FormatException ex)
             {

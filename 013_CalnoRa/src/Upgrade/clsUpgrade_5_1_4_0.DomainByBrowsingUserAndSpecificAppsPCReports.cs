@@ -5,7 +5,7 @@ namespace CalnoRa.Upgrade
     public partial class clsUpgrade_5_1_4_0
     {
         /// <summary>
-        /// Procedure to altered for UMode BUG ID 65388
+        /// Procedure to altered for UMode
         /// </summary>
         public string ALTER_SP_DOMAIN_BYBROWSING_GET_UMODE_BR()
         {
@@ -162,7 +162,7 @@ namespace CalnoRa.Upgrade
             return QUERY;
         }
         /// <summary>
-        /// Procedure to altered forspecific applications UMode BUG ID 65388
+        /// Procedure to altered forspecific applications UMode
         /// </summary>
         public string ALTER_SP_SPECIFIC_APPS_GET_PC_BR()
         {

@@ -60,7 +60,7 @@ namespace QuavaTia
 		/// </summary>
 		public DataTable getUNIusers(int intComp)
 		{
-			DataTable dataTables = null;
+			DataTable dtUsers = null;
 			cwDB dbHandle;
 			obviTor cwsp;
 			try
@@ -68,15 +68,15 @@ namespace QuavaTia
 				dbHandle = new cwDB();
 				cwsp = new obviTor();
 				cwsp.InsertParam("@GROUP_TYPE", Convert.ToString(intComp));
-				dataTables = dbHandle.SearchStoredProcedureDataTable("COMPUTER_SET_UNI_USERS", cwsp);
+				dtUsers = dbHandle.SearchStoredProcedureDataTable("COMPUTER_SET_UNI_USERS", cwsp);
 			}
 			catch (Exception ex)
 			{
-				dataTables = null;
+				dtUsers = null;
 				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
 			}
-			return dataTables;
+			return dtUsers;
 		}
 		
 		/// <summary>
@@ -85,17 +85,17 @@ namespace QuavaTia
 		/// </summary>
 		private string getIPfromSocket(Socket skt)
 		{
-			string str="";
+			string strIPAddress="";
 			try
 			{
-				str = ((IPEndPoint)skt.RemoteEndPoint).Address.ToString();
+				strIPAddress = ((IPEndPoint)skt.RemoteEndPoint).Address.ToString();
 			}
 			catch (Exception ex)
 			{
 				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
 			}
-			return str;
+			return strIPAddress;
 		}
 		
 		public void processUNI(ref stateObject state, ref Socket skt)
@@ -146,20 +146,20 @@ namespace QuavaTia
 							// The notice is a run of fields, each preceded and followed by the
 							// character with code 11; slots 11 to 22 are filled below from the
 							// client's flags and user list before concatenation.
-							object[] chr = new object[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), "CON", Strings.Chr(11).ToString(), Config.Mode.Computer, Strings.Chr(11).ToString(), intComputerID, Strings.Chr(11).ToString(), "-1", Strings.Chr(11).ToString(), null, null, null, null, null, null, null, null, null, null, null, null };
-							chr[11] = item.APEnabled.ToString();
-							chr[12] = Strings.Chr(11).ToString();
-							chr[13] = item.BCEnabled.ToString();
-							chr[14] = Strings.Chr(11).ToString();
-							chr[15] = item.BREnabled.ToString();
-							chr[16] = Strings.Chr(11).ToString();
-							chr[17] = item.PMEnabled.ToString();
-							chr[18] = Strings.Chr(11).ToString();
-							chr[19] = strUserIDs;
-							chr[20] = Strings.Chr(11).ToString();
-							chr[21] = "0";
-							chr[22] = Strings.Chr(11).ToString();
-							objNotice = string.Concat(chr);
+							object[] noticeFields = new object[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), "CON", Strings.Chr(11).ToString(), Config.Mode.Computer, Strings.Chr(11).ToString(), intComputerID, Strings.Chr(11).ToString(), "-1", Strings.Chr(11).ToString(), null, null, null, null, null, null, null, null, null, null, null, null };
+							noticeFields[11] = item.APEnabled.ToString();
+							noticeFields[12] = Strings.Chr(11).ToString();
+							noticeFields[13] = item.BCEnabled.ToString();
+							noticeFields[14] = Strings.Chr(11).ToString();
+							noticeFields[15] = item.BREnabled.ToString();
+							noticeFields[16] = Strings.Chr(11).ToString();
+							noticeFields[17] = item.PMEnabled.ToString();
+							noticeFields[18] = Strings.Chr(11).ToString();
+							noticeFields[19] = strUserIDs;
+							noticeFields[20] = Strings.Chr(11).ToString();
+							noticeFields[21] = "0";
+							noticeFields[22] = Strings.Chr(11).ToString();
+							objNotice = string.Concat(noticeFields);
 							// Order matters here: the computer is marked disconnected and the
 							// consoles are told before the database rows are removed and the
 							// computer/user table is refilled.
@@ -178,9 +178,9 @@ namespace QuavaTia
 					// The address is read while the socket is still open; after Close the remote
 					// endpoint can no longer be queried.
 					objIPAddress = getIPfromSocket(skt);
-					string[] strArrays = new string[] { "UNI: Client disconnected:", Convert.ToString(objIPAddress), " Count=", null };
-					strArrays[3] = Convert.ToString(Config.g_clientCollection.Count);
-					clsLogToFile.WriteFile(string.Concat(strArrays), clsLogToFile.LOGTYPE.bcLogInfo, true);
+					string[] logFields = new string[] { "UNI: Client disconnected:", Convert.ToString(objIPAddress), " Count=", null };
+					logFields[3] = Convert.ToString(Config.g_clientCollection.Count);
+					clsLogToFile.WriteFile(string.Concat(logFields), clsLogToFile.LOGTYPE.bcLogInfo, true);
 					skt.Shutdown(SocketShutdown.Both);
 					skt.Close();
 				}
@@ -218,7 +218,7 @@ namespace QuavaTia
 		/// </summary>
 		public static DataTable getClientSettings(string strGroupIdVal)
 		{
-			DataTable dataTables = null;
+			DataTable dtSettings = null;
 			cwDB dbHandle;
 			obviTor cwsp;
 			try
@@ -226,16 +226,16 @@ namespace QuavaTia
 				dbHandle = new cwDB();
 				cwsp = new obviTor();
 				cwsp.InsertParam("@GROUP_ID", Convert.ToString(Strings.Trim(strGroupIdVal)));
-				dataTables = dbHandle.SearchStoredProcedureDataTable("CLIENTSETTINGS_GET_GROUP", cwsp);
+				dtSettings = dbHandle.SearchStoredProcedureDataTable("CLIENTSETTINGS_GET_GROUP", cwsp);
 			}
 			catch (Exception ex)
 			{
-				dataTables = null;
+				dtSettings = null;
 				string[] msg = new string[] { Convert.ToString(Marshal.GetHRForException(ex)), ": ", ex.Message, "\r\n", ex.StackTrace };
 				clsLogToFile.WriteFile(string.Concat(msg), clsLogToFile.LOGTYPE.bcLogError, true);
 				throw ex;
 			}
-			return dataTables;
+			return dtSettings;
 		}
 		
 		/// <summary>
@@ -249,8 +249,8 @@ namespace QuavaTia
 			int i;
 			try
 			{
-				string[] chr = new string[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), "CST" };
-				strReturn = string.Concat(chr);
+				string[] headerFields = new string[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), "CST" };
+				strReturn = string.Concat(headerFields);
 				clientSettings = getClientSettings(Convert.ToString(GroupId));
 				for (i = 0; i < clientSettings.Rows.Count; i++)
 				{
@@ -298,7 +298,7 @@ namespace QuavaTia
 			string strPassword="";
 			string strOldPassword="";
 			string strServer="";
-			string[] strArrays = null;
+			string[] strTargetList = null;
 			string strPacket;
 			byte[] bytPacket;
 			Socket socket=null;
@@ -310,8 +310,8 @@ namespace QuavaTia
 				strTargets = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
 				strPassword = Strings.Trim(Config.g_objData.getDataAt(strData, 5));
 				strOldPassword = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
-				string[] chr = new string[] { Strings.Chr(11).ToString(), "CWRE", Strings.Chr(11).ToString(), "RST", Strings.Chr(11).ToString(), Config.g_objGeneral.getMyversion(), Strings.Chr(11).ToString(), strServer, Strings.Chr(11).ToString(), Convert.ToString(Config.g_intListenerClientPort), Strings.Chr(11).ToString(), strPassword, Strings.Chr(11).ToString(), strOldPassword, Strings.Chr(11).ToString() };
-				strPacket = string.Concat(chr);
+				string[] packetFields = new string[] { Strings.Chr(11).ToString(), "CWRE", Strings.Chr(11).ToString(), "RST", Strings.Chr(11).ToString(), Config.g_objGeneral.getMyversion(), Strings.Chr(11).ToString(), strServer, Strings.Chr(11).ToString(), Convert.ToString(Config.g_intListenerClientPort), Strings.Chr(11).ToString(), strPassword, Strings.Chr(11).ToString(), strOldPassword, Strings.Chr(11).ToString() };
+				strPacket = string.Concat(packetFields);
 				// The timestamp uses a 12-hour clock with AM/PM, for example "03/07/2024 02:05:09
 				// PM".
 				strPacket = string.Concat(strPacket, Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm:ss tt"), Strings.Chr(11));
@@ -333,11 +333,11 @@ namespace QuavaTia
 				}
 				else
 				{
-					strArrays = strTargets.Split(new char[] { ' ' });
-					string[] strArrays1 = strArrays;
-					for (int i = 0; i < strArrays1.Length; i++)
+					strTargetList = strTargets.Split(new char[] { ' ' });
+					string[] strTargetItems = strTargetList;
+					for (int i = 0; i < strTargetItems.Length; i++)
 					{
-						string strTarget = strArrays1[i];
+						string strTarget = strTargetItems[i];
 						if ((strTarget == "" ? false : strTarget != null))
 						{
 							Config.g_objGeneral.SendUDPPacket(strTarget.Trim(), bytPacket, ref socket);
@@ -389,8 +389,8 @@ namespace QuavaTia
 				intFeatureFilter = Convert.ToInt32(Config.g_objData.getDataAt(strData, 7));
 				intGroupID = Convert.ToInt32(strGroupID);
 				intCompUserID = Convert.ToInt32(strCompUserID);
-				string[] chr = new string[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), strPacket, Strings.Chr(11).ToString(), strMessage, Strings.Chr(11).ToString() };
-				strPacket = string.Concat(chr);
+				string[] packetFields = new string[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), strPacket, Strings.Chr(11).ToString(), strMessage, Strings.Chr(11).ToString() };
+				strPacket = string.Concat(packetFields);
 				// A zero computer/user ID targets the whole group given in field 4; field 3 equal
 				// to 1 picks the user-based group lookup.
 				if (intCompUserID == 0)
@@ -528,8 +528,8 @@ namespace QuavaTia
 				strComputerID = Strings.Trim(Config.g_objData.getDataAt(strData, 2));
 				strMessage = Strings.Trim(Config.g_objData.getDataAt(strData, 3));
 				intComputerID = Convert.ToInt32(strComputerID);
-				string[] chr = new string[] { Strings.Chr(11).ToString(), strPacket, Strings.Chr(11).ToString(), strMessage, Strings.Chr(11).ToString() };
-				strPacket = string.Concat(chr);
+				string[] packetFields = new string[] { Strings.Chr(11).ToString(), strPacket, Strings.Chr(11).ToString(), strMessage, Strings.Chr(11).ToString() };
+				strPacket = string.Concat(packetFields);
 				// A zero ID sends nothing.
 				if (intComputerID != 0)
 				{
@@ -550,15 +550,15 @@ namespace QuavaTia
 		
 		public void processClientGsi(Socket sktCt, string strData)
 		{
-			string str=null;
+			string strConsoleName=null;
 			try
 			{
-				str = Config.g_objData.getDataAt(strData, 3);
+				strConsoleName = Config.g_objData.getDataAt(strData, 3);
 				// Field 3 names the console the data is forwarded to; an empty field forwards
 				// nothing.
-				if (!string.IsNullOrEmpty(str))
+				if (!string.IsNullOrEmpty(strConsoleName))
 				{
-					Config.g_objData.sendToConsole(str, strData);
+					Config.g_objData.sendToConsole(strConsoleName, strData);
 				}
 			}
 			catch (Exception ex)
@@ -602,31 +602,31 @@ namespace QuavaTia
 		
 		private void SendSDB(string strComputer)
 		{
-			string str="";
+			string strPacket="";
 			// Any nonzero value sends the "1" form with connection details; zero sends only the
 			// "0" flag.
 			if (!(Config.g_isdbFBorSQL == 0))
 			{
-				string[] chr = new string[] { Strings.Chr(11).ToString(), "CWRE", Strings.Chr(11).ToString(), "SDB", Strings.Chr(11).ToString(), "1", Strings.Chr(11).ToString(), null, null, null, null, null, null };
+				string[] packetFields = new string[] { Strings.Chr(11).ToString(), "CWRE", Strings.Chr(11).ToString(), "SDB", Strings.Chr(11).ToString(), "1", Strings.Chr(11).ToString(), null, null, null, null, null, null };
 				// The connection string is split on '|' and parts 1 to 3 are sent; a string with
 				// fewer than four parts throws here, and this method has no handler, so the
 				// exception reaches the caller.
-				chr[7] = Config.g_sqlConnectionString.Split(new char[] { '|' })[1];
-				chr[8] = Strings.Chr(11).ToString();
-				chr[9] = Config.g_sqlConnectionString.Split(new char[] { '|' })[2];
-				chr[10] = Strings.Chr(11).ToString();
-				chr[11] = Config.g_sqlConnectionString.Split(new char[] { '|' })[3];
-				chr[12] = Strings.Chr(11).ToString();
-				str = string.Concat(chr);
+				packetFields[7] = Config.g_sqlConnectionString.Split(new char[] { '|' })[1];
+				packetFields[8] = Strings.Chr(11).ToString();
+				packetFields[9] = Config.g_sqlConnectionString.Split(new char[] { '|' })[2];
+				packetFields[10] = Strings.Chr(11).ToString();
+				packetFields[11] = Config.g_sqlConnectionString.Split(new char[] { '|' })[3];
+				packetFields[12] = Strings.Chr(11).ToString();
+				strPacket = string.Concat(packetFields);
 			}
 			else
 			{
-				string[] chr1 = new string[] { Strings.Chr(11).ToString(), "CWRE", Strings.Chr(11).ToString(), "SDB", Strings.Chr(11).ToString(), "0", Strings.Chr(11).ToString() };
-				str = string.Concat(chr1);
+				string[] packetFields = new string[] { Strings.Chr(11).ToString(), "CWRE", Strings.Chr(11).ToString(), "SDB", Strings.Chr(11).ToString(), "0", Strings.Chr(11).ToString() };
+				strPacket = string.Concat(packetFields);
 			}
-			if (!string.IsNullOrEmpty(str))
+			if (!string.IsNullOrEmpty(strPacket))
 			{
-				Config.g_objData.sendToClient(strComputer, str, "SDB");
+				Config.g_objData.sendToClient(strComputer, strPacket, "SDB");
 			}
 		}
 		

@@ -317,7 +317,7 @@ namespace QuavaTia
 			try {
 				objDB = new cwDB();
 				objDataTable = new obviTor();
-				intConPatchCount = Convert.ToInt32(objDB.ExecuteStoredProcedureScalar("PATCH_HISTORY_GET_CON_UPDATE", (obviTor)objDataTable));
+				intConPatchCount = Convert.ToInt32(objDB.ExecuteStoredProcedureScalar("PATCH_HISTORY_GET_CON_UPDATE", objDataTable));
 			} catch (Exception objException) {
 				clsLogToFile.WriteFile("" + Marshal.GetHRForException(objException) + ": " + objException.Message + Environment.NewLine + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 			} finally {
@@ -334,7 +334,7 @@ namespace QuavaTia
 			try {
 				objDB = new cwDB();
 				objDataTable = new obviTor();
-				intClientPatchCount = Convert.ToInt32(objDB.ExecuteStoredProcedureScalar("PATCH_HISTORY_GET_UPDATE", (obviTor)objDataTable));
+				intClientPatchCount = Convert.ToInt32(objDB.ExecuteStoredProcedureScalar("PATCH_HISTORY_GET_UPDATE", objDataTable));
 			} catch (Exception objException) {
 				clsLogToFile.WriteFile("" + Marshal.GetHRForException(objException) + ": " + objException.Message + Environment.NewLine + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 			} finally {
@@ -354,7 +354,7 @@ namespace QuavaTia
 				objDB = new cwDB();
 				objDataTable = new obviTor();
 				objDataTable.InsertParam("@COMPUTER_NAME", strComputerName);
-				intSentCount = Convert.ToInt32(objDB.ExecuteStoredProcedureScalar("COMPUTER_PATCH_GET_COUNT", (obviTor)objDataTable));
+				intSentCount = Convert.ToInt32(objDB.ExecuteStoredProcedureScalar("COMPUTER_PATCH_GET_COUNT", objDataTable));
 			} catch (Exception objException) {
 				clsLogToFile.WriteFile("" + Marshal.GetHRForException(objException) + ": " + objException.Message + Environment.NewLine + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 			} finally {
@@ -372,7 +372,7 @@ namespace QuavaTia
 				objDataTable = new obviTor();
 
 				objDataTable.InsertParam("@COMPUTER_NAME", strComputerName);
-				objDB.ExecuteStoredProcedure("COMPUTER_PATCH_PUT_DETAILS", (obviTor)objDataTable);
+				objDB.ExecuteStoredProcedure("COMPUTER_PATCH_PUT_DETAILS", objDataTable);
 			} catch (Exception objException) {
 				clsLogToFile.WriteFile("" + Marshal.GetHRForException(objException) + ": " + objException.Message + Environment.NewLine + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 			} finally {
@@ -389,7 +389,7 @@ namespace QuavaTia
 				objDB = new cwDB();
 				objParamDataTable = new obviTor();
 
-				objDataTable = objDB.SearchStoredProcedureDataTable("COMPUTER_USER_GET_ALL", (obviTor)objParamDataTable);
+				objDataTable = objDB.SearchStoredProcedureDataTable("COMPUTER_USER_GET_ALL", objParamDataTable);
 			} catch (Exception objException) {
 				clsLogToFile.WriteFile("" + Marshal.GetHRForException(objException) + ": " + objException.Message + Environment.NewLine + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 				// This method logs the error twice and rethrows it, unlike the others, which
@@ -415,7 +415,7 @@ namespace QuavaTia
 				objDB = new cwDB();
 				objParamDataTable = new obviTor();
 
-				objDataSet = objDB.SearchStoredProcedure("SETTINGS_GET_RESTART_OPTIONS", (obviTor)objParamDataTable);
+				objDataSet = objDB.SearchStoredProcedure("SETTINGS_GET_RESTART_OPTIONS", objParamDataTable);
 			} catch (System.FormatException objException) {
 				clsLogToFile.WriteFile("" + Marshal.GetHRForException(objException) + ": " + objException.Message + Environment.NewLine + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 			} finally {
@@ -505,7 +505,7 @@ namespace QuavaTia
 				 objDB = new cwDB();
 				 objParamDataTable = new obviTor();
 
-				objDataSet = objDB.SearchStoredProcedure("SETTINGS_GET_BACKUP_SCH", (obviTor)objParamDataTable);
+				objDataSet = objDB.SearchStoredProcedure("SETTINGS_GET_BACKUP_SCH", objParamDataTable);
 			} catch (System.FormatException objException) {
 				clsLogToFile.WriteFile("" + Marshal.GetHRForException(objException) + ": " + objException.Message + Environment.NewLine + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 			} finally {
@@ -523,7 +523,7 @@ namespace QuavaTia
 			try {
 				objDB = new cwDB();
 				objParamDataTable = new obviTor();
-				retVal = objDB.ExecuteStoredProcedureScalar("SETTINGS_GET_NEXT_BCK_LAST_SCH", (obviTor)objParamDataTable);
+				retVal = objDB.ExecuteStoredProcedureScalar("SETTINGS_GET_NEXT_BCK_LAST_SCH", objParamDataTable);
 				// A DBNull result leaves MinValue in place. Any result other than DBNull is cast
 				// straight to DateTime.
 				if ((retVal != System.DBNull.Value))
@@ -562,7 +562,7 @@ namespace QuavaTia
 				// The time is passed as a string in the current culture's format. The stored
 				// procedure must be able to parse that format.
 				objDataTable.InsertParam("@LAST_SCH_TIME", DateTime.Now.ToString());
-				objDB.ExecuteStoredProcedure("SETTINGS_SET_BACKUP_LAST_SCH", (obviTor)objDataTable);
+				objDB.ExecuteStoredProcedure("SETTINGS_SET_BACKUP_LAST_SCH", objDataTable);
 			} catch (Exception objException) {
 				clsLogToFile.WriteFile("" + Marshal.GetHRForException(objException) + ": " + objException.Message + "\r\n" + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
 			} finally {
@@ -736,7 +736,7 @@ namespace QuavaTia
 					// Subfolders are searched too. If the Backup folder is missing, the count is
 					// 0.
 					backupFilesList = Directory.GetFiles(strBAckUpPath, "*.CWD", SearchOption.AllDirectories);
-					intFileCount = Convert.ToInt32(backupFilesList.Length);
+					intFileCount = backupFilesList.Length;
 				}
 			} catch (Exception objException) {
 				clsLogToFile.WriteFile("" + Marshal.GetHRForException(objException) + ": " + objException.Message + Environment.NewLine + objException.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);

@@ -142,7 +142,7 @@ namespace QuavaTia
 							// The client entry is read before it is removed from the collection
 							// further down, because its APEnabled, BCEnabled, BREnabled and
 							// PMEnabled flags go into the notice.
-							item = (Clt)Config.g_clientCollection[Convert.ToString(state.m_strComputerName)];
+							item = (Clt)Config.g_clientCollection[state.m_strComputerName];
 							// The notice is a run of fields, each preceded and followed by the
 							// character with code 11; slots 11 to 22 are filled below from the
 							// client's flags and user list before concatenation.
@@ -225,7 +225,7 @@ namespace QuavaTia
 			{
 				dbHandle = new cwDB();
 				cwsp = new obviTor();
-				cwsp.InsertParam("@GROUP_ID", Convert.ToString(Strings.Trim(strGroupIdVal)));
+				cwsp.InsertParam("@GROUP_ID", Strings.Trim(strGroupIdVal));
 				dtSettings = dbHandle.SearchStoredProcedureDataTable("CLIENTSETTINGS_GET_GROUP", cwsp);
 			}
 			catch (Exception ex)
@@ -251,7 +251,7 @@ namespace QuavaTia
 			{
 				string[] headerFields = new string[] { Strings.Chr(11).ToString(), Config.g_strCWmsg, Strings.Chr(11).ToString(), "CST" };
 				strReturn = string.Concat(headerFields);
-				clientSettings = getClientSettings(Convert.ToString(GroupId));
+				clientSettings = getClientSettings(GroupId);
 				for (i = 0; i < clientSettings.Rows.Count; i++)
 				{
 					// Each settings row appends eleven fields in a fixed order that the client
@@ -317,10 +317,10 @@ namespace QuavaTia
 				strPacket = string.Concat(strPacket, Strings.Format(DateTime.Now, "MM/dd/yyyy hh:mm:ss tt"), Strings.Chr(11));
 				// The message is encrypted and then formatted before being turned into UTF-16
 				// bytes, so the receiver must undo these steps in reverse order.
-				strPacket = Config.g_objCrypto.EncryptString(Convert.ToString(strPacket));
+				strPacket = Config.g_objCrypto.EncryptString(strPacket);
 				dTServer = new DTServer();
 				dTServer.getFormattedData(ref strPacket);
-				bytPacket = Encoding.Unicode.GetBytes(Convert.ToString(strPacket));
+				bytPacket = Encoding.Unicode.GetBytes(strPacket);
 				socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 				// An empty target list broadcasts to the whole subnet on the listener port;
 				// otherwise the list is space-separated and each non-empty entry gets its own
@@ -416,7 +416,7 @@ namespace QuavaTia
 						}
 						else if (Config.g_objData.clientInCollection(strComputerName))
 						{
-							item = (Clt)Config.g_clientCollection[Convert.ToString(strComputerName)];
+							item = (Clt)Config.g_clientCollection[strComputerName];
 							if (intFeatureFilter == 0)
 							{
 								if (item.APEnabled == 1)
@@ -453,7 +453,7 @@ namespace QuavaTia
 					// applies no feature filter.
 					if (intIsUser == 1)
 					{
-						computerNamesofUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(Convert.ToInt32(intCompUserID));
+						computerNamesofUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(intCompUserID);
 						int intLastRow = computerNamesofUser.Rows.Count - 1;
 						for (int j = 0; j <= intLastRow; j++)
 						{
@@ -476,7 +476,7 @@ namespace QuavaTia
 							}
 							else if (Config.g_objData.clientInCollection(strComputerName))
 							{
-								item = (Clt)Config.g_clientCollection[Convert.ToString(strComputerName)];
+								item = (Clt)Config.g_clientCollection[strComputerName];
 								if (intFeatureFilter == 0)
 								{
 									if (item.APEnabled == 1)
@@ -676,7 +676,7 @@ namespace QuavaTia
 					}
 					else if (intIsUser == 1)
 					{
-						computerNamesofUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(Convert.ToInt32(intCompUserID));
+						computerNamesofUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(intCompUserID);
 						int intLastRow = computerNamesofUser.Rows.Count - 1;
 						for (int j = 0; j <= intLastRow; j++)
 						{

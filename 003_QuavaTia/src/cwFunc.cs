@@ -334,10 +334,9 @@ namespace QuavaTia
 				else
 				{
 					strTargetList = strTargets.Split(new char[] { ' ' });
-					string[] strTargetItems = strTargetList;
-					for (int i = 0; i < strTargetItems.Length; i++)
+					for (int i = 0; i < strTargetList.Length; i++)
 					{
-						string strTarget = strTargetItems[i];
+						string strTarget = strTargetList[i];
 						if ((strTarget == "" ? false : strTarget != null))
 						{
 							Config.g_objGeneral.SendUDPPacket(strTarget.Trim(), bytPacket, ref socket);

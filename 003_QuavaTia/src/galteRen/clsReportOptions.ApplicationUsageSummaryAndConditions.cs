@@ -61,7 +61,7 @@ namespace QuavaTia.galteRen
                     clsLogToFile.WriteFile("Query Condition Length is greater than " + 32000, clsLogToFile.LOGTYPE.bcLogNoHeader);
                 }
 
-                var _with1 = new cwDB();
+                var objDB = new cwDB();
                 {
                     cwParam = new obviTor();
                     if (intOmitNoURLData == 1)
@@ -103,13 +103,13 @@ namespace QuavaTia.galteRen
                     if (blnMode)
                     {
                         {
-                            using (var withBlock = new QuavaTia.Reports_.ApplicationSummary_PC())
+                            using (var rptPCSummary = new QuavaTia.Reports_.ApplicationSummary_PC())
                             {
                                 dsSearch.Locale = Config.g_cLOCALCULTURE;
                                 // Pumps pending window messages before and after the blocking
                                 // stored-procedure call.
                                 System.Windows.Forms.Application.DoEvents();
-                                dsSearch = (DataSet)_with1.SearchStoredProcedure("APP_SUMMARY_GET_PC_BR", cwParam);
+                                dsSearch = (DataSet)objDB.SearchStoredProcedure("APP_SUMMARY_GET_PC_BR", cwParam);
                                 System.Windows.Forms.Application.DoEvents();
                                 strTitle = "Total Applications Tracked by PCs";
                                 // Both checks send the email without an attachment and return. The
@@ -132,10 +132,10 @@ namespace QuavaTia.galteRen
                                 // The logo table is appended after the procedure's tables. If the
                                 // procedure returns a single table, Tables[1] below is this logo
                                 // table.
-                                dsSearch.Tables.Add(_with1.FetchImage("CLIENT_LOGO_GET"));
+                                dsSearch.Tables.Add(objDB.FetchImage("CLIENT_LOGO_GET"));
 
-                                withBlock.Database.Tables[0].SetDataSource(dsSearch.Tables[0]);
-                                withBlock.Database.Tables[1].SetDataSource(dsSearch.Tables[1]);
+                                rptPCSummary.Database.Tables[0].SetDataSource(dsSearch.Tables[0]);
+                                rptPCSummary.Database.Tables[1].SetDataSource(dsSearch.Tables[1]);
 
                                 if (intTopCount > 0)
                                 {
@@ -143,7 +143,7 @@ namespace QuavaTia.galteRen
                                     CrystalDecisions.Shared.ParameterDiscreteValue objPDV = default(CrystalDecisions.Shared.ParameterDiscreteValue);
                                     objPF = new CrystalDecisions.Shared.ParameterField();
                                     objPDV = new CrystalDecisions.Shared.ParameterDiscreteValue();
-                                    objPF = withBlock.ParameterFields["RowCount"];
+                                    objPF = rptPCSummary.ParameterFields["RowCount"];
                                     objPDV.Value = intTopCount;
                                     objPF.CurrentValues.Add(objPDV);
                                 }
@@ -151,7 +151,7 @@ namespace QuavaTia.galteRen
                                 CrystalDecisions.CrystalReports.Engine.Section objSec = null;
                                 CrystalDecisions.CrystalReports.Engine.TextObject txtTitle = null;
                                 CrystalDecisions.CrystalReports.Engine.TextObject txtRange = null;
-                                objSec = withBlock.Section2;
+                                objSec = rptPCSummary.Section2;
                                 // Section2 must contain text objects named txtTitle and
                                 // txtDateRange. A missing or differently typed object throws and
                                 // ends in the catch blocks below.
@@ -165,11 +165,11 @@ namespace QuavaTia.galteRen
                                 // already exists at the path.
                                 if (intReportFormat == 0)
                                 {
-                                    withBlock.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, strReportFilePath);
+                                    rptPCSummary.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, strReportFilePath);
                                 }
                                 else if (intReportFormat == 1)
                                 {
-                                    withBlock.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, strReportFilePath);
+                                    rptPCSummary.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, strReportFilePath);
                                 }
                                 Config.g_formatStatus = intReportFormat;
                                 objFile = new FileInfo(strReportFilePath);
@@ -194,11 +194,11 @@ namespace QuavaTia.galteRen
                     }
                     else
                     {
-                        using (var withBlock1 = new QuavaTia.Reports_.ApplicationSummary_User())
+                        using (var rptUserSummary = new QuavaTia.Reports_.ApplicationSummary_User())
                         {
                             dsSearch.Locale = Config.g_cLOCALCULTURE;
                             System.Windows.Forms.Application.DoEvents();
-                            dsSearch = (DataSet)_with1.SearchStoredProcedure("APP_SUMMARY_GET_USER_BR", cwParam);
+                            dsSearch = (DataSet)objDB.SearchStoredProcedure("APP_SUMMARY_GET_USER_BR", cwParam);
                             System.Windows.Forms.Application.DoEvents();
                             strTitle = "Total Applications Tracked by Users";
                             if (!(dsSearch.Tables.Count == 0))
@@ -215,10 +215,10 @@ namespace QuavaTia.galteRen
                                 sendEmail(strEmailAddress, "", ref blnFullUpload, intReportType, strProfileName);
                                 return;
                             }
-                            dsSearch.Tables.Add(_with1.FetchImage("CLIENT_LOGO_GET"));
+                            dsSearch.Tables.Add(objDB.FetchImage("CLIENT_LOGO_GET"));
 
-                            withBlock1.Database.Tables[0].SetDataSource(dsSearch.Tables[0]);
-                            withBlock1.Database.Tables[1].SetDataSource(dsSearch.Tables[1]);
+                            rptUserSummary.Database.Tables[0].SetDataSource(dsSearch.Tables[0]);
+                            rptUserSummary.Database.Tables[1].SetDataSource(dsSearch.Tables[1]);
 
                             if (intTopCount > 0)
                             {
@@ -226,7 +226,7 @@ namespace QuavaTia.galteRen
                                 CrystalDecisions.Shared.ParameterDiscreteValue objPDV = default(CrystalDecisions.Shared.ParameterDiscreteValue);
                                 objPF = new CrystalDecisions.Shared.ParameterField();
                                 objPDV = new CrystalDecisions.Shared.ParameterDiscreteValue();
-                                objPF = withBlock1.ParameterFields["RowCount"];
+                                objPF = rptUserSummary.ParameterFields["RowCount"];
                                 objPDV.Value = intTopCount;
                                 objPF.CurrentValues.Add(objPDV);
                             }
@@ -235,7 +235,7 @@ namespace QuavaTia.galteRen
                             CrystalDecisions.CrystalReports.Engine.TextObject txtTitle = default(CrystalDecisions.CrystalReports.Engine.TextObject);
                             CrystalDecisions.CrystalReports.Engine.TextObject txtRange = default(CrystalDecisions.CrystalReports.Engine.TextObject);
 
-                            objSec = withBlock1.Section2;
+                            objSec = rptUserSummary.Section2;
                             txtTitle = (CrystalDecisions.CrystalReports.Engine.TextObject)objSec.ReportObjects["txtTitle"];
 
                             txtTitle.Text = strTitle;
@@ -244,11 +244,11 @@ namespace QuavaTia.galteRen
                             if (intReportFormat == 0)
                             {
                                 clsLogToFile.WriteFile("DEBUG: pdf generation requested for siteVisited.", clsLogToFile.LOGTYPE.bcLogInfo);
-                                withBlock1.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, strReportFilePath);
+                                rptUserSummary.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, strReportFilePath);
                             }
                             else if (intReportFormat == 1)
                             {
-                                withBlock1.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, strReportFilePath);
+                                rptUserSummary.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.Excel, strReportFilePath);
                             }
                             Config.g_formatStatus = intReportFormat;
                             clsLogToFile.WriteFile("DEBUG: pdf pathfor siteVisited." + strFilepath, clsLogToFile.LOGTYPE.bcLogInfo);

@@ -114,8 +114,8 @@ namespace QuavaTia.galteRen
                     clsLogToFile.WriteFile("Query Condition Length is greater than " + 31000, clsLogToFile.LOGTYPE.bcLogError, true);
                 }
 
-                string strtest = "";
-                string strtest1 = "";
+                string strWeekdayCondition = "";
+                string strWeekendCondition = "";
 
                 objDB = new cwDB();
                 objDataTable = new obviTor();
@@ -148,15 +148,15 @@ namespace QuavaTia.galteRen
                     objDataTable.InsertParam("@INTSORT", Convert.ToString(intData + 7));
                 }
                 objDataTable.InsertParam("@STRSORT", strSort);
-                // Sunday to Thursday take strtest and Friday and Saturday take strtest1. Both are
-                // empty strings here.
-                objDataTable.InsertParam("@STRSUNDAY", strtest);
-                objDataTable.InsertParam("@STRMONDAY", strtest);
-                objDataTable.InsertParam("@STRTUESDAY", strtest);
-                objDataTable.InsertParam("@STRWEDNESDAY", strtest);
-                objDataTable.InsertParam("@STRTHURSDAY", strtest);
-                objDataTable.InsertParam("@STRFRIDAY", strtest1);
-                objDataTable.InsertParam("@STRSATURDAY", strtest1);
+                // Sunday to Thursday take strWeekdayCondition and Friday and Saturday take
+                // strWeekendCondition. Both are empty strings here.
+                objDataTable.InsertParam("@STRSUNDAY", strWeekdayCondition);
+                objDataTable.InsertParam("@STRMONDAY", strWeekdayCondition);
+                objDataTable.InsertParam("@STRTUESDAY", strWeekdayCondition);
+                objDataTable.InsertParam("@STRWEDNESDAY", strWeekdayCondition);
+                objDataTable.InsertParam("@STRTHURSDAY", strWeekdayCondition);
+                objDataTable.InsertParam("@STRFRIDAY", strWeekendCondition);
+                objDataTable.InsertParam("@STRSATURDAY", strWeekendCondition);
 
                 objDataTable.InsertParam("@IDLE_TIME_STATUS", Convert.ToString(intIdleStatus));
                 objDataTable.InsertParam("@DISPLAY_IDLETIME_URLS", Convert.ToString(intDisplayUrlStatus));

@@ -17,7 +17,7 @@ namespace QuavaTia.galteRen
 
         private void GraphTop10DomainsByBrowsingTime(string strUserComp, int intIdleStatus, int intDisplayUrlStatus, int intIdleTime, int intReportType, clsCustomTime objclsCustomTime, string strReportFilePath, string strEmailAddress, bool blnFullUpload, bool blnMode, int intOperatorID, int intOperatorRole, int intReportFormat, string strProfileName)
         {
-            FileInfo trialFileName = null;
+            FileInfo objReportFile = null;
             String whereStatement = "";
             string strTitle = "";
             int rows = 0;
@@ -142,16 +142,16 @@ namespace QuavaTia.galteRen
                 }
                 Config.g_formatStatus = intReportFormat;
 
-                trialFileName = new FileInfo(strReportFilePath);
+                objReportFile = new FileInfo(strReportFilePath);
 
-                if (trialFileName.Exists)
+                if (objReportFile.Exists)
                 {
                     sendEmail(strEmailAddress, strReportFilePath, ref blnFullUpload, intReportType, strProfileName);
                     if (System.Environment.OSVersion.Version.Major.ToString() == "5")
                     {
                         if (System.Environment.OSVersion.Version.Minor.ToString() == "1")
                         {
-                            trialFileName.Delete();
+                            objReportFile.Delete();
                         }
                     }
                 }
@@ -204,7 +204,7 @@ namespace QuavaTia.galteRen
                     crystalReport.Dispose();
                 }
                 crystalReport = null;
-                trialFileName = null;
+                objReportFile = null;
             }
         }
 
@@ -214,13 +214,13 @@ namespace QuavaTia.galteRen
 
         private void ApplicationTrackingSummary(string strUserComp, int intSortType, string strSort, int intIdleStatus, int intDisplayUrlStatus, int intIdleTime, int intReportType, clsCustomTime objclsCustomTime, int intOmitNoURLData, string strReportFilePath, string strEmailAddress, bool blnFullUpload, bool blnMode, int intProfileID, int intReportFormat, string strProfileName)
         {
-            FileInfo trialFileName = null;
+            FileInfo objReportFile = null;
             String whereStatement = "";
             String whereTOP10 = "";
             String strRangeValue = "";
             string strTitle = "";
             int rows = 0;
-            int strSummarySort = 0;
+            int intSummarySort = 0;
             Section SectionTemp = null;
             TextObject txtTitle = null;
             TextObject txtRangeValue = null;
@@ -270,22 +270,22 @@ namespace QuavaTia.galteRen
                 {
                     if (intSortType == 0)
                     {
-                        strSummarySort = intSortType + 5;
+                        intSummarySort = intSortType + 5;
                     }
                     else
                     {
-                        strSummarySort = intSortType + 7;
+                        intSummarySort = intSortType + 7;
                     }
                 }
                 else
                 {
                     if (intSortType == 0)
                     {
-                        strSummarySort = intSortType + 5;
+                        intSummarySort = intSortType + 5;
                     }
                     else
                     {
-                        strSummarySort = intSortType + 6;
+                        intSummarySort = intSortType + 6;
                     }
                 }
                 if (whereStatement.Length > 31000)
@@ -299,7 +299,7 @@ namespace QuavaTia.galteRen
                 objTable.InsertParam("@STRCONDITION", whereStatement);
                 objTable.InsertParam("@STRSUBCONDITION", strRangeValue);
                 objTable.InsertParam("@STRRANGE", whereTOP10);
-                objTable.InsertParam("@INTSORT", Convert.ToString(strSummarySort));
+                objTable.InsertParam("@INTSORT", Convert.ToString(intSummarySort));
                 objTable.InsertParam("@STRSORT", strSort);
 
                 objTable.InsertParam("@STRSUNDAY", objclsCustomTime.getCustomQuery(0, intReportType).Replace("VISITED_TIME", "ALTV.APP_DATE").ToString());
@@ -365,8 +365,8 @@ namespace QuavaTia.galteRen
                         crystalReport.ExportToDisk(ExportFormatType.Excel, strReportFilePath);
                     }
                     Config.g_formatStatus = intReportFormat;
-                    trialFileName = new FileInfo(strReportFilePath);
-                    if (trialFileName.Exists)
+                    objReportFile = new FileInfo(strReportFilePath);
+                    if (objReportFile.Exists)
                     {
                         App_track=true;
                         sendEmail(strEmailAddress, strReportFilePath, ref blnFullUpload, intReportType, strProfileName);
@@ -374,7 +374,7 @@ namespace QuavaTia.galteRen
                         {
                             if (System.Environment.OSVersion.Version.Minor.ToString() == "1")
                             {
-                                trialFileName.Delete();
+                                objReportFile.Delete();
                             }
                         }
                     }
@@ -430,8 +430,8 @@ namespace QuavaTia.galteRen
                         crystalReport.ExportToDisk(ExportFormatType.Excel, strReportFilePath);
                     }
                     Config.g_formatStatus = intReportFormat;
-                    trialFileName = new FileInfo(strReportFilePath);
-                    if (trialFileName.Exists)
+                    objReportFile = new FileInfo(strReportFilePath);
+                    if (objReportFile.Exists)
                     {
                         App_track = true;
                         sendEmail(strEmailAddress, strReportFilePath, ref blnFullUpload, intReportType, strProfileName);
@@ -439,7 +439,7 @@ namespace QuavaTia.galteRen
                         {
                             if (System.Environment.OSVersion.Version.Minor.ToString() == "1")
                             {
-                                trialFileName.Delete();
+                                objReportFile.Delete();
                             }
                         }
                     }

@@ -64,7 +64,7 @@ namespace QuavaTia.galteRen
                 #region Report Conditions
 
                 //Get search condition from custom time.
-                string strDateTimeilter = objclsCustomTime.getDateQuery();
+                string strDateTimeFilter = objclsCustomTime.getDateQuery();
 
                 //Report Title and Date Range.
                 Thread.CurrentThread.CurrentCulture = Config.g_cLOCALCULTURE;
@@ -83,10 +83,10 @@ namespace QuavaTia.galteRen
                     strQueryCondition = " AND " + strUserComp;
                 }
 
-                if (!string.IsNullOrEmpty(strDateTimeilter))
+                if (!string.IsNullOrEmpty(strDateTimeFilter))
                 {
                     //Date Time
-                    strQueryCondition += " AND " + strDateTimeilter;
+                    strQueryCondition += " AND " + strDateTimeFilter;
                 }
                 // The flag is set whether or not a date filter exists, so the header section below
                 // is always selected.
@@ -419,7 +419,7 @@ namespace QuavaTia.galteRen
                 #region Report Conditions
 
                 //Get search condition from custom time.
-                string strDateTimeilter = objclsCustomTime.getDateQuery();
+                string strDateTimeFilter = objclsCustomTime.getDateQuery();
 
                 //Report Title and Date Range.
                 Thread.CurrentThread.CurrentCulture = Config.g_cLOCALCULTURE;
@@ -431,10 +431,10 @@ namespace QuavaTia.galteRen
                 //Search conditions.
 
 
-                if (!string.IsNullOrEmpty(strDateTimeilter))
+                if (!string.IsNullOrEmpty(strDateTimeFilter))
                 {
                     //Date Time
-                    strQueryCondition = " AND " + strDateTimeilter;
+                    strQueryCondition = " AND " + strDateTimeFilter;
                 }
                 // The flag is always true, so the header section is always picked up below.
                 blnDateTimeCondition = true;

@@ -310,12 +310,12 @@ namespace QuavaTia.galteRen
 
 
             }
-            catch (CrystalDecisions.CrystalReports.Engine.InvalidArgumentException ex111)
+            catch (CrystalDecisions.CrystalReports.Engine.InvalidArgumentException ex)
             {
                 // The HRESULT is prefixed so COM-level Crystal errors can be told apart in the
                 // log; each failure goes to both the general log and the e-mail log.
-                clsLogToFile.WriteFile(Marshal.GetHRForException(ex111) + ": " + ex111.Message + "\r\n" + ex111.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
-                clsEmailLogToFile.WriteFile(Marshal.GetHRForException(ex111) + ": " + ex111.Message + "\r\n" + ex111.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
+                clsLogToFile.WriteFile(Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+                clsEmailLogToFile.WriteFile(Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, clsEmailLogToFile.LOGTYPE.galterenLogError, true);
             }
             catch (CrystalDecisions.ReportSource.EnterpriseException je)
             {

@@ -109,7 +109,7 @@ namespace QuavaTia.galteRen
                                 // Pumps pending window messages before and after the blocking
                                 // stored-procedure call.
                                 System.Windows.Forms.Application.DoEvents();
-                                dsSearch = (DataSet)objDB.SearchStoredProcedure("APP_SUMMARY_GET_PC_BR", cwParam);
+                                dsSearch = objDB.SearchStoredProcedure("APP_SUMMARY_GET_PC_BR", cwParam);
                                 System.Windows.Forms.Application.DoEvents();
                                 strTitle = "Total Applications Tracked by PCs";
                                 // Both checks send the email without an attachment and return. The
@@ -198,7 +198,7 @@ namespace QuavaTia.galteRen
                         {
                             dsSearch.Locale = Config.g_cLOCALCULTURE;
                             System.Windows.Forms.Application.DoEvents();
-                            dsSearch = (DataSet)objDB.SearchStoredProcedure("APP_SUMMARY_GET_USER_BR", cwParam);
+                            dsSearch = objDB.SearchStoredProcedure("APP_SUMMARY_GET_USER_BR", cwParam);
                             System.Windows.Forms.Application.DoEvents();
                             strTitle = "Total Applications Tracked by Users";
                             if (!(dsSearch.Tables.Count == 0))
@@ -568,7 +568,7 @@ namespace QuavaTia.galteRen
                     if (Convert.ToInt32(key.Type) == 1)
                     {
                         intTypeVal = Convert.ToInt32(key.ID);
-                        strPID = getPCUserId(Convert.ToInt32(Convert.ToString(key.ID)), intTypeVal, Convert.ToInt32(intIDVal));
+                        strPID = getPCUserId(Convert.ToInt32(Convert.ToString(key.ID)), intTypeVal, intIDVal);
                         cVTemp = ((Collection)col[key]);
                         strTemp = "";
                         // Microsoft.VisualBasic.Collection is 1-based, hence the loop from 1 to
@@ -580,12 +580,12 @@ namespace QuavaTia.galteRen
                             // skipped.
                             if (string.IsNullOrEmpty(strTemp.Trim()))
                             {
-                                strRetValue = getPCUserId(Convert.ToInt32(cVTemp[intPosition].ToString()), intTypeVal, Convert.ToInt32(intUser));
+                                strRetValue = getPCUserId(Convert.ToInt32(cVTemp[intPosition].ToString()), intTypeVal, intUser);
                                 strTemp = strRetValue;
                             }
                             else
                             {
-                                strRetValue = getPCUserId(Convert.ToInt32(cVTemp[intPosition].ToString()), intTypeVal, Convert.ToInt32(intUser));
+                                strRetValue = getPCUserId(Convert.ToInt32(cVTemp[intPosition].ToString()), intTypeVal, intUser);
                                 if (strRetValue.Trim() != "")
                                 {
                                     strTemp = strTemp + ", " + strRetValue;
@@ -685,12 +685,12 @@ namespace QuavaTia.galteRen
                                 if (string.IsNullOrEmpty(strTemp.Trim()))
                                 {
                                     strParent = cVTemp[intPosition].ToString();
-                                    strRetValue = getPCUserIdForGroup(Convert.ToInt32(cVTemp[intPosition].ToString()), Convert.ToInt32(strTypeVal), Convert.ToInt32(intUser));
+                                    strRetValue = getPCUserIdForGroup(Convert.ToInt32(cVTemp[intPosition].ToString()), Convert.ToInt32(strTypeVal), intUser);
                                     strTemp = strRetValue;
                                 }
                                 else
                                 {
-                                    strRetValue = getPCUserIdForGroup(Convert.ToInt32(cVTemp[intPosition].ToString()), Convert.ToInt32(strTypeVal), Convert.ToInt32(intUser));
+                                    strRetValue = getPCUserIdForGroup(Convert.ToInt32(cVTemp[intPosition].ToString()), Convert.ToInt32(strTypeVal), intUser);
                                     if (strRetValue != "")
                                     {
                                         strTemp = strTemp + ", " + strRetValue;

@@ -193,8 +193,7 @@ namespace QuavaTia.cwPM
                 tblPcs = Config.g_objCompUser.GetAllGroupComputerNames(Convert.ToString(intGroupID));
                 for (int intI = 0; intI < tblPcs.Rows.Count; intI++)
                 {
-                    var _with1 = tblPcs.Rows[intI];
-                    string strComputerName = Convert.ToString(_with1["COMPUTERNAME"]);
+                    string strComputerName = Convert.ToString(tblPcs.Rows[intI]["COMPUTERNAME"]);
                     Config.g_objData.sendToClient(strComputerName, strCommand, "CWPM");
                 }
                 tblPcs = null;
@@ -627,10 +626,9 @@ namespace QuavaTia.cwPM
                 tblPcs = Config.g_objCompUser.GetGroupComputerNamesOnly(Convert.ToString(intGroupID));
                 for (int i = 0; i < tblPcs.Rows.Count; i++)
                 {
-                    var _with2 = tblPcs.Rows[i];
                     // This column is COMPUTER_NAME, while GetAllGroupComputerNames results use
                     // COMPUTERNAME. The two lookups are not interchangeable.
-                    strComputerName = Convert.ToString(_with2["COMPUTER_NAME"]);
+                    strComputerName = Convert.ToString(tblPcs.Rows[i]["COMPUTER_NAME"]);
                     Config.g_objData.sendToClient(strComputerName, strCommand, "CWPM");
                 }
                 tblPcs = null;
@@ -1018,8 +1016,7 @@ namespace QuavaTia.cwPM
 
                 for (int i = 0; i < tblPcs.Rows.Count; i++)
                 {
-                    var _with3 = tblPcs.Rows[i];
-                    strComputerName = Convert.ToString(_with3["COMPUTERNAME"]);
+                    strComputerName = Convert.ToString(tblPcs.Rows[i]["COMPUTERNAME"]);
                     Config.g_objData.sendToClient(strComputerName, strCommand, "CWPM");
                 }
                 tblPcs = null;
@@ -1188,8 +1185,7 @@ namespace QuavaTia.cwPM
                     tblPcs = Config.g_objCompUser.GetAllGroupComputerNames(Convert.ToString(intGroupId));
                     for (int i = 0; i < tblPcs.Rows.Count; i++)
                     {
-                        var _with4 = tblPcs.Rows[i];
-                        strComputerName = Convert.ToString(_with4["COMPUTERNAME"]);
+                        strComputerName = Convert.ToString(tblPcs.Rows[i]["COMPUTERNAME"]);
                         Config.g_objData.sendToClient(strComputerName, strCommand, "CWPM");
                     }
                     tblPcs = null;

@@ -62,7 +62,7 @@ namespace QuavaTia.galteRen
             string strGroupName = null;
             string strCompGroupName = null;
 
-            double intResult = 0;
+            double dblResult = 0;
             string strCategoryType = null;
             string strCategoryName = null;
             int intCustomGrade;
@@ -71,8 +71,8 @@ namespace QuavaTia.galteRen
             int intUnproductiveTotalTime = 0;
             int intProductive = 0;
             int intActTimeSum = 0;
-            int intCounter2 = 0;
-            string strSort1 = null;
+            int intVisitedRow = 0;
+            string strSortColumn = null;
             string strField = null;
             int intRowCount = 0;
 
@@ -148,22 +148,22 @@ namespace QuavaTia.galteRen
                     switch (intSortType)
                     {
                         case (int)netVisitSort.checkAcTime:
-                            strSort1 = "ACTIVETIME";
+                            strSortColumn = "ACTIVETIME";
                             break;
                         case (int)netVisitSort.checkProductivity:
-                            strSort1 = "PRODUCTIVITY";
+                            strSortColumn = "PRODUCTIVITY";
                             break;
                         case (int)netVisitSort.checkCompAlias:
-                            strSort1 = "COMPUTERALIAS";
+                            strSortColumn = "COMPUTERALIAS";
                             break;
                         case (int)netVisitSort.checkUserName:
-                            strSort1 = "COMPUTERNAME";
+                            strSortColumn = "COMPUTERNAME";
                             break;
                         case (int)netVisitSort.checkGroupName:
-                            strSort1 = "COMPUTERGROUPNAME";
+                            strSortColumn = "COMPUTERGROUPNAME";
                             break;
                         default:
-                            strSort1 = "ACTIVETIME";
+                            strSortColumn = "ACTIVETIME";
                             break;
                     }
                 }
@@ -172,25 +172,25 @@ namespace QuavaTia.galteRen
                     switch (intSortType)
                     {
                         case (int)empGroupSort.checkAcTime:
-                            strSort1 = "ACTIVETIME";
+                            strSortColumn = "ACTIVETIME";
                             break;
                         
                         case (int)empGroupSort.checkProductivity:
-                            strSort1 = "PRODUCTIVITY";
+                            strSortColumn = "PRODUCTIVITY";
                             break;
                        
                         case (int)empGroupSort.checkUserName:
-                            strSort1 = "USERNAME";
+                            strSortColumn = "USERNAME";
                             break;
                         case (int)empGroupSort.checkGroupName:
-                            strSort1 = "USERGROUPNAME";
+                            strSortColumn = "USERGROUPNAME";
                             break;
                         default:
-                            strSort1 = "ACTIVETIME";
+                            strSortColumn = "ACTIVETIME";
                             break;
                     }
                 }
-                strField = strSort1;
+                strField = strSortColumn;
 
                 // The check only logs; the query still runs with the full condition.
                 if (strCondition.Length > 31000)
@@ -261,8 +261,8 @@ namespace QuavaTia.galteRen
                         // match.
                         strCompName = dsEmpDetail.Tables[0].Rows[i]["COMPUTERGROUPNAME"].ToString() + dsEmpDetail.Tables[0].Rows[i]["COMPUTERNAME"].ToString();
                         
-                        intResult = strList.IndexOf(strCompName);
-                        if (intResult == -1)
+                        dblResult = strList.IndexOf(strCompName);
+                        if (dblResult == -1)
                         {
                             strList.Add(strCompName);
                         }
@@ -362,11 +362,11 @@ namespace QuavaTia.galteRen
                                     // 200 and unproductive 200 give (600 + 100) * 100 / 1000 = 70.
                                     // The guard above keeps the divisor above zero when times are
                                     // non-negative.
-                                    intResult = ((intProductiveTotalTime + (intNeutralTotalTime * 0.5)) * 100d / (intProductiveTotalTime + intNeutralTotalTime + intUnproductiveTotalTime));
+                                    dblResult = ((intProductiveTotalTime + (intNeutralTotalTime * 0.5)) * 100d / (intProductiveTotalTime + intNeutralTotalTime + intUnproductiveTotalTime));
                                 }
                                 else
                                 {
-                                    intResult = 0;
+                                    dblResult = 0;
                                 }
                                 strCompGroupName = dsEmpDetail.Tables[0].Rows[iCntDvEmp]["COMPUTERGROUPNAME"].ToString();
                                 strUserName = dsEmpDetail.Tables[0].Rows[iCntDvEmp]["COMPUTERNAME"].ToString();
@@ -374,7 +374,7 @@ namespace QuavaTia.galteRen
                                 // Convert.ToInt32 on a double rounds to the nearest whole number,
                                 // with ties going to the even one, so 62.5 becomes 62 and 63.5
                                 // becomes 64.
-                                intProductive = Convert.ToInt32(intResult);
+                                intProductive = Convert.ToInt32(dblResult);
                                 intActTimeSum = intProductiveTotalTime + intNeutralTotalTime + intUnproductiveTotalTime;
 
                                 // The last row has no following row to trigger the flush in the
@@ -461,15 +461,15 @@ namespace QuavaTia.galteRen
 
                     // Most-visited sites are tagged "C". The URL goes into CATEGORYNAME and its
                     // grade into URLGRADE; each falls back to a default when empty.
-                    for (intCounter2 = 0; intCounter2 < dsVisitedTime.Tables[0].Rows.Count; intCounter2++)
+                    for (intVisitedRow = 0; intVisitedRow < dsVisitedTime.Tables[0].Rows.Count; intVisitedRow++)
                     {
-                        if (!(string.IsNullOrEmpty(dsVisitedTime.Tables[0].Rows[intCounter2]["COMPUTERGROUPNAME"].ToString())) && strList.IndexOf(dsVisitedTime.Tables[0].Rows[intCounter2]["COMPUTERGROUPNAME"].ToString() + dsVisitedTime.Tables[0].Rows[intCounter2]["COMPUTERNAME"].ToString()) > -1)
+                        if (!(string.IsNullOrEmpty(dsVisitedTime.Tables[0].Rows[intVisitedRow]["COMPUTERGROUPNAME"].ToString())) && strList.IndexOf(dsVisitedTime.Tables[0].Rows[intVisitedRow]["COMPUTERGROUPNAME"].ToString() + dsVisitedTime.Tables[0].Rows[intVisitedRow]["COMPUTERNAME"].ToString()) > -1)
                         {
-                            strCategoryName = string.IsNullOrEmpty(dsVisitedTime.Tables[0].Rows[intCounter2]["URL"].ToString()) ? "" : dsVisitedTime.Tables[0].Rows[intCounter2]["URL"].ToString();
-                            strDummy = string.IsNullOrEmpty(dsVisitedTime.Tables[0].Rows[intCounter2]["ACTIVETIME"].ToString()) ? "0" : dsVisitedTime.Tables[0].Rows[intCounter2]["ACTIVETIME"].ToString();
-                            strCategoryType = string.IsNullOrEmpty(dsVisitedTime.Tables[0].Rows[intCounter2]["GRADE"].ToString()) ? "0" : dsVisitedTime.Tables[0].Rows[intCounter2]["GRADE"].ToString();
+                            strCategoryName = string.IsNullOrEmpty(dsVisitedTime.Tables[0].Rows[intVisitedRow]["URL"].ToString()) ? "" : dsVisitedTime.Tables[0].Rows[intVisitedRow]["URL"].ToString();
+                            strDummy = string.IsNullOrEmpty(dsVisitedTime.Tables[0].Rows[intVisitedRow]["ACTIVETIME"].ToString()) ? "0" : dsVisitedTime.Tables[0].Rows[intVisitedRow]["ACTIVETIME"].ToString();
+                            strCategoryType = string.IsNullOrEmpty(dsVisitedTime.Tables[0].Rows[intVisitedRow]["GRADE"].ToString()) ? "0" : dsVisitedTime.Tables[0].Rows[intVisitedRow]["GRADE"].ToString();
 
-                            dtEmployeeRep.Rows.Add(dsVisitedTime.Tables[0].Rows[intCounter2]["COMPUTERGROUPNAME"].ToString(), dsVisitedTime.Tables[0].Rows[intCounter2]["COMPUTERNAME"].ToString(), dsVisitedTime.Tables[0].Rows[intCounter2]["COMPUTERALIAS"].ToString(), 0, 0, 0, 0, 0, "C", strCategoryName, Convert.ToInt32(strDummy), Convert.ToInt32(strCategoryType));
+                            dtEmployeeRep.Rows.Add(dsVisitedTime.Tables[0].Rows[intVisitedRow]["COMPUTERGROUPNAME"].ToString(), dsVisitedTime.Tables[0].Rows[intVisitedRow]["COMPUTERNAME"].ToString(), dsVisitedTime.Tables[0].Rows[intVisitedRow]["COMPUTERALIAS"].ToString(), 0, 0, 0, 0, 0, "C", strCategoryName, Convert.ToInt32(strDummy), Convert.ToInt32(strCategoryType));
                         }
                     }
 
@@ -592,8 +592,8 @@ namespace QuavaTia.galteRen
                         // Same key rule as in PC mode: user group and user name joined with
                         // nothing between them, matching the three filters below.
                         strUserName = dsEmpDetail.Tables[0].Rows[i]["USERGROUPNAME"].ToString() + dsEmpDetail.Tables[0].Rows[i]["USERNAME"].ToString();
-                        intResult = strList.IndexOf(strUserName);
-                        if (intResult == -1)
+                        dblResult = strList.IndexOf(strUserName);
+                        if (dblResult == -1)
                         {
                             strList.Add(strUserName);
                         }
@@ -679,17 +679,17 @@ namespace QuavaTia.galteRen
 
                                 if (intProductiveTotalTime > 0 || intNeutralTotalTime > 0 || intUnproductiveTotalTime > 0)
                                 {
-                                    intResult = ((intProductiveTotalTime + (intNeutralTotalTime * 0.5)) * 100d / (intProductiveTotalTime + intNeutralTotalTime + intUnproductiveTotalTime));
+                                    dblResult = ((intProductiveTotalTime + (intNeutralTotalTime * 0.5)) * 100d / (intProductiveTotalTime + intNeutralTotalTime + intUnproductiveTotalTime));
                                 }
                                 else
                                 {
-                                    intResult = 0;
+                                    dblResult = 0;
                                 }
                                 strGroupName = dsEmpDetail.Tables[0].Rows[iCntDvEmp]["USERGROUPNAME"].ToString();
                                 // In user mode strComputerAlias carries the user name into the
                                 // USERNAME column.
                                 strComputerAlias = dsEmpDetail.Tables[0].Rows[iCntDvEmp]["USERNAME"].ToString();
-                                intProductive = Convert.ToInt32(intResult);
+                                intProductive = Convert.ToInt32(dblResult);
                                 intActTimeSum = intProductiveTotalTime + intNeutralTotalTime + intUnproductiveTotalTime;
 
                                 // The last row has no following row to trigger the flush below, so

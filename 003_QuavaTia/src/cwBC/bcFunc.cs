@@ -388,7 +388,7 @@ namespace QuavaTia.cwBC
 		public string AppScheduleDetails(int intGroupIDval, int intSystemIdval, int intGroupType, string strUserName, short intApplyProcessBlock)
 		{
 			DataTable objTable = null;
-			DataTable objTable1 = null;
+			DataTable objSystemTable = null;
 
 			int intGroupId = 0;
 			int intActiveProcessBlock = 0;
@@ -414,16 +414,16 @@ namespace QuavaTia.cwBC
 					}
 					else
 					{
-						objTable1 = Config.g_objCompUser.GetOneSystem(System.Convert.ToString(intSystemIdval));
-						for (int index = 0; index < objTable1.Rows.Count; index++)
+						objSystemTable = Config.g_objCompUser.GetOneSystem(System.Convert.ToString(intSystemIdval));
+						for (int index = 0; index < objSystemTable.Rows.Count; index++)
 						{
-							if (objTable1.Rows[index]["GROUP_ID"].ToString().Trim() != "")
+							if (objSystemTable.Rows[index]["GROUP_ID"].ToString().Trim() != "")
 							{
-								intGroupId = System.Convert.ToInt32(objTable1.Rows[index]["GROUP_ID"]);
+								intGroupId = System.Convert.ToInt32(objSystemTable.Rows[index]["GROUP_ID"]);
 							}
 						}
 
-						objTable1 = null;
+						objSystemTable = null;
 					}
 				}
 				else
@@ -460,7 +460,7 @@ namespace QuavaTia.cwBC
 			finally
 			{
 				objTable = null;
-				objTable1 = null;
+				objSystemTable = null;
 			}
 
 			return strDatafromDB;
@@ -1675,13 +1675,13 @@ namespace QuavaTia.cwBC
 		}
 
 		/// <summary>
-		/// Pushes the "BEL" packet. Field 3 is the group id, even though it is read into a variable
-		/// called username. A group id of 0 sends nothing.
+		/// Pushes the "BEL" packet. Field 3 is the group id, even though it is read into
+		/// strObjectType and intObjectType. A group id of 0 sends nothing.
 		/// </summary>
 		public void ProcessDownloadFilterSettings(string strData)
 		{
-			string username = "";
-			string objectid = "";
+			string strObjectType = "";
+			string strObjectID = "";
 			string computers = "";
 			string dataToSend = "";
 			int intObjectType = 0;
@@ -1691,19 +1691,19 @@ namespace QuavaTia.cwBC
 
 			try
 			{
-				username = Strings.Trim(Config.g_objData.getDataAt(strData, 3));
-				intObjectType = System.Convert.ToInt32(username);
-				objectid = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
-				intObjectId = System.Convert.ToInt32(objectid);
+				strObjectType = Strings.Trim(Config.g_objData.getDataAt(strData, 3));
+				intObjectType = System.Convert.ToInt32(strObjectType);
+				strObjectID = Strings.Trim(Config.g_objData.getDataAt(strData, 4));
+				intObjectId = System.Convert.ToInt32(strObjectID);
 				int intObjectMode = System.Convert.ToInt32(Config.g_objData.getDataAt(strData, 5));
-				string username2 = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
+				string strUserName = Strings.Trim(Config.g_objData.getDataAt(strData, 6));
 				int intCategoryCount = System.Convert.ToInt32(Config.g_objData.getDataAt(strData, 7));
 
 				if (intObjectType != 0)
 				{
 					if (intObjectId != 0)
 					{
-						dataToSend = getDownloadFilterSettings(System.Convert.ToString(intObjectType), intCategoryCount, System.Convert.ToString(intObjectMode), username2);
+						dataToSend = getDownloadFilterSettings(System.Convert.ToString(intObjectType), intCategoryCount, System.Convert.ToString(intObjectMode), strUserName);
 						if (intObjectMode == 1)
 						{
 							whole = Config.g_objCompUser.GetConnectedComputerNamesofUser(intObjectId);
@@ -1753,7 +1753,7 @@ namespace QuavaTia.cwBC
 						}
 						else
 						{
-							dataToSend = getDownloadFilterSettings(System.Convert.ToString(intObjectType), intCategoryCount, System.Convert.ToString(intObjectMode), username2);
+							dataToSend = getDownloadFilterSettings(System.Convert.ToString(intObjectType), intCategoryCount, System.Convert.ToString(intObjectMode), strUserName);
 							whole = Config.g_objCompUser.GetAllGroupComputerNames(System.Convert.ToString(intObjectType));
 							for (int index = 0; index < whole.Rows.Count; index++)
 							{

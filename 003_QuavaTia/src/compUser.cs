@@ -30,7 +30,7 @@ namespace QuavaTia
 			{
 				objData = new cwDB();
 				objParam = new obviTor();
-				objParam.InsertParam("@COMPUTER_ID",Convert.ToString(strCompId));
+				objParam.InsertParam("@COMPUTER_ID",strCompId);
 				strComputerName= Convert.ToString(objData.ExecuteStoredProcedureScalar("COMPUTER_GET_NAME",objParam));
 			}
 			 
@@ -60,7 +60,7 @@ namespace QuavaTia
             {
                 objData = new cwDB();
                 objParam = new obviTor();
-                objParam.InsertParam("@COMPUTER_NAME", Convert.ToString(strComputerName));
+                objParam.InsertParam("@COMPUTER_NAME", strComputerName);
                 strComputerID = Convert.ToString(objData.ExecuteStoredProcedureScalar("COMPUTER_GET_COMPID", objParam));
             }
 
@@ -181,7 +181,7 @@ namespace QuavaTia
                 objData = new cwDB();
                 objParam = new obviTor();
 
-                objParam.InsertParam("@COMPUTER_NAME", Convert.ToString(strCompName));
+                objParam.InsertParam("@COMPUTER_NAME", strCompName);
                 objComputerIDs = objData.SearchStoredProcedureDataTable("COMPUTER_GET_DETAILS", objParam);
             }
 
@@ -300,7 +300,7 @@ namespace QuavaTia
 			{
 				objData = new cwDB();
 				objParam = new obviTor();
-				objParam.InsertParam("@USER_NAME",Convert.ToString(strUserName));
+				objParam.InsertParam("@USER_NAME",strUserName);
 				objUserID= objData.SearchStoredProcedureDataTable("USER_GET_DETAILS",objParam);
 
 			}
@@ -367,7 +367,7 @@ namespace QuavaTia
             {
                 objData = new cwDB();
                 objParam = new obviTor();
-                objParam.InsertParam("@COMPUTER_ID", Convert.ToString(strCompId));
+                objParam.InsertParam("@COMPUTER_ID", strCompId);
                 strConnCompName = Convert.ToString(objData.ExecuteStoredProcedureScalar("COMPUTER_GET_CONNECTED_NAME", objParam));
             }
 
@@ -396,7 +396,7 @@ namespace QuavaTia
 			{
 				objData = new cwDB();
 				objParam = new obviTor();
-				objParam.InsertParam("@GROUP_ID",Convert.ToString(strGroupId)); 
+				objParam.InsertParam("@GROUP_ID",strGroupId); 
 				objComputerNames=objData.SearchStoredProcedureDataTable("GROUP_GET_COMPUTERNAMES_OF_USER",objParam);
 			}
 
@@ -425,7 +425,7 @@ namespace QuavaTia
             {
                 objData = new cwDB();
                 objParam = new obviTor();
-                objParam.InsertParam("@GROUP_ID", Convert.ToString(strGroupId));
+                objParam.InsertParam("@GROUP_ID", strGroupId);
                 objGroupComputers = objData.SearchStoredProcedureDataTable("GROUP_GET_COMPUTERNAMES", objParam);
             }
 
@@ -453,7 +453,7 @@ namespace QuavaTia
             {
                 objData = new cwDB();
                 objParam = new obviTor();
-                objParam.InsertParam("@GROUP_ID", Convert.ToString(strGroupId));
+                objParam.InsertParam("@GROUP_ID", strGroupId);
                 objCompNames = objData.SearchStoredProcedureDataTable("GROUP_GET_COMPUTERNAMES_ONLY", objParam);
             }
 
@@ -512,7 +512,7 @@ namespace QuavaTia
             {
                 objData = new cwDB();
                 objParam = new obviTor();
-                objParam.InsertParam("@GROUP_ID", Convert.ToString(strGroupId));
+                objParam.InsertParam("@GROUP_ID", strGroupId);
                 objGroupComputerNames = objData.SearchStoredProcedureDataTable("GROUP_GET_COMPUTER_NAMES_BR", objParam);
             }
 
@@ -543,7 +543,7 @@ namespace QuavaTia
             {
                 objData = new cwDB();
                 objParam = new obviTor();
-                objParam.InsertParam("@USER_ID", Convert.ToString(strUserId));
+                objParam.InsertParam("@USER_ID", strUserId);
                 objGroupComputers = objData.SearchStoredProcedureDataTable("GROUP_GET_CONNECTED_COMPUTER", objParam);
             }
 
@@ -571,7 +571,7 @@ namespace QuavaTia
 			{
 				objData = new cwDB();
 				objParam = new obviTor();
-				objParam.InsertParam("@GROUP_ID",Convert.ToString(strGroupId));
+				objParam.InsertParam("@GROUP_ID",strGroupId);
 				objUserNames=objData.SearchStoredProcedureDataTable("GROUP_GET_USERNAMES",objParam);
 			}
 
@@ -600,7 +600,7 @@ namespace QuavaTia
 			{
 				objData = new cwDB();
 				objParam = new obviTor();
-				objParam.InsertParam("@GROUP_ID",Convert.ToString(strGroupId));
+				objParam.InsertParam("@GROUP_ID",strGroupId);
 				objUserNames=objData.SearchStoredProcedureDataTable("GROUP_GET_USERNAMES_CW",objParam);
 			}
 
@@ -663,10 +663,10 @@ namespace QuavaTia
 			{
 				objData = new cwDB();
 				objParam = new obviTor();
-				objParam.InsertParam("@COMPUTER_NAME",Convert.ToString(strComputerName));
-				objParam.InsertParam("@MAC_ADDRESS",Convert.ToString(strMacAddress));
-				objParam.InsertParam("@IP_ADDRESS",Convert.ToString(strIpAddress));
-				objParam.InsertParam("@CLIENT_VERSION",Convert.ToString(strClientVersion));
+				objParam.InsertParam("@COMPUTER_NAME",strComputerName);
+				objParam.InsertParam("@MAC_ADDRESS",strMacAddress);
+				objParam.InsertParam("@IP_ADDRESS",strIpAddress);
+				objParam.InsertParam("@CLIENT_VERSION",strClientVersion);
 				objParam.InsertParam("@CONNECTION_STATUS",Convert.ToString(intConnStatus));
                 // The alias is the only parameter passed without Convert.ToString.
                 objParam.InsertParam("@ALIASNAME", strComputer_AliasName);
@@ -702,7 +702,7 @@ namespace QuavaTia
 			{
 				objData = new cwDB();
 				objParam = new obviTor();
-				objParam.InsertParam("@COMPUTER_NAME",Convert.ToString(strComputerName));
+				objParam.InsertParam("@COMPUTER_NAME",strComputerName);
 				intRetVal= Convert.ToInt32(objData.ExecuteStoredProcedureScalar("COMPUTER_GET_EXISTS",objParam));
 				// Only a scalar of exactly 1 counts as existing. Any other number, or a logged
 				// failure, returns false.
@@ -735,10 +735,10 @@ namespace QuavaTia
 			{
 				objData = new cwDB();
 				objParam = new obviTor();
-				objParam.InsertParam("@USER_NAME",Convert.ToString(strUserName));
-				objParam.InsertParam("@COMPUTER_NAME",Convert.ToString(strComputer));
+				objParam.InsertParam("@USER_NAME",strUserName);
+				objParam.InsertParam("@COMPUTER_NAME",strComputer);
 				objParam.InsertParam("@LOGIN_STATUS",Convert.ToString(intLoginStatus));
-				objParam.InsertParam("@LOGIN_DESCRIPTION",Convert.ToString(strLoginDesc));
+				objParam.InsertParam("@LOGIN_DESCRIPTION",strLoginDesc);
 				intRetVal=Convert.ToInt32(objData.ExecuteStoredProcedureScalar("USER_SET_DETAILS", objParam));
 			}
 
@@ -779,10 +779,10 @@ namespace QuavaTia
 			{
 				objData = new cwDB();
 				objParam = new obviTor();
-				objParam.InsertParam("@COMPUTER_NAME",Convert.ToString(strComputerName));
-				objParam.InsertParam("@MAC_ADDRESS",Convert.ToString(strMacAddress));
-				objParam.InsertParam("@IP_ADDRESS",Convert.ToString(strIpAddress));
-				objParam.InsertParam("@CLIENT_VERSION",Convert.ToString(strClientVersion));
+				objParam.InsertParam("@COMPUTER_NAME",strComputerName);
+				objParam.InsertParam("@MAC_ADDRESS",strMacAddress);
+				objParam.InsertParam("@IP_ADDRESS",strIpAddress);
+				objParam.InsertParam("@CLIENT_VERSION",strClientVersion);
 				objParam.InsertParam("@CONNECTION_STATUS",Convert.ToString(intConnStatus));
 				// COMPUTER_SET_CONNECT is not given the alias. The alias is only stored when the
 				// row is created through insertClientComputer.

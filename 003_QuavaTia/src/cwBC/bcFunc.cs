@@ -2743,7 +2743,7 @@ namespace QuavaTia.cwBC
 				colPara = new obviTor();
 				colPara.InsertParam("@OBJECT_ID", System.Convert.ToString(intObjectID));
 				colPara.InsertParam("@OBJECT_TYPE", System.Convert.ToString(intObjectType));
-				colPara.InsertParam("@INTERNET_MESSAGE", System.Convert.ToString(strSchMsg));
+				colPara.InsertParam("@INTERNET_MESSAGE", strSchMsg);
 				objSql.ExecuteStoredProcedure("INTERNET_SET_MSG_BC", colPara);
 			}
 			catch (Exception eMain)
@@ -2864,7 +2864,7 @@ namespace QuavaTia.cwBC
 						strCommand = objBCFunc.getUrlData(intGroup, strGroupType, strUserName);
 					}
 
-					colUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(System.Convert.ToInt32(intUser));
+					colUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(intUser);
 					for (int index = 0; index < colUser.Rows.Count; index++)
 					{
 						colobjids = System.Convert.ToString(colUser.Rows[index]["COMPUTER_NAME"]);
@@ -3012,7 +3012,7 @@ namespace QuavaTia.cwBC
 				{
 					strCommand = getCategoryData(intGroup, strGroupType, strUserName);
 
-					colUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(System.Convert.ToInt32(intUser));
+					colUser = Config.g_objCompUser.GetConnectedComputerNamesofUser(intUser);
 
 					for (int index = 0; index < colUser.Rows.Count; index++)
 					{

@@ -1161,12 +1161,12 @@ namespace QuavaTia.bridaVel
 
                             if (string.IsNullOrEmpty(strUserPCIds.Trim()))
                             {
-                                strPCUserIds = getPCUserId(Convert.ToInt32(colData[intCntCol].ToString()), intReportID, Convert.ToInt32(intChildCnt));
+                                strPCUserIds = getPCUserId(Convert.ToInt32(colData[intCntCol].ToString()), intReportID, intChildCnt);
                                 strUserPCIds = strPCUserIds;
                             }
                             else
                             {
-                                strPCUserIds = getPCUserId(Convert.ToInt32(colData[intCntCol].ToString()), intReportID, Convert.ToInt32(intChildCnt));
+                                strPCUserIds = getPCUserId(Convert.ToInt32(colData[intCntCol].ToString()), intReportID, intChildCnt);
                                 if (strPCUserIds.Trim() != "")
                                 {
                                     strUserPCIds = strUserPCIds + ", " + strPCUserIds;
@@ -1277,13 +1277,13 @@ namespace QuavaTia.bridaVel
                                 if (string.IsNullOrEmpty(strUserPCIds.Trim()))
                                 {
                                     strPCUsers = colData[intCntCol].ToString();
-                                    strPCUserIds = getPCUserIdForGroup(Convert.ToInt32(colData[intCntCol].ToString()), Convert.ToInt32(strCompUserID), Convert.ToInt32(intRecursiveType));
+                                    strPCUserIds = getPCUserIdForGroup(Convert.ToInt32(colData[intCntCol].ToString()), Convert.ToInt32(strCompUserID), intRecursiveType);
                                     strUserPCIds = strPCUserIds;
 
                                 }
                                 else
                                 {
-                                    strPCUserIds = getPCUserIdForGroup(Convert.ToInt32(colData[intCntCol].ToString()), Convert.ToInt32(strCompUserID), Convert.ToInt32(intRecursiveType));
+                                    strPCUserIds = getPCUserIdForGroup(Convert.ToInt32(colData[intCntCol].ToString()), Convert.ToInt32(strCompUserID), intRecursiveType);
 
                                     if (strPCUserIds != "")
                                     {

@@ -519,8 +519,8 @@ namespace BelreRix
                             treUser.Focus();
                             if (e.Label != null)
                             {
-                                var obj = e.Node.Parent;
-                                if ((obj != null) && (e.Node != null))
+                                var parentNode = e.Node.Parent;
+                                if ((parentNode != null) && (e.Node != null))
                                 {
                                     // This writes back the untrimmed label over the trimmed one
                                     // set above. The node is then handed to sortAndSelectUser on a
@@ -528,8 +528,8 @@ namespace BelreRix
                                     // nodes, which have no parent, skip the re-sort.
                                     e.Node.Text = e.Label;
                                     e.Node.EndEdit(true); // This will select the renamed/edited node after sorting is done.
-                                    var x = new Thread(sortAndSelectUser);
-                                    x.Start(e.Node);
+                                    var sortThread = new Thread(sortAndSelectUser);
+                                    sortThread.Start(e.Node);
                                 }
                             }
                         }

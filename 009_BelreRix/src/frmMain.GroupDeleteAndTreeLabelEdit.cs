@@ -111,46 +111,46 @@ namespace BelreRix
 		/// </summary>
 		private void delAGroup()
 		{
-			string str;
-			string str1;
+			string strConfirmMessage;
+			string strRefusedMessage;
 			DataTable userIds = new DataTable();
 			try
 			{
 				if (tabCW.SelectedIndex == 1)
 				{
-					str = "Are you sure you want to delete the selected User(s)/Group(s)?";
-					str1 = "You cannot delete a logged on user.";
+					strConfirmMessage = "Are you sure you want to delete the selected User(s)/Group(s)?";
+					strRefusedMessage = "You cannot delete a logged on user.";
 				}
 				else
 				{
-					str = "Are you sure you want to delete the selected Client(s)/Group(s)?";
-					str1 = "You cannot delete a connected computer.";
+					strConfirmMessage = "Are you sure you want to delete the selected Client(s)/Group(s)?";
+					strRefusedMessage = "You cannot delete a connected computer.";
 				}
-				if (MessageBox.Show(str, "BelreRix", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				if (MessageBox.Show(strConfirmMessage, "BelreRix", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					if (this.ActiveControl.Name == "lvwPC")
 					{
 						// Set when any deletion is refused (connected computer or logged-on user).
 						// The warning is then shown once after the loop, not once per item.
-						bool flag = false;
+						bool blnPCDeleteRefused = false;
 						foreach (ListViewItem lvwPC in this.lvwPC.SelectedItems)
 						{
 							if (lvwPC.ImageIndex == 1)
 							{
-								string tag = null;
+								string strGroupTag = null;
 								// The tag is copied before Remove so the tree node can still be
 								// found after the list item is gone.
-								tag = lvwPC.Tag.ToString();
+								strGroupTag = lvwPC.Tag.ToString();
 								if (frmMain.objNode.deleteGroup(lvwPC.Tag.ToString(), lvwPC.Text, this.tabCW.SelectedIndex))
 								{
 									lvwPC.Remove();
-									this.TreeGroupDelete(this.trePC.Nodes[0], tag);
+									this.TreeGroupDelete(this.trePC.Nodes[0], strGroupTag);
 								}
 							}
 							else if (lvwPC.ImageIndex == 3 || lvwPC.ImageIndex == 4)
 							{
-								string tag1 = null;
-								tag1 = lvwPC.Tag.ToString();
+								string strSystemTag = null;
+								strSystemTag = lvwPC.Tag.ToString();
 								// Outside user mode the row is a computer. Before deleting it,
 								// every user recorded on it is passed to setUserStatus.
 								if (this.tabCW.SelectedIndex != Config.g_intUserMode)
@@ -168,33 +168,33 @@ namespace BelreRix
 									userIds.Clear();
 									if (!frmMain.objNode.deleteSystem(lvwPC.Tag.ToString()))
 									{
-										flag = true;
+										blnPCDeleteRefused = true;
 									}
 									else
 									{
 										setStatusBarClientCounts();
 										lvwPC.Remove();
-										this.TreeSystemDelete(this.trePC.Nodes[0], tag1);
+										this.TreeSystemDelete(this.trePC.Nodes[0], strSystemTag);
 									}
 								}
 								else if (!frmMain.objNode.deleteUser(lvwPC.Tag.ToString()))
 								{
-									flag = true;
+									blnPCDeleteRefused = true;
 								}
 								else
 								{
 									setStatusBarClientCounts();
 									lvwPC.Remove();
-									this.TreeSystemDelete(this.trePC.Nodes[0], tag1);
+									this.TreeSystemDelete(this.trePC.Nodes[0], strSystemTag);
 								}
 							}
 						}
 						// Menu state is recomputed after the loop because the selection has
 						// changed.
 						this.EnableMenuItems_MultiSelect();
-						if (flag)
+						if (blnPCDeleteRefused)
 						{
-							MessageBox.Show(str1, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							MessageBox.Show(strRefusedMessage, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							// After a refused delete in a multi-selection, every item is
 							// deselected. This stops the same failing items from being sent again.
 							if (this.lvwPC.SelectedItems.Count > 1)
@@ -242,7 +242,7 @@ namespace BelreRix
 							}
 							else
 							{
-								MessageBox.Show(str1, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(strRefusedMessage, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 						}
 						else if (frmMain.objNode.deleteUser(this.trePC.SelectedNode.Tag.ToString()))
@@ -252,7 +252,7 @@ namespace BelreRix
 						}
 						else
 						{
-							MessageBox.Show(str1, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							MessageBox.Show(strRefusedMessage, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						}
 					}
 					{
@@ -260,23 +260,23 @@ namespace BelreRix
 						// single name, so at most one of the four branches acts.
 						if (this.ActiveControl.Name == "lvwUser")
 						{
-							bool flag1 = false;
+							bool blnUserDeleteRefused = false;
 							foreach (ListViewItem lvwUser in this.lvwUser.SelectedItems)
 							{
 								if (lvwUser.ImageIndex == 1)
 								{
-									string tag2 = null;
-									tag2 = lvwUser.Tag.ToString();
+									string strGroupTag = null;
+									strGroupTag = lvwUser.Tag.ToString();
 									if (frmMain.objNode.deleteGroup(lvwUser.Tag.ToString(), lvwUser.Text, this.tabCW.SelectedIndex))
 									{
 										lvwUser.Remove();
-										this.TreeGroupDelete(this.treUser.Nodes[0], tag2);
+										this.TreeGroupDelete(this.treUser.Nodes[0], strGroupTag);
 									}
 								}
 								else if (lvwUser.ImageIndex == 3 || lvwUser.ImageIndex == 4)
 								{
-									string tag3 = null;
-									tag3 = lvwUser.Tag.ToString();
+									string strSystemTag = null;
+									strSystemTag = lvwUser.Tag.ToString();
 									// The user list follows the same rules as the computer list.
 									// The difference is that no user statuses are reset before
 									// deleteSystem.
@@ -284,31 +284,31 @@ namespace BelreRix
 									{
 										if (!frmMain.objNode.deleteSystem(lvwUser.Tag.ToString()))
 										{
-											flag1 = true;
+											blnUserDeleteRefused = true;
 										}
 										else
 										{
 											setStatusBarClientCounts();
 											lvwUser.Remove();
-											this.TreeSystemDelete(this.treUser.Nodes[0], tag3);
+											this.TreeSystemDelete(this.treUser.Nodes[0], strSystemTag);
 										}
 									}
 									else if (!frmMain.objNode.deleteUser(lvwUser.Tag.ToString()))
 									{
-										flag1 = true;
+										blnUserDeleteRefused = true;
 									}
 									else
 									{
 										setStatusBarClientCounts();
 										lvwUser.Remove();
-										this.TreeSystemDelete(this.treUser.Nodes[0], tag3);
+										this.TreeSystemDelete(this.treUser.Nodes[0], strSystemTag);
 									}
 								}
 							}
 							this.EnableMenuItems_MultiSelect();
-							if (flag1)
+							if (blnUserDeleteRefused)
 							{
-								MessageBox.Show(str1, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(strRefusedMessage, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 								if (this.lvwUser.SelectedItems.Count > 1)
 								{
 									foreach (ListViewItem listViewItem in this.lvwUser.SelectedItems)
@@ -343,7 +343,7 @@ namespace BelreRix
 								}
 								else
 								{
-									MessageBox.Show(str1, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+									MessageBox.Show(strRefusedMessage, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 								}
 							}
 							else if (frmMain.objNode.deleteUser(this.treUser.SelectedNode.Tag.ToString()))
@@ -353,7 +353,7 @@ namespace BelreRix
 							}
 							else
 							{
-								MessageBox.Show(str1, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(strRefusedMessage, Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 						}
 					}
@@ -543,8 +543,8 @@ namespace BelreRix
 		public static void setNodePosition(TreeView tv, TreeNode Tnd)
 		{
 			TreeNode parent = null;
-			int num = 0;
-			int num1 = 0;
+			int intCompare = 0;
+			int intType = 0;
 			try
 			{
 				// The culture is fixed first so string.CompareTo orders names the same way on
@@ -560,25 +560,25 @@ namespace BelreRix
 				}
 				if (Tnd.ImageIndex == 1)
 				{
-					num1 = 0;
+					intType = 0;
 				}
 				else if ((Tnd.ImageIndex == 3 ? true : Tnd.ImageIndex == 4))
 				{
-					num1 = 1;
+					intType = 1;
 				}
 				// The node moves left only if it sorts before its left neighbour of the same kind.
 				// Example: siblings "A","C","D" with "D" renamed to "B" goes back to index 1,
 				// after "A".
-				if (Tnd.PrevNode != null && frmMain.CheckImageIndex(num1, Tnd, Tnd.PrevNode) && Tnd.Text.CompareTo(Tnd.PrevNode.Text) < 0)
+				if (Tnd.PrevNode != null && frmMain.CheckImageIndex(intType, Tnd, Tnd.PrevNode) && Tnd.Text.CompareTo(Tnd.PrevNode.Text) < 0)
 				{
 					// The scan goes leftward. The first sibling of a different kind stops it, and
 					// the node is placed just after that sibling.
 					for (int i = Tnd.Index - 1; i != -1 && parent.Nodes[i] != null; i--)
 					{
-						if (num1 == 1 && (parent.Nodes[i].ImageIndex == 3 || parent.Nodes[i].ImageIndex == 4) || num1 == 0 && parent.Nodes[i].ImageIndex == 1)
+						if (intType == 1 && (parent.Nodes[i].ImageIndex == 3 || parent.Nodes[i].ImageIndex == 4) || intType == 0 && parent.Nodes[i].ImageIndex == 1)
 						{
-							num = Tnd.Text.CompareTo(parent.Nodes[i].Text);
-							if (num >= 0)
+							intCompare = Tnd.Text.CompareTo(parent.Nodes[i].Text);
+							if (intCompare >= 0)
 							{
 								parent.Nodes.Remove(Tnd);
 								parent.Nodes.Insert(i + 1, Tnd);
@@ -602,17 +602,17 @@ namespace BelreRix
 						}
 					}
 				}
-				else if (Tnd.NextNode != null && frmMain.CheckImageIndex(num1, Tnd, Tnd.NextNode) && Tnd.Text.CompareTo(Tnd.NextNode.Text) > 0)
+				else if (Tnd.NextNode != null && frmMain.CheckImageIndex(intType, Tnd, Tnd.NextNode) && Tnd.Text.CompareTo(Tnd.NextNode.Text) > 0)
 				{
 					int index = Tnd.Index + 1;
 					if (parent.Nodes.Count > 0)
 					{
 						for (int count = index; count != parent.Nodes.Count; count++)
 						{
-							if (num1 == 1 && (parent.Nodes[count].ImageIndex == 3 || parent.Nodes[count].ImageIndex == 4) || num1 == 0 && parent.Nodes[count].ImageIndex == 1)
+							if (intType == 1 && (parent.Nodes[count].ImageIndex == 3 || parent.Nodes[count].ImageIndex == 4) || intType == 0 && parent.Nodes[count].ImageIndex == 1)
 							{
-								num = Tnd.Text.CompareTo(parent.Nodes[count].Text);
-								if (num <= 0)
+								intCompare = Tnd.Text.CompareTo(parent.Nodes[count].Text);
+								if (intCompare <= 0)
 								{
 									parent.Nodes.Remove(Tnd);
 									parent.Nodes.Insert(count - 1, Tnd);
@@ -620,7 +620,7 @@ namespace BelreRix
 								}
 								// If the scan reaches the last sibling and it is still smaller and
 								// of the same kind, the node goes to the end.
-								if (count != parent.Nodes.Count - 1 || !frmMain.CheckImageIndex(num1, parent.Nodes[count], Tnd))
+								if (count != parent.Nodes.Count - 1 || !frmMain.CheckImageIndex(intType, parent.Nodes[count], Tnd))
 								{
 									continue;
 								}
@@ -636,13 +636,13 @@ namespace BelreRix
 				}
 				// Remove/Insert can change the tree's selection, so the moved node is found again
 				// by kind, text and tag and reselected.
-				if (!frmMain.CheckImageIndex(num1, tv.SelectedNode, Tnd) || tv.SelectedNode.Text != Tnd.Text || tv.SelectedNode.Tag != Tnd.Tag)
+				if (!frmMain.CheckImageIndex(intType, tv.SelectedNode, Tnd) || tv.SelectedNode.Text != Tnd.Text || tv.SelectedNode.Tag != Tnd.Tag)
 				{
 					if (parent != null)
 					{
 						foreach (TreeNode node in parent.Nodes)
 						{
-							if (frmMain.CheckImageIndex(num1, node, Tnd) && node.Text == Tnd.Text && node.Tag == Tnd.Tag)
+							if (frmMain.CheckImageIndex(intType, node, Tnd) && node.Text == Tnd.Text && node.Tag == Tnd.Tag)
 							{
 								tv.SelectedNode = node;
 								break;
@@ -665,7 +665,7 @@ namespace BelreRix
 		/// </summary>
 		public static bool CheckImageIndex(int intType, TreeNode Tnode, TreeNode NextTNode)
 		{
-			bool flag = false;
+			bool blnSameKind = false;
 			try
 			{
 				if (intType != 0)
@@ -676,21 +676,21 @@ namespace BelreRix
 						{
 							if ((NextTNode.ImageIndex == 3 ? true : NextTNode.ImageIndex == 4))
 							{
-								flag = true;
+								blnSameKind = true;
 							}
 						}
 					}
 				}
 				else if (Tnode.ImageIndex == 1 && NextTNode.ImageIndex == 1)
 				{
-					flag = true;
+					blnSameKind = true;
 				}
 			}
 			catch (Exception exception)
 			{
 				clsLogToFile.WriteFile(string.Concat(new object[] { Marshal.GetHRForException(exception), ": ", exception.Message, Environment.NewLine, exception.StackTrace }), clsLogToFile.LOGTYPE.bcLogError, true);
 			}
-			return flag;
+			return blnSameKind;
 		}
 
 		/// <summary>
@@ -700,13 +700,13 @@ namespace BelreRix
 		public static TreeNodeCollection getSorted(TreeNodeCollection tnc, int intType)
 		{
 			TreeNodeCollection nodes = new TreeNode().Nodes;
-			TreeNode treeNode = new TreeNode();
+			TreeNode tnParked = new TreeNode();
 			try
 			{
 				while (tnc.Count > 0)
 				{
-					TreeNode treeNode1 = null;
-					string empty = "";
+					TreeNode tnSmallest = null;
+					string strSmallest = "";
 					// For intType 0, non-group nodes are set aside and appended after the sorted
 					// groups. Example: "B","X"(computer),"A" becomes "A","B","X".
 					foreach (TreeNode tncs in tnc)
@@ -716,13 +716,13 @@ namespace BelreRix
 							if (tncs.ImageIndex != 1)
 							{
 								tnc.Remove(tncs);
-								treeNode.Nodes.Add(tncs);
+								tnParked.Nodes.Add(tncs);
 								break;
 							}
-							else if (((empty == "" ? false : tncs.Text.CompareTo(empty) <= 0) ? true : empty == ""))
+							else if (((strSmallest == "" ? false : tncs.Text.CompareTo(strSmallest) <= 0) ? true : strSmallest == ""))
 							{
-								treeNode1 = tncs;
-								empty = tncs.Text;
+								tnSmallest = tncs;
+								strSmallest = tncs.Text;
 							}
 						}
 						else if (intType == 1)
@@ -730,28 +730,28 @@ namespace BelreRix
 							if ((tncs.ImageIndex == 3 ? false : tncs.ImageIndex != 4))
 							{
 								tnc.Remove(tncs);
-								treeNode.Nodes.Add(tncs);
+								tnParked.Nodes.Add(tncs);
 								break;
 							}
-							else if (empty == "" || tncs.Text.CompareTo(empty) <= 0)
+							else if (strSmallest == "" || tncs.Text.CompareTo(strSmallest) <= 0)
 							{
-								treeNode1 = tncs;
-								empty = tncs.Text;
+								tnSmallest = tncs;
+								strSmallest = tncs.Text;
 							}
 						}
 					}
-					// A pass that only parked a node still reaches this line with treeNode1 null.
-					if (treeNode1 != null)
+					// A pass that only parked a node still reaches this line with tnSmallest null.
+					if (tnSmallest != null)
 					{
-						tnc.Remove(treeNode1);
-						nodes.Add(treeNode1);
+						tnc.Remove(tnSmallest);
+						nodes.Add(tnSmallest);
 					}
 				}
 				// For intType 1 the parked nodes are not added back, so they are left out of the
 				// result.
 				if (intType == 0)
 				{
-					foreach (TreeNode node in treeNode.Nodes)
+					foreach (TreeNode node in tnParked.Nodes)
 					{
 						nodes.Add(node);
 					}

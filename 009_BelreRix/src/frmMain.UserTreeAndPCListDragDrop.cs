@@ -598,7 +598,7 @@ namespace BelreRix
 
 						if (e.Data.GetDataPresent("System.Windows.Forms.ListViewItem()", true))
 						{
-							bool btemp = false;
+							bool blnGroup = false;
 							ListViewItem[] lvw = (ListViewItem[]) e.Data.GetData("System.Windows.Forms.ListViewItem()");
 							foreach (ListViewItem n in lvw)
 							{
@@ -608,17 +608,17 @@ namespace BelreRix
 								{
 									if (n.ImageIndex == 1)
 									{
-										btemp = true;
+										blnGroup = true;
 									}
 									else
 									{
-										btemp = false;
+										blnGroup = false;
 									}
-									if (objNode.DragNode(n.Tag.ToString(), destinationNode.Tag.ToString(), btemp, tabCW.SelectedIndex))
+									if (objNode.DragNode(n.Tag.ToString(), destinationNode.Tag.ToString(), blnGroup, tabCW.SelectedIndex))
 									{
 										lv.Items.Remove(n);
 										TreeNode nd;
-										if (btemp)
+										if (blnGroup)
 										{
 											nd = GetTreenodeGroup(trePC.Nodes[0], n.Tag.ToString());
 										}

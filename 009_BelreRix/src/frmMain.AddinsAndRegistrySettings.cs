@@ -498,7 +498,7 @@ namespace BelreRix
 							// The button sits 22 pixels left of the open panel and is vertically
 							// centred on the list. For example, a 422-pixel list gives (422 - 22)
 							// / 2 = 200. Convert.ToInt16 throws if the result exceeds 32767.
-							btnMove.Location = new Point(this.pnlMain.Width - this.tabPolicies.Width - 22, (short)(Convert.ToInt16((this.lvwPC.Height - 22) / 2)));
+							btnMove.Location = new Point(this.pnlMain.Width - this.tabPolicies.Width - 22, Convert.ToInt16((this.lvwPC.Height - 22) / 2));
 							btnMove.Image = Resources.close10;
 							// intStatus and Config.intMovepanel record that the panel is open; the
 							// closed branch sets both to 0.
@@ -512,7 +512,7 @@ namespace BelreRix
 						else
 						{
 							tabPolicies.Width = 0;
-							btnMove.Location = new Point(this.pnlMain.Width - 32, (short)(Convert.ToInt16((this.lvwPC.Height - 22) / 2)));
+							btnMove.Location = new Point(this.pnlMain.Width - 32, Convert.ToInt16((this.lvwPC.Height - 22) / 2));
 							btnMove.Image = Resources.open10;
 							intStatus = 0;
 							tabPolicies.TabPages[0].Text = "";
@@ -701,7 +701,7 @@ namespace BelreRix
                     if (strPanel == "1")
                     {
                         tabPolicies.Width = 233;
-                        btnMove.Location = new Point(this.pnlMain.Width - this.tabPolicies.Width - 22, (short)(Convert.ToInt16((this.lvwPC.Height - 22) / 2)));
+                        btnMove.Location = new Point(this.pnlMain.Width - this.tabPolicies.Width - 22, Convert.ToInt16((this.lvwPC.Height - 22) / 2));
                         btnMove.Image = Resources.close10;
                         intStatus = 1;
                         tabPolicies.TabPages[0].Text = "Products";
@@ -713,7 +713,7 @@ namespace BelreRix
                     else
                     {
                         tabPolicies.Width = 0;
-                        btnMove.Location = new Point(this.pnlMain.Width - 32, (short)(Convert.ToInt16((this.lvwPC.Height - 22) / 2)));
+                        btnMove.Location = new Point(this.pnlMain.Width - 32, Convert.ToInt16((this.lvwPC.Height - 22) / 2));
                         btnMove.Image = Resources.open10;
                         intStatus = 0;
                         tabPolicies.TabPages[0].Text = "";
@@ -938,7 +938,7 @@ namespace BelreRix
                             if (strPanel == "1")
                             {
                                 tabPolicies.Width = 233;
-                                btnMove.Location = new Point(this.pnlMain.Width - this.tabPolicies.Width - 22, (short)(Convert.ToInt16((this.lvwPC.Height - 22) / 2)));
+                                btnMove.Location = new Point(this.pnlMain.Width - this.tabPolicies.Width - 22, Convert.ToInt16((this.lvwPC.Height - 22) / 2));
                                 btnMove.Image = Resources.close10;
                                 intStatus = 1;
                                 tabPolicies.TabPages[0].Text = "Products";
@@ -949,7 +949,7 @@ namespace BelreRix
                             else
                             {
                                 tabPolicies.Width = 0;
-                                btnMove.Location = new Point(this.pnlMain.Width - 32, (short)(Convert.ToInt16((this.lvwPC.Height - 22) / 2)));
+                                btnMove.Location = new Point(this.pnlMain.Width - 32, Convert.ToInt16((this.lvwPC.Height - 22) / 2));
                                 btnMove.Image = Resources.open10;
                                 intStatus = 0;
                                 tabPolicies.TabPages[0].Text = "";

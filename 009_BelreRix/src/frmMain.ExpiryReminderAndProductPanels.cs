@@ -965,7 +965,7 @@ namespace BelreRix
                 mnuItemDeviceBlocking.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 // The image indices point into ilsTempPanel, so reordering that image list changes
                 // these icons.
-                mnuItemDeviceBlocking.Image = (Image)ilsTempPanel.Images[7];
+                mnuItemDeviceBlocking.Image = ilsTempPanel.Images[7];
                 mnuItemDeviceBlocking.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 // Every menu item uses the same mnu_Click handler, so the handler has to tell
                 // items apart itself.
@@ -977,7 +977,7 @@ namespace BelreRix
                 mnuItemDeviceScheduler.Text = "Device Scheduler                               ";
                 mnuItemDeviceScheduler.Name = "mnuDeviceScheduler";
                 mnuItemDeviceScheduler.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-                mnuItemDeviceScheduler.Image = (Image)ilsTempPanel.Images[8];
+                mnuItemDeviceScheduler.Image = ilsTempPanel.Images[8];
                 mnuItemDeviceScheduler.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 mnuItemDeviceScheduler.Click += new System.EventHandler(mnu_Click);
                 strpMnuItems.Items.Add(mnuItemDeviceScheduler);
@@ -986,7 +986,7 @@ namespace BelreRix
                 mnuItemAllowedList.Text = "Allowed List                                   ";
                 mnuItemAllowedList.Name = "mnuAllowedList";
                 mnuItemAllowedList.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-                mnuItemAllowedList.Image = (Image)ilsTempPanel.Images[5];
+                mnuItemAllowedList.Image = ilsTempPanel.Images[5];
                 mnuItemAllowedList.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 mnuItemAllowedList.Click += new System.EventHandler(mnu_Click);
                 strpMnuItems.Items.Add(mnuItemAllowedList);
@@ -998,7 +998,7 @@ namespace BelreRix
                 mnuItemReports.Text = "Device Reports                           ";
                 mnuItemReports.Name = "mnuReportOptions";
                 mnuItemReports.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-                mnuItemReports.Image = (Image)ilsTempPanel.Images[4];
+                mnuItemReports.Image = ilsTempPanel.Images[4];
                 mnuItemReports.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 mnuItemReports.Click += new System.EventHandler(mnu_Click);
                 strpMnuItems.Items.Add(mnuItemReports);
@@ -1010,7 +1010,7 @@ namespace BelreRix
                 mnuItemEmailReport.Text = "Email Reports                            ";
                 mnuItemEmailReport.Name = "mnuEmailReport";
                 mnuItemEmailReport.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-                mnuItemEmailReport.Image = (Image)ilsTempPanel.Images[47];
+                mnuItemEmailReport.Image = ilsTempPanel.Images[47];
                 mnuItemEmailReport.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 mnuItemEmailReport.Click += new System.EventHandler(mnu_Click);
                 strpMnuItems.Items.Add(mnuItemEmailReport);
@@ -1022,7 +1022,7 @@ namespace BelreRix
                 mnuItemOffline.Text = "AccessPatrol Client Settings          ";
                 mnuItemOffline.Name = "mnuOffline";
                 mnuItemOffline.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-                mnuItemOffline.Image = (Image)ilsTempPanel.Images[6];
+                mnuItemOffline.Image = ilsTempPanel.Images[6];
                 mnuItemOffline.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 mnuItemOffline.Click += new System.EventHandler(mnu_Click);
                 strpMnuItems.Items.Add(mnuItemOffline);
@@ -1036,7 +1036,7 @@ namespace BelreRix
                 mnuItemCopyGroup.Name = "mnuCopyGroupSettings";
                 mnuItemCopyGroup.Font = new System.Drawing.Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
                 mnuItemCopyGroup.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-                mnuItemCopyGroup.Image = (Image)ilsTempPanel.Images[48];
+                mnuItemCopyGroup.Image = ilsTempPanel.Images[48];
                 mnuItemCopyGroup.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 mnuItemCopyGroup.Click += new System.EventHandler(mnu_Click);
                 strpMnuItems.Items.Add(mnuItemCopyGroup);
@@ -1048,7 +1048,7 @@ namespace BelreRix
                 mnuItemReportReset.Text = "Help                                                    ";
                 mnuItemReportReset.Name = "mnuHelp";
                 mnuItemReportReset.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-                mnuItemReportReset.Image = (Image)ilsTempPanel.Images[9];
+                mnuItemReportReset.Image = ilsTempPanel.Images[9];
                 mnuItemReportReset.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 mnuItemReportReset.Click += new System.EventHandler(mnu_Click);
                 strpMnuItems.Items.Add(mnuItemReportReset);
@@ -1104,7 +1104,7 @@ namespace BelreRix
                 pboxUpdown.BackColor = Color.Transparent;
                 pboxUpdown.Cursor = Cursors.Hand;
                 // Image 0 of ilsTempPanel is the arrow's starting picture.
-                pboxUpdown.Image = (Image)ilsTempPanel.Images[0];
+                pboxUpdown.Image = ilsTempPanel.Images[0];
                 pboxUpdown.Click += new EventHandler(mnuAP_Click);
                 tLayoutHeader.Controls.Add(pboxUpdown, 2, 0);
 

@@ -28,13 +28,13 @@ namespace CalreLix
       TextObject txtObjTitle = null;
       TextObject txtObjDateRange = null;
       DataSet _MyDataSetGraph = new DataSet();
-      String strCondition1 = null;
-      String strCondition2 = null;
-      String strCondition3 = null;
-      String strCondition4 = null;
-      String strCondition5 = null;
-      String strCondition6 = null;
-      String strCondition7 = null;
+      String strSundayCondition = null;
+      String strMondayCondition = null;
+      String strTuesdayCondition = null;
+      String strWednesdayCondition = null;
+      String strThursdayCondition = null;
+      String strFridayCondition = null;
+      String strSaturdayCondition = null;
       clsReportOptions clsrptOption = null;
       Config.g_frmMessageBox = null;
       obviTor param;
@@ -82,13 +82,13 @@ namespace CalreLix
         // hourly application column ALTV.APP_HOUR before being passed to the procedure. Index 0 is
         // Sunday and index 6 is Saturday, matching the @STRSUNDAY to @STRSATURDAY parameters
         // below.
-        strCondition1 = objclsCustomTime.getCustomQuery(0, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
-        strCondition2 = objclsCustomTime.getCustomQuery(1, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
-        strCondition3 = objclsCustomTime.getCustomQuery(2, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
-        strCondition4 = objclsCustomTime.getCustomQuery(3, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
-        strCondition5 = objclsCustomTime.getCustomQuery(4, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
-        strCondition6 = objclsCustomTime.getCustomQuery(5, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
-        strCondition7 = objclsCustomTime.getCustomQuery(6, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
+        strSundayCondition = objclsCustomTime.getCustomQuery(0, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
+        strMondayCondition = objclsCustomTime.getCustomQuery(1, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
+        strTuesdayCondition = objclsCustomTime.getCustomQuery(2, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
+        strWednesdayCondition = objclsCustomTime.getCustomQuery(3, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
+        strThursdayCondition = objclsCustomTime.getCustomQuery(4, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
+        strFridayCondition = objclsCustomTime.getCustomQuery(5, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
+        strSaturdayCondition = objclsCustomTime.getCustomQuery(6, intReportType).Replace("VISITED_TIME", "ALTV.APP_HOUR").ToString();
 
 
         if (!String.IsNullOrEmpty(strUserComp))
@@ -119,13 +119,13 @@ namespace CalreLix
         param.InsertParam("@STRCONDITION2", strQueryCondition);
         param.InsertParam("@STRDATECONDITION", strDateCondition);
         param.InsertParam("@TOPCOUNT", Convert.ToString(intTopCount));
-        param.InsertParam("@STRSUNDAY", strCondition1);
-        param.InsertParam("@STRMONDAY", strCondition2);
-        param.InsertParam("@STRTUESDAY", strCondition3);
-        param.InsertParam("@STRWEDNESDAY", strCondition4);
-        param.InsertParam("@STRTHURSDAY", strCondition5);
-        param.InsertParam("@STRFRIDAY", strCondition6);
-        param.InsertParam("@STRSATURDAY", strCondition7);
+        param.InsertParam("@STRSUNDAY", strSundayCondition);
+        param.InsertParam("@STRMONDAY", strMondayCondition);
+        param.InsertParam("@STRTUESDAY", strTuesdayCondition);
+        param.InsertParam("@STRWEDNESDAY", strWednesdayCondition);
+        param.InsertParam("@STRTHURSDAY", strThursdayCondition);
+        param.InsertParam("@STRFRIDAY", strFridayCondition);
+        param.InsertParam("@STRSATURDAY", strSaturdayCondition);
         param.InsertParam("@IDLE_TIME_STATUS", Convert.ToString(intIdleStatus));
         param.InsertParam("@DISPLAY_IDLETIME_URLS", Convert.ToString(intDisplayUrlStatus));
         param.InsertParam("@IDLE_TIME", Convert.ToString(intIdleTime));
@@ -339,13 +339,13 @@ namespace CalreLix
         crAppuser = null;
         Config.g_frmCR = null;
         clsrptOption = null;
-        strCondition1 = null;
-        strCondition2 = null;
-        strCondition3 = null;
-        strCondition4 = null;
-        strCondition5 = null;
-        strCondition6 = null;
-        strCondition7 = null;
+        strSundayCondition = null;
+        strMondayCondition = null;
+        strTuesdayCondition = null;
+        strWednesdayCondition = null;
+        strThursdayCondition = null;
+        strFridayCondition = null;
+        strSaturdayCondition = null;
       }
     }
 

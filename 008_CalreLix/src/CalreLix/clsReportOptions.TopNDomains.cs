@@ -41,7 +41,7 @@ namespace CalreLix
             try{
                 clsReportOptions objReportOp = new clsReportOptions();
                 Config.g_frmMessageBox=new frmMessageBox ();
-                String strCondition1 = objclsCustomTime.getDateQuery();
+                String strDateCondition = objclsCustomTime.getDateQuery();
                 // The thread culture is set only after the date query has been built, so
                 // getDateQuery runs under whatever culture the thread had on entry. Moving this
                 // line earlier could change how that query text is formatted.
@@ -73,9 +73,9 @@ namespace CalreLix
 
                 // Same rule for the date filter: a leading " AND " when present, and an empty
                 // string when there is no date restriction.
-                if (!string.IsNullOrEmpty(strCondition1))
+                if (!string.IsNullOrEmpty(strDateCondition))
                 {
-                    strCondition1 = " AND " + strCondition1;
+                    strDateCondition = " AND " + strDateCondition;
                 }
                 
 
@@ -100,7 +100,7 @@ namespace CalreLix
                 dtParam.InsertParam("@STRCONDITION1", strCondition.Replace ("ULT", "GV"));//NEW ADMIN TOOL HOTFIX:Order By fails when facility column name is in where clause.
                 dtParam.InsertParam("@STRCONDITION2", strCondition);
                 //added for enhancement util-66(custom time picker)
-                dtParam.InsertParam("@STRDATECONDITION", strCondition1);
+                dtParam.InsertParam("@STRDATECONDITION", strDateCondition);
                 dtParam.InsertParam("@TOPCOUNT", Convert.ToString(intValue));
                 dtParam.InsertParam("@STRSORT", strSort);
                 // One time-of-day condition is sent per weekday. The index runs 0 for Sunday to 6
@@ -332,7 +332,7 @@ namespace CalreLix
             try{
                 clsReportOptions objReportOp = new clsReportOptions();
                 Config.g_frmMessageBox=new frmMessageBox ();
-                String strCondition1 = objclsCustomTime.getDateQuery();
+                String strDateCondition = objclsCustomTime.getDateQuery();
                 Thread.CurrentThread.CurrentCulture = Config.g_cLOCALCULTURE;
                 String strDateTitle = objclsCustomTime.strDateTitle;
                 String strTimeTitle = objclsCustomTime.strTimeTitle;
@@ -355,9 +355,9 @@ namespace CalreLix
                     strCondition = " AND " + strUserComp;
                 }
 
-                if (!string.IsNullOrEmpty(strCondition1))
+                if (!string.IsNullOrEmpty(strDateCondition))
                 {
-                    strCondition1 = " AND " + strCondition1;
+                    strDateCondition = " AND " + strDateCondition;
                 }
 
                 // Max Query Length Should Be 30000 
@@ -380,7 +380,7 @@ namespace CalreLix
                 obviTor dtParam = new obviTor();
                 dtParam.InsertParam("@STRCONDITION1", strCondition.Replace ("ULT", "GV"));//NEW ADMIN TOOL HOTFIX:Order By fails when facility column name is in where clause.
                 dtParam.InsertParam("@STRCONDITION2", strCondition);
-                dtParam.InsertParam("@STRDATECONDITION", strCondition1);
+                dtParam.InsertParam("@STRDATECONDITION", strDateCondition);
                 dtParam.InsertParam("@TOPCOUNT", Convert.ToString(intValue));
                 // The stored procedure receives the swapped code shifted by two, so its sort codes
                 // start at 2 rather than 0. Change the swap and this offset together, or the

@@ -21,16 +21,16 @@ namespace CalreLix
 		/// </summary>
 		private void URLCategory(string strUserComp, int intSortType, string strSort, int intIdleStatus, int intDisplayUrlStatus, int intIdleTime, DataTable dtTable, int intReportType, clsCustomTime objclsCustomTime, int intOmitNoURLData)
 		{
-			string text = "";
-			string text2 = "";
-			string text3 = "";
-			string str = null;
+			string strCondition = "";
+			string strSubCondition = "";
+			string strRange = "";
+			string strTitle = null;
 			int intSortType2 = 0;
 			Section section = null;
-			TextObject textObject = null;
-			TextObject textObject2 = null;
-			TextObject textObject3 = null;
-			TextObject textObject4 = null;
+			TextObject txtTitle = null;
+			TextObject txtDateRange = null;
+			TextObject txtTimeRange = null;
+			TextObject lblTimeRange = null;
 			DataSet dataSet = new DataSet();
 			clsReportOptions reportOptions = null;
 			Config.g_frmMessageBox = null;
@@ -52,36 +52,36 @@ namespace CalreLix
 							{
 								// When rows without URL data are omitted, the user/computer filter
 								// is appended to a condition that already has a WHERE, so it
-								// starts with AND; text2 stays empty, so no sub-condition is sent.
-								text = " AND " + strUserComp;
+								// starts with AND; strSubCondition stays empty, so no sub-condition is sent.
+								strCondition = " AND " + strUserComp;
 							}
 							else
 							{
 								// Otherwise the filter opens its own WHERE, and the same clause is
 								// reused as the sub-condition.
-								text = " WHERE " + strUserComp;
-								text2 = text;
+								strCondition = " WHERE " + strUserComp;
+								strSubCondition = strCondition;
 							}
 						}
 						if (!string.IsNullOrEmpty(dateQuery))
 						{
 							if (intOmitNoURLData == 1)
 							{
-								text += " AND " + dateQuery;
+								strCondition += " AND " + dateQuery;
 							}
 							else
 							{
 								// In this mode the date range is joined to the main condition with
 								// OR, and a separate AND range goes into @STRRANGE.
-								text += " OR " + dateQuery;
-								text3 = " AND " + dateQuery;
+								strCondition += " OR " + dateQuery;
+								strRange = " AND " + dateQuery;
 							}
 						}
 						intSortType2 = intSortType;
 						// Combined condition length is capped at 30000 characters; a larger
 						// computer/user selection stops here before any query or report object is
 						// created.
-						if (unchecked(Strings.Len(text) + Strings.Len(text2)) > 30000)
+						if (unchecked(Strings.Len(strCondition) + Strings.Len(strSubCondition)) > 30000)
 						{
 							Interaction.MsgBox("Please select a smaller size of computers/users.  The current selection is too large for the report generation.", MsgBoxStyle.Information, "BrowseReporter");
 							BRAddin.SendLogToConsole("Query Condition Length is greater than " + Conversions.ToString(30000), 0, true);
@@ -91,17 +91,17 @@ namespace CalreLix
 						obviTor obviTor = new obviTor();
 						if (intOmitNoURLData == 1)
 						{
-							obviTor.InsertParam("@STRCONDITION", text);
+							obviTor.InsertParam("@STRCONDITION", strCondition);
 						}
 						else
 						{
 							// In this mode the "ULT" text in the condition is rewritten to "GV",
 							// so both strings are expected to name "GV" instead; the omit-data
 							// path keeps "ULT" unchanged.
-							obviTor.InsertParam("@STRCONDITION", text.Replace("ULT", "GV"));
+							obviTor.InsertParam("@STRCONDITION", strCondition.Replace("ULT", "GV"));
 						}
-						obviTor.InsertParam("@STRSUBCONDITION", text2.Replace("ULT", "GV"));
-						obviTor.InsertParam("@STRRANGE", text3);
+						obviTor.InsertParam("@STRSUBCONDITION", strSubCondition.Replace("ULT", "GV"));
+						obviTor.InsertParam("@STRRANGE", strRange);
 						// The sort code sent differs from the UI value: 3 becomes 9, 4 becomes 11,
 						// and any other value is shifted by 5 (for example 1 becomes 6).
 						if (intSortType2 == 3)
@@ -143,7 +143,7 @@ namespace CalreLix
 							Application.DoEvents();
 							dataSet = objDB.SearchStoredProcedure("CATEGORY_URL_PCMODE_BR", obviTor);
 							Application.DoEvents();
-							str = "URL Category by PCs";
+							strTitle = "URL Category by PCs";
 							Config.g_frmCR = new frmCrystalReport();
 							if (dataSet.Tables.Count != 0)
 							{
@@ -209,23 +209,23 @@ namespace CalreLix
 									else
 									{
 										section = cR.PageHeaderSection1;
-										textObject = (TextObject)section.ReportObjects["txtTitle"];
-										textObject.Text = str;
-										textObject2 = (TextObject)section.ReportObjects["txtDateRange"];
-										textObject2.Text = strDateTitle;
+										txtTitle = (TextObject)section.ReportObjects["txtTitle"];
+										txtTitle.Text = strTitle;
+										txtDateRange = (TextObject)section.ReportObjects["txtDateRange"];
+										txtDateRange.Text = strDateTitle;
 										// With no time title, both the time label and its value
 										// are suppressed so no empty heading is printed.
 										if (string.IsNullOrEmpty(strTimeTitle))
 										{
-											textObject4 = (TextObject)section.ReportObjects["lblTimeRange"];
-											textObject4.ObjectFormat.EnableSuppress = true;
-											textObject3 = (TextObject)section.ReportObjects["txtTimeRange"];
-											textObject3.ObjectFormat.EnableSuppress = true;
+											lblTimeRange = (TextObject)section.ReportObjects["lblTimeRange"];
+											lblTimeRange.ObjectFormat.EnableSuppress = true;
+											txtTimeRange = (TextObject)section.ReportObjects["txtTimeRange"];
+											txtTimeRange.ObjectFormat.EnableSuppress = true;
 										}
 										else
 										{
-											textObject3 = (TextObject)section.ReportObjects["txtTimeRange"];
-											textObject3.Text = strTimeTitle;
+											txtTimeRange = (TextObject)section.ReportObjects["txtTimeRange"];
+											txtTimeRange.Text = strTimeTitle;
 										}
 										Config.g_frmCR.Show();
 									}
@@ -241,7 +241,7 @@ namespace CalreLix
 							Application.DoEvents();
 							dataSet = objDB.SearchStoredProcedure("CATEGORY_URL_USER_BR", obviTor);
 							Application.DoEvents();
-							str = "URL Category by Users";
+							strTitle = "URL Category by Users";
 							Config.g_frmCR = new frmCrystalReport();
 							if (dataSet.Tables.Count != 0)
 							{
@@ -297,21 +297,21 @@ namespace CalreLix
 									else
 									{
 										section = cR2.PageHeaderSection1;
-										textObject = (TextObject)section.ReportObjects["txtTitle"];
-										textObject.Text = str;
-										textObject2 = (TextObject)section.ReportObjects["txtDateRange"];
-										textObject2.Text = strDateTitle;
+										txtTitle = (TextObject)section.ReportObjects["txtTitle"];
+										txtTitle.Text = strTitle;
+										txtDateRange = (TextObject)section.ReportObjects["txtDateRange"];
+										txtDateRange.Text = strDateTitle;
 										if (string.IsNullOrEmpty(strTimeTitle))
 										{
-											textObject4 = (TextObject)section.ReportObjects["lblTimeRange"];
-											textObject4.ObjectFormat.EnableSuppress = true;
-											textObject3 = (TextObject)section.ReportObjects["txtTimeRange"];
-											textObject3.ObjectFormat.EnableSuppress = true;
+											lblTimeRange = (TextObject)section.ReportObjects["lblTimeRange"];
+											lblTimeRange.ObjectFormat.EnableSuppress = true;
+											txtTimeRange = (TextObject)section.ReportObjects["txtTimeRange"];
+											txtTimeRange.ObjectFormat.EnableSuppress = true;
 										}
 										else
 										{
-											textObject3 = (TextObject)section.ReportObjects["txtTimeRange"];
-											textObject3.Text = strTimeTitle;
+											txtTimeRange = (TextObject)section.ReportObjects["txtTimeRange"];
+											txtTimeRange.Text = strTimeTitle;
 										}
 										Config.g_frmCR.Show();
 									}

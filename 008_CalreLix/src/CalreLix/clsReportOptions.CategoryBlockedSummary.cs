@@ -152,7 +152,7 @@ namespace CalreLix
 					// The first result table replaces the caller's dtTable only inside this
 					// method, since the parameter is passed by value.
 					if (dsReport.Tables.Count != 0)
-						dtTable = (DataTable)dsReport.Tables[0];
+						dtTable = dsReport.Tables[0];
 					// No tables at all means no report; if URL tracking is off the user is shown
 					// where to turn it on, otherwise a plain no-data notice.
 					if (dsReport.Tables.Count <= 0)

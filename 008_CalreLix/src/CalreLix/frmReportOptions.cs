@@ -57,8 +57,7 @@ namespace CalreLix
             int functionReturnValue = 0;
             try
             {
-                int intaa = intImageIndex;
-                switch (intaa)
+                switch (intImageIndex)
                 {
                     case 0:
                         functionReturnValue = (int)BRAddin.GroupType.GROUP_IS_PC;

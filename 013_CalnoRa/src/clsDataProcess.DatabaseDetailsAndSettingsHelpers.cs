@@ -13,9 +13,9 @@ namespace CalnoRa
         {
             bool isSuccess = false;
 
-            string stroldDBPath = "";
-            string exeFilePath = null;
-            FileInfo fileinfoOldDBDir = null;
+            string strFirebirdPath = "";
+            string strAliasesFilePath = null;
+            FileInfo fiAliasesFile = null;
             StreamReader srStreamReader = null;
             string strLineData = null;
             string strAliasPath = null;
@@ -26,15 +26,15 @@ namespace CalnoRa
                 // An empty configured path skips the lookup entirely and returns false; the Trim
                 // call assumes FirebirdPath is never null, otherwise the catch logs the exception
                 // and false is returned.
-                stroldDBPath = registry.FirebirdPath;
+                strFirebirdPath = registry.FirebirdPath;
 
-                if (stroldDBPath.Trim() != "")
+                if (strFirebirdPath.Trim() != "")
                 {
-                    exeFilePath = stroldDBPath + @"\aliases.conf";
-                    fileinfoOldDBDir = new FileInfo(exeFilePath);
-                    if (fileinfoOldDBDir.Exists)
+                    strAliasesFilePath = strFirebirdPath + @"\aliases.conf";
+                    fiAliasesFile = new FileInfo(strAliasesFilePath);
+                    if (fiAliasesFile.Exists)
                     {
-                        srStreamReader = new StreamReader(exeFilePath);
+                        srStreamReader = new StreamReader(strAliasesFilePath);
                         // Only the first line containing "CWNPFB=" is used; later matches are
                         // ignored. The match is a substring test, so the key may appear anywhere
                         // in the line.
@@ -80,11 +80,11 @@ namespace CalnoRa
                             }
                         }
 
-                        fileinfoOldDBDir = null;
+                        fiAliasesFile = null;
                     }
                     else
                     {
-                        fileinfoOldDBDir = null;
+                        fiAliasesFile = null;
                         isSuccess = false;
                     }
                 }

@@ -20,11 +20,11 @@ namespace CalnoRa
             FbConnection cn = null;
             FbCommand cmd = null;
             cwDB _cwDB;
-            clsUpgrade_4_2_0_6 _cwDB_1;
+            clsUpgrade_4_2_0_6 objUpgrade;
             try
             {
                 _cwDB = new cwDB();
-                _cwDB_1 = new clsUpgrade_4_2_0_6();
+                objUpgrade = new clsUpgrade_4_2_0_6();
                 sPresentver = GetCurrentVerion();
                 cn = new FbConnection(_cwDB.Get_ConnectionString());
                 cn.Open();
@@ -40,188 +40,188 @@ namespace CalnoRa
                     // Each script from the upgrade class runs in the order listed, reusing one
                     // command object. Later scripts may depend on objects that earlier ones
                     // create.
-                    sSQL = _cwDB_1.COPY_SET_SETTING_AP();
+                    sSQL = objUpgrade.COPY_SET_SETTING_AP();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.COPY_SET_SETTING_BR();
+                    sSQL = objUpgrade.COPY_SET_SETTING_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.COPY_SET_SETTING_PM();
+                    sSQL = objUpgrade.COPY_SET_SETTING_PM();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.OPERATOR_SET_BR_DEFAULT();
+                    sSQL = objUpgrade.OPERATOR_SET_BR_DEFAULT();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.OPERATOR_PUT();
+                    sSQL = objUpgrade.OPERATOR_PUT();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.COMPUTER_GET_CONNECTED();
+                    sSQL = objUpgrade.COMPUTER_GET_CONNECTED();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.BROWSING_WEEKLY_GET_USER_BR();
+                    sSQL = objUpgrade.BROWSING_WEEKLY_GET_USER_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.HOURLY_BROWSING_GET_SUM_BR();
+                    sSQL = objUpgrade.HOURLY_BROWSING_GET_SUM_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.HOURLY_BROWSING_GET_USERDATA_BR();
+                    sSQL = objUpgrade.HOURLY_BROWSING_GET_USERDATA_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.GET_BROWSING_HOUR_USER();
+                    sSQL = objUpgrade.GET_BROWSING_HOUR_USER();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.GET_BROWSING_USER();
+                    sSQL = objUpgrade.GET_BROWSING_USER();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.SITES_VISITED_GET_PCMODE_BR();
+                    sSQL = objUpgrade.SITES_VISITED_GET_PCMODE_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.SITES_VISITED_GET_USERMODE_BR();
+                    sSQL = objUpgrade.SITES_VISITED_GET_USERMODE_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DOMAIN_VISITED_GET_PCMODE_BR();
+                    sSQL = objUpgrade.DOMAIN_VISITED_GET_PCMODE_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DOMAIN_VISTED_GET_USERMODE_BR();
+                    sSQL = objUpgrade.DOMAIN_VISTED_GET_USERMODE_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.SPECIFIC_URLS_GET_PC_BR();
+                    sSQL = objUpgrade.SPECIFIC_URLS_GET_PC_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.SPECIFIC_URLS_GET_USER_BR();
+                    sSQL = objUpgrade.SPECIFIC_URLS_GET_USER_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DOMAIN_SUMMARY_GET_PC_BR();
+                    sSQL = objUpgrade.DOMAIN_SUMMARY_GET_PC_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DOMAIN_SUMMARY_GET_USER_BR();
+                    sSQL = objUpgrade.DOMAIN_SUMMARY_GET_USER_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.BANDWIDTH_GET_PC_BR();
+                    sSQL = objUpgrade.BANDWIDTH_GET_PC_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.BANDWIDTH_GET_USER_BR();
+                    sSQL = objUpgrade.BANDWIDTH_GET_USER_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.BANDWIDTH_SUM_GET_PC_BR();
+                    sSQL = objUpgrade.BANDWIDTH_SUM_GET_PC_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.BANDWIDTH_SUM_GET_USER_BR();
+                    sSQL = objUpgrade.BANDWIDTH_SUM_GET_USER_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DOWNLOAD_FILTER_ADD_CATEGORY_BC();
+                    sSQL = objUpgrade.DOWNLOAD_FILTER_ADD_CATEGORY_BC();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.FILE_EXT_GET_BC();
+                    sSQL = objUpgrade.FILE_EXT_GET_BC();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DEVICES_ACCESSED_ALL_PCMODE_AP();
+                    sSQL = objUpgrade.DEVICES_ACCESSED_ALL_PCMODE_AP();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DEVICES_ACCESSED_ALL_USER_AP();
+                    sSQL = objUpgrade.DEVICES_ACCESSED_ALL_USER_AP();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DEVICES_ALLOWED_PCMODE_AP();
+                    sSQL = objUpgrade.DEVICES_ALLOWED_PCMODE_AP();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DEVICES_ALLOWED_USERMODE_AP();
+                    sSQL = objUpgrade.DEVICES_ALLOWED_USERMODE_AP();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DEVICES_BLOCKED_PCMODE_AP();
+                    sSQL = objUpgrade.DEVICES_BLOCKED_PCMODE_AP();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DEVICES_BLOCKED_USERMODE_AP();
+                    sSQL = objUpgrade.DEVICES_BLOCKED_USERMODE_AP();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DEVICES_ALLOW_BLOCK_PCMODE_AP();
+                    sSQL = objUpgrade.DEVICES_ALLOW_BLOCK_PCMODE_AP();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.DEVICES_ALLOW_BLOCK_USERMODE_AP();
+                    sSQL = objUpgrade.DEVICES_ALLOW_BLOCK_USERMODE_AP();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.REGISTRATION_GET_DETAILS();
+                    sSQL = objUpgrade.REGISTRATION_GET_DETAILS();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.SETTINGS_TABLE_CLIENT_PATCH_PATH();
+                    sSQL = objUpgrade.SETTINGS_TABLE_CLIENT_PATCH_PATH();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.SETTINGS_TABLE_CLIENT_PATCH_PATH_DESC();
+                    sSQL = objUpgrade.SETTINGS_TABLE_CLIENT_PATCH_PATH_DESC();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
                     // The table must exist before its generator, trigger, column description and
                     // the PATCH_HISTORY_PUT procedure, which follow in that order.
-                    sSQL = _cwDB_1.PATCH_HISTORY_TABLE();
+                    sSQL = objUpgrade.PATCH_HISTORY_TABLE();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
                     
 
-                    sSQL = _cwDB_1.PATCH_HISTORY_TABLE_ID_GEN();
+                    sSQL = objUpgrade.PATCH_HISTORY_TABLE_ID_GEN();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
                     // The before-insert trigger refers to the generator, so it has to be created
                     // after the generator.
-                    sSQL = _cwDB_1.BI_PATCH_HISTORY_TABLE_ID();
+                    sSQL = objUpgrade.BI_PATCH_HISTORY_TABLE_ID();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.PATCH_HISTORY_TABLE_UPGRADE_TYPE_DESC();
+                    sSQL = objUpgrade.PATCH_HISTORY_TABLE_UPGRADE_TYPE_DESC();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.PATCH_HISTORY_PUT();
+                    sSQL = objUpgrade.PATCH_HISTORY_PUT();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.SETTINGS_SET_CLIENT_INFO();
+                    sSQL = objUpgrade.SETTINGS_SET_CLIENT_INFO();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.SETTINGS_GET_CLIENT_INFO();
+                    sSQL = objUpgrade.SETTINGS_GET_CLIENT_INFO();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.GET_COMPUTERS_USER();
+                    sSQL = objUpgrade.GET_COMPUTERS_USER();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
-                    sSQL = _cwDB_1.UPLOAD_GET_COMPUTERS_USER_BR();
+                    sSQL = objUpgrade.UPLOAD_GET_COMPUTERS_USER_BR();
                     cmd.CommandText = sSQL;
                     cmd.ExecuteNonQuery();
 
@@ -257,7 +257,7 @@ namespace CalnoRa
 
                     // This runs through the upgrade class itself, not through the connection or
                     // command opened here.
-                    _cwDB_1.DOWNLOADFILTER_MODIFICATION(); 
+                    objUpgrade.DOWNLOADFILTER_MODIFICATION(); 
                     
                 }
             }
@@ -281,7 +281,7 @@ namespace CalnoRa
                 cmd = null;
                 _Trans = null;
                 _cwDB = null;
-                _cwDB_1 = null;
+                objUpgrade = null;
             }
 
 

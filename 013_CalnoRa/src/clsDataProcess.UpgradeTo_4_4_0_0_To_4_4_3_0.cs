@@ -17,7 +17,7 @@ namespace CalnoRa
 		
 			string strSQL="";
 			FbTransaction _myTransaction=null;
-			FbConnection m_Conn=null;
+			FbConnection myConn=null;
 			FbCommand _myCommand=null;
             cwDB myDb;
 			clsUpgrade_4_4_0_0 up = null;
@@ -26,15 +26,15 @@ namespace CalnoRa
             {
                 up = new clsUpgrade_4_4_0_0();
 				myDb = new cwDB();
-				m_Conn = new FbConnection(myDb.Get_ConnectionString());
-				m_Conn.Open();
+				myConn = new FbConnection(myDb.Get_ConnectionString());
+				myConn.Open();
                 iResult = CompareVersions(GetCurrentVerion(), "4.4.0.0", 4);
                 if (iResult < 0)
                 {
 					
-						_myTransaction = m_Conn.BeginTransaction();
+						_myTransaction = myConn.BeginTransaction();
 						_myCommand = new FbCommand();
-						_myCommand.Connection=m_Conn;
+						_myCommand.Connection=myConn;
 						_myCommand.Transaction=_myTransaction;
 						
 					
@@ -343,8 +343,8 @@ namespace CalnoRa
 			finally
 			{
 				// The connection is closed whether or not the upgrade ran or failed.
-				m_Conn.Close();
-				m_Conn=null;
+				myConn.Close();
+				myConn=null;
 				_myCommand=null;
 				_myTransaction=null;
 				myDb=null;
@@ -365,23 +365,23 @@ namespace CalnoRa
 		
 			string strSQL="";
 			FbTransaction _myTransaction=null;
-			FbConnection m_Conn=null;
+			FbConnection myConn=null;
 			FbCommand _myCommand=null;
             cwDB myDb;
 			int iResult = 0;
             try
             {
 				myDb = new cwDB();
-				m_Conn = new FbConnection(myDb.Get_ConnectionString());
-				m_Conn.Open();
+				myConn = new FbConnection(myDb.Get_ConnectionString());
+				myConn.Open();
                 // Skipped unless the stored version is below 4.4.0.1.
                 iResult = CompareVersions(GetCurrentVerion(), "4.4.0.1", 4);
                 if (iResult < 0)
                 {
 					
-						_myTransaction = m_Conn.BeginTransaction();
+						_myTransaction = myConn.BeginTransaction();
 						_myCommand = new FbCommand();
-						_myCommand.Connection=m_Conn;
+						_myCommand.Connection=myConn;
 						_myCommand.Transaction=_myTransaction;
 						
 					
@@ -424,8 +424,8 @@ namespace CalnoRa
 			}
 			finally
 			{
-				m_Conn.Close();
-				m_Conn=null;
+				myConn.Close();
+				myConn=null;
 				_myCommand=null;
 				_myTransaction=null;
 				myDb=null;
@@ -447,7 +447,7 @@ namespace CalnoRa
 		
 			string strSQL="";
 			FbTransaction _myTransaction=null;
-			FbConnection m_Conn=null;
+			FbConnection myConn=null;
 			FbCommand _myCommand=null;
             cwDB myDb;
             clsUpgrade_4_4_1_0 up = null;
@@ -456,16 +456,16 @@ namespace CalnoRa
             {
                 up = new clsUpgrade_4_4_1_0();
 				myDb = new cwDB();
-				m_Conn = new FbConnection(myDb.Get_ConnectionString());
-				m_Conn.Open();
+				myConn = new FbConnection(myDb.Get_ConnectionString());
+				myConn.Open();
                 // Skipped unless the stored version is below 4.4.1.0.
                 iResult = CompareVersions(GetCurrentVerion(), "4.4.1.0", 4);
                 if (iResult < 0)
                 {
 					
-						_myTransaction = m_Conn.BeginTransaction();
+						_myTransaction = myConn.BeginTransaction();
 						_myCommand = new FbCommand();
-						_myCommand.Connection=m_Conn;
+						_myCommand.Connection=myConn;
 						_myCommand.Transaction=_myTransaction;
 						
 						
@@ -529,8 +529,8 @@ namespace CalnoRa
 			}
 			finally
 			{
-				m_Conn.Close();
-				m_Conn=null;
+				myConn.Close();
+				myConn=null;
 				_myCommand=null;
 				_myTransaction=null;
 				myDb=null;
@@ -552,23 +552,23 @@ namespace CalnoRa
 		
 			string strSQL="";
 			FbTransaction _myTransaction=null;
-			FbConnection m_Conn=null;
+			FbConnection myConn=null;
 			FbCommand _myCommand=null;
             cwDB myDb;
 			int iResult = 0;
             try
             {
 				myDb = new cwDB();
-				m_Conn = new FbConnection(myDb.Get_ConnectionString());
-				m_Conn.Open();
+				myConn = new FbConnection(myDb.Get_ConnectionString());
+				myConn.Open();
                 // Skipped unless the stored version is below 4.4.2.0.
                 iResult = CompareVersions(GetCurrentVerion(), "4.4.2.0", 4);
                 if (iResult < 0)
                 {
 					
-						_myTransaction = m_Conn.BeginTransaction();
+						_myTransaction = myConn.BeginTransaction();
 						_myCommand = new FbCommand();
-						_myCommand.Connection=m_Conn;
+						_myCommand.Connection=myConn;
 						_myCommand.Transaction=_myTransaction;
 						
 					
@@ -616,8 +616,8 @@ namespace CalnoRa
 			}
 			finally
 			{
-				m_Conn.Close();
-				m_Conn=null;
+				myConn.Close();
+				myConn=null;
 				_myCommand=null;
 				_myTransaction=null;
 				myDb=null;
@@ -634,7 +634,7 @@ namespace CalnoRa
 		
 			string strSQL="";
 			FbTransaction _myTransaction=null;
-			FbConnection m_Conn=null;
+			FbConnection myConn=null;
 			FbCommand _myCommand=null;
             cwDB myDb;
             int iResult = 0;
@@ -643,16 +643,16 @@ namespace CalnoRa
             try
             {
 				myDb = new cwDB();
-				m_Conn = new FbConnection(myDb.Get_ConnectionString());
-				m_Conn.Open();
+				myConn = new FbConnection(myDb.Get_ConnectionString());
+				myConn.Open();
                 // Skipped unless the stored version is below 4.4.3.0.
                 iResult = CompareVersions(GetCurrentVerion(), "4.4.3.0", 4);
                 if (iResult < 0)
                 {
 					
-						_myTransaction = m_Conn.BeginTransaction();
+						_myTransaction = myConn.BeginTransaction();
 						_myCommand = new FbCommand();
-						_myCommand.Connection=m_Conn;
+						_myCommand.Connection=myConn;
 						_myCommand.Transaction=_myTransaction;
 						
 						
@@ -711,8 +711,8 @@ namespace CalnoRa
 			}
 			finally
 			{
-				m_Conn.Close();
-				m_Conn=null;
+				myConn.Close();
+				myConn=null;
 				_myCommand=null;
 				_myTransaction=null;
 				myDb=null;

@@ -10,7 +10,7 @@ namespace CalnoRa
         {
             String sSQL = "";
             FbTransaction trans = null;
-            FbConnection cmd = null;
+            FbConnection objCon = null;
             FbCommand objCmd = null;
             cwDB objCWDB;
             int iresult = 0;
@@ -18,8 +18,8 @@ namespace CalnoRa
             try
             {
                 objCWDB = new cwDB();
-                cmd = new FbConnection(objCWDB.Get_ConnectionString());
-                cmd.Open();
+                objCon = new FbConnection(objCWDB.Get_ConnectionString());
+                objCon.Open();
 
                 // Check if the version is lower than 4.4.4.0
                 iresult = CompareVersions(GetCurrentVerion(), "4.4.4.0", 4);
@@ -28,10 +28,10 @@ namespace CalnoRa
                 // or newer versions skip the whole body.
                 if (iresult < 0)
                 {
-                    trans = cmd.BeginTransaction();
+                    trans = objCon.BeginTransaction();
 
                     objCmd = new FbCommand();
-                    objCmd.Connection = cmd;
+                    objCmd.Connection = objCon;
                     objCmd.Transaction = trans;
 
                     // The version is written inside the same transaction as the catalogue updates.
@@ -92,7 +92,7 @@ namespace CalnoRa
             }
             finally 
             { 
-                cmd.Close(); cmd = null; objCmd = null; trans = null; objCWDB = null;
+                objCon.Close(); objCon = null; objCmd = null; trans = null; objCWDB = null;
             }
         }
 
@@ -101,7 +101,7 @@ namespace CalnoRa
         {
             String sSQL = "";
             FbTransaction trans = null;
-            FbConnection cmd = null;
+            FbConnection objCon = null;
             FbCommand objCmd = null;
             cwDB objCWDB;
             int iresult = 0;
@@ -109,18 +109,18 @@ namespace CalnoRa
             try
             {
                 objCWDB = new cwDB();
-                cmd = new FbConnection(objCWDB.Get_ConnectionString());
-                cmd.Open();
+                objCon = new FbConnection(objCWDB.Get_ConnectionString());
+                objCon.Open();
 
                 // Check if the version is lower than 4.4.5.0
                 iresult = CompareVersions(GetCurrentVerion(), "4.4.5.0", 4);
                 
                 if (iresult < 0)
                 {
-                    trans = cmd.BeginTransaction();
+                    trans = objCon.BeginTransaction();
 
                     objCmd = new FbCommand();
-                    objCmd.Connection = cmd;
+                    objCmd.Connection = objCon;
                     objCmd.Transaction = trans;
 
                     // Written before the commit, so a failure before the commit leaves the old
@@ -167,7 +167,7 @@ namespace CalnoRa
             }
             finally
             {
-                cmd.Close(); cmd = null; objCmd = null; trans = null; objCWDB = null;
+                objCon.Close(); objCon = null; objCmd = null; trans = null; objCWDB = null;
             }
         }
 
@@ -180,7 +180,7 @@ namespace CalnoRa
         {
             String sSQL = "";
             FbTransaction trans = null;
-            FbConnection cmd = null;
+            FbConnection objCon = null;
             FbCommand objCmd = null;
             cwDB objCWDB;
             int iresult = 0;
@@ -191,18 +191,18 @@ namespace CalnoRa
             try
             {
                 objCWDB = new cwDB();
-                cmd = new FbConnection(objCWDB.Get_ConnectionString());
-                cmd.Open();
+                objCon = new FbConnection(objCWDB.Get_ConnectionString());
+                objCon.Open();
 
                 // Check if the version is lower than 4.4.6.0
                 iresult = CompareVersions(GetCurrentVerion(), "4.4.6.0", 4);
 
                 if (iresult < 0)
                 {
-                    trans = cmd.BeginTransaction();
+                    trans = objCon.BeginTransaction();
 
                     objCmd = new FbCommand();
-                    objCmd.Connection = cmd;
+                    objCmd.Connection = objCon;
                     objCmd.Transaction = trans;
 
                     sSQL = "UPDATE SETTINGS_TABLE SET PRESENTVERSION='4.4.6.0' WHERE SETTINGS_ID=1";
@@ -291,7 +291,7 @@ namespace CalnoRa
             }
             finally
             {
-                cmd.Close(); cmd = null; objCmd = null; trans = null; objCWDB = null;
+                objCon.Close(); objCon = null; objCmd = null; trans = null; objCWDB = null;
             }
         }
 
@@ -300,7 +300,7 @@ namespace CalnoRa
         {
             String sSQL = "";
             FbTransaction trans = null;
-            FbConnection cmd = null;
+            FbConnection objCon = null;
             FbCommand objCmd = null;
             cwDB objCWDB;
             int iresult = 0;
@@ -308,18 +308,18 @@ namespace CalnoRa
             try
             {
                 objCWDB = new cwDB();
-                cmd = new FbConnection(objCWDB.Get_ConnectionString());
-                cmd.Open();
+                objCon = new FbConnection(objCWDB.Get_ConnectionString());
+                objCon.Open();
 
                 // Check if the version is lower than 4.4.7.0
                 iresult = CompareVersions(GetCurrentVerion(), "4.4.7.0", 4);
 
                 if (iresult < 0)
                 {
-                    trans = cmd.BeginTransaction();
+                    trans = objCon.BeginTransaction();
 
                     objCmd = new FbCommand();
-                    objCmd.Connection = cmd;
+                    objCmd.Connection = objCon;
                     objCmd.Transaction = trans;
 
                     // Written inside the transaction, so it is rolled back together with the
@@ -364,7 +364,7 @@ namespace CalnoRa
             }
             finally
             {
-                cmd.Close(); cmd = null; objCmd = null; trans = null; objCWDB = null;
+                objCon.Close(); objCon = null; objCmd = null; trans = null; objCWDB = null;
             }
         }
 
@@ -377,7 +377,7 @@ namespace CalnoRa
         {
             String sSQL = "";
             FbTransaction trans = null;
-            FbConnection cmd = null;
+            FbConnection objCon = null;
             FbCommand objCmd = null;
             cwDB objCWDB;
             int iresult = 0;
@@ -389,18 +389,18 @@ namespace CalnoRa
             try
             {
                 objCWDB = new cwDB();
-                cmd = new FbConnection(objCWDB.Get_ConnectionString());
-                cmd.Open();
+                objCon = new FbConnection(objCWDB.Get_ConnectionString());
+                objCon.Open();
 
                 // Check if the version is lower than 5.0.0.0
                 iresult = CompareVersions(GetCurrentVerion(), "5.0.0.0", 4);
 
                 if (iresult < 0)
                 {
-                    trans = cmd.BeginTransaction();
+                    trans = objCon.BeginTransaction();
 
                     objCmd = new FbCommand();
-                    objCmd.Connection = cmd;
+                    objCmd.Connection = objCon;
                     objCmd.Transaction = trans;
 
                     // Create the table column 
@@ -536,7 +536,7 @@ namespace CalnoRa
             }
             finally
             {
-                cmd.Close(); cmd = null; objCmd = null; trans = null; objCWDB = null;
+                objCon.Close(); objCon = null; objCmd = null; trans = null; objCWDB = null;
             }
         }
 
@@ -545,7 +545,7 @@ namespace CalnoRa
         {
             String sSQL = "";
             FbTransaction trans = null;
-            FbConnection cmd = null;
+            FbConnection objCon = null;
             FbCommand objCmd = null;
             cwDB objCWDB;
             int iresult = 0;
@@ -553,18 +553,18 @@ namespace CalnoRa
             try
             {
                 objCWDB = new cwDB();
-                cmd = new FbConnection(objCWDB.Get_ConnectionString());
-                cmd.Open();
+                objCon = new FbConnection(objCWDB.Get_ConnectionString());
+                objCon.Open();
 
                 // Check if the version is lower than 5.0.1.0
                 iresult = CompareVersions(GetCurrentVerion(), "5.0.1.0", 4);
 
                 if (iresult < 0)
                 {
-                    trans = cmd.BeginTransaction();
+                    trans = objCon.BeginTransaction();
 
                     objCmd = new FbCommand();
-                    objCmd.Connection = cmd;
+                    objCmd.Connection = objCon;
                     objCmd.Transaction = trans;
 
                     // Rolled back together with the source stripping if any of those statements
@@ -611,7 +611,7 @@ namespace CalnoRa
             }
             finally
             {
-                cmd.Close(); cmd = null; objCmd = null; trans = null; objCWDB = null;
+                objCon.Close(); objCon = null; objCmd = null; trans = null; objCWDB = null;
             }
         }
     }

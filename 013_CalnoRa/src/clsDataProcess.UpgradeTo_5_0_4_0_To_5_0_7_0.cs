@@ -24,7 +24,7 @@ namespace CalnoRa
             cwDB obDB;
             int iRet = 0;
 
-            clsUpgrade_5_0_4_0 obUpgrage405 = new clsUpgrade_5_0_4_0();        
+            clsUpgrade_5_0_4_0 obUpgrade504 = new clsUpgrade_5_0_4_0();        
         
             try
             {
@@ -49,31 +49,31 @@ namespace CalnoRa
                    obFbCommand.CommandText = cSQL;
                    obFbCommand.ExecuteNonQuery();
 
-                   obFbCommand.CommandText = obUpgrage405.createIndexGroupID_ComptuerTable();
+                   obFbCommand.CommandText = obUpgrade504.createIndexGroupID_ComptuerTable();
                    obFbCommand.ExecuteNonQuery();
 
-                   obFbCommand.CommandText = obUpgrage405.createIndexComputerID_ComptuerTable();
+                   obFbCommand.CommandText = obUpgrade504.createIndexComputerID_ComptuerTable();
                    obFbCommand.ExecuteNonQuery();
 
-                   obFbCommand.CommandText = obUpgrage405.createIndexComputerID_Computer_User_Table();
+                   obFbCommand.CommandText = obUpgrade504.createIndexComputerID_Computer_User_Table();
                    obFbCommand.ExecuteNonQuery();
 
-                   obFbCommand.CommandText = obUpgrage405.createIndexComputerUserID_Computer_User_Table();
+                   obFbCommand.CommandText = obUpgrade504.createIndexComputerUserID_Computer_User_Table();
                    obFbCommand.ExecuteNonQuery();
 
-                   obFbCommand.CommandText = obUpgrage405.createIndexUserID_Computer_User_Table();
+                   obFbCommand.CommandText = obUpgrade504.createIndexUserID_Computer_User_Table();
                    obFbCommand.ExecuteNonQuery();
 
-                   obFbCommand.CommandText = obUpgrage405.createIndexVisitedTime_URL_Log_Table();
+                   obFbCommand.CommandText = obUpgrade504.createIndexVisitedTime_URL_Log_Table();
                    obFbCommand.ExecuteNonQuery();
 
-                   obFbCommand.CommandText = obUpgrage405.createIndexURLID_CUTID_URL_Log_Table();
+                   obFbCommand.CommandText = obUpgrade504.createIndexURLID_CUTID_URL_Log_Table();
                    obFbCommand.ExecuteNonQuery();
 
-                   obFbCommand.CommandText = obUpgrage405.createIndexGroupID_User_Table();
+                   obFbCommand.CommandText = obUpgrade504.createIndexGroupID_User_Table();
                    obFbCommand.ExecuteNonQuery();
 
-                   obFbCommand.CommandText = obUpgrage405.createIndexUserID_User_Table();
+                   obFbCommand.CommandText = obUpgrade504.createIndexUserID_User_Table();
                    obFbCommand.ExecuteNonQuery();
 
                    // The indexes are committed here. The field is cleared so the catch block no
@@ -83,10 +83,10 @@ namespace CalnoRa
 
                    // These statements run after the commit, so a failure from here on leaves the
                    // new version and indexes in place.
-                   obFbCommand.CommandText = obUpgrage405.AlterSP_Site_Visited_PCMODE_BR();
+                   obFbCommand.CommandText = obUpgrade504.AlterSP_Site_Visited_PCMODE_BR();
                    obFbCommand.ExecuteNonQuery();
 
-                   obFbCommand.CommandText = obUpgrage405.AlterSP_Site_Visited_UserMODE_BR();
+                   obFbCommand.CommandText = obUpgrade504.AlterSP_Site_Visited_UserMODE_BR();
                    obFbCommand.ExecuteNonQuery();
 
                    // Clears the stored source text of user triggers only. Rows with
@@ -242,7 +242,7 @@ namespace CalnoRa
             cwDB obDB;
             int iRet = 0;
 
-            clsUpgrade_5_0_6_0 obUpgrage506 = new clsUpgrade_5_0_6_0();
+            clsUpgrade_5_0_6_0 obUpgrade506 = new clsUpgrade_5_0_6_0();
             bool retStatus = true;
            
             try
@@ -269,28 +269,28 @@ namespace CalnoRa
 
                     // The tables and columns are created and committed before the constraint,
                     // generator, trigger and procedure statements that refer to them.
-                    obFbCommand.CommandText = obUpgrage506.CREATE_APPLICATION_TABLE();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_APPLICATION_TABLE();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_RELATIONSDESCRIPTION_APP_NAME();
+                    obFbCommand.CommandText = obUpgrade506.ADD_RELATIONSDESCRIPTION_APP_NAME();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_RELATIONSDESCRIPTION_APP_START_TIME();
+                    obFbCommand.CommandText = obUpgrade506.ADD_RELATIONSDESCRIPTION_APP_START_TIME();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_RELATIONDESCRIPTION_APP_END_TIME();
+                    obFbCommand.CommandText = obUpgrade506.ADD_RELATIONDESCRIPTION_APP_END_TIME();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_RELATIONDESCRIPTION_APP_ACTIVE_PERIOD();
+                    obFbCommand.CommandText = obUpgrade506.ADD_RELATIONDESCRIPTION_APP_ACTIVE_PERIOD();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_RELATIONDESCRIPTION_APP_CUID();
+                    obFbCommand.CommandText = obUpgrade506.ADD_RELATIONDESCRIPTION_APP_CUID();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_EX_APP_TABLE();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_EX_APP_TABLE();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SERVICE_SETTINGS_TABLE();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SERVICE_SETTINGS_TABLE();
                     obFbCommand.ExecuteNonQuery();
 
                     obFbTransaction.Commit();
@@ -298,168 +298,168 @@ namespace CalnoRa
                     obFbCommand.Transaction = null;
 
                     // The foreign key is added after both related tables exist.
-                    obFbCommand.CommandText = obUpgrage506.ADD_CONSTRAINT_FK();
+                    obFbCommand.CommandText = obUpgrade506.ADD_CONSTRAINT_FK();
                     obFbCommand.ExecuteNonQuery();
 
                     // Each generator is created before the trigger that reads it.
-                    obFbCommand.CommandText = obUpgrage506.ADD_GENERATOR_APP();
+                    obFbCommand.CommandText = obUpgrade506.ADD_GENERATOR_APP();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_TRIGGER_APP_CUID();
+                    obFbCommand.CommandText = obUpgrade506.ADD_TRIGGER_APP_CUID();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_GENERATOR_EX_APP();
+                    obFbCommand.CommandText = obUpgrade506.ADD_GENERATOR_EX_APP();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_TRIGGER_EX_APP_ID();
+                    obFbCommand.CommandText = obUpgrade506.ADD_TRIGGER_EX_APP_ID();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_COLUMN_ENABLE_APP_TRACKING();
+                    obFbCommand.CommandText = obUpgrade506.ADD_COLUMN_ENABLE_APP_TRACKING();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_COLUMN_ENABLE_APP_EXCLUDE_LIST();
+                    obFbCommand.CommandText = obUpgrade506.ADD_COLUMN_ENABLE_APP_EXCLUDE_LIST();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_COLUMN_ENABLE_UPLOAD_APPLICATIONS();
+                    obFbCommand.CommandText = obUpgrade506.ADD_COLUMN_ENABLE_UPLOAD_APPLICATIONS();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_COLUMN_OFFLINE_APPLICATION_TRACKING();
+                    obFbCommand.CommandText = obUpgrade506.ADD_COLUMN_OFFLINE_APPLICATION_TRACKING();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ALTER_EMAIL_SETTINGS_TABLE();
+                    obFbCommand.CommandText = obUpgrade506.ALTER_EMAIL_SETTINGS_TABLE();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ALTER_SETTINGS_TABLE();
+                    obFbCommand.CommandText = obUpgrade506.ALTER_SETTINGS_TABLE();
                     obFbCommand.ExecuteNonQuery();
 
                     // The indexes are created after the columns they cover have been added.
-                    obFbCommand.CommandText = obUpgrage506.ADD_INDEX_CUID();
+                    obFbCommand.CommandText = obUpgrade506.ADD_INDEX_CUID();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ADD_INDEX_ID();
+                    obFbCommand.CommandText = obUpgrade506.ADD_INDEX_ID();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_APP_LOG_PUT();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_APP_LOG_PUT();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_APP_LOG_GET();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_APP_LOG_GET();
                     obFbCommand.ExecuteNonQuery();
 
                     // The column values are filled in after the new columns exist.
-                    obFbCommand.CommandText = obUpgrage506.UPDATE_COLUMNVALUES();
+                    obFbCommand.CommandText = obUpgrade506.UPDATE_COLUMNVALUES();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.UPDATEGROUPCOLUMN();
+                    obFbCommand.CommandText = obUpgrade506.UPDATEGROUPCOLUMN();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_SETTINGS_SET_ENABLE_APP_TRACK();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_SETTINGS_SET_ENABLE_APP_TRACK();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_SETTINGS_SET_ENABLE_APP_EXCLUDE();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_SETTINGS_SET_ENABLE_APP_EXCLUDE();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_SETTINGS_SET_ENABLE_APP_UPLOAD();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_SETTINGS_SET_ENABLE_APP_UPLOAD();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_SETTINGS_GET_REPORT_OPTIONS();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_SETTINGS_GET_REPORT_OPTIONS();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_GET_APP_COUNT();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_GET_APP_COUNT();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_PUT_EX_APP();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_PUT_EX_APP();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_GET_COUNT_EX_APP();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_GET_COUNT_EX_APP();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_REMOVE_();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_REMOVE_();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_SET_DB_SCH();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_SET_DB_SCH();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.DROP_SP_START_DEL_URL();
+                    obFbCommand.CommandText = obUpgrade506.DROP_SP_START_DEL_URL();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ALTER_GROUP_SET_CLIENT_SETTINGS_BR();
+                    obFbCommand.CommandText = obUpgrade506.ALTER_GROUP_SET_CLIENT_SETTINGS_BR();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.RECREATE_SP_GROUP_GET_CLIENT_SETTINGS_BR();
+                    obFbCommand.CommandText = obUpgrade506.RECREATE_SP_GROUP_GET_CLIENT_SETTINGS_BR();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_AUTO_DEL_();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_AUTO_DEL_();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_SETTINGS_GET_APP_BR();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_SETTINGS_GET_APP_BR();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_REMOVE_APP_EXLUDE_LIST();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_REMOVE_APP_EXLUDE_LIST();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_APP_LOG_REMOVE_BR();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_APP_LOG_REMOVE_BR();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_GET_CUID_BY_USERID();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_GET_CUID_BY_USERID();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_APP_TRACK_GET_PCMODE_BR();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_APP_TRACK_GET_PCMODE_BR();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_GET_CUID_USERMODE_APP_BR();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_GET_CUID_USERMODE_APP_BR();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_APP_TRACK_GET_USERMODE_BR();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_APP_TRACK_GET_USERMODE_BR();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_APP_SUMMARY_GET_PC_BR();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_APP_SUMMARY_GET_PC_BR();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.CREATE_SP_APP_SUMMARY_GET_USER_BR();
+                    obFbCommand.CommandText = obUpgrade506.CREATE_SP_APP_SUMMARY_GET_USER_BR();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.SPSERVICE_SETTINGS_GET_DETAILS();
+                    obFbCommand.CommandText = obUpgrade506.SPSERVICE_SETTINGS_GET_DETAILS();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.SPSERVICE_SETTINGS_PUT_DETAILS();
+                    obFbCommand.CommandText = obUpgrade506.SPSERVICE_SETTINGS_PUT_DETAILS();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.SPSETTINGS_GET_CHECK_UPDATE();
+                    obFbCommand.CommandText = obUpgrade506.SPSETTINGS_GET_CHECK_UPDATE();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.SPSETTINGS_SET_CHECK_UPDATE();
+                    obFbCommand.CommandText = obUpgrade506.SPSETTINGS_SET_CHECK_UPDATE();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.SPEMAIL_GET_SETTINGS_BR();
+                    obFbCommand.CommandText = obUpgrade506.SPEMAIL_GET_SETTINGS_BR();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.SPEMAIL_SET_SETTINGS_BR();
+                    obFbCommand.CommandText = obUpgrade506.SPEMAIL_SET_SETTINGS_BR();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.AlterSP_Site_Visited_PCMODE_BR();
+                    obFbCommand.CommandText = obUpgrade506.AlterSP_Site_Visited_PCMODE_BR();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.AlterSP_Site_Visited_UserMODE_BR();
+                    obFbCommand.CommandText = obUpgrade506.AlterSP_Site_Visited_UserMODE_BR();
                     obFbCommand.ExecuteNonQuery();
 
                     // The default service settings rows are inserted only after
                     // SERVICE_SETTINGS_TABLE was committed above.
-                    obFbCommand.CommandText = obUpgrage506.INSERT_SERVICE_SETTINGS_VALUES();
+                    obFbCommand.CommandText = obUpgrade506.INSERT_SERVICE_SETTINGS_VALUES();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.UPDATE_SETTINGS_TABLE();
+                    obFbCommand.CommandText = obUpgrade506.UPDATE_SETTINGS_TABLE();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.ALTER_GROUP_BYPASS_GET_EXE_NAMES_BC();
+                    obFbCommand.CommandText = obUpgrade506.ALTER_GROUP_BYPASS_GET_EXE_NAMES_BC();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.SPGET_BYPASS_DEFAULT_APPLN_BC();
+                    obFbCommand.CommandText = obUpgrade506.SPGET_BYPASS_DEFAULT_APPLN_BC();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.TRACK_ASSET_RPT();
+                    obFbCommand.CommandText = obUpgrade506.TRACK_ASSET_RPT();
                     obFbCommand.ExecuteNonQuery();
 
-                    obFbCommand.CommandText = obUpgrage506.SPUSB_FILE_OPERATIONS_PCMODE_AP();
+                    obFbCommand.CommandText = obUpgrade506.SPUSB_FILE_OPERATIONS_PCMODE_AP();
                     obFbCommand.ExecuteNonQuery();
 
                     // Source stripping runs last, so it also covers the procedures and triggers

@@ -19,7 +19,7 @@ namespace CalnoRa
 			FbCommand loCommand = null;
 			clsUpgrade_5_1_1_0 loUpg = new clsUpgrade_5_1_1_0();
 			cwDB loDB;
-			int lnVersion = 0;
+			int lnCompare = 0;
 			bool lbResult = true;
 			try
 			{
@@ -29,8 +29,8 @@ namespace CalnoRa
 				// CompareVersions is negative only when the stored version is older than the
 				// target. An equal or newer database skips every step and still returns true, so
 				// calling this again is harmless.
-				lnVersion = CompareVersions(GetCurrentVerion(), "5.1.1.0", 4);
-				if (lnVersion < 0)
+				lnCompare = CompareVersions(GetCurrentVerion(), "5.1.1.0", 4);
+				if (lnCompare < 0)
 				{
 					// One transaction covers the version stamp and the new column. Both are
 					// committed together or rolled back together.
@@ -127,7 +127,7 @@ namespace CalnoRa
 			FbCommand loCommand = null;
 			clsUpgrade_5_1_2_0 loUpg = new clsUpgrade_5_1_2_0();
 			cwDB loDB;
-			int lnVersion = 0;
+			int lnCompare = 0;
 			bool lbResult = true;
 			try
 			{
@@ -136,8 +136,8 @@ namespace CalnoRa
 				loConn.Open();
 				// The steps run only when the current version is below 5.1.2.0. An equal or newer
 				// database skips them and returns true.
-				lnVersion = CompareVersions(GetCurrentVerion(), "5.1.2.0", 4);
-				if (lnVersion < 0)
+				lnCompare = CompareVersions(GetCurrentVerion(), "5.1.2.0", 4);
+				if (lnCompare < 0)
 				{
 					// Table alterations, new procedures and the procedure drop share this
 					// transaction. They must be committed before the statements below use the new

@@ -19,12 +19,12 @@ namespace CalnoRa
             FbConnection objFbConnection = null;
             FbCommand objFbCommand = null;
             cwDB objCWDB;
-            clsUpgrade_4_3_0_0 objCWUpgrdaeTo;
+            clsUpgrade_4_3_0_0 objCWUpgradeTo;
 
             try
             {
                 objCWDB = new cwDB();
-                objCWUpgrdaeTo = new clsUpgrade_4_3_0_0();
+                objCWUpgradeTo = new clsUpgrade_4_3_0_0();
 
                 strCurrentVersion = GetCurrentVerion();
 
@@ -45,281 +45,281 @@ namespace CalnoRa
                     objFbCommand.Transaction = objFbTransaction;
 
                     // CATEGORY_TABLE
-                    strSQL = objCWUpgrdaeTo.CATEGORY_TABLE();
+                    strSQL = objCWUpgradeTo.CATEGORY_TABLE();
                     // The table has to exist before its primary key is added in the next step.
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.CATEGORY_TABLE_ADD_PRIMARY_KEY();
+                    strSQL = objCWUpgradeTo.CATEGORY_TABLE_ADD_PRIMARY_KEY();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     // GROUP_URL_CATEGORY_TABLE
-                    strSQL = objCWUpgrdaeTo.GROUP_URL_CATEGORY_TABLE_BC();
+                    strSQL = objCWUpgradeTo.GROUP_URL_CATEGORY_TABLE_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.GROUP_URL_CATEGORY_TABLE_ADD_PRIMARY_KEY();
+                    strSQL = objCWUpgradeTo.GROUP_URL_CATEGORY_TABLE_ADD_PRIMARY_KEY();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     // The generator is created before the trigger that reads it. Creating the
                     // trigger first would fail because it refers to an object that does not exist
                     // yet.
-                    strSQL = objCWUpgrdaeTo.GROUP_URL_CAT_TAB_BC_CAT_ID_GEN();
+                    strSQL = objCWUpgradeTo.GROUP_URL_CAT_TAB_BC_CAT_ID_GEN();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.BI_GROUP_URL_CAT_TAB_BC_CAT_ID();
+                    strSQL = objCWUpgradeTo.BI_GROUP_URL_CAT_TAB_BC_CAT_ID();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     // These foreign keys need CATEGORY_TABLE's primary key from above and the
                     // existing group table's key. That is why they come after both tables and
                     // their keys.
-                    strSQL = objCWUpgrdaeTo.GROUP_URL_CATEGORY_TABLE_ADD_FOREIGN_KEY_CATEGORY_ID();
+                    strSQL = objCWUpgradeTo.GROUP_URL_CATEGORY_TABLE_ADD_FOREIGN_KEY_CATEGORY_ID();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.GROUP_URL_CATEGORY_TABLE_ADD_FOREIGN_KEY_GROUP_ID();
+                    strSQL = objCWUpgradeTo.GROUP_URL_CATEGORY_TABLE_ADD_FOREIGN_KEY_GROUP_ID();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //GROUP_SETTINGS_TABLE
-                    strSQL = objCWUpgrdaeTo.GROUP_SETTINGS_TABLE_ADD_CATEGORY_ENABLE();
+                    strSQL = objCWUpgradeTo.GROUP_SETTINGS_TABLE_ADD_CATEGORY_ENABLE();
                     // The new column is added here and given a value for existing rows only after
                     // the commit, further down. Until then, existing groups hold whatever the
                     // column's declared default gives them.
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.GROUP_SETTINGS_TABLE_DESC_CATEGORY_ENABLE();
+                    strSQL = objCWUpgradeTo.GROUP_SETTINGS_TABLE_DESC_CATEGORY_ENABLE();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
                     
                     //CATEGORY_LIC_TABLE
-                    strSQL = objCWUpgrdaeTo.CATEGORY_LIC_TABLE();
+                    strSQL = objCWUpgradeTo.CATEGORY_LIC_TABLE();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.CATEGORY_LIC_TABLE_ADD_PRIMARY_KEY();
+                    strSQL = objCWUpgradeTo.CATEGORY_LIC_TABLE_ADD_PRIMARY_KEY();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     // The same generator-then-trigger order applies to the licence table's REG_ID.
-                    strSQL = objCWUpgrdaeTo.CATEGORY_LIC_TABLE_REG_ID_GEN();
+                    strSQL = objCWUpgradeTo.CATEGORY_LIC_TABLE_REG_ID_GEN();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.BI_CATEGORY_LIC_TABLE_REG_ID();
+                    strSQL = objCWUpgradeTo.BI_CATEGORY_LIC_TABLE_REG_ID();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //GROUP_SETTINGS_TABLE
-                    strSQL = objCWUpgrdaeTo.GROUP_SETTINGS_TABLE_CATEGORY_FILTER_MESSAGE();
+                    strSQL = objCWUpgradeTo.GROUP_SETTINGS_TABLE_CATEGORY_FILTER_MESSAGE();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.GROUP_SETTINGS_TABLE_CF_MESSAGE_TYPE();
+                    strSQL = objCWUpgradeTo.GROUP_SETTINGS_TABLE_CF_MESSAGE_TYPE();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.GROUP_SETTINGS_TABLE_CF_REDIRECT_URL();
+                    strSQL = objCWUpgradeTo.GROUP_SETTINGS_TABLE_CF_REDIRECT_URL();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.GROUP_SETTINGS_TABLE_CF_MESSAGE_TYPE_DESC();
-                    objFbCommand.CommandText = strSQL;
-                    objFbCommand.ExecuteNonQuery();
-
-                    //EMAIL_SETTINGS_TABLE
-                    strSQL = objCWUpgrdaeTo.EMAIL_SETTINGS_TABLE_TRANSFER_ENCODING();
-                    objFbCommand.CommandText = strSQL;
-                    objFbCommand.ExecuteNonQuery();
-
-                    strSQL = objCWUpgrdaeTo.EMAIL_SETTINGS_TABLE_TRANSFER_ENCODING_DESC();
-                    objFbCommand.CommandText = strSQL;
-                    objFbCommand.ExecuteNonQuery();
-
-                    //EMAIL_SETTINGS_TABLE_AP
-                    strSQL = objCWUpgrdaeTo.EMAIL_SETTINGS_TABLE_AP_TRANSFER_ENCODING();
-                    objFbCommand.CommandText = strSQL;
-                    objFbCommand.ExecuteNonQuery();
-
-                    strSQL = objCWUpgrdaeTo.EMAIL_SETTINGS_TABLE_AP_TRANSFER_ENCODING_DESC();
+                    strSQL = objCWUpgradeTo.GROUP_SETTINGS_TABLE_CF_MESSAGE_TYPE_DESC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //EMAIL_SETTINGS_TABLE
-                    strSQL = objCWUpgrdaeTo.EMAIL_SETTINGS_TABLE_LOGON_SETTING();
+                    strSQL = objCWUpgradeTo.EMAIL_SETTINGS_TABLE_TRANSFER_ENCODING();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.EMAIL_SETTINGS_TABLE_LOGON_SETTING_DESC();
+                    strSQL = objCWUpgradeTo.EMAIL_SETTINGS_TABLE_TRANSFER_ENCODING_DESC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //EMAIL_SETTINGS_TABLE_AP
-                    strSQL = objCWUpgrdaeTo.EMAIL_SETTINGS_TABLE_AP_LOGON_SETTING();
+                    strSQL = objCWUpgradeTo.EMAIL_SETTINGS_TABLE_AP_TRANSFER_ENCODING();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.EMAIL_SETTINGS_TABLE_AP_LOGON_SETTING_DESC();
+                    strSQL = objCWUpgradeTo.EMAIL_SETTINGS_TABLE_AP_TRANSFER_ENCODING_DESC();
+                    objFbCommand.CommandText = strSQL;
+                    objFbCommand.ExecuteNonQuery();
+
+                    //EMAIL_SETTINGS_TABLE
+                    strSQL = objCWUpgradeTo.EMAIL_SETTINGS_TABLE_LOGON_SETTING();
+                    objFbCommand.CommandText = strSQL;
+                    objFbCommand.ExecuteNonQuery();
+
+                    strSQL = objCWUpgradeTo.EMAIL_SETTINGS_TABLE_LOGON_SETTING_DESC();
+                    objFbCommand.CommandText = strSQL;
+                    objFbCommand.ExecuteNonQuery();
+
+                    //EMAIL_SETTINGS_TABLE_AP
+                    strSQL = objCWUpgradeTo.EMAIL_SETTINGS_TABLE_AP_LOGON_SETTING();
+                    objFbCommand.CommandText = strSQL;
+                    objFbCommand.ExecuteNonQuery();
+
+                    strSQL = objCWUpgradeTo.EMAIL_SETTINGS_TABLE_AP_LOGON_SETTING_DESC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CATEGORY_SET_ENABLE_FILTER
-                    strSQL = objCWUpgrdaeTo.CATEGORY_SET_ENABLE_FILTER_BC();
+                    strSQL = objCWUpgradeTo.CATEGORY_SET_ENABLE_FILTER_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CATEGORY_GET_ENABLE_FILTER_BC
-                    strSQL = objCWUpgrdaeTo.CATEGORY_GET_ENABLE_FILTER_BC();
+                    strSQL = objCWUpgradeTo.CATEGORY_GET_ENABLE_FILTER_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //GROUP_URL_CATEGORY_PUT_BC
-                    strSQL = objCWUpgrdaeTo.GROUP_URL_CATEGORY_PUT_BC();
+                    strSQL = objCWUpgradeTo.GROUP_URL_CATEGORY_PUT_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //GROUP_URL_CATEGORY_GET_BC
-                    strSQL = objCWUpgrdaeTo.GROUP_URL_CATEGORY_GET_BC();
+                    strSQL = objCWUpgradeTo.GROUP_URL_CATEGORY_GET_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //GROUP_URL_CATEGORY_REMOVE_BC
-                    strSQL = objCWUpgrdaeTo.GROUP_URL_CATEGORY_REMOVE_BC();
+                    strSQL = objCWUpgradeTo.GROUP_URL_CATEGORY_REMOVE_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CATEGORY_GET_ALL_BC
-                    strSQL = objCWUpgrdaeTo.CATEGORY_GET_ALL_BC();
+                    strSQL = objCWUpgradeTo.CATEGORY_GET_ALL_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CATEGORY_GET_GROUP_BC
-                    strSQL = objCWUpgrdaeTo.CATEGORY_GET_GROUP_BC();
+                    strSQL = objCWUpgradeTo.CATEGORY_GET_GROUP_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CATEGORY_GET_NAMES_BC
-                    strSQL = objCWUpgrdaeTo.CATEGORY_GET_NAMES_BC();
+                    strSQL = objCWUpgradeTo.CATEGORY_GET_NAMES_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //GROUP_URL_PUT_WHITE_BLACK_BC
-                    strSQL = objCWUpgrdaeTo.GROUP_URL_PUT_WHITE_BLACK_BC();
+                    strSQL = objCWUpgradeTo.GROUP_URL_PUT_WHITE_BLACK_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CATEGORY_FILTER_GET_COUNT_BC
-                    strSQL = objCWUpgrdaeTo.CATEGORY_FILTER_GET_COUNT_BC();
+                    strSQL = objCWUpgradeTo.CATEGORY_FILTER_GET_COUNT_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //GROUP_CATEGORY_URL_GET_EXIST_BC
-                    strSQL = objCWUpgrdaeTo.GROUP_CATEGORY_URL_GET_EXIST_BC();
+                    strSQL = objCWUpgradeTo.GROUP_CATEGORY_URL_GET_EXIST_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //GROUP_GET_CATEGORY_MESSAGES_BC
-                    strSQL = objCWUpgrdaeTo.GROUP_GET_CATEGORY_MESSAGES_BC();
+                    strSQL = objCWUpgradeTo.GROUP_GET_CATEGORY_MESSAGES_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //GROUP_SET_CATEGORY_MESSAGES_BC
-                    strSQL = objCWUpgrdaeTo.GROUP_SET_CATEGORY_MESSAGES_BC();
+                    strSQL = objCWUpgradeTo.GROUP_SET_CATEGORY_MESSAGES_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CF_REGISTRATION_SET_DETAILS.bc
-                    strSQL = objCWUpgrdaeTo.CF_REGISTRATION_SET_DETAILS();
+                    strSQL = objCWUpgradeTo.CF_REGISTRATION_SET_DETAILS();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CF_REGISTRATION_GET_DETAILS.bc
-                    strSQL = objCWUpgrdaeTo.CF_REGISTRATION_GET_DETAILS();
+                    strSQL = objCWUpgradeTo.CF_REGISTRATION_GET_DETAILS();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CF_REGISTRATION_KEY_VALIDATE.bc
-                    strSQL = objCWUpgrdaeTo.CF_REGISTRATION_KEY_VALIDATE();
+                    strSQL = objCWUpgradeTo.CF_REGISTRATION_KEY_VALIDATE();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CF_REGISTRATION_REMOVE_DETAILS.bc
-                    strSQL = objCWUpgrdaeTo.CF_REGISTRATION_REMOVE_DETAILS();
+                    strSQL = objCWUpgradeTo.CF_REGISTRATION_REMOVE_DETAILS();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CF_REGISTRATION_GET_DETAILS_ALL.bc
-                    strSQL = objCWUpgrdaeTo.CF_REGISTRATION_GET_DETAILS_ALL();
+                    strSQL = objCWUpgradeTo.CF_REGISTRATION_GET_DETAILS_ALL();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CF_REGISTRATION_SET_DAYS_MORE.bc
-                    strSQL = objCWUpgrdaeTo.CF_REGISTRATION_SET_DAYS_MORE();
+                    strSQL = objCWUpgradeTo.CF_REGISTRATION_SET_DAYS_MORE();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CF_REGISTRATION_SET_LIC.bc
-                    strSQL = objCWUpgrdaeTo.CF_REGISTRATION_SET_LIC();
+                    strSQL = objCWUpgradeTo.CF_REGISTRATION_SET_LIC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CF_SUBSCRIPTION_EXIST.bc
-                    strSQL = objCWUpgrdaeTo.CF_SUBSCRIPTION_EXIST();
+                    strSQL = objCWUpgradeTo.CF_SUBSCRIPTION_EXIST();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //CF_REGISTRATION_GET_DAYS.bc
-                    strSQL = objCWUpgrdaeTo.CF_REGISTRATION_GET_DAYS();
+                    strSQL = objCWUpgradeTo.CF_REGISTRATION_GET_DAYS();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //EMAIL_SETTINGS_UPGRADE.bc
-                    strSQL = objCWUpgrdaeTo.EMAIL_SETTINGS_UPGRADE();
+                    strSQL = objCWUpgradeTo.EMAIL_SETTINGS_UPGRADE();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //REGISTRATION_GET_DETAILS.bc
-                    strSQL = objCWUpgrdaeTo.REGISTRATION_GET_DETAILS();
+                    strSQL = objCWUpgradeTo.REGISTRATION_GET_DETAILS();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //OPERATOR_PUT.bc
-                    strSQL = objCWUpgrdaeTo.OPERATOR_PUT();
+                    strSQL = objCWUpgradeTo.OPERATOR_PUT();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //COPY_SET_SETTING_BC
-                    strSQL = objCWUpgrdaeTo.COPY_SET_SETTING_BC();
+                    strSQL = objCWUpgradeTo.COPY_SET_SETTING_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //GROUP_GET_WHITELIST_BC
-                    strSQL = objCWUpgrdaeTo.GROUP_GET_WHITELIST_BC();
+                    strSQL = objCWUpgradeTo.GROUP_GET_WHITELIST_BC();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //EMAIL_GET_SETTINGS_BR
-                    strSQL = objCWUpgrdaeTo.EMAIL_GET_SETTINGS_BR();
+                    strSQL = objCWUpgradeTo.EMAIL_GET_SETTINGS_BR();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //EMAIL_GET_SETTINGS_AP
-                    strSQL = objCWUpgrdaeTo.EMAIL_GET_SETTINGS_AP();
+                    strSQL = objCWUpgradeTo.EMAIL_GET_SETTINGS_AP();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //EMAIL_SET_SETTINGS_BR
-                    strSQL = objCWUpgrdaeTo.EMAIL_SET_SETTINGS_BR();
+                    strSQL = objCWUpgradeTo.EMAIL_SET_SETTINGS_BR();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
                     //EMAIL_SET_SETTINGS_AP
-                    strSQL = objCWUpgrdaeTo.EMAIL_SET_SETTINGS_AP();
+                    strSQL = objCWUpgradeTo.EMAIL_SET_SETTINGS_AP();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
@@ -328,7 +328,7 @@ namespace CalnoRa
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.CLEAR_SOLUTION_SETTINGS();
+                    strSQL = objCWUpgradeTo.CLEAR_SOLUTION_SETTINGS();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
@@ -337,7 +337,7 @@ namespace CalnoRa
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
-                    strSQL = objCWUpgrdaeTo.GROUP_PUT_SETTINGS();
+                    strSQL = objCWUpgradeTo.GROUP_PUT_SETTINGS();
                     objFbCommand.CommandText = strSQL;
                     objFbCommand.ExecuteNonQuery();
 
@@ -512,7 +512,7 @@ namespace CalnoRa
                     objFbCommand.ExecuteNonQuery();
 
                     // Runs last, after the encoding columns exist and have values.
-                    objCWUpgrdaeTo.UPGRADE_EMAIL_SETTINGS();
+                    objCWUpgradeTo.UPGRADE_EMAIL_SETTINGS();
                 }
             } 
             catch (Exception ex)
@@ -535,7 +535,7 @@ namespace CalnoRa
                 objFbCommand = null;
                 objFbTransaction = null;
                 objCWDB = null;
-                objCWUpgrdaeTo = null;
+                objCWUpgradeTo = null;
             }
         } 
 

@@ -508,9 +508,7 @@ namespace CalnoRa
                 }
                 // Frame 0 is the frame where the exception was thrown. Its line number is 0 when
                 // no debug symbols are loaded.
-                StackTrace st = new StackTrace(ex, true);
-                StackFrame sf = st.GetFrame(0);
-                int intErrLineNo = sf.GetFileLineNumber();
+                int intErrLineNo = new StackTrace(ex, true).GetFrame(0).GetFileLineNumber();
                 clsLogToFile.WriteFile("Error on LineNumber: " + intErrLineNo + "; " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
                 // Logs the text of the last command assigned, which is the statement that failed
                 // when the exception came from ExecuteNonQuery.

@@ -127,8 +127,7 @@ namespace CalnoRa
                 {
                     transaction.Rollback();
                 }
-                var st = new System.Diagnostics.StackTrace(ex, true);
-                var line = st.GetFrame(0).GetFileLineNumber();
+                var line = new System.Diagnostics.StackTrace(ex, true).GetFrame(0).GetFileLineNumber();
                 clsLogToFile.WriteFile("Error on LineNumber: " + line + "; " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
                 // com is still null if the failure happened before the command was created, for
                 // example on opening the connection or reading the current version, and this line
@@ -197,8 +196,7 @@ namespace CalnoRa
                 {
                     transaction.Rollback();
                 }
-                var st = new System.Diagnostics.StackTrace(ex, true);
-                var line = st.GetFrame(0).GetFileLineNumber();
+                var line = new System.Diagnostics.StackTrace(ex, true).GetFrame(0).GetFileLineNumber();
                 clsLogToFile.WriteFile("Error on LineNumber: " + line + "; " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
                 clsLogToFile.WriteFile("Error for command: " + com.CommandText, clsLogToFile.LOGTYPE.LogNoHeader, true);
                 bolUpgrade = false;
@@ -433,8 +431,7 @@ namespace CalnoRa
                 {
                     transaction.Rollback();
                 }
-                var st = new System.Diagnostics.StackTrace(ex, true);
-                var line = st.GetFrame(0).GetFileLineNumber();
+                var line = new System.Diagnostics.StackTrace(ex, true).GetFrame(0).GetFileLineNumber();
                 clsLogToFile.WriteFile("Error on LineNumber: " + line + "; " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
                 clsLogToFile.WriteFile("Error for command: " + com.CommandText, clsLogToFile.LOGTYPE.LogNoHeader, true);
                 bolUpgrade = false;
@@ -565,7 +562,6 @@ namespace CalnoRa
         public int CompareVersions(string strVersion, string strToVersion, int intCheckPart)
         {
             int resultvalue, resultrevison, resultbuild;
-            int i = 0;
             Version ver1, ver2;
             try
             {
@@ -586,8 +582,7 @@ namespace CalnoRa
                 {
                     return resultbuild;
                 }
-                i = ver1.Revision.CompareTo(ver2.Revision);
-                return i;
+                return ver1.Revision.CompareTo(ver2.Revision);
             }
             catch (Exception ex)
             {

@@ -282,7 +282,7 @@ namespace CalnoRa.UpgradeSQL
             int iMiddleRslt = 0;
             int iRightRslt = 0;
             int iLastRslt = 0;
-            System.Version objVerison;
+            System.Version objVersion;
             System.Version objToVersion;
 
             int result;
@@ -290,22 +290,22 @@ namespace CalnoRa.UpgradeSQL
             {
                 // System.Version needs two to four numeric parts. An empty, null or malformed
                 // string throws here and ends in the catch, which returns 1.
-                objVerison = new System.Version(strVersion);
+                objVersion = new System.Version(strVersion);
                 objToVersion = new System.Version(strToVersion);
 
-                iLeftRslt = objVerison.Major.CompareTo(objToVersion.Major);
+                iLeftRslt = objVersion.Major.CompareTo(objToVersion.Major);
                 if (intCheckPart == 1 || iLeftRslt != 0)
                     return iLeftRslt;
 
-                iMiddleRslt = objVerison.Minor.CompareTo(objToVersion.Minor);
+                iMiddleRslt = objVersion.Minor.CompareTo(objToVersion.Minor);
                 if (intCheckPart == 2 || iMiddleRslt != 0)
                     return iMiddleRslt;
 
-                iRightRslt = objVerison.Build.CompareTo(objToVersion.Build);
+                iRightRslt = objVersion.Build.CompareTo(objToVersion.Build);
                 if (intCheckPart == 3 || iRightRslt != 0)
                     return iRightRslt;
 
-                iLastRslt = objVerison.Revision.CompareTo(objToVersion.Revision);
+                iLastRslt = objVersion.Revision.CompareTo(objToVersion.Revision);
                 return iLastRslt;
             }
             catch (Exception ex)
@@ -708,8 +708,8 @@ namespace CalnoRa.UpgradeSQL
                     sqlCmd.Transaction = sqlTrans;
                     
                     // Bandwidth control changes
-                    String isColum = Convert.ToString(cwdbObj.ExecuteScalarQuery("SELECT COL_LENGTH('GROUP_PORT_TABLE', 'PORT_END_RANGE');"));
-                    if (string.IsNullOrEmpty(isColum))
+                    String strColumnLength = Convert.ToString(cwdbObj.ExecuteScalarQuery("SELECT COL_LENGTH('GROUP_PORT_TABLE', 'PORT_END_RANGE');"));
+                    if (string.IsNullOrEmpty(strColumnLength))
                     {
                         // Runs only when PORT_END_RANGE is absent from GROUP_PORT_TABLE.
                         sqlCmd.CommandText = clsUpgrQuery.ALTER_TABLE_GROUP_PORT_TABLE();

@@ -281,7 +281,6 @@ namespace CalnoRa.UpgradeSQL
             int iLeftRslt = 0;
             int iMiddleRslt = 0;
             int iRightRslt = 0;
-            int iLastRslt = 0;
             System.Version objVersion;
             System.Version objToVersion;
 
@@ -305,8 +304,7 @@ namespace CalnoRa.UpgradeSQL
                 if (intCheckPart == 3 || iRightRslt != 0)
                     return iRightRslt;
 
-                iLastRslt = objVersion.Revision.CompareTo(objToVersion.Revision);
-                return iLastRslt;
+                return objVersion.Revision.CompareTo(objToVersion.Revision);
             }
             catch (Exception ex)
             {

@@ -100,9 +100,7 @@ namespace CalnoRa.UpgradeSQL
                 int currentLineNumber = 0;
                 // Frame 0 is where the exception was thrown. The line number reads 0 when no debug
                 // symbols are deployed.
-                StackTrace uiStack = new StackTrace(oEx, true);
-                StackFrame uiFrame = uiStack.GetFrame(0);
-                currentLineNumber = uiFrame.GetFileLineNumber();
+                currentLineNumber = new StackTrace(oEx, true).GetFrame(0).GetFileLineNumber();
                 clsLogToFile.WriteFile("ExecuteSQL_SP Error on LineNumber: " + currentLineNumber.ToString() + "; " + Marshal.GetHRForException(oEx) + ": " + oEx.Message + "\r\n" + oEx.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
                 // cmd is still null if opening the connection or starting the transaction failed,
                 // so the passed text is logged instead.

@@ -7,7 +7,7 @@ namespace UninstallFB
 {
     public class clsLogToFile
     {
-        private const long m_clngFiveMB = 1048576L;
+        private const long m_clngOneMB = 1048576L;
 
         /// <summary>
         /// Appends one line to the file named by strStartUp_Path, with a type prefix and optionally

@@ -26,7 +26,7 @@ namespace BelreRix
         /// Rotation threshold in bytes: 1048576 is 1024 × 1024, so a log is moved to its backup
         /// once it passes one mebibyte.
         /// </summary>
-        private const long m_clngFiveMB = 1048576;
+        private const long m_clngOneMB = 1048576;
         private static string m_strFilePath = "";
         private static string m_strBackupfilePath = "";
         /// <summary>
@@ -143,7 +143,7 @@ namespace BelreRix
 
                 // Size is checked only before writing, so a file can end up one entry over the
                 // threshold. Only one backup is kept; the copy overwrites the previous .bak.
-                if ((objFile.Exists == true && objFile.Length > m_clngFiveMB))
+                if ((objFile.Exists == true && objFile.Length > m_clngOneMB))
                 {
                     // Creates an empty backup file when none exists yet. The copy below then
                     // overwrites it.

@@ -57,7 +57,7 @@ namespace CalnoRa.Upgrade
         /// <summary>
         /// Returns the primary-key constraint count as text, or "" if the query fails.
         /// </summary>
-        public string GETPK_EXISTS(string p)
+        public string GETPK_EXISTS(string strTableName)
         {
             string strReturn = "";
             string sqlQuery = "";
@@ -68,7 +68,7 @@ namespace CalnoRa.Upgrade
                 // Counts primary-key constraints on the given relation. A result of "1" means the
                 // table has a primary key and "0" means it has none. The argument is matched
                 // against RDB$RELATION_NAME, so it must be a table name in upper case.
-                sqlQuery = @" SELECT COUNT(*) FROM rdb$relation_constraints WHERE rdb$relation_constraints.RDB$CONSTRAINT_TYPE ='PRIMARY KEY' AND rdb$relation_constraints.RDB$RELATION_NAME = '" + EscapeSqlText(p) + "'";
+                sqlQuery = @" SELECT COUNT(*) FROM rdb$relation_constraints WHERE rdb$relation_constraints.RDB$CONSTRAINT_TYPE ='PRIMARY KEY' AND rdb$relation_constraints.RDB$RELATION_NAME = '" + EscapeSqlText(strTableName) + "'";
                 strReturn = Convert.ToString(objcwDB.ExecuteScalarQuery(sqlQuery));
 
 

@@ -302,7 +302,7 @@ namespace CalnoRa.Upgrade
             // Rows with DEFAULT_ 1 or 2 are not included. Run it before UPDATE_DEFAULT_STATUS_BC
             // if the DEFAULT_ 2 rows should also get detail rows.
             bool blFlag = false;
-            cwDB objUpg = new cwDB();
+            cwDB objDB = new cwDB();
             DataTable dtGrp = new DataTable();
             DataTable dtExe = new DataTable();
             string strGrpID = "";
@@ -312,9 +312,9 @@ namespace CalnoRa.Upgrade
             try
             {
                 strQuery = "SELECT GROUP_ID FROM GROUP_TABLE";
-                dtGrp = objUpg.FillDataSet(strQuery).Tables[0];
+                dtGrp = objDB.FillDataSet(strQuery).Tables[0];
                 strQuery = "SELECT BID FROM BROWSERLIST_TABLE_BC WHERE DEFAULT_=0 ";
-                dtExe = objUpg.FillDataSet(strQuery).Tables[0];
+                dtExe = objDB.FillDataSet(strQuery).Tables[0];
 
                 // Empty GROUP_TABLE or no DEFAULT_ 0 rows means no inserts, and the method still
                 // returns true.
@@ -325,7 +325,7 @@ namespace CalnoRa.Upgrade
                     {
                         strQuery = "INSERT INTO BROWSERLIST_DET_TABLE_BC (BID, GROUP_ID) " +
                                     "VALUES (" + dtExe.Rows[j]["BID"].ToString() + "," + strGrpID + ")";
-                        objUpg.ExecuteQuery(strQuery);
+                        objDB.ExecuteQuery(strQuery);
                     }
                 }
                 blFlag = true;
@@ -351,8 +351,8 @@ namespace CalnoRa.Upgrade
                        "  INNER JOIN GROUP_TABLE GT ON GT.GROUP_ID = GBT.GROUP_ID";
 
             // Unlike the default insert, failures here are not caught and reach the caller.
-            cwDB objUpg = new cwDB();
-            objUpg.ExecuteQuery(strQuery);
+            cwDB objDB = new cwDB();
+            objDB.ExecuteQuery(strQuery);
         }
 
         #region Routines

@@ -473,6 +473,27 @@ namespace Tests
         }
 
         /// <summary>
+        /// The duplicate computer name message tells the operator of the name, not of the
+        /// database's size.
+        /// </summary>
+        [Fact]
+        public void DuplicateComputerNameMessageTellsOfTheName()
+        {
+            BelreRixConsole.ClosesNotices = false;
+            try
+            {
+                string told = null;
+                AnswerMessage(t => told = t);
+                main.DisplayDuplicateComputerNameMessage();
+                Assert.Contains("same name", told ?? "");
+            }
+            finally
+            {
+                BelreRixConsole.ClosesNotices = true;
+            }
+        }
+
+        /// <summary>
         /// Tools, Server Settings: the ports the server reads at its start are shown and stored; a
         /// port out of range is refused; an empty one stays the server's default.
         /// </summary>

@@ -559,20 +559,14 @@ namespace BelreRix
         }
         public void DisplayDuplicateComputerNameMessage()
         {
-            frmSizeExceedMessage frmSizeExceedMsgbox = null;
             try
             {
                 Application.DoEvents();
-                frmSizeExceedMsgbox = new frmSizeExceedMessage();
-                frmSizeExceedMsgbox.ShowDialog();
+                MessageBox.Show(this, "Two computers with same name try to connect to the Belrerix server." + System.Environment.NewLine + "Please rename one of the computer name.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch (Exception ex)
             {
                 clsLogToFile.WriteFile(Marshal.GetHRForException(ex) + ": " + ex.Message + System.Environment.NewLine + ex.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
-            }
-            finally
-            {
-                frmSizeExceedMsgbox = null;
             }
         }
         /// <summary>

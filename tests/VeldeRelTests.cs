@@ -141,6 +141,35 @@ namespace Tests
             Reached("ISH");
         }
 
+        /// <summary>
+        /// The schedule the plug-in shows (ISH) for a user selected in the Users tree ticks that
+        /// user's schedule (field 4), not one read with the group's id (field 3).
+        /// </summary>
+        [Fact]
+        public void AScheduleShownForAUserTicksTheUsersSchedule()
+        {
+            BelreRixConsole.Execute("UPDATE OR INSERT INTO USER_TABLE (USER_ID, GROUP_ID, USER_NAME) VALUES (7019, 2, 'user007') MATCHING (USER_ID)");
+            BelreRixConsole.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = 7019 AND OBJECT_TYPE = 2");
+            BelreRixConsole.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE, INTERNET_ON) VALUES (7019, 2, 2, 0)");
+            try
+            {
+                bc.Main.tabCW.SelectedIndex = 1;
+                bc.Main.mnuManageRefresh.PerformClick();
+                bc.Main.treUser.SelectedNode = bc.Main.treUser.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "user007");
+                bc.Main.ActiveControl = bc.Main.treUser;
+                ToolStripItem scheduled = ((MenuStrip)bc.Panel("1").Controls[0].Controls[1].Controls[0]).Items[1];
+                scheduled.ImageIndex = 7;
+                bc.Main.MessageFromPluggin(BCDataProcess.getScheduleData("2", "7019", 1, 2, "user007", 0));
+                Assert.Equal(20, scheduled.ImageIndex);
+            }
+            finally
+            {
+                BelreRixConsole.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = 7019 AND OBJECT_TYPE = 2");
+                BelreRixConsole.Execute("DELETE FROM USER_TABLE WHERE USER_ID = 7019");
+                bc.Main.tabCW.SelectedIndex = 0;
+            }
+        }
+
         [Fact]
         public void ClientSettingsAreStoredAndReachTheClient()
         {

@@ -261,7 +261,7 @@ namespace BelreRix
                                     {
                                         if (treUser.SelectedNode != null)
                                         {
-                                            SetTickImage(System.Convert.ToInt32(socketConsole.getDataAt(strCWMessage, 3)), System.Convert.ToInt32(socketConsole.getDataAt(strCWMessage, 3)), treUser.SelectedNode.ImageIndex, System.Convert.ToInt32(socketConsole.getDataAt(strCWMessage, 5)), ref flpMainPanel);
+                                            SetTickImage(System.Convert.ToInt32(socketConsole.getDataAt(strCWMessage, 3)), System.Convert.ToInt32(socketConsole.getDataAt(strCWMessage, 4)), treUser.SelectedNode.ImageIndex, System.Convert.ToInt32(socketConsole.getDataAt(strCWMessage, 5)), ref flpMainPanel);
                                         }
                                     }
                                 }

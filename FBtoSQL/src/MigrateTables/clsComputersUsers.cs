@@ -240,7 +240,7 @@ namespace FBtoSQL.MigrateTables
 						// Values are inserted unquoted as numbers. An empty flag yields invalid
 						// SQL, and that row is then counted as -9.
 						string strInsertBlockTable = " UPDATE BLOCK_TABLE SET " + "UNKNOWNDEVICE = " + unknowndevice + ", USB = " + usb + ", CD = " + cd + ", FLOPPY = " + floppy + ", TAPE = "
-													 + tape + ",  EXT_HARD_DRIVES = " + extharddrives + ", FIREWIRE = " + firewire + ",  SD = " + sd + ", MMC = " + mmc + ", BLUETOOTH = " + bluetooth + ",  INFRARED = " + infrared + ", WIFI = " + wifi
+													 + tape + ",  EXT_HARD_DRIVES = " + extharddrives + ", FIXEDDISK = " + fixeddisk + ", FIREWIRE = " + firewire + ",  SD = " + sd + ", MMC = " + mmc + ", BLUETOOTH = " + bluetooth + ",  INFRARED = " + infrared + ", WIFI = " + wifi
 													 + ", SERIAL = " + serial + ", PARALLEL = " + parallel + ", COM_PORT = " + comport + ",  IMAGING = " + imaging + ", PORTABLE = " + portable + ", PRINTER = " + printer + ", SOUND = "
 													 + sound + ", ETHERNET=" + ethernet + ", ALL_USB = " + alldevices + " WHERE   OBJECT_ID = " + BLOCK_ID + " AND   OBJECT_TYPE= 1;";
 						obj.ExecuteQuery(strInsertBlockTable);

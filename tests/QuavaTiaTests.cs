@@ -552,6 +552,30 @@ namespace Tests
             Assert.True(server.WaitForSchedule(() => Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD").Length > 0), "no backup by " + server.ScheduleTime);
             Assert.True(new FileInfo(Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD")[0]).Length > 0);
         }
+        /// <summary>
+        /// The hour slots as 24-hour text under a culture with other AM/PM designators and time
+        /// separator (fi-FI: "ap." / "ip.", "."), as under en-US; the thread keeps its culture.
+        /// </summary>
+        [Fact]
+        public void HourSlotTimes_AreTheSameUnderACultureWithOtherDesignators()
+        {
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("fi-FI");
+                string start = "", stop = "";
+                QuavaTia.clsTime.getTime(13, ref start, ref stop);
+                Assert.Equal("13:00:00 14:00:00", start + " " + stop);
+                QuavaTia.clsTime.getTime(0, ref start, ref stop);
+                Assert.Equal("00:00:00 01:00:00", start + " " + stop);
+                Assert.Equal("fi-FI", Thread.CurrentThread.CurrentCulture.Name);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+        }
+
         [Fact]
         public void ScheduledShutdown_IsSentToTheComputersOfTheGroup()
         {

@@ -140,14 +140,16 @@ namespace QuavaTia
 		/// </summary>
 		public static void getTime(int intCol, ref string strStart, ref string strStop)
 		{
+			System.Globalization.CultureInfo culPrevious = System.Threading.Thread.CurrentThread.CurrentCulture;
 			try
 			{
+				// The fixed English text is parsed and formatted under the invariant culture (AM/PM,
+				// ':'), whatever the thread's culture; the finally block puts that culture back.
+				System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 				if (intCol == 0)
 				{
 					// Each time is parsed from 12-hour text and then reformatted. For example,
-					// "1:00:00 PM" becomes "13:00:00". The parse follows the current culture, so
-					// an AM/PM designator that the culture does not recognise throws
-					// FormatException.
+					// "1:00:00 PM" becomes "13:00:00".
 					strStart = Strings.Format(Convert.ToDateTime("12:00:00 AM"), "HH:mm:ss");
 					strStop = Strings.Format(Convert.ToDateTime("1:00:00 AM"), "HH:mm:ss");
 				}
@@ -276,6 +278,10 @@ namespace QuavaTia
 				// assigned, because the stop value is set afterwards. The error is logged and the
 				// method returns without rethrowing. Other exception types are not caught here.
 				clsLogToFile.WriteFile(Convert.ToString(Marshal.GetHRForException(ex)) + ": " + ex.Message + "\r\n" + ex.StackTrace, clsLogToFile.LOGTYPE.bcLogError, true);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culPrevious;
 			}
 		}
 	}

@@ -781,4 +781,32 @@ namespace Tests
             }
         }
     }
+
+    /// <summary>
+    /// The plug-in's hour slots (clsTime in Addins\CalsaRix.dll, loaded as CWPluginManager loads
+    /// it) as 24-hour text under a culture with other AM/PM designators and time separator (fi-FI:
+    /// "ap." / "ip.", "."), as under en-US; the thread keeps its culture.
+    /// </summary>
+    public class PelmeRixTimeTests
+    {
+        [Fact]
+        public void HourSlotTimes_AreTheSameUnderACultureWithOtherDesignators()
+        {
+            MethodInfo getTime = Assembly.LoadFile(Path.Combine(Programs.BuildDir, "Addins", "CalsaRix.dll")).GetType("PelmeRix.clsTime")
+                .GetMethod("getTime", new[] { typeof(int), typeof(string).MakeByRefType(), typeof(string).MakeByRefType() });
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("fi-FI");
+                object[] args = { 13, "", "" };
+                getTime.Invoke(null, args);
+                Assert.Equal("13:00:00 14:00:00", args[1] + " " + args[2]);
+                Assert.Equal("fi-FI", Thread.CurrentThread.CurrentCulture.Name);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+        }
+    }
 }

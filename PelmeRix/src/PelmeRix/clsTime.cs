@@ -139,11 +139,12 @@ namespace PelmeRix
         /// </summary>
         public static void getTime(int intCol, ref string strStart, ref string strStop)
         {
+            System.Globalization.CultureInfo culPrevious = System.Threading.Thread.CurrentThread.CurrentCulture;
             try
             {
-                // Each time is parsed with the current culture and then reformatted. In the custom
-                // format ':' is the culture's time separator, so the output also follows the
-                // current culture.
+                // Each time is parsed and then reformatted under the invariant culture (AM/PM,
+                // ':'), whatever the thread's culture; the finally block puts that culture back.
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
                 if (intCol == 0)
                 {
                     strStart = Convert.ToString(Strings.Format(Convert.ToDateTime("12:00:00 AM"), "HH:mm:ss"));
@@ -273,6 +274,10 @@ namespace PelmeRix
                 // has already been updated while strStop keeps its old value.
                 string strConvert = (Convert.ToString(System.Runtime.InteropServices.Marshal.GetHRForException(ex)) + (": " + (ex.Message + (Environment.NewLine + ex.StackTrace))));
                 APAddin.SendLogToConsole(strConvert, 0, true);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culPrevious;
             }
         }
     }

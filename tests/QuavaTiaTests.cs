@@ -553,6 +553,37 @@ namespace Tests
             Assert.True(new FileInfo(Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD")[0]).Length > 0);
         }
         /// <summary>
+        /// A weekly backup for today's weekday, run by the server's schedule (ProcessDatabaseBackups)
+        /// after the fixture's daily one: a backup made earlier today is not made again, one made a
+        /// week ago (the same weekday) is. The fixture's schedule is put back after.
+        /// </summary>
+        [Fact]
+        public void ScheduledWeeklyBackup_RunsOncePerScheduledDay()
+        {
+            Assert.True(server.WaitForSchedule(() => Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD").Length > 0), "no backup by " + server.ScheduleTime);
+            string dir = "/tmp/srv003-weekly-" + Process.GetCurrentProcess().Id + "/";
+            Directory.CreateDirectory(dir);
+            Process.Start("chmod", "777 " + dir).WaitForExit();
+            object last = server.Scalar("SELECT BACKUP_LAST_SCH_TIME FROM SETTINGS_TABLE");
+            try
+            {
+                server.Execute("EXECUTE PROCEDURE SETTINGS_SET_BACKUP_SCH(1, 2, @p0, @p1, @p2)", 1 << (int)DateTime.Today.DayOfWeek, server.ScheduleTime.TimeOfDay, dir);
+                server.Execute("UPDATE SETTINGS_TABLE SET BACKUP_LAST_SCH_TIME = @p0", DateTime.Now.AddMinutes(-5));
+                new QuavaTia.cwFunc().ProcessDatabaseBackups();
+                Assert.Empty(Directory.GetFiles(dir, "*.CWD"));
+                server.Execute("UPDATE SETTINGS_TABLE SET BACKUP_LAST_SCH_TIME = @p0", DateTime.Now.AddDays(-7));
+                new QuavaTia.cwFunc().ProcessDatabaseBackups();
+                Assert.Single(Directory.GetFiles(dir, "*.CWD"));
+            }
+            finally
+            {
+                server.Execute("EXECUTE PROCEDURE SETTINGS_SET_BACKUP_SCH(1, 1, 0, @p0, @p1)", server.ScheduleTime.TimeOfDay, QuavaTiaServer.BackupDir);
+                server.Execute("UPDATE SETTINGS_TABLE SET BACKUP_LAST_SCH_TIME = @p0", last);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
         /// The hour slots as 24-hour text under a culture with other AM/PM designators and time
         /// separator (fi-FI: "ap." / "ip.", "."), as under en-US; the thread keeps its culture.
         /// </summary>

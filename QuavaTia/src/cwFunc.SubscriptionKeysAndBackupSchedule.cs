@@ -693,7 +693,9 @@ namespace QuavaTia
 							if (weekdaysList.Contains(Convert.ToInt32(DateTime.Now.DayOfWeek).ToString())) {
 								blnProceedBackup = true;
 							}
-						} else if (weekdaysList.Contains(Convert.ToInt32(DateTime.Now.DayOfWeek).ToString()) && !weekdaysList.Contains(((DateTime)dtLastSCHTime).DayOfWeek.ToString())) {
+						} else if (weekdaysList.Contains(Convert.ToInt32(DateTime.Now.DayOfWeek).ToString()) && ((DateTime)dtLastSCHTime).Date != DateTime.Now.Date) {
+							// A scheduled weekday runs once: a backup made earlier the same day is
+							// not made again.
 							blnProceedBackup = true;
 						}
 					} else if (intFreqSCH == 3) {

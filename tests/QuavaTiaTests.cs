@@ -607,6 +607,28 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The report condition of a group key (type 2) whose child groups come back empty (a group
+        /// no longer in GROUP_TABLE, as a saved profile may name): both IN lists take "0" as the
+        /// member lists do, in the BrowseReporter and the AccessPatrol report options.
+        /// </summary>
+        [Fact]
+        public void ReportCondition_OfAGroupWithNoChildGroupsFound_HasNoEmptyInList()
+        {
+            const int missingGroup = 999999;
+            Assert.Equal(0, Convert.ToInt32(server.Scalar("SELECT COUNT(*) FROM GROUP_TABLE WHERE GROUP_ID = @p0", missingGroup)));
+            Type br = typeof(QuavaTia.cwFunc).Assembly.GetType("QuavaTia.galteRen.clsReportOptions");
+            var brKeys = new System.Collections.Hashtable { { new QuavaTia.galteRen.puIDKey(missingGroup, 2), new Microsoft.VisualBasic.Collection() } };
+            object[] args = { brKeys, true, true };
+            string condition = (string)br.GetMethod("getPCUserCondition").Invoke(Activator.CreateInstance(br, true), args);
+            Assert.Contains("GV.GROUP_ID IN (0) OR GV.PARENT_ID IN (0)", condition);
+            Assert.DoesNotContain("()", condition);
+            var apKeys = new System.Collections.Hashtable { { new QuavaTia.bridaVel.puIDAPKey(missingGroup, 2), new Microsoft.VisualBasic.Collection() } };
+            condition = new QuavaTia.bridaVel.clsAPReportOptions().getPCUserCondition(apKeys, true, 0, 0);
+            Assert.Contains("GV.GROUP_ID IN (0) OR GV.PARENT_ID IN (0)", condition);
+            Assert.DoesNotContain("()", condition);
+        }
+
         [Fact]
         public void ScheduledShutdown_IsSentToTheComputersOfTheGroup()
         {

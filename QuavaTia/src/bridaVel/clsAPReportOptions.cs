@@ -1315,8 +1315,13 @@ namespace QuavaTia.bridaVel
                         if (Convert.ToInt32(((puIDAPKey)key).Type) != 0)
                         {
                             // Replace fills both "()" placeholders in strFieldID with the same
-                            // child-group list, e.g. "(1, 4, 7)".
-                            strRChildPCUserIds = strBrace.Insert(1, strFieldID.Replace("()", strBrace.Insert(1, getChildGroups(strCompUserID, intOperatorID, intOperatorRole))));
+                            // child-group list, e.g. "(1, 4, 7)"; "(0)" when none is found.
+                            strGroupChildIDs = getChildGroups(strCompUserID, intOperatorID, intOperatorRole);
+                            if (strGroupChildIDs.Trim() == "")
+                            {
+                                strGroupChildIDs = "0";
+                            }
+                            strRChildPCUserIds = strBrace.Insert(1, strFieldID.Replace("()", strBrace.Insert(1, strGroupChildIDs)));
                             if (string.IsNullOrEmpty(strResult.Trim()))
                             {
                                 strResult = strRChildPCUserIds + GetCondition(strChildFilter, strUserPCIds, 1);

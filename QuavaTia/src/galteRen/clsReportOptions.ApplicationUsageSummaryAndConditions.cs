@@ -643,6 +643,7 @@ namespace QuavaTia.galteRen
             int intUser = 0;
             string strTypeVal = "";
             string strRetValue = "";
+            string strChildGroups = "";
             try
             {
                 if (g_blnModePC)
@@ -722,8 +723,13 @@ namespace QuavaTia.galteRen
                         {
                             // Both "()" placeholders receive the same child list. Children "4, 5"
                             // give "( GV.GROUP_ID IN (4, 5) OR GV.PARENT_ID IN (4, 5))". With no
-                            // children both lists stay "()".
-                            strCondns = strBrace.Insert(1, strFieldName.Replace("()", strBrace.Insert(1, getChildGroups(strTypeVal))));
+                            // children found both lists take "0", as strTemp and strParent do.
+                            strChildGroups = getChildGroups(strTypeVal);
+                            if (strChildGroups.Trim() == "")
+                            {
+                                strChildGroups = "0";
+                            }
+                            strCondns = strBrace.Insert(1, strFieldName.Replace("()", strBrace.Insert(1, strChildGroups)));
                             // Building the condition qry
                             if (string.IsNullOrEmpty(strCond.Trim()))
                             {

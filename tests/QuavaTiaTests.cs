@@ -552,6 +552,83 @@ namespace Tests
             Assert.True(server.WaitForSchedule(() => Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD").Length > 0), "no backup by " + server.ScheduleTime);
             Assert.True(new FileInfo(Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD")[0]).Length > 0);
         }
+        /// <summary>
+        /// A weekly backup for today's weekday, run by the server's schedule (ProcessDatabaseBackups)
+        /// after the fixture's daily one: a backup made earlier today is not made again, one made a
+        /// week ago (the same weekday) is. The fixture's schedule is put back after.
+        /// </summary>
+        [Fact]
+        public void ScheduledWeeklyBackup_RunsOncePerScheduledDay()
+        {
+            Assert.True(server.WaitForSchedule(() => Directory.GetFiles(QuavaTiaServer.BackupDir, "*.CWD").Length > 0), "no backup by " + server.ScheduleTime);
+            string dir = "/tmp/srv003-weekly-" + Process.GetCurrentProcess().Id + "/";
+            Directory.CreateDirectory(dir);
+            Process.Start("chmod", "777 " + dir).WaitForExit();
+            object last = server.Scalar("SELECT BACKUP_LAST_SCH_TIME FROM SETTINGS_TABLE");
+            try
+            {
+                server.Execute("EXECUTE PROCEDURE SETTINGS_SET_BACKUP_SCH(1, 2, @p0, @p1, @p2)", 1 << (int)DateTime.Today.DayOfWeek, server.ScheduleTime.TimeOfDay, dir);
+                server.Execute("UPDATE SETTINGS_TABLE SET BACKUP_LAST_SCH_TIME = @p0", DateTime.Now.AddMinutes(-5));
+                new QuavaTia.cwFunc().ProcessDatabaseBackups();
+                Assert.Empty(Directory.GetFiles(dir, "*.CWD"));
+                server.Execute("UPDATE SETTINGS_TABLE SET BACKUP_LAST_SCH_TIME = @p0", DateTime.Now.AddDays(-7));
+                new QuavaTia.cwFunc().ProcessDatabaseBackups();
+                Assert.Single(Directory.GetFiles(dir, "*.CWD"));
+            }
+            finally
+            {
+                server.Execute("EXECUTE PROCEDURE SETTINGS_SET_BACKUP_SCH(1, 1, 0, @p0, @p1)", server.ScheduleTime.TimeOfDay, QuavaTiaServer.BackupDir);
+                server.Execute("UPDATE SETTINGS_TABLE SET BACKUP_LAST_SCH_TIME = @p0", last);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
+        /// The hour slots as 24-hour text under a culture with other AM/PM designators and time
+        /// separator (fi-FI: "ap." / "ip.", "."), as under en-US; the thread keeps its culture.
+        /// </summary>
+        [Fact]
+        public void HourSlotTimes_AreTheSameUnderACultureWithOtherDesignators()
+        {
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("fi-FI");
+                string start = "", stop = "";
+                QuavaTia.clsTime.getTime(13, ref start, ref stop);
+                Assert.Equal("13:00:00 14:00:00", start + " " + stop);
+                QuavaTia.clsTime.getTime(0, ref start, ref stop);
+                Assert.Equal("00:00:00 01:00:00", start + " " + stop);
+                Assert.Equal("fi-FI", Thread.CurrentThread.CurrentCulture.Name);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+        }
+
+        /// <summary>
+        /// The report condition of a group key (type 2) whose child groups come back empty (a group
+        /// no longer in GROUP_TABLE, as a saved profile may name): both IN lists take "0" as the
+        /// member lists do, in the BrowseReporter and the AccessPatrol report options.
+        /// </summary>
+        [Fact]
+        public void ReportCondition_OfAGroupWithNoChildGroupsFound_HasNoEmptyInList()
+        {
+            const int missingGroup = 999999;
+            Assert.Equal(0, Convert.ToInt32(server.Scalar("SELECT COUNT(*) FROM GROUP_TABLE WHERE GROUP_ID = @p0", missingGroup)));
+            Type br = typeof(QuavaTia.cwFunc).Assembly.GetType("QuavaTia.galteRen.clsReportOptions");
+            var brKeys = new System.Collections.Hashtable { { new QuavaTia.galteRen.puIDKey(missingGroup, 2), new Microsoft.VisualBasic.Collection() } };
+            object[] args = { brKeys, true, true };
+            string condition = (string)br.GetMethod("getPCUserCondition").Invoke(Activator.CreateInstance(br, true), args);
+            Assert.Contains("GV.GROUP_ID IN (0) OR GV.PARENT_ID IN (0)", condition);
+            Assert.DoesNotContain("()", condition);
+            var apKeys = new System.Collections.Hashtable { { new QuavaTia.bridaVel.puIDAPKey(missingGroup, 2), new Microsoft.VisualBasic.Collection() } };
+            condition = new QuavaTia.bridaVel.clsAPReportOptions().getPCUserCondition(apKeys, true, 0, 0);
+            Assert.Contains("GV.GROUP_ID IN (0) OR GV.PARENT_ID IN (0)", condition);
+            Assert.DoesNotContain("()", condition);
+        }
+
         [Fact]
         public void ScheduledShutdown_IsSentToTheComputersOfTheGroup()
         {

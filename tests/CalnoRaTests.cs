@@ -573,6 +573,28 @@ namespace Tests
         }
 
         /// <summary>
+        /// A group added under a parent whose allowed list is off: the upgraded GROUP_PUT_SETTINGS
+        /// trigger gives the new group the parent's allowed-list setting, as it does the others.
+        /// </summary>
+        [Fact]
+        public void Upgrade_NewGroupTakesItsParentsAllowedListSetting()
+        {
+            string[] cleanup = { "DELETE FROM GROUP_TABLE WHERE GROUP_ID IN (940641, 940642)", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID IN (940641, 940642)", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID IN (940641, 940642)" };
+            try
+            {
+                CwDb.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940641, 'Parent 940641', 1, 0)");
+                CwDb.Execute("UPDATE GROUP_SETTINGS_TABLE SET ENABLE_ALLOWED_LIST = 0 WHERE GROUP_ID = 940641");
+                CwDb.Execute("INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940642, 'Child 940642', 940641, 0)");
+                Assert.Equal(0, Convert.ToInt32(CwDb.Scalar("SELECT ENABLE_ALLOWED_LIST FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = 940642")));
+            }
+            finally
+            {
+                foreach (string sql in cleanup)
+                    CwDb.Execute(sql);
+            }
+        }
+
+        /// <summary>
         /// The upgraded TIMER_SET_BC starts a group's timer on the group's row only, and a
         /// member's own timer keeps the schedule the member returns to.
         /// </summary>

@@ -181,7 +181,7 @@ namespace CalnoRa.Upgrade
             || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT '|| :STRSUBCONDITION ||') '
             || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) '
             || :STRCONDITION; 
-          STR = STR || ' OR (' || STRTIME || ')';    
+          STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';    
          END
          ELSE
          BEGIN
@@ -192,7 +192,7 @@ namespace CalnoRa.Upgrade
             || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT  '|| :STRSUBCONDITION ||') '
             || :STRRANGE ||' AND( '|| :STRTIME ||  ')'|| STR_EXCLUDE || ') '
             || :STRCONDITION; 
-          STR = STR || ' OR (' || STRTIME || ')';    
+          STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';    
          END
         /*STR = STR || ' AND(' || STRTIME || ')';*/
         END

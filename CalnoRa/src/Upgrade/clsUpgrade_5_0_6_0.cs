@@ -1734,7 +1734,7 @@ namespace CalnoRa.Upgrade
                     Environment.NewLine + "            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT '|| :STRSUBCONDITION ||') '" +
                     Environment.NewLine + "            || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) '" +
                     Environment.NewLine + "            || :STRCONDITION; " +
-                    Environment.NewLine + "          STR = STR || ' OR (' || STRTIME || ')';    " +
+                    Environment.NewLine + "          STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';    " +
                     Environment.NewLine + "         END" +
                     Environment.NewLine + "         ELSE" +
                     Environment.NewLine + "         BEGIN" +
@@ -1745,7 +1745,7 @@ namespace CalnoRa.Upgrade
                     Environment.NewLine + "            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT  '|| :STRSUBCONDITION ||') '" +
                     Environment.NewLine + "            || :STRRANGE ||' AND( '|| :STRTIME ||  ')'|| STR_EXCLUDE || ') '" +
                     Environment.NewLine + "            || :STRCONDITION; " +
-                    Environment.NewLine + "          STR = STR || ' OR (' || STRTIME || ')';    " +
+                    Environment.NewLine + "          STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';    " +
                     Environment.NewLine + "         END" +
                     Environment.NewLine + "        /*STR = STR || ' AND(' || STRTIME || ')';*/" +
                     Environment.NewLine + "        END" +

@@ -129,7 +129,7 @@ namespace CalnoRa.Upgrade
             "            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT '|| :STRSUBCONDITION ||') '"+Environment.NewLine+
             "            || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) '"+Environment.NewLine+
             "            || :STRCONDITION; "+Environment.NewLine+
-            "          STR = STR || ' OR (' || STRTIME || ')';    "+Environment.NewLine+
+            "          STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';    "+Environment.NewLine+
             "         END"+Environment.NewLine+
            "         ELSE"+Environment.NewLine+
             "         BEGIN"+Environment.NewLine+
@@ -140,7 +140,7 @@ namespace CalnoRa.Upgrade
             "            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT  '|| :STRSUBCONDITION ||') '"+Environment.NewLine+
             "            || :STRRANGE ||' AND( '|| :STRTIME ||  ')'|| STR_EXCLUDE || ') '"+Environment.NewLine+
            "            || :STRCONDITION; "+Environment.NewLine+
-            "          STR = STR || ' OR (' || STRTIME || ')';    "+Environment.NewLine+
+            "          STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';    "+Environment.NewLine+
             "         END"+Environment.NewLine+
             "        /*STR = STR || ' AND(' || STRTIME || ')';*/"+Environment.NewLine+
             "        END"+Environment.NewLine+

@@ -595,6 +595,42 @@ namespace Tests
         }
 
         /// <summary>
+        /// With the application exclude list on, the upgraded user-mode application report that
+        /// omits users without data leaves out an application the list names.
+        /// </summary>
+        [Fact]
+        public void Upgrade_UserApplicationReportLeavesOutExcludedApplications()
+        {
+            object enabled = CwDb.Scalar("SELECT ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE");
+            string[] cleanup = { "DELETE FROM EX_APP_TABLE WHERE EX_APP_ID = 940659", "DELETE FROM APP_LOG_TABLE WHERE COMP_USER_ID = 940653", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 940653", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 940652", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 940652", "DELETE FROM USER_TABLE WHERE USER_ID = 940650", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = 940651", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = 940651", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID BETWEEN 940650 AND 940652" };
+            try
+            {
+                foreach (string sql in new[]
+                {
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940651, 'Users 940651', 2, 1)",
+                    "INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (940650, 'user-940650', 940651)",
+                    "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940652, 'PC-940652', 1, 1)",
+                    "INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) VALUES (940652, 1)",
+                    "INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (940653, 940652, 940650)",
+                    "INSERT INTO APP_LOG_TABLE (APP_ID, COMP_USER_ID, APP_NAME, START_TIME, END_TIME, ACTIVE_PERIOD, TOTAL_TIME) VALUES (940654, 940653, 'kept940650.exe', CURRENT_TIMESTAMP, CURRENT_TIMESTAMP, 60, 60)",
+                    "INSERT INTO APP_LOG_TABLE (APP_ID, COMP_USER_ID, APP_NAME, START_TIME, END_TIME, ACTIVE_PERIOD, TOTAL_TIME) VALUES (940655, 940653, 'excluded940650.exe', CURRENT_TIMESTAMP, CURRENT_TIMESTAMP, 60, 60)",
+                    "INSERT INTO EX_APP_TABLE (EX_APP_ID, EX_APP_NAME) VALUES (940659, 'excluded940650')",
+                    "UPDATE SETTINGS_TABLE SET ENABLE_APP_EXCLUDE_LIST = 1",
+                })
+                {
+                    CwDb.Execute(sql);
+                }
+                Assert.Equal("kept940650.exe", CwDb.Scalar("SELECT LIST(APP_NAME) FROM APP_TRACK_GET_USERMODE_BR(' AND GV.COMPUTER_USER_ID IN (940653)', '940653', '', 5, 'ASC', '', '', '', '', '', '', '', 0, 0, 0, 1)"));
+            }
+            finally
+            {
+                foreach (string sql in cleanup)
+                    CwDb.Execute(sql);
+                CwDb.Execute("UPDATE SETTINGS_TABLE SET ENABLE_APP_EXCLUDE_LIST = @p0", enabled);
+            }
+        }
+
+        /// <summary>
         /// The upgraded TIMER_SET_BC starts a group's timer on the group's row only, and a
         /// member's own timer keeps the schedule the member returns to.
         /// </summary>

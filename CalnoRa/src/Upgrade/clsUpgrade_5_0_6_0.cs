@@ -1155,7 +1155,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "             END " +
                         Environment.NewLine + "             IF (APP_COUNT > 0) THEN " +
                         Environment.NewLine + "             BEGIN " +
-                        Environment.NewLine + "                 STR = STR || ' AND (SELECT COUNT(*) FROM EXCLUDE_TABLE WHERE UPPER(APP_NAME) LIKE ''%'' || UPPER(ALT.APP_NAME) || ''%'') = 0'; " +
+                        Environment.NewLine + "                 STR = STR || ' AND (SELECT COUNT(*) FROM EX_APP_TABLE WHERE UPPER(ALT.APP_NAME) LIKE ''%'' || UPPER(EX_APP_NAME) || ''%'') = 0'; " +
                         Environment.NewLine + "             END " +
                         Environment.NewLine + "             IF (IDLE_TIME_STATUS = 1) THEN " +
                         Environment.NewLine + "             BEGIN " +
@@ -1211,7 +1211,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "         " +
                         Environment.NewLine + "       SELECT COUNT(*) FROM EX_APP_TABLE INTO :APP_COUNT;  " +
                         Environment.NewLine + "       SELECT ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST;  " +
-                        Environment.NewLine + "       IF (ENABLE_EXCLUDE_LST = 1) THEN  " +
+                        Environment.NewLine + "       IF (ENABLE_EXCLUDE_LST = 0) THEN  " +
                         Environment.NewLine + "       BEGIN  " +
                         Environment.NewLine + "            APP_COUNT = 0;  " +
                         Environment.NewLine + "       END  " +
@@ -1343,7 +1343,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "       /* EXCLUDE LIST */  " +
                         Environment.NewLine + "       SELECT COUNT(*) FROM EX_APP_TABLE INTO :APP_COUNT;  " +
                         Environment.NewLine + "       SELECT ENABLE_APP_EXCLUDE_LIST FROM SETTINGS_TABLE INTO :ENABLE_EXCLUDE_LST;  " +
-                        Environment.NewLine + "       IF (ENABLE_EXCLUDE_LST = 1) THEN  " +
+                        Environment.NewLine + "       IF (ENABLE_EXCLUDE_LST = 0) THEN  " +
                         Environment.NewLine + "       BEGIN  " +
                         Environment.NewLine + "            APP_COUNT = 0;  " +
                         Environment.NewLine + "       END  " +

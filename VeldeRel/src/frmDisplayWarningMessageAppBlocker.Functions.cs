@@ -93,8 +93,8 @@ namespace VeldeRel
 		{
             try
             {
-                // Apply doubles as the unsaved-changes flag. It switches itself off before saving,
-                // so once it has run, the check below closes the form.
+                // Apply doubles as the unsaved-changes flag. It switches itself off once the save
+                // succeeds, so only then does the check below close the form.
                 if (btnApply.Enabled)
                 {
                     btnApply_Click(sender, e);
@@ -154,10 +154,10 @@ namespace VeldeRel
                 {
                     intEnableApp = Convert.ToInt16(VeldeRel.eMessage.enumApp.PROMPT);
                 }
-                btnApply.Enabled = false;
 
                 // The text is saved trimmed. The text box already caps it at 200 characters.
                 m_objSch.UpdateGroupMessagesApp(txtappMessage.Text.Trim(), intEnableApp, m_intGroupID);
+                btnApply.Enabled = false;
 
                 VeldeRel.frmAppBlocker.intUpdateMsg = 1;
 

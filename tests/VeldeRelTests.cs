@@ -425,6 +425,29 @@ namespace Tests
             Reached("ISH", f => f[9] == "1" && f[10] == quota.ToString());
         }
 
+        /// <summary>
+        /// A quota exists and the replace-or-add choice is cancelled: nothing is stored, so the
+        /// group's PC, which has settings of its own, keeps them and stays without a quota.
+        /// </summary>
+        [Fact]
+        public void QuotaOverAnExistingQuotaCancelledStoresNothing()
+        {
+            BelreRixConsole.Execute("UPDATE INTERNET_TABLE SET QUOTA_ON = 1, QUOTA = 600 WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", VeldeRelAddin.GroupId);
+            object own = BelreRixConsole.Scalar("SELECT ENABLE_COMPUTER_SETTINGS FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0", VeldeRelAddin.ClientName);
+            BelreRixConsole.Execute("UPDATE COMPUTER_TABLE SET ENABLE_COMPUTER_SETTINGS = 1 WHERE COMPUTER_NAME = @p0", VeldeRelAddin.ClientName);
+            BelreRixConsole.Execute("UPDATE INTERNET_TABLE SET QUOTA_ON = 0 WHERE OBJECT_TYPE = 1 AND OBJECT_ID = (SELECT COMPUTER_ID FROM COMPUTER_TABLE WHERE COMPUTER_NAME = @p0)", VeldeRelAddin.ClientName);
+            try
+            {
+                Quota(2, f => Dialogs.ClickLater(f, () => Dialogs.Click(f, "btnEnable")), Dialogs.On<frmQuotaEnable>(f => Dialogs.Click(f, "btnCancel")), Dialogs.On<frmQuota>(f => Dialogs.Click(f, "btnCancel")));
+                // The PC's own settings flag and its quota switch.
+                Assert.Equal("1|0", Convert.ToString(BelreRixConsole.Scalar("SELECT C.ENABLE_COMPUTER_SETTINGS || '|' || I.QUOTA_ON FROM COMPUTER_TABLE C JOIN INTERNET_TABLE I ON I.OBJECT_ID = C.COMPUTER_ID AND I.OBJECT_TYPE = 1 WHERE C.COMPUTER_NAME = @p0", VeldeRelAddin.ClientName)));
+            }
+            finally
+            {
+                BelreRixConsole.Execute("UPDATE COMPUTER_TABLE SET ENABLE_COMPUTER_SETTINGS = @p0 WHERE COMPUTER_NAME = @p1", own, VeldeRelAddin.ClientName);
+            }
+        }
+
         [Fact]
         public void AdvancedQuotaOptionsStoreTheQuotaMessage()
         {

@@ -241,9 +241,6 @@ namespace VeldeRel
                 else
                 {
                     intTotalTempQuota = quota.getTempQuota(intParentID, intBuffer, intQuotaArgetType);
-                    // The quota is switched on before the choice dialog opens. This call is not
-                    // undone when the dialog ends with m_intClose set and nothing else is saved.
-                    quota.SetEnableQuota(intParentID, intBuffer, intQuotaArgetType, 1, 1, BCAddin.intConsoleGroupType);
 
                     Config.g_frmQuotaEnable.Owner = this;
                     Config.g_frmQuotaEnable.m_intExistingQuota = m_intExistingQuota;
@@ -292,6 +289,9 @@ namespace VeldeRel
 
                     if (m_intClose == 0)
                     {
+                        // The quota is switched on only once a choice is made, so a cancelled
+                        // choice dialog leaves the stored quota as it was.
+                        quota.SetEnableQuota(intParentID, intBuffer, intQuotaArgetType, 1, 1, BCAddin.intConsoleGroupType);
                         quota.SetQuotaDetails(intBuffer, intParentID, intQuotaArgetType, BCAddin.intConsoleGroupType, intBufferQuota, intScheduleType, intTempQuota, dtSpecifiedDate, m_intAddAdditionalQuota);
                         // Only this message carries the override flag; the other calls pass 0.
                         BCAddin.SendMessageToConsole(BCDataProcess.getScheduleData(intBuffer.ToString(), intQuotaParentId.ToString(), Convert.ToInt32(BCAddin.intConsoleGroupType), intQuotaArgetType, BCAddin.strConsoleObjectName.ToString(), m_intOverrideQuota));

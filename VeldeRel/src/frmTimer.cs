@@ -337,6 +337,9 @@ namespace VeldeRel
 		{
 			try
 			{				
+				// CurrentTimerStat checks the schedule status of this group, so the group is set
+				// first; the branches below set it again with the same value.
+				m_intTimerGroup = (BCAddin.intConsoleImageIndex == 3 || BCAddin.intConsoleImageIndex == 4) ? BCAddin.intConsoleParentId : BCAddin.intConsoleGroupId;
 				CurrentTimerStat();
 
                 // Image index 3 or 4 marks a computer node. The parent is then its group and the

@@ -382,6 +382,28 @@ namespace Tests
         }
 
         /// <summary>
+        /// The upgraded EMAIL_GET_SETTINGS_AP reads back an SMTP server, an authentication user
+        /// and password as long as EMAIL_SET_SETTINGS_AP and the table take them.
+        /// </summary>
+        [Fact]
+        public void Upgrade_EmailSettingsReadBackLongServerUserAndPassword()
+        {
+            const string columns = "SMTP_SERVER || '|' || AUTH_USERNAME || '|' || AUTH_PWD";
+            object[] before = { CwDb.Scalar("SELECT SMTP_SERVER FROM EMAIL_SETTINGS_TABLE_AP WHERE SETTINGS_ID = 1"), CwDb.Scalar("SELECT AUTH_USERNAME FROM EMAIL_SETTINGS_TABLE_AP WHERE SETTINGS_ID = 1"), CwDb.Scalar("SELECT AUTH_PWD FROM EMAIL_SETTINGS_TABLE_AP WHERE SETTINGS_ID = 1") };
+            const string update = "UPDATE EMAIL_SETTINGS_TABLE_AP SET SMTP_SERVER = @p0, AUTH_USERNAME = @p1, AUTH_PWD = @p2 WHERE SETTINGS_ID = 1";
+            string[] saved = { "smtp." + new string('s', 245), "user" + new string('u', 96), "pass" + new string('p', 96) };
+            try
+            {
+                Assert.Equal(1, CwDb.Execute(update, saved));
+                Assert.Equal(string.Join("|", saved), CwDb.Scalar("SELECT " + columns + " FROM EMAIL_GET_SETTINGS_AP"));
+            }
+            finally
+            {
+                CwDb.Execute(update, before);
+            }
+        }
+
+        /// <summary>
         /// The upgraded PCUSER_GROUP_GET_ID_AP (AccessPatrol's report options, user mode) lists
         /// the computers of a user group's users only for users with the AccessPatrol feature
         /// under the terminal-server licence, which it also takes while no registration row gives

@@ -2652,15 +2652,15 @@ namespace CalnoRa
             + Environment.NewLine +
             "   EMAIL_PWD VARCHAR(100),  "
             + Environment.NewLine +
-            "   SMTP_SERVER VARCHAR(100),  "
+            "   SMTP_SERVER VARCHAR(255),  "
             + Environment.NewLine +
             "   PORT INTEGER,  "
             + Environment.NewLine +
             "   AUTHENTICATE SMALLINT,  "
             + Environment.NewLine +
-            "   AUTH_USERNAME VARCHAR(50),  "
+            "   AUTH_USERNAME VARCHAR(100),  "
             + Environment.NewLine +
-            "   AUTH_PWD VARCHAR(20),  "
+            "   AUTH_PWD VARCHAR(100),  "
             + Environment.NewLine +
             "   EMAIL_BODY VARCHAR(500),  "
             + Environment.NewLine +

@@ -70,7 +70,7 @@ namespace CalnoRa
           AND  
           (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  
           AND  
-          OT.GROUP_ID=:GROUP_ID  
+          OT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID))  
           AND  
           CT.COMPUTER_ID = CUT.COMPUTER_ID  
           AND  
@@ -134,7 +134,7 @@ namespace CalnoRa
           AND  
           (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  
           AND  
-          OT.GROUP_ID=:GROUP_ID  
+          OT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID))  
           AND  
           CT.COMPUTER_ID = CUT.COMPUTER_ID  
           AND  
@@ -205,7 +205,7 @@ namespace CalnoRa
           AND  
           (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  
           AND  
-          OT.GROUP_ID=:GROUP_ID  
+          OT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID))  
           AND  
           UT.USER_ID = CUT.USER_ID  
           AND  
@@ -273,7 +273,7 @@ namespace CalnoRa
           AND  
           (OT.GROUP_ID= CT.GROUP_ID OR OT.GROUP_ID= UT.GROUP_ID)  
           AND  
-          OT.GROUP_ID=:GROUP_ID  
+          OT.GROUP_ID IN (SELECT GROUP_ID FROM GET_CHILDREN(:GROUP_ID))  
           AND  
           UT.USER_ID = CUT.USER_ID  
           AND  

@@ -103,7 +103,7 @@ namespace CalnoRa
             || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  
             || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) '  
             || :STRCONDITION;   
-          STR = STR || ' OR (' || STRTIME || ')';      
+          STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';      
          END  
          ELSE  
          BEGIN  
@@ -114,7 +114,7 @@ namespace CalnoRa
             || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  
             || :STRRANGE ||' AND( '|| :STRTIME ||  ')'|| STR_EXCLUDE || ') '  
             || :STRCONDITION;   
-          STR = STR || ' OR (' || STRTIME || ')';      
+          STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';      
          END  
         /*STR = STR || ' AND(' || STRTIME || ')';*/  
       END  
@@ -153,7 +153,7 @@ namespace CalnoRa
        IF(DISPLAY_IDLETIME_URLS = 0) THEN  
        BEGIN  
          /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/  
-          STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;  
+          STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)';  
        END  
       END  
    

@@ -142,7 +142,7 @@ namespace CalnoRa
                           +"            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  "+System.Environment.NewLine
                           +"            || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) '  "+System.Environment.NewLine
                           +"            || :STRCONDITION;   "+System.Environment.NewLine
-                          +"          STR = STR || ' OR (' || STRTIME || ')';      "+System.Environment.NewLine
+                          +"          STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';      "+System.Environment.NewLine
                           +"         END  "+System.Environment.NewLine
                           +"         ELSE  "+System.Environment.NewLine
                           +"         BEGIN  "+System.Environment.NewLine
@@ -153,7 +153,7 @@ namespace CalnoRa
                           +"            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '|| :STRSUBCONDITION ||') '  "+System.Environment.NewLine
                           +"            || :STRRANGE ||' AND( '|| :STRTIME ||  ')'|| STR_EXCLUDE || ') '  "+System.Environment.NewLine
                           +"            || :STRCONDITION;   "+System.Environment.NewLine
-                          +"          STR = STR || ' OR (' || STRTIME || ')';      "+System.Environment.NewLine
+                          +"          STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';      "+System.Environment.NewLine
                           +"         END  "+System.Environment.NewLine
                           +"        /*STR = STR || ' AND(' || STRTIME || ')';*/  "+System.Environment.NewLine
                           +"      END  "+System.Environment.NewLine
@@ -192,7 +192,7 @@ namespace CalnoRa
                           +"       IF(DISPLAY_IDLETIME_URLS = 0) THEN  "+System.Environment.NewLine
                           +"       BEGIN  "+System.Environment.NewLine
                           +"         /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/  "+System.Environment.NewLine
-                          +"          STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;  "+System.Environment.NewLine
+                          +"          STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)';  "+System.Environment.NewLine
                           +"       END  "+System.Environment.NewLine
                           +"      END  "+System.Environment.NewLine
                           +"   "+System.Environment.NewLine

@@ -129,7 +129,7 @@ namespace CalnoRa.Upgrade
             "            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT '|| :STRSUBCONDITION ||') '"+Environment.NewLine+
             "            || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) '"+Environment.NewLine+
             "            || :STRCONDITION; "+Environment.NewLine+
-            "          STR = STR || ' OR (' || STRTIME || ')';    "+Environment.NewLine+
+            "          STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';    "+Environment.NewLine+
             "         END"+Environment.NewLine+
            "         ELSE"+Environment.NewLine+
             "         BEGIN"+Environment.NewLine+
@@ -140,7 +140,7 @@ namespace CalnoRa.Upgrade
             "            || 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT  '|| :STRSUBCONDITION ||') '"+Environment.NewLine+
             "            || :STRRANGE ||' AND( '|| :STRTIME ||  ')'|| STR_EXCLUDE || ') '"+Environment.NewLine+
            "            || :STRCONDITION; "+Environment.NewLine+
-            "          STR = STR || ' OR (' || STRTIME || ')';    "+Environment.NewLine+
+            "          STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';    "+Environment.NewLine+
             "         END"+Environment.NewLine+
             "        /*STR = STR || ' AND(' || STRTIME || ')';*/"+Environment.NewLine+
             "        END"+Environment.NewLine+
@@ -173,7 +173,7 @@ namespace CalnoRa.Upgrade
             "         IF(DISPLAY_IDLETIME_URLS = 0) THEN"+Environment.NewLine+
             "         BEGIN"+Environment.NewLine+
             "           /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/"+Environment.NewLine+
-            "            STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;"+Environment.NewLine+
+            "            STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)';"+Environment.NewLine+
             "         END"+Environment.NewLine+
             "      END"+Environment.NewLine+
             "      END"+Environment.NewLine+

@@ -99,7 +99,7 @@ namespace CalnoRa.Upgrade
                   + "                || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) ' " + Environment.NewLine
                   + "                || :STRCONDITION; " + Environment.NewLine
                   + "                 " + Environment.NewLine
-                  + "               STR = STR || ' OR(' || STRTIME || ')'; " + Environment.NewLine
+                  + "               STR = STR || ' AND(ULT.COMPUTER_USER_ID IS NULL OR (' || STRTIME || '))'; " + Environment.NewLine
                   + "             END " + Environment.NewLine
                   + "             ELSE " + Environment.NewLine
                   + "             BEGIN " + Environment.NewLine
@@ -111,7 +111,7 @@ namespace CalnoRa.Upgrade
                   + "                || :STRRANGE ||' AND ( '|| :STRTIME || ')' || STR_EXCLUDE || ') ' " + Environment.NewLine
                   + "                || :STRCONDITION; " + Environment.NewLine
                   + "                 " + Environment.NewLine
-                  + "               STR = STR || ' OR(' || STRTIME || ')'; " + Environment.NewLine
+                  + "               STR = STR || ' AND(ULT.COMPUTER_USER_ID IS NULL OR (' || STRTIME || '))'; " + Environment.NewLine
                   + "             END " + Environment.NewLine
                   + "               /*STR = STR || ' AND(' || STRTIME || ')';*/ " + Environment.NewLine
                   + "          END " + Environment.NewLine
@@ -144,7 +144,7 @@ namespace CalnoRa.Upgrade
                   + "           IF(DISPLAY_IDLETIME_URLS = 0) THEN " + Environment.NewLine
                   + "           BEGIN " + Environment.NewLine
                   + "             /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/ " + Environment.NewLine
-                  + "               STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME; " + Environment.NewLine
+                  + "               STR = STR || ' AND (ULT.COMPUTER_USER_ID IS NULL OR SESSION_PERIOD < ' || :IDLE_TIME || ')'; " + Environment.NewLine
                   + "           END " + Environment.NewLine
                   + "          END	 " + Environment.NewLine
                   + "       " + Environment.NewLine

@@ -104,7 +104,7 @@ namespace CalnoRa
                 || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE || ' ) '  
                 || :STRCONDITION;  
                   
-               STR = STR || ' OR(' || STRTIME || ')';  
+               STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';  
              END  
              ELSE  
              BEGIN  
@@ -116,7 +116,7 @@ namespace CalnoRa
                 || :STRRANGE ||' AND ( '|| :STRTIME ||  ')' || STR_EXCLUDE || ')'  
                 || :STRCONDITION;  
                   
-               STR = STR || ' OR(' || STRTIME || ')';  
+               STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';  
              END  
                /*STR = STR || ' AND(' || STRTIME || ')';*/  
           END  
@@ -149,7 +149,7 @@ namespace CalnoRa
              IF(DISPLAY_IDLETIME_URLS = 0) THEN  
              BEGIN  
                /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/  
-                 STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;  
+                 STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)';  
              END  
           END  
            

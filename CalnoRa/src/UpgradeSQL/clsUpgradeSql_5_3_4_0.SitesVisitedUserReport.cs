@@ -88,7 +88,7 @@ namespace CalnoRa.UpgradeSQL
 "                 + 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT '+ @STRSUBCONDITION  +') ' "+System.Environment.NewLine+
 "                 + @STRRANGE +' AND( '+ @STRTIME +')' + @STRURLTIMEOUT + @STR_EXCLUDE + ' ) ' "+System.Environment.NewLine+
 "                 + @STRCONDITION; "+System.Environment.NewLine+
-"                SET @STR = @STR + ' OR(' + @STRTIME + ')'; "+System.Environment.NewLine+
+"                SET @STR = @STR + ' AND((' + @STRTIME + ') OR VISITED_TIME IS NULL)'; "+System.Environment.NewLine+
 "              END "+System.Environment.NewLine+
 "              ELSE "+System.Environment.NewLine+
 "              BEGIN "+System.Environment.NewLine+
@@ -101,7 +101,7 @@ namespace CalnoRa.UpgradeSQL
 "                 + 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  COMPUTER_USER_TABLE CUTT  '+ @STRSUBCONDITION  +') ' "+System.Environment.NewLine+
 "                 + @STRRANGE +' AND ( '+ @STRTIME +  ')' + @STR_EXCLUDE + ')' "+System.Environment.NewLine+
 "                 + @STRCONDITION; "+System.Environment.NewLine+
-"                SET @STR = @STR + ' OR(' + @STRTIME + ')'; "+System.Environment.NewLine+
+"                SET @STR = @STR + ' AND((' + @STRTIME + ') OR VISITED_TIME IS NULL)'; "+System.Environment.NewLine+
 "              END "+System.Environment.NewLine+
 "           END "+System.Environment.NewLine+
 "           ELSE "+System.Environment.NewLine+
@@ -136,7 +136,7 @@ namespace CalnoRa.UpgradeSQL
 "           BEGIN "+System.Environment.NewLine+
 "              IF(@DISPLAY_IDLETIME_URLS = 0)  "+System.Environment.NewLine+
 "              BEGIN "+System.Environment.NewLine+
-"                  SET @STR = @STR + ' OR SESSION_PERIOD < ' + CAST(@IDLE_TIME AS NVARCHAR(10)); "+System.Environment.NewLine+
+"                  SET @STR = @STR + ' AND (SESSION_PERIOD < ' + CAST(@IDLE_TIME AS NVARCHAR(10)) + ' OR SESSION_PERIOD IS NULL)'; "+System.Environment.NewLine+
 "              END "+System.Environment.NewLine+
 "           END "+System.Environment.NewLine+
 "         END "+System.Environment.NewLine+

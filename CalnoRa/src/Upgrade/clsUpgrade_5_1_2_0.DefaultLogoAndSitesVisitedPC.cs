@@ -173,7 +173,7 @@ namespace CalnoRa.Upgrade
             "         IF(DISPLAY_IDLETIME_URLS = 0) THEN"+Environment.NewLine+
             "         BEGIN"+Environment.NewLine+
             "           /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/"+Environment.NewLine+
-            "            STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;"+Environment.NewLine+
+            "            STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)';"+Environment.NewLine+
             "         END"+Environment.NewLine+
             "      END"+Environment.NewLine+
             "      END"+Environment.NewLine+

@@ -412,6 +412,24 @@ namespace Tests
             Reached("ISH", f => f[6] == "3" && f[9].Contains(" 1:30:00"));
         }
 
+        /// <summary>On the scheduler (type 2) with a daily 0:00 to 23:59 schedule active now, only the OFF timer can be set.</summary>
+        [Fact]
+        public void TimerOnTheSchedulerWithAScheduleActiveNowOffersOnlyTheOffTimer()
+        {
+            BelreRixConsole.Execute("DELETE FROM GROUP_SCHEDULER_TABLE WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            BelreRixConsole.Execute("EXECUTE PROCEDURE GROUP_SCHEDULER_PUT_BC(@p0, 1, 0, 0, 1, 0, @p1, @p2, 0, 0)", VeldeRelAddin.GroupId, DateTime.Today, DateTime.Today.AddMinutes(1439));
+            BelreRixConsole.Execute("UPDATE INTERNET_TABLE SET SCHEDULE_TYPE = 2 WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 0", VeldeRelAddin.GroupId);
+            Dialogs.Run(() => bc.Menu("mnuTimer").PerformClick(), f =>
+            {
+                if (!(f is frmTimer))
+                    return false;
+                Assert.True(Dialogs.Control<RadioButton>(f, "rboOFF").Checked);
+                Assert.False(Dialogs.Control<RadioButton>(f, "rboON").Enabled);
+                Dialogs.Click(f, "btnCancel");
+                return true;
+            });
+        }
+
         /// <summary>Opens the quota, picks the hours at index hours and runs the rest of the steps.</summary>
         private int Quota(int hours, Action<Form> then, params Func<Form, bool>[] steps)
         {

@@ -673,6 +673,42 @@ namespace Tests
             }
             finally
             {
+        /// <summary>
+        /// The upgraded application reports that keep users without data show only the chosen
+        /// computer user's rows with idle-time hiding on (PC mode) or a weekday time (user mode),
+        /// not the rows of another user on the same computer.
+        /// </summary>
+        [Fact]
+        public void Upgrade_ApplicationReportsWithIdleTimeOrWeekdayTimeKeepToTheChosenUser()
+        {
+            string[] cleanup = { "DELETE FROM APP_LOG_TABLE WHERE COMP_USER_ID IN (940763, 940765)", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID IN (940763, 940765)", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 940762", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 940762", "DELETE FROM USER_TABLE WHERE USER_ID IN (940760, 940764)", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = 940761", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = 940761", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID BETWEEN 940760 AND 940764" };
+            try
+            {
+                foreach (string sql in new[]
+                {
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940761, 'Users 940761', 2, 1)",
+                    "INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (940760, 'user-940760', 940761)",
+                    "INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (940764, 'user-940764', 940761)",
+                    "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940762, 'PC-940762', 1, 1)",
+                    "INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) VALUES (940762, 1)",
+                    "INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (940763, 940762, 940760)",
+                    "INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (940765, 940762, 940764)",
+                    "INSERT INTO APP_LOG_TABLE (APP_ID, COMP_USER_ID, APP_NAME, START_TIME, END_TIME, ACTIVE_PERIOD, TOTAL_TIME) VALUES (940766, 940763, 'chosen940760.exe', CURRENT_TIMESTAMP, CURRENT_TIMESTAMP, 60, 60)",
+                    "INSERT INTO APP_LOG_TABLE (APP_ID, COMP_USER_ID, APP_NAME, START_TIME, END_TIME, ACTIVE_PERIOD, TOTAL_TIME) VALUES (940767, 940765, 'other940764.exe', CURRENT_TIMESTAMP, CURRENT_TIMESTAMP, 60, 60)",
+                })
+                {
+                    CwDb.Execute(sql);
+                }
+                Assert.Equal("chosen940760.exe", CwDb.Scalar("SELECT LIST(APP_NAME) FROM APP_TRACK_GET_PCMODE_BR(' WHERE GV.COMPUTER_USER_ID IN (940763)', '940763, 940765', '', 5, 'ASC', '', '', '', '', '', '', '', 1, 0, 1000, 0)"));
+                Assert.Equal("chosen940760.exe", CwDb.Scalar("SELECT LIST(APP_NAME) FROM APP_TRACK_GET_USERMODE_BR(' WHERE GV.COMPUTER_USER_ID IN (940763)', '940763, 940765', '', 5, 'ASC', '', 'ALT.START_TIME IS NOT NULL', '', '', '', '', '', 0, 0, 0, 0)"));
+            }
+            finally
+            {
+                foreach (string sql in cleanup)
+                    CwDb.Execute(sql);
+            }
+        }
+
                 CwDb.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = 940003");
             }
         }

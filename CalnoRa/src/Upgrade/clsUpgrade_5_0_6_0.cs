@@ -909,7 +909,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "             || 'AND ( GV.COMPUTER_USER_ID IN ( ' || :STRCUID ||') ' " +
                         Environment.NewLine + "             || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) ' " +
                         Environment.NewLine + "             || :STRCONDITION;  " +
-                        Environment.NewLine + "           STR = STR || ' OR (' || STRTIME || ')';     " +
+                        Environment.NewLine + "           STR = STR || ' AND((' || STRTIME || ') OR ALT.START_TIME IS NULL)';     " +
                         Environment.NewLine + "          END " +
                         Environment.NewLine + "          ELSE " +
                         Environment.NewLine + "          BEGIN " +
@@ -921,7 +921,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "             || 'AND ( GV.COMPUTER_USER_ID IN ( '|| :STRCUID ||') ' " +
                         Environment.NewLine + "             || :STRRANGE ||' AND( '|| :STRTIME ||  ')'|| STR_EXCLUDE || ') ' " +
                         Environment.NewLine + "             || :STRCONDITION;  " +
-                        Environment.NewLine + "           STR = STR || ' OR (' || STRTIME || ')';     " +
+                        Environment.NewLine + "           STR = STR || ' AND((' || STRTIME || ') OR ALT.START_TIME IS NULL)';     " +
                         Environment.NewLine + "          END " +
                         Environment.NewLine + "         END " +
                         Environment.NewLine + "         ELSE " +
@@ -953,7 +953,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "          BEGIN " +
                         Environment.NewLine + "          IF(DISPLAY_IDLETIME_URLS = 0) THEN " +
                         Environment.NewLine + "          BEGIN " +
-                        Environment.NewLine + "             STR = STR || ' OR TOTAL_TIME < ' || :IDLE_TIME; " +
+                        Environment.NewLine + "             STR = STR || ' AND (TOTAL_TIME < ' || :IDLE_TIME || ' OR TOTAL_TIME IS NULL)'; " +
                         Environment.NewLine + "          END " +
                         Environment.NewLine + "       END " +
                         Environment.NewLine + "       END " +
@@ -1092,7 +1092,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "             || 'AND ( GV.COMPUTER_USER_ID IN ( ' || :STRCUID ||') ' " +
                         Environment.NewLine + "             || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) ' " +
                         Environment.NewLine + "             || :STRCONDITION;  " +
-                        Environment.NewLine + "           STR = STR || ' OR (' || STRTIME || ')';     " +
+                        Environment.NewLine + "           STR = STR || ' AND((' || STRTIME || ') OR ALT.START_TIME IS NULL)';     " +
                         Environment.NewLine + "          END " +
                         Environment.NewLine + "          ELSE " +
                         Environment.NewLine + "          BEGIN " +
@@ -1104,7 +1104,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "             || 'AND ( GV.COMPUTER_USER_ID IN ( '|| :STRCUID ||') ' " +
                         Environment.NewLine + "             || :STRRANGE ||' AND( '|| :STRTIME ||  ')'|| STR_EXCLUDE || ') ' " +
                         Environment.NewLine + "             || :STRCONDITION;  " +
-                        Environment.NewLine + "           STR = STR || ' OR (' || STRTIME || ')';     " +
+                        Environment.NewLine + "           STR = STR || ' AND((' || STRTIME || ') OR ALT.START_TIME IS NULL)';     " +
                         Environment.NewLine + "          END " +
                         Environment.NewLine + "         /*STR = STR || ' AND(' || STRTIME || ')';*/ " +
                         Environment.NewLine + "         END " +
@@ -1137,7 +1137,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "          BEGIN " +
                         Environment.NewLine + "          IF(DISPLAY_IDLETIME_URLS = 0) THEN " +
                         Environment.NewLine + "          BEGIN " +
-                        Environment.NewLine + "             STR = STR || ' OR TOTAL_TIME < ' || :IDLE_TIME; " +
+                        Environment.NewLine + "             STR = STR || ' AND (TOTAL_TIME < ' || :IDLE_TIME || ' OR TOTAL_TIME IS NULL)'; " +
                         Environment.NewLine + "          END " +
                         Environment.NewLine + "       END " +
                         Environment.NewLine + "       END " +

@@ -182,7 +182,7 @@ namespace CalnoRa
             Environment.NewLine +
             "                 " +
             Environment.NewLine +
-            "               STR = STR || ' OR(' || STRTIME || ')';" +
+            "               STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';" +
             Environment.NewLine +
             "             END" +
             Environment.NewLine +
@@ -206,7 +206,7 @@ namespace CalnoRa
             Environment.NewLine +
             "                 " +
             Environment.NewLine +
-            "               STR = STR || ' OR(' || STRTIME || ')';" +
+            "               STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';" +
             Environment.NewLine +
             "             END" +
             Environment.NewLine +
@@ -272,7 +272,7 @@ namespace CalnoRa
             Environment.NewLine +
             "             /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/" +
             Environment.NewLine +
-            "             STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;" +
+            "             STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)';" +
             Environment.NewLine +
             "           END" +
             Environment.NewLine +

@@ -119,7 +119,7 @@ namespace CalnoRa.UpgradeSQL
             " + @STRRANGE +' AND( '+ @STRTIME +')' + @STRURLTIMEOUT + @STR_EXCLUDE + ' ) ' " + Environment.NewLine +
             " + @STRCONDITION; " + Environment.NewLine +
             "  " + Environment.NewLine +
-            " SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine +
+            " SET @STR = @STR + ' AND(' + @STRTIME + ')'; " + Environment.NewLine +
             " END " + Environment.NewLine +
             " ELSE " + Environment.NewLine +
             " BEGIN " + Environment.NewLine +
@@ -134,7 +134,7 @@ namespace CalnoRa.UpgradeSQL
             " + @STRRANGE +' AND ( '+ @STRTIME +  ')' + @STR_EXCLUDE + ')' " + Environment.NewLine +
             " + @STRCONDITION; " + Environment.NewLine +
             "  " + Environment.NewLine +
-            " SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine +
+            " SET @STR = @STR + ' AND(' + @STRTIME + ')'; " + Environment.NewLine +
             " END " + Environment.NewLine +
             " /*STR = STR || ' AND(' || STRTIME || ')';*/ " + Environment.NewLine +
             " END " + Environment.NewLine +
@@ -173,7 +173,7 @@ namespace CalnoRa.UpgradeSQL
             " IF(@DISPLAY_IDLETIME_URLS = 0) " + Environment.NewLine +
             " BEGIN " + Environment.NewLine +
             " /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/ " + Environment.NewLine +
-            " SET @STR = @STR + ' OR SESSION_PERIOD < ' + CAST(@IDLE_TIME AS nvarchar(10)); " + Environment.NewLine +
+            " SET @STR = @STR + ' AND SESSION_PERIOD < ' + CAST(@IDLE_TIME AS nvarchar(10)); " + Environment.NewLine +
             " END " + Environment.NewLine +
             " END " + Environment.NewLine +
             "  " + Environment.NewLine +

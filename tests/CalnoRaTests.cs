@@ -404,6 +404,27 @@ namespace Tests
         }
 
         /// <summary>
+        /// The upgraded EMAIL_GET_SETTINGS_BR reads back an SMTP server and an authentication
+        /// user as long as EMAIL_SET_SETTINGS_BR and the table take them.
+        /// </summary>
+        [Fact]
+        public void Upgrade_BrowseReporterEmailSettingsReadBackLongServerAndUser()
+        {
+            object[] before = { CwDb.Scalar("SELECT SMTP_SERVER FROM EMAIL_SETTINGS_TABLE WHERE SETTINGS_ID = 1"), CwDb.Scalar("SELECT AUTH_USERNAME FROM EMAIL_SETTINGS_TABLE WHERE SETTINGS_ID = 1") };
+            const string update = "UPDATE EMAIL_SETTINGS_TABLE SET SMTP_SERVER = @p0, AUTH_USERNAME = @p1 WHERE SETTINGS_ID = 1";
+            string[] saved = { "smtp." + new string('s', 250), "user" + new string('u', 96) };
+            try
+            {
+                Assert.Equal(1, CwDb.Execute(update, saved));
+                Assert.Equal(string.Join("|", saved), CwDb.Scalar("SELECT SMTP_SERVER || '|' || AUTH_USERNAME FROM EMAIL_GET_SETTINGS_BR"));
+            }
+            finally
+            {
+                CwDb.Execute(update, before);
+            }
+        }
+
+        /// <summary>
         /// The upgraded PCUSER_GROUP_GET_ID_AP (AccessPatrol's report options, user mode) lists
         /// the computers of a user group's users only for users with the AccessPatrol feature
         /// under the terminal-server licence, which it also takes while no registration row gives
@@ -653,27 +674,6 @@ namespace Tests
         }
 
         /// <summary>
-        /// The upgraded TIMER_SET_BC starts a group's timer on the group's row only, and a
-        /// member's own timer keeps the schedule the member returns to.
-        /// </summary>
-        [Fact]
-        public void Upgrade_InternetTimerChangesOnlyItsOwnRowAndKeepsThePreviousSchedule()
-        {
-            CwDb.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = 940003");
-            CwDb.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE, PREV_SCHEDULE_TYPE, QUOTA_ON) VALUES (940003, 0, 2, 1, 1)");
-            CwDb.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE, PREV_SCHEDULE_TYPE, QUOTA_ON) VALUES (940003, 1, 2, 1, 1)");
-            try
-            {
-                // Group 940003's timer leaves computer 940003 on its schedule and quota.
-                CwDb.Execute("EXECUTE PROCEDURE TIMER_SET_BC(940003, 0, 0, 1, CURRENT_TIMESTAMP)");
-                Assert.Equal("2 1", Convert.ToString(CwDb.Scalar("SELECT SCHEDULE_TYPE || ' ' || QUOTA_ON FROM INTERNET_TABLE WHERE OBJECT_ID = 940003 AND OBJECT_TYPE = 1")));
-                // The computer's own timer remembers the schedule it replaces.
-                CwDb.Execute("EXECUTE PROCEDURE TIMER_SET_BC(940004, 940003, 1, 1, CURRENT_TIMESTAMP)");
-                Assert.Equal(2, Convert.ToInt32(CwDb.Scalar("SELECT PREV_SCHEDULE_TYPE FROM INTERNET_TABLE WHERE OBJECT_ID = 940003 AND OBJECT_TYPE = 1")));
-            }
-            finally
-            {
-        /// <summary>
         /// The upgraded application reports that keep users without data show only the chosen
         /// computer user's rows with idle-time hiding on (PC mode) or a weekday time (user mode),
         /// not the rows of another user on the same computer.
@@ -709,6 +709,27 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The upgraded TIMER_SET_BC starts a group's timer on the group's row only, and a
+        /// member's own timer keeps the schedule the member returns to.
+        /// </summary>
+        [Fact]
+        public void Upgrade_InternetTimerChangesOnlyItsOwnRowAndKeepsThePreviousSchedule()
+        {
+            CwDb.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = 940003");
+            CwDb.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE, PREV_SCHEDULE_TYPE, QUOTA_ON) VALUES (940003, 0, 2, 1, 1)");
+            CwDb.Execute("INSERT INTO INTERNET_TABLE (OBJECT_ID, OBJECT_TYPE, SCHEDULE_TYPE, PREV_SCHEDULE_TYPE, QUOTA_ON) VALUES (940003, 1, 2, 1, 1)");
+            try
+            {
+                // Group 940003's timer leaves computer 940003 on its schedule and quota.
+                CwDb.Execute("EXECUTE PROCEDURE TIMER_SET_BC(940003, 0, 0, 1, CURRENT_TIMESTAMP)");
+                Assert.Equal("2 1", Convert.ToString(CwDb.Scalar("SELECT SCHEDULE_TYPE || ' ' || QUOTA_ON FROM INTERNET_TABLE WHERE OBJECT_ID = 940003 AND OBJECT_TYPE = 1")));
+                // The computer's own timer remembers the schedule it replaces.
+                CwDb.Execute("EXECUTE PROCEDURE TIMER_SET_BC(940004, 940003, 1, 1, CURRENT_TIMESTAMP)");
+                Assert.Equal(2, Convert.ToInt32(CwDb.Scalar("SELECT PREV_SCHEDULE_TYPE FROM INTERNET_TABLE WHERE OBJECT_ID = 940003 AND OBJECT_TYPE = 1")));
+            }
+            finally
+            {
                 CwDb.Execute("DELETE FROM INTERNET_TABLE WHERE OBJECT_ID = 940003");
             }
         }

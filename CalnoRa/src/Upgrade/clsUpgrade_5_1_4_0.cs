@@ -174,10 +174,10 @@ namespace CalnoRa.Upgrade
            " DISPLAY_NAME VARCHAR(100),   " + Environment.NewLine +
            " EMAIL_ADDRESS VARCHAR(100),   " + Environment.NewLine +
            " EMAIL_PWD VARCHAR(100),   " + Environment.NewLine +
-           " SMTP_SERVER VARCHAR(100),   " + Environment.NewLine +
+           " SMTP_SERVER VARCHAR(255),   " + Environment.NewLine +
            " PORT INTEGER,   " + Environment.NewLine +
            " AUTHENTICATE SMALLINT,   " + Environment.NewLine +
-           " AUTH_USERNAME VARCHAR(50),   " + Environment.NewLine +
+           " AUTH_USERNAME VARCHAR(255),   " + Environment.NewLine +
            " AUTH_PWD VARCHAR(500),   " + Environment.NewLine +
            " EMAIL_BODY VARCHAR(500),   " + Environment.NewLine +
            " SMTP_AUTH SMALLINT,   " + Environment.NewLine +

@@ -225,7 +225,7 @@ namespace CalnoRa.Upgrade
          IF(DISPLAY_IDLETIME_URLS = 0) THEN
          BEGIN
            /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/
-            STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;
+            STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)';
          END
       END
       END
@@ -370,7 +370,7 @@ namespace CalnoRa.Upgrade
                 || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE || ' ) '
                 || :STRCONDITION;
                 
-               STR = STR || ' OR(' || STRTIME || ')';
+               STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';
              END
              ELSE
              BEGIN
@@ -382,7 +382,7 @@ namespace CalnoRa.Upgrade
                 || :STRRANGE ||' AND ( '|| :STRTIME ||  ')' || STR_EXCLUDE || ')'
                 || :STRCONDITION;
                 
-               STR = STR || ' OR(' || STRTIME || ')';
+               STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';
              END
                /*STR = STR || ' AND(' || STRTIME || ')';*/
           END
@@ -415,7 +415,7 @@ namespace CalnoRa.Upgrade
              IF(DISPLAY_IDLETIME_URLS = 0) THEN
              BEGIN
                /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/
-                 STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;
+                 STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)';
              END
           END
          

@@ -1778,7 +1778,7 @@ namespace CalnoRa.Upgrade
                     Environment.NewLine + "         IF(DISPLAY_IDLETIME_URLS = 0) THEN" +
                     Environment.NewLine + "         BEGIN" +
                     Environment.NewLine + "           /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/" +
-                    Environment.NewLine + "            STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;" +
+                    Environment.NewLine + "            STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)';" +
                     Environment.NewLine + "         END" +
                     Environment.NewLine + "      END" +
                     Environment.NewLine + "      END" +
@@ -1920,7 +1920,7 @@ namespace CalnoRa.Upgrade
                     Environment.NewLine + "                || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE || ' ) '" +
                     Environment.NewLine + "                || :STRCONDITION;" +
                     Environment.NewLine + "                " +
-                    Environment.NewLine + "               STR = STR || ' OR(' || STRTIME || ')';" +
+                    Environment.NewLine + "               STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';" +
                     Environment.NewLine + "             END" +
                     Environment.NewLine + "             ELSE" +
                     Environment.NewLine + "             BEGIN" +
@@ -1932,7 +1932,7 @@ namespace CalnoRa.Upgrade
                     Environment.NewLine + "                || :STRRANGE ||' AND ( '|| :STRTIME ||  ')' || STR_EXCLUDE || ')'" +
                     Environment.NewLine + "                || :STRCONDITION;" +
                     Environment.NewLine + "                " +
-                    Environment.NewLine + "               STR = STR || ' OR(' || STRTIME || ')';" +
+                    Environment.NewLine + "               STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';" +
                     Environment.NewLine + "             END" +
                     Environment.NewLine + "               /*STR = STR || ' AND(' || STRTIME || ')';*/" +
                     Environment.NewLine + "          END" +
@@ -1965,7 +1965,7 @@ namespace CalnoRa.Upgrade
                     Environment.NewLine + "             IF(DISPLAY_IDLETIME_URLS = 0) THEN" +
                     Environment.NewLine + "             BEGIN" +
                     Environment.NewLine + "               /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/" +
-                    Environment.NewLine + "                 STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;" +
+                    Environment.NewLine + "                 STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)';" +
                     Environment.NewLine + "             END" +
                     Environment.NewLine + "          END" +
                     Environment.NewLine + "         " +

@@ -98,7 +98,7 @@ namespace CalnoRa
                 "           || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT || STR_EXCLUDE ||' ) '  " + Environment.NewLine +
                 "           || :STRCONDITION;  " + Environment.NewLine +
                 "          " + Environment.NewLine +
-                "         STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine +
+                "         STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';  " + Environment.NewLine +
                 "         END  " + Environment.NewLine +
                 "         ELSE  " + Environment.NewLine +
                 "         BEGIN  " + Environment.NewLine +
@@ -109,7 +109,7 @@ namespace CalnoRa
                 "           || :STRRANGE ||' AND ( '|| :STRTIME ||')' || STR_EXCLUDE || ') '  " + Environment.NewLine +
                 "           || :STRCONDITION;  " + Environment.NewLine +
                 "          " + Environment.NewLine +
-                "         STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine +
+                "         STR = STR || ' AND((' || STRTIME || ') OR VISITED_TIME IS NULL)';  " + Environment.NewLine +
                 "         END  " + Environment.NewLine +
                 "         /*STR = STR || ' AND(' || STRTIME || ')';*/  " + Environment.NewLine +
                 "      END  " + Environment.NewLine +
@@ -146,7 +146,7 @@ namespace CalnoRa
                 "       IF(DISPLAY_IDLETIME_URLS = 0) THEN  " + Environment.NewLine +
                 "       BEGIN  " + Environment.NewLine +
                 "         /*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/  " + Environment.NewLine +
-                "          STR = STR || ' OR SESSION_PERIOD < ' || :IDLE_TIME;  " + Environment.NewLine +
+                "          STR = STR || ' AND (SESSION_PERIOD < ' || :IDLE_TIME || ' OR SESSION_PERIOD IS NULL)';  " + Environment.NewLine +
                 "       END  " + Environment.NewLine +
                 "      END  " + Environment.NewLine +
                 "   " + Environment.NewLine +

@@ -1452,9 +1452,9 @@ namespace Telerik.WinControls.UI
                 else
                 {
                     this.ownerTemplate.MasterTemplate.CurrentColumn = null;
-                    // Clearing IsCurrent is cancelled while the master template still has a
-                    // current row.
-                    e.Cancel = this.ownerTemplate.MasterTemplate.CurrentRow != null;
+                    // Clearing IsCurrent is cancelled only if the master template still reports
+                    // this column as current.
+                    e.Cancel = this.ownerTemplate.MasterTemplate.CurrentColumn == this;
                 }
             }
             else if (e.Property == IsVisibleProperty)

@@ -1219,8 +1219,9 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>
-        /// The content is switched before ItemSelecting runs, so a cancelled selection has already
-        /// changed which tab page is visible. ItemSelected reports the previous and new item.
+        /// The content is switched only after ItemSelecting lets the selection through, so a
+        /// cancelled selection keeps the old tab page visible. ItemSelected reports the previous
+        /// and new item.
         /// </summary>
         protected internal virtual void SetSelectedItem(RadTabbedFormControlItem item)
         {
@@ -1229,8 +1230,6 @@ namespace Telerik.WinControls.UI
                 return;
             }
 
-            this.SetSelectedContent(item);
-
             RadTabbedFormControlItemSelectingEventArgs args = new RadTabbedFormControlItemSelectingEventArgs(this.selectedItem, item);
             this.OnItemSelecting(this, args);
 
@@ -1238,6 +1237,8 @@ namespace Telerik.WinControls.UI
             {
                 return;
             }
+
+            this.SetSelectedContent(item);
 
             if (this.selectedItem != null)
             {

@@ -70,9 +70,6 @@ namespace CalnoRa.UpgradeSQL
                      " \t\t\tSET @STRQRY_COUNT = @STRQRY_COUNT + ' AND(' + @STRTIME + ')'; " + Environment.NewLine +
                      " \t\tEND " + Environment.NewLine +
                      "  " + Environment.NewLine +
-                     " \tSET @STRQRY=@DELQUERY + @STRQRY+ ')'; " + Environment.NewLine +
-                     " \tEXECUTE  (@STRQRY); " + Environment.NewLine +
-                     "  " + Environment.NewLine +
                      " \tEXECUTE  (@STRQRY_COUNT); " + Environment.NewLine +
                      " \tOPEN CURSOR2 " + Environment.NewLine +
                      " \tFETCH NEXT FROM CURSOR2 INTO @RECCOUNT " + Environment.NewLine +
@@ -83,6 +80,9 @@ namespace CalnoRa.UpgradeSQL
                      " \t\t\tEND " + Environment.NewLine +
                      " \tCLOSE CURSOR2 " + Environment.NewLine +
                      " \tDEALLOCATE CURSOR2 " + Environment.NewLine +
+                     "  " + Environment.NewLine +
+                     " \tSET @STRQRY=@DELQUERY + @STRQRY+ ')'; " + Environment.NewLine +
+                     " \tEXECUTE  (@STRQRY); " + Environment.NewLine +
                      "  " + Environment.NewLine +
                      " \tSELECT @RECCOUNT AS [RECCOUNT]; " + Environment.NewLine +
                      "  " + Environment.NewLine +

@@ -710,6 +710,37 @@ namespace Tests
         }
 
         /// <summary>
+        /// The upgraded weekly browsing report of a user picked among 400 computer users (as
+        /// BrowseReporter sends them, the condition twice) lists the user on each day of the week.
+        /// </summary>
+        [Fact]
+        public void Upgrade_WeeklyBrowsingOfAUserAmongManyListsEachDay()
+        {
+            string[] cleanup = { "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 940673", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 940672", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 940672", "DELETE FROM USER_TABLE WHERE USER_ID = 940670", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = 940671", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = 940671", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID BETWEEN 940670 AND 940672" };
+            try
+            {
+                foreach (string sql in new[]
+                {
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940671, 'Users 940671', 2, 1)",
+                    "INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (940670, 'user-940670', 940671)",
+                    "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940672, 'PC-940672', 1, 1)",
+                    "INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) VALUES (940672, 1)",
+                    "INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (940673, 940672, 940670)",
+                })
+                {
+                    CwDb.Execute(sql);
+                }
+                string condition = " AND  GV.COMPUTER_USER_ID IN (" + string.Join(", ", Enumerable.Range(930001, 399)) + ", 940673)";
+                Assert.Equal(7, Convert.ToInt32(CwDb.Scalar("SELECT COUNT(DISTINCT BROWSE_DATE) FROM BROWSING_WEEKLY_GET_USER_BR(@p0, @p1, CURRENT_DATE - 6, CURRENT_DATE, '', '', '', '', '', '', '', 0, 0, 0) WHERE USERNAME = 'user-940670'", condition, condition)));
+            }
+            finally
+            {
+                foreach (string sql in cleanup)
+                    CwDb.Execute(sql);
+            }
+        }
+
+        /// <summary>
         /// The upgraded TIMER_SET_BC starts a group's timer on the group's row only, and a
         /// member's own timer keeps the schedule the member returns to.
         /// </summary>

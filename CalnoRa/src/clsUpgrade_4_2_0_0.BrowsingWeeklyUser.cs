@@ -33,7 +33,7 @@ namespace CalnoRa
             " AS  " + Environment.NewLine +
             " DECLARE VARIABLE WKDAY SMALLINT;  " + Environment.NewLine +
             " DECLARE VARIABLE DAYCOUNT SMALLINT;  " + Environment.NewLine +
-            " DECLARE VARIABLE STRQUERY VARCHAR(32000);  " + Environment.NewLine +
+            " DECLARE VARIABLE STRQUERY BLOB SUB_TYPE TEXT;  " + Environment.NewLine +
             " DECLARE VARIABLE STRRANGE VARCHAR(1000);  " + Environment.NewLine +
             " BEGIN  " + Environment.NewLine +
             "   " + Environment.NewLine +

@@ -81,6 +81,48 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The updater, with no database in the program folder nor in Firebird's aliases file,
+        /// stops there and reports no upgrade.
+        /// </summary>
+        [Fact]
+        public void Upgrade_WithoutTheOldDatabaseFileStopsAndReportsNoUpgrade()
+        {
+            Assert.False(File.Exists(Config.g_stroldDB));
+            Assert.False(new frmCWDBupdater().Update(1));
+        }
+
+        /// <summary>
+        /// The Server Manager started for an install's upgrade (ServerUpgrade = 1) on a database
+        /// whose next step fails (5.4.100.0 with the 5.4.200.0 columns already there) does not log
+        /// the upgrade as a success.
+        /// </summary>
+        [Fact]
+        public void Upgrade_AFailedStepIsNotLoggedAsASuccess()
+        {
+            string strLog = Path.Combine(Programs.BuildDir, "Logs", "BRATENO.log");
+            int intBefore = File.ReadAllText(strLog).Length;
+            registry.setRegistryPath();
+            CwDb.Execute("UPDATE SETTINGS_TABLE SET PRESENTVERSION = @p0 WHERE SETTINGS_ID = 1", "5.4.100.0");
+            try
+            {
+                using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(Config.g_strRegistryPath, true))
+                {
+                    rk.SetValue("ServerUpgrade", "1");
+                }
+                Programs.Run("CWSM.exe", "", 120000);
+                string strRun = File.ReadAllText(strLog).Substring(intBefore);
+                Assert.Contains("Old database upgrade started", strRun);
+                Assert.Equal("5.4.100.0", new clsDataProcess().GetCurrentVerion());
+                Assert.DoesNotContain("Database upgraded successfully", strRun);
+            }
+            finally
+            {
+                CwDb.Execute("UPDATE SETTINGS_TABLE SET PRESENTVERSION = @p0 WHERE SETTINGS_ID = 1", "5.4.200.0");
+                registry.setRegistryEntry("ServerUpgrade", "0");
+            }
+        }
+
         [Fact]
         public void BackupRestoreAndRepair_RunGbakAndGfixFromTheFirebirdFolder()
         {

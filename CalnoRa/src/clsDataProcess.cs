@@ -166,6 +166,10 @@ namespace CalnoRa
                     }
          
 
+                    // A failed step keeps the version it found and every later step then does
+                    // nothing, so the upgrade failed when the database is still older than the program.
+                    if (CompareVersions(GetCurrentVerion(), strUpgradeVersion, 4) < 0)
+                        throw new Exception("Database upgrade stopped at version " + GetCurrentVerion() + ".");
                     clsLogToFile.WriteFile("Database upgraded successfully.", clsLogToFile.LOGTYPE.LogInfo, true);
                     // The server service is restarted only if it was running, so it reloads
                     // against the upgraded database. A stopped service stays stopped.

@@ -94,6 +94,7 @@ namespace CalnoRa
                     {
                         clsLogToFile.WriteFile("Old database not found.", clsLogToFile.LOGTYPE.LogInfo, true);
                         this.Final();
+                        return false;
                     }
                 }
 
@@ -314,6 +315,10 @@ namespace CalnoRa
 				        pbrUpdate.Value += 1;
 				    }
 				}//upgrading from 4.0.0.0 code ends here
+					// A failed step keeps the version it found and every later step then does nothing,
+					// so the upgrade failed when the database is still older than the program.
+					if (objProcess.CompareVersions(objProcess.GetCurrentVerion(), strnewServerVersion, 4) < 0)
+						throw new Exception("Database upgrade stopped at version " + objProcess.GetCurrentVerion() + ".");
 					clsLogToFile.WriteFile("Database upgraded successfully.", clsLogToFile.LOGTYPE.LogInfo, true);
                     // The client versions are passed as their initial "0" values.
                     if (Config.g_strUpgradeType.Trim() == "2")//Upgrade update for Subscriber

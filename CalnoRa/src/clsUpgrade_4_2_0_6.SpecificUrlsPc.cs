@@ -165,12 +165,12 @@ namespace CalnoRa
                 + @"         IF(STRURLTIMEOUT <>'') THEN  " + Environment.NewLine
                 + @"         BEGIN  " + Environment.NewLine
                 + @"         STR = STR || STRLIKEQUERY || :STRCONDITION;  " + Environment.NewLine
-                + @"         STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine
+                + @"         STR = STR || ' AND(ULT.COMPUTER_USER_ID IS NULL OR (' || STRTIME || '))';  " + Environment.NewLine
                 + @"         END  " + Environment.NewLine
                 + @"         ELSE  " + Environment.NewLine
                 + @"         BEGIN  " + Environment.NewLine
                 + @"         STR = STR || STRLIKEQUERY || :STRCONDITION;  " + Environment.NewLine
-                + @"         STR = STR || ' OR(' || STRTIME || ')';  " + Environment.NewLine
+                + @"         STR = STR || ' AND(ULT.COMPUTER_USER_ID IS NULL OR (' || STRTIME || '))';  " + Environment.NewLine
                 + @"         END  " + Environment.NewLine
                 + @"      END  " + Environment.NewLine
                 + @"      ELSE  " + Environment.NewLine

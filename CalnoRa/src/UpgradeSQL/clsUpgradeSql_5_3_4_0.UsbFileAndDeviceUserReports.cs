@@ -180,7 +180,7 @@ namespace CalnoRa.UpgradeSQL
             strSQL = strSQL + " + 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM GROUP_USER_VIEW GV  '+ @STRSUBCONDITION +') ' " + Environment.NewLine;
             strSQL = strSQL + " + @STRRANGE +' AND DLT.DEVICE_TYPE<> '''' AND ( '+ @STRTIME +')) ' + @STRCONDITION; " + Environment.NewLine;
             strSQL = strSQL + "  " + Environment.NewLine;
-            strSQL = strSQL + " SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine;
+            strSQL = strSQL + " SET @STR = @STR + ' AND((' + @STRTIME + ') OR DLT.COMPUTER_USER_ID IS NULL)'; " + Environment.NewLine;
             strSQL = strSQL + "  " + Environment.NewLine;
             strSQL = strSQL + " END " + Environment.NewLine;
 
@@ -262,7 +262,7 @@ namespace CalnoRa.UpgradeSQL
             strSQL = strSQL + " + 'AND ( GV.COMPUTER_USER_ID IN (SELECT COMPUTER_USER_ID FROM GROUP_USER_VIEW GV  '+ @STRSUBCONDITION +') ' " + Environment.NewLine;
             strSQL = strSQL + " + @STRRANGE +' AND DLT.DEVICE_TYPE<>''''  AND ( '+ @STRTIME +')) '+ @STRCONDITION; " + Environment.NewLine;
             strSQL = strSQL + "  " + Environment.NewLine;
-            strSQL = strSQL + " SET @STR = @STR + ' OR(' + @STRTIME + ')'; " + Environment.NewLine;
+            strSQL = strSQL + " SET @STR = @STR + ' AND((' + @STRTIME + ') OR DLT.COMPUTER_USER_ID IS NULL)'; " + Environment.NewLine;
             strSQL = strSQL + "  " + Environment.NewLine;
 
             strSQL = strSQL + " END " + Environment.NewLine;

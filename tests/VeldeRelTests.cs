@@ -574,6 +574,56 @@ namespace Tests
             Reached("BYE", f => f.Contains("patcher007.exe"));
         }
 
+        /// <summary>
+        /// Opens the browser list (group 7001 selected), types each name with its description and
+        /// adds it, lets then act on the list and moves on to the rest of the steps.
+        /// </summary>
+        private void BrowserList(string[][] rows, Action<Form> then, params Func<Form, bool>[] steps)
+        {
+            BelreRixConsole.Execute("DELETE FROM BROWSERLIST_DET_TABLE_BC WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            Dialogs.Run(() => new frmBrowserList().ShowDialog(), new[] { Dialogs.On<frmBrowserList>(f =>
+            {
+                foreach (string[] row in rows)
+                {
+                    Dialogs.Control<TextBox>(f, "txtApp").Text = row[0];
+                    Dialogs.Control<TextBox>(f, "txtDesc").Text = row[1];
+                    Dialogs.Click(f, "btnBrowserAdd");
+                }
+                then(f);
+            }) }.Concat(steps).ToArray());
+        }
+
+        /// <summary>A row added and removed again before saving leaves the other new row to be saved.</summary>
+        [Fact]
+        public void BrowserListRemovingAnUnsavedRowStillSavesTheOthers()
+        {
+            BrowserList(new[] { new[] { "Keep007.exe", "" }, new[] { "Drop007.exe", "" } }, f =>
+            {
+                ListView list = Dialogs.Control<ListView>(f, "lvwApplication");
+                list.SelectedItems.Clear();
+                list.Items.Cast<ListViewItem>().First(i => i.Text == "Drop007.exe").Selected = true;
+                Dialogs.Click(f, "btnDelete");
+                Dialogs.Click(f, "btnOk");
+            });
+            Assert.Equal("Keep007.exe", Value("SELECT B.EXE_NAME FROM BROWSERLIST_DET_TABLE_BC D JOIN BROWSERLIST_TABLE_BC B ON B.BID = D.BID WHERE D.GROUP_ID = @p0"));
+        }
+
+        /// <summary>
+        /// A save that fails (a description over the 150 characters the save takes; the box takes
+        /// 256) leaves the list open on OK, with Apply on.
+        /// </summary>
+        [Fact]
+        public void BrowserListThatFailsToSaveStaysOpenOnOk()
+        {
+            bool apply = false;
+            BrowserList(new[] { new[] { "Long007.exe", new string('d', 200) } }, f => Dialogs.Click(f, "btnOk"), Dialogs.On<frmBrowserList>(f =>
+            {
+                apply = Dialogs.Control<Button>(f, "btnApply").Enabled;
+                Dialogs.Click(f, "btnCancel");
+            }));
+            Assert.True(apply);
+        }
+
         [Fact]
         public void WarningMessageIsStoredAndReachesTheClient()
         {

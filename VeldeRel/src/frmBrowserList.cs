@@ -689,8 +689,8 @@ namespace VeldeRel
         }
 
         /// <summary>
-        /// Applies pending changes first. Apply disables its own button at the start, so the form
-        /// closes here after Apply returns, even if saving threw.
+        /// Applies pending changes first. Apply disables its own button only once the save
+        /// succeeds, so the form closes here only then.
         /// </summary>
         private void btnOk_Click(System.Object sender, System.EventArgs e)
         {
@@ -716,11 +716,10 @@ namespace VeldeRel
         {
             try
             {
-                // Disabled before saving so that OK sees no pending changes. The button stays
-                // disabled if the save fails.
-                btnApply.Enabled = false;
-                // Saves the dialog rows together with the ids queued for removal.
+                // Saves the dialog rows together with the ids queued for removal. Disabled once
+                // saved, so that OK sees no pending changes; a failed save leaves it enabled.
                 m_objSch.applyBrowserListExes(lvwApplication, m_intGroupID, alBrowserList);
+                btnApply.Enabled = false;
                 // The console is notified only after the save. The reload that follows gives new
                 // rows their stored ids and clears the removal queue.
                 BCAddin.SendMessageToConsole(BCDataProcess.getBrowserListData(m_intGroupID.ToString(), "0", BCAddin.intConsoleGroupType, BCAddin.strConsoleObjectName));
@@ -730,6 +729,7 @@ namespace VeldeRel
             catch (Exception ex)
             {
                 BCAddin.SendLogToConsole(Marshal.GetHRForException(ex) + ": " + ex.Message + Environment.NewLine + ex.StackTrace);
+                MessageBox.Show(ex.Message, Config.g_cSTRMSGTITLE, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
             }
         }
 
@@ -755,8 +755,9 @@ namespace VeldeRel
                     foreach (ListViewItem oListViewItem in lvwApplication.SelectedItems)
                     {
                         // The id is recorded before the row is removed, because the Tag is the
-                        // only link to the stored entry. Rows never saved add a null Tag.
-                        alBrowserList.Add(oListViewItem.Tag);
+                        // only link to the stored entry. Rows never saved have no Tag and nothing
+                        // stored to unlink.
+                        if (oListViewItem.Tag != null) { alBrowserList.Add(oListViewItem.Tag); }
                         oListViewItem.Remove();
                     }
                     isEditMode = false;

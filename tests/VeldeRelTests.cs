@@ -506,6 +506,26 @@ namespace Tests
             Assert.Equal("Quota 007 used up", Internet("QUOTA_MESSAGE"));
         }
 
+        /// <summary>
+        /// A quota message the save does not take (over its 150 characters; the box takes 200)
+        /// leaves the advanced options open on OK, with Apply on.
+        /// </summary>
+        [Fact]
+        public void AdvancedQuotaOptionsThatFailToSaveStayOpenOnOk()
+        {
+            bool apply = false;
+            Quota(2, f => Dialogs.ClickLater(f, () => Dialogs.ClickLink(f, "lnkAdvanced")), Dialogs.On<frmAdvancedQuotaOptions>(f =>
+            {
+                Dialogs.Control<TextBox>(f, "txtQuotaMessage").Text = new string('q', 160);
+                Dialogs.Click(f, "btnOk");
+            }), Dialogs.On<frmAdvancedQuotaOptions>(f =>
+            {
+                apply = Dialogs.Control<Button>(f, "btnApply").Enabled;
+                Dialogs.Click(f, "btnCancel");
+            }), Dialogs.On<frmQuota>(f => Dialogs.Click(f, "btnCancel")));
+            Assert.True(apply);
+        }
+
         [Fact]
         public void CopyGroupSettingsCopiesThePortsToAnotherGroup()
         {

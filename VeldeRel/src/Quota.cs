@@ -51,9 +51,10 @@ namespace VeldeRel
             }
             catch (Exception catchException)
             {
-                // Logs the HResult, message and stack trace to the console; the exception goes no
-                // further.
+                // Logs the HResult, message and stack trace to the console and passes the exception
+                // on, so the caller does not go on as if the quota were saved.
                 BCAddin.SendLogToConsole(catchException.HResult + ": " + catchException.Message + Environment.NewLine + catchException.StackTrace, 0, true);
+                throw;
             }
             finally 
             {
@@ -101,6 +102,7 @@ namespace VeldeRel
             catch (Exception catchException)
             {
                 BCAddin.SendLogToConsole(catchException.HResult + ": " + catchException.Message + Environment.NewLine + catchException.StackTrace, 0, true);
+                throw;
             }
             finally
             {

@@ -390,7 +390,6 @@ namespace VeldeRel
             try
             {
                 m_objQuota = new Quota();
-                this.btnApply.Enabled = false ;
                 // This must match the branching in FillQuotaDetails, so that the row saved is the
                 // same one that was loaded.
                 if (BCAddin.intConsoleImageIndex == 3 || BCAddin.intConsoleImageIndex == 4)
@@ -419,8 +418,7 @@ namespace VeldeRel
                 intGroup = Convert.ToInt32(this.cmbDefaultSession.SelectedValue);
                 // The default session must be strictly below m_intNewQuotaValue; with a quota
                 // limit of 240, choosing 240 is rejected and 180 is accepted. The save is
-                // abandoned here, and Apply is enabled again because the changes are still
-                // unsaved.
+                // abandoned here, and Apply stays enabled because the changes are still unsaved.
                 if (intGroup >= this.m_intNewQuotaValue)
                 {
                     MessageBox.Show("Default session period should be less than the quota limit.", Config.g_cSTRMSGTITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -440,9 +438,11 @@ namespace VeldeRel
                 intIntenetActvty = this.chkInternetActvty.Checked == true ? 1 : 0;
 
                 // The database is written before the console is told. If this call throws, the
-                // catch skips the console message. The notify time is stored even when
-                // notification is off, paired with status 0.
+                // catch skips the console message and Apply stays enabled, so OK keeps the dialog
+                // open. The notify time is stored even when notification is off, paired with
+                // status 0.
                 m_objQuota.SetAdvancedQuotaDetails(intParentId3, intObject, intQuotaType2, BCAddin.intConsoleGroupType, this.txtQuotaMessage.Text.Trim(), Convert.ToInt32(this.cmbDefaultSession.SelectedValue), intChkStatus, Convert.ToInt32(this.cmbNotifyTime.SelectedValue), intIntenetActvty);
+                this.btnApply.Enabled = false;
                 BCAddin.SendMessageToConsole(BCDataProcess.getAdvancedQuotaData(intParentId3.ToString(), intGroupId.ToString(), BCAddin.intConsoleGroupType, intQuotaType2, BCAddin.strConsoleObjectName.ToString()));
             }
             catch (Exception pe_Exception)

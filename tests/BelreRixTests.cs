@@ -624,6 +624,26 @@ namespace Tests
         }
 
         /// <summary>
+        /// The overlay's open code reaching the temporary panels' handler leaves Power Manager's
+        /// panel (tag 4), the last module's, as it was.
+        /// </summary>
+        [Fact]
+        public void TheOverlayCodeOnTheTemporaryPanelsLeavesTheModulePanelsAlone()
+        {
+            FlowLayoutPanel pm = main.flpMainPanel.Controls.OfType<FlowLayoutPanel>().First(p => (string)p.Tag == "4");
+            int height = pm.Height;
+            try
+            {
+                main.SendMessage_Temp("0");
+                Assert.Equal(height, pm.Height);
+            }
+            finally
+            {
+                main.SendMessage_Temp("8");
+            }
+        }
+
+        /// <summary>
         /// A module that is not installed (none is without a licence) has its panel in a slot of
         /// the products panel: its header opens the panel and offers the install, and its items,
         /// while it is open, show Contact Information.

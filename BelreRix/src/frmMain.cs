@@ -318,8 +318,9 @@ namespace BelreRix
             try
             {
                 // Each temporary code sets only its own temporary flag and clears every regular
-                // flag, so a module is never marked both regular and temporary at once. An unknown
-                // code clears the temporary flags, keeps the regular ones, and targets panel "4".
+                // flag, so a module is never marked both regular and temporary at once. Any other
+                // code (such as the overlay's "0" and "8") clears the temporary flags, keeps the
+                // regular ones, and targets only a panel tagged with the code itself.
                 switch (strMessage)
                 {
                     case "11":
@@ -371,7 +372,7 @@ namespace BelreRix
                         Config.intBR_Temp = 0;
                         Config.intAP_Temp = 0;
                         Config.intPM_Temp = 0;
-                        strIntMessage = "4";
+                        strIntMessage = strMessage;
                         break;
                 }
                 

@@ -506,6 +506,26 @@ namespace Tests
             Assert.Equal("Quota 007 used up", Internet("QUOTA_MESSAGE"));
         }
 
+        /// <summary>
+        /// A quota message the save does not take (over its 150 characters; the box takes 200)
+        /// leaves the advanced options open on OK, with Apply on.
+        /// </summary>
+        [Fact]
+        public void AdvancedQuotaOptionsThatFailToSaveStayOpenOnOk()
+        {
+            bool apply = false;
+            Quota(2, f => Dialogs.ClickLater(f, () => Dialogs.ClickLink(f, "lnkAdvanced")), Dialogs.On<frmAdvancedQuotaOptions>(f =>
+            {
+                Dialogs.Control<TextBox>(f, "txtQuotaMessage").Text = new string('q', 160);
+                Dialogs.Click(f, "btnOk");
+            }), Dialogs.On<frmAdvancedQuotaOptions>(f =>
+            {
+                apply = Dialogs.Control<Button>(f, "btnApply").Enabled;
+                Dialogs.Click(f, "btnCancel");
+            }), Dialogs.On<frmQuota>(f => Dialogs.Click(f, "btnCancel")));
+            Assert.True(apply);
+        }
+
         [Fact]
         public void CopyGroupSettingsCopiesThePortsToAnotherGroup()
         {
@@ -572,6 +592,56 @@ namespace Tests
             }), Dialogs.On<frmBypassApplication>(f => Dialogs.Click(f, "btnOk")));
             Assert.Equal("patcher007.exe", Value("SELECT EXE_NAME FROM GROUP_BYPASS_EXE_TABLE WHERE GROUP_ID = @p0"));
             Reached("BYE", f => f.Contains("patcher007.exe"));
+        }
+
+        /// <summary>
+        /// Opens the browser list (group 7001 selected), types each name with its description and
+        /// adds it, lets then act on the list and moves on to the rest of the steps.
+        /// </summary>
+        private void BrowserList(string[][] rows, Action<Form> then, params Func<Form, bool>[] steps)
+        {
+            BelreRixConsole.Execute("DELETE FROM BROWSERLIST_DET_TABLE_BC WHERE GROUP_ID = @p0", VeldeRelAddin.GroupId);
+            Dialogs.Run(() => new frmBrowserList().ShowDialog(), new[] { Dialogs.On<frmBrowserList>(f =>
+            {
+                foreach (string[] row in rows)
+                {
+                    Dialogs.Control<TextBox>(f, "txtApp").Text = row[0];
+                    Dialogs.Control<TextBox>(f, "txtDesc").Text = row[1];
+                    Dialogs.Click(f, "btnBrowserAdd");
+                }
+                then(f);
+            }) }.Concat(steps).ToArray());
+        }
+
+        /// <summary>A row added and removed again before saving leaves the other new row to be saved.</summary>
+        [Fact]
+        public void BrowserListRemovingAnUnsavedRowStillSavesTheOthers()
+        {
+            BrowserList(new[] { new[] { "Keep007.exe", "" }, new[] { "Drop007.exe", "" } }, f =>
+            {
+                ListView list = Dialogs.Control<ListView>(f, "lvwApplication");
+                list.SelectedItems.Clear();
+                list.Items.Cast<ListViewItem>().First(i => i.Text == "Drop007.exe").Selected = true;
+                Dialogs.Click(f, "btnDelete");
+                Dialogs.Click(f, "btnOk");
+            });
+            Assert.Equal("Keep007.exe", Value("SELECT B.EXE_NAME FROM BROWSERLIST_DET_TABLE_BC D JOIN BROWSERLIST_TABLE_BC B ON B.BID = D.BID WHERE D.GROUP_ID = @p0"));
+        }
+
+        /// <summary>
+        /// A save that fails (a description over the 150 characters the save takes; the box takes
+        /// 256) leaves the list open on OK, with Apply on.
+        /// </summary>
+        [Fact]
+        public void BrowserListThatFailsToSaveStaysOpenOnOk()
+        {
+            bool apply = false;
+            BrowserList(new[] { new[] { "Long007.exe", new string('d', 200) } }, f => Dialogs.Click(f, "btnOk"), Dialogs.On<frmBrowserList>(f =>
+            {
+                apply = Dialogs.Control<Button>(f, "btnApply").Enabled;
+                Dialogs.Click(f, "btnCancel");
+            }));
+            Assert.True(apply);
         }
 
         [Fact]

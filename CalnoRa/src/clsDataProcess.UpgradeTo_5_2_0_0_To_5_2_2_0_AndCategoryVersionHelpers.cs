@@ -130,9 +130,8 @@ namespace CalnoRa
                 var line = new System.Diagnostics.StackTrace(ex, true).GetFrame(0).GetFileLineNumber();
                 clsLogToFile.WriteFile("Error on LineNumber: " + line + "; " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
                 // com is still null if the failure happened before the command was created, for
-                // example on opening the connection or reading the current version, and this line
-                // then throws out of the catch block.
-                clsLogToFile.WriteFile("Error for command: " + com.CommandText, clsLogToFile.LOGTYPE.LogNoHeader, true);
+                // example on opening the connection, and an empty command text is logged then.
+                clsLogToFile.WriteFile("Error for command: " + (com == null ? "" : com.CommandText), clsLogToFile.LOGTYPE.LogNoHeader, true);
                 bolUpgrade = false;
             }
             finally
@@ -198,7 +197,7 @@ namespace CalnoRa
                 }
                 var line = new System.Diagnostics.StackTrace(ex, true).GetFrame(0).GetFileLineNumber();
                 clsLogToFile.WriteFile("Error on LineNumber: " + line + "; " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
-                clsLogToFile.WriteFile("Error for command: " + com.CommandText, clsLogToFile.LOGTYPE.LogNoHeader, true);
+                clsLogToFile.WriteFile("Error for command: " + (com == null ? "" : com.CommandText), clsLogToFile.LOGTYPE.LogNoHeader, true);
                 bolUpgrade = false;
             }
             finally
@@ -433,7 +432,7 @@ namespace CalnoRa
                 }
                 var line = new System.Diagnostics.StackTrace(ex, true).GetFrame(0).GetFileLineNumber();
                 clsLogToFile.WriteFile("Error on LineNumber: " + line + "; " + Marshal.GetHRForException(ex) + ": " + ex.Message + "\r\n" + ex.StackTrace, clsLogToFile.LOGTYPE.LogError, true);
-                clsLogToFile.WriteFile("Error for command: " + com.CommandText, clsLogToFile.LOGTYPE.LogNoHeader, true);
+                clsLogToFile.WriteFile("Error for command: " + (com == null ? "" : com.CommandText), clsLogToFile.LOGTYPE.LogNoHeader, true);
                 bolUpgrade = false;
             }
             finally

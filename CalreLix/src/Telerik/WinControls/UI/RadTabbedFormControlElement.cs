@@ -2391,10 +2391,10 @@ namespace Telerik.WinControls.UI
 
         protected internal virtual void PerformItemDrop(RadTabbedFormControlItem dragItem, RadTabbedFormControlItem hitItem)
         {
-            RadTabbedFormControlItemDroppingEventArgs args = new RadTabbedFormControlItemDroppingEventArgs(dragItem, hitItem);
-            this.OnItemDropping(this, args);
+            RadTabbedFormControlItemDroppingEventArgs droppingArgs = new RadTabbedFormControlItemDroppingEventArgs(dragItem, hitItem);
+            this.OnItemDropping(this, droppingArgs);
 
-            if (args.Cancel)
+            if (droppingArgs.Cancel)
             {
                 return;
             }

@@ -733,11 +733,6 @@ namespace Telerik.WinControls.UI.Export
                     }
                 }
 
-                eventArg =
-                    new ExcelRowFormattingEventArgs(gridViewRowInfo, excelRowElement);
-
-                this.OnExcelCellFormatting(eventArg);
-
                 for (int i = 0; i < gridViewRowInfo.Cells.Count; i++)
                 {
                     #region Continue Condition

@@ -140,9 +140,9 @@ namespace Telerik.WinControls.UI.Export.ExcelML
                     }
                 case DisplayFormatType.MediumTime:
                     {
-                        // Returns FormatString unchanged, so with the default empty string the
-                        // ss:Format value is empty.
-                        return this._formatString;
+                        // A set FormatString is written as given; with the default empty string
+                        // Excel's named Medium Time format is written.
+                        return string.IsNullOrEmpty(this._formatString) ? "Medium Time" : this._formatString;
                     }
                 default:
                     {

@@ -644,6 +644,22 @@ namespace Tests
         }
 
         /// <summary>
+        /// The menu refresh message, which names no module, rebuilds the menus and reloads both
+        /// trees.
+        /// </summary>
+        [Fact]
+        public void TheMenuRefreshMessageReloadsTheTrees()
+        {
+            TreeNode pc = main.trePC.Nodes.Add("Stale 009");
+            TreeNode user = main.treUser.Nodes.Add("Stale 009");
+            main.SendMessage("REFMENU");
+            Assert.Null(pc.TreeView);
+            Assert.Null(user.TreeView);
+            Assert.NotEmpty(main.trePC.Nodes);
+            Assert.NotEmpty(main.treUser.Nodes);
+        }
+
+        /// <summary>
         /// A module that is not installed (none is without a licence) has its panel in a slot of
         /// the products panel: its header opens the panel and offers the install, and its items,
         /// while it is open, show Contact Information.

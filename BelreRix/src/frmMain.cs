@@ -552,16 +552,19 @@ namespace BelreRix
             int DaysleftCount = 0;
             int intCheckPM = 0;
             string strCheckVersion = "";
+            int intSolution = 0;
             
             try
             {
                 objReg = new clsRegistration();
+                // A message that is no module number (such as "REFMENU") is 0: no module.
+                int.TryParse(strMessage, out intSolution);
 
                 strCheckVersion = registry.getConsoleVersionFromReg;
 
                 // The version check comes first. An outdated module shows an upgrade prompt and
                 // returns before any flag, panel or tree changes.
-                if (!CheckSolutionVersion(System.Convert.ToInt32(strMessage)))
+                if (!CheckSolutionVersion(intSolution))
                 {                    
                     switch (strMessage)
                     {
@@ -581,9 +584,9 @@ namespace BelreRix
                 }
                 //Check registration data
                 
-                if (getSolutionIndex(System.Convert.ToInt32(strMessage)) != -1)
+                if (getSolutionIndex(intSolution) != -1)
                 {
-                    if ((objReg.RegistrationCheck(getSolutionIndex(System.Convert.ToInt32(strMessage))) == 0))
+                    if ((objReg.RegistrationCheck(getSolutionIndex(intSolution)) == 0))
                     {
                         strMessage = "-1";
                     }

@@ -729,8 +729,8 @@ namespace GarmeZo
 
         /// <summary>
         /// Runs strQry on its own Firebird connection, independent of getDBType. excMode 0 returns
-        /// the scalar as a string, and any other value runs a non-query and returns null. All
-        /// errors are swallowed and yield null.
+        /// the scalar as a string, and any other value runs a non-query and returns null. A failed
+        /// scalar read is swallowed and yields null; a failed non-query goes to the caller.
         /// </summary>
         public static string isdbFBorSQL(string strQry, int excMode)
         {
@@ -761,7 +761,8 @@ namespace GarmeZo
             }
             catch (Exception ex)
             {
-
+                if (excMode != 0)
+                    throw;
             }
             finally
             {

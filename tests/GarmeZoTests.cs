@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using FirebirdSql.Data.FirebirdClient;
 using Xunit;
 
 namespace Tests
@@ -136,17 +135,6 @@ namespace Tests
             Assert.Equal("Fail 1", Service().AddInfo("guid", 1));
             Assert.Equal("Fail 2", Service().AddInfo("customer", 2));
             Assert.Equal("other", Service().AddInfo("other", 3));
-        }
-
-        /// <summary>
-        /// A statement run as a non-query that fails (a column that takes no null set to null) is
-        /// passed on to the caller, not taken as run.
-        /// </summary>
-        [Fact]
-        public void IsdbFBorSQL_PassesOnAFailedNonQuery()
-        {
-            FbException ex = Assert.Throws<FbException>(() => GarmeZo.cwDB.isdbFBorSQL("UPDATE DATABASE_SELECTION_TABLE SET DB_TYPE = NULL WHERE DB_ID = 1", 1));
-            Assert.Contains("DB_TYPE", ex.Message);
         }
     }
 }

@@ -625,6 +625,42 @@ namespace Tests
             }
         }
 
+
+        /// <summary>
+        /// A social-network visit on one of two PCs of a group: the upgraded social-domain reports
+        /// by PC (users without data kept) and by user (users without data omitted) sum the
+        /// visit's session and active time once, not once for each PC in the view.
+        /// </summary>
+        [Fact]
+        public void Upgrade_SocialDomainReportsSumAVisitOnce()
+        {
+            string[] cleanup = { "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 940683", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID IN (940683, 940684)", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID IN (940683, 940684)", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID IN (940683, 940684)", "DELETE FROM USER_TABLE WHERE USER_ID = 940680", "DELETE FROM GROUP_TABLE WHERE GROUP_ID IN (940681, 940682)", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID IN (940681, 940682)", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID BETWEEN 940680 AND 940684" };
+            try
+            {
+                foreach (string sql in new[]
+                {
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940681, 'PCs 940681', 1, 0)",
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940682, 'Users 940682', 2, 1)",
+                    "INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (940680, 'user-940680', 940682)",
+                    "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940683, 'PC-940683', 1, 940681)",
+                    "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940684, 'PC-940684', 1, 940681)",
+                    "INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) SELECT COMPUTER_ID, 1 FROM COMPUTER_TABLE WHERE COMPUTER_ID IN (940683, 940684)",
+                    "INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) SELECT COMPUTER_ID, COMPUTER_ID, 940680 FROM COMPUTER_TABLE WHERE COMPUTER_ID IN (940683, 940684)",
+                    "INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD, CATEGORY_IDS) VALUES (940683, 'http://social.example.org/', 'social.example.org', CURRENT_TIMESTAMP, 120, 60, '68')",
+                })
+                {
+                    CwDb.Execute(sql);
+                }
+                const string options = "'', '', 1, 'ASC', '', '', '', '', '', '', '', 0, 0, 0";
+                Assert.Equal("120|60", CwDb.Scalar("SELECT LIST(SESSIONPERIOD || '|' || ACTIVETIME) FROM SP_SOCIAL_DOMAIN_PCMODE_BR(' AND GV.COMPUTER_ID = 940683', " + options + ", 0) WHERE DOMAINURL = 'social.example.org'"));
+                Assert.Equal("120|60", CwDb.Scalar("SELECT LIST(SESSIONPERIOD || '|' || ACTIVETIME) FROM SP_SOCIAL_DOMAIN_USERMODE_BR(' AND GV.USER_ID = 940680', " + options + ", 1) WHERE DOMAINURL = 'social.example.org'"));
+            }
+            finally
+            {
+                foreach (string sql in cleanup)
+                    CwDb.Execute(sql);
+            }
+        }
         /// <summary>
         /// The upgraded AccessPatrol user lists (USERS_GET_ALL_AP, USERS_GET_ALL for solution 0)
         /// list the user of a user group who works on an AccessPatrol PC, with the group's name.

@@ -1139,7 +1139,7 @@ END";
           BEGIN           
             STRSOCIALCAT ='SELECT ULT.DOMAIN_URL, CAST(ULT.VISITED_TIME AS DATE), SUM(ULT.SESSION_PERIOD),SUM(ULT.ACTIVE_PERIOD) '    
                    || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '    
-                   || 'ON ULT.COMPUTER_USER_ID='||COMPUTERID                     
+                   || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||COMPUTERID                     
                    || 'AND ULT.ACTIVE_PERIOD>0 '                    
                    || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''  
                    || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT  || STR_EXCLUDE     
@@ -1150,7 +1150,7 @@ END";
           BEGIN   
                    STRSOCIALCAT =  'SELECT ULT.DOMAIN_URL, CAST(ULT.VISITED_TIME AS DATE), SUM(ULT.SESSION_PERIOD),SUM(ULT.ACTIVE_PERIOD) '  
                    || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '     
-                   || 'ON ULT.COMPUTER_USER_ID='||COMPUTERID     
+                   || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||COMPUTERID     
                    || 'AND ULT.ACTIVE_PERIOD>0 '                  
                    || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''  
                    || :STRRANGE || :STRURLTIMEOUT      
@@ -1163,7 +1163,7 @@ END";
         /*OMIT USERS WITH NO DATA*/  
              STRSOCIALCAT =  'SELECT ULT.DOMAIN_URL, CAST(ULT.VISITED_TIME AS DATE), SUM(ULT.SESSION_PERIOD),SUM(ULT.ACTIVE_PERIOD) '     
                  || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '     
-                 || 'ON ULT.COMPUTER_USER_ID='||COMPUTERID     
+                 || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||COMPUTERID     
                  || 'AND ULT.ACTIVE_PERIOD>0 '                 
                  || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''  
                  || :STRRANGE || :STRURLTIMEOUT  || :STRSUBCONDITION;  
@@ -1290,7 +1290,7 @@ END";
            BEGIN            
              STRSOCIALCAT ='SELECT ULT.DOMAIN_URL, CAST(ULT.VISITED_TIME AS DATE), SUM(ULT.SESSION_PERIOD),SUM(ULT.ACTIVE_PERIOD) '     
                     || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '     
-                    || 'ON ULT.COMPUTER_USER_ID='||:USERID                    
+                    || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||:USERID                    
                     || 'AND ULT.ACTIVE_PERIOD>0 '                    
                     || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''   
                     || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT  || STR_EXCLUDE      
@@ -1301,7 +1301,7 @@ END";
            BEGIN    
                     STRSOCIALCAT =  'SELECT ULT.DOMAIN_URL, CAST(ULT.VISITED_TIME AS DATE), SUM(ULT.SESSION_PERIOD),SUM(ULT.ACTIVE_PERIOD) '    
                     || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '    
-                    || 'ON ULT.COMPUTER_USER_ID='||:USERID   
+                    || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||:USERID   
                     || 'AND ULT.ACTIVE_PERIOD>0 '                   
                     || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''   
                     || :STRRANGE || :STRURLTIMEOUT       
@@ -1314,7 +1314,7 @@ END";
          /*OMIT USERS WITH NO DATA*/   
               STRSOCIALCAT =  'SELECT ULT.DOMAIN_URL, CAST(ULT.VISITED_TIME AS DATE), SUM(ULT.SESSION_PERIOD),SUM(ULT.ACTIVE_PERIOD) '      
                   || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '      
-                  || 'ON ULT.COMPUTER_USER_ID='||:USERID    
+                  || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||:USERID    
                   || 'AND ULT.ACTIVE_PERIOD>0 '                   
                   || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''   
                   || :STRRANGE || :STRURLTIMEOUT  || :STRSUBCONDITION;   

@@ -1112,7 +1112,7 @@ namespace CalnoRa.Upgrade
             "          BEGIN           " + Environment.NewLine +
             "            STRSOCIALCAT ='SELECT ULT.DOMAIN_URL, CAST(ULT.VISITED_TIME AS DATE), SUM(ULT.SESSION_PERIOD),SUM(ULT.ACTIVE_PERIOD) '    " + Environment.NewLine +
             "                   || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '    " + Environment.NewLine +
-            "                   || 'ON ULT.COMPUTER_USER_ID='||COMPUTERID                     " + Environment.NewLine +
+            "                   || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||COMPUTERID                     " + Environment.NewLine +
             "                   || 'AND ULT.ACTIVE_PERIOD>0 '                    " + Environment.NewLine +
             "                   || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''  " + Environment.NewLine +
             "                   || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT  || STR_EXCLUDE     " + Environment.NewLine +
@@ -1123,7 +1123,7 @@ namespace CalnoRa.Upgrade
             "          BEGIN   " + Environment.NewLine +
             "                   STRSOCIALCAT =  'SELECT ULT.DOMAIN_URL, CAST(ULT.VISITED_TIME AS DATE), SUM(ULT.SESSION_PERIOD),SUM(ULT.ACTIVE_PERIOD) '  " + Environment.NewLine +
             "                   || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '     " + Environment.NewLine +
-            "                   || 'ON ULT.COMPUTER_USER_ID='||COMPUTERID     " + Environment.NewLine +
+            "                   || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||COMPUTERID     " + Environment.NewLine +
             "                   || 'AND ULT.ACTIVE_PERIOD>0 '                  " + Environment.NewLine +
             "                   || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''  " + Environment.NewLine +
             "                   || :STRRANGE || :STRURLTIMEOUT      " + Environment.NewLine +
@@ -1136,7 +1136,7 @@ namespace CalnoRa.Upgrade
             "        /*OMIT USERS WITH NO DATA*/  " + Environment.NewLine +
             "             STRSOCIALCAT =  'SELECT ULT.DOMAIN_URL, CAST(ULT.VISITED_TIME AS DATE), SUM(ULT.SESSION_PERIOD),SUM(ULT.ACTIVE_PERIOD) '     " + Environment.NewLine +
             "                 || 'FROM GROUP_PC_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '     " + Environment.NewLine +
-            "                 || 'ON ULT.COMPUTER_USER_ID='||COMPUTERID     " + Environment.NewLine +
+            "                 || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||COMPUTERID     " + Environment.NewLine +
             "                 || 'AND ULT.ACTIVE_PERIOD>0 '                 " + Environment.NewLine +
             "                 || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''  " + Environment.NewLine +
             "                 || :STRRANGE || :STRURLTIMEOUT  || :STRSUBCONDITION;  " + Environment.NewLine +
@@ -1261,7 +1261,7 @@ namespace CalnoRa.Upgrade
             "           BEGIN            " + Environment.NewLine +
             "             STRSOCIALCAT ='SELECT ULT.DOMAIN_URL, CAST(ULT.VISITED_TIME AS DATE), SUM(ULT.SESSION_PERIOD),SUM(ULT.ACTIVE_PERIOD) '     " + Environment.NewLine +
             "                    || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '     " + Environment.NewLine +
-            "                    || 'ON ULT.COMPUTER_USER_ID='||:USERID                    " + Environment.NewLine +
+            "                    || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||:USERID                    " + Environment.NewLine +
             "                    || 'AND ULT.ACTIVE_PERIOD>0 '                    " + Environment.NewLine +
             "                    || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''   " + Environment.NewLine +
             "                    || :STRRANGE ||' AND( '|| :STRTIME ||')' || :STRURLTIMEOUT  || STR_EXCLUDE      " + Environment.NewLine +
@@ -1272,7 +1272,7 @@ namespace CalnoRa.Upgrade
             "           BEGIN    " + Environment.NewLine +
             "                    STRSOCIALCAT =  'SELECT ULT.DOMAIN_URL, CAST(ULT.VISITED_TIME AS DATE), SUM(ULT.SESSION_PERIOD),SUM(ULT.ACTIVE_PERIOD) '    " + Environment.NewLine +
             "                    || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '    " + Environment.NewLine +
-            "                    || 'ON ULT.COMPUTER_USER_ID='||:USERID   " + Environment.NewLine +
+            "                    || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||:USERID   " + Environment.NewLine +
             "                    || 'AND ULT.ACTIVE_PERIOD>0 '                   " + Environment.NewLine +
             "                    || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''   " + Environment.NewLine +
             "                    || :STRRANGE || :STRURLTIMEOUT       " + Environment.NewLine +
@@ -1285,7 +1285,7 @@ namespace CalnoRa.Upgrade
             "         /*OMIT USERS WITH NO DATA*/   " + Environment.NewLine +
             "              STRSOCIALCAT =  'SELECT ULT.DOMAIN_URL, CAST(ULT.VISITED_TIME AS DATE), SUM(ULT.SESSION_PERIOD),SUM(ULT.ACTIVE_PERIOD) '      " + Environment.NewLine +
             "                  || 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT '      " + Environment.NewLine +
-            "                  || 'ON ULT.COMPUTER_USER_ID='||:USERID    " + Environment.NewLine +
+            "                  || 'ON ULT.COMPUTER_USER_ID= GV.COMPUTER_USER_ID AND ULT.COMPUTER_USER_ID= '||:USERID    " + Environment.NewLine +
             "                  || 'AND ULT.ACTIVE_PERIOD>0 '                   " + Environment.NewLine +
             "                  || 'AND ULT.CATEGORY_IDS LIKE ''%68%'''   " + Environment.NewLine +
             "                  || :STRRANGE || :STRURLTIMEOUT  || :STRSUBCONDITION;   " + Environment.NewLine +

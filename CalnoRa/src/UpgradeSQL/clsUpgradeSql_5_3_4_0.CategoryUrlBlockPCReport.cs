@@ -98,10 +98,10 @@ namespace CalnoRa.UpgradeSQL
                 "         BEGIN " + Environment.NewLine +
                 "           SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                 "            + ' GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME , COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS  BLOCK_STATUS' " + Environment.NewLine +
-                "            + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  ' " + Environment.NewLine +
-                "            + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
+                "            + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  (URL_LOG_TABLE ULT  ' " + Environment.NewLine +
                 "            + ' JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID= ULT.URL_MST_ID ' " + Environment.NewLine +
-                " 		   + ' JOIN DOMAIN_TABLE DT ON DT.DOMAIN_ID=ULT.DOMAIN_ID ' " + Environment.NewLine +
+                " 		   + ' JOIN DOMAIN_TABLE DT ON DT.DOMAIN_ID=ULT.DOMAIN_ID) ' " + Environment.NewLine +
+                "            + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
                 " 		   + ' AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') AND BLOCK_STATUS=1' " + Environment.NewLine +
                 "            + 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '+ @STRSUBCONDITION +') ' " + Environment.NewLine +
                 "            + @STRRANGE +' AND( '+ @STRTIME +')' + @STRURLTIMEOUT + @STR_EXCLUDE +' ) ' " + Environment.NewLine +
@@ -112,10 +112,10 @@ namespace CalnoRa.UpgradeSQL
                 "         BEGIN " + Environment.NewLine +
                 "    SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                 "            + ' GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME , COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS  BLOCK_STATUS' " + Environment.NewLine +
-                "            + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  ' " + Environment.NewLine +
-                "            + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
+                "            + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  (URL_LOG_TABLE ULT  ' " + Environment.NewLine +
                 "            + ' JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID= ULT.URL_MST_ID ' " + Environment.NewLine +
-                " 		   + ' JOIN DOMAIN_TABLE DT ON DT.DOMAIN_ID=ULT.DOMAIN_ID ' " + Environment.NewLine +
+                " 		   + ' JOIN DOMAIN_TABLE DT ON DT.DOMAIN_ID=ULT.DOMAIN_ID) ' " + Environment.NewLine +
+                "            + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
                 " 		   + ' AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') AND BLOCK_STATUS=1' " + Environment.NewLine +
                 "            + 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '+ @STRSUBCONDITION +') ' " + Environment.NewLine +
                 "            + @STRRANGE +' AND( '+ @STRTIME +  ')'+ @STR_EXCLUDE + ') ' " + Environment.NewLine +
@@ -130,10 +130,10 @@ namespace CalnoRa.UpgradeSQL
                 "         BEGIN " + Environment.NewLine +
                 "    SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                 "            + ' GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME , COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS  BLOCK_STATUS' " + Environment.NewLine +
-                "            + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  ' " + Environment.NewLine +
-                "            + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
+                "            + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  (URL_LOG_TABLE ULT  ' " + Environment.NewLine +
                 "            + ' JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID= ULT.URL_MST_ID ' " + Environment.NewLine +
-                " 		   + ' JOIN DOMAIN_TABLE DT ON DT.DOMAIN_ID=ULT.DOMAIN_ID ' " + Environment.NewLine +
+                " 		   + ' JOIN DOMAIN_TABLE DT ON DT.DOMAIN_ID=ULT.DOMAIN_ID) ' " + Environment.NewLine +
+                "            + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
                 " 		   + ' AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') AND BLOCK_STATUS=1' " + Environment.NewLine +
                 " 		   + ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '+ @STRSUBCONDITION +')  ' " + Environment.NewLine +
                 " 		   + @STRRANGE + @STRURLTIMEOUT +')  ' " + Environment.NewLine +
@@ -143,10 +143,10 @@ namespace CalnoRa.UpgradeSQL
                 "         BEGIN " + Environment.NewLine +
                 "    SET @STR = ' DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                 "              + ' GROUPPARENT, GV.GROUP_NAME AS COMPUTERGROUPNAME , COMPUTER_NAME AS COMPUTERNAME, USER_NAME AS USERNAME, DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD, COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS  BLOCK_STATUS' " + Environment.NewLine +
-                "              + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  ' " + Environment.NewLine +
-                "              + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
+                "              + ' FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  (URL_LOG_TABLE ULT  ' " + Environment.NewLine +
                 "              + ' JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID= ULT.URL_MST_ID ' " + Environment.NewLine +
-                " 		     + ' JOIN DOMAIN_TABLE DT ON DT.DOMAIN_ID=ULT.DOMAIN_ID ' " + Environment.NewLine +
+                " 		     + ' JOIN DOMAIN_TABLE DT ON DT.DOMAIN_ID=ULT.DOMAIN_ID) ' " + Environment.NewLine +
+                "              + ' ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
                 " 		     + ' AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') AND BLOCK_STATUS=1' " + Environment.NewLine +
                 "              + 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_PC_VIEW_BR GV  '+ @STRSUBCONDITION +') ' " + Environment.NewLine +
                 "              + @STRRANGE +') ' " + Environment.NewLine +

@@ -98,29 +98,29 @@ namespace CalnoRa.UpgradeSQL
                 "  		BEGIN " + Environment.NewLine +
                 "  		SET @STR = 'DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
                 "  		+ 'GROUPPARENT, GV.GROUP_NAME AS USERGROUPNAME ,USER_NAME AS USERNAME, COMPUTER_NAME AS COMPUTERNAME,  DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD,COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS BLOCK_STATUS ' " + Environment.NewLine +
-                "  		+ 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT ' " + Environment.NewLine +
+                "  		+ 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN (URL_LOG_TABLE ULT ' " + Environment.NewLine +
+                "  		+ ' JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID= ULT.URL_MST_ID ' " + Environment.NewLine +
+                "  		+ ' JOIN DOMAIN_TABLE DT ON ULT.DOMAIN_ID=DT.DOMAIN_ID) ' " + Environment.NewLine +
                 "  		+ 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
                 "  		+ 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') '+@CATEGORY_CONDITION " + Environment.NewLine +
-                "  		+ ' JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID= ULT.URL_MST_ID ' " + Environment.NewLine +
-                "  		+ ' JOIN DOMAIN_TABLE DT ON ULT.DOMAIN_ID=DT.DOMAIN_ID ' " + Environment.NewLine +
-                "  		+ 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION  +') ' " + Environment.NewLine +
+                "  		+ ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION  +') ' " + Environment.NewLine +
                 "  		+ @STRRANGE +' AND( '+ @STRTIME +')' + @STRURLTIMEOUT + @STR_EXCLUDE + ' ) ' " + Environment.NewLine +
                 "  		+ @STRCONDITION; " + Environment.NewLine +
-                "  		SET @STR = @STR + ' AND(' + @STRTIME + ')'; " + Environment.NewLine +
+                "  		SET @STR = @STR + ' AND((' + @STRTIME + ') OR VISITED_TIME IS NULL)'; " + Environment.NewLine +
                 "  		END " + Environment.NewLine +
                 "  		ELSE " + Environment.NewLine +
                 "  		BEGIN " + Environment.NewLine +
                 "  		SET  @STR =  'DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
                 "  		+ 'GROUPPARENT, GV.GROUP_NAME AS USERGROUPNAME ,USER_NAME AS USERNAME, COMPUTER_NAME AS COMPUTERNAME,  DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD,COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS BLOCK_STATUS ' " + Environment.NewLine +
-                "  		+ 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT ' " + Environment.NewLine +
+                "  		+ 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN (URL_LOG_TABLE ULT ' " + Environment.NewLine +
+                "  		+ ' JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID= ULT.URL_MST_ID ' " + Environment.NewLine +
+                "  		+ ' JOIN DOMAIN_TABLE DT ON ULT.DOMAIN_ID=DT.DOMAIN_ID) ' " + Environment.NewLine +
                 "  		+ 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
                 "  		+ 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') '+@CATEGORY_CONDITION " + Environment.NewLine +
-                "  		+ ' JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID= ULT.URL_MST_ID ' " + Environment.NewLine +
-                "  		+ ' JOIN DOMAIN_TABLE DT ON ULT.DOMAIN_ID=DT.DOMAIN_ID ' " + Environment.NewLine +
-                "  		+ 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION  +') ' " + Environment.NewLine +
+                "  		+ ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION  +') ' " + Environment.NewLine +
                 "  		+ @STRRANGE +' AND ( '+ @STRTIME +  ')' + @STR_EXCLUDE + ')' " + Environment.NewLine +
                 "  		+ @STRCONDITION; " + Environment.NewLine +
-                "  		SET @STR = @STR + ' AND(' + @STRTIME + ')'; " + Environment.NewLine +
+                "  		SET @STR = @STR + ' AND((' + @STRTIME + ') OR VISITED_TIME IS NULL)'; " + Environment.NewLine +
                 "  		END " + Environment.NewLine +
                 "  		/*STR = STR || ' AND(' || STRTIME || ')';*/ " + Environment.NewLine +
                 "  	END " + Environment.NewLine +
@@ -130,12 +130,12 @@ namespace CalnoRa.UpgradeSQL
                 "  		BEGIN " + Environment.NewLine +
                 "  		SET @STR =  'DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
                 "  		+ 'GROUPPARENT, GV.GROUP_NAME AS USERGROUPNAME ,USER_NAME AS USERNAME, COMPUTER_NAME AS COMPUTERNAME,  DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD,COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS BLOCK_STATUS ' " + Environment.NewLine +
-                "  		+ 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT ' " + Environment.NewLine +
+                "  		+ 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN (URL_LOG_TABLE ULT ' " + Environment.NewLine +
+                "  		+ ' JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID= ULT.URL_MST_ID ' " + Environment.NewLine +
+                "  		+ ' JOIN DOMAIN_TABLE DT ON ULT.DOMAIN_ID=DT.DOMAIN_ID) ' " + Environment.NewLine +
                 "  		+ 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
                 "  		+ 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') '+@CATEGORY_CONDITION " + Environment.NewLine +
-                "  		+ ' JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID= ULT.URL_MST_ID ' " + Environment.NewLine +
-                "  		+ ' JOIN DOMAIN_TABLE DT ON ULT.DOMAIN_ID=DT.DOMAIN_ID ' " + Environment.NewLine +
-                "  		+ 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION  +') ' " + Environment.NewLine +
+                "  		+ ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION  +') ' " + Environment.NewLine +
                 "  		+ @STRRANGE + @STRURLTIMEOUT +') ' " + Environment.NewLine +
                 "  		+ @STR_EXCLUDE + @STRCONDITION; " + Environment.NewLine +
                 "  		END " + Environment.NewLine +
@@ -143,12 +143,12 @@ namespace CalnoRa.UpgradeSQL
                 "  		BEGIN " + Environment.NewLine +
                 "  		SET @STR =  'DECLARE CURTRANS CURSOR FOR SELECT DISTINCT(SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
                 "  		+ 'GROUPPARENT, GV.GROUP_NAME AS USERGROUPNAME ,USER_NAME AS USERNAME, COMPUTER_NAME AS COMPUTERNAME,  DT.DOMAIN_URL AS URL, VISITED_TIME AS VISITEDTIME, SESSION_PERIOD AS SESSIONPERIOD,COMPUTER_ALIAS AS COMPUTER_ALIAS,ACTIVE_PERIOD AS ACTIVEPERIOD,CATEGORY_IDS AS CATEGORY_IDS , BLOCK_STATUS AS BLOCK_STATUS ' " + Environment.NewLine +
-                "  		+ 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN URL_LOG_TABLE ULT ' " + Environment.NewLine +
+                "  		+ 'FROM GROUP_USER_VIEW_BR GV LEFT JOIN (URL_LOG_TABLE ULT ' " + Environment.NewLine +
+                "  		+ ' JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID= ULT.URL_MST_ID ' " + Environment.NewLine +
+                "  		+ ' JOIN DOMAIN_TABLE DT ON ULT.DOMAIN_ID=DT.DOMAIN_ID) ' " + Environment.NewLine +
                 "  		+ 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID ' " + Environment.NewLine +
                 "  		+ 'AND (CATEGORY_IDS <> ''Null'' AND CATEGORY_IDS <>'''' AND CATEGORY_IDS <>''0'') '+@CATEGORY_CONDITION " + Environment.NewLine +
-                "  		+ ' JOIN URL_MASTER_TABLE UMT ON UMT.URL_ID= ULT.URL_MST_ID ' " + Environment.NewLine +
-                "  		+ ' JOIN DOMAIN_TABLE DT ON ULT.DOMAIN_ID=DT.DOMAIN_ID ' " + Environment.NewLine +
-                "  		+ 'AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION  +') ' " + Environment.NewLine +
+                "  		+ ' AND ( GV.COMPUTER_USER_ID IN ( SELECT COMPUTER_USER_ID FROM  GROUP_USER_VIEW_BR GV  '+ @STRSUBCONDITION  +') ' " + Environment.NewLine +
                 "  		+ @STRRANGE +') ' " + Environment.NewLine +
                 "  		+ @STR_EXCLUDE + @STRCONDITION; " + Environment.NewLine +
                 "  		END " + Environment.NewLine +
@@ -159,7 +159,7 @@ namespace CalnoRa.UpgradeSQL
                 "  		IF(@DISPLAY_IDLETIME_URLS = 0) " + Environment.NewLine +
                 "  		BEGIN " + Environment.NewLine +
                 "  		/*STR = STR || ' AND SESSION_PERIOD < ' || :IDLE_TIME;*/ " + Environment.NewLine +
-                "  		SET @STR = @STR + ' AND SESSION_PERIOD < ' + CAST(@IDLE_TIME AS nvarchar(10)); " + Environment.NewLine +
+                "  		SET @STR = @STR + ' AND (SESSION_PERIOD < ' + CAST(@IDLE_TIME AS nvarchar(10)) + ' OR SESSION_PERIOD IS NULL)'; " + Environment.NewLine +
                 "  		END " + Environment.NewLine +
                 "  	END " + Environment.NewLine +
                 "  	END " + Environment.NewLine +

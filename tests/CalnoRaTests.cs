@@ -661,6 +661,37 @@ namespace Tests
                     CwDb.Execute(sql);
             }
         }
+
+        /// <summary>
+        /// A categorised visit of a user in a group under the root user group: the upgraded
+        /// category URL report by user names the root group as the parent group.
+        /// </summary>
+        [Fact]
+        public void Upgrade_CategoryUrlReportNamesTheParentGroup()
+        {
+            string[] cleanup = { "DELETE FROM URL_LOG_TABLE WHERE COMPUTER_USER_ID = 940693", "DELETE FROM COMPUTER_USER_TABLE WHERE COMPUTER_USER_ID = 940693", "DELETE FROM COMPUTER_FEATURES WHERE COMPUTER_ID = 940692", "DELETE FROM COMPUTER_TABLE WHERE COMPUTER_ID = 940692", "DELETE FROM USER_TABLE WHERE USER_ID = 940690", "DELETE FROM GROUP_TABLE WHERE GROUP_ID = 940691", "DELETE FROM GROUP_SETTINGS_TABLE WHERE GROUP_ID = 940691", "DELETE FROM INTERNET_TABLE WHERE OBJECT_ID BETWEEN 940690 AND 940692" };
+            try
+            {
+                foreach (string sql in new[]
+                {
+                    "INSERT INTO GROUP_TABLE (GROUP_ID, GROUP_NAME, PARENT_ID, GROUP_TYPE) VALUES (940691, 'Users 940691', 2, 1)",
+                    "INSERT INTO USER_TABLE (USER_ID, USER_NAME, GROUP_ID) VALUES (940690, 'user-940690', 940691)",
+                    "INSERT INTO COMPUTER_TABLE (COMPUTER_ID, COMPUTER_NAME, CONNECTION_STATUS, GROUP_ID) VALUES (940692, 'PC-940692', 1, 1)",
+                    "INSERT INTO COMPUTER_FEATURES (COMPUTER_ID, EBR) VALUES (940692, 1)",
+                    "INSERT INTO COMPUTER_USER_TABLE (COMPUTER_USER_ID, COMPUTER_ID, USER_ID) VALUES (940693, 940692, 940690)",
+                    "INSERT INTO URL_LOG_TABLE (COMPUTER_USER_ID, URL, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, ACTIVE_PERIOD, CATEGORY_IDS) VALUES (940693, 'http://category.example.org/', 'category.example.org', CURRENT_TIMESTAMP, 120, 60, '68')",
+                })
+                {
+                    CwDb.Execute(sql);
+                }
+                Assert.Equal("Users", CwDb.Scalar("SELECT LIST(GROUPPARENT) FROM CATEGORY_URL_USER_BR(' AND GV.USER_ID = 940690', '', '', 5, 'ASC', '', '', '', '', '', '', '', 0, 0, 0, 1, '')"));
+            }
+            finally
+            {
+                foreach (string sql in cleanup)
+                    CwDb.Execute(sql);
+            }
+        }
         /// <summary>
         /// The upgraded AccessPatrol user lists (USERS_GET_ALL_AP, USERS_GET_ALL for solution 0)
         /// list the user of a user group who works on an AccessPatrol PC, with the group's name.

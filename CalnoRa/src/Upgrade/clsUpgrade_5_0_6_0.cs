@@ -901,7 +901,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "         BEGIN " +
                         Environment.NewLine + "          IF(STRURLTIMEOUT <>'') THEN " +
                         Environment.NewLine + "          BEGIN " +
-                        Environment.NewLine + "           STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS ' " +
+                        Environment.NewLine + "           STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS ' " +
                         Environment.NewLine + "             || 'GROUPPARENT, GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME, ALT.APP_NAME,ALT.BLOCKED_STATUS AS STATUS, ALT.START_TIME,'  " +
                         Environment.NewLine + " 			|| ' ALT.END_TIME, ALT.TOTAL_TIME, GV.COMPUTER_ALIAS,ALT.ACTIVE_PERIOD ' " +
                         Environment.NewLine + "             || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  APP_LOG_TABLE ALT  ' " +
@@ -913,7 +913,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "          END " +
                         Environment.NewLine + "          ELSE " +
                         Environment.NewLine + "          BEGIN " +
-                        Environment.NewLine + "           STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS ' " +
+                        Environment.NewLine + "           STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS ' " +
                         Environment.NewLine + "             || 'GROUPPARENT, GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME, ALT.APP_NAME, ALT.BLOCKED_STATUS AS STATUS, ALT.START_TIME, ALT.END_TIME,' " +
                         Environment.NewLine + " 			|| 'ALT.TOTAL_TIME, GV.COMPUTER_ALIAS,ALT.ACTIVE_PERIOD ' " +
                         Environment.NewLine + "             || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  APP_LOG_TABLE ALT  ' " +
@@ -928,7 +928,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "         BEGIN " +
                         Environment.NewLine + "          IF(STRURLTIMEOUT <>'') THEN " +
                         Environment.NewLine + "          BEGIN " +
-                        Environment.NewLine + "          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS ' " +
+                        Environment.NewLine + "          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS ' " +
                         Environment.NewLine + "               || 'GROUPPARENT, GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME, ALT.APP_NAME, ALT.BLOCKED_STATUS AS STATUS, ' " +
                         Environment.NewLine + " 			  || 'ALT.START_TIME, ALT.END_TIME, ALT.TOTAL_TIME, GV.COMPUTER_ALIAS,ALT.ACTIVE_PERIOD ' " +
                         Environment.NewLine + "               || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  APP_LOG_TABLE ALT   ' " +
@@ -939,7 +939,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "          END " +
                         Environment.NewLine + "          ELSE " +
                         Environment.NewLine + "          BEGIN " +
-                        Environment.NewLine + "          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS' " +
+                        Environment.NewLine + "          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS' " +
                         Environment.NewLine + "               || 'GROUPPARENT, GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME, ALT.APP_NAME, ALT.BLOCKED_STATUS AS STATUS, ' " +
                         Environment.NewLine + " 			  || 'ALT.START_TIME, ALT.END_TIME, ALT.TOTAL_TIME, GV.COMPUTER_ALIAS,ALT.ACTIVE_PERIOD ' " +
                         Environment.NewLine + "               || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  APP_LOG_TABLE ALT  '  " +
@@ -960,7 +960,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "        ELSE IF(OMIT_DATA=1) THEN " +
                         Environment.NewLine + "       BEGIN " +
                         Environment.NewLine + "       /*OMIT USERS WITH NO DATA*/ " +
-                        Environment.NewLine + "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " +
+                        Environment.NewLine + "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS ' " +
                         Environment.NewLine + " \t\t\t\t|| 'GROUPPARENT, GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME, ALT.APP_NAME, ALT.BLOCKED_STATUS AS STATUS,' " +
                         Environment.NewLine + " \t\t\t\t|| 'ALT.START_TIME, ALT.END_TIME, ALT.TOTAL_TIME, GV.COMPUTER_ALIAS,ALT.ACTIVE_PERIOD ' " +
                         Environment.NewLine + " \t\t\t\t|| 'FROM  GROUP_PC_VIEW_BR GV , APP_LOG_TABLE ALT  '  " +
@@ -1084,7 +1084,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "         BEGIN " +
                         Environment.NewLine + "          IF(STRURLTIMEOUT <>'') THEN " +
                         Environment.NewLine + "          BEGIN " +
-                        Environment.NewLine + "           STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS ' " +
+                        Environment.NewLine + "           STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS ' " +
                         Environment.NewLine + "             || 'GROUPPARENT, GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME, ALT.APP_NAME,ALT.BLOCKED_STATUS AS STATUS, ALT.START_TIME,'  " +
                         Environment.NewLine + " 			|| 'ALT.END_TIME, ALT.TOTAL_TIME, GV.COMPUTER_ALIAS,ALT.ACTIVE_PERIOD ' " +
                         Environment.NewLine + "             || 'FROM  GROUP_USER_VIEW_BR GV LEFT JOIN  APP_LOG_TABLE ALT  ' " +
@@ -1096,7 +1096,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "          END " +
                         Environment.NewLine + "          ELSE " +
                         Environment.NewLine + "          BEGIN " +
-                        Environment.NewLine + "           STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS ' " +
+                        Environment.NewLine + "           STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS ' " +
                         Environment.NewLine + "             || 'GROUPPARENT, GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME, ALT.APP_NAME, ALT.BLOCKED_STATUS AS STATUS, ALT.START_TIME, ALT.END_TIME,' " +
                         Environment.NewLine + " 			|| 'ALT.TOTAL_TIME, GV.COMPUTER_ALIAS,ALT.ACTIVE_PERIOD ' " +
                         Environment.NewLine + "             || 'FROM  GROUP_USER_VIEW_BR GV LEFT JOIN  APP_LOG_TABLE ALT  ' " +
@@ -1112,7 +1112,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "         BEGIN " +
                         Environment.NewLine + "          IF(STRURLTIMEOUT <>'') THEN " +
                         Environment.NewLine + "          BEGIN " +
-                        Environment.NewLine + "          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS ' " +
+                        Environment.NewLine + "          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS ' " +
                         Environment.NewLine + "               || 'GROUPPARENT, GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME, ALT.APP_NAME, ALT.BLOCKED_STATUS AS STATUS, ' " +
                         Environment.NewLine + " 			  || 'ALT.START_TIME, ALT.END_TIME, ALT.TOTAL_TIME, GV.COMPUTER_ALIAS,ALT.ACTIVE_PERIOD ' " +
                         Environment.NewLine + "               || 'FROM  GROUP_USER_VIEW_BR GV LEFT JOIN  APP_LOG_TABLE ALT   ' " +
@@ -1123,7 +1123,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "          END " +
                         Environment.NewLine + "          ELSE " +
                         Environment.NewLine + "          BEGIN " +
-                        Environment.NewLine + "          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =PARENT_ID) AS' " +
+                        Environment.NewLine + "          STR = 'SELECT (SELECT GT.GROUP_NAME FROM GROUP_TABLE GT WHERE GT.GROUP_ID =GV.PARENT_ID) AS' " +
                         Environment.NewLine + "               || 'GROUPPARENT, GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME, ALT.APP_NAME, ALT.BLOCKED_STATUS AS STATUS, ' " +
                         Environment.NewLine + " 			  || 'ALT.START_TIME, ALT.END_TIME, ALT.TOTAL_TIME, GV.COMPUTER_ALIAS,ALT.ACTIVE_PERIOD ' " +
                         Environment.NewLine + "               || 'FROM  GROUP_USER_VIEW_BR GV LEFT JOIN  APP_LOG_TABLE ALT  '  " +
@@ -1144,7 +1144,7 @@ namespace CalnoRa.Upgrade
                         Environment.NewLine + "        ELSE IF(OMIT_DATA=1) THEN " +
                         Environment.NewLine + "       BEGIN " +
                         Environment.NewLine + "       /*OMIT USERS WITH NO DATA*/ " +
-                        Environment.NewLine + "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " +
+                        Environment.NewLine + "            STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS ' " +
                         Environment.NewLine + " \t\t\t\t|| 'GROUPPARENT, GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME, ALT.APP_NAME, ALT.BLOCKED_STATUS AS STATUS,' " +
                         Environment.NewLine + " \t\t\t\t|| 'ALT.START_TIME, ALT.END_TIME, ALT.TOTAL_TIME, GV.COMPUTER_ALIAS,ALT.ACTIVE_PERIOD ' " +
                         Environment.NewLine + " \t\t\t\t|| 'FROM  GROUP_USER_VIEW_BR GV , APP_LOG_TABLE ALT  '  " +

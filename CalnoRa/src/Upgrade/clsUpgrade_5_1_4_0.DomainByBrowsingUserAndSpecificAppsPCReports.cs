@@ -221,7 +221,7 @@ namespace CalnoRa.Upgrade
     "        END   " + Environment.NewLine +
     "          " + Environment.NewLine +
     "      " + Environment.NewLine +
-    "              STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) '   " + Environment.NewLine +
+    "              STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) '   " + Environment.NewLine +
     "             ||'AS GROUPPARENT,GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME,GV.COMPUTER_ALIAS,'   " + Environment.NewLine +
     "             ||'ALTV.APP_NAME,UPPER(ALTV.APP_DESC) AS CAPPLDESC,ALTV.APP_DESC,ALTV.APP_DATE,ALTV.BLOCKED_STATUS,SUM(ALTV.ACTIVE_PERIOD) '   " + Environment.NewLine +
     "             ||'FROM GROUP_PC_VIEW_BR GV JOIN '|| REPORTPERIOD ||' ON (ALTV.COMP_USER_ID=GV.COMPUTER_USER_ID)'   " + Environment.NewLine +
@@ -289,7 +289,7 @@ namespace CalnoRa.Upgrade
     "       END   " + Environment.NewLine +
     "          " + Environment.NewLine +
     "         " + Environment.NewLine +
-    "       STR=STR ||'GROUP BY GROUPPARENT,GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME,GV.COMPUTER_ALIAS,ALTV.APP_NAME,CAPPLDESC, ALTV.APP_DESC,ALTV.APP_DATE,ALTV.BLOCKED_STATUS ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;   " + Environment.NewLine +
+    "       STR=STR ||'GROUP BY GROUPPARENT,GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME,GV.COMPUTER_ALIAS,ALTV.APP_NAME,CAPPLDESC, ALTV.APP_DESC,ALTV.APP_DATE,ALTV.BLOCKED_STATUS,GV.PARENT_ID ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || :STRSORT;   " + Environment.NewLine +
     "         " + Environment.NewLine +
     "     FOR EXECUTE STATEMENT (STR) INTO :GROUPPARENT,:COMPUTERGROUPNAME,:COMPUTERNAME, :USERNAME,   " + Environment.NewLine +
     "       :COMPUTER_ALIAS,:APPNAME,:CAPPLDESC,:APPDESC,:APPDATE,:BLOCKEDSTATUS ,:ACTIVEPERIOD  " + Environment.NewLine +

@@ -62,7 +62,7 @@ namespace CalnoRa.Upgrade
                                 "        REPORTPERIOD='APP_LOG_TABLE ALTV';  " + Environment.NewLine +
                                 "        END   " + Environment.NewLine +
                                 "      " + Environment.NewLine +
-                                "              STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID)AS '   " + Environment.NewLine +
+                                "              STR = 'SELECT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID)AS '   " + Environment.NewLine +
                                 "              || ' GROUPPARENT, GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME,GV.COMPUTER_ALIAS,'                " + Environment.NewLine +
                                 "              || 'ALTV.APP_NAME,UPPER(ALTV.APP_DESC) AS CAPPLDESC, ALTV.APP_DESC,ALTV.APP_DATE,ALTV.BLOCKED_STATUS ,SUM(ALTV.ACTIVE_PERIOD)'   " + Environment.NewLine +
                                 "              || 'FROM GROUP_USER_VIEW_BR GV JOIN '|| REPORTPERIOD ||' ON (ALTV.COMP_USER_ID=GV.COMPUTER_USER_ID)'   " + Environment.NewLine +
@@ -128,7 +128,7 @@ namespace CalnoRa.Upgrade
                                 "       BEGIN   " + Environment.NewLine +
                                 "        STR=STR;   " + Environment.NewLine +
                                 "       END   " + Environment.NewLine +
-                                "       STR=STR ||'GROUP BY GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME,GV.COMPUTER_ALIAS,ALTV.APP_NAME,CAPPLDESC, ALTV.APP_DESC, ALTV.APP_DATE, ALTV.BLOCKED_STATUS ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || IIF(UPPER(TRIM(:STRSORT)) = 'DESC', 'DESC', 'ASC');            " + Environment.NewLine +
+                                "       STR=STR ||'GROUP BY GV.GROUP_NAME, GV.COMPUTER_NAME, GV.USER_NAME,GV.COMPUTER_ALIAS,ALTV.APP_NAME,CAPPLDESC, ALTV.APP_DESC, ALTV.APP_DATE, ALTV.BLOCKED_STATUS, GV.PARENT_ID ORDER BY 1, 2, 3, 4, ' || :INTSORT || ' ' || IIF(UPPER(TRIM(:STRSORT)) = 'DESC', 'DESC', 'ASC');            " + Environment.NewLine +
                                 "              " + Environment.NewLine +
                                 "          " + Environment.NewLine +
                                 "       FOR EXECUTE STATEMENT (STR) INTO :GROUPPARENT,:USERGROUPNAME,:COMPUTERNAME,:USERNAME,:COMPUTER_ALIAS,   " + Environment.NewLine +

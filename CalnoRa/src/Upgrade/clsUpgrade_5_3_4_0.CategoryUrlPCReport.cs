@@ -93,7 +93,7 @@ namespace CalnoRa.Upgrade
                           "          BEGIN   " + Environment.NewLine +
                           "           IF(STRURLTIMEOUT <>'') THEN   " + Environment.NewLine +
                           "           BEGIN   " + Environment.NewLine +
-                          "            STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '   " + Environment.NewLine +
+                          "            STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS '   " + Environment.NewLine +
                           "              || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '   " + Environment.NewLine +
                           "              || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  '   " + Environment.NewLine +
                           "              || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '   " + Environment.NewLine +
@@ -105,7 +105,7 @@ namespace CalnoRa.Upgrade
                           "           END   " + Environment.NewLine +
                           "           ELSE   " + Environment.NewLine +
                           "           BEGIN   " + Environment.NewLine +
-                          "            STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '   " + Environment.NewLine +
+                          "            STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS '   " + Environment.NewLine +
                           "              || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '   " + Environment.NewLine +
                           "              || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  '   " + Environment.NewLine +
                           "              || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '   " + Environment.NewLine +
@@ -121,7 +121,7 @@ namespace CalnoRa.Upgrade
                           "          BEGIN   " + Environment.NewLine +
                           "           IF(STRURLTIMEOUT <>'') THEN   " + Environment.NewLine +
                           "           BEGIN   " + Environment.NewLine +
-                          "           STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '   " + Environment.NewLine +
+                          "           STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS '   " + Environment.NewLine +
                           "                || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '   " + Environment.NewLine +
                           "                || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  '   " + Environment.NewLine +
                           "                || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '   " + Environment.NewLine +
@@ -132,7 +132,7 @@ namespace CalnoRa.Upgrade
                           "           END   " + Environment.NewLine +
                           "           ELSE   " + Environment.NewLine +
                           "           BEGIN   " + Environment.NewLine +
-                          "           STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '   " + Environment.NewLine +
+                          "           STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS '   " + Environment.NewLine +
                           "                || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '   " + Environment.NewLine +
                           "                || 'FROM  GROUP_PC_VIEW_BR GV LEFT JOIN  URL_LOG_TABLE ULT  '   " + Environment.NewLine +
                           "                || 'ON ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '   " + Environment.NewLine +
@@ -155,7 +155,7 @@ namespace CalnoRa.Upgrade
                           "         ELSE IF(OMIT_DATA=1) THEN   " + Environment.NewLine +
                           "        BEGIN   " + Environment.NewLine +
                           "        /*OMIT USERS WITH NO DATA*/   " + Environment.NewLine +
-                          "             STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_PC_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS '   " + Environment.NewLine +
+                          "             STR = 'SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS '   " + Environment.NewLine +
                           "              || 'GROUPPARENT, GV.GROUP_NAME, COMPUTER_NAME, USER_NAME, DOMAIN_URL, VISITED_TIME, SESSION_PERIOD, COMPUTER_ALIAS,ACTIVE_PERIOD,CATEGORY_IDS, BLOCK_STATUS '   " + Environment.NewLine +
                           "              || 'FROM GROUP_PC_VIEW_BR GV , URL_LOG_TABLE ULT '   " + Environment.NewLine +
                           "              || 'WHERE ULT.COMPUTER_USER_ID=GV.COMPUTER_USER_ID '   " + Environment.NewLine +

@@ -154,12 +154,12 @@ namespace CalnoRa.UpgradeSQL
                             " SET @STR = @STR ; " + Environment.NewLine +
                             " IF(@OMIT_DATA=0) " + Environment.NewLine +
                             " BEGIN " + Environment.NewLine +
-                            " SET @STRQUERY= 'WITH USERID AS (SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                            " SET @STRQUERY= 'WITH USERID AS (SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                             " + ' GROUPPARENT, GROUP_NAME AS USERGROUPNAME, USER_NAME AS USERNAME, COMPUTER_NAME AS COMPUTERNAME,COMPUTER_ALIAS AS COMPUTER_ALIAS, COMPUTER_USER_ID FROM GROUP_USER_VIEW_BR GV ' + @STRSUBCONDITION + ') SELECT * FROM USERID OUTER APPLY ( ' + @STR +' ) STR ORDER BY 1,2,3,4,' + CAST(@INTSORT AS NVARCHAR(10))  + ' ' + (CASE WHEN UPPER(LTRIM(RTRIM(@STRSORT)))='DESC' THEN 'DESC' ELSE 'ASC' END); " + Environment.NewLine +
                             " END " + Environment.NewLine +
                             " ELSE " + Environment.NewLine +
                             " BEGIN " + Environment.NewLine +
-                            " SET @STRQUERY= 'WITH USERID AS (SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_USER_VIEW_BR WHERE GROUP_ID=PARENT_ID) AS ' " + Environment.NewLine +
+                            " SET @STRQUERY= 'WITH USERID AS (SELECT DISTINCT (SELECT GROUP_NAME FROM GROUP_TABLE WHERE GROUP_ID=GV.PARENT_ID) AS ' " + Environment.NewLine +
                             " + ' GROUPPARENT, GROUP_NAME AS USERGROUPNAME, USER_NAME AS USERNAME, COMPUTER_NAME AS COMPUTERNAME,COMPUTER_ALIAS AS COMPUTER_ALIAS, COMPUTER_USER_ID FROM GROUP_USER_VIEW_BR GV  ' + @STRSUBCONDITION + ') SELECT * FROM USERID CROSS APPLY ( ' + @STR +' ) STR ORDER BY 1,2,3,4,' + CAST(@INTSORT AS NVARCHAR(10))  + ' ' + (CASE WHEN UPPER(LTRIM(RTRIM(@STRSORT)))='DESC' THEN 'DESC' ELSE 'ASC' END); " + Environment.NewLine +
                             " END " + Environment.NewLine +
                             " EXECUTE (@STRQUERY) ; " + Environment.NewLine +

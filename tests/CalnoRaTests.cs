@@ -625,7 +625,6 @@ namespace Tests
             }
         }
 
-
         /// <summary>
         /// A social-network visit on one of two PCs of a group: the upgraded social-domain reports
         /// by PC (users without data kept) and by user (users without data omitted) sum the
@@ -692,6 +691,7 @@ namespace Tests
                     CwDb.Execute(sql);
             }
         }
+
         /// <summary>
         /// The upgraded AccessPatrol user lists (USERS_GET_ALL_AP, USERS_GET_ALL for solution 0)
         /// list the user of a user group who works on an AccessPatrol PC, with the group's name.
